@@ -1,0 +1,87 @@
+using System;
+using System.Data;
+using PriroRia;
+
+    /// <summary>
+    /// Lists engine servers in a table and passes create, update and delete calls on to the
+    /// service.
+    /// </summary>
+    public class CxEngineServersDataHelper : CxBaseDataHelper
+    {
+        public CxEngineServersDataHelper() : base() { }
+
+        public DataTable GetAllEngineServers()
+        {
+            CxWSResponseEngineServers WSResp = m_DataGate.GetEngineServers(this.ApplicationSessionID);
+            if (WSResp.IsSuccesfull && WSResp.list != null && WSResp.list.Length > 0)
+            {
+                DataRow newClsAction;
+                foreach (CxEngineServer server in WSResp.list)
+                {
+                    newClsAction = m_DataTable.NewRow();
+                    newClsAction["Name"] = server.serverName;
+                    newClsAction["Id"] = server.id;
+                    newClsAction["Uri"] = server.uri;
+                    newClsAction["MaxScans"] = server.maxScans;
+                    // Only the DefaultView is sorted by Name. Rows keeps the order the service
+                    // sent, so bind to the view to get sorted output.
+                    m_DataTable.DefaultView.Sort = "Name";
+                    m_DataTable.Rows.Add(newClsAction);
+                }
+                
+            }
+            return m_DataTable;
+        }
+
+        protected override void buildDataTable()
+        {
+            DataColumn newColumn = new DataColumn(ActionTableSchema.NameColumn, typeof(string));
+            m_DataTable.Columns.Add(newColumn);
+            newColumn = new DataColumn(ActionTableSchema.UriColumn, typeof(string));
+            m_DataTable.Columns.Add(newColumn);
+            newColumn = new DataColumn(ActionTableSchema.MaxScansColumn, typeof(int));
+            m_DataTable.Columns.Add(newColumn);
+            DataColumn serverIdColumn = new DataColumn(ActionTableSchema.IdColumn, typeof(long));
+            m_DataTable.Columns.Add(serverIdColumn);
+            // Id is the key, so adding a row whose Id is already present throws
+            // ConstraintException. Since rows are never cleared, a second fill on the same
+            // instance throws.
+            m_DataTable.PrimaryKey = new DataColumn[] { serverIdColumn };
+        }
+
+        #region Action Data Table Schema
+
+        public static class ActionTableSchema
+        {
+            public const string NameColumn = "Name";
+
+            public const string IdColumn = "Id";
+            
+            public const string UriColumn = "Uri";
+
+            public const string MaxScansColumn = "MaxScans";
+        }
+
+        #endregion
+
+        public bool UpdateEngineServer(CxEngineServer engine)
+        {
+            CxWSBasicRepsonse isUpdateSucessful = m_DataGate.UpdateEngineServer(ApplicationSessionID, engine);
+            // Only the success flag is returned; the response's error message is dropped.
+            return isUpdateSucessful.IsSuccesfull;
+        }
+
+        public long CreateEngineServer(CxEngineServer engine)
+        {
+            CxWSCreateEngineServer isCreateSucessful = m_DataGate.CreateEngineServer(ApplicationSessionID, engine);
+            return isCreateSucessful.id;
+        }
+
+        public CxWSBasicRepsonse DeleteEngineServer(long id)
+        {
+            // The full response is returned so the caller can read ErrorMessage.
+            CxWSBasicRepsonse isDeleteSucessful = m_DataGate.DeleteEngineServer(ApplicationSessionID, id);
+            return isDeleteSucessful;
+        }
+
+    }

@@ -1,0 +1,55 @@
+using Telerik.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+public partial class popSourceControlSettingsDialog
+{
+    protected RadScriptBlock radScrBlck1;
+    protected RadScriptManager RadScriptManager1;
+    protected RadFormDecorator PageFormDecorator;
+    protected Label RepositoriesLabel;
+    protected RadComboBox RepositoriesDropDownList;
+    protected Label ConnectionDetailsLabel;
+    protected Label ServerLabel;
+    protected TextBox ServerTextBox;
+    protected RequiredFieldValidator ServerTextBoxRequiredFieldValidator;
+    protected Label repoNameLabel;
+    protected TextBox repoNameTextBox;
+    protected HtmlTableRow repoName;
+    protected Label PortLabel;
+    protected TextBox PortTextBox;
+    protected RequiredFieldValidator PortTextBoxRequiredFieldValidator;
+    protected RangeValidator PortTextBoxRangeValidator;
+    protected HtmlTableRow portContainer;
+    protected Label lblProtocol;
+    protected DropDownList protocolList;
+    protected HtmlTableRow protocol;
+    protected Label Label1;
+    protected TextBox protocolParamsTextBox;
+    protected HtmlTableRow parameters;
+    protected CheckBox RequiredAuthenticationCheckBox;
+    protected Label RequiredAuthenticationLabel;
+    protected Label UserNameLabel;
+    protected TextBox UserNameTextBox;
+    protected RequiredFieldValidator UserNameTextBoxRequiredFieldValidator;
+    protected Label PasswordLabel;
+    protected TextBox PasswordTextBox;
+    protected Panel CredentialsPanel;
+    protected Panel AuthenticationPanel;
+    protected CheckBox SshAuthenticationCheckBox;
+    protected Label SshAuthenticationLabel;
+    protected Button SshPublicKeyButton;
+    protected Label GitPublicKeyLabel;
+    protected TextBox GitPublicKey;
+    protected Label GitPublicKeyInstruction;
+    protected Label GitPrivateKeyLabel;
+    protected TextBox GitPrivateKey;
+    protected HtmlGenericControl GitButtomPanel;
+    protected Panel GitPanel;
+    protected RadButton OkButton;
+    protected RadButton CancelButton;
+    protected RadAjaxPanel PageAjaxPanel;
+    protected RadAjaxLoadingPanel PageLoadingPanel;
+    protected HtmlGenericControl Container;
+    protected HtmlForm form1;
+}

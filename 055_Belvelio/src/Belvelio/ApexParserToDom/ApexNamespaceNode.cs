@@ -1,0 +1,53 @@
+using antlr;
+using Belvelio.Dom;
+using Belvelio.ParserToDom;
+using System.Runtime.CompilerServices;
+
+namespace Belvelio.ApexParserToDom
+{
+    /// <summary>
+    /// Builds a NamespaceDecl whose name comes from the node's own child identifier, either
+    /// qualified or simple.
+    /// </summary>
+    public class ApexNamespaceNode : ApexAST, INamespaceNode
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ApexNamespaceNode(BaseAST tok)
+            : base(tok)
+        {}
+    
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override IGraph GetGraph(CSharpGraph father)
+        {
+            Belvelio.Dom.NamespaceDecl graph = new Belvelio.Dom.NamespaceDecl();
+      	    return GetGraph(graph,father);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public NamespaceDecl GetGraph(NamespaceDecl graph, CSharpGraph father)
+        {
+            base.GetGraph(graph,father);
+    
+            // Every child is visited, so when several name children exist the last one wins; with
+            // none, Name keeps whatever the base call left.
+            for (ApexAST count = (ApexAST) this.getFirstChild(); count != null; count = (ApexAST) count.getNextSibling())
+            {
+                // Type 72 holds a qualified identifier, 71 a simple one; other child types are
+                // ignored.
+                if (count.Type == 72)
+                {
+                    graph.Name = ApexQualIdent.GetFullName((ApexQualIdent) count);
+                }
+                else
+                {
+                    if (count.Type == 71)
+                    {
+                        graph.Name = ApexIdent.GetName((ApexIdent) count);
+                    }
+                }
+            }
+
+            return graph;
+        }
+    }
+}

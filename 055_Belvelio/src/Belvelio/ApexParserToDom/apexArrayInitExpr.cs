@@ -1,0 +1,63 @@
+namespace Belvelio.ApexParserToDom
+{
+    using System;
+    using System.Security.Permissions;
+    using Belvelio.Dom;
+    using Belvelio.ParserToDom;
+    using antlr;
+
+    public class ApexArrayInitExpr : ApexPrimaryExpression, IArrayInitExpr
+    {
+        public ApexArrayInitExpr(BaseAST tok) : base(tok) { }
+
+        public override IGraph GetGraph(CSharpGraph father) 
+        {
+            ArrayInitializer ret = new ArrayInitializer();
+
+            return GetGraph( ret, father ); 
+        }
+
+        /// <summary>
+        /// Nested entries are each preceded by an empty ArrayInitializer in InitialValues, followed
+        /// by their parsed elements.
+        /// </summary>
+        public ArrayInitializer GetGraph(ArrayInitializer graph, CSharpGraph father) 
+        {
+            ApexAST c = ( ApexAST )getFirstChild();
+
+            base.GetGraph( (IGraph) graph, father );
+            
+            // When the first child is already an element of type 28, only that first group is
+            // collected.
+            bool hasMoreEntries = (c != null && c.Type == 28);
+            while (c != null)
+            {
+                ApexAST arrayElementChild = c;
+                if (c.Type == 29)
+                {
+                    // A type 29 child is a nested initializer, so its elements are read from its
+                    // first child.
+                    arrayElementChild = c.getFirstChild();
+                }
+                if (arrayElementChild != null && arrayElementChild.Type == 28)
+                {
+                    graph.InitialValues.Add(new ArrayInitializer());
+
+	                for( ; arrayElementChild != null; arrayElementChild=(ApexAST)arrayElementChild.getNextSibling() )
+	                {
+	                    if (arrayElementChild is ApexExpression)
+	                    {
+	                        graph.InitialValues.Add( ApexExpression.Parse((ApexExpression)arrayElementChild, graph) );
+	                    }
+	                }
+				if (hasMoreEntries)
+				{
+					return graph;
+                }
+                }
+                c = (ApexAST)c.getNextSibling();
+            }
+            return graph;
+        }
+	}
+}

@@ -1,0 +1,98 @@
+using System;
+using Belvelio.Dom;
+using Belvelio.ParserToDom;
+
+namespace Belvelio.CPPParserToDom
+{
+    /// <summary>
+    /// Walks the children: 18 gives the target type, and the first expression found becomes the
+    /// operand; types 6, 19, 20, 21 and 50 are descended into.
+    /// </summary>
+    public class CPPCastExpr : CPPExpression, ICastExpr
+    {
+        public CPPCastExpr(antlr.BaseAST tok)
+            : base(tok)
+        {
+        }
+
+        public override IGraph GetGraph(CSharpGraph father)
+        {
+            CastExpr graph = new CastExpr();
+            return GetGraph(graph, father);
+        }
+
+        public CastExpr GetGraph(CastExpr graph, CSharpGraph father)
+        {
+            base.GetGraph(graph, father);
+            CPPAST child = (CPPAST)getFirstChild();
+            CPPAST nxtChild = null;
+            while (child is not null)
+            {
+                if (child.Type == 18)
+                {
+                    graph.TargetType = (TypeRef)((CPPTypeRef)child).GetGraph(graph);
+                }
+                else if (child is CPPSubExpr)
+                {
+                    graph.Expression =
+                        CPPExpression.Parse((CPPExpression)child.getFirstChild(), graph);
+                }
+                else if (graph.Expression is not null && child is CPPMemberAccessExpr)
+                {
+                    graph.Expression = ((CPPMemberAccessExpr)child).ParseMemberAccess(graph.Expression);
+                    graph.Expression._father = graph;
+                    break;
+                }
+                else if (child is CPPExpression)
+                {
+                    graph.Expression = CPPExpression.Parse((CPPExpression)child, graph);
+                    break;
+                }
+                else if (child.Type == 42)
+                {
+                    // Only the last child of the group, if it is an expression, is used.
+                    CPPAST forChild1 = (CPPAST)child.getFirstChild();
+                    while (forChild1 is not null)
+                    {
+                        CPPAST forChild2 = (CPPAST)forChild1.getNextSibling();
+                        if (forChild1 is CPPExpression && forChild2 == null)
+                        {
+                            graph.Expression =
+                                CPPExpression.Parse((CPPExpression)forChild1, graph);
+                        }
+                        forChild1 = forChild2;
+                    }
+                    break;
+                }
+                else if (child.Type == 6)
+                {
+                    // Type 6 keeps the first saved resume point, so nested descents return to the
+                    // outermost sibling.
+                    if (nxtChild is null)
+                    {
+                        nxtChild = (CPPAST)child.getNextSibling();
+                    }
+                    child = (CPPAST)child.getFirstChild();
+                    continue;
+                }
+                else if (child.Type == 20 || 
+                         child.Type == 19 ||
+                         child.Type == 50 ||
+                         child.Type == 21)
+                {
+                    nxtChild = (CPPAST)child.getNextSibling();
+                    child = (CPPAST)child.getFirstChild();
+                    continue;
+                }
+                // When siblings run out the walk resumes once at the saved point; that point is
+                // then cleared.
+                child = (CPPAST)child.getNextSibling();
+                if (child is null) {
+                    child = nxtChild;
+                    nxtChild = null;
+                }
+            }
+            return graph;
+        }
+    }
+}

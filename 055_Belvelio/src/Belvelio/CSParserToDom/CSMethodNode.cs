@@ -1,0 +1,66 @@
+using System;
+using Belvelio.Dom;
+using Belvelio.ParserToDom;
+using GARVILIO.CSharp.SymbolTable;
+using antlr;
+
+namespace Belvelio.CSParserToDom
+{
+	/// <summary>
+	/// Summary description for CSMethodNode.
+	/// </summary>
+	public class CSMethodNode : CSTypeMemberNode, IMethodNode
+	{
+		public CSMethodNode(antlr.BaseAST tok)
+			: base(tok)
+		{
+		}
+
+		public override IGraph GetGraph(CSharpGraph father){
+			MethodDecl graph = new MethodDecl();
+			return GetGraph(graph, father);
+		}
+
+		/// <summary>
+		/// The scope is opened before the base call and before the parameters, so the parameters
+		/// and body locals are defined inside the method's scope.
+		/// </summary>
+		public MethodDecl GetGraph(MethodDecl graph, CSharpGraph father){
+			OpenScope(graph);
+			base.GetGraph(graph, father);
+            // Shared static counter, incremented once per method converted.
+            CSCompileUnit.num_of_methods++;
+			for (CSAST child = (CSAST)getFirstChild();
+			child != null;
+			child = (CSAST)child.getNextSibling())
+			{
+				if (child.Type == 74)
+				{
+					((CSDeclArgs)child).GetGraph(graph.Parameters, (CSharpGraph)graph);
+				}
+                else if (child.Type == 5)
+				{
+					graph.ReturnType = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
+				}
+                else if (child.Type == 4)
+				{
+                    graph.Name = CSQualIdent.GetFullName((CSQualIdent)child);
+				}
+                else if (child.Type == 102)
+				{
+					graph.Name = child.getText();
+				}
+				else if (child.Type == 37 && graph.Name != "InitializeComponent")
+				{
+					((CSStatements)child).GetGraph(graph.Statements, (CSharpGraph)graph);
+				}
+			}
+			// The method's own definition is added before the scope closes, using the name from
+			// the last name child seen.
+			AddDefinition(graph, graph.Name, graph.ReturnType);
+			CloseScope();
+			return graph;
+		}
+	}
+
+}

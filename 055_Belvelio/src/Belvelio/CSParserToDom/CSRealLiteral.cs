@@ -1,0 +1,69 @@
+using System;
+using Belvelio.ParserToDom;
+using antlr;
+using Log = parser.Log;
+using antlr.collections;
+using GARVILIO.CSharp.SymbolTable;
+using Belvelio.Dom;
+
+namespace Belvelio.CSParserToDom
+{
+	/// <summary>
+	/// Parses a real literal after stripping up to three suffix characters, which covers forms such
+	/// as 1.5UL.
+	/// </summary>
+	public class CSRealLiteral : CSPrimitiveExpr,IRealLiteral
+	{
+		public CSRealLiteral(antlr.BaseAST tok) : base(tok)
+		{
+		}
+
+		public override IGraph GetGraph(CSharpGraph father)
+		{
+			RealLiteral graph = new RealLiteral();
+			return GetGraph(graph,father);
+		}
+
+		public RealLiteral GetGraph(RealLiteral graph, CSharpGraph father)
+		{
+			base.GetGraph(graph, father);
+
+			string doubleVal  = this.getText();
+			if(doubleVal[doubleVal.Length-1] == 'f' || doubleVal[doubleVal.Length-1] == 'd' || doubleVal[doubleVal.Length-1] == 'l' || doubleVal[doubleVal.Length-1] == 'm' || doubleVal[doubleVal.Length-1] == 'u' || doubleVal[doubleVal.Length-1] == 'D' || doubleVal[doubleVal.Length-1] == 'F' || doubleVal[doubleVal.Length-1] == 'L' || doubleVal[doubleVal.Length-1] == 'M' || doubleVal[doubleVal.Length-1] == 'U')
+			{
+				doubleVal = doubleVal.Substring(0, doubleVal.Length-1);
+			}
+
+			if(doubleVal[doubleVal.Length-1] == 'l' || doubleVal[doubleVal.Length-1] == 'L' || doubleVal[doubleVal.Length-1] == 'u' || doubleVal[doubleVal.Length-1] == 'U')
+			{
+				doubleVal = doubleVal.Substring(0, doubleVal.Length-1);
+			}
+
+			// need to check for 'UL' as wel..
+			if(doubleVal[doubleVal.Length-1] == 'l' || doubleVal[doubleVal.Length-1] == 'L' || doubleVal[doubleVal.Length-1] == 'u' || doubleVal[doubleVal.Length-1] == 'U')
+			{
+				doubleVal = doubleVal.Substring(0, doubleVal.Length-1);
+			}
+
+			try
+			{
+				graph.Value = double.Parse(doubleVal, System.Globalization.NumberStyles.Float);
+			}
+			catch(Exception)
+			{
+				Log.Write("Double.Parse tested in "+graph.LinePragma.ToString());
+			}
+			// Values up to float's maximum of about 3.4E38 are typed float, and larger values are
+			// typed double. If the parse fails, this still compares whatever Value already held.
+			if(graph.Value <= 3.4028234663852886E+38)
+			{
+				graph.ResultType = AddBuiltInDefinition("float"); // Due to output of graph in CxPluginLibrary
+			}
+			else
+			{
+				graph.ResultType = AddBuiltInDefinition("double"); // Due to output of graph in CxPluginLibrary
+			}
+			return graph;
+		}
+    }
+}

@@ -1,0 +1,285 @@
+namespace Belvelio.JavaParserToDom {
+	using System;
+	using GARVILIO.CSharp.SymbolTable;
+
+	public partial class JavaAST : JavaFrameworksHelper, global::Belvelio.ParserToDom.IAST {
+
+		/// <summary>
+		/// Links member accesses that share a name and target by copying definition id lists
+		/// between them. Each symbol is classified first, then solved, and an exception only skips
+		/// the symbol that raised it.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void SolveAll()
+		{
+			// With flag 112 set the whole pass is skipped, including its entry and exit log lines.
+			if (RuntimeGuard.Flags.IsSet(112))
+			{
+			}
+			else
+			{
+			Log.Write("Enter SolveAll");
+			try
+			{
+				// Indexed by symbol id. False means the symbol still has to be linked; true means
+				// Solve returns at once for it.
+				bool[] array = new bool[global::Belvelio.ParserToDom.GeneralAST.AllSymbols.Count + 1];
+				for (Int32 i = startDefId; i <= (array.Length - 1); i++)
+				{
+					try
+					{
+						// A symbol is left open only if it is a member access whose first
+						// definition id is its own id. For example, Id 7 with Definition_Id [7]
+						// stays open, while Id 7 with Definition_Id [3] is marked done.
+						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).SourceGraph is Belvelio.Dom.MemberAccess)
+						{
+							Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).SourceGraph;
+							if (memberAccess.Definition.Definition_Id.Count > 0 && memberAccess.Definition.Id == (Int32)memberAccess.Definition.Definition_Id[0])
+							{
+								array[i] = false;
+							}
+							else
+							{
+								array[i] = true;
+							}
+						}
+						else
+						{
+							array[i] = true;
+						}
+					}
+					catch (Exception ex) { Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Module + "->" + System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex); }
+				}
+				// This runs only after every flag is set, so copies made by Solve cannot change
+				// which symbols are classified as open.
+				for (Int32 j = startDefId; j <= (array.Length - 1); j++)
+				{
+					try
+					{
+						Solve(j, array);
+					}
+					catch (Exception ex) { Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex); }
+				}
+			}
+			catch (Exception ex) { Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex); }
+			Log.Write("Exit SolveAll");
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void Solve(Int32 i, bool[] solved)
+		{
+			// Solve does anything only while flag 116 is set.
+			if (RuntimeGuard.Flags.IsSet(116))
+			{
+				try
+				{
+				if (solved[i])
+				{
+					return;
+				}
+				String module;
+				String scope;
+				// The cast assumes symbol i is a member access. SolveAll leaves only such symbols
+				// unflagged.
+				Belvelio.Dom.MemberAccess target2 = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).SourceGraph;
+				if (target2.Target is Belvelio.Dom.UnknownReference)
+				{
+					// An access on an unknown reference in assembly scope is moved into the global
+					// scope.
+					if (((Belvelio.Dom.UnknownReference)target2.Target).Definition.Scope is AssemblyScope)
+					{
+						target2.Definition.Scope = global::Belvelio.ParserToDom.GeneralAST.GlobalScope;
+					}
+					// Candidates share this access's name. No index entry means there is nothing
+					// to link.
+					System.Collections.ArrayList allSymbolIDByFirstName = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[target2.Definition.Name];
+					if (allSymbolIDByFirstName == null)
+					{
+						return;
+					}
+					for (int j = 0; j < allSymbolIDByFirstName.Count; j++)
+					{
+						Int32 k_1 = (Int32)allSymbolIDByFirstName[j];
+						// The symbol itself is excluded.
+						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != k_1))
+						{
+							Belvelio.Dom.MemberAccess target21 = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph;
+							if (target21.Target is Belvelio.Dom.UnknownReference)
+							{
+								module = ((Belvelio.Dom.UnknownReference)target2.Target).Definition.Name;
+								scope = ((Belvelio.Dom.UnknownReference)target21.Target).Definition.Name;
+								System.Collections.ArrayList instanceID1 = ((Belvelio.Dom.UnknownReference)target2.Target).Definition.Instance_Id;
+								System.Collections.ArrayList instanceID2 = ((Belvelio.Dom.UnknownReference)target21.Target).Definition.Instance_Id;
+								System.Collections.ArrayList definitionID1 = ((Belvelio.Dom.UnknownReference)target2.Target).Definition.Definition_Id;
+								System.Collections.ArrayList definitionID2 = ((Belvelio.Dom.UnknownReference)target21.Target).Definition.Definition_Id;
+								GARVILIO.CSharp.SymbolTable.Definition targetDefinition = GetTargetDefinition(target2.Definition);
+								GARVILIO.CSharp.SymbolTable.Definition targetDefinition2 = GetTargetDefinition(target21.Definition);
+
+								// When both target definitions carry a type reference, the types
+								// decide the match and the name check below is not reached.
+								if (targetDefinition.SourceGraph != null && targetDefinition2.SourceGraph != null && targetDefinition.Type is Belvelio.Dom.TypeRef && targetDefinition2.Type is Belvelio.Dom.TypeRef)
+								{
+									Belvelio.Dom.TypeRef typeRef = (Belvelio.Dom.TypeRef)targetDefinition.Type;
+									Belvelio.Dom.TypeRef typeRef2 = (Belvelio.Dom.TypeRef)targetDefinition2.Type;
+									// This break ends the whole candidate loop, not just this
+									// candidate.
+									if (typeRef2.Definition == null || typeRef.Definition == null || typeRef.Definition.Definition_Id.Count == 0 || typeRef2.Definition.Definition_Id.Count == 0)
+									{
+										break;
+									}
+									try
+									{
+									if ((Int32)typeRef.Definition.Definition_Id[0] == (Int32)typeRef2.Definition.Definition_Id[0])
+									{
+										if (target21.Definition.Definition_Id == null || target21.Definition.Definition_Id.Count == 0 || (Int32)target2.Definition.Definition_Id[0] != (Int32)target21.Definition.Definition_Id[0])
+										{
+											// The list is cloned so the two definitions never
+											// share one list.
+											target21.Definition.Definition_Id = (System.Collections.ArrayList)target2.Definition.Definition_Id.Clone();
+											solved[i] = true;
+											// The loop goes on, so every candidate of the same
+											// type receives the id.
+											continue;
+										}
+									}
+									continue;
+									}
+									catch (Exception ex)
+									{
+										Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Module + "->" + System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex);
+										continue;
+									}
+								}
+
+								// With ArrayList operands, == compares references, so these hold
+								// only for the same list or both null. The name test compares text
+								// and excludes empty names.
+								if (instanceID1 == instanceID2 && definitionID1 == definitionID2 && module == scope && module.Length > 0)
+								{
+									if (target2.Definition.Definition_Id.Count == 0)
+									{
+										Log.Write("Missing definition Id in: " + target2.LinePragma.ToString());
+									}
+									else if (target21.Definition.Definition_Id.Count == 0)
+									{
+										Log.Write("Missing definition Id in: " + target21.LinePragma.ToString());
+									}
+									else if ((Int32)target2.Definition.Definition_Id[0] != (Int32)target21.Definition.Definition_Id[0])
+									{
+										target21.Definition.Definition_Id = (System.Collections.ArrayList)target2.Definition.Definition_Id.Clone();
+										solved[i] = true;
+									}
+								}
+							}
+						}
+					}
+				}
+				else if (target2.Target is Belvelio.Dom.MethodInvokeExpr)
+				{
+					// A call needs a target that has its own target before anything can be
+					// compared.
+					if (((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target == null || ((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target == null)
+					{
+						return;
+					}
+					System.Collections.ArrayList list = null;
+					// The lookup is keyed by the inner member name, not by this access's name.
+					if (((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr)
+					{
+						list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target).MemberName];
+					}
+					if (((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target is Belvelio.Dom.MemberAccess)
+					{
+						list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target).MemberName];
+					}
+					if (list == null)
+					{
+						return;
+					}
+					for (int k = 0; k < list.Count; k++)
+					{
+						Int32 l_1 = (Int32)list[k];
+						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != l_1))
+						{
+							Belvelio.Dom.MemberAccess target211 = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).SourceGraph;
+							if (target211.Target is Belvelio.Dom.MethodInvokeExpr)
+							{
+								Belvelio.Dom.MethodInvokeExpr target22 = (Belvelio.Dom.MethodInvokeExpr)target2.Target;
+								Belvelio.Dom.MethodInvokeExpr methodInvokeExpr2 = (Belvelio.Dom.MethodInvokeExpr)target211.Target;
+								if (target22.Target.Target is Belvelio.Dom.MethodInvokeExpr && methodInvokeExpr2.Target.Target is Belvelio.Dom.MethodInvokeExpr)
+								{
+									target22 = (Belvelio.Dom.MethodInvokeExpr)target2.Target;
+									methodInvokeExpr2 = (Belvelio.Dom.MethodInvokeExpr)target211.Target;
+									System.Collections.ArrayList instanceID = ((Belvelio.Dom.MemberAccess)target22.Target.Target).Definition.Instance_Id;
+									System.Collections.ArrayList instanceID3 = ((Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target).Definition.Instance_Id;
+									System.Collections.ArrayList definitionID = ((Belvelio.Dom.MemberAccess)target22.Target.Target).Definition.Definition_Id;
+									System.Collections.ArrayList definitionID3 = ((Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target).Definition.Definition_Id;
+									// The name is checked here because the candidate list was
+									// keyed by the inner name. The first id entries are read
+									// without count checks, so an empty list throws, and the outer
+									// handler logs it and ends this call.
+									if (instanceID == instanceID3 && definitionID == definitionID3 && (Int32)target2.Definition.Definition_Id[0] != (Int32)target211.Definition.Definition_Id[0] && (Int32)target2.Definition.Instance_Id[0] != (Int32)target211.Definition.Instance_Id[0] && target211.Definition.Name == target2.Definition.Name)
+									{
+										target211.Definition.Definition_Id = (System.Collections.ArrayList)target2.Definition.Definition_Id.Clone();
+										solved[i] = true;
+										// Only the first matching candidate receives the copy.
+										break;
+									}
+								}
+
+								else if (target22.Target.Target is Belvelio.Dom.MemberAccess && methodInvokeExpr2.Target.Target is Belvelio.Dom.MemberAccess)
+								{
+									Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)target22.Target.Target;
+									Belvelio.Dom.MemberAccess memberAccess2 = (Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target;
+									// Here the inner accesses must resolve to the same first id
+									// while the outer symbols differ and share a name.
+									if (memberAccess.Definition.Definition_Id.Count > 0 && memberAccess2.Definition.Definition_Id.Count > 0 && (Int32)memberAccess.Definition.Definition_Id[0] == (Int32)memberAccess2.Definition.Definition_Id[0] && (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0] != (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).Definition_Id[0] && ((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).Name == ((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Name)
+									{
+										((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).Definition_Id = (System.Collections.ArrayList)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id.Clone();
+										solved[i] = true;
+										break;
+									}
+								}
+							}
+						}
+					}
+				}
+				else if (target2.Target is Belvelio.Dom.MemberAccess)
+				{
+					// The inner access is solved first, using its Definition.Id as a symbol index,
+					// so its ids are settled before they are compared.
+					Int32 object_Id = ((Belvelio.Dom.MemberAccess)target2.Target).Definition.Id;
+					Solve(object_Id, solved);
+					// This lookup is keyed by this access's own member name.
+					System.Collections.ArrayList list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[target2.MemberName];
+					if (list == null)
+					{
+						return;
+					}
+					for (int k = 0; k < list.Count; k++)
+					{
+						Int32 k_1 = (Int32)list[k];
+						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != k_1))
+						{
+							Belvelio.Dom.MemberAccess target21 = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph;
+							if (target21.Target is Belvelio.Dom.MemberAccess)
+							{
+								Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)target2.Target;
+								Belvelio.Dom.MemberAccess memberAccess2 = (Belvelio.Dom.MemberAccess)target21.Target;
+								if (memberAccess.Definition.Definition_Id != null && memberAccess.Definition.Definition_Id.Count > 0 && memberAccess2.Definition.Definition_Id != null && memberAccess2.Definition.Definition_Id.Count > 0 && (Int32)memberAccess.Definition.Definition_Id[0] == (Int32)memberAccess2.Definition.Definition_Id[0] && (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0] != (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).Definition_Id[0])
+								{
+									Int32 instance_id = (Int32)memberAccess.Definition.Instance_Id[0];
+									Int32 instance_id1 = (Int32)memberAccess2.Definition.Instance_Id[0];
+									solved[i] = true;
+								}
+							}
+						}
+					}
+				}
+				}
+				catch (Exception ex) { Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Module + "->" + System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex); }
+			}
+		}
+	}
+}

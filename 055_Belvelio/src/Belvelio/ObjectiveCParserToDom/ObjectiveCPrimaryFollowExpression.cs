@@ -1,0 +1,43 @@
+using System;
+
+namespace Belvelio.ObjectiveCParserToDom
+{
+	public class ObjectiveCPrimaryFollowExpression:ObjectiveCExpression, Belvelio.ParserToDom.IPrimaryFollowExpression
+	{
+		public ObjectiveCPrimaryFollowExpression(antlr.BaseAST tok): base(tok)
+		{
+		}
+
+		/// <summary>
+		/// Walks a chain of follow tokens left to right, feeding each built expression in as the
+		/// target of the next sibling.
+		/// </summary>
+		public static Belvelio.Dom.Expression ParseFollow(ObjectiveCExpression tok, Belvelio.Dom.Expression target)
+		{
+			Belvelio.Dom.Expression expr = null;
+
+            if (tok is ObjectiveCMemberAccessExpr)
+            {
+                expr = ((ObjectiveCMemberAccessExpr)tok).ParseMemberAccess(target);
+            }
+			else if (tok.Type == 141 || tok.Type == 142)
+			{
+				expr = ((ObjectiveCPostfixExpr)tok).ParsePostfixExpr(target);
+			}	
+			else if (tok.Type == 36)
+			{
+				expr = ((ObjectiveCInvokeExpr)tok).ParseInvoke(target);
+			}
+
+			ObjectiveCAST follow = (ObjectiveCAST)tok.getNextSibling();
+			// Recursion stops at the first sibling that is not a follow expression, so the last
+			// built node is the outermost one.
+			if (follow != null && follow is ObjectiveCPrimaryFollowExpression)
+			{
+				Belvelio.Dom.Expression tail = ParseFollow((ObjectiveCPrimaryFollowExpression)follow, expr);
+				return tail; //found the end of the follow expr
+			}
+			return expr;
+		}
+	}
+}

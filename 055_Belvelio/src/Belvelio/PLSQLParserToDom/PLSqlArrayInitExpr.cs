@@ -1,0 +1,52 @@
+using System;
+using antlr;
+
+using Belvelio.Dom;
+using Belvelio.ParserToDom;
+
+
+namespace Belvelio.PLSQLParserToDom
+{
+    public class PLSqlArrayInitExpr : PLSqlPrimaryExpression, IArrayInitExpr
+    {
+        public PLSqlArrayInitExpr(BaseAST tok) : base(tok)
+        {
+        }
+
+        public override IGraph GetGraph(CSharpGraph father)
+        {
+            ArrayInitializer graph = new ArrayInitializer();
+            return GetGraph(graph, father);
+        }
+        /// <summary>
+        /// Base setup runs before any initial values are added. When the first child has type 4
+        /// (isMulti), only the first group is read; otherwise each type 4 child adds its own run.
+        /// </summary>
+        public ArrayInitializer GetGraph(ArrayInitializer graph, CSharpGraph father)
+        {
+            PLSqlAST temp = (PLSqlAST)getFirstChild();
+            base.GetGraph(graph, father);
+            bool isMulti = temp != null && temp.Type == 4;
+
+            for (; temp != null; temp = (PLSqlAST)temp.getNextSibling())
+            {
+                PLSqlAST AstNode = temp;
+                if (AstNode == null || AstNode.Type != 4)
+                    continue;
+                // Reads from the type 4 child through all later siblings, so values that follow it
+                // are added as well.
+                for (; AstNode != null; AstNode = (PLSqlAST)AstNode.getNextSibling())
+                {
+                    if (AstNode is PLSqlExpression)
+                    {
+                        graph.InitialValues.Add(PLSqlExpression.Parse((PLSqlExpression)AstNode, graph));
+                    }
+                }
+
+                if (isMulti)
+                    break;
+            }
+            return graph;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+//<-- Auto Generated Code Area -->
+using Belvelio.Parser;
+using Belvelio.Dom;
+using Belvelio.ParserToDom;
+//</-- Auto Generated Code Area -->
+using GARVILIO.CSharp.SymbolTable.Compilation;
+
+
+
+namespace Belvelio.RubyParserToDom
+{
+	/// <summary>
+	/// Summary description for RubyCheckedExpr.
+	/// </summary>
+	public class RubyCheckedExpr : RubyPrimaryExpression, ICheckedExpr
+	{
+		/// <summary>
+		/// Has only a constructor, with no graph logic of its own.
+		/// </summary>
+		public RubyCheckedExpr(antlr.BaseAST tok) : base(tok)
+		{}
+	}
+}

@@ -1,0 +1,73 @@
+using Belvelio.Dom;
+
+namespace Belvelio.VBParserToDom
+{
+    public class VBSwitchSections : VBAST, Belvelio.ParserToDom.ISwitchSections
+    {
+        public VBSwitchSections(antlr.BaseAST tok) : base(tok) { }
+
+        public SwitchStmt GetGraph(SwitchStmt graph, CSharpGraph father)
+        {
+
+            VBAST tok = (VBAST)this.getFirstChild();
+
+            while (tok != null)
+            {
+                // Children that are not SWITCH_SECTION are ignored.
+                if (tok.Type == VBTokenTypes.SWITCH_SECTION)
+                {
+
+                    VBAST tokcase = (VBAST)tok.getFirstChild();
+
+                    while (tokcase != null)
+                    {
+                        if (tokcase.Type == VBTokenTypes.SWITCH_SECTION_CASE)
+                        {
+                            Case scase = new Case();
+                            // One Case is made per case or default label, and each one scans the
+                            // label's following siblings.
+                            graph.Cases.Add(GetCaseGraph(tokcase, graph, scase));
+                        }
+                        else if (tokcase.Type == VBTokenTypes.SWITCH_SECTION_DEFAULT)
+                        {
+                            Case scase = new Case();
+                            scase.IsDefault = true;
+                            graph.Cases.Add(GetCaseGraph(tokcase, graph, scase));
+                        }
+                        tokcase = (VBAST)tokcase.getNextSibling();
+                    }
+                }
+
+                tok = (VBAST)tok.getNextSibling();
+            }
+
+            return graph;
+        }
+
+        /// <summary>
+        /// Walks from the label through all later siblings, so the statements following a label
+        /// land in this Case and in every earlier Case of the same section.
+        /// </summary>
+        private Case GetCaseGraph(VBAST tok, CSharpGraph father, Case graph)
+        {
+            base.GetGraph(graph, father);
+
+            OpenBlockScope();
+            while (tok != null)
+            {
+                if (tok.Type == VBTokenTypes.STATEMENTS)
+                {
+                    ((VBStatements)tok).GetGraph(graph.Statements, graph);
+                }
+                tok = (VBAST)tok.getNextSibling();
+            }
+            CloseScope();
+
+            // Condition is never set here, so the Case's root expression is registered with
+            // whatever Condition it already had.
+            AddRootExpression(graph.Condition, graph.GetType(), "Condition");
+
+            return graph;
+        }
+    }
+}
