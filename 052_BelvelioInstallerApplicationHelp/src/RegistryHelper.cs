@@ -4,9 +4,8 @@ using Microsoft.Win32;
 namespace Belvelio.Installer.ApplicationHelpers
 {
     /// <summary>
-    /// Registry access relative to the software key chosen by CxRegistryKey under HKLM. Read and
-    /// Write upper-case the value name, while DeleteKey and UpdateHotfix pass it as given; Windows
-    /// treats value names case-insensitively.
+    /// Registry access relative to the software key chosen by CxRegistryKey under HKLM. Value
+    /// names are upper-cased, so each value is found again where names are case-sensitive.
     /// </summary>
     public static class RegistryHelper
     {
@@ -131,7 +130,7 @@ namespace Belvelio.Installer.ApplicationHelpers
                 CxRegistryKey regKey = registry.CreateSubKey(subKey);
                 if (regKey != null)
                 {
-                    regKey.DeleteValue(KeyName);
+                    regKey.DeleteValue(KeyName.ToUpper());
                 }
             }
             catch (Exception e)
@@ -234,7 +233,7 @@ namespace Belvelio.Installer.ApplicationHelpers
                 if (registry != null)
                 {
                     registry = registry.OpenSubKey(RegKeyPath, true);
-                    registry.SetValue("Hotfix", hotfixVersion);
+                    registry.SetValue("HOTFIX", hotfixVersion);
                 }
             }
             catch (Exception e)
