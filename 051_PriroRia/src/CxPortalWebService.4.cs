@@ -10,13 +10,6 @@ namespace PriroRia {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5420")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="CxPortalWebServiceSoap", Namespace="http://Belvelio.com/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(object[]))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WebClientUser))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CxPivotRow[]))]
     public partial class CxPortalWebService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

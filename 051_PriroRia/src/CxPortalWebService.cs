@@ -123,33 +123,19 @@ namespace PriroRia {
         
         private System.Threading.SendOrPostCallback ForgotPasswordOperationCompleted;
         
-        private System.Threading.SendOrPostCallback ResetPasswordByEmailOperationCompleted;
         
-        private System.Threading.SendOrPostCallback CheckChangePasswordTokenOperationCompleted;
         
-        private System.Threading.SendOrPostCallback ChangePasswordWithTokenOperationCompleted;
         
-        private System.Threading.SendOrPostCallback ChangePasswordOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetCompaniesOperationCompleted;
         
-        private System.Threading.SendOrPostCallback RegisterPendingUserOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetPendingUsersListOperationCompleted;
         
-        private System.Threading.SendOrPostCallback DeletePendingUsersOperationCompleted;
         
-        private System.Threading.SendOrPostCallback ApprovePendingUsersOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetUserProfileDataOperationCompleted;
         
-        private System.Threading.SendOrPostCallback UpdateUserProfileDataOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetAllUsersOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetAllUsersInGroupOperationCompleted;
         
-        private System.Threading.SendOrPostCallback DeleteUserOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetHierarchyGroupTreeOperationCompleted;
         
@@ -369,37 +355,37 @@ namespace PriroRia {
         }
         
         /// <remarks/>
-        public event GetQueryCollectionCompletedEventHandler GetQueryCollectionCompleted;
+        public event GetQueryCollectionCompletedEventHandler GetQueryCollectionCompleted { add { this.a += value; } remove { this.a -= value; } }
         
         /// <remarks/>
-        public event GetPresetDetailsCompletedEventHandler GetPresetDetailsCompleted;
+        public event GetPresetDetailsCompletedEventHandler GetPresetDetailsCompleted { add { this.b += value; } remove { this.b -= value; } }
         
         /// <remarks/>
-        public event CreateNewPresetCompletedEventHandler CreateNewPresetCompleted;
+        public event CreateNewPresetCompletedEventHandler CreateNewPresetCompleted { add { this.c += value; } remove { this.c -= value; } }
         
         /// <remarks/>
-        public event UpdatePresetCompletedEventHandler UpdatePresetCompleted;
+        public event UpdatePresetCompletedEventHandler UpdatePresetCompleted { add { this.d += value; } remove { this.d -= value; } }
         
         /// <remarks/>
-        public event DeletePresetCompletedEventHandler DeletePresetCompleted;
+        public event DeletePresetCompletedEventHandler DeletePresetCompleted { add { this.f += value; } remove { this.f -= value; } }
         
         /// <remarks/>
-        public event IsValidPresetNameCompletedEventHandler IsValidPresetNameCompleted;
+        public event IsValidPresetNameCompletedEventHandler IsValidPresetNameCompleted { add { this.g += value; } remove { this.g -= value; } }
         
         /// <remarks/>
-        public event GetQueriesForScanCompletedEventHandler GetQueriesForScanCompleted;
+        public event GetQueriesForScanCompletedEventHandler GetQueriesForScanCompleted { add { this.h += value; } remove { this.h -= value; } }
         
         /// <remarks/>
-        public event GetQueriesForScanByRunIdCompletedEventHandler GetQueriesForScanByRunIdCompleted;
+        public event GetQueriesForScanByRunIdCompletedEventHandler GetQueriesForScanByRunIdCompleted { add { this.i += value; } remove { this.i -= value; } }
         
         /// <remarks/>
-        public event GetResultsForQueryCompletedEventHandler GetResultsForQueryCompleted;
+        public event GetResultsForQueryCompletedEventHandler GetResultsForQueryCompleted { add { this.j += value; } remove { this.j -= value; } }
         
         /// <remarks/>
-        public event GetResultsForQueryQroupCompletedEventHandler GetResultsForQueryQroupCompleted;
+        public event GetResultsForQueryQroupCompletedEventHandler GetResultsForQueryQroupCompleted { add { this.k += value; } remove { this.k -= value; } }
         
         /// <remarks/>
-        public event GetResultsForScanCompletedEventHandler GetResultsForScanCompleted;
+        public event GetResultsForScanCompletedEventHandler GetResultsForScanCompleted { add { this.l += value; } remove { this.l -= value; } }
         
         /// <remarks/>
         public event GetResultPathCompletedEventHandler GetResultPathCompleted;
