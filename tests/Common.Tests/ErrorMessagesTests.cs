@@ -1,0 +1,22 @@
+using System;
+using Common;
+using Xunit;
+
+public class ErrorMessagesTests
+{
+    [Fact]
+    public void LimitTextIsFormattedWithCountAndLimit()
+    {
+        Assert.Equal("The project has 120000 Lines of Code, but the License permits only 100000 Lines of Code",
+            string.Format(ErrorMessages.ErrorLOC, 120000, 100000));
+        Assert.Equal(12401, ErrorMessages.ErrorNoPermissions_Id);
+    }
+
+    [Fact]
+    public void ScanExceptionsAreToldApartByType()
+    {
+        Exception thrown = Record.Exception(new Action(() => throw new ScanNotInQueueException()));
+        Assert.IsType<ScanNotInQueueException>(thrown);
+        Assert.IsNotType<ScanDoesntExistException>(thrown);
+    }
+}
