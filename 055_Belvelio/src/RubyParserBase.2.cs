@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using VelneNo.Common;
 
 public partial class RubyParserBase : antlr.LLkParser
 {

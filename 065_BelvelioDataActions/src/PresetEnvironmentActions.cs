@@ -157,7 +157,7 @@ namespace Belvelio.DataActions
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool IsQueryChanged(PresetQuery presetQuery)
         {
-            return presetQuery.Status != DataStatus.Unchanged;
+            return presetQuery.Status != DataStatus.Original;
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace Belvelio.DataActions
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool HasChanges(Preset preset)
         {
-            if (preset.Status == DataStatus.Unchanged)
+            if (preset.Status == DataStatus.Original)
                 return Enumerable.FirstOrDefault<PresetQuery>((IEnumerable<PresetQuery>) preset, IsQueryChanged) != null;
             return true;
         }

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using Belvelio.SolviNix;
 using Belvelio.DataTypes;
 using System.Xml.Schema;
-using Belvelio.DataTypes.XRef;
+//using Belvelio.DataTypes.XRef;
 
 using FileSystemUtils;
 

@@ -9,7 +9,7 @@ using System.IO;
 using Belvelio.SolviNix;
 using Belvelio.DataTypes;
 using System.Xml.Schema;
-using Belvelio.DataTypes.XRef;
+//using Belvelio.DataTypes.XRef;
 
 using FileSystemUtils;
 

@@ -74,7 +74,7 @@ namespace Belvelio.DataActions
                     // Weekly gets a new instance per task, because it holds that task's day flags;
                     // daily and one-time share singletons.
                     return new TaskWeeklyScheduler(pTask);
-                case TaskType.OneTime:
+                case TaskType.OneTimeOnly:
                     return TaskOneTimeScheduler.Instance;
                 default:
                     throw new ApplicationException(string.Format("Unsupported scheduler type detected {0}", pTask.TaskType));

@@ -55,6 +55,15 @@ namespace Belvelio.DataActions
 
         #endregion
 
+        /// <summary>
+        /// Takes the task's day flags; the task is scheduled when at least one day is flagged.
+        /// </summary>
+        internal TaskWeeklyScheduler(Task pTask)
+        {
+            _week = new bool[] { pTask.Sunday, pTask.Monday, pTask.Tuesday, pTask.Wednesday, pTask.Thursday, pTask.Friday, pTask.Saturday };
+            _isScheduled = Array.IndexOf(_week, true) >= 0;
+        }
+
         public DateTime CalculateNext(DateTime tm)
         {
             // When not scheduled, the time is returned unchanged, which makes the caller's loop

@@ -8,7 +8,7 @@ namespace Belvelio.DataTypes
 	using System.Linq;
 	using System.Collections.Generic;
 
-	using Belvelio.Types.CommonUtils;
+//	using Belvelio.Types.CommonUtils;
 	
 	public class CxPivotColumn
 	{

@@ -45,7 +45,13 @@ namespace Belvelio.DataTypes
         Updated,
         Deleted,
         Deprecated,
-        Canceled
+        Canceled,
+        // States of a result when a new scan's results are merged into the old ones.
+        STATUS_NEW,
+        STATUS_CHANGED,
+        STATUS_NOT_EXIST,
+        // Held while a save runs (057 HolderFactory), then restored; unlike Deprecated not terminal.
+        Depricated
     }
 
     public enum CurrentStatusEnum

@@ -1,5 +1,3 @@
-namespace TSQLLightParser
-{
 	using IToken                 = antlr.IToken;
 	using ASTPair                = antlr.ASTPair;
 	using NoViableAltException   = antlr.NoViableAltException;
@@ -1790,4 +1788,3 @@ public void rangeExpression() //throws RecognitionException, TokenStreamExceptio
 	ASTPair.PutInstance(currentAST);
 }
 	}
-}

@@ -4,7 +4,6 @@ namespace Belvelio.DataTypes.Messages
     using System.CodeDom.Compiler;
     using System.Runtime.Serialization;
     using Belvelio.DataTypes;
-    using Belvelio.DataTypes.Messages.Belvelio.DataTypes.Messages;
 
 	#region REPORTS Message Types
 	[DataContract]

@@ -54,19 +54,11 @@ namespace Belvelio.DataTypes.Messages
 
 	}
 
-    namespace Belvelio.DataTypes.Messages
-    {
         [XmlRoot(Namespace = "http://DT", IsNullable = false, ElementName = "RoleMessage")]
         [DataContract]
         public class RoleMessage : GeneralMessage
         {
-            /// <summary>
-            /// This nested namespace resolves as
-            /// Belvelio.DataTypes.Messages.Belvelio.DataTypes.Messages, which is why other files
-            /// import that doubled name.
-            /// </summary>
             [DataMember]
             public Role Role { get; set; }
         }
-    }
 }

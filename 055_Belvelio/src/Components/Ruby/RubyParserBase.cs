@@ -1,5 +1,3 @@
-namespace Components.Ruby
-{
   public partial class RubyParserBase : antlr.LLkParser
   {
     #region General
@@ -1200,5 +1198,4 @@ namespace Components.Ruby
         }
     }
     #endregion
-}
 }

@@ -1,5 +1,4 @@
 using System;
-using QWhale.Syntax;
 
 namespace GARVILIO.CSharp.Parse
 {

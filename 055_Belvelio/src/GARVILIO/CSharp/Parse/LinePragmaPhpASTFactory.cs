@@ -5,7 +5,6 @@ namespace GARVILIO.CSharp.Parse
 
 	using antlr;
 	using antlr.collections;
-	using GARVILIO.SourceModel;
 	using System.Runtime.CompilerServices;
 
 	// Implementation of the Abstract Syntax Tree (AST) Factory

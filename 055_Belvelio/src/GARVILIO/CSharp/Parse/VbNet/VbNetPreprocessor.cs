@@ -5,8 +5,6 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Runtime.CompilerServices;
 using CxGeneral;
-using CxOptimizer;
-using QWhale.Syntax;
 using System.Collections;
 
 namespace GARVILIO.CSharp.Parse.VbNet

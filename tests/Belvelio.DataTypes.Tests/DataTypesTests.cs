@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using Belvelio.DataTypes;
+using Xunit;
+
+public class DataTypesTests
+{
+    [Theory]
+    [InlineData(new[] { DataStatus.Updated }, DataStatus.New)]
+    [InlineData(new[] { DataStatus.Original, DataStatus.Updated }, DataStatus.Updated)]
+    [InlineData(new[] { DataStatus.Deleted, DataStatus.Original }, DataStatus.Deleted)]
+    [InlineData(new[] { DataStatus.Original, DataStatus.Deprecated, DataStatus.Updated }, DataStatus.Deprecated)]
+    public void GeneralData_Status_keeps_New_against_Updated_and_ends_at_Deleted_or_Deprecated(DataStatus[] steps, DataStatus expected)
+    {
+        GeneralData data = new GeneralData();
+        foreach (DataStatus step in steps)
+        {
+            data.Status = step;
+        }
+        Assert.Equal(expected, data.Status);
+    }
+
+    [Fact]
+    public void TeamsHierarchy_round_trips_the_team_tree_through_xml()
+    {
+        TeamsHierarchy hierarchy = new TeamsHierarchy();
+        INode<TeamTreeNode> team = hierarchy.Hierarchy.Root.InsertChild(new TeamTreeNode(new TeamEntity { Name = "Corp", Class = "Team", TeamId = Guid.NewGuid() }));
+        team.InsertChild(new TeamTreeNode(new UserEntity { Name = "ann", Class = "User", FirstName = "Ann" }));
+        hierarchy.Hierarchy.Root.InsertChild(new TeamTreeNode(new TeamEntity { Name = "Other", Class = "Team" }));
+
+        TeamsHierarchy loaded = new TeamsHierarchy();
+        loaded.SetHierarchy(hierarchy.GetSerializedHierarchy());
+
+        INode<TeamTreeNode>[] nodes = ((IEnumerableCollectionPair<TeamTreeNode>)loaded.Hierarchy.Root).Nodes.ToArray();
+        Assert.Equal(new[] { "Corp", "ann", "Other" }, nodes.Select(n => n.Data.Data.Name));
+        Assert.Equal(team.Data.Data.TeamId, nodes[0].Data.Data.TeamId);
+        Assert.Equal("Ann", ((UserEntity)nodes[1].Data.Data).FirstName);
+        Assert.Same(nodes[0], nodes[1].Parent);
+        Assert.Null(nodes[0].Parent.Data);
+        Assert.Equal(@"Corp\ann", nodes[1].ToStringFullPath());
+    }
+
+    [Fact]
+    public void TeamsHierarchy_gives_an_empty_tree_for_bad_xml()
+    {
+        ITree<TeamTreeNode> tree = TeamsHierarchy.GetHierarhyFromXML("<not a tree");
+        Assert.Empty(((IEnumerableCollectionPair<TeamTreeNode>)tree.Root).Nodes);
+    }
+
+    private static QueueEntry Entry(string runId, RequestEnum request, CurrentStatusEnum status, int percent)
+    {
+        return new QueueEntry { RunId = runId, Request = request, CurrentStatus = status, FinishPercent = percent, SourceId = "s", SessionId = "x", IsActive = true };
+    }
+
+    [Fact]
+    public void CxQueue_merges_the_entries_of_a_run_into_one_status()
+    {
+        CxQueue queue = new CxQueue();
+        queue.AddQueueEntry(Entry("r1", RequestEnum.BeginBuilding, CurrentStatusEnum.Finished, 40));
+        queue.AddQueueEntry(Entry("r1", RequestEnum.BeginQuerying, CurrentStatusEnum.Working, 70));
+        queue.AddQueueEntry(Entry("r2", RequestEnum.BeginBuilding, CurrentStatusEnum.Failed, 50));
+        queue.AddQueueEntry(Entry("r2", RequestEnum.BeginQuerying, CurrentStatusEnum.Working, 60));
+
+        Status running = queue.GetStatus("r1");
+        Assert.True(running.IsRunning);
+        Assert.Equal(70, running.TotalPercent);
+        Status failed = queue.GetStatus("r2");
+        Assert.True(failed.IsErrorOccured);
+        Assert.Equal(0, failed.TotalPercent);
+        Assert.Null(queue.GetStatus("r3"));
+        Assert.Equal(RequestEnum.BeginQuerying, queue.GetQueueByRunIdAndRequest("r1", RequestEnum.BeginQuerying).Request);
+        Assert.Equal("N/A", queue.GetQueueByRunIdAndRequest("r1", RequestEnum.SaveResults).OwningUser);
+    }
+}
