@@ -231,7 +231,7 @@ namespace Belvelio.RalraTia
                                 UserRecord.Class = "User";
                                 UserRecord.IsTeam = false;
                                 UserRecord.ADPath = "User";
-                                UserRecord.Status = DataStatus.NotDirty;
+                                UserRecord.Status = DataStatus.Original;
                                 Users.Add(UserRecord);
                             }
                             catch (Exception exception)
@@ -312,7 +312,7 @@ namespace Belvelio.RalraTia
                                         database.ExecuteCommand(Con, SQL, Parameters);
                                     }
                                 }
-                                else if (user.Status == DataStatus.Dirty)
+                                else if (user.Status == DataStatus.Updated)
                                 {
                                     if (user.IsDeprecated == true) // we need to make him not belonging, and put 'IsDeprecated' to true if no parents
                                     {
@@ -334,7 +334,7 @@ namespace Belvelio.RalraTia
                                         }
                                     }
                                 }
-                                else if (user.Status == DataStatus.AddToTeam)
+                                else if (user.Status == DataStatus.New)
                                 {
                                     RemoveUserFromTeam(user, user.ParentTeamId, Con);
                                     if (GetUserTeamsNumber(user.Id, Con) == 0)

@@ -291,7 +291,7 @@ namespace Belvelio.RalraTia
 		{
 			List<DbParameter> parameters = new List<DbParameter>();
 
-			if (sq.Status != DataStatus.Removed)
+			if (sq.Status != DataStatus.Deleted)
 			{
 				parameters.Add(database.GetDbParameter("@Source", DbType.String, sq.Source));
 				parameters.Add(database.GetDbParameter("@DraftSource", DbType.String, sq.DraftSource));
@@ -321,7 +321,7 @@ namespace Belvelio.RalraTia
 		private static DbParameter[] GetParameters(SimpleQueryGroup sqg)
 		{
 			List<DbParameter> parameters = new List<DbParameter>();
-			if (sqg.Status != DataStatus.Removed)
+			if (sqg.Status != DataStatus.Deleted)
 			{
 				parameters.Add(database.GetDbParameter("@Description", DbType.String, sqg.Description));
 				parameters.Add(database.GetDbParameter("@isEncrypted", DbType.Boolean, sqg.isEncrypted));

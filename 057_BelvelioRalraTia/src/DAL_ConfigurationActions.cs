@@ -72,7 +72,7 @@ namespace Belvelio.RalraTia
 			   CxLogger.LogDebugMessage("DAL_ConfigurationActions.GetParameters.Entrance", pConfiguration);
 
 			   List<DbParameter> parameters = new List<DbParameter>();
-			   if (pConfiguration.Status != DataStatus.DELETED)
+			   if (pConfiguration.Status != DataStatus.Deleted)
 			   {
 				   parameters.Add(database.GetDbParameter("@ACCESS_CONNECTION_STRING", DbType.String, pConfiguration.ACCESS_CONNECTION_STRING));
 				   parameters.Add(database.GetDbParameter("@ALL_MEMBERS", DbType.Boolean, pConfiguration.ALL_MEMBERS));
@@ -114,8 +114,8 @@ namespace Belvelio.RalraTia
 				   parameters.Add(database.GetDbParameter("@PROCESS_UNCOMPILED_FILES", DbType.Boolean, pConfiguration.PROCESS_UNCOMPILED_FILES));
 				   parameters.Add(database.GetDbParameter("@REFLECTOR_PATH", DbType.String, pConfiguration.REFLECTOR_PATH));
 				   // is_deprecated is derived from Status rather than stored on the object. Saving
-				   // a profile with Status MODIFIED therefore clears the flag on that row.
-				   parameters.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, pConfiguration.Status == DataStatus.IsDeprecatedData));
+				   // a profile with Status Updated therefore clears the flag on that row.
+				   parameters.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, pConfiguration.Status == DataStatus.Deprecated));
 				   parameters.Add(database.GetDbParameter("@Name", DbType.String, pConfiguration.Name));
 				   parameters.Add(database.GetDbParameter("@Owner", DbType.String, pConfiguration.OwningUser));
 				   // The team Guid is stored as text. ReadEngineConfiguration turns it back with
@@ -140,8 +140,8 @@ namespace Belvelio.RalraTia
 
       /// <summary>
       /// Writes a profile according to its Id and Status. Id 0 inserts it and stores the new
-      /// identity back on the object. DELETED soft-deletes it and returns null. MODIFIED or
-      /// IsDeprecatedData updates every column by Id. For any other status nothing is written, but
+      /// identity back on the object. Deleted soft-deletes it and returns null. Updated or
+      /// Deprecated updates every column by Id. For any other status nothing is written, but
       /// the status is still reset and the cache reloaded.
       /// </summary>
       public static EngineConfiguration SaveConfiguration(EngineConfiguration pConfiguration)
@@ -163,12 +163,12 @@ namespace Belvelio.RalraTia
 						 SQL = DBHelper.GetInsert(parameters, "CONFIGURATIONS");
 						 pConfiguration.Id = (long)database.ExecuteCommandReturnIdentity(con, SQL, parameters);
 					}
-					else if (pConfiguration.Status == DataStatus.DELETED)
+					else if (pConfiguration.Status == DataStatus.Deleted)
 					{
 						DeprecateConfiguration(pConfiguration.Id);
 						return null;
 					}
-					else if (pConfiguration.Status == DataStatus.MODIFIED || pConfiguration.Status == DataStatus.IsDeprecatedData)
+					else if (pConfiguration.Status == DataStatus.Updated || pConfiguration.Status == DataStatus.Deprecated)
 					{
 						 // The update is keyed on @Id, which GetParameters adds only when Id is
 						 // non-zero. That always holds in this branch.
@@ -177,13 +177,13 @@ namespace Belvelio.RalraTia
 					}
 				}
 
-			   if (pConfiguration.Status == DataStatus.DELETED)
+			   if (pConfiguration.Status == DataStatus.Deleted)
 			   {
 				   return null;
 			   }
 
 			   // set the configuration status and reload the configurations from the DB
-			   pConfiguration.Status = DataStatus.NONE;
+			   pConfiguration.Status = DataStatus.Original;
 			   configuration = pConfiguration;
 			   // This reload keeps only active rows, so after a save the cache no longer holds
 			   // deprecated profiles.
@@ -262,7 +262,7 @@ namespace Belvelio.RalraTia
               configuration.OwningUser = (string)reader["Owner"];
               configuration.OwningTeamId = new Guid((string)reader["Owning_Team"]);
               configuration.IsPublic = (bool)reader["Is_Public"];
-              configuration.Status = DataStatus.NONE;
+              configuration.Status = DataStatus.Original;
 
               return configuration;
           }
@@ -318,7 +318,7 @@ namespace Belvelio.RalraTia
 					 string SQL = GetSqlStatment(pParams.ToArray());
 
 					 configurationCollection.EngineConfiguration_Array = ReadEngineConfigurations(con, SQL, pParams.ToArray()).ToArray();
-					 configurationCollection.Status = DataStatus.NONE;
+					 configurationCollection.Status = DataStatus.Original;
 				 }
 
 
@@ -476,7 +476,7 @@ namespace Belvelio.RalraTia
                                         + " AND Configurations.is_deprecated = @deprecated ";
 
                   configurationCollection.EngineConfiguration_Array = ReadEngineConfigurations(con, SQL, pParams.ToArray()).ToArray();
-                  configurationCollection.Status = DataStatus.NONE;
+                  configurationCollection.Status = DataStatus.Original;
               }
 
 
@@ -522,7 +522,7 @@ namespace Belvelio.RalraTia
 						  configuration = ReadEngineConfiguration(reader);
 					  }
 				  }
-				  configuration.Status = DataStatus.NONE;
+				  configuration.Status = DataStatus.Original;
 			  }
 		  }
 		  catch (Exception e)

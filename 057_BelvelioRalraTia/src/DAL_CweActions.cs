@@ -144,7 +144,7 @@ namespace Belvelio.RalraTia
                     {
                         // The casts assume CweId is a 64-bit integer column and Description is
                         // non-NULL.
-                        cwes.Add(new Belvelio.DataTypes.Cwe { CweId = (long)dr["CweId"], Description = "<html><style>" + css + "</style>\r\n\r\n" + (string)dr["Description"] + "</html>", Status = DataStatus.NONE });
+                        cwes.Add(new Belvelio.DataTypes.Cwe { CweId = (long)dr["CweId"], Description = "<html><style>" + css + "</style>\r\n\r\n" + (string)dr["Description"] + "</html>", Status = DataStatus.Original });
                     }
                     dr.Close();
                     cweCol = new CweCollection { Cwe_Array = cwes.ToArray() };
@@ -198,7 +198,7 @@ namespace Belvelio.RalraTia
 
                     foreach (Belvelio.DataTypes.Cwe cwe in cweCol.Cwe_Array)
                     {
-                        if (cwe.Status == DataStatus.UPDATED)
+                        if (cwe.Status == DataStatus.Updated)
                         {
                             // The update matches on CweId only, so it changes that id's
                             // description in every language.
@@ -209,7 +209,7 @@ namespace Belvelio.RalraTia
                             System.Data.Common.DbParameter idParam = database.GetDbParameter("@CweId", System.Data.DbType.Int64, cwe.CweId);
                             database.ExecuteCommand(conn, command, descriptionParam, idParam);
                         }
-                        else if (cwe.Status == DataStatus.NEW)
+                        else if (cwe.Status == DataStatus.New)
                         {
                             // The insert sets no LanguageId, so any language value comes from the
                             // column's default.
@@ -221,7 +221,7 @@ namespace Belvelio.RalraTia
                             System.Data.Common.DbParameter idParam = database.GetDbParameter("@CweId", System.Data.DbType.Int64, cwe.CweId);
                             database.ExecuteCommand(conn, command, descriptionParam, idParam);
                         }
-                        else if (cwe.Status == DataStatus.DELETED)
+                        else if (cwe.Status == DataStatus.Deleted)
                         {
                             command = " DELETE FROM Cwe " +
                                      " WHERE CweId = @CweId ";
@@ -230,7 +230,7 @@ namespace Belvelio.RalraTia
                         }
                         // Every item is reset to NONE, so saving the same collection again writes
                         // nothing.
-                        cwe.Status = DataStatus.NONE; //After saving the cwe is no longer new or updated
+                        cwe.Status = DataStatus.Original; //After saving the cwe is no longer new or updated
                     }
                 }
 

@@ -1,5 +1,4 @@
 using System;
-using DataTypes;
 using System.Data.Common;
 using System.Data;
 using Belvelio.SolviNix;

@@ -172,7 +172,7 @@ namespace Belvelio.RalraTia
                     string SQL = GetSelectSql(param.ToArray());
                     output.Task_Array = ReadTasks(con, SQL, param.ToArray()).ToArray();
 
-                    output.Status = DataStatus.NoChange;
+                    output.Status = DataStatus.Original;
                 }
             }
             catch (Exception ex)
@@ -225,7 +225,7 @@ namespace Belvelio.RalraTia
             output.Preset = DAL_PresetActions.GetPreset(presetId, false);
             output.EngineConfiguration = DAL_ConfigurationActions.GetConfiguration(configurationId, false);
             // Default status
-            output.Status = DataStatus.NoChange;
+            output.Status = DataStatus.Original;
 
             // Read associated PostScanActions
             output.PostScanAction = DAL_PostScansActions.GetPostScanActionCollection(output.Id);
@@ -273,7 +273,7 @@ namespace Belvelio.RalraTia
 
                     string SQL = GetSelectSql(param.ToArray());
                     output.Task_Array = ReadTasks(con, SQL, param.ToArray()).ToArray();
-                    output.Status = DataStatus.NoChange;
+                    output.Status = DataStatus.Original;
                 }
             }
             catch (Exception ex)
@@ -340,7 +340,7 @@ namespace Belvelio.RalraTia
         {
             List<DbParameter> param = new List<DbParameter>();
 
-            if (pTask.Status != DataStatus.Deletion)
+            if (pTask.Status != DataStatus.Deleted)
             {
                 param.Add(database.GetDbParameter("@ProjectId", DbType.Int64, pTask.ProjectId));
                 param.Add(database.GetDbParameter("@PresetId", DbType.Int64, pTask.Preset.Id));
@@ -403,7 +403,7 @@ namespace Belvelio.RalraTia
                             // this insert.
                             pTask.Id = database.ExecuteCommandReturnIdentity(connection, SQL, param);
                         }
-                        else if (pTask.Status == DataStatus.Deletion) // Delete
+                        else if (pTask.Status == DataStatus.Deleted) // Delete
                         {
                             string SQL = DBHelper.GetDelete(param, "Tasks");
                             database.ExecuteCommand(connection, SQL, param);
@@ -414,7 +414,7 @@ namespace Belvelio.RalraTia
                             // SaveTaskScanCollection below then has nothing to write back for it.
                             pTask.PostScanAction.PostScanAction_Array = new PostScanAction[0];
                         }
-                        else if (pTask.Status == DataStatus.Update) // Update
+                        else if (pTask.Status == DataStatus.Updated) // Update
                         {
                             string SQL = DBHelper.GetUpdate(param, "Tasks", new string[] { "@Id" });
                             database.ExecuteCommand(connection, SQL, param);
@@ -437,13 +437,13 @@ namespace Belvelio.RalraTia
                     }
 
                     // Return 'null' if Deleted, otherwise return 'pTask'
-                    if (pTask.Status == DataStatus.Deletion)
+                    if (pTask.Status == DataStatus.Deleted)
                     {
                         output = null;
                     }
                     else
                     {
-                        pTask.Status = DataStatus.NoChange;
+                        pTask.Status = DataStatus.Original;
                         output = pTask;
                     }
                 }

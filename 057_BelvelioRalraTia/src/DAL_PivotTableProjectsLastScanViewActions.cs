@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data.Common;
-using Belvelio.CxEncryption;
-using Belvelio.DAL.DataActions.Components;
-using Belvelio.DAL.DataTypes;
 
 namespace Belvelio.RalraTia
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Belvelio.DataTypes;
-using DAL;
 using System.Data.Common;
 using Belvelio.SolviNix;
 
@@ -67,7 +66,7 @@ namespace Belvelio.RalraTia
 			// This direct cast needs the column to come back as a 64-bit integer. Any other type
 			// throws InvalidCastException.
 			postScanAction.TaskId = (long)reader["TaskId"];
-			postScanAction.Status = DataStatus.none;
+			postScanAction.Status = DataStatus.Original;
 
 			return postScanAction;
 		}
@@ -107,7 +106,7 @@ namespace Belvelio.RalraTia
                         // Both parameters become filters, so only actions of this task that are
                         // not deprecated are returned.
                         postScanActionCollection.PostScanAction_Array = ReadPostScanActions(connection, oper).ToArray();
-                        postScanActionCollection.Status = DataStatus.none;
+                        postScanActionCollection.Status = DataStatus.Original;
                     }
                 }
             }
@@ -184,7 +183,7 @@ namespace Belvelio.RalraTia
 
 			// An action marked delete gets only @Id, so the statement built from these parameters
 			// matches on the id alone and changes nothing else.
-			if (postScanAction.Status != DataStatus.delete)
+			if (postScanAction.Status != DataStatus.Deleted)
 			{
 				sqlParams.Add(database.GetDbParameter("@Action", DbType.Int64, (int)postScanAction.Action));
 				sqlParams.Add(database.GetDbParameter("@Condition", DbType.Int64, (int)postScanAction.Condition));
@@ -193,9 +192,9 @@ namespace Belvelio.RalraTia
 
 				sqlParams.Add(database.GetDbParameter("@Owner", DbType.String, postScanAction.OwningUser));
 				sqlParams.Add(database.GetDbParameter("@Owning_Team", DbType.String, postScanAction.OwningTeamId.ToString()));
-				// is_deprecated is true only for the deleted status, which is separate from
-				// delete: deleted keeps the row and flags it, while delete removes it.
-				sqlParams.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, postScanAction.Status == DataStatus.deleted));
+				// is_deprecated is true only for the Deprecated status, which is separate from
+				// Deleted: Deprecated keeps the row and flags it, while Deleted removes it.
+				sqlParams.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, postScanAction.Status == DataStatus.Deprecated));
 			}
 
 
@@ -231,7 +230,7 @@ namespace Belvelio.RalraTia
 							// later save of the same object takes the update branch.
 							postScanAction.Id = database.ExecuteCommandReturnIdentity(conn, SQL, oper);
 						}
-						else if (postScanAction.Status == DataStatus.delete)
+						else if (postScanAction.Status == DataStatus.Deleted)
 						{
 							SQL = DBHelper.GetDelete(oper, "PostScanActions");
 							database.ExecuteCommand(conn, SQL, oper);
@@ -245,14 +244,14 @@ namespace Belvelio.RalraTia
 
 					// A removed action returns null. Any other action is returned with its status
 					// reset to none, so saving it again without changes still runs an update.
-					if (postScanAction.Status == DataStatus.delete)
+					if (postScanAction.Status == DataStatus.Deleted)
 					{
 						returnPostScanAction = null;
 					}
 					else
                     {
                         returnPostScanAction = postScanAction;
-                        returnPostScanAction.Status = DataStatus.none;
+                        returnPostScanAction.Status = DataStatus.Original;
                     }
 				}
 			}

@@ -119,7 +119,7 @@ namespace Belvelio.RalraTia
                     tempPresetCollection.Preset_Array = ReadPresets(con, SQL, param.ToArray()).ToArray<Preset>();
 
 
-                    tempPresetCollection.Status = DataStatus.NoAction;
+                    tempPresetCollection.Status = DataStatus.Original;
                 }
             }
             catch (Exception e)
@@ -197,7 +197,7 @@ namespace Belvelio.RalraTia
 
                 // Status is set again after loading so the object is marked unchanged once reading
                 // is done.
-                if (tempPreset != null) tempPreset.Status = DataStatus.NoAction; // Making sure the setter is not called
+                if (tempPreset != null) tempPreset.Status = DataStatus.Original; // Making sure the setter is not called
             }
             return tempPreset;
         }
@@ -273,7 +273,7 @@ namespace Belvelio.RalraTia
                         };
 
                     tempPresetCollection.Preset_Array = ReadPresets(con, SQL, param.ToArray()).ToArray();
-                    tempPresetCollection.Status = DataStatus.NoAction;
+                    tempPresetCollection.Status = DataStatus.Original;
                 }
             }
             catch (Exception e)
@@ -358,7 +358,7 @@ namespace Belvelio.RalraTia
         {
             List<DbParameter> param = new List<DbParameter>();
             // Rows to delete only need their key, so the data columns are left out.
-            if (curPreset.Status != DataStatus.Delete)
+            if (curPreset.Status != DataStatus.Deleted)
             {
                 // The Owner column gets "N/A" when no user is set; this also changes the object
                 // passed in.
@@ -398,7 +398,7 @@ namespace Belvelio.RalraTia
                 string SQL = DBHelper.GetInsert(param, "Presets");
                 curPreset.Id = database.ExecuteCommandReturnIdentity(con, SQL, param);
             }
-            else if (curPreset.Status == DataStatus.Update)
+            else if (curPreset.Status == DataStatus.Updated)
             {
                 string SQL = DBHelper.GetUpdate(param, "Presets", new[] { "@Id" });
                 database.ExecuteCommand(con, SQL, param);
@@ -430,7 +430,7 @@ namespace Belvelio.RalraTia
                     {
                         // Each link is forced back to a new row with Id 0 so UpdatePresetQuery
                         // inserts it rather than updating a row removed just above.
-                        presetQuery.Status = DataStatus.Created;
+                        presetQuery.Status = DataStatus.New;
                         presetQuery.Id = 0;
                         presetQuery.PresetId = pPreset.Id;
                         UpdatePresetQuery(presetQuery, con, transaction);
@@ -453,7 +453,7 @@ namespace Belvelio.RalraTia
         private static DbParameter[] GetParameters(PresetQuery curPresetQuery)
         {
             List<DbParameter> param = new List<DbParameter>();
-            if (curPresetQuery.Status != DataStatus.Delete)
+            if (curPresetQuery.Status != DataStatus.Deleted)
             {
                 param.Add(database.GetDbParameter("@PresetId", DbType.Int64, curPresetQuery.PresetId));
                 param.Add(database.GetDbParameter("@QueryId", DbType.Int64, curPresetQuery.QueryId));
@@ -485,7 +485,7 @@ namespace Belvelio.RalraTia
                     SQL = DBHelper.GetInsert(param, "Preset_Details");
                     curPresetQuery.Id = database.ExecuteCommandReturnIdentity(con, SQL, pTransaction, param);
                 }
-                else if (curPresetQuery.Status == DataStatus.Delete)
+                else if (curPresetQuery.Status == DataStatus.Deleted)
                 {
                     SQL = DBHelper.GetDelete(param, "Preset_Details");
                     database.ExecuteCommand(con, SQL, pTransaction, param);
@@ -661,7 +661,7 @@ namespace Belvelio.RalraTia
                 result.QueryId = (long)reader["dQueryId"];
                 result.Id = (long)reader["dId"];
                 result.PresetId = presetId;
-                result.Status = DataStatus.NoAction;
+                result.Status = DataStatus.Original;
                 return result;
             }
             catch (Exception e)
@@ -686,7 +686,7 @@ namespace Belvelio.RalraTia
                 OwningTeamId = new Guid((string)reader["Owning_Team"]),
                 IsPublic = (bool)reader["Is_Public"],
                 IsForCompile = (bool)reader["Is_ForCompile"],
-                Status = DataStatus.NoAction,
+                Status = DataStatus.Original,
 
             };
             return preset;

@@ -8,11 +8,8 @@ using System.Data.Common;
 
 using Belvelio.SolviNix;
 
-using Belvelio.DataTypes.Project;
-using Belvelio.DataTypes.Scans;
 using Belvelio.DataTypes;
 
-using Belvelio.DataTypes.CxAnalytics;
 namespace Belvelio.RalraTia
 {
     /// <summary>
@@ -117,7 +114,7 @@ namespace Belvelio.RalraTia
         }
 
         /// <summary>
-        /// Returns the report status, or NoReport when the scan has no row for this report type.
+        /// Returns the report status, or None when the scan has no row for this report type.
         /// </summary>
         public static ScanReportStatus GetScanReportStatus(long scanID, ScanReportType scanReportType)
         {
@@ -138,7 +135,7 @@ namespace Belvelio.RalraTia
                     dbParameters.Add(database.GetDbParameter("@ReportTypeID", DbType.Int32, (int)scanReportType));
                     DbDataReader dataReader = database.ExecuteCommandReturnReader(dbConnection, query, dbParameters.ToArray());
 
-                    // HasRows is tested before Read here, so a missing row maps to NoReport
+                    // HasRows is tested before Read here, so a missing row maps to None
                     // instead of a cast on an empty reader.
                     if (dataReader.HasRows)
                     {
@@ -147,7 +144,7 @@ namespace Belvelio.RalraTia
                     }
                     else
                     {
-                        result = ScanReportStatus.NoReport;
+                        result = ScanReportStatus.None;
                     }
 
                     dbConnection.Close();

@@ -212,7 +212,7 @@ namespace Belvelio.RalraTia
                                         // pDebug_Msgs is selected but never read here.
                                         row.DebugMsgs = reader["pCompilation_Msgs"] as string;
                                         row.Date = (DateTime)reader["pDate"];
-                                        row.Status = DataStatus.Unchanged;
+                                        row.Status = DataStatus.Original;
                                         if (resultPathList == null)
                                         {
                                             resultPathList = new List<PathResults>();
@@ -240,7 +240,7 @@ namespace Belvelio.RalraTia
                                     // long on the model. Unboxing it straight to long would throw
                                     // InvalidCastException, hence the double cast.
                                     row2.Method_Line = (long)((int)reader["Method_Line"]);
-                                    row2.Status = DataStatus.Unchanged;
+                                    row2.Status = DataStatus.Original;
                                     var nodeRes = row2;
                                     if (nodeResults == null)
                                     {
@@ -347,7 +347,7 @@ namespace Belvelio.RalraTia
                                     QueryGroupName = reader["QueryGroupName"] as string,
                                     ComplationMessage = reader["Compilation_Msgs"] as string,
                                     Date = DateTime.Parse(reader["Date"].ToString()),
-                                    Status = DataStatus.Unchanged
+                                    Status = DataStatus.Original
                                 };
                             if (includeFalsePositives)
                             {
@@ -367,7 +367,7 @@ namespace Belvelio.RalraTia
 
                         // Marks the summary as matching the database, so a later save does nothing
                         // with it.
-                        rtn.Status = DataStatus.Unchanged;
+                        rtn.Status = DataStatus.Original;
                         reader.Close();
                     }
                     catch (Exception ex)
@@ -645,7 +645,7 @@ namespace Belvelio.RalraTia
                             pResultCollection.Id = database.ExecuteCommandReturnIdentity(con, cmd, new[] { param1, param2, param3, param4, param5, param6 });
                         }
                         //Deleting the ResultCollection and all the Children 
-                        else if (pResultCollection.Status == DataStatus.ToDelete)
+                        else if (pResultCollection.Status == DataStatus.Deleted)
                         {
                             // update is_deprecated=1  instead of delete all recorde
                             cmd = @" UPDATE ResultCollection 
@@ -654,7 +654,7 @@ namespace Belvelio.RalraTia
                              param1 = database.GetDbParameter("@Id", System.Data.DbType.Int64, pResultCollection.Id);
                             database.ExecuteCommand(con, cmd, new[] { param1 });
                         }
-                        else if (pResultCollection.Status != DataStatus.Unchanged)
+                        else if (pResultCollection.Status != DataStatus.Original)
                         {
                             cmd = @" UPDATE ResultCollection 
                                  SET Date = @Date, 
@@ -667,7 +667,7 @@ namespace Belvelio.RalraTia
                             // This branch is only reached when Status is not ToDelete, so
                             // deletedFlag is always false here. The update therefore also clears
                             // is_deprecated.
-                            bool deletedFlag = pResultCollection.Status == DataStatus.ToDelete;
+                            bool deletedFlag = pResultCollection.Status == DataStatus.Deleted;
                             param1 = database.GetDbParameter("@Date", System.Data.DbType.DateTime, pResultCollection.Date);
                             param2 = database.GetDbParameter("@ProjectId", System.Data.DbType.Int64, pResultCollection.ProjectId);
                             param3 = database.GetDbParameter("@RunId", System.Data.DbType.String, pResultCollection.RunId);
@@ -714,7 +714,7 @@ namespace Belvelio.RalraTia
                                             {
                                             foreach (PathResults pr in rpq.Path_Results_Array)
                                             {
-                                                if (pr.Status == DataStatus.Modified)
+                                                if (pr.Status == DataStatus.Updated)
                                                 {
                                                     cmd = @" UPDATE PathResults 
                                                          SET Query_Id = @Query_Id 
@@ -726,7 +726,7 @@ namespace Belvelio.RalraTia
                                                     param3 = database.GetDbParameter("@Query_Id", System.Data.DbType.Int64, rpq.Query.QueryId);
                                                     database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3 });
                                                 }
-                                                else if (pr.Status == DataStatus.ToInsert)
+                                                else if (pr.Status == DataStatus.New)
                                                 {
 
                                                     cmd = @" INSERT INTO PathResults 
@@ -756,7 +756,7 @@ namespace Belvelio.RalraTia
                                                     pr.Query_Id = rpq.Query.QueryId;
                                                     pathId++;
                                                 }
-                                                else if (pr.Status == DataStatus.ToDelete)
+                                                else if (pr.Status == DataStatus.Deleted)
                                                 {
                                                     cmd = @" DELETE FROM PathResults WHERE Id = @Id AND Path_Id = @Path_Id ";
 
@@ -769,7 +769,7 @@ namespace Belvelio.RalraTia
                                                 {
                                                     foreach (NodeResults nr in pr.Node_Array)
                                                     {
-                                                        if (nr.Status == DataStatus.Modified)
+                                                        if (nr.Status == DataStatus.Updated)
                                                         {
                                                             cmd = @" UPDATE NodeResults 
                                                          SET Col = @Col, 
@@ -806,7 +806,7 @@ namespace Belvelio.RalraTia
                                                             database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, 
                                             param5, param6, param7, param8, param9, param10, param11,param12 });
                                                         }
-                                                        else if (nr.Status == DataStatus.ToInsert)
+                                                        else if (nr.Status == DataStatus.New)
                                                         {
 
                                                             cmd = @" INSERT INTO NodeResults 
@@ -836,7 +836,7 @@ namespace Belvelio.RalraTia
                                                             nr.Id = pResultCollection.Id;
                                                             nr.Path_Id = pr.Path_Id;
                                                         }
-                                                        else if (nr.Status == DataStatus.ToDelete)
+                                                        else if (nr.Status == DataStatus.Deleted)
                                                         {
                                                             cmd = @" DELETE FROM NodeResults WHERE Id = @Id AND Path_Id = @Path_Id AND Node_Id = @Node_Id ";
 
@@ -897,7 +897,7 @@ namespace Belvelio.RalraTia
                 }
                 // The whole object graph is marked Unchanged even when some queries were rolled
                 // back. Those rows are not in the database but no longer look pending.
-                ResultCollectionActions.SetStatus(pResultCollection, DataStatus.Unchanged);
+                ResultCollectionActions.SetStatus(pResultCollection, DataStatus.Original);
                 rtn = pResultCollection;
             }
             catch (Exception exp)
@@ -1229,7 +1229,7 @@ namespace Belvelio.RalraTia
                                         rtn.ProjectId = (long)reader["ProjectId"];
                                         rtn.TaskId = (long)reader["TaskId"];
                                         rtn.SourceId = reader["rSourceId"] as string;
-                                        rtn.Status = DataStatus.Unchanged;
+                                        rtn.Status = DataStatus.Original;
                                         // A NULL ProjectType defaults to 0.
                                         rtn.ProjectType = reader["ProjectType"] != null && !(reader["ProjectType"] is DBNull) ? (int)reader["ProjectType"] : 0;
                                         resultPerQueryList = new List<ResultsPerQuery>();
@@ -1260,8 +1260,8 @@ namespace Belvelio.RalraTia
                                         query.Severity = (int)reader["qSeverity"];
                                         query.Source = reader["qSource"] as string;
                                         query.DraftSource = reader["qDraftSource"] as string;
-                                        query.Status = DataStatus.Unchanged;
-                                        ResultsPerQuery rpq = new ResultsPerQuery() { Query = query, Id = (long)reader["rId"], Status = DataStatus.Unchanged };
+                                        query.Status = DataStatus.Original;
+                                        ResultsPerQuery rpq = new ResultsPerQuery() { Query = query, Id = (long)reader["rId"], Status = DataStatus.Original };
                                         resultPerQueryList.Add(rpq);
                                         lastResultPerQuery = rpq;
 
@@ -1295,7 +1295,7 @@ namespace Belvelio.RalraTia
                                         // Query_Id comes from the current query group, not from
                                         // the path row.
                                         row.Query_Id = lastResultPerQuery.Query.QueryId;
-                                        row.Status = DataStatus.Unchanged;
+                                        row.Status = DataStatus.Original;
 
                                         if (resultPathList == null)
                                         {
@@ -1323,7 +1323,7 @@ namespace Belvelio.RalraTia
                                     if (string.IsNullOrEmpty(compilation))
                                     {
                                         NodeResults row2 = new NodeResults();
-                                        row2.Status = DataStatus.Unchanged;
+                                        row2.Status = DataStatus.Original;
                                         row2.Id = (long)reader["rId"];
                                         row2.Path_Id = (long)reader["pPath_Id"];
                                         // The second assignment wins. Both columns come from the
@@ -1377,7 +1377,7 @@ namespace Belvelio.RalraTia
                                 rtn.ResultsPerQuery_Array = resultPerQueryList.ToArray();
                             }
                         }
-                        ResultCollectionActions.SetStatus(rtn, DataStatus.Unchanged);
+                        ResultCollectionActions.SetStatus(rtn, DataStatus.Original);
                     }
                     catch (Exception exp)
                     {
@@ -1465,7 +1465,7 @@ namespace Belvelio.RalraTia
                                     {
                                         Query = queries[resultPath.Query_Id],
                                         Id = rtn.Id,
-                                        Status = DataStatus.Unchanged
+                                        Status = DataStatus.Original
                                     };
                             }
                             // Throws KeyNotFoundException for a message-free path that has no node
@@ -1554,9 +1554,9 @@ namespace Belvelio.RalraTia
                                     query.Severity = (int)reader["qSeverity"];
                                     query.IsComplied = (bool)reader["qIsCompiled"];
                                     query.Source = reader["qSource"] as string;
-                                    query.Status = DataStatus.Unchanged;
+                                    query.Status = DataStatus.Original;
                                     rtn.Query = query;
-                                    rtn.Query.Status = DataStatus.Unchanged;
+                                    rtn.Query.Status = DataStatus.Original;
                                     first = false;
                                 }
 
@@ -1584,7 +1584,7 @@ namespace Belvelio.RalraTia
                                         row.CompilationMsgs = reader["pCompilation_Msgs"] as string;
                                         row.DebugMsgs = reader["pCompilation_Msgs"] as string;
                                         row.Date = (DateTime)reader["pDate"];
-                                        row.Status = DataStatus.Unchanged;
+                                        row.Status = DataStatus.Original;
                                         if (resultPathList == null)
                                         {
                                             resultPathList = new List<PathResults>();
@@ -1609,7 +1609,7 @@ namespace Belvelio.RalraTia
                                         row2.Short_Name = reader["nShort_Name"] as string;
                                         row2.DOM_Id = (long)reader["DOM_Id"];
                                         row2.Method_Line = (long)((int)reader["Method_Line"]);
-                                        row2.Status = DataStatus.Unchanged;
+                                        row2.Status = DataStatus.Original;
                                         var nodeRes = row2;
                                         if (nodeResults == null)
                                         {
@@ -1691,7 +1691,7 @@ namespace Belvelio.RalraTia
                         path.Node_Array = nodes[path.Path_Id].ToArray();
                 }
 
-                rtn = new ResultsPerQuery() { Query = queryObj, Id = results.Id,Status= DataStatus.Unchanged };
+                rtn = new ResultsPerQuery() { Query = queryObj, Id = results.Id,Status= DataStatus.Original };
                 rtn.Path_Results_Array = resultPathList.Take(Math.Min(resultPathList.Count, maxResultsPerQuery)).ToArray();
                 return rtn;
             }
@@ -1739,7 +1739,7 @@ namespace Belvelio.RalraTia
                 row.Short_Name = reader["nShort_Name"] as string;
                 row.DOM_Id = (long)reader["DOM_Id"];
                 row.Method_Line = (long)((int)reader["Method_Line"]);
-                row.Status = DataStatus.Unchanged;
+                row.Status = DataStatus.Original;
                 if (rtn.ContainsKey(row.Path_Id))
                 {
                     var nodeList = rtn[row.Path_Id];
@@ -1798,7 +1798,7 @@ namespace Belvelio.RalraTia
                 // column.
                 row.DebugMsgs = reader["pCompilation_Msgs"] as string;
                 row.Date = (DateTime)reader["pDate"];
-                row.Status = DataStatus.Unchanged;
+                row.Status = DataStatus.Original;
                 rtn.Add(row);
 
             }
@@ -1833,7 +1833,7 @@ namespace Belvelio.RalraTia
                 row.CompilationMsgs = reader["pCompilation_Msgs"] as string;
                 row.DebugMsgs = reader["pCompilation_Msgs"] as string;
                 row.Date = (DateTime)reader["pDate"];
-                row.Status = DataStatus.Unchanged;
+                row.Status = DataStatus.Original;
                 rtn.Add(row);
 
             }
@@ -1901,7 +1901,7 @@ namespace Belvelio.RalraTia
                 rtn.TaskId = (long)reader["TaskId"];
                 rtn.ProjectType = reader["ProjectType"] != null && !(reader["ProjectType"] is DBNull) ? (int) reader["ProjectType"] : 0;
                 rtn.SourceId = reader["rSourceId"] as string;
-                rtn.Status = DataStatus.Unchanged;
+                rtn.Status = DataStatus.Original;
             }
 
             reader.Close();
@@ -1935,7 +1935,7 @@ namespace Belvelio.RalraTia
                 rtn.Severity = (int)reader["qSeverity"];
                 rtn.IsComplied = (bool)reader["qIsCompiled"];
                 rtn.Source = reader["qSource"] as string;
-                rtn.Status = DataStatus.Unchanged;
+                rtn.Status = DataStatus.Original;
             }
             reader.Close();
             return rtn;
@@ -2033,7 +2033,7 @@ namespace Belvelio.RalraTia
                     {
                         rtn.Add(new NodeResults()
                         {
-                            Status = DataStatus.Unchanged,
+                            Status = DataStatus.Original,
                             Id = (long)reader["nId"],
                             Path_Id = (long)reader["nPath_Id"],
                             Column = (int)reader["nColumn"],

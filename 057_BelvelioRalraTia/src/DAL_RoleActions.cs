@@ -74,7 +74,7 @@ namespace Belvelio.RalraTia
                     Run = (PrivilegesEnum)reader["RunAction"],
                     Investigate = (PrivilegesEnum)reader["InvestigateAction"],
                     RoleId = roleId,
-                    Status = DataStatus.ORIGINAL
+                    Status = DataStatus.Original
                 };
 
             return p;
@@ -88,7 +88,7 @@ namespace Belvelio.RalraTia
                     Id = (long)reader["Id"],
                     Name = (string)reader["Name"],
                     Code = (string)reader["Code"],
-                    Status = DataStatus.ORIGINAL
+                    Status = DataStatus.Original
                 };
             return role;
         }
@@ -159,7 +159,7 @@ namespace Belvelio.RalraTia
                         paramsList.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, false));
                     }
                     roleCollection.Role_Array = ReadRoles(con, SQL, paramsList.ToArray()).ToArray();
-                    roleCollection.Status = DataStatus.ORIGINAL;
+                    roleCollection.Status = DataStatus.Original;
                     // Every successful call replaces the static cache, including calls with
                     // getActiveOnly false, so the cache holds whichever filter ran last.
                     roles = roleCollection.Role_Array;
@@ -218,11 +218,11 @@ namespace Belvelio.RalraTia
         private static DbParameter[] GetParameters(Role role)
         {
             List<DbParameter> parames = new List<DbParameter>();
-            if (role.Status != DataStatus.DELETED)
+            if (role.Status != DataStatus.Deleted)
             {
                 parames.Add(database.GetDbParameter("@Name", DbType.String, role.Name));
                 parames.Add(database.GetDbParameter("@Code", DbType.String, role.Code));
-                parames.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, role.Status == DataStatus.PENDING_FOR_DEL));
+                parames.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, role.Status == DataStatus.Deprecated));
             }
             if (role.Id != 0)
             {
@@ -245,7 +245,7 @@ namespace Belvelio.RalraTia
                 SQL = DBHelper.GetInsert(param, "Roles");
                 role.Id = database.ExecuteCommandReturnIdentity(con, SQL, transaction, param);
             }
-            else if (role.Status == DataStatus.MODIFIED || role.Status == DataStatus.PENDING_FOR_DEL)
+            else if (role.Status == DataStatus.Updated || role.Status == DataStatus.Deprecated)
             {
                 SQL = DBHelper.GetUpdate(param, "Roles", "@Id");
                 database.ExecuteCommand(con, SQL, transaction, param);
@@ -274,7 +274,7 @@ namespace Belvelio.RalraTia
                 {
                     foreach (RolePriviledge priviledge in role.RolePriviledge_Array)
                     {
-                        priviledge.Status = DataStatus.NEW;
+                        priviledge.Status = DataStatus.New;
                         priviledge.Id = 0;
                         priviledge.RoleId = role.Id;
                         UpdateSinglePriviledge(priviledge, con, transaction);
@@ -301,7 +301,7 @@ namespace Belvelio.RalraTia
         private static DbParameter[] GetParameters(RolePriviledge priviledge)
         {
              List<DbParameter> parames = new List<DbParameter>();
-            if (priviledge.Status != DataStatus.DELETED)
+            if (priviledge.Status != DataStatus.Deleted)
             {
                 parames.Add(database.GetDbParameter("@RoleId", DbType.Int64, priviledge.RoleId));
                 parames.Add(database.GetDbParameter("@Item", DbType.Int64, priviledge.Item));
@@ -311,7 +311,7 @@ namespace Belvelio.RalraTia
                 parames.Add(database.GetDbParameter("@ViewAction", DbType.Int64, priviledge.View));
                 parames.Add(database.GetDbParameter("@RunAction", DbType.Int64, priviledge.Run));
                 parames.Add(database.GetDbParameter("@InvestigateAction", DbType.Int64, priviledge.Investigate));
-                parames.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, priviledge.Status == DataStatus.PENDING_FOR_DEL));
+                parames.Add(database.GetDbParameter("@is_deprecated", DbType.Boolean, priviledge.Status == DataStatus.Deprecated));
             }
            
             return parames.ToArray();
@@ -332,7 +332,7 @@ namespace Belvelio.RalraTia
                     SQL = DBHelper.GetInsert(param, "Role_Privileges");
                     priviledge.Id = database.ExecuteCommandReturnIdentity(con, SQL, pTransaction, param);
                 }
-                else if (priviledge.Status == DataStatus.DELETED)
+                else if (priviledge.Status == DataStatus.Deleted)
                 {
                     SQL = DBHelper.GetDelete(param, "Role_Privileges");
                     database.ExecuteCommand(con, SQL, pTransaction, param);
@@ -360,7 +360,7 @@ namespace Belvelio.RalraTia
                     {
                         // A DELETED role is removed directly and null is returned; the connection
                         // is not opened here.
-                        if (role.Status == DataStatus.DELETED)
+                        if (role.Status == DataStatus.Deleted)
                         {
                             //Delete Role
                             DeleteRole(con, role);
@@ -379,7 +379,7 @@ namespace Belvelio.RalraTia
                 }
                 //Remove deleted privileges before returning the role object to the client
                 retRole = RemoveDeletedPrivileges(role);
-                if (retRole.Status == DataStatus.DELETED)
+                if (retRole.Status == DataStatus.Deleted)
                 {
                     return null;
                 }
@@ -402,7 +402,7 @@ namespace Belvelio.RalraTia
             if (role.RolePriviledge_Array != null)
             {
                 role.RolePriviledge_Array = role.RolePriviledge_Array
-                    .Where(q => q.Status != DataStatus.DELETED).ToArray();
+                    .Where(q => q.Status != DataStatus.Deleted).ToArray();
             }
             return role;
         }

@@ -8,7 +8,6 @@ namespace Belvelio.RalraTia
 	using System.Data.Common;
 	using Belvelio.DataTypes;
 	using Belvelio.SolviNix;
-	using Belvelio.RalraTia.DAL;
 
 	/// <summary>
 	/// Data access for SaaS packages, their presets and the package assigned to each team.

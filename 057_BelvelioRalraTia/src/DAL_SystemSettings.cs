@@ -144,7 +144,7 @@ namespace Belvelio.RalraTia
                                         {
                                             Name = reader[1].ToString(),
                                             Command = reader[2].ToString(),
-                                            CommandType = PredefinedCommandTypeEnum.SourceDownload
+                                            CommandType = PredefinedCommandTypeEnum.SourceControl
                                         });
                                     continue;
                                 }
@@ -231,7 +231,7 @@ namespace Belvelio.RalraTia
                 IDbConnection con = database.GetDBConnection();
                 try
                 {
-                    using (OneLevelHolder thisSettings = HolderFactory.GetOneLevelHolder(settings))
+                    using (IDisposable thisSettings = HolderFactory.GetOneLevelHolder(settings))
                     {
                         // Keys are written one at a time on one connection. If a write throws, the
                         // keys written before it stay saved and the cache is not updated.
@@ -260,9 +260,9 @@ namespace Belvelio.RalraTia
                     // The cache is updated only after every write has succeeded.
                     cachedSystemSettings = settings;
 
-                    // ret and settings are the same object, so the caller's instance gets the OK
+                    // ret and settings are the same object, so the caller's instance gets the Original
                     // status.
-                    ret.Status = DataStatus.OK;
+                    ret.Status = DataStatus.Original;
                 }
                 finally
                 {

@@ -65,7 +65,7 @@ namespace Belvelio.RalraTia
             // throws.
             pTaskScan.IsIncremental = Boolean.Parse(reader["is_Incremental"].ToString());
             // A row with is_deprecated false reads as Clean, otherwise as Deprecated.
-            pTaskScan.Status = (bool)reader["is_deprecated"] == false ? DataStatus.Clean : DataStatus.Deprecated;
+            pTaskScan.Status = (bool)reader["is_deprecated"] == false ? DataStatus.Original : DataStatus.Deprecated;
             pTaskScan.Vulnerability = new VulnerabilityIndicator()
             {
                 High = (int)reader["High"],
@@ -191,7 +191,7 @@ namespace Belvelio.RalraTia
                     // ToArray materialises the rows inside the using block, before the connection
                     // is disposed. Only scans that are not deprecated are returned.
                     pTaskScanCollection.TaskScan_Array = DAL_TaskScansActions.ReadTaskScans(conn, param).ToArray();
-                    pTaskScanCollection.Status = DataStatus.Clean;
+                    pTaskScanCollection.Status = DataStatus.Original;
                 }
 
             }
@@ -247,7 +247,7 @@ namespace Belvelio.RalraTia
             List<DbParameter> pParameters = new List<DbParameter>();
             // A scan marked Delete gets only the @Id parameter, so the delete statement filters on
             // Id alone.
-            if (pTaskScan.Status != DataStatus.Delete)
+            if (pTaskScan.Status != DataStatus.Deleted)
             {
                 pParameters.Add(database.GetDbParameter("@TaskId", DbType.Int64, pTaskScan.TaskId));
                 pParameters.Add(database.GetDbParameter("@ResultId", DbType.Int64, pTaskScan.ResultId));
@@ -309,7 +309,7 @@ namespace Belvelio.RalraTia
                         }
                         else
                         {
-                            if (pTaskScan.Status == DataStatus.Delete)
+                            if (pTaskScan.Status == DataStatus.Deleted)
                             {
                                 sql = DBHelper.GetDelete(parameters, "TaskScans");
                                 database.ExecuteCommand(conn, sql, parameters);
@@ -324,14 +324,14 @@ namespace Belvelio.RalraTia
                     } // using(HolderFactory.GetOneLevelHolder(pTaskScan))
                     // On delete the method returns null. Otherwise it returns the same object it
                     // was passed, with Status reset to Clean.
-                    if (pTaskScan.Status == DataStatus.Delete)
+                    if (pTaskScan.Status == DataStatus.Deleted)
                     {
                         pTaskScanUpdated = null;
                     }
                     else
                     {
                         pTaskScanUpdated = pTaskScan;
-                        pTaskScanUpdated.Status = DataStatus.Clean;
+                        pTaskScanUpdated.Status = DataStatus.Original;
                     }
                 } // using(IDbConnection conn = database.GetDBConnection())
             }// try

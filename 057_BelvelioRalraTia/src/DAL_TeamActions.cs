@@ -150,7 +150,7 @@ namespace Belvelio.RalraTia
                                 UPN = "",
                                 IsDeprecated = bool.Parse(reader["is_deprecated"].ToString()),
                                 ParentTeamId = (reader["ParentTeamId"] != null && !String.IsNullOrEmpty(reader["ParentTeamId"].ToString())) ? new Guid(reader["ParentTeamId"].ToString()) : Guid.Empty,
-                                Status = DataStatus.None
+                                Status = DataStatus.Original
                             });
 
                             // A duplicate TeamId keeps the first row read and drops the others
@@ -191,7 +191,7 @@ namespace Belvelio.RalraTia
                             {
                                 INode<TeamTreeNode> newInode = NodeTree<TeamTreeNode>.NewNode();
                                 ((NodeTree<TeamTreeNode>)newInode).SetData(nNode);
-                                nNode.Data.Status = DataStatus.None;
+                                nNode.Data.Status = DataStatus.Original;
                                 Users.Add(nNode.Data.Id.ToString().PadLeft(8, '0') + nNode.Data.ParentTeamId.ToString(), newInode);
                             }
                         }//single node problem do not break the loop 
@@ -314,12 +314,12 @@ namespace Belvelio.RalraTia
                     sql = DBHelper.GetInsert(parms, "TeamsHierarchy");
                     pTeam.Id = database.ExecuteCommandReturnIdentity(con, sql, parms);
                 }
-                else if (pTeam.Status == DataStatus.ToDelete)
+                else if (pTeam.Status == DataStatus.Deleted)
                 {
                     sql = DBHelper.GetDelete(parms, "TeamsHierarchy");
                     database.ExecuteCommand(con, sql, parms);
                 }
-                else if (pTeam.Status == DataStatus.ToUpdate)
+                else if (pTeam.Status == DataStatus.Updated)
                 {
                     sql = DBHelper.GetUpdate(parms, "TeamsHierarchy", new string[] {"@Id" });
                     database.ExecuteCommand(con, sql, parms);
@@ -330,12 +330,12 @@ namespace Belvelio.RalraTia
                         UpdateTeamElements(con, pTeam.TeamId, pTeam.ParentTeamId);
                     }
                 }
-                else if (pTeam.Status == DataStatus.ToMoved)
+                else if (pTeam.Status == DataStatus.Updated)
                 {
                     sql = DBHelper.GetUpdate(parms, "TeamsHierarchy", new string[] { "@Id" });
                     database.ExecuteCommand(con, sql, parms);
                 }
-                else if (pTeam.Status == DataStatus.ToAdd && pTeam.IsDeprecated)
+                else if (pTeam.Status == DataStatus.New && pTeam.IsDeprecated)
                 {
                     sql = DBHelper.GetUpdate(parms, "TeamsHierarchy", new string[] { "@Id" });
                     database.ExecuteCommand(con, sql, parms);
@@ -343,11 +343,11 @@ namespace Belvelio.RalraTia
 
                 // A deleted node returns null; every other branch resets Status to None so saving
                 // the tree again does not write it twice.
-                if (pTeam.Status == DataStatus.ToDelete)
+                if (pTeam.Status == DataStatus.Deleted)
                     ret = null;
                 else
                 { 
-                    pTeam.Status = DataStatus.None; ret = pTeamEntry; 
+                    pTeam.Status = DataStatus.Original; ret = pTeamEntry; 
                 }
             }
             catch (Exception ex)
@@ -403,7 +403,7 @@ namespace Belvelio.RalraTia
         private static DbParameter[] GetParameters(TeamEntity pTeamEntity, TeamEntity pParentTeamEntity)
         {
             List<DbParameter> parms = new List<DbParameter>();
-            if (pTeamEntity.Status != DataStatus.ToDelete)
+            if (pTeamEntity.Status != DataStatus.Deleted)
             {
                 parms.Add(database.GetDbParameter("@Name", DbType.String, pTeamEntity.Name));
                 parms.Add(database.GetDbParameter("@TeamId", DbType.String, pTeamEntity.TeamId.ToString()));
@@ -462,7 +462,7 @@ namespace Belvelio.RalraTia
                                         newUser.IsActive = true;
                                         newUser.Name = node.Data.Data.Name;
                                         newUser.ParentTeamId = node.Data.Data.ParentTeamId;
-                                        newUser.Status = DataStatus.ToAdd;
+                                        newUser.Status = DataStatus.New;
                                         newUser.UPN = node.Data.Data.UPN;
                                         newUser.IsDeprecated = node.Data.Data.IsDeprecated;
                                         newUser.EMail = "";
@@ -479,7 +479,7 @@ namespace Belvelio.RalraTia
                                         newUser.JobTitle = "";
                                         newUser.Phone = "";
 
-                                        newUser.Status = DataStatus.None;
+                                        newUser.Status = DataStatus.Original;
                                         // The status from the tree node overwrites both values set
                                         // above, so the stored Status always follows the node.
                                         newUser.Status = node.Data.Data.Status;

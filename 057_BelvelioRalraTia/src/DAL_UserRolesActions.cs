@@ -1,6 +1,3 @@
-using CxDataTypes;
-using CxInfraSructures;
-using DataActions;
 
 namespace Belvelio.RalraTia
 {

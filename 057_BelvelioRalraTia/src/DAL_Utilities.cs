@@ -6,9 +6,6 @@ using System.Runtime.CompilerServices;
 
 
 using Belvelio.DataTypes;
-using Belvelio.FileSystemUtils;
-using Belvelio.DAL;
-using cx_infra;
 
 
 namespace Belvelio.RalraTia

@@ -64,7 +64,7 @@ namespace Belvelio.RalraTia
             _data = data;
             // Only a Saved record is flagged, so Dispose cannot turn a record that was never Saved
             // into Saved.
-            if (_data.Status == DataStatus.Saved)
+            if (_data.Status == DataStatus.Original)
             {
                 _data.Status = DataStatus.Depricated;
             }
@@ -77,7 +77,7 @@ namespace Belvelio.RalraTia
             // kept.
             if (_data.Status == DataStatus.Depricated)
             {
-                _data.Status = DataStatus.Saved;
+                _data.Status = DataStatus.Original;
             }
         }
     }
@@ -105,7 +105,7 @@ namespace Belvelio.RalraTia
 
             // Once a parent is flagged, force makes every descendant flagged too, whatever its
             // status.
-            if (data.Status == DataStatus.Saved || force)
+            if (data.Status == DataStatus.Original || force)
             {
                 data.Status = DataStatus.Depricated;
                 force = true;
@@ -136,7 +136,7 @@ namespace Belvelio.RalraTia
             // Deprecated before the holder was made.
             if (data.Status == DataStatus.Depricated)
             {
-                data.Status = DataStatus.Saved;
+                data.Status = DataStatus.Original;
             }
 
             IEnumerable currentAsEnumerable = data as IEnumerable;

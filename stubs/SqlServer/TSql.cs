@@ -1,0 +1,49 @@
+// Stand-in for SQL Server's T-SQL dialect: rewrites the T-SQL constructs SQLite lacks into SQLite's
+// own forms and leaves everything else as written.
+using System.Text.RegularExpressions;
+
+namespace SqlServer
+{
+    internal static class TSql
+    {
+        private const RegexOptions I = RegexOptions.IgnoreCase;
+        private static readonly Regex CreateTable = new Regex(@"CREATE\s+TABLE\s+\[?(\w+)\]?\s*\((?:[^()]|\((?<d>)|\)(?<-d>))*(?(d)(?!))\)", I);
+        private static readonly Regex Identity = new Regex(@"\[?(\w+)\]?(\s+\[?(?:BIGINT|INT|SMALLINT)\]?)\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)", I);
+        private static readonly Regex TextType = new Regex(@"\[?\b(?:N?VARCHAR|N?CHAR|N?TEXT)\b\]?(\s*\(\s*\d+\s*\))?", I);
+        private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+)TOP\s*\(?\s*(\d+)\s*\)?\s+(.*?)[\s;]*$", I | RegexOptions.Singleline);
+
+        public static string Translate(string sql)
+        {
+            if (string.IsNullOrEmpty(sql))
+                return sql;
+            sql = Regex.Replace(sql, @"(\[dbo\]|\bdbo)\.", "", I);
+            sql = Regex.Replace(sql, @"\(\s*max\s*\)", "", I);
+            sql = Regex.Replace(sql, @"\s+(NON)?CLUSTERED\b", "", I);
+            sql = Regex.Replace(sql, @"\bTRUNCATE\s+TABLE\b", "DELETE FROM", I);
+            sql = Regex.Replace(sql, @"\bDELETE\s+(?!FROM\b)", "DELETE FROM ", I);
+            sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)\s*-\s*(\d+)", "datetime('now','localtime','-$1 days')", I);
+            sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", I);
+            sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*CHAR\s*\(\s*8\s*\)\s*,\s*([\w.\[\]]+)\s*,\s*114\s*\)", "strftime('%H:%M:%S',$1)", I);
+            sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", I);
+            sql = Regex.Replace(sql, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", I);
+            sql = Regex.Replace(sql, @"(?<=[^;\s])(\s+)(?=INSERT\s+INTO\b)", ";$1", I);
+            sql = Top.Replace(sql, "$1$3 LIMIT $2");
+            return CreateTable.Replace(sql, TranslateCreateTable);
+        }
+
+        // IDENTITY becomes an insert trigger that numbers the row from its rowid, so the column keeps
+        // its declared type (INT or BIGINT); text columns compare case-insensitively, as SQL Server's
+        // default collation does.
+        private static string TranslateCreateTable(Match table)
+        {
+            string trigger = "";
+            string ddl = Identity.Replace(table.Value, m =>
+            {
+                trigger = string.Format("; CREATE TRIGGER [{0}_identity] AFTER INSERT ON [{0}] WHEN NEW.[{1}] IS NULL BEGIN UPDATE [{0}] SET [{1}] = NEW.rowid WHERE rowid = NEW.rowid; END",
+                                        table.Groups[1].Value, m.Groups[1].Value);
+                return "[" + m.Groups[1].Value + "]" + m.Groups[2].Value;
+            });
+            return TextType.Replace(ddl, "$0 COLLATE NOCASE") + trigger;
+        }
+    }
+}

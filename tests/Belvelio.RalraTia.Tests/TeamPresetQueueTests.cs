@@ -1,0 +1,64 @@
+using System;
+using System.Linq;
+using Belvelio.DataTypes;
+using Xunit;
+
+namespace Belvelio.RalraTia.Tests
+{
+    public class TeamPresetQueueTests : DbTest
+    {
+        [Fact]
+        public void TeamHoldsSubTeamsAndUsersUntilDeleted()
+        {
+            string root = Guid.NewGuid().ToString();
+            string dev = DAL_TeamActions.CreateNewTeam(root, "Dev");
+            string web = DAL_TeamActions.CreateNewTeam(dev, "Web", true);
+            var user = new UserEntity { Name = "bob", FirstName = "Bob", IsActive = true };
+            DAL_AppUserActions.SaveNewUser(user);
+            DAL_AppUserActions.AddUserToTeam(user, new Guid(web));
+
+            Assert.Equal("Dev", DAL_TeamActions.GetTeamName(new Guid(dev)));
+            Assert.Equal(new[] { web }, DAL_TeamActions.GetAllSubTeams(dev));
+            Assert.Equal(new[] { new Guid(web) }, DAL_AppUserActions.GetDirectUserTeams((int)user.Id));
+
+            Assert.True(DAL_TeamActions.DeleteTeamAndSubTree(dev));
+            Assert.Empty(DAL_TeamActions.GetAllSubTeams(dev));
+            Assert.Empty(DAL_AppUserActions.GetDirectUserTeams((int)user.Id));
+        }
+
+        [Fact]
+        public void PresetKeepsItsQueries()
+        {
+            DAL_PresetActions.ResetPresetCache();
+            var preset = new Preset { Name = "Top", PresetQuery_Array = new[] { new PresetQuery { QueryId = 11 }, new PresetQuery { QueryId = 12 } } };
+            long id = DAL_PresetActions.SavePreset(preset).Id;
+
+            Preset read = DAL_PresetActions.GetPreset(id, true);
+            Assert.Equal("Top", read.Name);
+            Assert.Equal(new long[] { 11, 12 }, read.PresetQuery_Array.Select(q => q.QueryId).OrderBy(q => q));
+            Assert.Equal(id, DAL_PresetActions.GetPresetByName("Top", true).Id);
+        }
+
+        [Fact]
+        public void QueuedScanMovesOn()
+        {
+            DateTime now = DateTime.Now;
+            var queue = new CxQueue();
+            queue.AddQueueEntry(0, "s1", "src", "run1", 7, CurrentStatusEnum.Queued, RequestEnum.BeginBuilding, now, now, now, now, 0, "queued",
+                                0, 1, 1, 3, "Proj", "Task", false, "", true, 0, "ann", false);
+            DAL_QueueActions.SaveQueue(queue);
+            QueueEntry entry = DAL_QueueActions.GetQueueEntryByRunId("run1");
+            Assert.Equal(CurrentStatusEnum.Queued, entry.CurrentStatus);
+            Assert.Equal("Proj", entry.ProjectName);
+
+            var update = new CxQueue();
+            update.AddQueueEntry(entry.Id, "s1", "src", "run1", 7, CurrentStatusEnum.Working, RequestEnum.BeginBuilding, now, now, now, now, 0, "working",
+                                 0, 1, 1, 3, "Proj", "Task", false, "", true, 0, "ann", false);
+            DAL_QueueActions.SaveQueue(update);
+            Assert.Equal(CurrentStatusEnum.Working, DAL_QueueActions.GetQueueEntryByRunId("run1").CurrentStatus);
+            Assert.Single(DAL_QueueActions.GetQueue(-1).GetClonedQueueCollection());
+            Assert.True(DAL_QueueActions.DeleteAll());
+            Assert.Empty(DAL_QueueActions.GetQueue(-1).GetClonedQueueCollection());
+        }
+    }
+}
