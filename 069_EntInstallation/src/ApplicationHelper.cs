@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using InstallDB;
 using Microsoft.Win32;
 using System.ServiceProcess;
 using Belvelio.Installer.ApplicationHelpers;
@@ -97,7 +96,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
             return ret;
         }
@@ -115,7 +114,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
             return ret;
         }
@@ -136,7 +135,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error,ex.Message);
+                Logger.Write(LogMessageType.ERROR,ex.Message);
                 ok = false;
             }
             return ok;

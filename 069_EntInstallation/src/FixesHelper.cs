@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Management;
 using Belvelio.Installer.ApplicationHelpers;
 using Microsoft.Build.Utilities;
+using Logger = Belvelio.Installer.ApplicationHelpers.Logger;
 
 namespace EntInstallation
 {
@@ -117,7 +118,7 @@ namespace EntInstallation
         {
             string ret = string.Empty;
             string folder = ToolLocationHelper.GetPathToDotNetFramework(TargetDotNetFrameworkVersion.Version20);
-            Logger.Write(LogMessageType.Information, "DotNet Framwork Location: " + folder);
+            Logger.Write(LogMessageType.INFO, "DotNet Framwork Location: " + folder);
             int sep = folder.LastIndexOf('\\');
             if (sep > 0)
             {
@@ -141,17 +142,17 @@ namespace EntInstallation
             {
                 foreach (ProcessStartInfo pi in fixesComands)
                 {
-                    Logger.Write(LogMessageType.Information, "Run Command: " + pi.FileName + " " + pi.Arguments);
+                    Logger.Write(LogMessageType.INFO, "Run Command: " + pi.FileName + " " + pi.Arguments);
                     Process proc = Process.Start(pi);
                     // A command still running after one minute is not killed; the loop moves on
                     // and logs false.
                     bool bSucceeded = proc.WaitForExit(60 * 1000); // 1 minute
-                    Logger.Write(LogMessageType.Information, "Command Finished: Status=" + bSucceeded.ToString());
+                    Logger.Write(LogMessageType.INFO, "Command Finished: Status=" + bSucceeded.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error,"Error running Command, Message:" + ex.Message);
+                Logger.Write(LogMessageType.ERROR,"Error running Command, Message:" + ex.Message);
             }
             finally
             {

@@ -75,8 +75,8 @@ namespace EntInstallation
             string appCmdFilePath = Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\inetsrv\\appcmd.exe";
             string modulesFile = System.IO.Directory.GetCurrentDirectory() + "\\modules.xml";
 
-            Logger.Write(LogMessageType.Debug, "appCommand  @:" + appCmdFilePath);
-            Logger.Write(LogMessageType.Debug, "modules.xml Content @:" + modulesFile);
+            Logger.Write(LogMessageType.DEBUG, "appCommand  @:" + appCmdFilePath);
+            Logger.Write(LogMessageType.DEBUG, "modules.xml Content @:" + modulesFile);
 
             ProcessStartInfo psi = new ProcessStartInfo();
             psi.FileName = appCmdFilePath;
@@ -91,11 +91,11 @@ namespace EntInstallation
                 Process command = Process.Start(psi);
                 StreamReader cmdOutput = command.StandardOutput;
 
-                Logger.Write(LogMessageType.Debug, string.Empty);
-                Logger.Write(LogMessageType.Debug, string.Empty);
-                Logger.Write(LogMessageType.Debug, cmdOutput.ReadToEnd());
-                Logger.Write(LogMessageType.Debug, string.Empty);
-                Logger.Write(LogMessageType.Debug, string.Empty);
+                Logger.Write(LogMessageType.DEBUG, string.Empty);
+                Logger.Write(LogMessageType.DEBUG, string.Empty);
+                Logger.Write(LogMessageType.DEBUG, cmdOutput.ReadToEnd());
+                Logger.Write(LogMessageType.DEBUG, string.Empty);
+                Logger.Write(LogMessageType.DEBUG, string.Empty);
 
 
                 Process command2 = Process.Start(psi);
@@ -104,7 +104,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {                
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
             }            
 
             return result;
@@ -134,7 +134,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
             }
 
             return result;
@@ -164,7 +164,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
             }
 
             return result;
@@ -220,7 +220,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
                 result = true;
             }
 
@@ -259,7 +259,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
                 result = true;
             }
 
@@ -312,7 +312,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
                 result = true;
             }
 

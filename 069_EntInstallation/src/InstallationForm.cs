@@ -89,7 +89,7 @@ namespace EntInstallation
 
             if (_isAdministrator)
             {
-                Logger.Write(LogMessageType.Info, "User is administrator (-a)");
+                Logger.Write(LogMessageType.INFO, "User is administrator (-a)");
             }
         }
 
@@ -294,9 +294,9 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
-            Logger.Write(LogMessageType.Info, "isHotfixKB316112Installed = " + isInstalled);
+            Logger.Write(LogMessageType.INFO, "isHotfixKB316112Installed = " + isInstalled);
             return isInstalled;
         }
 
@@ -325,12 +325,12 @@ namespace EntInstallation
             {
                 IndicatorResultPass = 2;
                 this.testResults.Text += "Local Host ip check failed, expected: 127.0.0.1 ." + Environment.NewLine;
-                Logger.Write(LogMessageType.Info, "Local Host ip check failed, expected: 127.0.0.1 .");
+                Logger.Write(LogMessageType.INFO, "Local Host ip check failed, expected: 127.0.0.1 .");
             }
 
             stateIndicatorComponent5.StateIndex = IndicatorResultPass;
 
-            Logger.Write(LogMessageType.Info, "TestLocalHost = " + ResultPass);
+            Logger.Write(LogMessageType.INFO, "TestLocalHost = " + ResultPass);
             return ResultPass;
         }
 
@@ -368,7 +368,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message); 
+                Logger.Write(LogMessageType.ERROR, e.Message); 
                 
                 IndicatorResultPass = 2;
 
@@ -381,7 +381,7 @@ namespace EntInstallation
 
             stateIndicatorComponent4.StateIndex = IndicatorResultPass;
 
-            Logger.Write(LogMessageType.Info, "CheckRAM = "+ ResultPass);
+            Logger.Write(LogMessageType.INFO, "CheckRAM = "+ ResultPass);
             return ResultPass;
         }
 
@@ -432,7 +432,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message); 
+                Logger.Write(LogMessageType.ERROR, e.Message); 
             }
 
             stateIndicatorComponent1.StateIndex = dotnetPass;
@@ -469,7 +469,7 @@ namespace EntInstallation
                 try
                 {
                     Version iisVersion = IISManager.GetIisVersion();
-                    Logger.Write(LogMessageType.Info, "IIS Version="+ iisVersion);
+                    Logger.Write(LogMessageType.INFO, "IIS Version="+ iisVersion);
 
                     // Versions below 5 leave webserverPass at 1 and are reported as not installed.
                     if (iisVersion.Major >= 5)
@@ -488,11 +488,11 @@ namespace EntInstallation
                             IISManager.CreateVirtualDirectory(desktoPath, "TestDirectory");
                             IISManager.DeleteVirtualDirectory(desktoPath, "TestDirectory");
                             competabilityMode60 = true;
-                            Logger.Write(LogMessageType.Info, "Competability mode is configured");
+                            Logger.Write(LogMessageType.INFO, "Competability mode is configured");
                         }
                         catch (Exception e)
                         {
-                            Logger.Write(LogMessageType.Error, "Competability mode doesn't configured, error:" + e.Message);
+                            Logger.Write(LogMessageType.ERROR, "Competability mode doesn't configured, error:" + e.Message);
                             webserverPass = 2;
                             competabilityMode60 = false;
                         }
@@ -506,7 +506,7 @@ namespace EntInstallation
                             try
                             {
                                 wcfConfig = IISManager.IsWCFEnabled();
-                                Logger.Write(LogMessageType.Info, "WCF Enabled="+ wcfConfig);
+                                Logger.Write(LogMessageType.INFO, "WCF Enabled="+ wcfConfig);
                                 if (!wcfConfig)
                                 {
                                     webserverPass = 2;
@@ -514,7 +514,7 @@ namespace EntInstallation
                             }
                             catch (Exception e)
                             {
-                                Logger.Write(LogMessageType.Error, e.Message); 
+                                Logger.Write(LogMessageType.ERROR, e.Message); 
                                 wcfConfig = false;
                                 webserverPass = 2;
                             }
@@ -524,7 +524,7 @@ namespace EntInstallation
                             try
                             {
                                 staticContentConfig = IISManager.IsStaticContentEnabled();
-                                Logger.Write(LogMessageType.Info, "Static Content Enable=" + staticContentConfig);
+                                Logger.Write(LogMessageType.INFO, "Static Content Enable=" + staticContentConfig);
                                 if (!staticContentConfig)
                                 {
                                     webserverPass = 2;
@@ -532,7 +532,7 @@ namespace EntInstallation
                             }
                             catch (Exception e)
                             {
-                                Logger.Write(LogMessageType.Error, e.Message); 
+                                Logger.Write(LogMessageType.ERROR, e.Message); 
                                 staticContentConfig = false;
                                 webserverPass = 2;
                             }
@@ -542,7 +542,7 @@ namespace EntInstallation
                             try
                             {
                                 aspxConfig = IISManager.IsASPXEnabled();
-                                Logger.Write(LogMessageType.Info, "Aspx Enabled=" + aspxConfig);
+                                Logger.Write(LogMessageType.INFO, "Aspx Enabled=" + aspxConfig);
                                 if (!aspxConfig)
                                 {
                                     webserverPass = 2;
@@ -550,7 +550,7 @@ namespace EntInstallation
                             }
                             catch (Exception e)
                             {
-                                Logger.Write(LogMessageType.Error, e.Message); 
+                                Logger.Write(LogMessageType.ERROR, e.Message); 
                                
                                 aspxConfig = false;
                                 webserverPass = 2;
@@ -561,7 +561,7 @@ namespace EntInstallation
                 }
                 catch (Exception e)
                 {
-                    Logger.Write(LogMessageType.Error, e.Message); 
+                    Logger.Write(LogMessageType.ERROR, e.Message); 
                 }
             }
             else
@@ -628,7 +628,7 @@ namespace EntInstallation
             }
             catch (Exception exc)
             {
-                Logger.Write(LogMessageType.Error, exc.Message); 
+                Logger.Write(LogMessageType.ERROR, exc.Message); 
             }
         }
 
@@ -656,7 +656,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
                 isUltidevInstalled = false;
             }
 
@@ -677,7 +677,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
 
             if (useLightWeb && !isUltidevInstalled)
@@ -701,7 +701,7 @@ namespace EntInstallation
                 this.StopWinService("CxScanEngine");
 
                 this.UpdateProgress(increment);
-                Logger.Write(LogMessageType.Info, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
+                Logger.Write(LogMessageType.INFO, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
                     ".\\Engine\\Enterprise_Server_Setup.msi", this.installationFolder.Text + @"\Belvelio Engine Server", this.installationFolder.Text + @"\Logs\Belvelio_Engine_Setup.txt", DatabaseType_MSSQL, useLightWeb, string.Empty));
                 this.RunInstallation(".\\Engine\\Enterprise_Server_Setup.msi", this.installationFolder.Text + @"\Belvelio Engine Server",this.installationFolder.Text + @"\Logs\Belvelio_Engine_Setup.txt" , DatabaseType_MSSQL, useLightWeb,string.Empty );
                 // This runs only if the package registered the application, which
@@ -717,7 +717,7 @@ namespace EntInstallation
                 this.StopWinService("CxScanManager");
 
                 this.UpdateProgress(increment);
-                Logger.Write(LogMessageType.Info, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
+                Logger.Write(LogMessageType.INFO, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
                         ".\\Manager\\Belvelio_Manager_Server.msi", this.installationFolder.Text + @"\Belvelio Application Server", this.installationFolder.Text + @"\Logs\Belvelio_Manager_Setup.txt", DatabaseType_MSSQL, useLightWeb, string.IsNullOrEmpty(_sqlServerConnectionString) ? string.Empty : "******"));
                 
                 this.RunInstallation(".\\Manager\\Belvelio_Manager_Server.msi", this.installationFolder.Text + @"\Belvelio Application Server", this.installationFolder.Text + @"\Logs\Belvelio_Manager_Setup.txt", DatabaseType_MSSQL, useLightWeb,_sqlServerConnectionString);
@@ -744,7 +744,7 @@ namespace EntInstallation
                     // merge later logs a warning.
                     if (File.Exists(webConfigDirectory))
                     {
-                        Logger.Write(LogMessageType.Info, string.Format("Backup Portal web.config: {0} to: {1} ", webConfigDirectory, postInstallationXMLPath));
+                        Logger.Write(LogMessageType.INFO, string.Format("Backup Portal web.config: {0} to: {1} ", webConfigDirectory, postInstallationXMLPath));
                         FileInfo postInstallationInfo = new FileInfo(postInstallationXMLPath);
                         if (!postInstallationInfo.Directory.Exists)
                         {
@@ -755,12 +755,12 @@ namespace EntInstallation
                 }
                 catch (Exception e)
                 {
-                    Logger.Write(LogMessageType.Error, e.Message);
+                    Logger.Write(LogMessageType.ERROR, e.Message);
                 }
 
 
                 this.UpdateProgress(increment);
-                Logger.Write(LogMessageType.Info, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
+                Logger.Write(LogMessageType.INFO, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
                     ".\\WebClient\\CxWebPortal.msi", this.installationFolder.Text + @"\BelvelioWebPortal", this.installationFolder.Text + @"\Logs\Belvelio_WebPortal_Setup.txt", DatabaseType_MSSQL, useLightWeb,string.Empty));
                 this.RunInstallation(".\\WebClient\\CxWebPortal.msi", this.installationFolder.Text + @"\BelvelioWebPortal", this.installationFolder.Text + @"\Logs\Belvelio_WebPortal_Setup.txt", DatabaseType_MSSQL, useLightWeb, string.Empty);
                 StartWebService();
@@ -784,7 +784,7 @@ namespace EntInstallation
             {
                 
                 this.UpdateProgress(increment);
-                Logger.Write(LogMessageType.Info, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
+                Logger.Write(LogMessageType.INFO, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
                     ".\\CxAudit\\CxAuditSetup.msi", this.installationFolder.Text + @"\Belvelio Audit", this.installationFolder.Text + @"\Logs\Belvelio_Audit_Setup.txt", DatabaseType_MSSQL, useLightWeb, string.Empty));
                 this.RunInstallation(".\\CxAudit\\CxAuditSetup.msi", this.installationFolder.Text + @"\Belvelio Audit", this.installationFolder.Text + @"\Logs\Belvelio_Audit_Setup.txt", DatabaseType_MSSQL, useLightWeb,string.Empty);
                 InstallLicenseImporter(this.installationFolder.Text + @"\Belvelio Audit", "Belvelio Audit");
@@ -800,7 +800,7 @@ namespace EntInstallation
                 }
                 else
                 {
-                    Logger.Write(LogMessageType.Warn, string.Format("Configuration error: Files not found {0} and {1}", webConfigDirectory, postInstallationXMLPath));
+                    Logger.Write(LogMessageType.WARNING, string.Format("Configuration error: Files not found {0} and {1}", webConfigDirectory, postInstallationXMLPath));
                 }
             }
             
@@ -814,7 +814,7 @@ namespace EntInstallation
                 }
                 catch(Exception e)
                 {
-                    Logger.Write(LogMessageType.Error, e.Message); 
+                    Logger.Write(LogMessageType.ERROR, e.Message); 
                 }
 
                 try
@@ -823,7 +823,7 @@ namespace EntInstallation
                 }
                 catch (Exception e)
                 {
-                    Logger.Write(LogMessageType.Error, e.Message); 
+                    Logger.Write(LogMessageType.ERROR, e.Message); 
                 }
             }
             try
@@ -844,7 +844,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message); 
+                Logger.Write(LogMessageType.ERROR, e.Message); 
             }
 
         }
@@ -869,15 +869,15 @@ namespace EntInstallation
                     string belvelioProgramsFolder = getBelvelioMenuFolder();
                     if (string.IsNullOrEmpty(belvelioProgramsFolder))
                     {
-                        Logger.Write(LogMessageType.Warn, "Could not create shortcut to License Importer");
+                        Logger.Write(LogMessageType.WARNING, "Could not create shortcut to License Importer");
                         return;
                     }
                     CreateShortcutToLicenseImporter(belvelioProgramsFolder, Path.Combine(targetDir, "CxLicenseImporter.exe"));
                 }
                 catch (Exception e)
                 {
-                    Logger.Write(LogMessageType.Warn, "Lordavio License Importer installation failed");
-                    Logger.Write(LogMessageType.Warn, e.Message);
+                    Logger.Write(LogMessageType.WARNING, "Lordavio License Importer installation failed");
+                    Logger.Write(LogMessageType.WARNING, e.Message);
                 }
             }
 
@@ -894,7 +894,7 @@ namespace EntInstallation
                 string shortcutName = Path.Combine(shortcutLocation, "CxLicenseImporter.exe.lnk");
                 if (File.Exists(shortcutName))
                 {
-                    Logger.Write(LogMessageType.Info, "Belvelio License Importer shortcut already exists.");
+                    Logger.Write(LogMessageType.INFO, "Belvelio License Importer shortcut already exists.");
                     return;
                 }
                 
@@ -910,7 +910,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Warn, "Creating Lordavio License Importer failed");
+                Logger.Write(LogMessageType.WARNING, "Creating Lordavio License Importer failed");
                 throw e;
             }
             
@@ -979,7 +979,7 @@ namespace EntInstallation
                     }
                     catch (Exception e)
                     {
-                        Logger.Write(LogMessageType.Error, e.Message); 
+                        Logger.Write(LogMessageType.ERROR, e.Message); 
                     }
                 }
                 sc.Start();
@@ -988,7 +988,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message); 
+                Logger.Write(LogMessageType.ERROR, e.Message); 
             }
         }
 
@@ -1014,18 +1014,18 @@ namespace EntInstallation
                         }
                         catch (Exception e)
                         {
-                            Logger.Write(LogMessageType.Error, e.Message);
+                            Logger.Write(LogMessageType.ERROR, e.Message);
                         }
                     }
                 }
                 else
                 {
-                    Logger.Write(LogMessageType.Warn, "Service was not found: " + ServiceName);
+                    Logger.Write(LogMessageType.WARNING, "Service was not found: " + ServiceName);
                 }                
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
         }
 
@@ -1051,18 +1051,18 @@ namespace EntInstallation
                         }
                         catch (Exception e)
                         {
-                            Logger.Write(LogMessageType.Error, e.Message);
+                            Logger.Write(LogMessageType.ERROR, e.Message);
                         }
                     }
                 }
                 else
                 {
-                    Logger.Write(LogMessageType.Warn, "Service was not found: " +ServiceName);
+                    Logger.Write(LogMessageType.WARNING, "Service was not found: " +ServiceName);
                 }
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
         }
 
@@ -1100,7 +1100,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
         }
 
@@ -1137,7 +1137,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
         }
 
@@ -1198,7 +1198,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
             finally
             {
@@ -1229,14 +1229,14 @@ namespace EntInstallation
                 string loggedConnectionString = string.IsNullOrEmpty(_sqlServerConnectionString) ? string.Empty : "******";
                 
                 // This mirrors the real command line but with the connection string masked.
-                Logger.Write(LogMessageType.Info, "Running: " + installationFile + " " + log + " /qb TARGETDIR=\"" + installationRoot + "\" USEVISTADB=\"" + useVistaDB.ToString() + "\" SQLSERVERCONNECTIONSTRING=\"" + loggedConnectionString + "\" " + lightIis);
+                Logger.Write(LogMessageType.INFO, "Running: " + installationFile + " " + log + " /qb TARGETDIR=\"" + installationRoot + "\" USEVISTADB=\"" + useVistaDB.ToString() + "\" SQLSERVERCONNECTIONSTRING=\"" + loggedConnectionString + "\" " + lightIis);
 
                 Process p = Process.Start(info);
                 p.WaitForExit(900000);
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, string.Format("run installation failed: installation file: {0}, Error: {1}", installationFile, e.Message));
+                Logger.Write(LogMessageType.ERROR, string.Format("run installation failed: installation file: {0}, Error: {1}", installationFile, e.Message));
                 MessageBox.Show("Failed to install " + installationFile, "Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -1249,7 +1249,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Error, e.Message);
+                Logger.Write(LogMessageType.ERROR, e.Message);
             }
         }
 
@@ -1410,7 +1410,7 @@ namespace EntInstallation
                             }
                         }
                         catch(Exception ex){
-                            Logger.Write(LogMessageType.Error, ex.Message);
+                            Logger.Write(LogMessageType.ERROR, ex.Message);
                         }
                         dbRadioGroup.SelectedIndex = ApplicationHelper.GetInstalledDbType();
                         webServerRadioGroup.SelectedIndex = ApplicationHelper.GetInstalledWebType();
@@ -1545,7 +1545,7 @@ namespace EntInstallation
                         }
                     }
                     catch(Exception ex){
-                        Logger.Write(LogMessageType.Error, ex.Message);
+                        Logger.Write(LogMessageType.ERROR, ex.Message);
                     }
                 }
                 hIDTxt.Text = hardwareIdString;
@@ -1685,7 +1685,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
             }
         }
 
@@ -1731,7 +1731,7 @@ namespace EntInstallation
             }
             catch (Exception e)
             {
-                Logger.Write(LogMessageType.Warn, string.Format("Error get memory for drive: {0} ",path) + e.Message);
+                Logger.Write(LogMessageType.WARNING, string.Format("Error get memory for drive: {0} ",path) + e.Message);
                 throw e;
             }
         }

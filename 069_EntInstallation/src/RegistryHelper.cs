@@ -23,7 +23,7 @@ namespace EntInstallation
                 }
                 catch (Exception ex)
                 {
-                    Logger.Write(LogMessageType.Error, ex.Message);
+                    Logger.Write(LogMessageType.ERROR, ex.Message);
                     valueString = string.Empty;
                 }
             }
@@ -46,7 +46,7 @@ namespace EntInstallation
                 }
                 catch (Exception ex)
                 {
-                    Logger.Write(LogMessageType.Error, ex.Message);
+                    Logger.Write(LogMessageType.ERROR, ex.Message);
                     valueInt = int.MinValue;
                 }
             }
@@ -79,7 +79,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
                 Console.WriteLine(ex);
                 return null;
             }
@@ -108,7 +108,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
                 Console.WriteLine(ex);
                 CreateSubKeyResult = false;
             }
@@ -137,7 +137,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
                 Console.WriteLine(ex);
                 DeleteKeyResult = false;
             }
@@ -186,7 +186,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
                 Console.WriteLine(ex);
                 isProductInstalled = false;
             }
@@ -219,7 +219,7 @@ namespace EntInstallation
             }
             catch (Exception ex)
             {
-                Logger.Write(LogMessageType.Error, ex.Message);
+                Logger.Write(LogMessageType.ERROR, ex.Message);
                 Console.WriteLine(ex);
                 appDetails.IsInstalled = false;
             }
