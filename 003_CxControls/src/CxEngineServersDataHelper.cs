@@ -73,7 +73,7 @@ using PriroRia;
 
         public long CreateEngineServer(CxEngineServer engine)
         {
-            CxWSCreateEngineServer isCreateSucessful = m_DataGate.CreateEngineServer(ApplicationSessionID, engine);
+            CxWSResponseEngineServerId isCreateSucessful = m_DataGate.CreateEngineServer(ApplicationSessionID, engine);
             return isCreateSucessful.id;
         }
 

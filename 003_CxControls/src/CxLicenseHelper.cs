@@ -1,10 +1,7 @@
 using System;
 using System.Web;
 
-using CxWebInterface.App_Code;
 using PriroRia;
-using CxWebInterface;
-using CxWebInterface.App_Code.CxUserManagementService;
 
 
 public class CxLicenseHelper: CxBaseDataHelper

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web;
 using System.Data;
 
-using CxWebInterface.App_Code;
 using PriroRia;
 using System.ComponentModel;
 using System.Windows.Forms;

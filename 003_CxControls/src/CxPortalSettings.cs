@@ -4,7 +4,6 @@ using System.Web;
 using System.Configuration;
 using System.Globalization;
 
-using CxWebInterface.App_Code.CxUserManagementService;
 using System.Security.Cryptography.X509Certificates;
 
 /// <summary>

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Web.UI.WebControls;
 using Telerik.Web.UI;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using CX;
-using CX.Protocol;
-using CX.Protocol.Remote;
 using System.Data;
-using ProjectPresenter;
 using PriroRia;
 
 /// <summary>
@@ -45,13 +41,13 @@ public class CxSourceControlActionDataHelper : CxBaseDataHelper
                 // TypeName empty (DBNull) while the row is still added.
                 switch(command.CommandType)
                 {
-                    case CxPredefinedCommandType.PostScanAction:
+                    case CxPredefinedCommandType.SourceControlAfterScan:
                         {
                             newRow[ActionTableSchema.TypeName] = CxPortalResourceManager.Instance.GetTermFromResource(
                                 "POST_SCAN_ACTION");
                             break;
                         }
-                    case CxPredefinedCommandType.PreScanAction:
+                    case CxPredefinedCommandType.SourceControlBeforeScan:
                         {
                             newRow[ActionTableSchema.TypeName] = CxPortalResourceManager.Instance.GetTermFromResource(
                                 "PRE_SCAN_ACTION");

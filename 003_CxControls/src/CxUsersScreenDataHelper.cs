@@ -6,7 +6,6 @@ using System.Data;
 using System.Text;
 
 using PriroRia;
-using TeamCenter.Code;
 
 
 /// <summary>

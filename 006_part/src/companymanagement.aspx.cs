@@ -61,11 +61,11 @@ public partial class CompanyManagement : CxPortalPage
         }
     }
 
-    protected new ASP.global_asax ApplicationInstance
+    protected new global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)this.Context.ApplicationInstance;
+            return (global_asax)this.Context.ApplicationInstance;
         }
     }
 

@@ -1,4 +1,3 @@
-using Granite.Common.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +7,6 @@ using Telerik.Web.UI;
 using Telerik.Web.UI.GridExcelBuilder;
 using CxControls;
 using System.Web.Services;
-using Granite.Common;
 using System.Drawing;
 using PriroRia;
 
@@ -231,7 +229,7 @@ public partial class CompareViewerGrid : CxViewerBasePage
                 case PriroRia.CompareStatusType.Fixed:
                     statusTxt = string.Format("<b style=\"color:green\">{0}</b>", i_StatusString);
                     break;
-                case PriroRia.CompareStatusType.Recurrent:
+                case PriroRia.CompareStatusType.Reoccured:
                     statusTxt = string.Format("<b style=\"color:#FBB917\">{0}</b>", i_StatusString);
                     break;
                 default:
@@ -395,7 +393,7 @@ public partial class CompareViewerGrid : CxViewerBasePage
         cmbStatus.Items.Add(fixedItem);
 
         //recurrent
-        RadComboBoxItem recItem = new RadComboBoxItem(GetTermFromResource(PriroRia.CompareStatusType.Recurrent.ToString()), ((int)PriroRia.CompareStatusType.Recurrent).ToString());
+        RadComboBoxItem recItem = new RadComboBoxItem(GetTermFromResource(PriroRia.CompareStatusType.Reoccured.ToString()), ((int)PriroRia.CompareStatusType.Reoccured).ToString());
         recItem.ForeColor = System.Drawing.ColorTranslator.FromHtml("#FBB917");
         recItem.Font.Bold = true;
         cmbStatus.Items.Add(recItem);

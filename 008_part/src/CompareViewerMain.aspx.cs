@@ -4,9 +4,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using Security = Belvelio.ST.Web.UI.Security;
 using System.Web.UI.WebControls.WebParts;
-using Belvelio.ST.Infra.ServicesContracts;
 using Telerik.Web.UI;
 
 public partial class CompareViewerMain : CxPortalPage

@@ -26,9 +26,9 @@ public class ForgotPassword : CxPortalPage, System.Web.SessionState.IRequiresSes
             return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
         }
     }
-    protected new global::ASP.global_asax ApplicationInstance {
+    protected new global::global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::global_asax)(this.Context.ApplicationInstance));
         }
     }
     protected void Page_Load(object sender, System.EventArgs e) {

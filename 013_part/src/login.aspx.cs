@@ -10,7 +10,6 @@ using System.Web.Security;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
-using gyb2gen.Helpers;
 using Telerik.Web.UI;
 
 public partial class LoginNew : CxPortalPage, System.Web.SessionState.IRequiresSessionState

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Collections.Generic;
 using PriroRia;
 using CxControls;
+using System.Web.Profile;
 
 /// <summary>
 /// Page code bahind for organizational managment .
@@ -38,9 +39,9 @@ public partial class OrganizationManagement : CxPortalPage
 		get { return Context.Profile as DefaultProfile; }
 	}
 
-	protected new ASP.global_asax ApplicationInstance
+	protected new global_asax ApplicationInstance
 	{
-		get { return (ASP.global_asax)Context.ApplicationInstance; }
+		get { return (global_asax)Context.ApplicationInstance; }
 	}
 
 	/// <summary>

@@ -20,7 +20,6 @@ using DevExpress.Web.ASPxMenu;
 using System.Web.UI.WebControls;
 using DevExpress.Utils;
 using System.Web.Services;
-using CxPortal.WebService;
 using System.Linq;
 
 

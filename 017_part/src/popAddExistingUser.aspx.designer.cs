@@ -33,9 +33,9 @@ public partial class popAddExistingUser : global::CxPortalPage, global::System.W
     /// <remarks>
     /// Auto-generated property.
     /// </remarks>
-    protected new global::ASP.global_asax ApplicationInstance {
+    protected new global::global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::global_asax)(this.Context.ApplicationInstance));
         }
     }
 

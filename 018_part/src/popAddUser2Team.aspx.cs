@@ -35,9 +35,9 @@ public partial class popAddUser2Team : CxPortalPage, IRequiresSessionState
     #endregion
 
     #region Masters
-    protected new ASP.global_asax ApplicationInstance
+    protected new global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)base.Context.ApplicationInstance; }
+        get { return (global_asax)base.Context.ApplicationInstance; }
     }
 
     protected new System.Web.Profile.DefaultProfile Profile

@@ -32,11 +32,11 @@ public partial class popCreateEngineServers : CxPortalPage
             return (DefaultProfile)(this.Context.Profile);
         }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)(this.Context.ApplicationInstance);
+            return (global_asax)(this.Context.ApplicationInstance);
         }
     }
 

@@ -22,11 +22,11 @@ public partial class popCreateNewGroup : CxPortalPage
 	/// <summary>
 	/// Gets the global.asax instance
 	/// </summary>
-	protected ASP.global_asax ApplicationInstance
+	protected global_asax ApplicationInstance
 	{
 		get
 		{
-			return (ASP.global_asax)this.Context.ApplicationInstance;
+			return (global_asax)this.Context.ApplicationInstance;
 		}
 	}
 

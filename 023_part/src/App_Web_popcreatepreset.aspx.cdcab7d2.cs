@@ -40,9 +40,9 @@ return (System.Web.Profile.DefaultProfile)Context.Profile;
 }
 }
 
-protected ASP.global_asax ApplicationInstance {
+protected global_asax ApplicationInstance {
 get {
-return ((ASP.global_asax)(this.Context.ApplicationInstance));
+return ((global_asax)(this.Context.ApplicationInstance));
 }
 }
 

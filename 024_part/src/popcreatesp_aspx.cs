@@ -94,11 +94,11 @@
         /// <summary>
         ///ApplicationInstance property.
         ///</summary>
-        protected new global::ASP.global_asax ApplicationInstance {
+        protected new global::global_asax ApplicationInstance {
             get {
                 // Exposes the application instance as the site's global application class, so
                 // members declared there are reachable from this page.
-                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((global::global_asax)(this.Context.ApplicationInstance));
             }
         }
     }

@@ -8,11 +8,6 @@ using System.Web.UI.WebControls;
 using Telerik.Web.UI;
 
 using PriroRia;
-using CxMemoryCache;
-using CxWebDebugHelper;
-using CxAppManager;
-using CxWUC;
-using CxTasks;
 
   	/// <summary>
   	/// Session access is required because the entered credentials are kept in session state.
@@ -43,9 +38,9 @@ using CxTasks;
                 get { return Context.Profile as System.Web.Profile.DefaultProfile; }
             }
 
-		protected ASP.global_asax ApplicationInstance
+		protected global_asax ApplicationInstance
             {
-                get { return Context.ApplicationInstance as ASP.global_asax; }
+                get { return Context.ApplicationInstance as global_asax; }
             }
 		
         protected void Page_Load(object sender, EventArgs e)

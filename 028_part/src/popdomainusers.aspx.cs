@@ -48,11 +48,11 @@ public partial class popDomainUsers : CxPortalPage
     /// <summary>
     /// Get the application instance
     /// </summary>
-    protected new ASP.global_asax ApplicationInstance
+    protected new global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)Context.ApplicationInstance;
+            return (global_asax)Context.ApplicationInstance;
         }
     }
 

@@ -19,9 +19,9 @@ public partial class popEmailsDialog : CxPortalPage
         get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)this.Context.ApplicationInstance; }
+        get { return (global_asax)this.Context.ApplicationInstance; }
     }
     
 

@@ -26,7 +26,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
     {
         get
         {
-            BrowseTreeType l_TreeType = BrowseTreeType.eNone;
+            BrowseTreeType l_TreeType = BrowseTreeType.Uknown;
 
             if (!String.IsNullOrEmpty(Request.QueryString[k_TreeTypeQueryStringParamName]))
             {
@@ -37,7 +37,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
                 catch
                 {
                     CxLogger.LogError(String.Format("popFoldersTree.aspx : Invalid tree type {0}", Request.QueryString[k_TreeTypeQueryStringParamName]));
-                    l_TreeType = BrowseTreeType.eNone;
+                    l_TreeType = BrowseTreeType.Uknown;
                 }
 
             }
@@ -98,9 +98,9 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
         get
         {
             string l_RetVal = Server.HtmlEncode(txtPath.Text);
-            if (TreeType == BrowseTreeType.eSourceControlTree)
+            if (TreeType == BrowseTreeType.SourceControl)
             {
-                if (m_SourceControlSettings.Repository == PriroRia.RepositoryType.eTFS)
+                if (m_SourceControlSettings.Repository == PriroRia.RepositoryType.TFS)
                 {
                     if (!l_RetVal.StartsWith("$"))
                     {
@@ -121,7 +121,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
                         }
                     }
                 }
-                else if (m_SourceControlSettings.Repository == PriroRia.RepositoryType.eSVN)
+                else if (m_SourceControlSettings.Repository == PriroRia.RepositoryType.SVN)
                 {
                     if (!l_RetVal.StartsWith("/"))
                     {
@@ -139,26 +139,26 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
         get
         {
             string l_RetVal = String.Empty;
-            if (TreeType == BrowseTreeType.eSourceControlTree)
+            if (TreeType == BrowseTreeType.SourceControl)
             {
                 switch (m_SourceControlSettings.Repository)
                 {
-                    case PriroRia.RepositoryType.eTFS:
+                    case PriroRia.RepositoryType.TFS:
                         {
                             l_RetVal = "$/";
                         } break;
 
-                    case PriroRia.RepositoryType.eSVN:
+                    case PriroRia.RepositoryType.SVN:
                         {
                             l_RetVal = "/";
                         } break;
-                    case PriroRia.RepositoryType.eGit:
+                    case PriroRia.RepositoryType.TFS_GIT:
                         {
                             l_RetVal = String.Empty;
                         } break;
                 }
             }
-            else if (TreeType == BrowseTreeType.eSharedSource)
+            else if (TreeType == BrowseTreeType.Network)
             {
                 l_RetVal = String.Empty;
             }
@@ -212,7 +212,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
 
         string l_Path = node.Value;
 
-        BrowseTreeType l_TreeType = BrowseTreeType.eNone;
+        BrowseTreeType l_TreeType = BrowseTreeType.Uknown;
         if (context != null && context is Dictionary<string, object> && 
             ((context as Dictionary<string, object>).ContainsKey(TreeTypeContextParamName)))
         {
@@ -223,13 +223,13 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
             catch
             {
                 CxLogger.LogError(String.Format("popFoldersTree.aspx : Invalid tree type {0}", (context as Dictionary<string, object>)[TreeTypeContextParamName].ToString()));
-                l_TreeType = BrowseTreeType.eNone;
+                l_TreeType = BrowseTreeType.Uknown;
             } 
         }
 
         CxDataGate l_DataGate = new CxDataGate();
         PriroRia.CxWSResponseFileSystemLayer l_FileSystemLayerWebResponse = null;
-        if (l_TreeType == BrowseTreeType.eSourceControlTree)
+        if (l_TreeType == BrowseTreeType.SourceControl)
         {
             l_FileSystemLayerWebResponse = l_DataGate.GetRepositoryFileSystemLayer(
                                                          HttpContext.Current.Session["cxSessionId"].ToString(), l_Path, m_SourceControlSettings);
@@ -244,7 +244,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
                     retNode.Text = folder;
                     // Git children expand on the client, so no further call is made to this method
                     // for them.
-                    retNode.ExpandMode = (m_SourceControlSettings.Repository == PriroRia.RepositoryType.eGit) ? TreeNodeExpandMode.ClientSide : TreeNodeExpandMode.WebService;
+                    retNode.ExpandMode = (m_SourceControlSettings.Repository == PriroRia.RepositoryType.TFS_GIT) ? TreeNodeExpandMode.ClientSide : TreeNodeExpandMode.WebService;
                     retNode.ImageUrl = k_FolderClosedImage;
                     retNode.ExpandedImageUrl = k_FolderOpenImage;
                     // Child value is the parent path plus "/folder". For example, "$/proj" gives
@@ -256,7 +256,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
                 l_RetVal = l_RetValList.ToArray();
             }
         }
-        else if (l_TreeType == BrowseTreeType.eSharedSource)
+        else if (l_TreeType == BrowseTreeType.Network)
         {
             l_FileSystemLayerWebResponse = l_DataGate.GetSharedFileSystemLayer(HttpContext.Current.Session["cxSessionId"].ToString(), l_Path,m_Credentials);
             if (l_FileSystemLayerWebResponse.IsSuccesfull && l_FileSystemLayerWebResponse.FolderList != null &&
@@ -319,7 +319,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
             }
         }
 
-        BrowseTreeType l_TreeType = BrowseTreeType.eNone;
+        BrowseTreeType l_TreeType = BrowseTreeType.Uknown;
         if (!String.IsNullOrEmpty(i_TreeType))
         {
             try
@@ -328,18 +328,18 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
             }
             catch
             {
-                l_TreeType = BrowseTreeType.eNone;
+                l_TreeType = BrowseTreeType.Uknown;
             }
         }
 
-        if (l_TreeType == BrowseTreeType.eSourceControlTree)
+        if (l_TreeType == BrowseTreeType.SourceControl)
         {
             CxSourceControl l_SessionVariable = new CxSourceControl();
             l_SessionVariable.Settings = m_SourceControlSettings;
             l_SessionVariable.PathList = pathList.ToArray();
             HttpContext.Current.Session["SELECTED_SOURCE_CONTROL"] = l_SessionVariable;
         }
-        else if (l_TreeType == BrowseTreeType.eSharedSource)
+        else if (l_TreeType == BrowseTreeType.Network)
         {
             CxSharedSource l_SessionVariable = new CxSharedSource();
             l_SessionVariable.Credentials = m_Credentials;
@@ -350,11 +350,11 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
 
     protected override void bindlabels()
     {
-        if (TreeType == BrowseTreeType.eSourceControlTree)
+        if (TreeType == BrowseTreeType.SourceControl)
         {
             lblTitle.Text = GetTermFromResource("CHOOSESOURCEFOLDERS");
         }
-        else if (TreeType == BrowseTreeType.eSharedSource)
+        else if (TreeType == BrowseTreeType.Network)
         {
             lblTitle.Text = GetTermFromResource("CHOOSESHAREDFOLDERS");
         }
@@ -395,7 +395,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
     {
         if (SelectedPaths.Count > 0)
         {
-            if (TreeType == BrowseTreeType.eSharedSource)
+            if (TreeType == BrowseTreeType.Network)
             {
                 selectPaths4UNC();
             }
@@ -535,12 +535,12 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
             {
                 l_NewNode = new RadTreeNode();
                 l_NewNode.Text = folder;
-                l_NewNode.ExpandMode = (m_SourceControlSettings.Repository == PriroRia.RepositoryType.eGit) ? TreeNodeExpandMode.ClientSide : TreeNodeExpandMode.WebService;
+                l_NewNode.ExpandMode = (m_SourceControlSettings.Repository == PriroRia.RepositoryType.TFS_GIT) ? TreeNodeExpandMode.ClientSide : TreeNodeExpandMode.WebService;
                 l_NewNode.ImageUrl = k_FolderClosedImage;
                 l_NewNode.ExpandedImageUrl = k_FolderOpenImage;     
                 // Git's prefix is empty, so "/" is inserted to give "/folder". TFS and SVN
                 // prefixes already end in "/".
-                if (m_SourceControlSettings.Repository == PriroRia.RepositoryType.eGit)
+                if (m_SourceControlSettings.Repository == PriroRia.RepositoryType.TFS_GIT)
                 {
                     l_NewNode.Value = String.Format("{0}/{1}",m_RootPathPrefix, folder);
                 }
@@ -605,7 +605,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
                                     {
                                         l_NewNode = new RadTreeNode();
                                         l_NewNode.Text = folder;
-                                        l_NewNode.ExpandMode = (m_SourceControlSettings.Repository == PriroRia.RepositoryType.eGit) ? TreeNodeExpandMode.ClientSide : TreeNodeExpandMode.WebService;
+                                        l_NewNode.ExpandMode = (m_SourceControlSettings.Repository == PriroRia.RepositoryType.TFS_GIT) ? TreeNodeExpandMode.ClientSide : TreeNodeExpandMode.WebService;
                                         l_NewNode.ImageUrl = k_FolderClosedImage;
                                         l_NewNode.ExpandedImageUrl = k_FolderOpenImage;
                                         l_NewNode.Value = String.Format("{0}/{1}", path, folder);
@@ -633,7 +633,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
     /// </summary>
     private void setupTree()
     {
-        if (TreeType == BrowseTreeType.eSourceControlTree && m_SourceControlSettings.Repository == PriroRia.RepositoryType.eGit)
+        if (TreeType == BrowseTreeType.SourceControl && m_SourceControlSettings.Repository == PriroRia.RepositoryType.TFS_GIT)
         {
             trgit.Visible = true;
             trselectroot.Visible = false;
@@ -683,7 +683,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
             return;
         }
 
-        if (TreeType == BrowseTreeType.eSourceControlTree)
+        if (TreeType == BrowseTreeType.SourceControl)
         {
             l_rootfileSystemLayerResponse = m_DataGate.GetRepositoryFileSystemLayer(base.ApplicationSessionID, l_PathToGetFoldersFrom, m_SourceControlSettings);
 
@@ -732,7 +732,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
                     string.Format("top.openInfo('{0}',null)", GetTermFromResource("FOLDER_DOES_NOT_EXIST")), true);
             }
         }
-        else if (TreeType == BrowseTreeType.eSharedSource)
+        else if (TreeType == BrowseTreeType.Network)
         {
             l_rootfileSystemLayerResponse = m_DataGate.GetSharedFileSystemLayer(base.ApplicationSessionID, l_PathToGetFoldersFrom, m_Credentials);
             if (l_rootfileSystemLayerResponse.IsSuccesfull)
@@ -795,12 +795,12 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
     /// </summary>
     private void addRootNode()
     {
-        RadTreeNode l_RootNode = new RadTreeNode(TreeType == BrowseTreeType.eSharedSource ? GetTermFromResource("NETWORK"): GetTermFromResource("ROOT"), m_RootPathPrefix);
+        RadTreeNode l_RootNode = new RadTreeNode(TreeType == BrowseTreeType.Network ? GetTermFromResource("NETWORK"): GetTermFromResource("ROOT"), m_RootPathPrefix);
         l_RootNode.ExpandMode = TreeNodeExpandMode.WebService;
-        l_RootNode.ImageUrl = TreeType == BrowseTreeType.eSharedSource ? k_NetworkImage : k_FolderClosedImage;
+        l_RootNode.ImageUrl = TreeType == BrowseTreeType.Network ? k_NetworkImage : k_FolderClosedImage;
         l_RootNode.Value = m_RootPathPrefix;
         l_RootNode.Attributes[k_RootAttribute] = true.ToString();
-        l_RootNode.ExpandedImageUrl = TreeType == BrowseTreeType.eSharedSource ? k_NetworkImage : k_FolderOpenImage;
+        l_RootNode.ExpandedImageUrl = TreeType == BrowseTreeType.Network ? k_NetworkImage : k_FolderOpenImage;
         rdFoldersTree.Nodes.Add(l_RootNode);
     }
 
@@ -810,7 +810,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
     /// </summary>
     private void cmbGit_SelectedIndexChanged(object sender, RadComboBoxSelectedIndexChangedEventArgs e)
     {
-        if (TreeType == BrowseTreeType.eSourceControlTree && m_SourceControlSettings.Repository == PriroRia.RepositoryType.eGit)
+        if (TreeType == BrowseTreeType.SourceControl && m_SourceControlSettings.Repository == PriroRia.RepositoryType.TFS_GIT)
         {
             // e.Value always comes from one of the GitLsRemoteViewType names added in
             // fillGitCombo.

@@ -14,16 +14,16 @@ public partial class popImportQueries : CxPortalPage
     /// <summary>
     /// Reads the "type" query-string value on every access. When it is missing or empty, the dialog
     /// runs as a QUERY import. Enum.Parse is case-sensitive here and throws on a name that is not
-    /// in Enums.Import.
+    /// in Import.
     /// </summary>
-    private Enums.Import m_ImportType
+    private Import m_ImportType
     {
         get
         {
             if (!string.IsNullOrEmpty(Request.QueryString["type"]))
-                return (Enums.Import)Enum.Parse(typeof(Enums.Import), Request.QueryString["type"]);
+                return (Import)Enum.Parse(typeof(Import), Request.QueryString["type"]);
             else
-                return Enums.Import.QUERY;
+                return Import.Query;
         }
     }
     #endregion
@@ -37,9 +37,9 @@ public partial class popImportQueries : CxPortalPage
 
     protected override void bindlabels()
     {
-        if (m_ImportType == Enums.Import.QUERY)
+        if (m_ImportType == Import.Query)
             lblTitle.Text = GetTermFromResource("IMPORT_QUERIES");
-        else if (m_ImportType == Enums.Import.PRESET)
+        else if (m_ImportType == Import.Preset)
             lblTitle.Text = GetTermFromResource("IMPORT_PRESET");
 
         // The "$" path reaches into the wizard's navigation template container, where the buttons
@@ -57,39 +57,39 @@ public partial class popImportQueries : CxPortalPage
         importWizard.NextButtonClick += new WizardNavigationEventHandler(importWizard_NextButtonClick);
         cvUploadFileType.ServerValidate += new ServerValidateEventHandler(cvUploadFileType_ServerValidate);
 
-        if (m_ImportType == Enums.Import.PRESET)
+        if (m_ImportType == Import.Preset)
         {
             // Both import types accept only the lowercase enum name with a dot, for example
             // ".xml".
-            rdUpload.AllowedFileExtensions = new string[] { "." + (Enums.ExportFileTypes.XML).ToString().ToLower() };
+            rdUpload.AllowedFileExtensions = new string[] { "." + (ExportFileTypes.XML).ToString().ToLower() };
         }
 
-        else if (m_ImportType == Enums.Import.QUERY)
-            rdUpload.AllowedFileExtensions = new string[] { "." + (Enums.ExportFileTypes.XML).ToString().ToLower() };
+        else if (m_ImportType == Import.Query)
+            rdUpload.AllowedFileExtensions = new string[] { "." + (ExportFileTypes.XML).ToString().ToLower() };
 
     }
 
     protected string getAllowedExtensionsMsg()
     {
-        if (m_ImportType == Enums.Import.PRESET)
+        if (m_ImportType == Import.Preset)
         {
-            return string.Format(GetTermFromResource("ONLY_CX_FILES_ALLOWED"), (Enums.ExportFileTypes.XML).ToString().ToLower());
+            return string.Format(GetTermFromResource("ONLY_CX_FILES_ALLOWED"), (ExportFileTypes.XML).ToString().ToLower());
         }
-        else if (m_ImportType == Enums.Import.QUERY)
+        else if (m_ImportType == Import.Query)
         {
-            return string.Format(GetTermFromResource("ONLY_CX_FILES_ALLOWED"), (Enums.ExportFileTypes.XML).ToString().ToLower());
+            return string.Format(GetTermFromResource("ONLY_CX_FILES_ALLOWED"), (ExportFileTypes.XML).ToString().ToLower());
         }
         return string.Empty;
     }
 
     protected string getExtension()
     {
-        if (m_ImportType == Enums.Import.PRESET)
+        if (m_ImportType == Import.Preset)
         {
-            return (Enums.ExportFileTypes.XML).ToString().ToLower();
+            return (ExportFileTypes.XML).ToString().ToLower();
         }
-        else if (m_ImportType == Enums.Import.QUERY)
-            return (Enums.ExportFileTypes.XML).ToString().ToLower();
+        else if (m_ImportType == Import.Query)
+            return (ExportFileTypes.XML).ToString().ToLower();
         return string.Empty;
     }
 
@@ -106,22 +106,22 @@ public partial class popImportQueries : CxPortalPage
             // step 2, skipping the confirmation step.
             if (e.NextStepIndex == 1)
             {
-                if (m_ImportType == Enums.Import.QUERY)
+                if (m_ImportType == Import.Query)
                 {
                     e.Cancel = !importQueries(true);
                 }
-                else if (m_ImportType == Enums.Import.PRESET)
+                else if (m_ImportType == Import.Preset)
                 {
                     e.Cancel = !importPreset(true);
                 }
             }
             else if (e.NextStepIndex == 2)
             {
-                if (m_ImportType == Enums.Import.QUERY)
+                if (m_ImportType == Import.Query)
                 {
                     e.Cancel = !importQueries(false);
                 }
-                else if (m_ImportType == Enums.Import.PRESET)
+                else if (m_ImportType == Import.Preset)
                 {
                     e.Cancel = !importPreset(false);
                 }
@@ -260,13 +260,13 @@ public partial class popImportQueries : CxPortalPage
         if (rdUpload.UploadedFiles.Count > 0)
         {
             string allowedFileExtension = string.Empty;
-            if (m_ImportType == Enums.Import.QUERY)
+            if (m_ImportType == Import.Query)
             {
-                allowedFileExtension = "." + (Enums.ExportFileTypes.XML).ToString().ToLower();
+                allowedFileExtension = "." + (ExportFileTypes.XML).ToString().ToLower();
             }
-            else if (m_ImportType == Enums.Import.PRESET)
+            else if (m_ImportType == Import.Preset)
             {
-                allowedFileExtension = "." + (Enums.ExportFileTypes.XML).ToString().ToLower();
+                allowedFileExtension = "." + (ExportFileTypes.XML).ToString().ToLower();
             }
 
             if (!(rdUpload.UploadedFiles[0].GetExtension().Equals(allowedFileExtension, StringComparison.OrdinalIgnoreCase)))

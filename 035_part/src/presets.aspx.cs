@@ -7,14 +7,12 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Telerik.Web.UI;
-using CxPortalCommon.Common;
 using System.Data;
 using CxControls;
+using System.Web.Profile;
 using PriroRia;
 using System.Collections;
 using System.Web.Services;
-using CxPortalCommon.Enums;
-using CxUtils;
 
 
 public partial class Presets : CxPortalPage, IRequiresSessionState
@@ -58,9 +56,9 @@ public partial class Presets : CxPortalPage, IRequiresSessionState
         get { return (DefaultProfile)Context.Profile; }
     }
 
-    protected new ASP.global_asax ApplicationInstance 
+    protected new global_asax ApplicationInstance 
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (global_asax)Context.ApplicationInstance; }
     }  
 
     private List<CxWSQueryGroup> QueriesList
@@ -308,7 +306,7 @@ public partial class Presets : CxPortalPage, IRequiresSessionState
 				packageNode.ImageUrl = k_LanguageIconUrl;
 				packageNode.ExpandMode = TreeNodeExpandMode.ClientSide;
 				packageNode.Attributes[k_NodeTypeAttribute] = k_PackageNode; 
-				if (packageType.First().PackageType == CxWSPackageTypeEnum.CxQuery)
+				if (packageType.First().PackageType == CxWSPackageTypeEnum.CxQueriesValue)
 				{
 					packageNode.ImageUrl = k_CxOwnerIconUrl;
 				}
@@ -457,7 +455,7 @@ public partial class Presets : CxPortalPage, IRequiresSessionState
 
 	private void AddCxQueries(IEnumerable<CxWSQueryGroup> allQueriesGroups)
 	{
-		m_QueriesList = FilterQueriesGroupsAccordingToType(allQueriesGroups, CxWSPackageTypeEnum.CxQuery).ToList();
+		m_QueriesList = FilterQueriesGroupsAccordingToType(allQueriesGroups, CxWSPackageTypeEnum.CxQueriesValue).ToList();
 	}
 
 	/// <summary>

@@ -10,14 +10,9 @@ using Telerik.Web.UI;
 using System.Web.Security;
 using System.Runtime.Serialization.Json;
 
-using CxPortalWebSite.ReportsManagement;
 
-using CxPortalWebSite.Management;
 
-using CxPortalWebSite.CommonControls;
 
-using ReportResources = Resources.Reports;
-using CommonResources = Resources.SharedResources;
 
 using PriroRia;
 
@@ -64,11 +59,11 @@ public partial class QueriesExplorer : CxPortalPage
         }
     }
 
-    new protected ASP.global_asax ApplicationInstance
+    new protected global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)this.Context.ApplicationInstance;
+            return (global_asax)this.Context.ApplicationInstance;
         }
     }
 

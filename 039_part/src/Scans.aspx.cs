@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Telerik.Web.UI;
-using CxDTO.Report;
 using PriroRia;
 using System.Collections.Generic;
 using Telerik.Charting;

@@ -1,5 +1,4 @@
 using CxControls;
-using CxDataGate;
 using PriroRia;
 using System;
 using System.Data;
@@ -92,11 +91,11 @@ public class SpManagement : CxPortalPage, IRequiresSessionState
             return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
         }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected global_asax ApplicationInstance
     {
         get
         {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global_asax)(this.Context.ApplicationInstance));
         }
     }
     /// <summary>

@@ -61,9 +61,9 @@ public partial class TeamsManagement : CxPortalPage
         get { return this.Context.Profile as DefaultProfile; }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (global_asax)Context.ApplicationInstance; }
     }
 
     #endregion

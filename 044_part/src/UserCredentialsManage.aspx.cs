@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using System.Data.SqlClient;
-using CxDBConnector;
 using PriroRia;
 
 

@@ -87,9 +87,9 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
 
-    protected new ASP.global_asax ApplicationInstance
+    protected new global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (global_asax)Context.ApplicationInstance; }
     }
 
     /// <summary>

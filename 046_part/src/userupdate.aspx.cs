@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using Telerik.Web.UI;
 using System.Globalization;
 
-using CxPortal;
 using PriroRia;
 
 public partial class UserUpdate : CxPortalPage

@@ -20,9 +20,9 @@ public partial class ViewerCode : CxViewerBasePage
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
 
-    new protected ASP.global_asax ApplicationInstance
+    new protected global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (global_asax)Context.ApplicationInstance; }
     }
 
     [WebMethod]

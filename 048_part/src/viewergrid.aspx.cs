@@ -55,9 +55,9 @@ public partial class ViewerGrid : CxViewerBasePage
     {
         get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)this.Context.ApplicationInstance; }
+        get { return (global_asax)this.Context.ApplicationInstance; }
     }
 
     protected long QueryID
@@ -531,7 +531,7 @@ public partial class ViewerGrid : CxViewerBasePage
 
         switch (queryType)
         {
-            case CxViewerHelper.ViewerTreeNodeType.Scan:
+            case CxViewerHelper.ViewerTreeNodeType.Root:
                 results = getResults4Scan();
                 break;
             case CxViewerHelper.ViewerTreeNodeType.QueryGroup:
@@ -543,7 +543,7 @@ public partial class ViewerGrid : CxViewerBasePage
             case CxViewerHelper.ViewerTreeNodeType.Severity:
                 results = getResults4Severity();
                 break;
-            case CxViewerHelper.ViewerTreeNodeType.None:
+            case CxViewerHelper.ViewerTreeNodeType.Uknown:
             default:
                 break;
         }
@@ -572,10 +572,10 @@ public partial class ViewerGrid : CxViewerBasePage
 
     private CxViewerHelper.ViewerTreeNodeType getQueryType()
     {
-        CxViewerHelper.ViewerTreeNodeType queryType = CxViewerHelper.ViewerTreeNodeType.None;
+        CxViewerHelper.ViewerTreeNodeType queryType = CxViewerHelper.ViewerTreeNodeType.Uknown;
 
         if (!IsPostBack) // The firat time will be "Scan"
-            hdnQueryType.Value = CxViewerHelper.ViewerTreeNodeType.Scan.ToString();
+            hdnQueryType.Value = CxViewerHelper.ViewerTreeNodeType.Root.ToString();
 
         try
         {
@@ -584,7 +584,7 @@ public partial class ViewerGrid : CxViewerBasePage
         catch
         {
             CxLogger.LogError(string.Format("Invalid parameter query type : {0}",hdnQueryType.Value));
-            queryType = CxViewerHelper.ViewerTreeNodeType.None;
+            queryType = CxViewerHelper.ViewerTreeNodeType.Uknown;
         }
         return queryType;
     }

@@ -29,7 +29,7 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
     protected HtmlForm form1;
 
     protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)Context.Profile; } }
-    protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax)Context.ApplicationInstance; } }
+    protected global_asax ApplicationInstance { get { return (global_asax)Context.ApplicationInstance; } }
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -105,7 +105,7 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                     severityNode.ToolTip = GetTermFromResource("VIEW_RESULTS");
                     // The nodetype attribute lets client script tell root, group and query nodes
                     // apart.
-                    severityNode.Attributes[k_NodeTypeAttributeName] = CxViewerHelper.ViewerTreeNodeType.ResultGroup.ToString();
+                    severityNode.Attributes[k_NodeTypeAttributeName] = CxViewerHelper.ViewerTreeNodeType.Severity.ToString();
 
                     queriesTree.Nodes[0].Nodes.Add(severityNode);
                 }
@@ -139,7 +139,7 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                             break;
                     }
 
-                    queryNode.Attributes[k_NodeTypeAttributeName] = CxViewerHelper.ViewerTreeNodeType.QueryResult.ToString();
+                    queryNode.Attributes[k_NodeTypeAttributeName] = CxViewerHelper.ViewerTreeNodeType.Query.ToString();
                     queryNode.ToolTip = GetTermFromResource("VIEW_RESULTS");
                     queryNode.Expanded = true;
                     severityNode.Nodes.Add(queryNode);

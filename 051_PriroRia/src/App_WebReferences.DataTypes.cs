@@ -364,6 +364,8 @@ namespace PriroRia {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class CxWSResponseScansDisplayData : CxWSBasicRepsonse {
+        
+        public ScanDisplayData[] ScanList;
     }
     
     [System.SerializableAttribute()]

@@ -1,4 +1,3 @@
-using Crematoria_V2;
 using System;
 using System.Web;
 using System.Web.UI;

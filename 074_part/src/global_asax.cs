@@ -2,9 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Lordavio.SDK2.Client;
-using Lordavio.SDK2.Client.common;
-using Lordavio.Thick.Switch.IntelliswitchDataObject3;
 
 public class global_asax : System.Web.HttpApplication
 {

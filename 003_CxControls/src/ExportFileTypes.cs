@@ -1,0 +1,8 @@
+
+/// <summary>
+/// File types the import dialog accepts.
+/// </summary>
+public enum ExportFileTypes
+{
+    XML
+}

@@ -1,0 +1,38 @@
+using PriroRia;
+using Xunit;
+
+[Collection("backend")]
+public class SessionTests
+{
+    readonly BackendFixture m_Backend;
+    public SessionTests(BackendFixture backend) { m_Backend = backend; }
+
+    [Fact]
+    public void Login_RightPassword_GivesSessionAndFlags()
+    {
+        CxWSResponseLoginData login = m_Backend.Request().Gate.Login(new Credentials { User = "ADMIN", Pass = m_Backend.Password });
+        Assert.True(login.IsSuccesfull, login.ErrorMessage);
+        Assert.False(string.IsNullOrEmpty(login.SessionId));
+        Assert.True(login.IsAllowedToManageServer && login.IsAllowedToManageUsers && login.IsAllowedToViewSp);
+    }
+
+    [Fact]
+    public void Login_WrongPassword_IsRefused()
+    {
+        CxWSResponseLoginData login = m_Backend.Request().Gate.Login(new Credentials { User = BackendFixture.Admin, Pass = "wrong" });
+        Assert.False(login.IsSuccesfull);
+        Assert.Null(login.SessionId);
+    }
+
+    [Fact]
+    public void Logout_EndsSession_ThenCxDataGateSignsInAgain()
+    {
+        TestPage page = m_Backend.AsAdmin();
+        string old = page.Sid;
+        Assert.True(page.Gate.Logout(old).IsSuccesfull);
+        // The ended session is unknown now: the backend answers ReConnect, CxDataGate signs in again and retries.
+        Assert.True(page.Gate.GetUserProfileData(old).IsSuccesfull);
+        Assert.NotEqual(old, page.Sid);
+        Assert.Equal(BackendFixture.Admin, page.Gate.GetUserProfileData(page.Sid).ProfileData.FirstName);
+    }
+}
