@@ -221,8 +221,8 @@ public class CxPortalPage : System.Web.UI.Page
         this.UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
 
 
-        // With no portal session, the top frame goes to login and the request ends; the empty
-        // catch absorbs the ThreadAbortException that Response.End throws.
+        // With no portal session, the top frame goes to login and the request ends: the
+        // ThreadAbortException that Response.End throws goes on, other errors are absorbed.
         if (this.RequireAuthentication && string.IsNullOrEmpty(this.ApplicationSessionID))
         {
             try
@@ -238,6 +238,10 @@ public class CxPortalPage : System.Web.UI.Page
                 }
 
                 Response.End();
+            }
+            catch (ThreadAbortException)
+            {
+                throw;
             }
             catch
             {

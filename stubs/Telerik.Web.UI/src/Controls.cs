@@ -71,7 +71,7 @@ namespace Telerik.Web.UI
         public void AddRange(IEnumerable<RadComboBoxItem> items) { foreach (var i in items) Add(i); }
     }
 
-    [ParseChildren(true), PersistChildren(false)]
+    [ParseChildren(true), PersistChildren(false), ValidationProperty("SelectedValue")]
     public class RadComboBox : WebControl, IPostBackDataHandler, INamingContainer
     {
         private string m_Text;
