@@ -34,8 +34,11 @@ namespace WebHost
         public override string GetLocalAddress() { return request.LocalEndPoint.Address.ToString(); }
         public override int GetLocalPort() { return request.LocalEndPoint.Port; }
         public override string GetServerName() { return request.Url.Host; }
-        public override string GetFilePath() { return request.Url.AbsolutePath; }
-        public override string GetPathInfo() { return ""; }
+        // A page method or a web service operation comes as /Page.aspx/Method: the file, then the path info.
+        static readonly System.Text.RegularExpressions.Regex FileAndInfo =
+            new System.Text.RegularExpressions.Regex(@"^(.*?\.(?:aspx|asmx|ashx|axd))(/.*)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        public override string GetFilePath() { var m = FileAndInfo.Match(request.Url.AbsolutePath); return m.Success ? m.Groups[1].Value : request.Url.AbsolutePath; }
+        public override string GetPathInfo() { var m = FileAndInfo.Match(request.Url.AbsolutePath); return m.Success ? m.Groups[2].Value : ""; }
         public override string GetAppPath() { return HttpRuntime.AppDomainAppVirtualPath; }
         public override string GetAppPathTranslated() { return HttpRuntime.AppDomainAppPath; }
         public override string GetFilePathTranslated() { return MapPath(GetFilePath()); }

@@ -30,12 +30,21 @@ namespace WebHost
             string copy = Path.Combine(bin, Path.GetFileName(self));
             if (!string.Equals(Path.GetFullPath(self), Path.GetFullPath(copy), StringComparison.Ordinal))
                 File.Copy(self, copy, true);
-            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), vpath, folder);
             string prefix = "http://127.0.0.1:" + port + (vpath.EndsWith("/") ? vpath : vpath + "/");
-            host.Start(prefix);
-            Console.WriteLine("Serving " + folder + " at " + prefix);
-            Thread.Sleep(Timeout.Infinite);
-            return 0;
+            // ASP.NET unloads the application when its bin folder or configuration changes: start it again.
+            while (true)
+            {
+                var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), vpath, folder);
+                host.Start(prefix);
+                Console.WriteLine("Serving " + folder + " at " + prefix);
+                try
+                {
+                    while (host.IsListening) Thread.Sleep(1000);
+                }
+                catch (AppDomainUnloadedException) { }
+                catch (System.Runtime.Remoting.RemotingException) { }
+                Thread.Sleep(500);
+            }
         }
     }
 
@@ -46,8 +55,11 @@ namespace WebHost
 
         public override object InitializeLifetimeService() { return null; }
 
+        public bool IsListening { get { return listener.IsListening; } }
+
         public void Start(string prefix)
         {
+            AppDomain.CurrentDomain.DomainUnload += delegate { listener.Close(); };
             listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();

@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ChangePassword" MasterPageFile="~/MainMaster.master" %>
+<asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
+    <telerik:RadAjaxLoadingPanel ID="pnlLoading" runat="server" />
+    <telerik:RadAjaxManager ID="ajaxMngr" runat="server" />
+    <span id="lblPageTitle" runat="server"></span>
+    <span id="lblOldPwd" runat="server"></span>
+    <asp:TextBox ID="txtOldPwd" runat="server" TextMode="Password" />
+    <asp:RequiredFieldValidator ID="rqfOldPwd" runat="server" ControlToValidate="txtOldPwd" Display="Dynamic" />
+    <span id="lblNewPwd" runat="server"></span>
+    <asp:TextBox ID="txtNewPwd" runat="server" TextMode="Password" />
+    <asp:RequiredFieldValidator ID="rqfNewPwd" runat="server" ControlToValidate="txtNewPwd" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revNewPwd" runat="server" ControlToValidate="txtNewPwd" Display="Dynamic" />
+    <span id="lblConfpwd" runat="server"></span>
+    <asp:TextBox ID="txtConfPwd" runat="server" TextMode="Password" />
+    <asp:RequiredFieldValidator ID="rqfConfPwd" runat="server" ControlToValidate="txtConfPwd" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revConfPwd" runat="server" ControlToValidate="txtConfPwd" Display="Dynamic" />
+    <asp:CompareValidator ID="cmvConfPwd" runat="server" ControlToValidate="txtConfPwd" ControlToCompare="txtNewPwd" Display="Dynamic" />
+    <telerik:RadButton ID="btnUpdate" runat="server" OnClick="SubmitButton_Click" />
+    <asp:Panel ID="pnlWrap" runat="server" />
+</asp:Content>

@@ -1,0 +1,84 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="SpManagement" MasterPageFile="~/MainMaster.master" %>
+<asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
+    <telerik:RadScriptBlock ID="radScrBlck1" runat="server" />
+    <telerik:RadAjaxLoadingPanel ID="pnlLoading" runat="server" />
+    <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
+    <span id="lblScreenTitle" runat="server"></span>
+    <cx:CxGrid ID="SPsGrid" runat="server" AllowPaging="true" AllowSorting="true" OnDeleteCommand="SPsGrid_DeleteCommand">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,SPID,TeamID,UserID">
+        <Columns>
+          <telerik:GridBoundColumn UniqueName="SPName" DataField="SPName" HeaderText="SPName" />
+          <telerik:GridBoundColumn UniqueName="Reviewers" DataField="Reviewers" HeaderText="Reviewers" />
+          <telerik:GridBoundColumn UniqueName="Scanners" DataField="Scanners" HeaderText="Scanners" />
+          <telerik:GridBoundColumn UniqueName="SpManagers" DataField="SpManagers" HeaderText="SpManagers" />
+          <telerik:GridBoundColumn UniqueName="CompanyManagers" DataField="CompanyManagers" HeaderText="CompanyManagers" />
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
+            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /> <img id="imgCompDel" runat="server" src="Images/ico/imgCompDel.png" alt="" /> <img id="_imgComp" runat="server" src="Images/ico/imgComp.png" alt="" /> <a id="_lnkComp" runat="server" href="?id="></a></ItemTemplate>
+          </telerik:GridTemplateColumn>
+        </Columns>
+      </MasterTableView>
+    </cx:CxGrid>
+    <asp:HiddenField ID="hdnSelectedSP" runat="server" />
+    <asp:Button ID="btnSPDetails" runat="server" style="display:none" />
+    <telerik:RadTabStrip ID="SPsTabs" runat="server"><Tabs><telerik:RadTab Text="1" /><telerik:RadTab Text="2" /><telerik:RadTab Text="3" /><telerik:RadTab Text="4" /></Tabs></telerik:RadTabStrip>
+    <cx:CxGrid ID="SPCompanies" runat="server" AllowPaging="true" AllowSorting="true">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,SPID,TeamID,UserID">
+        <Columns>
+          <telerik:GridBoundColumn UniqueName="CompanyName" DataField="CompanyName" HeaderText="CompanyName" />
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
+            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /> <img id="imgCompDel" runat="server" src="Images/ico/imgCompDel.png" alt="" /> <img id="_imgComp" runat="server" src="Images/ico/imgComp.png" alt="" /> <a id="_lnkComp" runat="server" href="?id="></a></ItemTemplate>
+          </telerik:GridTemplateColumn>
+        </Columns>
+      </MasterTableView>
+    </cx:CxGrid>
+    <cx:CxGrid ID="SPTeams" runat="server" AllowPaging="true" AllowSorting="true">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,SPID,TeamID,UserID">
+        <Columns>
+          <telerik:GridBoundColumn UniqueName="TeamName" DataField="TeamName" HeaderText="TeamName" />
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
+            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /> <img id="imgCompDel" runat="server" src="Images/ico/imgCompDel.png" alt="" /> <img id="_imgComp" runat="server" src="Images/ico/imgComp.png" alt="" /> <a id="_lnkComp" runat="server" href="?id="></a></ItemTemplate>
+          </telerik:GridTemplateColumn>
+        </Columns>
+      </MasterTableView>
+    </cx:CxGrid>
+    <cx:CxGrid ID="SPUsers" runat="server" AllowPaging="true" AllowSorting="true">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,SPID,TeamID,UserID">
+        <Columns>
+          <telerik:GridBoundColumn UniqueName="Fullname" DataField="Fullname" HeaderText="Fullname" />
+          <telerik:GridBoundColumn UniqueName="Email" DataField="Email" HeaderText="Email" />
+          <telerik:GridBoundColumn UniqueName="Role" DataField="Role" HeaderText="Role" />
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
+            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /> <img id="imgCompDel" runat="server" src="Images/ico/imgCompDel.png" alt="" /> <img id="_imgComp" runat="server" src="Images/ico/imgComp.png" alt="" /> <a id="_lnkComp" runat="server" href="?id="></a></ItemTemplate>
+          </telerik:GridTemplateColumn>
+        </Columns>
+      </MasterTableView>
+    </cx:CxGrid>
+    <span id="lblSPName" runat="server"></span>
+    <asp:TextBox ID="txtSPName" runat="server" />
+    <asp:RegularExpressionValidator ID="reSPName" runat="server" ControlToValidate="txtSPName" Display="Dynamic" />
+    <asp:CustomValidator ID="cvSPName" runat="server" Display="Dynamic" OnServerValidate="cvSPName_ServerValidate" />
+    <asp:RequiredFieldValidator ID="rqfSPName" runat="server" ControlToValidate="txtSPName" Display="Dynamic" />
+    <span id="lblSPManagers" runat="server"></span>
+    <telerik:RadNumericTextBox ID="txtSPManagersNum" runat="server" />
+    <span id="availSPManagers" runat="server"></span>
+    <span id="lblAvail" runat="server"></span>
+    <span id="lblCompanyManagers" runat="server"></span>
+    <telerik:RadNumericTextBox ID="txtCompanyManagers" runat="server" />
+    <span id="availCompanyManagers" runat="server"></span>
+    <span id="lblAvail3" runat="server"></span>
+    <span id="lblReviewers" runat="server"></span>
+    <telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" />
+    <span id="availReviewers" runat="server"></span>
+    <span id="lblAvail2" runat="server"></span>
+    <span id="lblScanners" runat="server"></span>
+    <telerik:RadNumericTextBox ID="txtScannersNum" runat="server" />
+    <span id="availScanners" runat="server"></span>
+    <span id="lblAvail1" runat="server"></span>
+    <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" />
+    <telerik:RadButton ID="btnCancel" runat="server" />
+    <telerik:RadMultiPage ID="mpSPDetails" runat="server"><telerik:RadPageView ID="pvSPCompanies" runat="server" /><telerik:RadPageView ID="pvSPTeams" runat="server" /><telerik:RadPageView ID="pvSPUsers" runat="server" /><telerik:RadPageView ID="pvSPDetails" runat="server" /></telerik:RadMultiPage>
+    <asp:Panel ID="pnlDetails" runat="server" />
+    <span id="lblNoRecord" runat="server"></span>
+    <div id="pnlNoRecord" runat="server"></div>
+    <asp:Panel ID="pnlWrapper" runat="server" />
+</asp:Content>

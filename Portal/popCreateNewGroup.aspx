@@ -1,0 +1,27 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="popCreateNewGroup" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title></title>
+    <link rel="stylesheet" type="text/css" href="Styles/portal.css" />
+    <script type="text/javascript" src="Scripts/portal.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+    <telerik:RadScriptManager ID="RadScriptManager1" runat="server" EnablePageMethods="true" />
+    <telerik:RadFormDecorator ID="PageFormDecorator" runat="server" />
+    <span id="lblTitle" runat="server"></span>
+    <span id="lblName" runat="server"></span>
+    <asp:TextBox ID="txtName" runat="server" />
+    <asp:RequiredFieldValidator ID="rqfName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
+    <asp:CheckBox ID="chkAllowActions" runat="server" />
+    <telerik:RadButton ID="btnCreate" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
+    <asp:Panel ID="pnlMain" runat="server" />
+    <span id="lblError" runat="server"></span>
+    <telerik:RadButton ID="btnOk" runat="server" />
+    <asp:Panel ID="pnlError" runat="server" />
+</form>
+</body>
+</html>

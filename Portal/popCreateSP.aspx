@@ -1,0 +1,46 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="popCreateSP" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title></title>
+    <link rel="stylesheet" type="text/css" href="Styles/portal.css" />
+    <script type="text/javascript" src="Scripts/portal.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+    <telerik:RadScriptManager ID="RadScriptManager1" runat="server" EnablePageMethods="true" />
+    <telerik:RadScriptBlock ID="radScrBlck1" runat="server" />
+    <telerik:RadFormDecorator ID="PageFormDecorator" runat="server" />
+    <telerik:RadAjaxLoadingPanel ID="pnlLoading" runat="server" />
+    <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
+    <span id="lblTitle" runat="server"></span>
+    <span id="lblInstruction" runat="server"></span>
+    <asp:Label ID="ltOrgTree" runat="server" />
+    <telerik:RadTreeView ID="groupsTree" runat="server" />
+    <asp:CustomValidator ID="cvSelectSP" runat="server" Display="Dynamic" OnServerValidate="cvSelectSP_ServerValidate" />
+    <span id="lblSPName" runat="server"></span>
+    <asp:TextBox ID="txtSPName" runat="server" />
+    <asp:RegularExpressionValidator ID="reSPName" runat="server" ControlToValidate="txtSPName" Display="Dynamic" />
+    <asp:CustomValidator ID="cvSPName" runat="server" Display="Dynamic" OnServerValidate="cvSPName_ServerValidate" />
+    <span id="lblSPManagers" runat="server"></span>
+    <telerik:RadNumericTextBox ID="txtSPManagersNum" runat="server" />
+    <span id="availSPManagers" runat="server"></span>
+    <span id="lblAvail" runat="server"></span>
+    <span id="lblCompanyManagers" runat="server"></span>
+    <telerik:RadNumericTextBox ID="txtCompanyManagers" runat="server" />
+    <span id="availCompanyManagers" runat="server"></span>
+    <span id="lblAvail3" runat="server"></span>
+    <span id="lblReviewers" runat="server"></span>
+    <telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" />
+    <span id="availReviewers" runat="server"></span>
+    <span id="lblAvail2" runat="server"></span>
+    <span id="lblScanners" runat="server"></span>
+    <telerik:RadNumericTextBox ID="txtScannersNum" runat="server" />
+    <span id="availScanners" runat="server"></span>
+    <span id="lblAvail1" runat="server"></span>
+    <telerik:RadButton ID="btnCreateSP" runat="server" OnClick="btnCreateSP_Click" />
+    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
+    <asp:Panel ID="pnlMain" runat="server" />
+</form>
+</body>
+</html>

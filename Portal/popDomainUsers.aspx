@@ -1,0 +1,33 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="popDomainUsers" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title></title>
+    <link rel="stylesheet" type="text/css" href="Styles/portal.css" />
+    <script type="text/javascript" src="Scripts/portal.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+    <telerik:RadScriptManager ID="RadScriptManager1" runat="server" EnablePageMethods="true" />
+    <telerik:RadAjaxLoadingPanel ID="pnlLoading" runat="server" />
+    <telerik:RadAjaxManager ID="ajaxMngr" runat="server" />
+    <telerik:RadFormDecorator ID="PageFormDecorator" runat="server" />
+    <span id="lblDomains" runat="server"></span>
+    <telerik:RadComboBox ID="ddlDomains" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlDomains_SelectedIndexChanged" />
+    <span id="lblUserName" runat="server"></span>
+    <telerik:RadComboBox ID="ddlFindBy" runat="server"><Items><telerik:RadComboBoxItem Value="UserName" Text="UserName" /><telerik:RadComboBoxItem Value="FullName" Text="FullName" /></Items></telerik:RadComboBox>
+    <asp:TextBox ID="txtUserName" runat="server" />
+    <telerik:RadButton ID="btnFind" runat="server" OnClick="btnFind_Click" />
+    <telerik:RadGrid ID="DomainUsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
+      <MasterTableView AutoGenerateColumns="false">
+        <Columns>
+          <telerik:GridBoundColumn UniqueName="UserID" DataField="UserID" HeaderText="UserID" />
+          <telerik:GridBoundColumn UniqueName="FullName" DataField="FullName" HeaderText="FullName" />
+        </Columns>
+      </MasterTableView>
+    </telerik:RadGrid>
+    <telerik:RadButton ID="btnOk" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
+</form>
+</body>
+</html>
