@@ -417,7 +417,7 @@ namespace Belvelio.ApexParserToDom
 			throw new MethodAccessException("Code should never call GetGraph() on Expressions");
 		}
 	}
-	public class ApexExpression : ApexAST, IExpression
+	public class ApexExpression : ApexAST, Belvelio.ParserToDom.IExpression
 	{
 		/// <summary>
 		/// This records the father passed to GetGraph, so that later parsing can reach the

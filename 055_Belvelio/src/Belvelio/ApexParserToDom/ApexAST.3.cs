@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 using Belvelio.Dom;
+using Modifier = Belvelio.Dom.MemberAttributes;
 using Belvelio.Parser;
 using Belvelio.ParserToDom;
 using GARVILIO.CSharp;
@@ -24,7 +25,7 @@ namespace Belvelio.ApexParserToDom
             {
                 Log.Write("Enter PostResolve1");
                 long attr = 0;
-                Plugin.Configuration.System_Phase.StartNewStage(SymbolTable.Count);
+                Configuration.System_Phase.StartNewStage(SymbolTable.Count);
                 GARVILIO.CSharp.SymbolTable.Definition targetDef;
                 GARVILIO.CSharp.SymbolTable.Definition definition;
                 GARVILIO.CSharp.SymbolTable.Definition reference;
@@ -45,7 +46,7 @@ namespace Belvelio.ApexParserToDom
                     // with the rest.
                     try
                     {
-                        Plugin.Configuration.System_Phase.NextStep();
+                        Configuration.System_Phase.NextStep();
 
                         // A member access is resolved by finding the target expression's
                         // definition first, then looking the member name up in that definition's

@@ -7,7 +7,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using Configuration;
+using static Belvelio.Configuration;
 using System.Runtime.CompilerServices;
 using Common;
 

@@ -269,7 +269,7 @@ namespace Belvelio.ApexParserToDom
                                             // Candidates are indexed by simple name, so "a.b.C" is
                                             // looked up as "C". The full-name test below then
                                             // picks the right one.
-                                            ArrayList Derece_All_Definitions = (ArrayList)GeneralAST.AllSymbolsIDByFirstName[symbolname];
+                                            Derece_All_Definitions = (ArrayList)GeneralAST.AllSymbolsIDByFirstName[symbolname];
                                             if (Derece_All_Definitions != null)
                                             {
                                                 for (int q = 0; q < Derece_All_Definitions.Count && !found; q++)

@@ -48,73 +48,73 @@ namespace Belvelio.ApexParserToDom
         // re-wrapped as ApexConstantNode over the same antlr token.
         if (child is ApexConstantDeclStmt)
         {
-          Belvelio.Logging.Log.Trace("Before parsing ConstantNode of the file: " + child.LinePragma.ToString());
+          Log.Trace("Before parsing ConstantNode of the file: " + child.LinePragma.ToString());
           // Reassigning the loop variable is harmless here because the new node shares the
           // underlying token, so getNextSibling continues from the same position.
           child = new ApexConstantNode(child._tok);
           graph.Add((Belvelio.Dom.ConstantDecl)((ApexConstantNode)child).GetGraph(graph));
-          Belvelio.Logging.Log.Trace("After parsing ConstantNode of the file: " + child.LinePragma.ToString());
+          Log.Trace("After parsing ConstantNode of the file: " + child.LinePragma.ToString());
         }
         else
         {
           switch (child.Type)
           {
             case ApexTokenTypes.VARIABLE:
-              Belvelio.Logging.Log.Trace("Before parsing VARIABLENode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing VARIABLENode of the file: " + child.LinePragma.ToString());
               graph.Add((Belvelio.Dom.FieldDecl)((ApexFieldNode)child).GetGraph(graph));
-              Belvelio.Logging.Log.Trace("After parsing VARIABLENode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing VARIABLENode of the file: " + child.LinePragma.ToString());
               break;
             case ApexTokenTypes.METHOD:
-              Belvelio.Logging.Log.Trace("Before parsing METHODNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing METHODNode of the file: " + child.LinePragma.ToString());
               graph.Add((Belvelio.Dom.MethodDecl)((ApexMethodNode)child).GetGraph(graph));
-              Belvelio.Logging.Log.Trace("After parsing METHODNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing METHODNode of the file: " + child.LinePragma.ToString());
               break;
             case ApexTokenTypes.PROPERTY:
-              Belvelio.Logging.Log.Trace("Before parsing VARIABLE_PARAMETERNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing VARIABLE_PARAMETERNode of the file: " + child.LinePragma.ToString());
               graph.Add((Belvelio.Dom.PropertyDecl)((ApexPropertyNode)child).GetGraph(graph));
-              Belvelio.Logging.Log.Trace("After parsing VARIABLE_PARAMETERNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing VARIABLE_PARAMETERNode of the file: " + child.LinePragma.ToString());
               break;
             case ApexTokenTypes.STATIC_INIT:
               if (staticConstWasSet == false)
               {
-                Belvelio.Logging.Log.Trace("Before parsing STATIC_INITNode of the file: " + child.LinePragma.ToString());
+                Log.Trace("Before parsing STATIC_INITNode of the file: " + child.LinePragma.ToString());
                 // For a class with two static blocks, the first one found builds a single static
                 // constructor that covers both, and the second is then skipped by the flag.
                 graph.Add(CreateStaticConstructor(child, graph));
                 staticConstWasSet = true;
-                Belvelio.Logging.Log.Trace("After parsing STATIC_INITNode of the file: " + child.LinePragma.ToString());
+                Log.Trace("After parsing STATIC_INITNode of the file: " + child.LinePragma.ToString());
               }
               break;
             case ApexTokenTypes.INDEXER:
-              Belvelio.Logging.Log.Trace("Before parsing NDEXNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing NDEXNode of the file: " + child.LinePragma.ToString());
               graph.Add((Belvelio.Dom.IndexerDecl)((ApexIndexerNode)child).GetGraph(graph));
-              Belvelio.Logging.Log.Trace("After parsing NDEXNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing NDEXNode of the file: " + child.LinePragma.ToString());
               break;
             case ApexTokenTypes.CTOR_DEF:
-              Belvelio.Logging.Log.Trace("Before parsing CTORNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing CTORNode of the file: " + child.LinePragma.ToString());
               Belvelio.Dom.ConstructorDecl constructor = (Belvelio.Dom.ConstructorDecl)((ApexConstructorNode)child).GetGraph(graph);
               graph.Add(constructor);
-              Belvelio.Logging.Log.Trace("After parsing CTORNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing CTORNode of the file: " + child.LinePragma.ToString());
               break;
             case ApexTokenTypes.ENUM_CONSTANT_DEF:
-              Belvelio.Logging.Log.Trace("Before parsing ENUMNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing ENUMNode of the file: " + child.LinePragma.ToString());
               graph.Add((Belvelio.Dom.EnumMemberDecl)((ApexEnumMemberNode)child).GetGraph(graph));
-              Belvelio.Logging.Log.Trace("After parsing ENUMNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing ENUMNode of the file: " + child.LinePragma.ToString());
               break;
             case ApexTokenTypes.CLASS_DEF:
-              Belvelio.Logging.Log.Trace("Before parsing CLASSNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing CLASSNode of the file: " + child.LinePragma.ToString());
               graph.Add((Belvelio.Dom.ClassDecl)((ApexClassNode)child).GetGraph(graph));
-              Belvelio.Logging.Log.Trace("After parsing CLASSNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing CLASSNode of the file: " + child.LinePragma.ToString());
               break;
             case ApexTokenTypes.ENUM_DEF:
-              Belvelio.Logging.Log.Trace("Before parsing ENUMNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing ENUMNode of the file: " + child.LinePragma.ToString());
               graph.Add((Belvelio.Dom.ClassDecl)((ApexEnumNode)child).GetGraph(graph));
-              Belvelio.Logging.Log.Trace("After parsing ENUMNode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing ENUMNode of the file: " + child.LinePragma.ToString());
               break;
             case ApexTokenTypes.INTERFACE_DEF:
-              Belvelio.Logging.Log.Trace("Before parsing INTERFACENode of the file: " + child.LinePragma.ToString());
+              Log.Trace("Before parsing INTERFACENode of the file: " + child.LinePragma.ToString());
               graph.Add((Belvelio.Dom.InterfaceDecl)((ApexInterfaceNode)child).GetGraph(graph));
-              Belvelio.Logging.Log.Trace("After parsing INTERFACENode of the file: " + child.LinePragma.ToString());
+              Log.Trace("After parsing INTERFACENode of the file: " + child.LinePragma.ToString());
               break;
           }      
         }      

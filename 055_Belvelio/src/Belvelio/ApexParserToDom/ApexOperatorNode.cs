@@ -2,7 +2,6 @@ using System;
 using antlr.collections;
 using Belvelio.Dom;
 using Belvelio.ParserToDom;
-using Belvelio.ApexParserToDom.Dom;
 
 namespace Belvelio.ApexParserToDom
 {
@@ -43,7 +42,7 @@ namespace Belvelio.ApexParserToDom
                 graph.Operator = OperatorDecl.OperatorFromString(opString);
                 // A symbol that resolves to no known operator is kept as the conversion name
                 // instead.
-                if ((int)graph.Operator == (int)OperatorDecl.Operators.Unknown)
+                if ((int)graph.Operator == (int)Operator.Undef)
                 {
                     graph.ConversionName = opString;
                 }

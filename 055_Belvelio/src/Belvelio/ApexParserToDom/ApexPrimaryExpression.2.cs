@@ -96,7 +96,7 @@ namespace Belvelio.ApexParserToDom
                 }
                 if (item is ApexTypeRef)
                 {
-                    graph.CreateType = ((ApexTypeRef)item).GetGraph(graph);
+                    graph.CreateType = (Belvelio.Dom.TypeRef)((ApexTypeRef)item).GetGraph(graph);
                 }
                 // A bare type name or literal child is wrapped as a type reference, so it becomes
                 // the created type instead of an element value.
@@ -109,7 +109,7 @@ namespace Belvelio.ApexParserToDom
                     item is ApexBooleanLiteral ||
                     item is ApexCharLiteral)
                 {
-                    graph.CreateType = new ApexTypeRef(item._tok).GetGraph(graph);
+                    graph.CreateType = (Belvelio.Dom.TypeRef)new ApexTypeRef(item._tok).GetGraph(graph);
                     continue;
                 }
                 // Indexers at this level were read through the nested array-creation child, so
@@ -120,7 +120,7 @@ namespace Belvelio.ApexParserToDom
                 }
                 if (item is ApexArrayInitExpr)
                 {
-                    graph.Initializer = ((ApexArrayInitExpr)item).GetGraph(graph);
+                    graph.Initializer = (Belvelio.Dom.ArrayInitializer)((ApexArrayInitExpr)item).GetGraph(graph);
                     continue;
                 } 
                 // Loose expressions with no explicit initializer node are gathered into an
@@ -187,22 +187,22 @@ namespace Belvelio.ApexParserToDom
                 }
                 if (item.Type == GrammarTokenTypes.IDENT)
                 {
-                    graph.CreateType = new ApexTypeRef(item._tok).GetGraph(graph);
+                    graph.CreateType = (Belvelio.Dom.TypeRef)new ApexTypeRef(item._tok).GetGraph(graph);
                     continue;
                 }
                 if (item is ApexQualIdent)
                 {
-                    graph.CreateType = new ApexTypeRef(item._tok).GetGraph(graph);
+                    graph.CreateType = (Belvelio.Dom.TypeRef)new ApexTypeRef(item._tok).GetGraph(graph);
                     continue;
                 }
                 if (item is ApexBuiltInType)
                 {
-                    graph.CreateType = new ApexTypeRef(item._tok).GetGraph(graph);
+                    graph.CreateType = (Belvelio.Dom.TypeRef)new ApexTypeRef(item._tok).GetGraph(graph);
                     continue;
                 }
                 if (item is ApexMembers)
                 {
-                    graph.AnonymousBody = new ApexMembers(item._tok).GetGraph(graph);
+                    graph.AnonymousBody = (Belvelio.Dom.MemberDeclCollection)new ApexMembers(item._tok).GetGraph(graph);
                     continue;
                 }
                 // An array initializer after the type is passed as one extra constructor
@@ -251,7 +251,7 @@ namespace Belvelio.ApexParserToDom
                 // none Type is left unset.
                 if (item.Type == GrammarTokenTypes.TYPE_REF)
                 {
-                    graph.Type = ((ApexTypeRef)item).GetGraph(graph);
+                    graph.Type = (Belvelio.Dom.TypeRef)((ApexTypeRef)item).GetGraph(graph);
                 }
             }
             return graph;

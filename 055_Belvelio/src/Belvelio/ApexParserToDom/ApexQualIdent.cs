@@ -26,7 +26,7 @@ namespace Belvelio.ApexParserToDom
 		/// Walks depth-first, child before sibling, joining IDENT and DOT texts with "."; other
 		/// token types add nothing of their own, but their children and siblings are still visited.
 		/// </summary>
-		private static string ConcatName(Belvelio.Parser.Apex.ApexAST token, string name)
+		private static string ConcatName(ApexAST token, string name)
 		{
 			string seperator = ".";
 			//we can not really have an expression that you conatenate
@@ -43,8 +43,8 @@ namespace Belvelio.ApexParserToDom
 				name += token.getText();
 			}
 
-			name = ConcatName((Belvelio.Parser.Apex.ApexAST)token.getFirstChild(), name);
-			name = ConcatName((Belvelio.Parser.Apex.ApexAST)token.getNextSibling(), name);
+			name = ConcatName((ApexAST)token.getFirstChild(), name);
+			name = ConcatName((ApexAST)token.getNextSibling(), name);
 			return name;
 		}
 

@@ -92,7 +92,7 @@ namespace Belvelio.ApexParserToDom
 			literal.LinePragma = this.LinePragma;
             literal.LinePragma.Length = b.ToString().Length;
 
-			Scope userScope = Belvelio.Parser.Apex.ApexAST.CurrentScope;
+			Scope userScope = ApexAST.CurrentScope;
 
 			// Inside the method named "Apex_Method", the binding goes to that method's scope
 			// instead of the current parser scope.

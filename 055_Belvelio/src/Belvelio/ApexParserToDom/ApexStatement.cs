@@ -2,7 +2,6 @@ using System;
 using antlr.collections;
 using Belvelio.Dom;
 using Belvelio.ParserToDom;
-using Belvelio.ApexParserToDom.Dom;
 
 namespace Belvelio.ApexParserToDom
 {

@@ -19,7 +19,7 @@ namespace Belvelio.CPPParserToDom {
 			try {
 				bool b =  false;
 				//先merge支持partial class
-				GARVILIO.CSharp.Parse.Resolve.GeneralResolveFunctions.MergeMembersOfPartialClasses(this.startDefId);
+				GARVILIO.CSharp.Parse.Resolve.GeneralResolveFunctions.MergeMembersOfPartialClasses(startDefId);
 				
 				try {
 				// Symbol ids are used as keys from startDefId through Count inclusive, so only
@@ -84,9 +84,9 @@ namespace Belvelio.CPPParserToDom {
 				catch(Exception e) {
 					Log.Write(MethodBase.GetCurrentMethod().Name + ": " + e);
 				}
-				Configuration.System_Phase.StartNewStage(this.SymbolTable.Count);
+				Configuration.System_Phase.StartNewStage(SymbolTable.Count);
 				try {
-                foreach (GARVILIO.CSharp.SymbolTable.IDefinition ddef in this.SymbolTable)
+                foreach (GARVILIO.CSharp.SymbolTable.IDefinition ddef in SymbolTable)
 				{
 					GARVILIO.CSharp.SymbolTable.Definition definition = (GARVILIO.CSharp.SymbolTable.Definition) ddef;
 					try {
@@ -230,20 +230,20 @@ namespace Belvelio.CPPParserToDom {
 												if (names.Length > 0)
 													typeName = names[names.Length - 1];
 											}
-											System.Collections.ArrayList typeList = (System.Collections.ArrayList)GeneralAST.AllSymbolsIDByFirstName[typeName];//using命名空间的类型名,var.TypeName
-											if (typeList != null)
+											System.Collections.ArrayList typeList2 = (System.Collections.ArrayList)GeneralAST.AllSymbolsIDByFirstName[typeName];//using命名空间的类型名,var.TypeName
+											if (typeList2 != null)
 											{
-												for (int j = 0; j < typeList.Count && !b; j++)
+												for (int j = 0; j < typeList2.Count && !b; j++)
 												{
 													//检索 {NameSpaceString}.{typename} 类型
-													string fullname = (string)FullNames [typeList[j]];
+													string fullname = (string)FullNames [typeList2[j]];
 													if (fullname != null)
 													{
-														if (((GARVILIO.CSharp.SymbolTable.Definition)(GeneralAST.AllSymbols[typeList[j]])).FullName == idName
-															 || ((GARVILIO.CSharp.SymbolTable.Definition)(GeneralAST.AllSymbols[typeList[j]])).FullName.EndsWith("." + idName))
+														if (((GARVILIO.CSharp.SymbolTable.Definition)(GeneralAST.AllSymbols[typeList2[j]])).FullName == idName
+															 || ((GARVILIO.CSharp.SymbolTable.Definition)(GeneralAST.AllSymbols[typeList2[j]])).FullName.EndsWith("." + idName))
 														{
 															Belvelio.Dom.TypeRef typeRef = (Belvelio.Dom.TypeRef)(definition.SourceGraph);
-															typeRef.Definition = (GARVILIO.CSharp.SymbolTable.Definition)(GeneralAST.AllSymbols[typeList[j]]);
+															typeRef.Definition = (GARVILIO.CSharp.SymbolTable.Definition)(GeneralAST.AllSymbols[typeList2[j]]);
 															b = true;
 															break;
 														}
@@ -411,9 +411,9 @@ namespace Belvelio.CPPParserToDom {
 				
 				// This second pass handles unknown references (names used as calls or values)
 				// after all type references are settled.
-				Configuration.System_Phase.StartNewStage(this.SymbolTable.Count);
+				Configuration.System_Phase.StartNewStage(SymbolTable.Count);
 				try {
-                foreach (GARVILIO.CSharp.SymbolTable.IDefinition ddef in this.SymbolTable)
+                foreach (GARVILIO.CSharp.SymbolTable.IDefinition ddef in SymbolTable)
 				{
 					GARVILIO.CSharp.SymbolTable.Definition definition = (GARVILIO.CSharp.SymbolTable.Definition) ddef;
 					// 查找定义

@@ -8,6 +8,7 @@ using CxQuery.Tools.SymbolTableAddition;
 using CxSource.Configuration;
 using GARVILIO.CSharp.SymbolTable;
 using Belvelio.Dom;
+using CPPModifiers = Belvelio.Dom.Modifiers;
 using Belvelio.ParserToDom;
 using Belvelio.ParserHelpers;
 using CPPParser;

@@ -18,7 +18,6 @@ using System.Linq;
 using ParserCommon;
 using System.Runtime.CompilerServices;
 using System.Reflection;
-using Configuration;
 
 
 

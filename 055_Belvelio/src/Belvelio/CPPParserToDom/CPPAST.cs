@@ -9,6 +9,7 @@ using Belvelio.Dom.Visitor;
 using Belvelio.ParserToDom;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using SymbolTable = GARVILIO.CSharp.SymbolTable;
 
 namespace Belvelio.CPPParserToDom
 {

@@ -145,7 +145,7 @@ namespace Belvelio.CPPParserToDom
 						if (child2 is CPPExpression) 
 						{
 							// Each CPPExpression found adds one parameter.
-							IExpression e = CPPExpression.Parse((CPPExpression)child2, graph);
+							Belvelio.Dom.Expression e = CPPExpression.Parse((CPPExpression)child2, graph);
 							graph.Parameters.Add(e);
 							// Skips the rest of this argument up to its type 117 separator, so one
 							// argument never adds two parameters. If no separator follows, child2

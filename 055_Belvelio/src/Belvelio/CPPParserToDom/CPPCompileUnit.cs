@@ -5,6 +5,7 @@ using antlr;
 using ParserAntlr;
 using Belvelio.Plugin;
 using System.IO;
+using CxGeneral;
 using System.Windows.Forms;
 
 using System.Reflection;

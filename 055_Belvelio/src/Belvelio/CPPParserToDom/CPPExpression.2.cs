@@ -470,7 +470,7 @@ namespace Belvelio.CPPParserToDom
 
         public Belvelio.Dom.PostfixExpr GetGraph(Belvelio.Dom.PostfixExpr graph, Belvelio.Dom.CSharpGraph father)
         {
-            antlr.BaseAST child = getFirstChild();
+            CPPAST child = getFirstChild();
             // A qualified identifier operand is parsed under the postfix node itself, while other
             // expressions are parsed under the caller's father.
             if (child is CPPQualIdent)
@@ -616,7 +616,7 @@ namespace Belvelio.CPPParserToDom
         /// </summary>
         public void ParseIndexerSizes(Belvelio.Dom.ExpressionCollection col)
         {
-            antlr.BaseAST child = getFirstChild();
+            CPPAST child = getFirstChild();
             if (child is CPPExpression)
             {
                 Belvelio.Dom.Expression temp = CPPExpression.Parse((CPPExpression)child, col);

@@ -8,7 +8,7 @@ namespace Belvelio.CPPParserToDom
     /// Base for all expression tokens; Parse dispatches on the concrete token class to build the
     /// graph Expression.
     /// </summary>
-    public class CPPExpression : CPPAST, IExpression
+    public class CPPExpression : CPPAST, Belvelio.ParserToDom.IExpression
     {
         public CSharpGraph _father;
 

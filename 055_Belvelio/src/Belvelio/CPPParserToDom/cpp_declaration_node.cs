@@ -4,7 +4,7 @@ using GARVILIO.CSharp.SymbolTable;
 namespace Belvelio.CPPParserToDom
 {
 	using Belvelio.Dom;
-    using Log = Belvelio.Logging.Log;
+    using Log = Belvelio.Log;
 
 	/// <summary>
 	/// This class will convert the declartions into a declaration graph.

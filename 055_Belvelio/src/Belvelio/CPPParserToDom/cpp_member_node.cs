@@ -2,7 +2,7 @@ namespace Belvelio.CPPParserToDom
 {
 	using System;
 	using Belvelio.Dom;
-    using Log = Belvelio.Logging.Log;
+    using Log = Belvelio.Log;
 	/// <summary>
 	/// This class will convert the type members into a declaration graph.
 	/// </summary>

@@ -170,7 +170,7 @@ namespace Belvelio.CPPParserToDom
 						else if(localVarToken.Type == Syntax.Cpp.TYPEREF)
 						{
 							// get the type
-							graph.Type = ((CPPTypeRef)localVarToken).GetGraph(graph);
+							graph.Type = (TypeRef)((CPPTypeRef)localVarToken).GetGraph(graph);
 						}
 
 						localVarToken = localVarToken.getNextSibling();

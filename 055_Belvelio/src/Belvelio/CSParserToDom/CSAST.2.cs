@@ -15,7 +15,7 @@ namespace Belvelio.CSParserToDom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ResolveSymbols()
         {
-            Belvelio.Utils.Log.Trace("enter ResolveSymbols");
+            Belvelio.Log.Trace("enter ResolveSymbols");
             bool res = true;
 
             try
@@ -24,7 +24,7 @@ namespace Belvelio.CSParserToDom
 
                 // Members of partial classes are merged before any full names are computed, so
                 // every part of a class contributes members under the same type.
-                GARVILIO.CSharp.Parse.Resolve.GeneralResolveFunctions.MergeMembersOfPartialClasses(this.startDefId);
+                GARVILIO.CSharp.Parse.Resolve.GeneralResolveFunctions.MergeMembersOfPartialClasses(startDefId);
 
                 GARVILIO.CSharp.SymbolTable.Scope child;
                 GARVILIO.CSharp.SymbolTable.Definition helpDef;
@@ -33,7 +33,7 @@ namespace Belvelio.CSParserToDom
                     // Ids from startDefId up to and including AllSymbols.Count are visited; an
                     // entry that is missing or fails its cast is logged and skipped, and the loop
                     // goes on with the next id.
-                    for (int i = this.startDefId; i <= Belvelio.ParserToDom.GeneralAST.AllSymbols.Count; i++)
+                    for (int i = startDefId; i <= Belvelio.ParserToDom.GeneralAST.AllSymbols.Count; i++)
                     {
                         try
                         {
@@ -48,13 +48,13 @@ namespace Belvelio.CSParserToDom
                         }
                         catch (Exception e)
                         {
-                            Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "1: " + e);
+                            Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "1: " + e);
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "2: " + e);
+                    Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "2: " + e);
                 }
 
                 try
@@ -76,26 +76,26 @@ namespace Belvelio.CSParserToDom
                         }
                         catch (Exception e)
                         {
-                            Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "3: " + e);
+                            Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "3: " + e);
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "4: " + e);
+                    Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "4: " + e);
                 }
 
                 int i1;
                 int j;
                 try
                 {
-                    for (i1 = this.startDefId; i1 <= Belvelio.ParserToDom.GeneralAST.AllSymbols.Count; i1++)
+                    for (i1 = startDefId; i1 <= Belvelio.ParserToDom.GeneralAST.AllSymbols.Count; i1++)
                     {
                         try
                         {
                             // FullNames is keyed from 1 relative to startDefId: with startDefId 5,
                             // symbol 5 goes to key 1 and symbol 7 to key 3.
-                            j = i1 - this.startDefId + 1;
+                            j = i1 - startDefId + 1;
                             if (((GARVILIO.CSharp.SymbolTable.Definition)(Belvelio.ParserToDom.GeneralAST.AllSymbols[i1])).SourceGraph != null)
                             {
                                 FullNames[j] = ((Belvelio.Dom.CSharpGraph)((GARVILIO.CSharp.SymbolTable.Definition)(Belvelio.ParserToDom.GeneralAST.AllSymbols[i1])).SourceGraph).FullName;
@@ -115,18 +115,18 @@ namespace Belvelio.CSParserToDom
                         }
                         catch (Exception e)
                         {
-                            Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "5: " + e);
+                            Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "5: " + e);
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "6: " + e);
+                    Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "6: " + e);
                 }
 
                 // Progress is reported as one step per definition in SymbolTable, and each pass
                 // opens its own stage.
-                Belvelio.Utils.Configuration.System_Phase.StartNewStage(SymbolTable.Count);
+                Belvelio.Configuration.System_Phase.StartNewStage(SymbolTable.Count);
                 try
                 {
                     //******************************************
@@ -137,7 +137,7 @@ namespace Belvelio.CSParserToDom
 
                         try
                         {
-                            Belvelio.Utils.Configuration.System_Phase.NextStep();
+                            Belvelio.Configuration.System_Phase.NextStep();
                             resolved = false;
                             child = tempDef.Scope;
                             // A definition whose source graph is itself a scope owns that scope,
@@ -385,7 +385,7 @@ namespace Belvelio.CSParserToDom
                                             }
                                             catch (Exception e)
                                             {
-                                                Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "7: " + e);
+                                                Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "7: " + e);
                                             }
                                             // If Definition_Id is still empty after Go2Fathers,
                                             // the reference is moved into the global scope.
@@ -456,7 +456,7 @@ namespace Belvelio.CSParserToDom
                                                 }
                                                 catch (Exception e)
                                                 {
-                                                    Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "8: " + e);
+                                                    Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "8: " + e);
                                                 }
                                                 if (tempDef.Definition_Id.Count == 0)
                                                 {
@@ -548,18 +548,18 @@ namespace Belvelio.CSParserToDom
                         }
                         catch (Exception e)
                         {
-                            Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "9: " + e);
+                            Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "9: " + e);
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "10: " + e);
+                    Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "10: " + e);
                 }
 
                 //after going over the first pass of  resolving symbols, going over the symbols again tries to resolve
                 //the ones that where left unresolved, using the knowledge of the now resolved symbols.
-                Belvelio.Utils.Configuration.System_Phase.StartNewStage(SymbolTable.Count);
+                Belvelio.Configuration.System_Phase.StartNewStage(SymbolTable.Count);
 
                 try
                 {
@@ -570,7 +570,7 @@ namespace Belvelio.CSParserToDom
                     {
                         try
                         {
-                            Belvelio.Utils.Configuration.System_Phase.NextStep();
+                            Belvelio.Configuration.System_Phase.NextStep();
                             resolved = false;
                             child = helpDefinition.Scope;
                             if (helpDefinition.SourceGraph != null && helpDefinition.Scope != null && helpDefinition.SourceGraph is Belvelio.Dom.IScope)
@@ -775,7 +775,7 @@ namespace Belvelio.CSParserToDom
                                             }
                                             catch (Exception e)
                                             {
-                                                Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "11: " + e);
+                                                Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "11: " + e);
                                             }
                                             try
                                             {
@@ -821,7 +821,7 @@ namespace Belvelio.CSParserToDom
                                             }
                                             catch (Exception e)
                                             {
-                                                Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "11_1: " + e);
+                                                Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "11_1: " + e);
                                             }
                                         }
                                         else
@@ -863,7 +863,7 @@ namespace Belvelio.CSParserToDom
                                             }
                                             catch (Exception e)
                                             {
-                                                Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "11_2: " + e);
+                                                Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "11_2: " + e);
                                             }
                                         }
                                     }
@@ -878,13 +878,13 @@ namespace Belvelio.CSParserToDom
                         }
                         catch (Exception e)
                         {
-                            Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "12: " + e);
+                            Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "12: " + e);
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "13: " + e);
+                    Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "13: " + e);
                 }
 
                 try
@@ -895,14 +895,14 @@ namespace Belvelio.CSParserToDom
                 }
                 catch (Exception e)
                 {
-                    Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "14: " + e);
+                    Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "14: " + e);
                 }
 
                 try
                 {
                     // This refresh has no per-entry try. The first failing id ends the loop for
                     // all later ids, and the failure is logged at 791.
-                    for (int j2 = this.startDefId; j2 <= Belvelio.ParserToDom.GeneralAST.AllSymbols.Count; j2++)
+                    for (int j2 = startDefId; j2 <= Belvelio.ParserToDom.GeneralAST.AllSymbols.Count; j2++)
                     {
                         helpDef = (GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[j2];
                         if (helpDef.SourceGraph != null)
@@ -913,13 +913,13 @@ namespace Belvelio.CSParserToDom
                 }
                 catch (Exception e)
                 {
-                    Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "15: " + e);
+                    Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "15: " + e);
                 }
 
             }
             catch (Exception e)
             {
-                Belvelio.Utils.Log.Write(MethodBase.GetCurrentMethod().Name + "16: " + e);
+                Belvelio.Log.Write(MethodBase.GetCurrentMethod().Name + "16: " + e);
             }
             // The caches are cleared and replaced even after an exception, because this code lies
             // outside the outer try. The next run then starts with empty caches.
@@ -947,7 +947,7 @@ namespace Belvelio.CSParserToDom
             GC.Collect();
             GC.Collect();
             GC.Collect();
-            Belvelio.Utils.Log.Write("Exit ResolveSymbols");
+            Belvelio.Log.Write("Exit ResolveSymbols");
             return res;
         }
     }

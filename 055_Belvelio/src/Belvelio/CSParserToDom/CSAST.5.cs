@@ -13,7 +13,7 @@ using Belvelio.Parsers;
 using Belvelio.Payload;
 using Belvelio.Payload.Error;
 using GARVILIO.CSharp.SymbolTable;
-using Configuration = Belvelio.Settings.CxConfiguration;
+using Configuration = Belvelio.Configuration;
 #endregion
 #region System
 #endregion

@@ -538,7 +538,7 @@ namespace Belvelio.CSParserToDom
                     // only the indexer's back link points to it.
                     Log.Write("tested parsing in " + myMethodInvokeExpr.LinePragma + ": no need to parse " + myMethodInvokeExpr._father.GetType().Name);
                 }
-                replacingIndexer._father = newFather;
+                replacingIndexer._father = (CSharpGraph)newFather;
 
                 //fixing the child
                 replacingIndexer.Target = inputRef;
@@ -600,7 +600,7 @@ namespace Belvelio.CSParserToDom
                                         {
                                             Log.Write("tested parsing in " + myMethodInvokeExpr.LinePragma + ": no need to parse " + myMethodInvokeExpr._father.GetType().Name);
                                         }
-                                        replacingMemberIndexer._father = newFather;
+                                        replacingMemberIndexer._father = (CSharpGraph)newFather;
 
                                         //fixing the child
                                         replacingMemberIndexer.Target = currRef;

@@ -60,8 +60,8 @@ namespace Belvelio.CSParserToDom
 				// Check to see if this is a basetype
 				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
-					// Get the derived type from the using node.
-					graph.Add( (TypeRef)((CSUsingNode)child).GetGraph(graph) );
+					// Get the derived type from the type reference node.
+					graph.Add( (TypeRef)((CSTypeRef)child).GetGraph(graph) );
 				}
 				else if (child.getText() != "")
 				{

@@ -1,7 +1,7 @@
 using System;
 using Belvelio.ParserToDom;
 using antlr;
-using Log = parser.Log;
+using Log = Belvelio.Log;
 using antlr.collections;
 using GARVILIO.CSharp.SymbolTable;
 using Belvelio.Dom;

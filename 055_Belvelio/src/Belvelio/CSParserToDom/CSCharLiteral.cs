@@ -1,6 +1,6 @@
 using Belvelio.ParserToDom;
 using antlr;
-using Log = parser.Log;
+using Log = Belvelio.Log;
 using antlr.collections;
 using GARVILIO.CSharp.SymbolTable;
 using Belvelio.Dom;

@@ -4,8 +4,8 @@ using System.IO;
 using Belvelio.ParserToDom;
 using Belvelio.Dom;
 using System.CodeDom;
-using Belvelio.Log;
-using Belvelio.Configuration;
+using static Belvelio.Log;
+using static Belvelio.Configuration;
 
 
 namespace Belvelio.CSParserToDom
@@ -32,7 +32,7 @@ namespace Belvelio.CSParserToDom
         {
             // The process ends unless at least one of the Audit, Wizard or Console license flags
             // is true.
-            if (!(bool) Configuration.Configuration.CxLicense["Audit"] && !(bool) Configuration.Configuration.CxLicense["Wizard"] && !(bool) Configuration.Configuration.CxLicense["Console"])
+            if (!(bool) Configuration.CxLicense["Audit"] && !(bool) Configuration.CxLicense["Wizard"] && !(bool) Configuration.CxLicense["Console"])
             {
                 System.Windows.Forms.MessageBox.Show("You are not allowed to use this product", "No License Found (code 21)", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 System.Environment.Exit(-1);
@@ -48,7 +48,7 @@ namespace Belvelio.CSParserToDom
         /// </summary>
         public CompileUnit GetGraph(CompileUnit graph, CSharpGraph father)
         {
-            if (!(bool)Configuration.Configuration.CxLicense["Audit"] && !(bool)Configuration.Configuration.CxLicense["Wizard"] && !(bool)Configuration.Configuration.CxLicense["Console"])
+            if (!(bool)Configuration.CxLicense["Audit"] && !(bool)Configuration.CxLicense["Wizard"] && !(bool)Configuration.CxLicense["Console"])
             {
                 System.Windows.Forms.MessageBox.Show("You are not allowed to use this product", "No License Found (code 22)", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 System.Environment.Exit(-1);
@@ -123,7 +123,7 @@ namespace Belvelio.CSParserToDom
                     }
                     catch (Exception e)
                     {
-                        Log.Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + e);
+                        Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + e);
 
                         // A failing child is skipped so the rest of the file is still processed;
                         // if even moving on fails, the loop stops.
@@ -153,7 +153,7 @@ namespace Belvelio.CSParserToDom
             }
             catch (Exception e)
             {
-                Log.Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + e);
+                Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + e);
             }
             return graph;
         }

@@ -2,7 +2,7 @@ using antlr;
 using antlr.collections;
 using GARVILIO.CSharp.SymbolTable;
 using Plugin;
-using Log = parser.Log;
+using Log = Belvelio.Log;
 using Belvelio.Dom;
 using Belvelio.ParserToDom;
 

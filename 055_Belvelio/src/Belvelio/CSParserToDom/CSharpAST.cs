@@ -152,7 +152,7 @@ namespace Belvelio.CSParserToDom
 	/// <summary>
 	/// Summary description for CSExpression.
 	/// </summary>
-	public class CSExpression : CSAST , IExpression
+	public class CSExpression : CSAST , Belvelio.ParserToDom.IExpression
 	{
         public Belvelio.Dom.CSharpGraph _father;
 		public CSExpression(antlr.BaseAST tok) : base(tok)

@@ -1,4 +1,5 @@
 using Belvelio.Dom;
+using GARVILIO.CSharp.SymbolTable;
 using GARVILIO.CSharp.Parse.VB;
 using QWhale.Common;
 using QWhale.Syntax.Parsers;

@@ -21,7 +21,7 @@ namespace Belvelio.JavaParserToDom
 
 	}
 
-	public class JavaExpression : JavaAST, IExpression
+	public class JavaExpression : JavaAST, Belvelio.ParserToDom.IExpression
 	{
 		public CSharpGraph _father;
 

@@ -24,12 +24,12 @@ namespace Belvelio.JavaParserToDom
     /// or UnknownReference that a scope lookup resolved directly; the import search, a new symbol
     /// id or a move to the global scope still leave it false.
     /// </summary>
-    public class JavaAST : Belvelio.JavaParserToDom.JavaFrameworksHelper, Belvelio.ParserToDom.IAST
+    public partial class JavaAST : Belvelio.JavaParserToDom.JavaFrameworksHelper, Belvelio.ParserToDom.IAST
     {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public bool ResolveSymbols()
         {
-            Belvelio.Common.Log.Trace("enter ResolveSymbols");
+            Log.Trace("enter ResolveSymbols");
             bool result = true;
             try
             {

@@ -20,7 +20,6 @@ namespace Belvelio.JavaParserToDom
     using QWhale.Syntax;
     using QWhale.Common;
     using GraphAnalysis;
-    using OrderedPair = QWhale.Common.OrderedPair;
     using Hashtable = System.Collections.Hashtable;
     using Belvelio.Common;
     #endregion

@@ -37,7 +37,7 @@ namespace Belvelio.JavaParserToDom
 				
 				graph.Operator = OperatorDecl.OperatorFromString(name);
 				// Text that maps to no operator is kept as a conversion operator name.
-				if (graph.Operator == Operator.None)
+				if (graph.Operator == Operator.NotAnOperator)
 					graph.ConversionName = name;
 			}
 

@@ -226,7 +226,7 @@ namespace Belvelio.JavaParserToDom
 			graph.LinePragma = LinePragma;
 			// Every identifier is registered as a symbol under its plain text. Resolving which
 			// symbol it refers to is not done here.
-			AddSymbol((Belvelio.Dom.IExpression)graph, graph.VariableName);
+			AddSymbol((GARVILIO.CSharp.SymbolTable.ISymbolRef)graph, graph.VariableName);
 			return graph;
 		}
 

@@ -30,7 +30,7 @@ namespace Belvelio.JavascriptParserToDom
 				int c = 0;
 				// Progress is sized to the full symbol count, and one step is taken for each
 				// visited id.
-				System_Phase.StartNewStage(GeneralAST.AllSymbols.Count);
+				Configuration.System_Phase.StartNewStage(GeneralAST.AllSymbols.Count);
 				// Ids run from startDefId up to and including AllSymbols.Count, so AllSymbols is
 				// read by symbol id rather than by zero-based position.
 				for (int i = startDefId; i <= GeneralAST.AllSymbols.Count; i++)
@@ -38,7 +38,7 @@ namespace Belvelio.JavascriptParserToDom
 					try
 					{
 
-						System_Phase.NextStep();
+						Configuration.System_Phase.NextStep();
 						// Only member accesses and unknown references take part. All other symbols
 						// still advance the progress counter.
 						if ( !(((Definition)GeneralAST.AllSymbols[i]).SourceGraph is MemberAccess) &&

@@ -130,7 +130,7 @@ namespace Belvelio.JavascriptParserToDom
 
                 // Progress is reported once per symbol table entry, and the stage is restarted for
                 // the second pass so both passes report the same count.
-                this.Configuration.System_Phase.StartNewStage(this.SymbolTable.Count);
+                Configuration.System_Phase.StartNewStage(SymbolTable.Count);
                 try
                 {
                     foreach (S.IDefinition temp in SymbolTable)
@@ -138,7 +138,7 @@ namespace Belvelio.JavascriptParserToDom
                         S.Definition tempDef = (GARVILIO.CSharp.SymbolTable.Definition)temp;
                         try
                         {
-                            this.Configuration.System_Phase.NextStep();
+                            Configuration.System_Phase.NextStep();
 
                             resolved = false;
 
@@ -448,7 +448,7 @@ namespace Belvelio.JavascriptParserToDom
                     Log.Write(MethodInfo.GetCurrentMethod().Module + "->"
                         + MethodInfo.GetCurrentMethod().Name + ": " + ex);
                 }
-                this.Configuration.System_Phase.StartNewStage(this.SymbolTable.Count);
+                Configuration.System_Phase.StartNewStage(SymbolTable.Count);
                 try
                 {
                     foreach (S.IDefinition temp in SymbolTable)
@@ -457,7 +457,7 @@ namespace Belvelio.JavascriptParserToDom
 
                         try
                         {
-                            this.Configuration.System_Phase.NextStep();
+                            Configuration.System_Phase.NextStep();
                             resolved = false;
 
                             S.Scope tempScope = tempDef.Scope;

@@ -137,7 +137,7 @@ namespace Belvelio.JavascriptParserToDom
             if (grandChild is JavascriptExpression expr1)
             {
               // parse expression
-              Expression expr2 = Parse(expr1, graph);
+              Expression expr2 = JavascriptExpression.Parse(expr1, graph);
 
               // After each parameter, siblings are skipped up to the next COMA, so the tokens
               // inside one argument never produce extra parameters.

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
-using Configuration;
+using static Belvelio.Configuration;
 
 using QWhale.Syntax;
 using QWhale.Common;

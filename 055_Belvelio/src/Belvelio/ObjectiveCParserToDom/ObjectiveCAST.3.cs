@@ -95,7 +95,7 @@ namespace Belvelio.ObjectiveCParserToDom
 				{
 
 					// A target defined at assembly scope moves this access into the global scope.
-					if(((MemberAccess)GeneralAST.AllSymbols[i].SourceGraph).Target.Definition.Scope is AssemblyScope)
+					if(((UnknownReference)((MemberAccess)GeneralAST.AllSymbols[i].SourceGraph).Target).Definition.Scope is AssemblyScope)
 					{
 						((MemberAccess)GeneralAST.AllSymbols[i].SourceGraph).Definition.Scope = GeneralAST.GlobalScope;
 					}

@@ -12,7 +12,7 @@ using Belvelio.Dom;
 
 namespace Belvelio.ObjectiveCParserToDom
 {
-    public class ObjectiveCExpression : ObjectiveCAST, IExpression
+    public class ObjectiveCExpression : ObjectiveCAST, Belvelio.ParserToDom.IExpression
     {
         public CSharpGraph _father;
         #region Constructors

@@ -105,7 +105,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 // rather than failing.
                 if (t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__VAR_TYPE)
                 {
-                    graph.Type = ((ObjectiveCTypeRef)t).GetGraph(graph);
+                    graph.Type = (TypeRef)((ObjectiveCTypeRef)t).GetGraph(graph);
                 }
                 else if (t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__DECLARATOR)
                 {

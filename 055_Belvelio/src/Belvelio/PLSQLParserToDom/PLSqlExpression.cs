@@ -9,7 +9,7 @@ namespace Belvelio.PLSQLParserToDom
 	/// Base node for every expression in the tree; the static Parse turns any expression token into
 	/// a code-model Expression.
 	/// </summary>
-	public class PLSqlExpression : PLSqlAST, IExpression
+	public class PLSqlExpression : PLSqlAST, Belvelio.ParserToDom.IExpression
 	{
 		public CSharpGraph _father;
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Belvelio.Dom;
-using Belvelio.Log;
+using static Belvelio.Log;
 using Belvelio.ParserToDom;
 using GARVILIO.CSharp.SymbolTable;
 using FileLocation = Belvelio.Common.FileLocation;
@@ -29,7 +29,7 @@ using SyntaxException = Antlr.SyntaxException;
                 // Second resolution pass: member accesses and unknown references are linked to the
                 // declarations and instances they may refer to, taking visibility, static members,
                 // base classes and interface implementers into account.
-                Log.Log.Write("Enter PostResolve1");
+                Log.Write("Enter PostResolve1");
                 long attr = 0;
                 // The progress stage is sized to the symbol table, one step per definition
                 // visited.
@@ -689,7 +689,7 @@ using SyntaxException = Antlr.SyntaxException;
                     {
                         // The log line carries the module and method name so per-symbol failures
                         // can be traced to this step.
-                        Log.Log.Write(MethodInfo.
+                        Log.Write(MethodInfo.
                                       GetCurrentMethod().Module + "->" + MethodInfo.GetCurrentMethod().Name + ": " + ex);
                     }
                 }
@@ -698,12 +698,12 @@ using SyntaxException = Antlr.SyntaxException;
             {
                 // Catches failures outside the per-symbol body, such as starting the stage or
                 // enumerating the symbol table.
-                Log.Log.Write(MethodInfo.GetCurrentMethod().Module + "->" + MethodInfo.GetCurrentMethod().Name + ": " + ex);
+                Log.Write(MethodInfo.GetCurrentMethod().Module + "->" + MethodInfo.GetCurrentMethod().Name + ": " + ex);
             }
             finally
             {
                 // Runs on every exit path, so each entry log line is paired with an exit line.
-                Log.Log.Write("Wxit PostResolve1");
+                Log.Write("Wxit PostResolve1");
             }
         }
     }

@@ -699,7 +699,7 @@ namespace Belvelio.PerlParserToDom
 
 			// The definition is registered under its final name, after all siblings have been
 			// read.
-			AddDefinition(d, d.Name);
+			AddDefinition(d, d.Name, null);
 			graph.Add(d);
 			return graph;
 		}

@@ -7,7 +7,7 @@ namespace Belvelio.PerlParserToDom
     /// <summary>
     /// Generic Perl expression AST.
     /// </summary>
-    public class PerlExpression : PerlAST, IExpression
+    public class PerlExpression : PerlAST, Belvelio.ParserToDom.IExpression
     {
         /// <summary>
         /// Parent graph node recorded by the two-argument GetGraph; subclasses read it after

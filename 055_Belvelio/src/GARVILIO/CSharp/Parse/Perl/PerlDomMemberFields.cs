@@ -66,7 +66,7 @@ namespace GARVILIO.CSharp.Parse.Perl
                                 // this link to both the symbol table normally and cross reference graph
                                 // if this is not assigned the dfa/cross reference report will not detect 
                                 // the synthesised field/method
-                                uref.Definition = ((FieldDecl)member).Delcarators[0].Definition;
+                                uref.Definition = (Definition)((FieldDecl)member).Delcarators[0].Definition;
 
                                 uref._father = retS;
                                 retS.Expression = uref;
@@ -149,7 +149,7 @@ namespace GARVILIO.CSharp.Parse.Perl
                                     // this link to both the symbol table normally and cross reference graph
                                     // if this is not assigned the dfa/cross reference report will not detect 
                                     // the synthesized method
-                                    uref1.Definition = ((FieldDecl)member).Delcarators[0].Definition;
+                                    uref1.Definition = (Definition)((FieldDecl)member).Delcarators[0].Definition;
 
 
                                 assignE.Left = uref1;

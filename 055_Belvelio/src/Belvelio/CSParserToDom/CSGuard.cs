@@ -1,0 +1,14 @@
+namespace Belvelio.CSParserToDom
+{
+	/// <summary>
+	/// The guard the obfuscator put at the head of SolveAll/Solve (CSAST.3.cs). Declared only so those lines
+	/// compile: nothing is blocked.
+	/// </summary>
+	internal static class ExecutionGuard
+	{
+		internal static bool IsBlocked(int id)
+		{
+			return false;
+		}
+	}
+}

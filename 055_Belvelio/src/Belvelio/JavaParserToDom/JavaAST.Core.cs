@@ -1,0 +1,466 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using Belvelio.Dom;
+using Belvelio.ParserToDom;
+using GARVILIO.CSharp.SymbolTable;
+
+namespace Belvelio.JavaParserToDom
+{
+	/// <summary>
+	/// The core of the Java tree walker: wraps one node of the Java parse tree, hands out its children through
+	/// Factory, and keeps the scopes and symbols the node classes enter.
+	/// </summary>
+	public partial class JavaAST
+	{
+		public JavaAST()
+		{
+			AllMembers = Configuration.ALL_MEMBERS;
+			PROCESS_ASPX = Configuration.PROCESS_ASPX;
+			isDirty = true;
+			p_filename = "";
+			p_linePragma = new LinePragma();
+			namespaceList = new SortedList();
+			if (rootExprs == null)
+				rootExprs = new ExpressionRootCollection();
+		}
+
+		public JavaAST(antlr.BaseAST tok) : this()
+		{
+			if (tok == null)
+				return;
+			_tok = tok as antlr.CommonAST;
+			p_text = tok.getText();
+			ttype = tok.Type;
+			p_filename = filename;
+			p_linePragma.FileName = filename;
+			GARVILIO.CSharp.Parse.LinePragmaCommonAST lp = tok as GARVILIO.CSharp.Parse.LinePragmaCommonAST;
+			if (lp != null)
+			{
+				p_linePragma.Line = lp.Line;
+				p_linePragma.Column = lp.Column;
+				p_linePragma.Length = lp.Length;
+			}
+		}
+
+		public string FileName
+		{
+			get { return p_filename; }
+			set { p_filename = value; }
+		}
+
+		public int Type
+		{
+			get { return ttype; }
+			set { ttype = value; }
+		}
+
+		public LinePragma LinePragma
+		{
+			get { return p_linePragma; }
+			set { p_linePragma = value; }
+		}
+
+		public virtual IGraph GetGraph(CSharpGraph father)
+		{
+			return null;
+		}
+
+		public virtual IGraph GetGraph(IGraph graph, CSharpGraph father)
+		{
+			try
+			{
+				graph._father = father;
+				graph._no = ++mno;
+				graph.LinePragma = LinePragma;
+			}
+			catch (System.Exception e)
+			{
+				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + e);
+			}
+			return graph;
+		}
+
+		public override string ToString()
+		{
+			return p_text + " (" + GetType().Name + ")";
+		}
+
+		public string getText() { return p_text; }
+		public int getType() { return ttype; }
+		public void setText(string text_) { p_text = text_; if (_tok != null) _tok.setText(text_); }
+		public void setType(int ttype_) { ttype = ttype_; if (_tok != null) _tok.setType(ttype_); }
+
+		public JavaAST getFirstChild()
+		{
+			return _tok == null ? null : Factory((antlr.BaseAST)_tok.getFirstChild());
+		}
+
+		public JavaAST getNextSibling()
+		{
+			return _tok == null ? null : Factory((antlr.BaseAST)_tok.getNextSibling());
+		}
+
+		public int getNumberOfChildren()
+		{
+			return _tok == null ? 0 : _tok.getNumberOfChildren();
+		}
+
+		/// <summary>
+		/// Picks the node class for a parse-tree node by its token type; a type no class handles gets a plain JavaAST.
+		/// </summary>
+		public JavaAST Factory(antlr.BaseAST tok)
+		{
+			if (tok == null)
+				return null;
+			switch (tok.Type)
+			{
+				case JavaTokenTypes.PACKAGE_DEF: return new JavaNamespaceNode(tok);
+				case JavaTokenTypes.IMPORT: return new JavaUsingNode(tok);
+				case JavaTokenTypes.CLASS_DEF: return new JavaClassNode(tok);
+				case JavaTokenTypes.INTERFACE_DEF: return new JavaInterfaceNode(tok);
+				case JavaTokenTypes.ENUM_DEF: return new JavaEnumNode(tok);
+				case JavaTokenTypes.MODIFIERS: return new JavaModifierAttributes(tok);
+				case JavaTokenTypes.ANNOTATIONS: return new JavaCustomAttributes(tok);
+				case JavaTokenTypes.ANNOTATION: return new JavaCustomAttribute(tok);
+				case JavaTokenTypes.EXTENDS_CLAUSE:
+				case JavaTokenTypes.IMPLEMENTS_CLAUSE: return new JavaBaseTypes(tok);
+				case JavaTokenTypes.OBJBLOCK: return new JavaMembers(tok);
+				case JavaTokenTypes.METHOD: return new JavaMethodNode(tok);
+				case JavaTokenTypes.CTOR_DEF: return new JavaConstructorNode(tok);
+				case JavaTokenTypes.VARIABLE: return new JavaFieldNode(tok);
+				case JavaTokenTypes.VARIABLE_PARAMETER: return new JavaPropertyNode(tok);
+				case JavaTokenTypes.ENUM_CONSTANT_DEF: return new JavaEnumMemberNode(tok);
+				case JavaTokenTypes.PARAMETERS: return new JavaDeclArgs(tok);
+				case JavaTokenTypes.PARAMETER_DEF:
+				case JavaTokenTypes.VARIABLE_PARAMETER_DEF: return new JavaDeclArg(tok);
+				case JavaTokenTypes.TYPE:
+				case JavaTokenTypes.TYPELESS_TYPE: return new JavaTypeRef(tok);
+
+				case JavaTokenTypes.SLIST: return new JavaStatements(tok);
+				case JavaTokenTypes.FOR_INIT: return new JavaInitStmt(tok);
+				case JavaTokenTypes.FOR_ITERATOR: return new JavaIncStmt(tok);
+				case JavaTokenTypes.VARIABLE_DEF: return new JavaVariableDeclStmt(tok);
+				case JavaTokenTypes.FINAL: return new JavaConstantDeclStmt(tok);
+				case JavaTokenTypes.LABELED_STAT: return new JavaLabeledStmt(tok);
+				case JavaTokenTypes.LITERAL_if: return new JavaIfStmt(tok);
+				case JavaTokenTypes.LITERAL_switch: return new JavaSwitchStmt(tok);
+				case JavaTokenTypes.LITERAL_for:
+					{
+						// An enhanced for carries its header as one FOR_EACH_CLAUSE child.
+						antlr.collections.AST c = tok.getFirstChild();
+						while (c != null && c.Type != JavaTokenTypes.FOR_EACH_CLAUSE)
+							c = c.getNextSibling();
+						if (c != null)
+							return new JavaForEachStmt(tok);
+						return new JavaIterationForStmt(tok);
+					}
+				case JavaTokenTypes.LITERAL_while: return new JavaIterationWhileStmt(tok);
+				case JavaTokenTypes.LITERAL_do: return new JavaIterationDoStmt(tok);
+				case JavaTokenTypes.LITERAL_return: return new JavaReturnStmt(tok);
+				case JavaTokenTypes.LITERAL_break: return new JavaBreakStmt(tok);
+				case JavaTokenTypes.LITERAL_continue: return new JavaContinueStmt(tok);
+				case JavaTokenTypes.LITERAL_synchronized: return new JavaLockStmt(tok);
+				case JavaTokenTypes.LITERAL_import: return new JavaUsingStmt(tok);
+				case JavaTokenTypes.LITERAL_try: return new JavaTryCatchFinallyStmt(tok);
+				case JavaTokenTypes.LITERAL_catch: return new JavaCatchClause(tok);
+				case JavaTokenTypes.LITERAL_finally: return new JavaFinallyStmt(tok);
+				case JavaTokenTypes.LITERAL_throw: return new JavaThrowStmt(tok);
+
+				case JavaTokenTypes.EXPR:
+				case JavaTokenTypes.FOR_CONDITION: return new JavaExpression(tok);
+				case JavaTokenTypes.ELIST:
+				case JavaTokenTypes.ARGS: return new JavaArgs(tok);
+				case JavaTokenTypes.METHOD_CALL: return new JavaInvokeExpr(tok);
+				case JavaTokenTypes.INDEX_OP: return new JavaIndexerExpr(tok);
+				case JavaTokenTypes.POST_INC:
+				case JavaTokenTypes.POST_DEC: return new JavaPostfixExpr(tok);
+				case JavaTokenTypes.DOT:
+				case JavaTokenTypes.QUAL_IDENT: return new JavaQualIdent(tok);
+				case JavaTokenTypes.IDENT: return new JavaIdent(tok);
+				case JavaTokenTypes.LITERAL_this: return new JavaThisRefExpr(tok);
+				case JavaTokenTypes.LITERAL_super: return new JavaBaseRefExpr(tok);
+				case JavaTokenTypes.LITERAL_new:
+					{
+						// new T[n] has an ARRAY_DECLARATOR after the type; anything else creates an object.
+						antlr.collections.AST c = tok.getFirstChild();
+						if (c != null && c.getNextSibling() != null && c.getNextSibling().Type == JavaTokenTypes.ARRAY_DECLARATOR)
+							return new JavaArrayCreateExpr(tok);
+						return new JavaObjectCreateExpr(tok);
+					}
+				case JavaTokenTypes.ARRAY_INIT: return new JavaArrayInitExpr(tok);
+				case JavaTokenTypes.LITERAL_true:
+				case JavaTokenTypes.LITERAL_false:
+				case JavaTokenTypes.LITERAL_boolean: return new JavaBooleanLiteral(tok);
+				case JavaTokenTypes.NUM_INT:
+				case JavaTokenTypes.NUM_HEX:
+				case JavaTokenTypes.LITERAL_int: return new JavaIntegerLiteral(tok);
+				case JavaTokenTypes.NUM_FLOAT:
+				case JavaTokenTypes.NUM_LONG:
+				case JavaTokenTypes.NUM_DOUBLE:
+				case JavaTokenTypes.DOUBLE:
+				case JavaTokenTypes.LITERAL_double: return new JavaRealLiteral(tok);
+				case JavaTokenTypes.CHAR_LITERAL:
+				case JavaTokenTypes.LITERAL_char: return new JavaCharLiteral(tok);
+				case JavaTokenTypes.STRING_LITERAL:
+				case JavaTokenTypes.LITERAL_String: return new JavaStringLiteral(tok);
+				case JavaTokenTypes.LITERAL_null: return new JavaNullLiteral(tok);
+				case JavaTokenTypes.LITERAL_bool:
+				case JavaTokenTypes.LITERAL_byte:
+				case JavaTokenTypes.LITERAL_short:
+				case JavaTokenTypes.LITERAL_float:
+				case JavaTokenTypes.LITERAL_long: return new JavaBuiltInType(tok);
+				case JavaTokenTypes.TYPECAST: return new JavaCastExpr(tok);
+				case JavaTokenTypes.LPAREN: return new JavaSubExpr(tok);
+				case JavaTokenTypes.QUESTION: return new JavaTernaryExpr(tok);
+				case JavaTokenTypes.ASSIGN:
+				case JavaTokenTypes.PLUS_ASSIGN:
+				case JavaTokenTypes.MINUS_ASSIGN:
+				case JavaTokenTypes.STAR_ASSIGN:
+				case JavaTokenTypes.DIV_ASSIGN:
+				case JavaTokenTypes.MOD_ASSIGN:
+				case JavaTokenTypes.SR_ASSIGN:
+				case JavaTokenTypes.BSR_ASSIGN:
+				case JavaTokenTypes.SL_ASSIGN:
+				case JavaTokenTypes.BAND_ASSIGN:
+				case JavaTokenTypes.BXOR_ASSIGN:
+				case JavaTokenTypes.BOR_ASSIGN: return new JavaAssignExpr(tok);
+				case JavaTokenTypes.UNARY_MINUS:
+				case JavaTokenTypes.UNARY_PLUS:
+				case JavaTokenTypes.INC:
+				case JavaTokenTypes.DEC:
+				case JavaTokenTypes.BNOT:
+				case JavaTokenTypes.LNOT: return new JavaUnaryExpr(tok);
+				case JavaTokenTypes.LOR:
+				case JavaTokenTypes.LAND:
+				case JavaTokenTypes.BOR:
+				case JavaTokenTypes.BXOR:
+				case JavaTokenTypes.BAND:
+				case JavaTokenTypes.NOT_EQUAL:
+				case JavaTokenTypes.EQUAL:
+				case JavaTokenTypes.LT:
+				case JavaTokenTypes.GT:
+				case JavaTokenTypes.LE:
+				case JavaTokenTypes.GE:
+				case JavaTokenTypes.LITERAL_instanceof:
+				case JavaTokenTypes.SL:
+				case JavaTokenTypes.SR:
+				case JavaTokenTypes.BSR:
+				case JavaTokenTypes.PLUS:
+				case JavaTokenTypes.MINUS:
+				case JavaTokenTypes.STAR:
+				case JavaTokenTypes.DIV:
+				case JavaTokenTypes.MOD: return new JavaBinaryExpr(tok);
+				default: return new JavaAST(tok);
+			}
+		}
+
+		public static ScopeCollection ScopeTable
+		{
+			get { return currentCompileUnit.ScopeTable; }
+		}
+
+		public static Scope CurrentScope
+		{
+			get { return p_currentScope; }
+			set { p_currentScope = value; }
+		}
+
+		public void AddRootExpression(Belvelio.Dom.Expression expr, Type t, string propName)
+		{
+			// A null expression is not queued for attribution.
+			if (expr == null)
+				return;
+			ExpressionRoot rootExpr = new ExpressionRoot();
+			rootExpr.Expression = expr;
+			rootExpr.Instance = t;
+			rootExpr.PropertyName = propName;
+			rootExprs.Add(rootExpr);
+		}
+
+		public Scope OpenBlockScope()
+		{
+			Scope scope = new BlockScope();
+			scope.EnclosingScope = CurrentScope;
+			ScopeTable.Add(scope);
+			CurrentScope = scope;
+			return scope;
+		}
+
+		public Scope OpenScope(IScope graph)
+		{
+			try
+			{
+				switch (graph.GraphType)
+				{
+					case GraphTypes.CompileUnit:
+						currentCompileUnit = (CompileUnit)graph;
+						if (GeneralAST.GlobalScope == null)
+						{
+							GeneralAST.GlobalScope = new AssemblyScope();
+						}
+						graph.Scope = GeneralAST.GlobalScope;
+						break;
+					case GraphTypes.NamespaceDecl:
+						graph.Scope = new NamespaceScope();
+						break;
+					case GraphTypes.StructDecl:
+					case GraphTypes.InterfaceDecl:
+					case GraphTypes.ClassDecl:
+					case GraphTypes.EnumDecl:
+						graph.Scope = new TypeScope();
+						break;
+					case GraphTypes.MethodDecl:
+					case GraphTypes.IndexerDecl:
+					case GraphTypes.OperatorDecl:
+					case GraphTypes.ConstructorDecl:
+					case GraphTypes.DestructorDecl:
+					case GraphTypes.AccessorDecl:
+						graph.Scope = new MemberScope();
+						break;
+					default:
+						throw new Exception("uncaught scope type");
+				}
+
+				graph.Scope.EnclosingScope = CurrentScope;
+				if (CurrentScope != null)
+				{
+					CurrentScope.ChildScopes.Add(graph.Scope);
+				}
+
+				if (graph is IDeclaration)
+				{
+					((INamedScope)graph.Scope).Definition = ((IDeclaration)graph).Definition;
+				}
+
+				ScopeTable.Add(graph.Scope);
+				CurrentScope = graph.Scope;
+			}
+			catch (Exception ex)
+			{
+				Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex);
+				return null;
+			}
+
+			return graph == null ? null : graph.Scope;
+		}
+
+		public IDefinition AddDefinition(IDeclaration dgraph, string name, IDeclaration type)
+		{
+			try
+			{
+				dgraph.Definition.Scope = CurrentScope;
+				dgraph.Definition.SourceGraph = dgraph;
+				dgraph.Definition.Name = name;
+				dgraph.Definition.Type = type;
+				dgraph.Definition.Id = GeneralAST.defCount++;
+				GeneralAST.AddSymbol(dgraph.Definition.Id, (GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition);
+				((GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition).AddNewDefinitionID(dgraph.Definition.Id);
+				((GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition).AddNewInstanceID(dgraph.Definition.Id);
+				if (dgraph is IScope)
+				{
+					if (dgraph is IOverloadable)
+					{
+						GARVILIO.CSharp.SymbolTable.Definition d = CurrentScope.Lookup(name);
+						if (d == null)
+						{
+							CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
+							GARVILIO.CSharp.SymbolTable.Definition added = CurrentScope.Lookup(name);
+							((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)added).Definitions.Add(dgraph.Definition);
+						}
+						else if (d is GARVILIO.CSharp.SymbolTable.OverloadableDefinition)
+						{
+							if (CurrentScope.DefinitionTable[name] != null ||
+								CurrentScope.EnclosingScope != null && CurrentScope.EnclosingScope.DefinitionTable[name] != null)
+								((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)d).Definitions.Add(dgraph.Definition);
+						}
+						else if (dgraph.Definition is GARVILIO.CSharp.SymbolTable.OverloadableDefinition)
+						{
+							if (CurrentScope.DefinitionTable[name] != null)
+								CurrentScope.DefinitionTable.Remove(name);
+							if (CurrentScope.EnclosingScope.DefinitionTable[name] != null)
+								CurrentScope.EnclosingScope.DefinitionTable.Remove(name);
+							CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
+							GARVILIO.CSharp.SymbolTable.Definition od = CurrentScope.Lookup(name);
+							if (od != null)
+								((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)od).Definitions.Add(dgraph.Definition);
+							CurrentScope.Add(d, name);
+						}
+					}
+					else if (CurrentScope.EnclosingScope != null)
+					{
+						CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
+					}
+				}
+				else
+				{
+					CurrentScope.Add(dgraph.Definition, name);
+				}
+			}
+			catch (Exception ex)
+			{
+				Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex);
+				return null;
+			}
+			return dgraph == null ? null : dgraph.Definition;
+		}
+
+		public IDefinition AddDefinition(IDeclaration dgraph, string name)
+		{
+			return AddDefinition(dgraph, name, null);
+		}
+
+		public GARVILIO.CSharp.SymbolTable.IDefinition AddBuiltInDefinition(string name)
+		{
+			BuiltInDefinition bd = (BuiltInDefinition)GeneralAST.GlobalScope.DefinitionTable[name];
+			if (bd == null)
+			{
+				bd = new BuiltInDefinition();
+				bd.Name = name;
+				bd.Scope = GeneralAST.GlobalScope;
+				bd.Id = GeneralAST.defCount++;
+				GeneralAST.AddSymbol(bd.Id, bd);
+				bd.AddNewDefinitionID(bd.Id);
+				bd.AddNewInstanceID(bd.Id);
+				GeneralAST.GlobalScope.DefinitionTable.Add(name, bd);
+			}
+			return bd;
+		}
+
+		public void CloseScope()
+		{
+			CurrentScope = CurrentScope.EnclosingScope;
+		}
+
+		public void AddSymbol(ISymbolRef sgraph, String name)
+		{
+			try
+			{
+				IDefinition symbol = sgraph.Definition;
+				// A definition is created only once per symbol reference; later calls reuse it.
+				if (symbol == null)
+				{
+					symbol = new GARVILIO.CSharp.SymbolTable.Definition();
+					sgraph.Definition = symbol;
+					symbol.Id = GeneralAST.defCount++;
+					symbol.Name = name;
+					symbol.SourceGraph = sgraph;
+					GeneralAST.AddSymbol(symbol.Id, (GARVILIO.CSharp.SymbolTable.Definition)symbol);
+					((GARVILIO.CSharp.SymbolTable.Definition)symbol).AddNewDefinitionID(symbol.Id);
+					((GARVILIO.CSharp.SymbolTable.Definition)symbol).AddNewInstanceID(symbol.Id);
+				}
+				if (symbol.Scope == null)
+				{
+					symbol.Scope = CurrentScope;
+				}
+				symbol.SourceGraph = sgraph;
+				symbol.Name = name;
+				SymbolTable.Add((GARVILIO.CSharp.SymbolTable.Definition)symbol);
+			}
+			catch (System.Exception e)
+			{
+				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + e);
+			}
+		}
+	}
+}

@@ -1,0 +1,94 @@
+using antlr.collections;
+using Belvelio.Dom;
+using GARVILIO.CSharp.Parse;
+using Xunit;
+using T = Belvelio.ApexParserToDom.ApexLexer;
+
+namespace Belvelio.ApexParserToDom.Tests
+{
+    // The entry (ApexProject) parses files through a lexer/parser that is not in the repository and
+    // sits behind the licence check; these tests start one level below it, on a tree built the way
+    // the factory reads it.
+    public class ApexToDomTests
+    {
+        static LinePragmaCommonAST N(int type, string text, params AST[] children)
+        {
+            LinePragmaCommonAST n = new LinePragmaCommonAST();
+            n.initialize(type, text);
+            n.Line = 3;
+            foreach (AST c in children) n.addChild(c);
+            return n;
+        }
+
+        static AST IntType() { return N(T.TYPE, "TYPE", N(T.IDENT, "Integer")); }
+
+        static NamespaceDecl OpenNamespace()
+        {
+            ApexAST walker = new ApexAST();
+            walker.OpenScope(new CompileUnit());
+            NamespaceDecl ns = new NamespaceDecl();
+            ns.Name = "DefaultNamespace";
+            walker.OpenScope(ns);
+            return ns;
+        }
+
+        [Fact]
+        public void ClassWithMethodBecomesClassDeclWithStatementsAndExpressions()
+        {
+            // public class Account { public Integer total() { Integer x = 1 + 2; return x; } }
+            AST tree = N(T.CLASS_DEF, "class",
+                N(T.MODIFIERS, "MODIFIERS", N(0, "public")),
+                N(T.IDENT, "Account"),
+                N(T.OBJBLOCK, "OBJBLOCK",
+                    N(T.METHOD_DEF, "METHOD_DEF",
+                        N(T.MODIFIERS, "MODIFIERS", N(0, "public")),
+                        IntType(),
+                        N(T.IDENT, "total"),
+                        N(T.PARAMETERS, "PARAMETERS"),
+                        N(T.SLIST, "{",
+                            N(T.VARIABLE_DEF, "VARIABLE_DEF",
+                                N(T.MODIFIERS, "MODIFIERS"),
+                                IntType(),
+                                N(T.IDENT, "x"),
+                                N(T.ASSIGN, "=", N(T.EXPRESSION, "EXPR",
+                                    N(T.PLUS, "+", N(T.INT, "1"), N(T.INT, "2"))))),
+                            N(T.RETURN, "return", N(T.EXPRESSION, "EXPR", N(T.IDENT, "x")))))));
+
+            ClassDecl cls = (ClassDecl)new ApexClassNode((antlr.BaseAST)tree).GetGraph(OpenNamespace());
+
+            Assert.Equal("Account", cls.Name);
+            MethodDecl m = Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+            Assert.Equal("total", m.Name);
+            Assert.Equal(3, m.LinePragma.Line);
+            Assert.Equal(2, m.Statements.Count);
+
+            VariableDeclStmt decl = Assert.IsType<VariableDeclStmt>(m.Statements[0]);
+            Assert.Equal(1, decl.Delcarators.Count);
+            Declarator x = decl.Delcarators[0];
+            Assert.Equal("x", x.Name);
+            BinaryExpr sum = Assert.IsType<BinaryExpr>(x.InitExpression);
+            Assert.Equal(BinaryOperator.Add, sum.Operator);
+            Assert.Equal(1, Assert.IsType<IntegerLiteral>(sum.Left).Value);
+
+            ReturnStmt ret = Assert.IsType<ReturnStmt>(m.Statements[1]);
+            Assert.IsType<UnknownReference>(ret.Expression);
+        }
+
+        // The factory tells node kinds apart by the shape under the token, not by the token alone.
+        [Theory]
+        [InlineData(T.VARIABLE_DEF, T.MODIFIERS, T.FINAL, typeof(ApexConstantDeclStmt))]
+        [InlineData(T.VARIABLE_DEF, T.MODIFIERS, T.IDENT, typeof(ApexFieldNode))]
+        [InlineData(T.FOR, T.FOR_EACH, -1, typeof(ApexForEachStmt))]
+        [InlineData(T.FOR, T.SLIST, -1, typeof(ApexIterationForStmt))]
+        [InlineData(T.EXPR, T.IDENT, T.ARRAY, typeof(ApexArrayCreateExpr))]
+        [InlineData(T.EXPR, T.IDENT, T.IDENT, typeof(ApexObjectCreateExpr))]
+        public void FactoryChoosesNodeClassByShape(int type, int first, int next, System.Type expected)
+        {
+            AST firstChild = next >= 0 && type != T.EXPR ? N(first, "a", N(next, "b")) : N(first, "a");
+            AST tok = N(type, "t", firstChild);
+            if (type == T.EXPR) tok.addChild(N(next, "b"));
+
+            Assert.IsType(expected, new ApexAST().Factory((antlr.BaseAST)tok));
+        }
+    }
+}

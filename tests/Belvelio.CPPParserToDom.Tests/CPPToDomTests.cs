@@ -1,0 +1,80 @@
+using antlr.collections;
+using Belvelio.Dom;
+using GARVILIO.CSharp.Parse;
+using Xunit;
+using T = CppTokenTypes;
+
+namespace Belvelio.CPPParserToDom.Tests
+{
+    // The entry (CPPProject) parses files through a lexer/parser that is not in the repository, and it
+    // and CPPCompileUnit sit behind the licence check; these tests start below them, on a tree built
+    // the way the factory reads it.
+    public class CPPToDomTests
+    {
+        static LinePragmaCommonAST N(int type, string text, params AST[] children)
+        {
+            LinePragmaCommonAST n = new LinePragmaCommonAST();
+            n.initialize(type, text);
+            n.Line = 7;
+            foreach (AST c in children) n.addChild(c);
+            return n;
+        }
+
+        static AST IntType() { return N(T.TYPE, "TYPE", N(T.IDENT, "int")); }
+
+        static NamespaceDecl OpenNamespace()
+        {
+            CPPAST.filename = "account.cpp"; // as CPPProject sets it for the file being converted
+            CPPAST walker = new CPPAST(null);
+            walker.OpenScope(new CompileUnit());
+            NamespaceDecl ns = new NamespaceDecl();
+            ns.Name = "DefaultNamespace";
+            walker.OpenScope(ns);
+            return ns;
+        }
+
+        [Fact]
+        public void ClassWithMethodBecomesClassDeclWithStatementsAndExpressions()
+        {
+            // class Account { public: int total() { int x = 1 + 2; return x; } };
+            AST tree = N(T.CLASS_DEF, "class",
+                N(T.IDENT, "Account"),
+                N(T.OBJBLOCK, "OBJBLOCK",
+                    N(T.LITERAL_public, "public"),
+                    N(T.METHOD_DEF, "METHOD_DEF",
+                        IntType(),
+                        N(T.IDENT, "total"),
+                        N(T.PARAMETERS, "PARAMETERS"),
+                        N(T.SLIST, "{",
+                            N(T.VARIABLE_DEF, "VARIABLE_DEF",
+                                IntType(),
+                                N(T.IDENT, "x"),
+                                N(T.ASSIGN, "=", N(T.EXPR, "EXPR",
+                                    N(T.PLUS, "+", N(T.NUM_INT, "1"), N(T.NUM_INT, "2"))))),
+                            N(T.LITERAL_return, "return", N(T.EXPR, "EXPR", N(T.IDENT, "x")))))));
+
+            NamespaceDecl ns = OpenNamespace();
+            ClassDecl cls = (ClassDecl)new CPPClassNode((antlr.BaseAST)tree).GetGraph(ns);
+
+            Assert.Equal("Account", cls.Name);
+            MethodDecl m = Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+            Assert.Equal("total", m.Name);
+            Assert.Equal(Modifiers.Public, m.Attributes & Modifiers.Public);
+            Assert.Equal(7, m.LinePragma.Line);
+            Assert.Equal(2, m.Statements.Count);
+
+            VariableDeclStmt decl = Assert.IsType<VariableDeclStmt>(m.Statements[0]);
+            Assert.Equal("int", decl.Type.TypeName);
+            Assert.IsType<GARVILIO.CSharp.SymbolTable.BuiltInDefinition>(decl.Type.Definition); // built-in, not looked up
+            Assert.Equal(1, decl.Delcarators.Count);
+            Declarator x = decl.Delcarators[0];
+            Assert.Equal("x", x.Name);
+            BinaryExpr sum = Assert.IsType<BinaryExpr>(x.InitExpression);
+            Assert.Equal(BinaryOperator.Add, sum.Operator);
+            Assert.Equal(1, Assert.IsType<IntegerLiteral>(sum.Left).Value);
+
+            ReturnStmt ret = Assert.IsType<ReturnStmt>(m.Statements[1]);
+            Assert.IsType<UnknownReference>(ret.Expression);
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using antlr;
+using antlr.collections;
+using Belvelio.CSParserToDom;
+using Belvelio.Dom;
+using GARVILIO.CSharp.Parse;
+using Xunit;
+
+namespace Belvelio.CSParserToDom.Tests
+{
+	public class CSToDomTests
+	{
+		private static AST N(int type, string text, params AST[] children)
+		{
+			var node = new LinePragmaCommonAST();
+			node.initialize(type, text);
+			foreach (AST child in children)
+				node.addChild(child);
+			return node;
+		}
+
+		// namespace N { class C { void M() { return 1; } } } as the walkers' token types shape it; the gated
+		// CSSolution/CSCompileUnit entries are skipped: the compile unit's scope is opened directly.
+		[Fact]
+		public void NamespaceNode_BuildsClassMethodStatementAndExpression_WithScopedDefinitions()
+		{
+			AST tree = N(63, "namespace", N(4, "", N(102, "N")), N(65, "",
+				N(67, "class", N(102, "C"), N(69, "",
+					N(73, "method", N(5, "", N(102, "void")), N(102, "M"), N(74, ""),
+						N(37, "", N(CSharpParserTokenTypes.LITERAL_return, "return", N(48, "", N(9, "1")))))))));
+			CSSolution.ClearTables();
+			var unit = new CompileUnit();
+			new CSAST().OpenScope(unit);
+
+			var ns = (NamespaceDecl)new CSNamespaceNode((BaseAST)tree).GetGraph(unit);
+
+			Assert.Equal("N", ns.Name);
+			var c = Assert.IsType<ClassDecl>(ns.Types[0]);
+			Assert.Equal("C", c.Name);
+			var m = Assert.IsType<MethodDecl>(c.Members[0]);
+			Assert.Equal("M", m.Name);
+			Assert.Equal("void", m.ReturnType.TypeName);
+			var ret = Assert.IsType<ReturnStmt>(m.Statements[0]);
+			Assert.Equal(1L, Assert.IsType<IntegerLiteral>(ret.Expression).Value);
+			Assert.Same(m.Definition, c.Scope.Lookup("M"));
+			Assert.Same(c.Definition, m.Scope.Lookup("C"));
+		}
+
+		// class C { void M() { C x; } }: ResolveSymbols points the local's type reference at the class it names,
+		// found from the method's scope through the enclosing scopes.
+		[Fact]
+		public void ResolveSymbols_BindsATypeReferenceToTheClassItNames()
+		{
+			AST tree = N(63, "namespace", N(4, "", N(102, "R")), N(65, "",
+				N(67, "class", N(102, "C"), N(69, "",
+					N(73, "method", N(5, "", N(102, "void")), N(102, "M"), N(74, ""),
+						N(37, "", N(CSharpParserTokenTypes.VARIABLE_DECL_STMT, "",
+							N(5, "", N(102, "C")), N(102, "x"))))))));
+			CSSolution.ClearTables();
+			var unit = new CompileUnit();
+			var root = new CSAST();
+			root.OpenScope(unit);
+			var ns = (NamespaceDecl)new CSNamespaceNode((BaseAST)tree).GetGraph(unit);
+			var c = (ClassDecl)ns.Types[0];
+			var local = (VariableDeclStmt)((MethodDecl)c.Members[0]).Statements[0];
+
+			root.ResolveSymbols();
+
+			Assert.Same(c.Definition, local.Type.Definition);
+			Assert.Equal("R.C", local.Type.FullName);
+		}
+	}
+}

@@ -1,0 +1,93 @@
+using antlr.collections;
+using Belvelio.Dom;
+using Belvelio.JavaParserToDom;
+using GARVILIO.CSharp.Parse;
+using Xunit;
+using T = Belvelio.JavaParserToDom.JavaTokenTypes;
+
+public class JavaToDomTests
+{
+    static readonly LinePragmaASTFactory F = new LinePragmaASTFactory();
+
+    static AST N(int type, string text, params AST[] children)
+    {
+        AST[] all = new AST[children.Length + 1];
+        all[0] = F.create(type, text);
+        children.CopyTo(all, 1);
+        return F.make(all);
+    }
+
+    static ClassDecl ToDom(AST classDef)
+    {
+        // Behind the licence-gated JavaCompileUnit: start a file as JavaProject does and open the unit's scope as
+        // the compile unit does, then walk the class node.
+        JavaAST.CurrentScope = null;
+        new JavaAST().OpenScope(new CompileUnit());
+        return (ClassDecl)new JavaClassNode((antlr.BaseAST)classDef).GetGraph((CSharpGraph)null);
+    }
+
+    // class Foo { public int run(int a) { int x = 1; x = x + a; return x; } }
+    [Fact]
+    public void ClassMethodStatementsAndExpressionsBecomeDom()
+    {
+        AST method = N(T.METHOD, "METHOD",
+            N(T.MODIFIERS, "MODIFIERS", N(T.IDENT, "public")),
+            N(T.TYPELESS_TYPE, "TYPE", N(T.IDENT, "int")),
+            N(T.IDENT, "run"),
+            N(T.PARAMETERS, "PARAMETERS", N(T.PARAMETER_DEF, "PARAMETER_DEF", N(T.TYPE, "TYPE", N(T.IDENT, "int")), N(T.IDENT, "a"))),
+            N(T.SLIST, "{",
+                N(T.VARIABLE_DEF, "VARIABLE_DEF", N(T.TYPE, "TYPE", N(T.IDENT, "int")), N(T.IDENT, "x"),
+                    N(T.ASSIGN, "=", N(T.EXPR, "EXPR", N(T.NUM_INT, "1")))),
+                N(T.EXPR, "EXPR", N(T.ASSIGN, "=", N(T.IDENT, "x"), N(T.PLUS, "+", N(T.IDENT, "x"), N(T.IDENT, "a")))),
+                N(T.LITERAL_return, "return", N(T.EXPR, "EXPR", N(T.IDENT, "x")))));
+        ClassDecl cls = ToDom(N(T.CLASS_DEF, "class", N(T.MODIFIERS, "MODIFIERS"), N(T.IDENT, "Foo"), N(T.OBJBLOCK, "OBJBLOCK", method)));
+
+        Assert.Equal("Foo", cls.Name);
+        MethodDecl m = Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+        Assert.Equal("run", m.Name);
+        Assert.True((m.Attributes & Modifiers.Public) != 0);
+        Assert.Equal("a", Assert.Single(m.Parameters).Name);
+        Assert.Equal(3, m.Statements.Count);
+
+        VariableDeclStmt decl = Assert.IsType<VariableDeclStmt>(m.Statements[0]);
+        Declarator x = Assert.Single(decl.Delcarators);
+        Assert.Equal("x", x.Name);
+        Assert.Equal(1L, Assert.IsType<IntegerLiteral>(x.InitExpression).Value);
+
+        AssignExpr assign = Assert.IsType<AssignExpr>(Assert.IsType<ExprStmt>(m.Statements[1]).Expression);
+        Assert.Equal("x", Assert.IsType<UnknownReference>(assign.Left).VariableName);
+        BinaryExpr sum = Assert.IsType<BinaryExpr>(assign.Right);
+        Assert.Equal(BinaryOperator.Add, sum.Operator);
+        Assert.Equal("a", Assert.IsType<UnknownReference>(sum.Right).VariableName);
+
+        Assert.Equal("x", Assert.IsType<UnknownReference>(Assert.IsType<ReturnStmt>(m.Statements[2]).Expression).VariableName);
+    }
+
+    // import java.util.List; records the package "java.util"; import foo; keeps the name whole.
+    [Theory]
+    [InlineData(true, "java.util")]
+    [InlineData(false, "foo")]
+    public void ImportRecordsItsPackage(bool qualified, string expected)
+    {
+        AST name = qualified
+            ? N(T.DOT, ".", N(T.DOT, ".", N(T.IDENT, "java"), N(T.IDENT, "util")), N(T.IDENT, "List"))
+            : N(T.IDENT, "foo");
+        Import imp = (Import)new JavaUsingNode((antlr.BaseAST)N(T.IMPORT, "import", name)).GetGraph((CSharpGraph)null);
+        Assert.Equal(expected, imp.Namespace);
+    }
+
+    // A new run starts from empty tables: ClearTables drops what the last conversion registered.
+    [Fact]
+    public void ClearTablesForgetsThePreviousRun()
+    {
+        ToDom(N(T.CLASS_DEF, "class", N(T.IDENT, "Bar"), N(T.OBJBLOCK, "OBJBLOCK",
+            N(T.VARIABLE, "VARIABLE", N(T.TYPE, "TYPE", N(T.IDENT, "Bar")), N(T.IDENT, "next")))));
+        Assert.NotEqual(0, JavaAST.SymbolTable.Count);
+
+        JavaSolution.ClearTables();
+
+        Assert.Equal(0, JavaAST.SymbolTable.Count);
+        Assert.Empty(Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName);
+        Assert.Null(JavaAST.currentCompileUnit);
+    }
+}

@@ -1,0 +1,87 @@
+using antlr;
+using antlr.collections;
+using Belvelio.Dom;
+using Belvelio.PLSQLParserToDom;
+using GARVILIO.CSharp.Parse;
+using Xunit;
+using T = Belvelio.PLSQLParserToDom.PLSqlTokenTypes;
+
+// PLSqlCompileUnit.GetGraph refuses without a licence (and exits the process), so the trees are
+// turned into the DOM below it, from the type nodes.
+public class PLSqlToDomTests
+{
+	static readonly LinePragmaASTFactory factory = new LinePragmaASTFactory();
+
+	static AST N(int type, string text, int line, params AST[] children)
+	{
+		IToken t = new CommonToken(type, text);
+		t.setLine(line);
+		t.setColumn(1);
+		AST[] nodes = new AST[children.Length + 1];
+		nodes[0] = factory.create(t);
+		children.CopyTo(nodes, 1);
+		return factory.make(nodes);
+	}
+
+	static ClassDecl ToDom(AST typeTree)
+	{
+		var cu = new CompileUnit();
+		var walker = new PLSqlAST();
+		walker.OpenScope(cu);
+		var ns = new NamespaceDecl { Name = "DefaultNamespace", _father = cu };
+		PLSqlTypes.ParseTypesIntoNamespace(walker.Factory((BaseAST)typeTree), ns);
+		walker.CloseScope();
+		return Assert.IsType<ClassDecl>(Assert.Single(ns.Types));
+	}
+
+	// package pkg: function twice return number is begin return x + 2.5; end;
+	[Fact]
+	public void PackageWithFunctionReturningABinaryExpression()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "pkg", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "function", 2,
+					N(T.TYPE, "", 2, N(T.IDENT, "number", 2)),
+					N(T.IDENT, "twice", 2),
+					N(T.SLIST, "begin", 2,
+						N(T.RETURN, "return", 3,
+							N(T.EXPR, "", 3,
+								N(T.PLUS, "+", 3,
+									N(T.IDENT, "x", 3),
+									N(T.NUM_FLOAT, "2.5", 3))))))));
+
+		ClassDecl pkg = ToDom(tree);
+
+		Assert.Equal("pkg", pkg.Name);
+		var method = Assert.IsType<MethodDecl>(Assert.Single(pkg.Members));
+		Assert.Equal("twice", method.Name);
+		Assert.Equal("number", method.ReturnType.TypeName);
+		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
+		Assert.Equal(3, ret.LinePragma.Line);
+		var sum = Assert.IsType<BinaryExpr>(ret.Expression);
+		Assert.Equal(BinaryOperator.Add, sum.Operator);
+		Assert.Equal("x", Assert.IsType<UnknownReference>(sum.Left).VariableName);
+		Assert.IsType<RealLiteral>(sum.Right);
+		Assert.Same(method, pkg.Scope.Lookup("twice").SourceGraph);
+	}
+
+	// A package variable is a field; with the FINAL modifier (constant) it is a constant.
+	[Theory]
+	[InlineData(false, typeof(FieldDecl))]
+	[InlineData(true, typeof(ConstantDecl))]
+	public void PackageVariableIsAFieldOrAConstant(bool constant, System.Type expected)
+	{
+		AST modifiers = constant ? N(T.MODIFIERS, "", 1, N(T.FINAL, "constant", 1)) : N(T.MODIFIERS, "", 1);
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "pkg", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.VARIABLE_DEF, "", 2, modifiers, N(T.TYPE, "", 2, N(T.IDENT, "number", 2)), N(T.IDENT, "limit", 2))));
+
+		MemberDecl member = Assert.Single(ToDom(tree).Members);
+
+		Assert.IsType(expected, member);
+		var declarators = constant ? ((ConstantDecl)member).Delcarators : ((FieldDecl)member).Delcarators;
+		Assert.Equal("limit", Assert.Single(declarators).Name);
+	}
+}

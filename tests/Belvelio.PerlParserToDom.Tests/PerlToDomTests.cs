@@ -1,0 +1,86 @@
+using antlr;
+using antlr.collections;
+using Belvelio.Dom;
+using Belvelio.PerlParserToDom;
+using GARVILIO.CSharp.Parse;
+using Xunit;
+using T = Belvelio.PerlParserToDom.PerlTokenTypes;
+
+// PerlCompileUnit.GetGraph refuses without a licence (and exits the process), so the trees are
+// turned into the DOM below it, from the package (type) nodes.
+public class PerlToDomTests
+{
+	static readonly LinePragmaASTFactory factory = new LinePragmaASTFactory();
+
+	static AST N(int type, string text, int line, params AST[] children)
+	{
+		IToken t = new CommonToken(type, text);
+		t.setLine(line);
+		t.setColumn(1);
+		AST[] nodes = new AST[children.Length + 1];
+		nodes[0] = factory.create(t);
+		children.CopyTo(nodes, 1);
+		return factory.make(nodes);
+	}
+
+	static ClassDecl ToDom(AST typeTree)
+	{
+		var cu = new CompileUnit();
+		var walker = new PerlAST();
+		walker.OpenScope(cu);
+		var ns = new NamespaceDecl { Name = "DefaultNamespace", _father = cu };
+		PerlAST tok = walker.Factory((BaseAST)typeTree);
+		PerlTypes.ParseTypesIntoNamespace(ref tok, ns, false);
+		walker.CloseScope();
+		return Assert.IsType<ClassDecl>(Assert.Single(ns.Types));
+	}
+
+	// package Counter; sub twice { return $x + 2; }
+	[Fact]
+	public void PackageWithSubReturningABinaryExpression()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2,
+					N(T.IDENT, "twice", 2),
+					N(T.SLIST, "{", 2,
+						N(T.RETURN, "return", 3,
+							N(T.EXPR, "", 3,
+								N(T.PLUS, "+", 3,
+									N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3)),
+									N(T.NUM_INT, "2", 3))))))));
+
+		ClassDecl pkg = ToDom(tree);
+
+		Assert.Equal("Counter", pkg.Name);
+		var method = Assert.IsType<MethodDecl>(Assert.Single(pkg.Members));
+		Assert.Equal("twice", method.Name);
+		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
+		Assert.Equal(3, ret.LinePragma.Line);
+		var sum = Assert.IsType<BinaryExpr>(ret.Expression);
+		Assert.Equal(BinaryOperator.Add, sum.Operator);
+		Assert.Equal("$x", Assert.IsType<UnknownReference>(sum.Left).VariableName);
+		Assert.Equal(2, Assert.IsType<IntegerLiteral>(sum.Right).Value);
+		Assert.Same(method, pkg.Scope.Lookup("twice").SourceGraph);
+	}
+
+	// A sub declares no parameters: it gets the by-ref params parameter @_ (of type CxObject) its
+	// arguments arrive in.
+	[Fact]
+	public void SubWithoutParameterListTakesItsArgumentsInAtUnderscore()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2, N(T.IDENT, "reset", 2), N(T.SLIST, "{", 2))));
+
+		var method = (MethodDecl)ToDom(tree).Members[0];
+
+		ParamDecl at = Assert.Single(method.Parameters);
+		Assert.Equal("@_", at.Name);
+		Assert.Equal("CxObject", at.Type.TypeName);
+		Assert.Equal(ParamDirection.Ref, at.Direction);
+		Assert.True(at.IsParams);
+	}
+}
