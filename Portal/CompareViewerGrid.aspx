@@ -41,7 +41,7 @@
           <telerik:GridBoundColumn UniqueName="AssignedUser" DataField="AssignedUser" HeaderText="AssignedUser" />
           <telerik:GridBoundColumn UniqueName="QueryName" DataField="QueryName" HeaderText="QueryName" />
           <telerik:GridTemplateColumn UniqueName="ResultStatus" DataField="ResultStatus" HeaderText="ResultStatus">
-            <ItemTemplate><%# Eval("ResultStatus") %></ItemTemplate>
+            <ItemTemplate><%# Eval("ResultStatusString") %></ItemTemplate>
             <FilterTemplate><telerik:RadComboBox ID="cmbResultStatus" runat="server" /></FilterTemplate>
           </telerik:GridTemplateColumn>
         </Columns>

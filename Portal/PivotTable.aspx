@@ -10,7 +10,7 @@
     <asp:HiddenField ID="hdnAction" runat="server" />
     <span id="lblLayoutName" runat="server"></span>
     <span id="lblLayoutTitle" runat="server"></span>
-    <dx:ASPxMenu ID="mnuLayoutToolbar" runat="server"><Items><dx:MenuItem Name="miLayouts"><Template><telerik:RadComboBox ID="cmbLayouts" runat="server" /></Template></dx:MenuItem><dx:MenuItem Name="miCharts"><Template><telerik:RadComboBox ID="cmbChartType" runat="server" /></Template></dx:MenuItem><dx:MenuItem Name="miPivotView"></dx:MenuItem><dx:MenuItem Name="miFullMode"></dx:MenuItem><dx:MenuItem Name="miCompactMode"></dx:MenuItem><dx:MenuItem Name="miNew"></dx:MenuItem><dx:MenuItem Name="miRefresh"></dx:MenuItem><dx:MenuItem Name="miExcel"></dx:MenuItem><dx:MenuItem Name="miPdf"></dx:MenuItem></Items></dx:ASPxMenu>
+    <dx:ASPxMenu ID="mnuLayoutToolbar" runat="server"><Items><dx:MenuItem Name="miLayouts"><Template><telerik:RadComboBox ID="cmbLayouts" runat="server" DataTextField="Name" DataValueField="Id" /></Template></dx:MenuItem><dx:MenuItem Name="miCharts"><Template><telerik:RadComboBox ID="cmbChartType" runat="server" /></Template></dx:MenuItem><dx:MenuItem Name="miPivotView"></dx:MenuItem><dx:MenuItem Name="miFullMode"></dx:MenuItem><dx:MenuItem Name="miCompactMode"></dx:MenuItem><dx:MenuItem Name="miNew"></dx:MenuItem><dx:MenuItem Name="miRefresh"></dx:MenuItem><dx:MenuItem Name="miExcel"></dx:MenuItem><dx:MenuItem Name="miPdf"></dx:MenuItem></Items></dx:ASPxMenu>
     <dx:WebChartControl ID="pivotChart" runat="server" />
     <table><tr><td id="pivotCustomCol" runat="server"></td></tr></table>
     <dx:ASPxPivotCustomizationControl ID="pivotCustomization" runat="server" ASPxPivotGridID="pivotGrid" />

@@ -48,6 +48,7 @@
           </telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="Comment" DataField="Comment" HeaderText="Comment" />
           <telerik:GridTemplateColumn UniqueName="ChkBx" HeaderText="ChkBx">
+            <HeaderTemplate><asp:CheckBox ID="chkSelect" runat="server" onclick="var c=this.checked;Array.prototype.forEach.call(document.querySelectorAll('[id^=ResultsGrid_r] input[type=checkbox]'),function(b){b.checked=c;});" /></HeaderTemplate>
             <ItemTemplate><asp:CheckBox ID="chkSelect" runat="server" /></ItemTemplate>
           </telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="AssignedUser" DataField="AssignedUser" HeaderText="AssignedUser" />

@@ -24,6 +24,7 @@ public class CxScansScreenDataHelper : CxBaseDataHelper
     /// </summary>
     public DataTable GetScans()
     {
+        m_DataTable.Rows.Clear();
         CxWSResponseScansDisplayData scans = m_DataGate.GetScansDisplayDataForAllProjects(ApplicationSessionID);
 
         if ((scans.IsSuccesfull) && (scans.ScanList != null))

@@ -658,11 +658,11 @@ namespace PriroRia {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class CxPivotLayout {
-        public long Id;
-        public string Name;
-        public long ViewId;
-        public string ChartType;
-        public string SerializedData;
+        public long Id { get; set; }
+        public string Name { get; set; }
+        public long ViewId { get; set; }
+        public string ChartType { get; set; }
+        public string SerializedData { get; set; }
     }
     
     [System.SerializableAttribute()]
@@ -804,11 +804,11 @@ namespace PriroRia {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class InstallationSetting {
-        public string Name;
-        public string Version;
-        public string Hotfix;
-        public string InstllationPath;
-        public bool IsInstalled;
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public string Hotfix { get; set; }
+        public string InstllationPath { get; set; }
+        public bool IsInstalled { get; set; }
     }
     
     [System.SerializableAttribute()]

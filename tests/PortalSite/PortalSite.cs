@@ -137,6 +137,26 @@ public sealed class Browser
     /// <summary>Posts the form of the page last read back to <paramref name="page"/>: its hidden and filled fields, then <paramref name="fields"/>.</summary>
     public string Post(string page, IDictionary<string, string> fields)
     {
+        var body = new StringBuilder();
+        foreach (var pair in Form(fields))
+            body.Append(body.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(pair.Key)).Append('=').Append(HttpUtility.UrlEncode(pair.Value));
+        return Send(page, body.ToString());
+    }
+
+    /// <summary>As <see cref="Post"/>, as multipart/form-data with one uploaded (text) file.</summary>
+    public string PostFile(string page, IDictionary<string, string> fields, string fileField, string fileName, string content)
+    {
+        string boundary = "----" + Guid.NewGuid().ToString("N"), part = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"";
+        var body = new StringBuilder();
+        foreach (var pair in Form(fields))
+            body.Append(part).Append(pair.Key).Append("\"\r\n\r\n").Append(pair.Value).Append("\r\n");
+        body.Append(part).Append(fileField).Append("\"; filename=\"").Append(fileName).Append("\"\r\nContent-Type: text/xml\r\n\r\n").Append(content).Append("\r\n--" + boundary + "--\r\n");
+        return Send(page, body.ToString(), "multipart/form-data; boundary=" + boundary);
+    }
+
+    /// <summary>The form of the page last read: its hidden and filled fields, then <paramref name="fields"/>.</summary>
+    Dictionary<string, string> Form(IDictionary<string, string> fields)
+    {
         var form = new Dictionary<string, string>();
         foreach (Match input in Regex.Matches(Html ?? "", "<input[^>]*>"))
         {
@@ -148,10 +168,7 @@ public sealed class Browser
             form[HttpUtility.HtmlDecode(name.Groups[1].Value)] = value.Success ? HttpUtility.HtmlDecode(value.Groups[1].Value) : "";
         }
         foreach (var pair in fields) form[pair.Key] = pair.Value;
-        var body = new StringBuilder();
-        foreach (var pair in form)
-            body.Append(body.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(pair.Key)).Append('=').Append(HttpUtility.UrlEncode(pair.Value));
-        return Send(page, body.ToString());
+        return form;
     }
 
     string Send(string page, string body, string type = "application/x-www-form-urlencoded")

@@ -133,6 +133,19 @@ namespace Backend
             }).ToArray();
         }
 
+        [WebMethod]
+        public CxWSResponseScansDisplayData GetScansDisplayDataForAllProjects(string sessionID)
+        {
+            return Run(sessionID, s => Ok(new CxWSResponseScansDisplayData { ScanList = ScanList(s, null) }));
+        }
+
+        [WebMethod]
+        public CxWSResponseScansDisplayData GetScansDisplayData(string sessionID, long projectID)
+        {
+            return Run(sessionID, s => ProjectTeam(projectID) == null ? Fail<CxWSResponseScansDisplayData>("The project does not exist")
+                : Ok(new CxWSResponseScansDisplayData { ScanList = ScanList(s, projectID) }));
+        }
+
         /// <summary>The live projects of the session's groups with their preset (DAL_TaskActions), scan count and last scan (DAL_TaskScansActions).</summary>
         [WebMethod]
         public CxWSResponseProjectsDisplayData GetProjectsDisplayData(string sessionID)
@@ -184,16 +197,16 @@ namespace Backend
             }));
         }
 
-        /// <summary>The latest value of each label (state, remark, assignee) on the scan's paths; the DAL has no reader for them.</summary>
+        /// <summary>The latest value of each label (state, remark, assignee) on the scan's paths, its data or else its remarks (the portal sends a remark's text as remarks); the DAL has no reader for them.</summary>
         static Dictionary<Tuple<long, int>, string> Labels(long resultId)
         {
             var labels = new Dictionary<Tuple<long, int>, string>();
             IDataBase db = DBFactory.GetDB();
             using (IDbConnection con = db.GetDBConnection())
-            using (var reader = db.ExecuteCommandReturnReader(con, "SELECT l.[PathID], l.[LabelType], d.[Data] FROM [Results_Labels] l JOIN [Results_Label_Details] d ON d.[ID] = l.[ID] " +
+            using (var reader = db.ExecuteCommandReturnReader(con, "SELECT l.[PathID], l.[LabelType], d.[Data], d.[Remarks] FROM [Results_Labels] l JOIN [Results_Label_Details] d ON d.[ID] = l.[ID] " +
                 "WHERE l.[ResultId] = @ResultId AND d.[SeqID] = (SELECT MAX([SeqID]) FROM [Results_Label_Details] WHERE [ID] = l.[ID])", db.GetDbParameter("@ResultId", DbType.Int64, resultId)))
                 while (reader.Read())
-                    labels[Tuple.Create(Convert.ToInt64(reader[0]), Convert.ToInt32(reader[1]))] = Convert.ToString(reader[2]);
+                    labels[Tuple.Create(Convert.ToInt64(reader[0]), Convert.ToInt32(reader[1]))] = Convert.ToString(reader[2]) is string data && data != "" ? data : Convert.ToString(reader[3]);
             return labels;
         }
 
@@ -217,11 +230,12 @@ namespace Backend
             return r;
         }
 
+        /// <summary>The scan's results, the not exploitable ones too (the viewer shows them struck out).</summary>
         static IEnumerable<CxWSSingleResultData> Results(DT.TaskScan scan, Func<DT.QueryVulnerabilityData, bool> which)
         {
             var labels = Labels(scan.ResultId);
             return DAL_ResultActions.GetScanQueries(scan.ResultId).Where(which).SelectMany(q =>
-                (DAL_ResultActions.GetQueryResults(scan.ResultId, q.QueryId).Path_Results_Array ?? new DT.PathResults[0]).Select(p => Result(p, q.Severity, labels)));
+                (DAL_ResultActions.GetQueryResults(scan.ResultId, q.QueryId, true).Path_Results_Array ?? new DT.PathResults[0]).Select(p => Result(p, q.Severity, labels)));
         }
 
         [WebMethod]

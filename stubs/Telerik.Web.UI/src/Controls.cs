@@ -210,6 +210,16 @@ namespace Telerik.Web.UI
             base.AddAttributesToRender(writer);
             OnClientClick = own;
         }
+        // As on .NET (not Mono), a click without a validation group runs the page's Validate(), which pages override,
+        // when all the page's validators are in no group.
+        protected override void RaisePostBackEvent(string eventArgument)
+        {
+            if (!CausesValidation || !string.IsNullOrEmpty(ValidationGroup) || Page.GetValidators("").Count != Page.Validators.Count) { base.RaisePostBackEvent(eventArgument); return; }
+            Page.Validate();
+            CausesValidation = false;
+            base.RaisePostBackEvent(eventArgument);
+            CausesValidation = true;
+        }
     }
 
     // ---- tool bar ----------------------------------------------------------------------------
@@ -220,8 +230,9 @@ namespace Telerik.Web.UI
         public RadToolBarItem Item { get; private set; }
     }
 
-    public class RadToolBarItem : WebControl
+    public class RadToolBarItem : WebControl, INamingContainer
     {
+        [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(RadToolBarItem))] public ITemplate ItemTemplate { get; set; }
         public string Text { get; set; }
         public string Value { get; set; }
         public string ImageUrl { get; set; }
@@ -290,9 +301,17 @@ namespace Telerik.Web.UI
             Page.ClientScript.RegisterClientScriptBlock(typeof(RadToolBar), "tb", ClientScript.ToolBar, true);
         }
 
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            for (int i = 0; i < Items.Count; i++)
+                if (Items[i].ItemTemplate != null) { Items[i].ID = "i" + i; Items[i].ItemTemplate.InstantiateIn(Items[i]); Controls.Add(Items[i]); }
+        }
+
         private void RenderButton(HtmlTextWriter w, RadToolBarItem it, string index)
         {
             if (!it.Visible) return;
+            if (it.ItemTemplate != null) { it.RenderControl(w); return; }
             if (it.IsSeparator) { w.Write("<span class=\"rtbSeparator\">|</span>"); return; }
             var b = it as RadToolBarButton;
             string click = it.Attributes["onclick"];
@@ -556,7 +575,7 @@ namespace Telerik.Web.UI
                 if (!n.Visible) continue;
                 string path = n.Path;
                 bool canExpand = n.Nodes.Count > 0 || n.ExpandMode != TreeNodeExpandMode.ClientSide;
-                w.Write("<li class=\"rtLI\"" + Html.Attrs(n) + ">");
+                w.Write("<li class=\"rtLI\" data-value=\"" + Html.A(n.Value) + "\"" + Html.Attrs(n) + ">");
                 if (canExpand)
                 {
                     string url = string.IsNullOrEmpty(WebServiceSettings.Method) ? null : ResolveUrl(WebServiceSettings.Path ?? "") + "/" + WebServiceSettings.Method;
@@ -575,7 +594,7 @@ namespace Telerik.Web.UI
                 string img = n.Expanded && !string.IsNullOrEmpty(n.ExpandedImageUrl) ? n.ExpandedImageUrl : n.ImageUrl;
                 if (!string.IsNullOrEmpty(img)) w.Write("<img src=\"" + Html.A(ResolveUrl(img)) + "\" alt=\"\" /> ");
                 string href = !string.IsNullOrEmpty(n.NavigateUrl) ? n.NavigateUrl : "javascript:" + Page.ClientScript.GetPostBackEventReference(this, "click:" + path);
-                w.Write("<a class=\"rtIn" + (n.Selected ? " rtSelected" : "") + "\" href=\"" + Html.A(href) + "\"" + (n.Target != null ? " target=\"" + Html.A(n.Target) + "\"" : "") + ">" + Html.T(n.Text) + "</a>");
+                w.Write("<a class=\"rtIn" + (n.Selected ? " rtSelected" : "") + "\" href=\"" + Html.A(href) + "\"" + (n.Target != null ? " target=\"" + Html.A(n.Target) + "\"" : "") + ">" + n.Text + "</a>"); // node text is markup, as in Telerik's tree
                 RenderNodes(w, n.Nodes, n.Expanded);
                 w.Write("</li>");
             }
@@ -765,8 +784,9 @@ namespace Telerik.Web.UI
     // ---- inputs ------------------------------------------------------------------------------
     public class RadNumericTextBox : TextBox
     {
-        public double MaxValue { get; set; } = double.MaxValue;
-        public double MinValue { get; set; } = double.MinValue;
+        // Kept in view state (as Telerik does), so the bounds hold on postback too.
+        public double MaxValue { get { object o = ViewState["max"]; return o == null ? double.MaxValue : (double)o; } set { ViewState["max"] = value; } }
+        public double MinValue { get { object o = ViewState["min"]; return o == null ? double.MinValue : (double)o; } set { ViewState["min"] = value; } }
         public string Skin { get; set; }
         public bool ShowSpinButtons { get; set; }
         public double? Value

@@ -1,0 +1,61 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Belvelio.RalraTia;
+using DT = Belvelio.DataTypes;
+using Xunit;
+
+/// <summary>Scans and results written through the DAL into the database of the site's backend (its App_Data).</summary>
+static class Seed
+{
+    static string s_Folder, s_Team;
+
+    static void Sql(string sql, params object[] values)
+    {
+        IDataBase db = DBFactory.GetDB();
+        using (IDbConnection con = db.GetDBConnection())
+            Assert.True(db.ExecuteCommand(con, sql, values.Select((v, i) => db.GetDbParameter("@p" + i, DbType.Object, v)).ToArray()));
+    }
+
+    /// <summary>
+    /// A finished scan of project 9 "Shop" (team "Scanners") with one SQL_Injection result (query 100, CWE 89) from src/a.cs
+    /// line 3 to line 5, its source in a folder of its own. Results of equal similarity are one finding: its state holds in every
+    /// scan of the project. The first call also writes the install data the pages read.
+    /// </summary>
+    public static long Scan(PortalSite site, long similarity = 42)
+    {
+        if (s_Folder != site.Folder)
+        {
+            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(site.Folder, "backend", "App_Data"));
+            Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
+                "VALUES (1, 'CSharp_High_Risk', 1, 'CSharp', 0, 'Cx', 'a.xml', '', 3)");
+            Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [Comments], [Severity], [PackageId]) VALUES (100, 'SQL_Injection', 'result = All;', 89, '', 3, 1)");
+            Sql("INSERT INTO Cwe ([CweId], [Description]) VALUES (89, '<h1>Improper Neutralization of Special Elements used in an SQL Command</h1>')");
+            string[] states = { "To Verify", "Not Exploitable", "Confirmed" };
+            for (int i = 0; i < states.Length; i++)
+                Sql("INSERT INTO ResultState ([Id], [Name], [LanguageId]) VALUES (@p0, @p1, 1033)", i, states[i]);
+            // The system pivot layouts: the page opens on the weekly view's; "Last scans" puts the query names in rows.
+            Sql("INSERT INTO PivotLayouts ([Name], [SerializedData], [Owner], [ChartType], [Is_System], [ViewID]) VALUES ('Weekly', '', 0, 'Bar', 1, 3)");
+            Sql("INSERT INTO PivotLayouts ([Name], [SerializedData], [Owner], [ChartType], [Is_System], [ViewID]) VALUES ('Last scans', @p0, 0, 'Pie', 1, 2)", "QueryName|System.String\tRowArea\t0\tTrue");
+            s_Team = DAL_TeamActions.CreateNewTeam("", "Scanners");
+            Sql("INSERT INTO Projects ([Id], [Name], [Owner], [Owning_Team]) VALUES (9, 'Shop', 'admin', @p0)", s_Team);
+            s_Folder = site.Folder;
+        }
+        var nodes = new[] { 3, 5 }.Select((line, i) => new DT.NodeResults { Node_Id = i + 1, File_Name = "src/a.cs", Full_Name = "q" + i, Short_Name = "q" + i, Remarks = "", Line = line, Column = 5, Length = 2 }).ToArray();
+        var path = new DT.PathResults { Result_Hash = 7, Similarity_Hash = similarity, Node_Array = nodes };
+        var perQuery = new DT.ResultsPerQuery { Query = new DT.SimpleQuery { QueryId = 100, Name = "SQL_Injection", Source = "result = All;" }, Path_Results_Array = new[] { path } };
+        long resultId = DAL_ResultActions.SaveResultCollection(new DT.ResultCollection { ProjectId = 9, RunId = Guid.NewGuid().ToString(), SourceId = "src", Date = DateTime.Now, ResultsPerQuery_Array = new[] { perQuery } }).Id;
+        long scan = DAL_TaskScansActions.SaveTaskScan(new DT.TaskScan { Vulnerability = new DT.VulnerabilityIndicator { High = 1, RiskLevel = 57 }, ProjectId = 9, TaskId = 1, ResultId = resultId, SourceId = "src",
+            OwningUser = "admin", OwningTeamId = new Guid(s_Team), VersionDate = DateTime.Now, StartTime = DateTime.Now.AddMinutes(-5), FinishTime = DateTime.Now }).Id;
+        DAL_TaskScansActions.SaveTopQueries(scan, new System.Collections.Generic.List<DT.QuerySumaryDetails> { new DT.QuerySumaryDetails { Name = "SQL_Injection", Count = 1, Severity = 3 } });
+        string source = Path.Combine(site.Folder, "source" + scan);
+        Directory.CreateDirectory(Path.Combine(source, "src"));
+        File.WriteAllText(Path.Combine(source, "src", "a.cs"), "class A { string q = Request[\"q\"]; }");
+        DAL_TaskScansActions.SetScanEnvironmentData(Guid.NewGuid().ToString(), scan, "Shop", "All", source, "Scanners", 1, 1, "1", false, 1);
+        return scan;
+    }
+
+    /// <summary>The scan deleted, as another user's delete leaves it.</summary>
+    public static void Delete(long scan) { DAL_TaskScansActions.DeleteScanResult(scan); }
+}
