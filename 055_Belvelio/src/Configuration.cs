@@ -95,6 +95,15 @@ namespace Belvelio
             {
                 Step++;
             }
+
+            /// <summary>The step that works on the named item (a file); StepName is what a progress display shows.</summary>
+            public string StepName;
+
+            public void NextStep(string stepName)
+            {
+                StepName = stepName;
+                NextStep();
+            }
         }
 
         /// <summary>

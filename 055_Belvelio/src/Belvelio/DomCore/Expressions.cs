@@ -132,6 +132,8 @@ namespace Belvelio.Dom
 		public Declarator Declarator { get { return ResolvedDeclaration.Of(this) as Declarator; } }
 		public TypeRef DeclaratorType { get { return ResolvedDeclaration.TypeOf(this); } }
 		public override string Text { get { return "UnknownReference - " + p_variableName; } }
+		/// <summary>An unresolved name is known by the name as written.</summary>
+		public override string FullName { get { return p_variableName; } }
 	}
 
 	/// <summary>Target.MemberName.</summary>

@@ -17,7 +17,7 @@ namespace Belvelio.ParserToDom
 	/// <summary>
 	/// Base class for all solution parsing
 	/// </summary>
-	public abstract class Parse2CSSolution
+	public abstract partial class Parse2CSSolution
 		: CSAST, ISolution
 	{
 		private string[] p_filenames;

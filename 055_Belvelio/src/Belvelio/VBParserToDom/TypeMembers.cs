@@ -455,7 +455,7 @@ namespace Belvelio.VBParserToDom
 			}
 			graph.Operator = OperatorDecl.OperatorFromString(text);
 			// Text that is not a known operator is treated as the name of a conversion operator.
-			if (graph.Operator == Operator.None)
+			if (graph.Operator == Operator.Undef)
 			{
 				graph.ConversionName = text;
 			}

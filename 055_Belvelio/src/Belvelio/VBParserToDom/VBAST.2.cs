@@ -10,7 +10,7 @@ namespace Belvelio.VBParserToDom
 	using GARVILIO.CSharp.SemanticGraph;
 	using GARVILIO.CSharp.TypeGraph;
 	using Belvelio.Error;
-	using Belvelio.Configuration;
+	using Configuration = Belvelio.Configuration;
 
 	public partial class VBAST : Belvelio.ParserToDom.IAST
 	{

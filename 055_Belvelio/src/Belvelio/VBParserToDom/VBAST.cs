@@ -8,7 +8,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using Belvelio.VBTranslator;
 using GARVILIO.CSharp.Util;
-using Configuration = GARVILIO.Configuration;
+using Configuration = Belvelio.Configuration;
 using GARVILIO.CSharp.SymbolTable;
 using System.Diagnostics.CodeAnalysis;
 using Belvelio.Web;

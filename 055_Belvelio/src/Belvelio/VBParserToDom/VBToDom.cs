@@ -60,7 +60,7 @@ namespace Belvelio.VBParserToDom
         }
     }
 
-    public class VBExpression : VBAST, IExpression
+    public class VBExpression : VBAST, Belvelio.ParserToDom.IExpression
     {
         public CSharpGraph _father;
         public VBExpression(antlr.BaseAST tok) : base(tok) { }

@@ -6,7 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using CxGeneral;
 using GARVILIO.CSharp.Parse;
-using GARVILIO.CSharp.Parse.Vb;
+using GARVILIO.CSharp.Parse.VB;
 
 #endregion
 

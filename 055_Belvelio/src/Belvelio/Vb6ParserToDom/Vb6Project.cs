@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Belvelio.Plugin;
+using Belvelio.ParserToDom;
 
 namespace Belvelio.Vb6ParserToDom
 {

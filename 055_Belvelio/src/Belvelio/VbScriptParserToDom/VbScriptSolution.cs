@@ -1,6 +1,7 @@
 using antlr;
 
 using Belvelio.Dom;
+using Belvelio.CSParserToDom;
 using Belvelio.ParserToDom;
 
 namespace Belvelio.VbScriptParserToDom

@@ -1,0 +1,88 @@
+using antlr.collections;
+using Belvelio.Dom;
+using Belvelio.VBParserToDom;
+using GARVILIO.CSharp.Parse;
+using Xunit;
+using L = Belvelio.VBParserToDom.VBLexerTokenTypes;
+using T = Belvelio.VBParserToDom.VBTokenTypes;
+
+public class VBToDomTests
+{
+    static readonly LinePragmaASTFactory F = new LinePragmaASTFactory();
+
+    static AST N(int type, string text, params AST[] children)
+    {
+        AST[] all = new AST[children.Length + 1];
+        all[0] = F.create(type, text);
+        children.CopyTo(all, 1);
+        return F.make(all);
+    }
+
+    static AST Id(string name) { return N(T.IDENT, name); }
+    static AST Expr(AST e) { return N(T.EXPR, "EXPR", e); }
+
+    static ClassDecl ToDom(params AST[] members)
+    {
+        // Behind the licence-gated VBCompileUnit: open the unit's scope as it does (from no scope, as a new file
+        // starts), then walk the class node.
+        VBAST.CurrentScope = null;
+        new VBAST().OpenScope(new CompileUnit());
+        AST cls = N(L.CLASS, "Class", Id("Account"), N(VBAST.MEMBERS, "MEMBERS", members));
+        return (ClassDecl)new VBClassNode((antlr.BaseAST)cls).GetGraph((CSharpGraph)null);
+    }
+
+    // Class Account: Public Sub Main(): Dim total As Integer: total = Session("user"): If total > 1 Then Foo(total)
+    [Fact]
+    public void ClassMethodStatementsAndExpressionsBecomeDom()
+    {
+        ClassDecl cls = ToDom(N(L.METHOD, "Sub", N(VBAST.MODIFIERS, "MODIFIERS", Id("public")), Id("Main"),
+            N(L.Statements, "STATEMENTS",
+                N(T.VAR_DECL, "Dim", N(T.USING_DECL, "TYPE", Id("Integer")), Id("total")),
+                Expr(N(VBAST.ASSIGN_EXPR, "=", Id("total"),
+                    N(VBAST.INDEXER_EXPR, "(", Id("Session"), Expr(N(VBAST.STRING_LITERAL, "\"user\""))))),
+                N(T.IF_STMT, "If", N(VBAST.BINARY_EXPR, ">", Id("total"), N(VBAST.NUM_INT, "1")),
+                    N(T.STATEMENTS, "STATEMENTS",
+                        Expr(N(VBAST.INVOKE, "(", Id("Foo"), N(VBAST.ARGS, "ARGS", Expr(Id("total"))))))))));
+
+        Assert.Equal("Account", cls.Name);
+        Assert.Equal(TypeModifiers.Class, cls.TypeAttributes);
+        MethodDecl m = Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+        Assert.Equal("Main", m.Name);
+        Assert.Equal(Modifiers.Public | Modifiers.Virtual | Modifiers.Override, m.Attributes);
+        Assert.Equal(3, m.Statements.Count);
+
+        // "Integer" is VB's name for the built-in int.
+        VariableDeclStmt dim = Assert.IsType<VariableDeclStmt>(m.Statements[0]);
+        Assert.Equal("int", dim.Type.TypeName);
+        Assert.Equal("total", Assert.Single(dim.Delcarators).Name);
+
+        // Session("key") is tracked as a variable of its own, Session_key.
+        AssignExpr assign = Assert.IsType<AssignExpr>(Assert.IsType<ExprStmt>(m.Statements[1]).Expression);
+        Assert.Equal("total", Assert.IsType<UnknownReference>(assign.Left).VariableName);
+        IndexerRef session = Assert.IsType<IndexerRef>(assign.Right);
+        Assert.Equal("Session_user", ((UnknownReference)session.Target).Definition.Name);
+
+        IfStmt ifs = Assert.IsType<IfStmt>(m.Statements[2]);
+        BinaryExpr test = Assert.IsType<BinaryExpr>(ifs.Condition);
+        Assert.Equal(BinaryOperator.GreaterThan, test.Operator);
+        Assert.Equal(1L, Assert.IsType<IntegerLiteral>(test.Right).Value);
+        MethodInvokeExpr call = Assert.IsType<MethodInvokeExpr>(Assert.IsType<ExprStmt>(Assert.Single(ifs.TrueStatements)).Expression);
+        Assert.Equal("Foo", Assert.IsType<UnknownReference>(call.Target.Target).VariableName);
+        Assert.Equal("total", Assert.IsType<UnknownReference>(((Param)Assert.Single(call.Parameters)).Value).VariableName);
+    }
+
+    // VB type names map onto the built-in types the DOM knows.
+    [Theory]
+    [InlineData("String", "string")]
+    [InlineData("Boolean", "bool")]
+    [InlineData("Date", "object")]
+    [InlineData("Byte", "byte")]
+    [InlineData("Customer", "Customer")]
+    public void FieldTypesMapToBuiltIns(string vbType, string domType)
+    {
+        ClassDecl cls = ToDom(N(L.VARIABLE, "Dim", N(L.TypeRef, "TYPE", Id(vbType)), Id("f")));
+        FieldDecl f = Assert.IsType<FieldDecl>(Assert.Single(cls.Members));
+        Assert.Equal(domType, f.Type.TypeName);
+        Assert.Equal("f", Assert.Single(f.Delcarators).Name);
+    }
+}
