@@ -12,7 +12,7 @@ using Belvelio.Parser;
 using Belvelio.Utils;
 using GARVILIO.CSharp.SymbolTable;
 using GARVILIO.Syntax;
-using Configuration;
+using static Belvelio.Configuration;
 
 namespace Belvelio.PhpParserToDom
 {

@@ -10,6 +10,7 @@ using GARVILIO.CSharp;
 using GARVILIO.CSharp.Parse;
 using GARVILIO.CSharp.SymbolTable;
 using Belvelio.Dom;
+using Belvelio.ParserToDom;
 
 namespace Belvelio.PhpParserToDom
 {

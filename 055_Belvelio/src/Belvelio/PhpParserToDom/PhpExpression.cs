@@ -8,7 +8,7 @@ using Belvelio.ParserToDom;
 
 namespace Belvelio.PhpParserToDom
 {
-    public class PhpExpression : PhpAST, IExpression
+    public class PhpExpression : PhpAST, Belvelio.ParserToDom.IExpression
     {
         public CSharpGraph _father = null;
 

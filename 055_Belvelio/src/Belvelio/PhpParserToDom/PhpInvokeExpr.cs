@@ -54,14 +54,14 @@ namespace Belvelio.PhpParserToDom
 					{
 						PhpAST namedChild = (PhpAST)child.getFirstChild();
 						Param p = (Param)new PhpArg(namedChild._tok).GetGraph(graph.Parameters);
-						p.Value = (IExpression)PhpExpression.Parse((PhpExpression)namedChild, (CSharpGraph)(IGraph)p);
+						p.Value = (Expression)PhpExpression.Parse((PhpExpression)namedChild, (CSharpGraph)(IGraph)p);
 						graph.Parameters.Add(p);
 						namedChild = (PhpAST)namedChild.getNextSibling();
 						
 						if (namedChild != null)
 						{
 							p = (Param)new PhpArg(namedChild._tok).GetGraph(graph.Parameters);
-							p.Value = (IExpression)PhpExpression.Parse((PhpExpression)namedChild, (CSharpGraph)(IGraph)p);
+							p.Value = (Expression)PhpExpression.Parse((PhpExpression)namedChild, (CSharpGraph)(IGraph)p);
 							graph.Parameters.Add(p);
 						}
 					}
@@ -70,7 +70,7 @@ namespace Belvelio.PhpParserToDom
 						Param p = (Param)new PhpArg(child._tok).GetGraph(graph.Parameters);
 						try
 						{
-							p.Value = (IExpression)PhpExpression.Parse((PhpExpression)child, (CSharpGraph)(IGraph)p);
+							p.Value = (Expression)PhpExpression.Parse((PhpExpression)child, (CSharpGraph)(IGraph)p);
 						}
 						catch (Exception ex)
 						{

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using antlr;
 using Belvelio.ParserToDom;
+using static Belvelio.PhpParserToDom.PhpLexer;
 namespace Belvelio.PhpParserToDom
 {
     using Dom = Belvelio.Dom;
@@ -25,6 +26,8 @@ public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father) {
 public  Belvelio.Dom.MethodDecl GetGraph(Belvelio.Dom.MethodDecl graph, Belvelio.Dom.CSharpGraph father)
 		{
             bool arrArgFound = false;
+            // The unknown names collected below are this method's own.
+            PhpAST.s_MethodUnknownReferenceNames.Clear();
 			// The scope is opened before base.GetGraph and the child walk, so parameters and
 			// locals are defined inside the method; CloseScope at the end must pair with it on
 			// every path.
@@ -198,7 +201,7 @@ public  Belvelio.Dom.PropertyDecl GetGraph(Belvelio.Dom.PropertyDecl graph, Belv
 			while(child != null)
 			{
 				if(child.Type == TypeNode)
-					graph.Type = ((PhpTypeRef)child).GetGraph(graph);
+					graph.Type = (Belvelio.Dom.TypeRef)((PhpTypeRef)child).GetGraph(graph);
 				else if(child.Type == ConstNode)
 					graph.Name = PhpQualIdent.GetFullName((PhpQualIdent)child);
 				else if(child.Type == IDENT)
@@ -261,7 +264,7 @@ public  Belvelio.Dom.EventDecl GetGraph(Belvelio.Dom.EventDecl graph, Belvelio.D
 			for (PhpAST child = (PhpAST)getFirstChild(); child != null;child = (PhpAST)child.getNextSibling())
 			{
 				 if(child.Type == TypeNode)
-                    graph.Type = ((PhpTypeRef)child).GetGraph(graph);
+                    graph.Type = (Belvelio.Dom.TypeRef)((PhpTypeRef)child).GetGraph(graph);
                 else if(child.Type == IDENT)
                     new PhpDeclarator(child._tok).GetGraph(graph.Delcarators, graph);
                 else if (child.Type == ConstNode)
@@ -323,7 +326,7 @@ public  Belvelio.Dom.IndexerDecl GetGraph(Belvelio.Dom.IndexerDecl graph, Belvel
 			while(child != null)
 			{
                 if(child.Type == TypeNode)
-                    graph.Type = ((PhpTypeRef)child).GetGraph(graph);
+                    graph.Type = (Belvelio.Dom.TypeRef)((PhpTypeRef)child).GetGraph(graph);
                 // Not an else-if, so a TypeNode child is also checked against the later branches;
                 // an IDENT child is taken as the explicit interface type, with no definition
                 // resolved.
@@ -419,7 +422,7 @@ public  Belvelio.Dom.OperatorDecl GetGraph(Belvelio.Dom.OperatorDecl graph, Belv
 				else if(child.Type == PhpLexer.ModifierListNode)
 					graph.Attributes = ParseModifiers((PhpModifierAttributes)child, graph.Attributes);
 				else if(child.Type == PhpLexer.TypeNode)
-					graph.Type = ((PhpTypeRef)child).GetGraph(graph);
+					graph.Type = (Belvelio.Dom.TypeRef)((PhpTypeRef)child).GetGraph(graph);
 				else if(child.Type == PhpLexer.OP)
 				{
 					// For an OP child the operator text is taken from its first child, with the

@@ -1,6 +1,6 @@
 namespace Belvelio.RubyParserToDom
 {
-	public class RubyAST : Belvelio.ParserToDom.IAST
+	public partial class RubyAST : Belvelio.ParserToDom.IAST
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool ResolveSymbols()

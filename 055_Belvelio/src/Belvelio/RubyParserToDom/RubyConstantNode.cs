@@ -27,7 +27,7 @@ namespace Belvelio.RubyParserToDom
 			{
 				if (iterator.Type == RubyTokenTypes.TYPE)
 				{
-					graph.Type = ((RubyTypeRef)iterator).GetGraph(graph);
+					graph.Type = (TypeRef)((RubyTypeRef)iterator).GetGraph(graph);
 				}
 				else if (iterator is RubyIdent || iterator is RubyQualIdent)
 				{

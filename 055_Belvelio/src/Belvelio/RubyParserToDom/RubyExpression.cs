@@ -8,7 +8,7 @@ namespace Belvelio.RubyParserToDom
     /// Base node for every Ruby expression; turns an ANTLR subtree into a code-model Expression
     /// through the static Parse dispatcher.
     /// </summary>
-    public class RubyExpression : RubyAST, IExpression
+    public class RubyExpression : RubyAST, Belvelio.ParserToDom.IExpression
     {
         public CSharpGraph _father;
 

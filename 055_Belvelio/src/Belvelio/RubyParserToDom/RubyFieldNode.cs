@@ -28,7 +28,7 @@ namespace Belvelio.RubyParserToDom
             {
                 if (iterator.Type == RubyTokenTypes.TYPE)
                 {
-                    graph.Type = ((RubyTypeRef)iterator).GetGraph(graph);
+                    graph.Type = (TypeRef)((RubyTypeRef)iterator).GetGraph(graph);
                 }
                 else if (iterator.Type == RubyTokenTypes.QUAL_IDENT || iterator is RubyIdent || iterator is RubyAssignExpr)
                 {

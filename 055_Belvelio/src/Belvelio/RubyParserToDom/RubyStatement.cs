@@ -182,7 +182,7 @@ namespace Belvelio.RubyParserToDom
             // so types are copied to the declarators only after the loop.
             for (RubyAST child = (RubyAST)getFirstChild(); child != null; child = (RubyAST)child.getNextSibling())
                 if (child.Type == RubyParser.TYPEREF)
-                    graph.Type = ((RubyTypeRef)child).GetGraph(graph);
+                    graph.Type = (TypeRef)((RubyTypeRef)child).GetGraph(graph);
                 else if (child is RubyIdent)
                     new RubyDeclarator(child._tok).GetGraph(graph.Delcarators, graph);
 
@@ -215,7 +215,7 @@ namespace Belvelio.RubyParserToDom
             // Constants also accept qualified identifiers, unlike variable declarations.
             for (RubyAST child = (RubyAST)getFirstChild(); child != null; child = (RubyAST)child.getNextSibling())
                 if (child.Type == RubyParser.TYPEREF)
-                    graph.Type = ((RubyTypeRef)child).GetGraph(graph);
+                    graph.Type = (TypeRef)((RubyTypeRef)child).GetGraph(graph);
                 else if (child is RubyIdent || child is RubyQualIdent)
                 {
                     RubyDeclarator decl = new RubyDeclarator(child._tok);

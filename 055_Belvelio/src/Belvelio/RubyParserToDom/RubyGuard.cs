@@ -1,0 +1,12 @@
+// Declared only so the obfuscator's guard calls in RubyAST.3.cs compile; it keeps no per-id logic.
+namespace eYO1TM7iGlKLL86lCw
+{
+    internal static class empvh6dZSo5pSUG8BZ
+    {
+        // true: SolveAll's early return (taken on false) is not taken.
+        internal static bool e2bNFjie4(int id)
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using antlr.collections;
+using Belvelio.Dom;
+using Belvelio.PhpParserToDom;
+using GARVILIO.CSharp.Parse;
+using Xunit;
+using T = Belvelio.PhpParserToDom.PhpParser;
+
+public class PhpToDomTests
+{
+    static readonly LinePragmaPhpASTFactory F = new LinePragmaPhpASTFactory();
+    const int Name = PhpLexer.MethodNode, Block = 6;
+
+    static AST N(int type, string text, params AST[] children)
+    {
+        AST[] all = new AST[children.Length + 1];
+        all[0] = F.create(type, text);
+        children.CopyTo(all, 1);
+        return F.make(all);
+    }
+
+    static AST Var(string name) { return N(T.VARIABLE, "$", N(T.IDENTIFIER, name)); }
+
+    static AST Method(string name, params AST[] statements)
+    {
+        return N(T.METHOD_DECL, "function", N(Name, "Name", N(T.IDENTIFIER, name)), N(T.SLIST, "{", statements));
+    }
+
+    static ClassDecl ToDom(params AST[] members)
+    {
+        // Behind the licence-gated PhpCompileUnit: open the unit's scope as it does, then walk the class node.
+        PhpAST.CurrentScope = null;
+        new PhpAST().OpenScope(new CompileUnit());
+        AST cls = N(T.CLASS_DEFINITION, "class", N(Name, "Name", N(T.IDENTIFIER, "Account")), N(Block, "{", members));
+        return (ClassDecl)new PhpClassNode((antlr.BaseAST)cls).GetGraph((CSharpGraph)null);
+    }
+
+    // class Account { function deposit() { $a = new Account(); return $amount . 1; } }
+    [Fact]
+    public void ClassMethodStatementsAndExpressionsBecomeDom()
+    {
+        ClassDecl cls = ToDom(Method("deposit",
+            N(T.ASSIGN, "=", Var("a"), N(T.OBJ_CREATE, "new", N(T.IDENTIFIER, "Account"))),
+            N(T.STAT_RETURN, "return", N(T.CONCAT, ".", Var("amount"), N(T.LITERAL_INT, "1")))));
+
+        Assert.Equal("Account", cls.Name);
+        MethodDecl m = Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+        Assert.Equal("deposit", m.Name);
+        Assert.True((m.Attributes & Modifiers.Public) != 0);
+        ParamDecl argv = Assert.Single(m.Parameters);
+        Assert.True(argv.IsParams);
+
+        AssignExpr assign = Assert.IsType<AssignExpr>(Assert.IsType<ExprStmt>(m.Statements[0]).Expression);
+        Assert.Equal("a", Assert.IsType<UnknownReference>(assign.Left).VariableName);
+        Assert.Equal("Account", Assert.IsType<ObjectCreateExpr>(assign.Right).CreateType.TypeName);
+
+        BinaryExpr sum = Assert.IsType<BinaryExpr>(Assert.IsType<ReturnStmt>(m.Statements[1]).Expression);
+        Assert.Equal(BinaryOperator.Add, sum.Operator);
+        Assert.Equal("amount", Assert.IsType<UnknownReference>(sum.Left).VariableName);
+        Assert.Equal(1L, Assert.IsType<IntegerLiteral>(sum.Right).Value);
+
+        // Undeclared variables become locals; one assigned a new object takes that class as its type.
+        Assert.Equal(4, m.Statements.Count);
+        VariableDeclStmt a = Assert.IsType<VariableDeclStmt>(m.Statements[2]);
+        Assert.Equal("a", Assert.Single(a.Delcarators).Name);
+        Assert.Equal("Account", a.Type.TypeName);
+        Assert.Equal("object", Assert.IsType<VariableDeclStmt>(m.Statements[3]).Type.TypeName);
+    }
+
+    // function __construct() {} and function Account() {} are the class's constructor, entered under its name.
+    [Theory]
+    [InlineData("__construct")]
+    [InlineData("Account")]
+    public void MethodNamedLikeTheClassOrConstructIsTheConstructor(string name)
+    {
+        ClassDecl cls = ToDom(Method(name));
+        ConstructorDecl ctor = Assert.IsType<ConstructorDecl>(Assert.Single(cls.Members));
+        Assert.Equal("Account", ctor.Name);
+        Assert.True(cls.Constructors.Definitions.Contains(ctor.Definition));
+    }
+}
