@@ -9,11 +9,11 @@
     <span id="lblNewPwd" runat="server"></span>
     <asp:TextBox ID="txtNewPwd" runat="server" TextMode="Password" />
     <asp:RequiredFieldValidator ID="rqfNewPwd" runat="server" ControlToValidate="txtNewPwd" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revNewPwd" runat="server" ControlToValidate="txtNewPwd" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revNewPwd" runat="server" ControlToValidate="txtNewPwd" ValidationExpression="[\s\S]{6,}" Display="Dynamic" />
     <span id="lblConfpwd" runat="server"></span>
     <asp:TextBox ID="txtConfPwd" runat="server" TextMode="Password" />
     <asp:RequiredFieldValidator ID="rqfConfPwd" runat="server" ControlToValidate="txtConfPwd" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revConfPwd" runat="server" ControlToValidate="txtConfPwd" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revConfPwd" runat="server" ControlToValidate="txtConfPwd" ValidationExpression="[\s\S]{6,}" Display="Dynamic" />
     <asp:CompareValidator ID="cmvConfPwd" runat="server" ControlToValidate="txtConfPwd" ControlToCompare="txtNewPwd" Display="Dynamic" />
     <telerik:RadButton ID="btnUpdate" runat="server" OnClick="SubmitButton_Click" />
     <asp:Panel ID="pnlWrap" runat="server" />

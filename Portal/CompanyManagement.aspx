@@ -7,43 +7,43 @@
     <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" />
     <asp:CheckBox ID="chkViewActions" runat="server" />
     <cx:CxGrid ID="CompaniesGrid" runat="server" AllowPaging="true" AllowSorting="true" OnDeleteCommand="CompaniesGrid_DeleteCommand">
-      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,TeamID,UserID">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID">
         <Columns>
           <telerik:GridBoundColumn UniqueName="ServiceProvider" DataField="ServiceProvider" HeaderText="ServiceProvider" />
-          <telerik:GridBoundColumn UniqueName="CompanyName" DataField="CompanyName" HeaderText="CompanyName" />
+          <telerik:GridTemplateColumn UniqueName="CompanyName" DataField="CompanyName" HeaderText="CompanyName"><ItemTemplate><a href="#" onclick="return selectRow('<%# Eval("CompanyID") %>');"><%# HttpUtility.HtmlEncode(Eval("CompanyName")) %></a></ItemTemplate></telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="Reviewers" DataField="Reviewers" HeaderText="Reviewers" />
           <telerik:GridBoundColumn UniqueName="Scanners" DataField="Scanners" HeaderText="Scanners" />
           <telerik:GridBoundColumn UniqueName="Managers" DataField="Managers" HeaderText="Managers" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the company?', event);"><img id="imgDelete" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
     <telerik:RadTabStrip ID="CompaniesTabs" runat="server"><Tabs><telerik:RadTab Text="1" /><telerik:RadTab Text="2" /><telerik:RadTab Text="3" /></Tabs></telerik:RadTabStrip>
     <cx:CxGrid ID="CompanyTeams" runat="server" AllowPaging="true" AllowSorting="true">
-      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,TeamID,UserID">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="TeamID">
         <Columns>
           <telerik:GridBoundColumn UniqueName="TeamName" DataField="TeamName" HeaderText="TeamName" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbTeamDel" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the team?', event);"><img id="imgTeamDel" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <a id="_lnkTeam" runat="server" href="TeamsManagement.aspx?id="><img id="_imgTeam" runat="server" src="Images/Icons/team.png" alt="Team" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
     <cx:CxGrid ID="CompanyUsers" runat="server" AllowPaging="true" AllowSorting="true">
-      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,TeamID,UserID">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="UserID">
         <Columns>
           <telerik:GridBoundColumn UniqueName="Fullname" DataField="Fullname" HeaderText="Fullname" />
           <telerik:GridBoundColumn UniqueName="Email" DataField="Email" HeaderText="Email" />
           <telerik:GridBoundColumn UniqueName="Role" DataField="Role" HeaderText="Role" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbUserDel" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the user?', event);"><img id="imgUserDel" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <asp:LinkButton ID="lbSetCompMng" runat="server" CommandName="SetUserAsCompanyManager"><img id="imgSetCompMng" runat="server" src="Images/Icons/manager.png" alt="Manager" /></asp:LinkButton> <a id="_lnkUser" runat="server" href="UserManagement.aspx?userid="><img id="_imgUser" runat="server" src="Images/Icons/user.png" alt="User" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <asp:CustomValidator ID="cvCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" OnServerValidate="cvCompanyName_ServerValidate" />
+    <asp:CustomValidator ID="cvCompanyName" runat="server" ControlToValidate="txtCompanyName" ValidateEmptyText="true" Display="Dynamic" OnServerValidate="cvCompanyName_ServerValidate" />
     <asp:HiddenField ID="hdnSelectedCompany" runat="server" />
     <span id="lblAvail" runat="server"></span>
     <span id="lblAvail1" runat="server"></span>
@@ -56,10 +56,23 @@
     <span id="lblScreenTitle" runat="server"></span>
     <asp:Panel ID="pnlDetails" runat="server" />
     <div id="pnlNoRecord" runat="server"></div>
-    <asp:RegularExpressionValidator ID="reCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="reCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" ValidationExpression="[^&lt;&gt;]{1,100}" />
     <asp:RequiredFieldValidator ID="rqfCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" />
     <asp:TextBox ID="txtCompanyName" runat="server" />
     <telerik:RadNumericTextBox ID="txtManagersNum" runat="server" />
     <telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" />
     <telerik:RadNumericTextBox ID="txtScannersNum" runat="server" />
+</asp:Content>
+<asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
+<script type="text/javascript">
+    var availReviewers = 0, availScanners = 0, availManagers = 0;
+    // A company's name selects it: its teams, users and details are shown after a post back.
+    function selectRow(id) { document.getElementById('<%= hdnSelectedCompany.ClientID %>').value = id; document.forms[0].submit(); return false; }
+    // The details are shown read-only; the Edit button first makes them editable, then saves.
+    function initForm() {
+        var b = document.getElementById('<%= btnUpdate.ClientID %>'), f = [document.getElementById('<%= txtCompanyName.ClientID %>'), document.getElementById('<%= chkViewActions.ClientID %>')];
+        if (b && f[0]) b.onclick = function () { if (!f[0].disabled) return true; for (var i = 0; i < f.length; i++) if (f[i]) f[i].disabled = false; return false; };
+    }
+    if (window.addEventListener) window.addEventListener('load', initForm);
+</script>
 </asp:Content>

@@ -11,7 +11,7 @@
 <form id="form1" runat="server">
     <telerik:RadScriptManager ID="RadScriptManager1" runat="server" EnablePageMethods="true" />
     <uc:windowControl ID="wnd1" runat="server" />
-    <asp:HyperLink ID="TopCreateAccountHyperLink" runat="server" />
+    <asp:HyperLink ID="TopCreateAccountHyperLink" runat="server" NavigateUrl="login.aspx" />
     <span id="lblPageTitle" runat="server"></span>
     <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
     <telerik:RadFormDecorator ID="PageFormDecorator" runat="server" />
@@ -21,7 +21,7 @@
     <div id="ErrorDiv" runat="server"></div>
     <asp:Label ID="EmailLabel" runat="server" />
     <asp:TextBox ID="EmailTextBox" runat="server" />
-    <asp:RegularExpressionValidator ID="EmailTextBoxRegularExpressionValidator" runat="server" ControlToValidate="EmailTextBox" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="EmailTextBoxRegularExpressionValidator" runat="server" ControlToValidate="EmailTextBox" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="EmailTextBoxRequiredFieldValidator" runat="server" ControlToValidate="EmailTextBox" Display="Dynamic" />
     <telerik:RadCaptcha ID="FormCaptcha" runat="server" />
     <asp:TextBox ID="CaptchaTxt" runat="server" />

@@ -4,7 +4,7 @@
     <span id="lblPageTitle" runat="server"></span>
     <span id="lblUsers" runat="server"></span>
     <telerik:RadTreeView ID="rdtrOrganization" runat="server" OnNodeExpand="groupsTree_NodeExpand" />
-    <telerik:RadToolBar ID="toolBar" runat="server"><Items><telerik:RadToolBarButton Value="0" /><telerik:RadToolBarButton Value="1" /></Items></telerik:RadToolBar>
+    <telerik:RadToolBar ID="toolBar" runat="server" OnClientButtonClicking="onTreeButtonClicking"><Items><telerik:RadToolBarButton Value="SP" /><telerik:RadToolBarButton Value="DELETE" /></Items></telerik:RadToolBar>
     <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ID">
         <Columns>
@@ -14,10 +14,24 @@
           <telerik:GridBoundColumn UniqueName="Group" DataField="Group" HeaderText="Group" />
           <telerik:GridBoundColumn UniqueName="Role" DataField="Role" HeaderText="Role" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the user?', event);"><img id="imgDelete" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <a id="_lnkUser" runat="server" href="UserManagement.aspx?userid="><img id="_imgUser" runat="server" src="Images/Icons/user.png" alt="User" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
     <asp:Button ID="btnTreeRefresh" runat="server" style="display:none" OnClick="btnTreeRefresh_Click" />
+</asp:Content>
+<asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
+<script type="text/javascript">
+    // The new-group button creates a group below the selected one: a service provider below the server, a company
+    // below a service provider, a team below a company.
+    function onTreeButtonClicking(sender, args) {
+        if (args.get_item().get_value() != 'SP') return;
+        args.set_cancel(true);
+        var a = document.querySelector('#<%= rdtrOrganization.ClientID %> a.rtSelected') || document.querySelector('#<%= rdtrOrganization.ClientID %> a.rtIn');
+        if (!a) return;
+        var li = a.parentNode, child = { Server: 'SP', SP: 'Company', Company: 'Team' }[li.getAttribute('nodeType')];
+        if (child) openPopup('popCreateNewGroup.aspx?type=' + child + '&parent=' + encodeURIComponent(li.getAttribute('data-value')), 'pop');
+    }
+</script>
 </asp:Content>

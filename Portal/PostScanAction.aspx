@@ -7,7 +7,7 @@
           <telerik:GridBoundColumn UniqueName="Command" DataField="Command" HeaderText="Command" />
           <telerik:GridBoundColumn UniqueName="TypeName" DataField="TypeName" HeaderText="TypeName" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <asp:LinkButton ID="lbDelete" runat="server" /></ItemTemplate>
+            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" /></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>

@@ -11,13 +11,15 @@
     <cx:CxGrid ID="PresetGrid" runat="server" AllowPaging="true" AllowSorting="true" OnItemCommand="Grid_ItemCommand">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="Id">
         <Columns>
+          <telerik:GridBoundColumn UniqueName="Name" DataField="Name" HeaderText="Name" />
+          <telerik:GridBoundColumn UniqueName="Owner" DataField="Owner" HeaderText="Owner" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgDuplicate" runat="server" src="Images/ico/imgDuplicate.png" alt="" /> <asp:LinkButton ID="lbDelete" runat="server" /></ItemTemplate>
+            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgDuplicate" runat="server" src="Images/ico/imgDuplicate.png" alt="" /> <asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" /></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <telerik:RadTreeView ID="queriesTree" runat="server" />
+    <telerik:RadTreeView ID="queriesTree" runat="server" CheckBoxes="true" />
     <div id="querieWrapper" runat="server"></div>
     <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
     <telerik:RadPane ID="treePane" runat="server" />

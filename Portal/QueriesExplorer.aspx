@@ -6,7 +6,7 @@
     <telerik:RadButton ID="btnExport" runat="server" />
     <telerik:RadButton ID="btnImport" runat="server" />
     <telerik:RadSplitter ID="mainSplitter" runat="server" Width="100%" Height="700px">
-      <telerik:RadPane ID="treePane" runat="server"><telerik:RadTreeView ID="queriesTree" runat="server" /></telerik:RadPane>
+      <telerik:RadPane ID="treePane" runat="server"><telerik:RadTreeView ID="queriesTree" runat="server" CheckBoxes="true" /></telerik:RadPane>
       <telerik:RadSplitBar ID="Radsplitbar6" runat="server" />
       <telerik:RadPane ID="topPane" runat="server">
         <telerik:RadSplitter ID="topSplit" runat="server" Orientation="Horizontal">

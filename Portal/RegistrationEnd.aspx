@@ -4,5 +4,5 @@
     <div id="HtmlDiv" runat="server"></div>
     <div id="TitleDiv" runat="server"></div>
     <div id="ContentDiv" runat="server"></div>
-    <asp:HyperLink ID="LoginLink" runat="server" />
+    <asp:HyperLink ID="LoginLink" runat="server" NavigateUrl="login.aspx" />
 </asp:Content>

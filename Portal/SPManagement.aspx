@@ -5,15 +5,15 @@
     <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
     <span id="lblScreenTitle" runat="server"></span>
     <cx:CxGrid ID="SPsGrid" runat="server" AllowPaging="true" AllowSorting="true" OnDeleteCommand="SPsGrid_DeleteCommand">
-      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,SPID,TeamID,UserID">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="SPID">
         <Columns>
-          <telerik:GridBoundColumn UniqueName="SPName" DataField="SPName" HeaderText="SPName" />
+          <telerik:GridTemplateColumn UniqueName="SPName" DataField="SPName" HeaderText="SPName"><ItemTemplate><a href="#" onclick="return selectRow('<%# Eval("SPID") %>');"><%# HttpUtility.HtmlEncode(Eval("SPName")) %></a></ItemTemplate></telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="Reviewers" DataField="Reviewers" HeaderText="Reviewers" />
           <telerik:GridBoundColumn UniqueName="Scanners" DataField="Scanners" HeaderText="Scanners" />
           <telerik:GridBoundColumn UniqueName="SpManagers" DataField="SpManagers" HeaderText="SpManagers" />
           <telerik:GridBoundColumn UniqueName="CompanyManagers" DataField="CompanyManagers" HeaderText="CompanyManagers" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /> <img id="imgCompDel" runat="server" src="Images/ico/imgCompDel.png" alt="" /> <img id="_imgComp" runat="server" src="Images/ico/imgComp.png" alt="" /> <a id="_lnkComp" runat="server" href="?id="></a></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the service provider?', event);"><img id="imgDelete" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
@@ -22,40 +22,40 @@
     <asp:Button ID="btnSPDetails" runat="server" style="display:none" />
     <telerik:RadTabStrip ID="SPsTabs" runat="server"><Tabs><telerik:RadTab Text="1" /><telerik:RadTab Text="2" /><telerik:RadTab Text="3" /><telerik:RadTab Text="4" /></Tabs></telerik:RadTabStrip>
     <cx:CxGrid ID="SPCompanies" runat="server" AllowPaging="true" AllowSorting="true">
-      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,SPID,TeamID,UserID">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID">
         <Columns>
           <telerik:GridBoundColumn UniqueName="CompanyName" DataField="CompanyName" HeaderText="CompanyName" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /> <img id="imgCompDel" runat="server" src="Images/ico/imgCompDel.png" alt="" /> <img id="_imgComp" runat="server" src="Images/ico/imgComp.png" alt="" /> <a id="_lnkComp" runat="server" href="?id="></a></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbCompDel" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the company?', event);"><img id="imgCompDel" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <a id="_lnkComp" runat="server" href="CompanyManagement.aspx?id="><img id="_imgComp" runat="server" src="Images/Icons/company.png" alt="Company" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
     <cx:CxGrid ID="SPTeams" runat="server" AllowPaging="true" AllowSorting="true">
-      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,SPID,TeamID,UserID">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="TeamID">
         <Columns>
           <telerik:GridBoundColumn UniqueName="TeamName" DataField="TeamName" HeaderText="TeamName" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /> <img id="imgCompDel" runat="server" src="Images/ico/imgCompDel.png" alt="" /> <img id="_imgComp" runat="server" src="Images/ico/imgComp.png" alt="" /> <a id="_lnkComp" runat="server" href="?id="></a></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbTeamDel" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the team?', event);"><img id="imgTeamDel" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <a id="_lnkTeam" runat="server" href="TeamsManagement.aspx?id="><img id="_imgTeam" runat="server" src="Images/Icons/team.png" alt="Team" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
     <cx:CxGrid ID="SPUsers" runat="server" AllowPaging="true" AllowSorting="true">
-      <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID,SPID,TeamID,UserID">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="UserID">
         <Columns>
           <telerik:GridBoundColumn UniqueName="Fullname" DataField="Fullname" HeaderText="Fullname" />
           <telerik:GridBoundColumn UniqueName="Email" DataField="Email" HeaderText="Email" />
           <telerik:GridBoundColumn UniqueName="Role" DataField="Role" HeaderText="Role" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgUserDel" runat="server" src="Images/ico/imgUserDel.png" alt="" /> <a id="_lnkUser" runat="server" href="?id="></a> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /> <img id="imgSetCompMng" runat="server" src="Images/ico/imgSetCompMng.png" alt="" /> <img id="imgTeamDel" runat="server" src="Images/ico/imgTeamDel.png" alt="" /> <a id="_lnkTeam" runat="server" href="?id="></a> <img id="_imgTeam" runat="server" src="Images/ico/imgTeam.png" alt="" /> <img id="imgCompDel" runat="server" src="Images/ico/imgCompDel.png" alt="" /> <img id="_imgComp" runat="server" src="Images/ico/imgComp.png" alt="" /> <a id="_lnkComp" runat="server" href="?id="></a></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbUserDel" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the user?', event);"><img id="imgUserDel" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <asp:LinkButton ID="lbSetSPMng" runat="server" CommandName="SetUserAsSPManager"><img id="imgSetCompMng" runat="server" src="Images/Icons/manager.png" alt="Manager" /></asp:LinkButton> <a id="_lnkUser" runat="server" href="UserManagement.aspx?userid="><img id="_imgUser" runat="server" src="Images/Icons/user.png" alt="User" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
     <span id="lblSPName" runat="server"></span>
     <asp:TextBox ID="txtSPName" runat="server" />
-    <asp:RegularExpressionValidator ID="reSPName" runat="server" ControlToValidate="txtSPName" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="reSPName" runat="server" ControlToValidate="txtSPName" Display="Dynamic" ValidationExpression="[^&lt;&gt;]{1,100}" />
     <asp:CustomValidator ID="cvSPName" runat="server" Display="Dynamic" OnServerValidate="cvSPName_ServerValidate" />
     <asp:RequiredFieldValidator ID="rqfSPName" runat="server" ControlToValidate="txtSPName" Display="Dynamic" />
     <span id="lblSPManagers" runat="server"></span>
@@ -81,4 +81,18 @@
     <span id="lblNoRecord" runat="server"></span>
     <div id="pnlNoRecord" runat="server"></div>
     <asp:Panel ID="pnlWrapper" runat="server" />
+</asp:Content>
+<asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
+<script type="text/javascript">
+    var availReviewers = 0, availScanners = 0, availSPManagers = 0, availCompanyManagers = 0;
+    // A service provider's name selects it: its companies, teams, users and details are shown after a post back.
+    function selectRow(id) { document.getElementById('<%= hdnSelectedSP.ClientID %>').value = id; document.getElementById('<%= btnSPDetails.ClientID %>').click(); return false; }
+    // The details are read-only until the Edit button is clicked once; the next click saves.
+    function enableForm(on) {
+        var b = document.getElementById('<%= btnUpdate.ClientID %>'), t = document.getElementById('<%= txtSPName.ClientID %>');
+        if (!b || !t) return;
+        t.disabled = !on;
+        b.onclick = function () { if (!t.disabled) return true; enableForm(true); return false; };
+    }
+</script>
 </asp:Content>

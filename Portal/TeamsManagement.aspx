@@ -4,13 +4,13 @@
     <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
     <span id="lblScreenTitle" runat="server"></span>
     <cx:CxGrid ID="TeamsGrid" runat="server" AllowPaging="true" AllowSorting="true" OnDeleteCommand="TeamsGrid_DeleteCommand">
-      <MasterTableView AutoGenerateColumns="false" DataKeyNames="UserID">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="TeamID">
         <Columns>
-          <telerik:GridBoundColumn UniqueName="TeamName" DataField="TeamName" HeaderText="TeamName" />
+          <telerik:GridTemplateColumn UniqueName="TeamName" DataField="TeamName" HeaderText="TeamName"><ItemTemplate><a href="#" onclick="return selectRow('<%# Eval("TeamID") %>');"><%# HttpUtility.HtmlEncode(Eval("TeamName")) %></a></ItemTemplate></telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="ServiceProvider" DataField="ServiceProvider" HeaderText="ServiceProvider" />
           <telerik:GridBoundColumn UniqueName="Company" DataField="Company" HeaderText="Company" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="_imgDel" runat="server" src="Images/ico/imgDel.png" alt="" /> <span id="_lnkUser" runat="server"></span> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the team?', event);"><img id="imgDelete" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
@@ -25,7 +25,7 @@
           <telerik:GridBoundColumn UniqueName="Fullname" DataField="Fullname" HeaderText="Fullname" />
           <telerik:GridBoundColumn UniqueName="Role" DataField="Role" HeaderText="Role" />
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="_imgDel" runat="server" src="Images/ico/imgDel.png" alt="" /> <span id="_lnkUser" runat="server"></span> <img id="_imgUser" runat="server" src="Images/ico/imgUser.png" alt="" /></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbRemove" runat="server" CommandName="Delete"><img id="_imgDel" runat="server" src="Images/Icons/delete.png" alt="Remove" /></asp:LinkButton> <a id="_lnkUser" runat="server" href="UserManagement.aspx?userid="><img id="_imgUser" runat="server" src="Images/Icons/user.png" alt="User" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
@@ -33,7 +33,7 @@
     <span id="lblTeamName" runat="server"></span>
     <asp:TextBox ID="txtTeamName" runat="server" />
     <asp:RequiredFieldValidator ID="rqfTeamName" runat="server" ControlToValidate="txtTeamName" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="reTeamName" runat="server" ControlToValidate="txtTeamName" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="reTeamName" runat="server" ControlToValidate="txtTeamName" Display="Dynamic" ValidationExpression="[^&lt;&gt;]{1,100}" />
     <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" />
     <telerik:RadButton ID="btnCancel" runat="server" />
     <telerik:RadMultiPage ID="UserManagmentPage" runat="server"><telerik:RadPageView ID="TeamUsersPageView" runat="server" /><telerik:RadPageView ID="DetailsPageView" runat="server" /></telerik:RadMultiPage>
@@ -41,4 +41,16 @@
     <span id="lblNoRecord" runat="server"></span>
     <div id="pnlNoRecord" runat="server"></div>
     <asp:Panel ID="pnlWrapper" runat="server" />
+</asp:Content>
+<asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
+<script type="text/javascript">
+    // A team's name selects it: its users and details are shown after a post back.
+    function selectRow(id) { document.getElementById('<%= hdnSelTeamID.ClientID %>').value = id; document.getElementById('<%= btnTeamDetail.ClientID %>').click(); return false; }
+    // The name is shown read-only; the Edit button first makes it editable, then saves.
+    function initForm() {
+        var b = document.getElementById('<%= btnUpdate.ClientID %>'), t = document.getElementById('<%= txtTeamName.ClientID %>');
+        if (b && t) b.onclick = function () { if (!t.disabled) return true; t.disabled = false; t.focus(); return false; };
+    }
+    if (window.addEventListener) window.addEventListener('load', initForm);
+</script>
 </asp:Content>

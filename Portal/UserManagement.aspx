@@ -39,14 +39,14 @@
     <span id="lblEmail" runat="server"></span>
     <asp:TextBox ID="txtEmail" runat="server" />
     <asp:RequiredFieldValidator ID="rqfEmail" runat="server" ControlToValidate="txtEmail" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revEmail" runat="server" ControlToValidate="txtEmail" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revEmail" runat="server" ControlToValidate="txtEmail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic" />
     <span id="lblPhone" runat="server"></span>
     <asp:TextBox ID="txtPhone" runat="server" />
     <asp:RequiredFieldValidator ID="rqfPhone" runat="server" ControlToValidate="txtPhone" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revPhone" runat="server" ControlToValidate="txtPhone" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revPhone" runat="server" ControlToValidate="txtPhone" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" />
     <span id="lblCell" runat="server"></span>
     <asp:TextBox ID="txtCell" runat="server" />
-    <asp:RegularExpressionValidator ID="revCellPhone" runat="server" ControlToValidate="txtCell" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revCellPhone" runat="server" ControlToValidate="txtCell" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" />
     <span id="lblRole" runat="server"></span>
     <telerik:RadComboBox ID="ddlRole" runat="server"><Items><telerik:RadComboBoxItem Value="0" Text="0" /></Items></telerik:RadComboBox>
     <asp:RequiredFieldValidator ID="rqfRole" runat="server" ControlToValidate="ddlRole" Display="Dynamic" />

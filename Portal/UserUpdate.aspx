@@ -1,8 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="UserUpdate" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
     <telerik:RadButton ID="btnUpdate" runat="server" OnClick="SendButton_Click" />
-    <telerik:RadButton ID="btnUpdatePassword" runat="server" OnClick="btnUpdatePassword_Click" />
-    <asp:CompareValidator ID="cmvConfPwd" runat="server" ControlToValidate="txtConfPwd" ControlToCompare="txtNewPwd" Display="Dynamic" />
+    <telerik:RadButton ID="btnUpdatePassword" runat="server" ValidationGroup="Password" OnClick="btnUpdatePassword_Click" />
+    <asp:CompareValidator ID="cmvConfPwd" runat="server" ValidationGroup="Password" ControlToValidate="txtConfPwd" ControlToCompare="txtNewPwd" Display="Dynamic" />
     <asp:CustomValidator ID="cvCell" runat="server" ControlToValidate="txtCell" Display="Dynamic" />
     <asp:CustomValidator ID="cvSkype" runat="server" ControlToValidate="txtSkype" Display="Dynamic" />
     <telerik:RadComboBox ID="ddlLanguage" runat="server" />
@@ -20,18 +20,18 @@
     <span id="lblPhone" runat="server"></span>
     <span id="lblSkype" runat="server"></span>
     <span id="lblUserProfile" runat="server"></span>
-    <asp:RegularExpressionValidator ID="revCell" runat="server" ControlToValidate="txtCell" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revConfPwd" runat="server" ControlToValidate="txtConfPwd" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revEmail" runat="server" ControlToValidate="txtEmail" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revNewPwd" runat="server" ControlToValidate="txtNewPwd" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revPhone" runat="server" ControlToValidate="txtPhone" Display="Dynamic" />
-    <asp:RequiredFieldValidator ID="rqfConfPwd" runat="server" ControlToValidate="txtConfPwd" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revCell" runat="server" ControlToValidate="txtCell" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revConfPwd" runat="server" ValidationGroup="Password" ControlToValidate="txtConfPwd" ValidationExpression="[\s\S]{6,}" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revEmail" runat="server" ControlToValidate="txtEmail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revNewPwd" runat="server" ValidationGroup="Password" ControlToValidate="txtNewPwd" ValidationExpression="[\s\S]{6,}" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revPhone" runat="server" ControlToValidate="txtPhone" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" />
+    <asp:RequiredFieldValidator ID="rqfConfPwd" runat="server" ValidationGroup="Password" ControlToValidate="txtConfPwd" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="rqfEmail" runat="server" ControlToValidate="txtEmail" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtFName" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="rqfJob" runat="server" ControlToValidate="txtJobTitle" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="rqfLName" runat="server" ControlToValidate="txtLName" Display="Dynamic" />
-    <asp:RequiredFieldValidator ID="rqfNewPwd" runat="server" ControlToValidate="txtNewPwd" Display="Dynamic" />
-    <asp:RequiredFieldValidator ID="rqfOldPwd" runat="server" ControlToValidate="txtOldPwd" Display="Dynamic" />
+    <asp:RequiredFieldValidator ID="rqfNewPwd" runat="server" ValidationGroup="Password" ControlToValidate="txtNewPwd" Display="Dynamic" />
+    <asp:RequiredFieldValidator ID="rqfOldPwd" runat="server" ValidationGroup="Password" ControlToValidate="txtOldPwd" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="rqfPhone" runat="server" ControlToValidate="txtPhone" Display="Dynamic" />
     <asp:TextBox ID="txtCell" runat="server" />
     <asp:TextBox ID="txtConfPwd" runat="server" TextMode="Password" />

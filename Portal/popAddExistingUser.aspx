@@ -17,7 +17,7 @@
     <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ID">
         <Columns>
-          <telerik:GridBoundColumn UniqueName="Email" DataField="Email" HeaderText="Email" />
+          <telerik:GridTemplateColumn UniqueName="Email" DataField="Email" HeaderText="Email"><ItemTemplate><label><input type="radio" name="pickUser" onclick="document.getElementById('<%# hdnSelectedUser.ClientID %>').value='<%# Eval("ID") %>';" /> <%# HttpUtility.HtmlEncode(Eval("Email")) %></label></ItemTemplate></telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="FullName" DataField="FullName" HeaderText="FullName" />
           <telerik:GridBoundColumn UniqueName="CompanyName" DataField="CompanyName" HeaderText="CompanyName" />
           <telerik:GridBoundColumn UniqueName="Group" DataField="Group" HeaderText="Group" />

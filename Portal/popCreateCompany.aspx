@@ -24,12 +24,12 @@
     <span id="lblScanners" runat="server"></span>
     <span id="lblTitle" runat="server"></span>
     <asp:Label ID="ltOrgTree" runat="server" />
-    <asp:RegularExpressionValidator ID="reCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="reCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" ValidationExpression="[^&lt;&gt;]{1,100}" />
     <asp:TextBox ID="txtCompanyName" runat="server" />
-    <telerik:RadNumericTextBox ID="txtManagersNum" runat="server" />
-    <telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" />
-    <telerik:RadNumericTextBox ID="txtScannersNum" runat="server" />
-    <asp:CustomValidator ID="cvCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" OnServerValidate="cvCompanyName_ServerValidate" />
+    <telerik:RadNumericTextBox ID="txtManagersNum" runat="server" Value="0" MinValue="0" />
+    <telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" Value="0" MinValue="0" />
+    <telerik:RadNumericTextBox ID="txtScannersNum" runat="server" Value="0" MinValue="0" />
+    <asp:CustomValidator ID="cvCompanyName" runat="server" ControlToValidate="txtCompanyName" ValidateEmptyText="true" Display="Dynamic" OnServerValidate="cvCompanyName_ServerValidate" />
 </form>
 </body>
 </html>

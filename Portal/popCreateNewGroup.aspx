@@ -14,7 +14,7 @@
     <span id="lblName" runat="server"></span>
     <asp:TextBox ID="txtName" runat="server" />
     <asp:RequiredFieldValidator ID="rqfName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revName" runat="server" ControlToValidate="txtName" Display="Dynamic" ValidationExpression="[^&lt;&gt;]{1,100}" />
     <asp:CheckBox ID="chkAllowActions" runat="server" />
     <telerik:RadButton ID="btnCreate" runat="server" />
     <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />

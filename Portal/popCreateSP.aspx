@@ -20,22 +20,22 @@
     <asp:CustomValidator ID="cvSelectSP" runat="server" Display="Dynamic" OnServerValidate="cvSelectSP_ServerValidate" />
     <span id="lblSPName" runat="server"></span>
     <asp:TextBox ID="txtSPName" runat="server" />
-    <asp:RegularExpressionValidator ID="reSPName" runat="server" ControlToValidate="txtSPName" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="reSPName" runat="server" ControlToValidate="txtSPName" Display="Dynamic" ValidationExpression="[^&lt;&gt;]{1,100}" />
     <asp:CustomValidator ID="cvSPName" runat="server" Display="Dynamic" OnServerValidate="cvSPName_ServerValidate" />
     <span id="lblSPManagers" runat="server"></span>
-    <telerik:RadNumericTextBox ID="txtSPManagersNum" runat="server" />
+    <telerik:RadNumericTextBox ID="txtSPManagersNum" runat="server" Value="0" MinValue="0" />
     <span id="availSPManagers" runat="server"></span>
     <span id="lblAvail" runat="server"></span>
     <span id="lblCompanyManagers" runat="server"></span>
-    <telerik:RadNumericTextBox ID="txtCompanyManagers" runat="server" />
+    <telerik:RadNumericTextBox ID="txtCompanyManagers" runat="server" Value="0" MinValue="0" />
     <span id="availCompanyManagers" runat="server"></span>
     <span id="lblAvail3" runat="server"></span>
     <span id="lblReviewers" runat="server"></span>
-    <telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" />
+    <telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" Value="0" MinValue="0" />
     <span id="availReviewers" runat="server"></span>
     <span id="lblAvail2" runat="server"></span>
     <span id="lblScanners" runat="server"></span>
-    <telerik:RadNumericTextBox ID="txtScannersNum" runat="server" />
+    <telerik:RadNumericTextBox ID="txtScannersNum" runat="server" Value="0" MinValue="0" />
     <span id="availScanners" runat="server"></span>
     <span id="lblAvail1" runat="server"></span>
     <telerik:RadButton ID="btnCreateSP" runat="server" OnClick="btnCreateSP_Click" />

@@ -22,7 +22,7 @@
     <telerik:RadComboBox ID="ddlLanguage" runat="server" />
     <telerik:RadComboBox ID="ddlRole" runat="server" />
     <telerik:RadDatePicker ID="expirationDate" runat="server" />
-    <telerik:RadTreeView ID="groupsTree" runat="server" OnNodeExpand="groupsTree_NodeExpand" OnNodeCheck="PageTreeView_NodeCheck" />
+    <telerik:RadTreeView ID="groupsTree" runat="server" CheckBoxes="true" OnNodeExpand="groupsTree_NodeExpand" OnNodeCheck="PageTreeView_NodeCheck" />
     <asp:HiddenField ID="hdnUpn" runat="server" />
     <iframe id="ifrmExistingUsers" runat="server"></iframe>
     <img id="imgDomUser" runat="server" src="Images/ico/imgDomUser.png" alt="" />
@@ -51,10 +51,10 @@
     <asp:Panel ID="pnlNoLicense" runat="server" />
     <asp:RadioButtonList ID="rblUserType" runat="server"><asp:ListItem Value="0" Text="0" /><asp:ListItem Value="1" Text="1" /></asp:RadioButtonList>
     <asp:RadioButtonList ID="rbSelectType" runat="server"><asp:ListItem Value="0" Text="0" /><asp:ListItem Value="1" Text="1" /></asp:RadioButtonList>
-    <asp:RegularExpressionValidator ID="revCellPhone" runat="server" ControlToValidate="txtCell" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revEmail" runat="server" ControlToValidate="txtEmail" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revPassword" runat="server" ControlToValidate="txtPassword" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revPhone" runat="server" ControlToValidate="txtPhone" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revCellPhone" runat="server" ControlToValidate="txtCell" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revEmail" runat="server" ControlToValidate="txtEmail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revPassword" runat="server" ControlToValidate="txtPassword" ValidationExpression="[\s\S]{6,}" Display="Dynamic" />
+    <asp:RegularExpressionValidator ID="revPhone" runat="server" ControlToValidate="txtPhone" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="rqfDomainUser" runat="server" ControlToValidate="txtDomainUser" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="rqfEmail" runat="server" ControlToValidate="txtEmail" Display="Dynamic" />
     <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtFirstName" Display="Dynamic" />

@@ -15,7 +15,7 @@
     <span id="lblDomains" runat="server"></span>
     <telerik:RadComboBox ID="ddlDomains" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlDomains_SelectedIndexChanged" />
     <span id="lblUserName" runat="server"></span>
-    <telerik:RadComboBox ID="ddlFindBy" runat="server"><Items><telerik:RadComboBoxItem Value="UserName" Text="UserName" /><telerik:RadComboBoxItem Value="FullName" Text="FullName" /></Items></telerik:RadComboBox>
+    <telerik:RadComboBox ID="ddlFindBy" runat="server" />
     <asp:TextBox ID="txtUserName" runat="server" />
     <telerik:RadButton ID="btnFind" runat="server" OnClick="btnFind_Click" />
     <telerik:RadGrid ID="DomainUsersGrid" runat="server" AllowPaging="true" AllowSorting="true">

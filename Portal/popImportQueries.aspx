@@ -11,7 +11,7 @@
     <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
     <asp:Wizard ID="importWizard" runat="server" DisplaySideBar="false">
       <WizardSteps>
-        <asp:WizardStep ID="stepUpload" runat="server" Title="1"><telerik:RadAsyncUpload ID="rdUpload" runat="server" /><asp:CustomValidator ID="cvUploadFileType" runat="server" Display="Dynamic" /></asp:WizardStep>
+        <asp:WizardStep ID="stepUpload" runat="server" Title="1" StepType="Step"><telerik:RadAsyncUpload ID="rdUpload" runat="server" /><asp:CustomValidator ID="cvUploadFileType" runat="server" Display="Dynamic" /></asp:WizardStep>
         <asp:WizardStep ID="stepPreview" runat="server" Title="2"><asp:Literal ID="ltStep2Msg" runat="server" /></asp:WizardStep>
         <asp:WizardStep ID="stepDone" runat="server" Title="3" StepType="Finish"><asp:Literal ID="ltStep3Msg" runat="server" /></asp:WizardStep>
       </WizardSteps>

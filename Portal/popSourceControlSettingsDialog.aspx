@@ -12,7 +12,7 @@
     <telerik:RadScriptBlock ID="radScrBlck1" runat="server" />
     <telerik:RadFormDecorator ID="PageFormDecorator" runat="server" />
     <asp:Label ID="RepositoriesLabel" runat="server" />
-    <telerik:RadComboBox ID="RepositoriesDropDownList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RepositoriesDropDownList_SelectedIndexChanged1" />
+    <telerik:RadComboBox ID="RepositoriesDropDownList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RepositoriesDropDownList_SelectedIndexChanged1"><Items><telerik:RadComboBoxItem Value="1" Text="TFS" /><telerik:RadComboBoxItem Value="2" Text="SVN" /><telerik:RadComboBoxItem Value="3" Text="GIT" /><telerik:RadComboBoxItem Value="4" Text="CVS" /></Items></telerik:RadComboBox>
     <asp:Label ID="ConnectionDetailsLabel" runat="server" />
     <asp:Label ID="ServerLabel" runat="server" />
     <asp:TextBox ID="ServerTextBox" runat="server" />

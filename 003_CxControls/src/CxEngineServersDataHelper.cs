@@ -13,6 +13,7 @@ using PriroRia;
         public DataTable GetAllEngineServers()
         {
             CxWSResponseEngineServers WSResp = m_DataGate.GetEngineServers(this.ApplicationSessionID);
+            m_DataTable.Rows.Clear();
             if (WSResp.IsSuccesfull && WSResp.list != null && WSResp.list.Length > 0)
             {
                 DataRow newClsAction;
@@ -44,8 +45,7 @@ using PriroRia;
             DataColumn serverIdColumn = new DataColumn(ActionTableSchema.IdColumn, typeof(long));
             m_DataTable.Columns.Add(serverIdColumn);
             // Id is the key, so adding a row whose Id is already present throws
-            // ConstraintException. Since rows are never cleared, a second fill on the same
-            // instance throws.
+            // ConstraintException.
             m_DataTable.PrimaryKey = new DataColumn[] { serverIdColumn };
         }
 

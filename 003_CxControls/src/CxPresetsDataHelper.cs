@@ -46,6 +46,7 @@ public class CxPresetsDataHelper : CxBaseDataHelper
         // Reads through the cache manager, not m_DataGate, so results can be stale until the cache
         // is cleared.
         CxWSResponsePresetList data = CxPortalCacheManager.Default.GetPresetList();
+        m_DataTable.Rows.Clear();
 
         if ((data.IsSuccesfull) && (data.PresetList != null) && (data.PresetList.Length > 0))
         {

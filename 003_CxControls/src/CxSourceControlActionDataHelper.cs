@@ -27,6 +27,7 @@ public class CxSourceControlActionDataHelper : CxBaseDataHelper
     public DataTable GetAllActions()
     {
         CxWSResponsePredefinedCommands response = m_DataGate.GetPredefinedCommands(this.ApplicationSessionID);
+        m_DataTable.Rows.Clear();
         // A failed call or an empty list adds no rows and returns the table with its columns only.
         if(response.IsSuccesfull && response.commands != null &&
             response.commands.Length > 0)

@@ -22,11 +22,12 @@ public class CxTeamsScreenDataHelper : CxBaseDataHelper
     #region Public methods
 
     /// <summary>
-    /// An unsuccessful reply or an empty list leaves the table with columns and no rows.
+    /// An unsuccessful reply or an empty list leaves the table with columns and no rows; each call gives the current rows only.
     /// </summary>
     public DataTable GetAllTeams()
     {
         CxWSResponseTeamData teams = m_DataGate.GetAllTeams(ApplicationSessionID);
+        m_DataTable.Rows.Clear();
 
         if ((teams.IsSuccesfull) && (teams.TeamDataList != null))
         {
@@ -49,6 +50,7 @@ public class CxTeamsScreenDataHelper : CxBaseDataHelper
     /// </summary>
     public DataTable GetTeamUsers(string i_TeamID)
     {
+        m_TeamUsers.Rows.Clear();
         if (!string.IsNullOrEmpty(i_TeamID))
         {
             CxWSResponseUserData users = m_DataGate.GetAllUsersInGroup(ApplicationSessionID, i_TeamID, false);

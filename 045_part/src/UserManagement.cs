@@ -709,9 +709,6 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
         if (currentUserData != null)
         {
             PriroRia.Group[] selectedGroups = getSelectedGroups();
-            // This call must come after GetUserData and before the save, since it writes the form
-            // values into currentUserData.
-            bool userDataWasChanged = userDataIsUpdated(currentUserData);
             // The licence check runs only when the role in the form differs from the stored one;
             // on failure a client message is shown and nothing is saved.
             if (!currentUserData.RoleData.ID.Equals(ddlRole.SelectedValue, StringComparison.OrdinalIgnoreCase)
@@ -721,6 +718,9 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
                 ScriptManager.RegisterClientScriptBlock(this, GetType(), k_ConfirmWindowScriptKey, js, true);
                 return;
             }
+            // This call must come after GetUserData and before the save, since it writes the form
+            // values into currentUserData.
+            bool userDataWasChanged = userDataIsUpdated(currentUserData);
 
             if (userDataWasChanged)
             {

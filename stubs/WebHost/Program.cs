@@ -74,7 +74,9 @@ namespace WebHost
                 HttpListenerContext context;
                 try { context = listener.GetContext(); }
                 catch (HttpListenerException) { return; }
-                ThreadPool.QueueUserWorkItem(delegate { Serve(context); });
+                // A thread per request: ASP.NET ends requests by aborting their thread (Response.End), and under Mono an abort
+                // on a pooled thread can reach the next request it serves.
+                new Thread(delegate () { Serve(context); }) { IsBackground = true }.Start();
             }
         }
 

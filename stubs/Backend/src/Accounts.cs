@@ -303,7 +303,8 @@ namespace Backend
             return Run(sessionID, s => Ok(new CxWSResponseHierarchyGroupNodes { HierarchyGroupNodes = new[] { new Org().Node(s.TeamId) } }));
         }
 
-        CxWSResponseTeamData Groups(string sessionID, string parent, GroupType type)
+        /// <summary>The groups of the type below the parent (null = the user's group); all groups when no type is given.</summary>
+        CxWSResponseTeamData Groups(string sessionID, string parent, GroupType? type)
         {
             return Run(sessionID, s =>
             {
@@ -311,11 +312,13 @@ namespace Backend
                 Guid root = parent == null ? s.TeamId : Org.Id(parent);
                 if (!org.Within(root, s.TeamId))
                     return NoPermission<CxWSResponseTeamData>();
-                return Ok(new CxWSResponseTeamData { TeamDataList = org.Below(root, type).Select(org.TeamData).ToArray() });
+                var groups = type == null ? org.Teams.Keys.Where(t => t != root && org.Within(t, root)).OrderBy(t => org.Teams[t].Name) : org.Below(root, type.Value);
+                return Ok(new CxWSResponseTeamData { TeamDataList = groups.Select(org.TeamData).ToArray() });
             });
         }
 
-        [WebMethod] public CxWSResponseTeamData GetAllTeams(string sessionID) { return Groups(sessionID, null, GroupType.Team); }
+        // Every group: service providers and companies are teams of the hierarchy too, and their screens look theirs up here.
+        [WebMethod] public CxWSResponseTeamData GetAllTeams(string sessionID) { return Groups(sessionID, null, null); }
         [WebMethod] public CxWSResponseTeamData GetAllCompanies(string sessionID) { return Groups(sessionID, null, GroupType.Company); }
         [WebMethod] public CxWSResponseTeamData GetAllSPs(string sessionID) { return Groups(sessionID, null, GroupType.SP); }
         [WebMethod] public CxWSResponseTeamData GetCompanyTeams(string sessionID, string companyID) { return Groups(sessionID, companyID, GroupType.Team); }

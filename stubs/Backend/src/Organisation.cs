@@ -113,7 +113,7 @@ namespace Backend
         {
             DT.UserEntity u = rows[0];
             string role = CxWebService.RoleOf(u);
-            return new UserData
+            return new WebClientUser
             {
                 ID = (int)u.Id, UserName = u.Name, FirstName = u.FirstName, LastName = u.LastName, Email = u.EMail, Phone = u.Phone,
                 CellPhone = u.CellPhone, JobTitle = u.JobTitle, UPN = u.UPN, country = u.Country, IsActive = u.IsActive,
@@ -155,7 +155,8 @@ namespace Backend
                 server.CurrentCompanies = Below(group, GroupType.Company).Count();
                 server.CurrentSPs = Below(group, GroupType.SP).Count();
                 server.SupportedLanguages = new CxWSLicenseLanguage[0];
-                server.ExpirationDate = server.HID = server.MaxConcurrentScans = server.MaxLOC = "";
+                server.ExpirationDate = server.HID = server.MaxLOC = "";
+                server.MaxConcurrentScans = "0"; // a number: ServerManagement takes it as the scans limit
             }
             return CxWebService.Ok(r);
         }

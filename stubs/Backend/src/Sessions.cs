@@ -107,6 +107,11 @@ namespace Backend
                 return "The user was not saved";
             DAL_AppUserActions.AddUserToTeam(user, Guid.Empty);
             DAL_SystemSettings.CreateInitialValues();
+            // The portal's user interface language (English) as the server's default; DAL_LanguageSupport reads it.
+            IDataBase db = DBFactory.GetDB();
+            using (var con = db.GetDBConnection())
+                db.ExecuteCommand(con, "INSERT INTO [Languages] ([Id], [IsDefault]) VALUES (@Id, @IsDefault)",
+                    db.GetDbParameter("@Id", System.Data.DbType.Int16, (short)1033), db.GetDbParameter("@IsDefault", System.Data.DbType.Boolean, true));
             return null;
         }
     }

@@ -126,10 +126,14 @@ namespace Backend
             return Run(sessionID, s =>
             {
                 string error = IsServerManager(s) ? CheckEngine(engine) : ErrorMessages.ErrorNoPermissions;
-                if (error != null)
-                    return Fail<CxWSResponseEngineServerId>(error);
-                long id = DAL_EngineServerList.CreateEngineServer(Engine(engine));
-                return id > 0 ? Ok(new CxWSResponseEngineServerId { id = id }) : Fail<CxWSResponseEngineServerId>(ErrorMessages.ErrorProcessingRequest);
+                long id = error == null ? DAL_EngineServerList.CreateEngineServer(Engine(engine)) : -1;
+                if (error == null && id <= 0)
+                    error = ErrorMessages.ErrorProcessingRequest;
+                if (error == null)
+                    return Ok(new CxWSResponseEngineServerId { id = id });
+                var failed = Fail<CxWSResponseEngineServerId>(error);
+                failed.id = -1; // no id: the portal takes -1 as a failed create
+                return failed;
             });
         }
 
@@ -213,12 +217,14 @@ namespace Backend
             });
         }
 
-        /// <summary>The sub-folders of a folder or share this server can read.</summary>
+        /// <summary>The sub-folders of a folder or share this server can read (\\share\folder, on a Unix server /share/folder); the empty path is this server's root.</summary>
         [WebMethod]
         public CxWSResponseFileSystemLayer GetSharedFileSystemLayer(string SessionID, string Path, Credentials UserCredentials)
         {
-            return Run(SessionID, s => string.IsNullOrEmpty(Path) || !Directory.Exists(Path) ? Fail<CxWSResponseFileSystemLayer>(ErrorMessages.SourceCodeIsUnaccessible)
-                : Ok(new CxWSResponseFileSystemLayer { FolderList = Directory.GetDirectories(Path).Select(System.IO.Path.GetFileName).OrderBy(n => n).ToArray() }));
+            string dir = string.IsNullOrEmpty(Path) ? System.IO.Path.GetPathRoot(Environment.CurrentDirectory)
+                : System.IO.Path.DirectorySeparatorChar == '/' ? "/" + Path.Replace('\\', '/').TrimStart('/') : Path;
+            return Run(SessionID, s => !Directory.Exists(dir) ? Fail<CxWSResponseFileSystemLayer>(ErrorMessages.SourceCodeIsUnaccessible)
+                : Ok(new CxWSResponseFileSystemLayer { FolderList = Directory.GetDirectories(dir).Select(System.IO.Path.GetFileName).OrderBy(n => n).ToArray() }));
         }
 
         /// <summary>This server has no source-control clients: no repository can be listed.</summary>
@@ -345,14 +351,15 @@ namespace Backend
             var groups = new List<CxWSQueryGroup>();
             IDataBase db = DBFactory.GetDB();
             using (IDbConnection con = db.GetDBConnection())
-            using (var reader = db.ExecuteCommandReturnReader(con, "SELECT [PackageId], [Name], [Language], [LanguageName], [PackageTypeName], [Description], [isReadOnly], [isEncrypted] FROM [QueryGroup] WHERE [is_deprecated] = @No ORDER BY [LanguageName], [Name]",
+            using (var reader = db.ExecuteCommandReturnReader(con, "SELECT [PackageId], [Name], [Language], [LanguageName], [PackageTypeName], [Description], [isReadOnly], [isEncrypted], [PackageType] FROM [QueryGroup] WHERE [is_deprecated] = @No ORDER BY [LanguageName], [Name]",
                 db.GetDbParameter("@No", DbType.Boolean, false)))
                 while (reader.Read())
                     groups.Add(new CxWSQueryGroup
                     {
                         PackageId = Convert.ToInt64(reader[0]), Name = reader[1] as string, Language = reader[2] is DBNull ? 0 : Convert.ToInt32(reader[2]),
                         LanguageName = reader[3] as string, PackageTypeName = reader[4] as string, Description = reader[5] as string,
-                        IsReadOnly = Convert.ToBoolean(reader[6]), IsEncrypted = Convert.ToBoolean(reader[7])
+                        IsReadOnly = Convert.ToBoolean(reader[6]), IsEncrypted = Convert.ToBoolean(reader[7]),
+                        PackageType = reader[8] is DBNull ? CxWSPackageTypeEnum.CxQueriesValue : (CxWSPackageTypeEnum)Convert.ToInt32(reader[8])
                     });
             foreach (CxWSQueryGroup g in groups)
             {
@@ -369,7 +376,7 @@ namespace Backend
         [WebMethod]
         public CxQueryCollectionResponse GetQueryCollection(string sessionId)
         {
-            return Run(sessionId, s => Ok(new CxQueryCollectionResponse { QueryGroups = QueryGroups(false).ToArray() }));
+            return Run(sessionId, s => Ok(new CxQueryCollectionResponse { QueryGroups = QueryGroups(true).ToArray() })); // with sources: the explorer and presets show them
         }
 
         [WebMethod]

@@ -518,6 +518,10 @@ namespace Telerik.Web.UI
 
         bool IPostBackDataHandler.LoadPostData(string key, NameValueCollection post)
         {
+            // A node clicked on the client is selected before Load, as Telerik's posted client state has it.
+            string arg = post["__EVENTTARGET"] == UniqueID ? post["__EVENTARGUMENT"] ?? "" : "";
+            RadTreeNode clicked = arg.StartsWith("click:") ? ByPath(arg.Substring(6)) : null;
+            if (clicked != null) { if (!MultipleSelect) ClearSelectedNodes(); clicked.Selected = true; }
             if (!CheckBoxes || post[key] == null) return false;
             var paths = new HashSet<string>(post[key].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
             foreach (var n in GetAllNodes()) n.Checked = paths.Contains(n.Path);
