@@ -25,21 +25,29 @@ namespace SqlServer
             sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", I);
             sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*CHAR\s*\(\s*8\s*\)\s*,\s*([\w.\[\]]+)\s*,\s*114\s*\)", "strftime('%H:%M:%S',$1)", I);
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", I);
-            sql = Regex.Replace(sql, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", I);
+            Match inserted = Regex.Match(sql, @"\bINSERT\s+INTO\s+\[?(\w+)\]?", I);
+            sql = Regex.Replace(sql, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", inserted.Success
+                ? "IFNULL((SELECT [seq] FROM [__identity] WHERE [tbl] = '" + inserted.Groups[1].Value + "'), last_insert_rowid())"
+                : "last_insert_rowid()", I);
             sql = Regex.Replace(sql, @"(?<=[^;\s])(\s+)(?=INSERT\s+INTO\b)", ";$1", I);
             sql = Top.Replace(sql, "$1$3 LIMIT $2");
             return CreateTable.Replace(sql, TranslateCreateTable);
         }
 
-        // IDENTITY becomes an insert trigger that numbers the row from its rowid, so the column keeps
-        // its declared type (INT or BIGINT); text columns compare case-insensitively, as SQL Server's
-        // default collation does.
+        // IDENTITY becomes an insert trigger that numbers the row from the table's counter in [__identity],
+        // so the column keeps its declared type (INT or BIGINT) and, as on SQL Server, a number is never
+        // given twice, even after the last row is deleted; text columns compare case-insensitively, as
+        // SQL Server's default collation does.
         private static string TranslateCreateTable(Match table)
         {
             string trigger = "";
             string ddl = Identity.Replace(table.Value, m =>
             {
-                trigger = string.Format("; CREATE TRIGGER [{0}_identity] AFTER INSERT ON [{0}] WHEN NEW.[{1}] IS NULL BEGIN UPDATE [{0}] SET [{1}] = NEW.rowid WHERE rowid = NEW.rowid; END",
+                trigger = string.Format("; CREATE TABLE IF NOT EXISTS [__identity] ([tbl] TEXT PRIMARY KEY, [seq] INTEGER NOT NULL)" +
+                                        "; CREATE TRIGGER [{0}_identity] AFTER INSERT ON [{0}] WHEN NEW.[{1}] IS NULL BEGIN " +
+                                        "INSERT OR REPLACE INTO [__identity] ([tbl], [seq]) VALUES ('{0}', MAX(IFNULL((SELECT [seq] FROM [__identity] WHERE [tbl] = '{0}'), 0), " +
+                                        "IFNULL((SELECT MAX([{1}]) FROM [{0}]), 0)) + 1); " +
+                                        "UPDATE [{0}] SET [{1}] = (SELECT [seq] FROM [__identity] WHERE [tbl] = '{0}') WHERE rowid = NEW.rowid; END",
                                         table.Groups[1].Value, m.Groups[1].Value);
                 return "[" + m.Groups[1].Value + "]" + m.Groups[2].Value;
             });

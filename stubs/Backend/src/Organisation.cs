@@ -120,7 +120,8 @@ namespace Backend
                 UserPreferedLanguageLCID = u.Language,
                 willExpireAfterDays = ((int)Math.Ceiling((u.ExpirationDate - DateTime.Now).TotalDays)).ToString(),
                 RoleData = new Role { ID = role, Name = CxWebService.RoleName(role) },
-                GroupList = rows.Select(r => GroupOrServer(r.ParentTeamId)).Where(g => g != null).ToArray()
+                GroupList = rows.Select(r => GroupOrServer(r.ParentTeamId)).Where(g => g != null).ToArray(),
+                CompanyName = rows.Select(r => Ancestor(r.ParentTeamId, GroupType.Company)).Where(c => c != null).Select(c => Teams[c.Value].Name).FirstOrDefault()
             };
         }
 
