@@ -110,6 +110,14 @@ CREATE TABLE [SaasPackages] ([Id] BIGINT PRIMARY KEY, [Name] NVARCHAR(256), [Use
 CREATE TABLE [SaasTeamPackages] ([PackageId] BIGINT, [TeamId] NVARCHAR(64), [Languages] BIGINT, [Is_Deprecated] BIT NOT NULL DEFAULT 0);
 CREATE TABLE [SaasPackagesPresetes] ([PackageId] BIGINT, [PresetId] BIGINT);
 
+-- Install data the portal reads: the result states (1 = not exploitable, as the result readers count it)
+-- and the system pivot layouts (the pivot page opens on the first).
+INSERT INTO [ResultState] ([Id], [Name], [LanguageId]) VALUES (0, 'To Verify', 1033);
+INSERT INTO [ResultState] ([Id], [Name], [LanguageId]) VALUES (1, 'Not Exploitable', 1033);
+INSERT INTO [ResultState] ([Id], [Name], [LanguageId]) VALUES (2, 'Confirmed', 1033);
+INSERT INTO [PivotLayouts] ([Name], [SerializedData], [Owner], [ChartType], [Is_System], [ViewID]) VALUES ('Weekly', '', 0, 'Bar', 1, 3);
+INSERT INTO [PivotLayouts] ([Name], [SerializedData], [Owner], [ChartType], [Is_System], [ViewID]) VALUES ('Last scans', 'QueryName|System.String	RowArea	0	True', 0, 'Pie', 1, 2);
+
 -- Audit trail (audit database)
 CREATE TABLE [Audit_Logins] ([OwnerId] BIGINT, [OwnerName] NVARCHAR(256), [TimeStamp] DATETIME, [Event] NVARCHAR(64), [Client] NVARCHAR(256),
   [IsSuccessfull] BIT, [ErrorMessage] NVARCHAR(MAX));

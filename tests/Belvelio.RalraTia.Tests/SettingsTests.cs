@@ -84,8 +84,8 @@ namespace Belvelio.RalraTia.Tests
         public void PivotLayoutIsListedForItsOwner()
         {
             Assert.True(DAL_PivotLayoutActions.Save(new PivotLayout { Name = "mine", SerializedData = "<x/>", Owner = 4, ChartType = "Bar", ViewID = 1, Owner_Team = Guid.NewGuid() }));
-            Assert.Equal("mine", DAL_PivotLayoutActions.GetUserLayouts(4).Single().Name);
-            Assert.Empty(DAL_PivotLayoutActions.GetUserLayouts(5));
+            Assert.Equal("mine", DAL_PivotLayoutActions.GetUserLayouts(4).Single(l => !l.Is_System).Name);
+            Assert.All(DAL_PivotLayoutActions.GetUserLayouts(5), l => Assert.True(l.Is_System));
         }
 
         [Fact]

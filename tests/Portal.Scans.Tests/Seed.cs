@@ -21,7 +21,7 @@ static class Seed
     /// <summary>
     /// A finished scan of project 9 "Shop" (team "Scanners") with one SQL_Injection result (query 100, CWE 89) from src/a.cs
     /// line 3 to line 5, its source in a folder of its own. Results of equal similarity are one finding: its state holds in every
-    /// scan of the project. The first call also writes the install data the pages read.
+    /// scan of the project. The first call also writes the query library, the CWE text and the project the pages read.
     /// </summary>
     public static long Scan(PortalSite site, long similarity = 42)
     {
@@ -32,12 +32,6 @@ static class Seed
                 "VALUES (1, 'CSharp_High_Risk', 1, 'CSharp', 0, 'Cx', 'a.xml', '', 3)");
             Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [Comments], [Severity], [PackageId]) VALUES (100, 'SQL_Injection', 'result = All;', 89, '', 3, 1)");
             Sql("INSERT INTO Cwe ([CweId], [Description]) VALUES (89, '<h1>Improper Neutralization of Special Elements used in an SQL Command</h1>')");
-            string[] states = { "To Verify", "Not Exploitable", "Confirmed" };
-            for (int i = 0; i < states.Length; i++)
-                Sql("INSERT INTO ResultState ([Id], [Name], [LanguageId]) VALUES (@p0, @p1, 1033)", i, states[i]);
-            // The system pivot layouts: the page opens on the weekly view's; "Last scans" puts the query names in rows.
-            Sql("INSERT INTO PivotLayouts ([Name], [SerializedData], [Owner], [ChartType], [Is_System], [ViewID]) VALUES ('Weekly', '', 0, 'Bar', 1, 3)");
-            Sql("INSERT INTO PivotLayouts ([Name], [SerializedData], [Owner], [ChartType], [Is_System], [ViewID]) VALUES ('Last scans', @p0, 0, 'Pie', 1, 2)", "QueryName|System.String\tRowArea\t0\tTrue");
             s_Team = DAL_TeamActions.CreateNewTeam("", "Scanners");
             Sql("INSERT INTO Projects ([Id], [Name], [Owner], [Owning_Team]) VALUES (9, 'Shop', 'admin', @p0)", s_Team);
             s_Folder = site.Folder;
