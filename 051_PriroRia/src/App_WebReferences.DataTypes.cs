@@ -506,6 +506,9 @@ namespace PriroRia {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class WebClientApprovedUser {
+        public int ID;
+        public Role RoleData;
+        public System.DateTime ExpirationDate;
     }
     
     [System.SerializableAttribute()]

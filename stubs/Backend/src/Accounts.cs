@@ -277,7 +277,7 @@ namespace Backend
                     .Select(p => new WebClientPendingUser
                     {
                         ID = (int)p.ID, UserName = p.UserName, FirstName = p.FirstName, LastName = p.LastName, Phone = p.Phone, CellPhone = p.Cellphone,
-                        JobTitle = p.JobTitle, Skype = p.Skype, Country = p.Country, CompanyID = p.CompanyID, CompanyName = p.CompanyName,
+                        JobTitle = p.JobTitle, Skype = p.Skype, Country = p.Country, CompanyID = p.CompanyID, CompanyName = p.CompanyName, CreatedDate = Date(p.CreationDate),
                         Groups = new[] { org.Group(Org.Id(p.CompanyID)) }
                     }).ToArray() });
             });
