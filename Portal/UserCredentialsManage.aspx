@@ -12,7 +12,7 @@
     <asp:Panel ID="pnlDetails" runat="server" />
     <div id="pnlNoRecord" runat="server"></div>
     <cx:CxGrid ID="ProjectsGrid" runat="server" AllowPaging="true" AllowSorting="true">
-      <MasterTableView AutoGenerateColumns="false">
+      <MasterTableView AutoGenerateColumns="false" DataKeyNames="ProjectID">
         <Columns>
           <telerik:GridBoundColumn UniqueName="ProjectName" DataField="ProjectName" HeaderText="ProjectName" />
           <telerik:GridBoundColumn UniqueName="Owner" DataField="Owner" HeaderText="Owner" />

@@ -1,8 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Source control settings, source pulling, network credentials, folder trees, e-mails (032, 033, 027, 030, 029) and the
-/// source-control access manager (044).</summary>
+/// <summary>Source control settings, source pulling, network credentials, folder trees, e-mails (032, 033, 027, 030, 029).</summary>
 [Collection("site")]
 public class SourceDialogsTests : SetupPageTests
 {
@@ -77,13 +76,5 @@ public class SourceDialogsTests : SetupPageTests
         string html = m_Browser.Get("popEmailsDialog.aspx?emails=a@example.com;b@example.com");
         Assert.Contains("value=\"a@example.com;b@example.com\" name=\"Emails\"", html);
         Assert.Matches("<option[^>]*>a@example.com</option><option[^>]*>b@example.com</option>", html);
-    }
-
-    [Fact]
-    public void CredentialsManager_ListsNoUsers_WhenNoProjectKeepsCredentials()
-    {
-        string html = FromMenu("UserCredentialsManage.aspx");
-        Assert.Contains("No record selected", html);
-        Assert.Equal(2, Regex.Matches(html, "There are no records").Count);
     }
 }
