@@ -131,8 +131,8 @@ namespace Belvelio.JavaParserToDom
 		}
 
 		/// <summary>
-		/// Lexes and parses filename into its tree (JavaProject.Parse.cs, built with the generated
-		/// JavaLexer/JavaRecognizer); without them no tree is made.
+		/// Lexes and parses filename into its tree: the generated JavaLexer/JavaRecognizer this needs are not in
+		/// the tree (no grammar), so no part implements it and no tree is made.
 		/// </summary>
 		partial void ParseFile(string filename, ref CommonAST tree);
 	}

@@ -135,8 +135,8 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 
 		/// <summary>
-		/// Lexes and parses filename into its tree (ObjectiveCProject.Parse.cs, built with the
-		/// generated ObjectiveCLexer/ObjectiveCParser); without them no tree is made.
+		/// Lexes and parses filename into its tree: the generated ObjectiveCLexer/ObjectiveCParser this needs are
+		/// not in the tree (no grammar), so no part implements it and no tree is made.
 		/// </summary>
 		partial void ParseFile(string filename, ref CommonAST tree);
 	}
