@@ -73,7 +73,6 @@ public class ScanTests
         Assert.True(page.Gate.CreateScanXMLReport(page.Sid, scan).IsSuccesfull);
         Assert.True(page.Gate.GetScanXMLReportStatus(page.Sid, scan).scanReportReady);
         Assert.Contains("SQL_Injection", Encoding.UTF8.GetString(page.Gate.GetScanXMLReport(page.Sid, scan).ScanResults));
-        Assert.False(page.Gate.CreateScanPDFReport(page.Sid, scan).IsSuccesfull);
 
         Assert.True(page.Gate.DeleteScan(page.Sid, scan).IsSuccesfull);
         CxWSResponseScanProperties gone = page.Gate.GetScanProperties(page.Sid, scan);

@@ -1,7 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using MiniExcelLibs;
 using Xunit;
 
-/// <summary>Compare two scans (008, 007); generate a scan report (011) and show it (041).</summary>
+/// <summary>Compare two scans (008, 007); generate a scan report (011) and show it (041): XML, PDF and Excel.</summary>
 [Collection("site")]
 public class CompareReportTests
 {
@@ -37,10 +43,31 @@ public class CompareReportTests
         Assert.StartsWith("<?xml", report.TrimStart('\uFEFF'));
         Assert.Contains(">SQL_Injection</QueryName>", report);
 
-        // A format this server has no generator for, and a scan that no longer exists: no polling, and nothing to show.
-        Assert.DoesNotContain("setInterval", browser.Get("GenerateScanReport.aspx?type=PDF&scanId=" + scan));
+        // A scan that no longer exists: no polling, and nothing to show.
         Seed.Delete(scan);
         Assert.DoesNotContain("setInterval", browser.Get(page));
         Assert.Contains("report cannot be opened", browser.Get("ShowReport.aspx?type=xml&scanId=" + scan));
+    }
+
+    [Fact]
+    public void PdfAndExcelReports_AreGeneratedThenDownloaded_InTheirFormats()
+    {
+        long scan = Seed.Scan(m_Site);
+        Browser browser = Browser.SignedIn(m_Site);
+        var download = new Dictionary<string, byte[]>();
+        foreach (string type in new[] { "pdf", "excel" })
+        {
+            string page = "GenerateScanReport.aspx?type=" + type + "&scanId=" + scan + "&ProjectName=Shop";
+            Assert.Contains("timer = setInterval(checkScanStatus, 2000);", browser.Get(page));
+            Assert.Contains("href=\"ShowReport.aspx?type=" + type + "&amp;scanId=" + scan, browser.Post(page, new Dictionary<string, string> { { "btnRefresh", "" } }));
+            var client = new WebClient();
+            client.Headers[HttpRequestHeader.Cookie] = browser.Cookies.GetCookieHeader(new Uri(m_Site.BaseUrl));
+            download[type] = client.DownloadData(m_Site.BaseUrl + "ShowReport.aspx?type=" + type + "&scanId=" + scan + "&ProjectName=Shop");
+        }
+        // The PDF's page content is written uncompressed, its text as PDF strings.
+        Assert.StartsWith("%PDF", Encoding.ASCII.GetString(download["pdf"]));
+        Assert.Contains("(src/a.cs)", Encoding.ASCII.GetString(download["pdf"]));
+        using (var workbook = new MemoryStream(download["excel"]))
+            Assert.Contains("src/a.cs", MiniExcel.Query(workbook, excelType: ExcelType.XLSX).Cast<IDictionary<string, object>>().SelectMany(row => row.Values));
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the product's SOAP server: scans, results viewer, result states, compare, reports and pivot, through the
 // DAL's scan, result, classification, report and pivot calls. Scans and results are the rows in the database; the
-// engine that produces them is not part of this server. Reports: the XML report is written here; the other formats
-// need report generators this server does not have and are recorded as failed.
+// engine that produces them is not part of this server. Reports: the XML report is written here, the PDF, RTF, Excel and
+// scanned-files reports from the same content in Reports.cs.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -399,7 +399,7 @@ namespace Backend
 
         // ---- reports ----
 
-        /// <summary>The XML report: the scan's results per query.</summary>
+        /// <summary>The XML report, and the content of the others: the scan's results per query.</summary>
         public class ScanReport
         {
             public long ScanId;
@@ -424,19 +424,17 @@ namespace Backend
             {
                 DAL_ReportActions.InsertNewReportStatus(scanID, type, DT.ScanReportStatus.InProcess, "", true);
                 AuditTrail.Reports.GetReport(s.UserId, s.UserName, scanID, (int)type, type.ToString());
-                if (type != DT.ScanReportType.XML)
-                {
-                    DAL_ReportActions.UpdateReportStatus(scanID, type, DT.ScanReportStatus.Failed, "", true);
-                    return Fail<CxWSBasicRepsonse>("This server has no " + type + " report generator");
-                }
-                string file = Path.Combine(ReportFolder(), "Scan" + scanID + "_" + Guid.NewGuid().ToString("N") + ".xml");
+                string file = Path.Combine(ReportFolder(), "Scan" + scanID + "_" + Guid.NewGuid().ToString("N") + ReportExtension(type));
                 var report = new ScanReport
                 {
                     ScanId = scanID, ProjectName = ProjectName(scan), Finished = scan.FinishTime,
                     Queries = GetQueriesForScan(sessionID, scanID).Queries, Results = Results(scan, q => true).ToArray()
                 };
-                using (var stream = File.Create(file))
-                    new XmlSerializer(typeof(ScanReport)).Serialize(stream, report);
+                if (type != DT.ScanReportType.XML)
+                    WriteReport(report, type, file, s);
+                else
+                    using (var stream = File.Create(file))
+                        new XmlSerializer(typeof(ScanReport)).Serialize(stream, report);
                 DAL_ReportActions.UpdateReportStatus(scanID, type, DT.ScanReportStatus.Created, file, true);
                 return Ok(new CxWSBasicRepsonse());
             });
