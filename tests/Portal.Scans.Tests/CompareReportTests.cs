@@ -67,7 +67,7 @@ public class CompareReportTests
         // The PDF's page content is written uncompressed, its text as PDF strings.
         Assert.StartsWith("%PDF", Encoding.ASCII.GetString(download["pdf"]));
         Assert.Contains("(src/a.cs)", Encoding.ASCII.GetString(download["pdf"]));
-        using (var workbook = new MemoryStream(download["excel"]))
-            Assert.Contains("src/a.cs", MiniExcel.Query(workbook, excelType: ExcelType.XLSX).Cast<IDictionary<string, object>>().SelectMany(row => row.Values));
+        using (var csv = new MemoryStream(download["excel"]))
+            Assert.Contains("src/a.cs", MiniExcel.Query(csv, excelType: ExcelType.CSV).Cast<IDictionary<string, object>>().SelectMany(row => row.Values));
     }
 }

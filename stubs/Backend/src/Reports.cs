@@ -1,7 +1,7 @@
 // Stand-in for the product's SOAP server (part of the backend stand-in): writes the scan reports other than XML from the
 // same content as the XML report (Scans.cs, CreateReport). PDF through the NuGet package PDFsharp 6.2.4 (with the Segoe WP
-// fonts it ships, so no system font is needed), the Excel and scanned-files reports as .xlsx workbooks through MiniExcel
-// 1.47.1, RTF written plainly. Each is a title, the scan's figures and one table: the results, or the scan's files.
+// fonts it ships, so no system font is needed), the Excel and scanned-files reports as CSV data through MiniExcel 1.47.1
+// (the portal's ShowReport names them .csv: "the excel type returns CSV data"), RTF written plainly. Each is a title, the scan's figures and one table: the results, or the scan's files.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +9,6 @@ using System.Linq;
 using System.Text;
 using Belvelio.RalraTia;
 using MiniExcelLibs;
-using MiniExcelLibs.OpenXml;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Fonts;
@@ -32,7 +31,7 @@ namespace Backend
 
         static string ReportExtension(DT.ScanReportType type)
         {
-            return type == DT.ScanReportType.XML ? ".xml" : type == DT.ScanReportType.PDF ? ".pdf" : type == DT.ScanReportType.RTF ? ".rtf" : ".xlsx";
+            return type == DT.ScanReportType.XML ? ".xml" : type == DT.ScanReportType.PDF ? ".pdf" : type == DT.ScanReportType.RTF ? ".rtf" : ".csv";
         }
 
         /// <summary>Writes the report of the type (all but XML) to the file.</summary>
@@ -76,7 +75,7 @@ namespace Backend
             else if (type == DT.ScanReportType.RTF)
                 File.WriteAllText(file, Rtf(content), Encoding.ASCII);
             else
-                WriteWorkbook(content, file);
+                WriteCsv(content, file);
         }
 
         /// <summary>Each table column's share of the line, by its longest cell.</summary>
@@ -160,15 +159,14 @@ namespace Backend
             return rtf.Append(@"\pard}").ToString();
         }
 
-        /// <summary>One sheet: the title, the figures and the table, whole numbers as numbers.</summary>
-        static void WriteWorkbook(ReportContent content, string file)
+        /// <summary>CSV rows: the title, the figures and the table.</summary>
+        static void WriteCsv(ReportContent content, string file)
         {
             int columns = Math.Max(2, content.Table[0].Length);
             var rows = new[] { new[] { content.Title }, new string[0] }.Concat(content.Figures).Concat(new[] { new string[0] }).Concat(content.Table)
                 .Select(cells => (IDictionary<string, object>)Enumerable.Range(0, columns).ToDictionary(i => ((char)('A' + i)).ToString(),
-                    i => i >= cells.Length ? null : long.TryParse(cells[i], out long n) ? n : (object)cells[i]));
-            MiniExcel.SaveAs(file, rows.ToList(), printHeader: false, sheetName: "Report",
-                configuration: new OpenXmlConfiguration { AutoFilter = false, FreezeRowCount = 0, TableStyles = TableStyles.None, FastMode = true, EnableAutoWidth = true });
+                    i => i >= cells.Length ? null : (object)cells[i]));
+            MiniExcel.SaveAs(file, rows.ToList(), printHeader: false, excelType: ExcelType.CSV);
         }
     }
 }
