@@ -9,11 +9,8 @@
 <body>
 <form id="form1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
-    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
-    <telerik:RadButton ID="btnSave" runat="server" />
     <asp:HiddenField ID="hdnQueryID" runat="server" />
     <asp:HiddenField ID="hdnSelectedPathID" runat="server" />
-    <asp:Literal ID="ltCommentTitle" runat="server" />
     <cx:CxGrid ID="ResultsGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="PathID,ScanID">
         <Columns>
@@ -47,7 +44,14 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <asp:TextBox ID="txtCmmt" runat="server" />
+    <table>
+        <tr>
+            <td><asp:Literal ID="ltCommentTitle" runat="server" /></td>
+            <td><asp:TextBox ID="txtCmmt" runat="server" /></td>
+        </tr>
+    </table>
+    <telerik:RadButton ID="btnSave" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
 </form>
 </body>
 </html>

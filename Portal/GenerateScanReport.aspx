@@ -9,11 +9,11 @@
 <body>
 <form id="form1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
-    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
-    <telerik:RadButton ID="btnOk" runat="server" />
+    <table id="tblMsg" runat="server"><tr><td></td></tr></table>
     <img id="imgLoad" runat="server" src="Images/ico/imgLoad.png" alt="" />
     <a id="lnk2report" runat="server" href="#"></a>
-    <table id="tblMsg" runat="server"><tr><td></td></tr></table>
+    <telerik:RadButton ID="btnOk" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
     <asp:Button ID="btnRefresh" runat="server" style="display:none" OnClick="btnRefresh_Click" />
 </form>
 </body>

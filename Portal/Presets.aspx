@@ -1,13 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Presets" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
-    <telerik:RadButton ID="btnCancel" runat="server" />
-    <asp:Button ID="btnRefreshTree" runat="server" style="display:none" />
-    <telerik:RadButton ID="btnSync" runat="server" />
-    <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" />
-    <asp:CustomValidator ID="casName" runat="server" ControlToValidate="txtName" Display="Dynamic" OnServerValidate="IsValidPresetName" />
-    <asp:HiddenField ID="hdnIsNew" runat="server" />
-    <asp:HiddenField ID="hdnSelectedPresetID" runat="server" />
-    <span id="lblPageTitle" runat="server"></span>
+    <h2 id="lblPageTitle" runat="server"></h2>
     <cx:CxGrid ID="PresetGrid" runat="server" AllowPaging="true" AllowSorting="true" OnItemCommand="Grid_ItemCommand">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="Id">
         <Columns>
@@ -19,9 +12,16 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <telerik:RadTreeView ID="queriesTree" runat="server" CheckBoxes="true" />
-    <div id="querieWrapper" runat="server"></div>
-    <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
-    <telerik:RadPane ID="treePane" runat="server" />
-    <asp:TextBox ID="txtName" runat="server" />
+    <asp:HiddenField ID="hdnSelectedPresetID" runat="server" />
+    <asp:HiddenField ID="hdnIsNew" runat="server" />
+    <asp:Button ID="btnRefreshTree" runat="server" style="display:none" CausesValidation="false" />
+    <div id="querieWrapper" runat="server">
+        <asp:TextBox ID="txtName" runat="server" />
+        <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
+        <asp:CustomValidator ID="casName" runat="server" ControlToValidate="txtName" Display="Dynamic" OnServerValidate="IsValidPresetName" />
+        <telerik:RadPane ID="treePane" runat="server"><telerik:RadTreeView ID="queriesTree" runat="server" CheckBoxes="true" /></telerik:RadPane>
+        <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" />
+        <telerik:RadButton ID="btnCancel" runat="server" style="display:none" />
+        <telerik:RadButton ID="btnSync" runat="server" style="display:none" />
+    </div>
 </asp:Content>

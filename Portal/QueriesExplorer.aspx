@@ -2,9 +2,7 @@
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
     <telerik:RadAjaxLoadingPanel ID="pnlLoading" runat="server" />
     <telerik:RadAjaxManager ID="ajaxMngr" runat="server" />
-    <span id="lblPageTitle" runat="server"></span>
-    <telerik:RadButton ID="btnExport" runat="server" />
-    <telerik:RadButton ID="btnImport" runat="server" />
+    <h2 id="lblPageTitle" runat="server"></h2>
     <telerik:RadSplitter ID="mainSplitter" runat="server" Width="100%" Height="700px">
       <telerik:RadPane ID="treePane" runat="server"><telerik:RadTreeView ID="queriesTree" runat="server" CheckBoxes="true" /></telerik:RadPane>
       <telerik:RadSplitBar ID="Radsplitbar6" runat="server" />
@@ -16,4 +14,6 @@
         </telerik:RadSplitter>
       </telerik:RadPane>
     </telerik:RadSplitter>
+    <telerik:RadButton ID="btnExport" runat="server" />
+    <telerik:RadButton ID="btnImport" runat="server" />
 </asp:Content>

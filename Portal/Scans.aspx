@@ -1,7 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Scans" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
-    <asp:HiddenField ID="hdnSelectedScan" runat="server" />
-    <span id="lblScreenTitle" runat="server"></span>
+    <h2 id="lblScreenTitle" runat="server"></h2>
     <cx:CxGrid ID="ScansGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ScanID">
         <Columns>
@@ -20,6 +19,8 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
+    <asp:HiddenField ID="hdnSelectedScan" runat="server" />
+    <asp:Button ID="btnScanDetail" runat="server" style="display:none" OnClick="btnScanDetail_Click" />
     <div id="pnlNoRecord" runat="server"><span id="lblNoRecord" runat="server"></span></div>
     <asp:Panel ID="pnlDetails" runat="server">
         <telerik:RadTabStrip ID="ScanTabStrip" runat="server"><Tabs><telerik:RadTab Text="1" /><telerik:RadTab Text="2" /></Tabs></telerik:RadTabStrip>
@@ -28,7 +29,6 @@
         <asp:TextBox ID="txtCmmts" runat="server" TextMode="MultiLine" />
         <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" OnClientClicking="editComment" /> <telerik:RadButton ID="btnCancel" runat="server" />
     </asp:Panel>
-    <asp:Button ID="btnScanDetail" runat="server" style="display:none" OnClick="btnScanDetail_Click" />
     <script type="text/javascript">
         // A scan picked in the list: its details (risk, top vulnerabilities, comment) are shown after a post back.
         function selectScan(id) { document.querySelector('[id$=hdnSelectedScan]').value = id; document.querySelector('[id$=btnScanDetail]').click(); return false; }

@@ -1,16 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="UserCredentialsManage" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
-    <telerik:RadButton ID="btnCancel" runat="server" />
-    <telerik:RadButton ID="btnUpdateCredential" runat="server" />
-    <asp:Button ID="btnUserDetails" runat="server" style="display:none" />
-    <asp:HiddenField ID="hdnSelectedUserID" runat="server" />
-    <span id="lblNoRecord" runat="server"></span>
-    <span id="lblPageTitle" runat="server"></span>
-    <span id="lblPassword" runat="server"></span>
-    <span id="lblUserName" runat="server"></span>
-    <span id="lblWndCredentialTitle" runat="server"></span>
-    <asp:Panel ID="pnlDetails" runat="server" />
-    <div id="pnlNoRecord" runat="server"></div>
+    <h2 id="lblPageTitle" runat="server"></h2>
     <cx:CxGrid ID="ProjectsGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ProjectID">
         <Columns>
@@ -28,10 +18,6 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <asp:RequiredFieldValidator ID="rqfPassword" runat="server" ControlToValidate="txtPassword" Display="Dynamic" />
-    <asp:RequiredFieldValidator ID="rqfUsername" runat="server" ControlToValidate="txtUserName" Display="Dynamic" />
-    <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
-    <asp:TextBox ID="txtUserName" runat="server" />
     <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false">
         <Columns>
@@ -46,4 +32,23 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
+    <asp:HiddenField ID="hdnSelectedUserID" runat="server" />
+    <asp:Button ID="btnUserDetails" runat="server" style="display:none" CausesValidation="false" />
+    <div id="pnlNoRecord" runat="server"><span id="lblNoRecord" runat="server"></span></div>
+    <asp:Panel ID="pnlDetails" runat="server" />
+    <h3 id="lblWndCredentialTitle" runat="server"></h3>
+    <table>
+        <tr>
+            <td><span id="lblUserName" runat="server"></span></td>
+            <td><asp:TextBox ID="txtUserName" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfUsername" runat="server" ControlToValidate="txtUserName" Display="Dynamic" /></td>
+        </tr>
+        <tr>
+            <td><span id="lblPassword" runat="server"></span></td>
+            <td><asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
+                <asp:RequiredFieldValidator ID="rqfPassword" runat="server" ControlToValidate="txtPassword" Display="Dynamic" /></td>
+        </tr>
+    </table>
+    <telerik:RadButton ID="btnUpdateCredential" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" />
 </asp:Content>

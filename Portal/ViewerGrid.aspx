@@ -9,21 +9,11 @@
 <body>
 <form id="form1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
-    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
-    <telerik:RadButton ID="btnCancel1" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
-    <telerik:RadButton ID="btnOk1" runat="server" />
-    <telerik:RadButton ID="btnOk2" runat="server" />
-    <telerik:RadButton ID="btnSave" runat="server" />
-    <telerik:RadTabStrip ID="codeTabs" runat="server"><Tabs><telerik:RadTab Text="1" /><telerik:RadTab Text="2" /></Tabs></telerik:RadTabStrip>
-    <div id="diverror" runat="server"></div>
-    <telerik:RadToolBar ID="graphToolBar" runat="server"><Items><telerik:RadToolBarButton Value="0"><ItemTemplate><telerik:RadButton ID="btnFull" runat="server" AutoPostBack="false" /><telerik:RadButton ID="btnKeys" runat="server" AutoPostBack="false" /><telerik:RadButton ID="btnEnds" runat="server" AutoPostBack="false" /></ItemTemplate></telerik:RadToolBarButton><telerik:RadToolBarButton IsSeparator="true" /><telerik:RadToolBarButton Value="ZoomIn" PostBack="false" /><telerik:RadToolBarButton Value="ZoomOut" PostBack="false" /><telerik:RadToolBarButton Value="ZoomActual" PostBack="false" /><telerik:RadToolBarButton Value="5"><ItemTemplate><telerik:RadButton ID="btnHighlightPaths" runat="server" AutoPostBack="false" /></ItemTemplate></telerik:RadToolBarButton><telerik:RadToolBarButton Value="6"><ItemTemplate><telerik:RadButton ID="btnShowNotExploitable" runat="server" AutoPostBack="false" /></ItemTemplate></telerik:RadToolBarButton></Items></telerik:RadToolBar>
     <asp:HiddenField ID="hdnQueryID" runat="server" />
     <asp:HiddenField ID="hdnQueryType" runat="server" />
     <asp:HiddenField ID="hdnSelectedPathID" runat="server" />
-    <asp:Literal ID="ltCommentHistory" runat="server" />
-    <asp:Literal ID="ltCommentTitle" runat="server" />
-    <asp:Literal ID="ltGraphLimitHeader" runat="server" />
-    <span id="ltGraphLimitMessage" runat="server"></span>
+    <div id="diverror" runat="server"></div>
+    <telerik:RadTabStrip ID="codeTabs" runat="server"><Tabs><telerik:RadTab Text="1" /><telerik:RadTab Text="2" /></Tabs></telerik:RadTabStrip>
     <cx:CxGrid ID="ResultsGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="PathID">
         <Columns>
@@ -57,7 +47,21 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <asp:TextBox ID="txtCmmt" runat="server" />
+    <table>
+        <tr>
+            <td><asp:Literal ID="ltCommentTitle" runat="server" /></td>
+            <td><asp:TextBox ID="txtCmmt" runat="server" /></td>
+        </tr>
+    </table>
+    <div><asp:Literal ID="ltCommentHistory" runat="server" /></div>
+    <telerik:RadButton ID="btnSave" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
+    <telerik:RadToolBar ID="graphToolBar" runat="server"><Items><telerik:RadToolBarButton Value="0"><ItemTemplate><telerik:RadButton ID="btnFull" runat="server" AutoPostBack="false" /><telerik:RadButton ID="btnKeys" runat="server" AutoPostBack="false" /><telerik:RadButton ID="btnEnds" runat="server" AutoPostBack="false" /></ItemTemplate></telerik:RadToolBarButton><telerik:RadToolBarButton IsSeparator="true" /><telerik:RadToolBarButton Value="ZoomIn" PostBack="false" /><telerik:RadToolBarButton Value="ZoomOut" PostBack="false" /><telerik:RadToolBarButton Value="ZoomActual" PostBack="false" /><telerik:RadToolBarButton Value="5"><ItemTemplate><telerik:RadButton ID="btnHighlightPaths" runat="server" AutoPostBack="false" /></ItemTemplate></telerik:RadToolBarButton><telerik:RadToolBarButton Value="6"><ItemTemplate><telerik:RadButton ID="btnShowNotExploitable" runat="server" AutoPostBack="false" /></ItemTemplate></telerik:RadToolBarButton></Items></telerik:RadToolBar>
+    <telerik:RadButton ID="btnOk2" runat="server" />
+    <div><asp:Literal ID="ltGraphLimitHeader" runat="server" /></div>
+    <div><span id="ltGraphLimitMessage" runat="server"></span></div>
+    <telerik:RadButton ID="btnOk1" runat="server" />
+    <telerik:RadButton ID="btnCancel1" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
 </form>
 </body>
 </html>

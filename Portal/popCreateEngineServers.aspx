@@ -9,16 +9,22 @@
 <body>
 <form id="form1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
-    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
+    <h2><asp:Label ID="lblPageTitle" runat="server" /></h2>
+    <table>
+        <tr>
+            <td><span id="lblFName" runat="server"></span></td>
+            <td><asp:TextBox ID="txtName" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtName" Display="Dynamic" /></td>
+        </tr>
+        <tr>
+            <td><span id="lblURI" runat="server"></span></td>
+            <td><asp:TextBox ID="txtUri" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfCommand" runat="server" ControlToValidate="txtUri" Display="Dynamic" />
+                <asp:CustomValidator ID="casUri" runat="server" ControlToValidate="txtUri" Display="Dynamic" OnServerValidate="IsValidUri" /></td>
+        </tr>
+    </table>
     <telerik:RadButton ID="btnCreateEngine" runat="server" OnClick="btnCreateEngine_Click" />
-    <asp:CustomValidator ID="casUri" runat="server" ControlToValidate="txtUri" Display="Dynamic" OnServerValidate="IsValidUri" />
-    <span id="lblFName" runat="server"></span>
-    <asp:Label ID="lblPageTitle" runat="server" />
-    <span id="lblURI" runat="server"></span>
-    <asp:RequiredFieldValidator ID="rqfCommand" runat="server" ControlToValidate="txtUri" Display="Dynamic" />
-    <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
-    <asp:TextBox ID="txtName" runat="server" />
-    <asp:TextBox ID="txtUri" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
 </form>
 </body>
 </html>

@@ -9,23 +9,33 @@
 <body>
 <form id="form1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
-    <telerik:RadComboBox ID="ArgsDropDownList" runat="server" />
-    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
+    <h2><asp:Label ID="lblPageTitle" runat="server" /></h2>
+    <table>
+        <tr>
+            <td><span id="lblFName" runat="server"></span></td>
+            <td><asp:TextBox ID="txtName" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
+                <asp:CustomValidator ID="cvName" runat="server" ControlToValidate="txtName" Display="Dynamic" /></td>
+        </tr>
+        <tr>
+            <td><span id="lblCommand" runat="server"></span></td>
+            <td><asp:TextBox ID="txtCommand" runat="server" />
+                <telerik:RadComboBox ID="CommandList" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfCommand" runat="server" ControlToValidate="txtCommand" Display="Dynamic" />
+                <asp:CustomValidator ID="cvCommand" runat="server" ControlToValidate="txtCommand" Display="Dynamic" OnServerValidate="ServerValidation" /></td>
+        </tr>
+        <tr>
+            <td><span id="lbArgument" runat="server"></span></td>
+            <td><asp:TextBox ID="txtArgument" runat="server" />
+                <telerik:RadComboBox ID="ArgsDropDownList" runat="server" /></td>
+        </tr>
+        <tr>
+            <td><span id="lblType" runat="server"></span></td>
+            <td><telerik:RadComboBox ID="typeList" runat="server" /></td>
+        </tr>
+    </table>
     <telerik:RadButton ID="btnCreateSourceAction" runat="server" OnClick="btnCreateSourceAction_Click" />
-    <telerik:RadComboBox ID="CommandList" runat="server" />
-    <asp:CustomValidator ID="cvCommand" runat="server" ControlToValidate="txtCommand" Display="Dynamic" OnServerValidate="ServerValidation" />
-    <asp:CustomValidator ID="cvName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
-    <span id="lbArgument" runat="server"></span>
-    <span id="lblCommand" runat="server"></span>
-    <span id="lblFName" runat="server"></span>
-    <asp:Label ID="lblPageTitle" runat="server" />
-    <span id="lblType" runat="server"></span>
-    <asp:RequiredFieldValidator ID="rqfCommand" runat="server" ControlToValidate="txtCommand" Display="Dynamic" />
-    <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtName" Display="Dynamic" />
-    <asp:TextBox ID="txtArgument" runat="server" />
-    <asp:TextBox ID="txtCommand" runat="server" />
-    <asp:TextBox ID="txtName" runat="server" />
-    <telerik:RadComboBox ID="typeList" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
 </form>
 </body>
 </html>

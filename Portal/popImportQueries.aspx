@@ -9,6 +9,7 @@
 <body>
 <form id="form1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
+    <h2><asp:Label ID="lblTitle" runat="server" /></h2>
     <asp:Wizard ID="importWizard" runat="server" DisplaySideBar="false">
       <WizardSteps>
         <asp:WizardStep ID="stepUpload" runat="server" Title="1" StepType="Step"><telerik:RadAsyncUpload ID="rdUpload" runat="server" /><asp:CustomValidator ID="cvUploadFileType" runat="server" Display="Dynamic" /></asp:WizardStep>
@@ -18,7 +19,6 @@
       <StepNavigationTemplate><telerik:RadButton ID="btnOk" runat="server" CommandName="MoveNext" /> <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" /></StepNavigationTemplate>
       <FinishNavigationTemplate><telerik:RadButton ID="btnOk" runat="server" AutoPostBack="false" OnClientClicked="Cancel" /></FinishNavigationTemplate>
     </asp:Wizard>
-    <asp:Label ID="lblTitle" runat="server" />
 </form>
 </body>
 </html>

@@ -43,10 +43,10 @@ public abstract class SetupPageTests
         return m_Browser.Html;
     }
 
-    /// <summary>The postback target of a grid row's delete link, found by the name in its confirmation.</summary>
+    /// <summary>The postback target of a grid row's delete link (with or without client validation), found by the name in its confirmation.</summary>
     protected static string DeleteLink(string html, string name)
     {
-        return Regex.Match(html, @"message \\&#39;" + Regex.Escape(name) + @"\\&#39;[^>]*WebForm_DoPostback\(&quot;([^&]*)&quot;").Groups[1].Value;
+        return Regex.Match(html, @"message \\&#39;" + Regex.Escape(name) + @"\\&#39;[^>]*(?:WebForm_DoPostback\(&quot;|__doPostBack\(&#39;)([^&]*)&").Groups[1].Value;
     }
 }
 
