@@ -339,11 +339,13 @@ namespace PriroRia {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class CxWSResponseProjectID : CxWSBasicRepsonse {
+        public long ProjectID;
     }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class CxWSResponseQueueRunID : CxWSBasicRepsonse {
+        public string RunId;
     }
     
     [System.SerializableAttribute()]
@@ -354,11 +356,18 @@ namespace PriroRia {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class CxWSResponseScanStatus : CxWSBasicRepsonse {
+        public string RunId;
+        public long ProjectId;
+        public string ProjectName;
+        public long ScanId;
+        public CurrentStatusEnum CurrentStatus;
+        public CxDateTime TimeScheduled;
     }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class CxWSResponseScanStatusArray : CxWSBasicRepsonse {
+        public CxWSResponseScanStatus[] StatusArr;
     }
     
     [System.SerializableAttribute()]
@@ -817,11 +826,25 @@ namespace PriroRia {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class ProjectSettings {
+        public string ProjectName;
+        public long PresetID;
+        public string AssociatedGroupID;
     }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public partial class ProjectConfiguration {
+        public ProjectSettings ProjectSettings;
+        public SourceCodeSettings SourceCodeSettings;
+    }
+    
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
+    public partial class SourceCodeSettings {
+        public ScanPath[] PathList;
+        public Credentials UserCredentials;
+        public SourceControlSettings SourceControlSetting;
+        public string SourcePullingAction;
     }
     
     [System.SerializableAttribute()]
@@ -913,6 +936,12 @@ namespace PriroRia {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
     public enum CxProjectSourceType {
         Local, TFS, Perforce, Dynamic,
+    }
+    
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]
+    public enum CurrentStatusEnum {
+        Queued, Working, Finished, Failed, Canceled, Deleted, Unknown,
     }
     
     [System.SerializableAttribute()]
