@@ -42,6 +42,15 @@ public partial class Scans : CxPortalPage
             if (m_ScansData == null)
             {
                 m_ScansData = helper.GetScans();
+                // Opened from a project of Projects.aspx: that project's scans.
+                long projectId;
+                if (long.TryParse(Request.QueryString["projectid"], out projectId))
+                {
+                    foreach (DataRow row in m_ScansData.Select(CxScansScreenDataHelper.ScanTableSchema.ProjectIDColumn + " <> " + projectId))
+                    {
+                        m_ScansData.Rows.Remove(row);
+                    }
+                }
             }
             return m_ScansData;
         }
