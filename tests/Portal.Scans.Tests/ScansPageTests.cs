@@ -38,6 +38,16 @@ public class ScansPageTests
         Assert.DoesNotContain("openReport(&#39;PDF&#39;," + scan + ",", browser.Post("Scans.aspx", new Dictionary<string, string> { { "__EVENTTARGET", delete }, { "__EVENTARGUMENT", "" } }));
     }
 
+    // A project's link on Projects.aspx opens the list of its scans.
+    [Fact]
+    public void ScansList_OfAProject_ShowsItsScansOnly()
+    {
+        long scan = Seed.Scan(m_Site);
+        Browser browser = Browser.SignedIn(m_Site);
+        Assert.Contains("openReport(&#39;PDF&#39;," + scan + ",", browser.Get("Scans.aspx?projectid=9"));
+        Assert.DoesNotContain("openReport(&#39;PDF&#39;," + scan + ",", browser.Get("Scans.aspx?projectid=8"));
+    }
+
     [Fact]
     public void ScansList_AScanThatNoLongerExists_ShowsNoDetails()
     {
