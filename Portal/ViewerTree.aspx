@@ -21,7 +21,7 @@
             d.getElementById('hdnQueryType').value = li.getAttribute('nodetype');
             d.getElementById('hdnQueryID').value = li.getAttribute('data-value');
             d.getElementById('hdnSelectedPathID').value = '';
-            d.forms[0].submit();
+            g.RefreshGrid();
         });
     </script>
 </form>

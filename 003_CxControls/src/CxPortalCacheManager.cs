@@ -357,8 +357,8 @@ public class CxPortalCacheManager
 public class CxCompaniesScreenDataHelper : CxBaseDataHelper
 {
     /// <summary>
-    /// These tables and the base table live as long as the helper instance. Each Get call appends
-    /// rows, so calling one twice on the same instance repeats the rows.
+    /// These tables and the base table live as long as the helper instance. GetCompanyUsers and
+    /// GetCompanyTeams fill a new copy of their table on each call; GetAllCompanies appends rows.
     /// </summary>
     private DataTable m_CompanyUsers = new DataTable();
     private DataTable m_CompanyTeams = new DataTable();
@@ -449,8 +449,8 @@ public class CxCompaniesScreenDataHelper : CxBaseDataHelper
     {
         CxWSResponseUserData _responseData = m_DataGate.GetAllUsersInGroup(ApplicationSessionID,
                                                                            i_CompanyID, true);
-        // When the call fails or returns no users, the table is returned unchanged: empty, or with
-        // rows from earlier calls.
+        // When the call fails or returns no users, the table is returned empty.
+        m_CompanyUsers = m_CompanyUsers.Clone();
         if (_responseData.IsSuccesfull == true && _responseData.UserDataList != null &&
             _responseData.UserDataList.Length>0 )
         {
@@ -476,6 +476,7 @@ public class CxCompaniesScreenDataHelper : CxBaseDataHelper
 	public object GetCompanyTeams(string i_CompanyID)
 	{
         CxWSResponseTeamData _responseData = m_DataGate.GetCompanyTeams(ApplicationSessionID, i_CompanyID);
+        m_CompanyTeams = m_CompanyTeams.Clone();
         if (_responseData.IsSuccesfull == true && _responseData.TeamDataList != null &&
             _responseData.TeamDataList.Length > 0)
         {

@@ -95,6 +95,7 @@ public partial class OrganizationManagement : CxPortalPage
 	{
 		// rebind user grid after change at the tree
 		UsersGrid.NeedDataSource += new GridNeedDataSourceEventHandler(sPUsers_NeedDataSource);
+		rdtrOrganization.NodeClick += delegate { UsersGrid.Rebind(); };
 		UsersGrid.ItemCommand += new GridCommandEventHandler(UsersGrid_ItemCommand);
 		UsersGrid.PreRender += new EventHandler(UsersGrid_PreRender);
 		// Toolbar clicks go to a client-side handler before any postback.
@@ -253,9 +254,11 @@ public partial class OrganizationManagement : CxPortalPage
 			{
 				(item.FindControl("_imgUser") as HtmlImage).Attributes["title"] = this.GetTermFromResource("GOTO_USER_DETAILS_TOOLTIP");
 
-				// Appends the user ID from the grid's data keys to the link target set in markup.
-				// PreRender runs on each render, so it adds to whatever HRef holds at that point.
-				userAnchor.HRef += (item.GetDataKeyValue("ID")).ToString();
+				// Appends the user ID from the grid's data keys to the link target set in markup; a row
+				// the grid kept from view state already has it.
+				string userId = (item.GetDataKeyValue("ID")).ToString();
+				if (!userAnchor.HRef.EndsWith("=" + userId))
+					userAnchor.HRef += userId;
 			}
 		}
 

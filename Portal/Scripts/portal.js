@@ -56,7 +56,8 @@ function CloseWin(arg) { closeSelf(arg); }
 function CloseLastWindow() { }
 function Cancel() { closeSelf(false); return false; }
 function Return2Caller(arg) { closeSelf(arg); }
-function RefreshGrid() { if (document.forms[0]) document.forms[0].submit(); }
+// A grid keeps its rows across a postback: refreshing asks the page's (first) grid to rebind.
+function RefreshGrid() { if (window.RadGrid_first) RadGrid_first.get_masterTableView().rebind(); else if (document.forms[0]) document.forms[0].submit(); }
 
 // Login page (013): option 0 = current Windows user, 1 = name and password.
 function switchLogin(withCredentials) {

@@ -77,6 +77,22 @@ public class OrganisationTests
         Assert.DoesNotContain("Acme2", b.Get("CompanyManagement.aspx"));
     }
 
+    // A grid asks the page for its rows when it is first shown, rebound or paged, and otherwise keeps them across a postback:
+    // selecting a company keeps the list and binds the company's teams, renaming it rebinds the list; each row shows once.
+    [Fact]
+    public void CompanyPage_ListsEachRowOnce_AfterPostbacks()
+    {
+        string company = AddGroup(m_Site, AddGroup(m_Site, null, "SP8"), "Co8");
+        AddGroup(m_Site, company, "Team8");
+        var b = Browser.SignedIn(m_Site);
+        b.Get("CompanyManagement.aspx");
+        b.Post("CompanyManagement.aspx", Main("hdnSelectedCompany", company));
+        Assert.Equal(1, Regex.Matches(b.Html, ">Co8<").Count);
+        Assert.Equal(1, Regex.Matches(b.Html, ">Team8<").Count);
+        b.Post("CompanyManagement.aspx", Main("txtCompanyName", "Co8b", "btnUpdate", "Edit"));
+        Assert.Equal(1, Regex.Matches(b.Html, ">Co8b?<").Count); // the new name only, once
+    }
+
     [Fact]
     public void ServiceProviders_AreCreatedWithoutSeatsRenamedAndDeleted_WithTheirCompanies()
     {

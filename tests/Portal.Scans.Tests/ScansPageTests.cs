@@ -43,8 +43,8 @@ public class ScansPageTests
     {
         long scan = Seed.Scan(m_Site);
         Browser browser = Browser.SignedIn(m_Site);
-        browser.Get("Scans.aspx");
         Seed.Delete(scan);
+        browser.Get("Scans.aspx");
 
         string page = browser.Post("Scans.aspx", Select(scan));
         Assert.DoesNotContain("openReport(&#39;PDF&#39;," + scan + ",", page);

@@ -26,10 +26,13 @@ public class ViewerTests
         string grid = browser.Get("ViewerGrid.aspx" + q);
         Assert.Contains("<td>src/a.cs</td>", grid);
         Assert.Contains("selectResult({ ScanID : " + scan + ", PathID : 1 })", grid);
-        // A node picked in the tree: the grid shows that query's (or severity's) results.
+        // A node picked in the tree: the grid is rebound with that query's (or severity's) results.
         Assert.Contains("data-value=\"100\" nodetype=\"Query\"", tree);
-        Assert.Contains("<td>src/a.cs</td>", browser.Post("ViewerGrid.aspx" + q, new Dictionary<string, string> { { "hdnQueryType", "Query" }, { "hdnQueryID", "100" } }));
-        Assert.Contains("There are no records", browser.Post("ViewerGrid.aspx" + q, new Dictionary<string, string> { { "hdnQueryType", "Severity" }, { "hdnQueryID", "2" } }));
+        var pick = new Dictionary<string, string> { { "hdnQueryType", "Query" }, { "hdnQueryID", "100" }, { "__EVENTTARGET", "ResultsGrid" }, { "__EVENTARGUMENT", "RebindGrid" } };
+        Assert.Contains("<td>src/a.cs</td>", browser.Post("ViewerGrid.aspx" + q, pick));
+        pick["hdnQueryType"] = "Severity";
+        pick["hdnQueryID"] = "2";
+        Assert.Contains("There are no records", browser.Post("ViewerGrid.aspx" + q, pick));
 
         Assert.Contains("class=\\\"Bubble\\\"\\u003eq1\\u003c/div\\u003e", browser.PostJson("ViewerPath.aspx/GetPathHtml", "{\"i_ScanID\":" + scan + ",\"i_PathID\":1,\"i_NodeID\":0}"));
         Assert.Equal("{\"d\":[\"src/a.cs\"]}", browser.PostJson("ViewerCode.aspx/GetFilesNames", "{\"i_ScanID\":" + scan + ",\"i_PathID\":1}"));

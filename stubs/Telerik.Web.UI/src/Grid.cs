@@ -1,6 +1,8 @@
 // Stand-in for the vendor's Telerik.Web.UI RadGrid: a postback data grid built on System.Web's
 // Table controls (header, filter row, data rows, pager), with paging, sorting, column filters,
-// row selection, commands bubbled from templates and CSV export. Only the members the portal calls.
+// row selection, commands bubbled from templates and CSV export; as the vendor's grid, it asks for
+// data when first bound, on Rebind and on a page, sort or filter change, and otherwise keeps its
+// rows across a postback in view state. Only the members the portal calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -408,7 +410,7 @@ namespace Telerik.Web.UI
         public override void DataBind()
         {
             OnDataBinding(EventArgs.Empty);
-            BuildItems();
+            BuildItems(false);
             DataBound?.Invoke(this, EventArgs.Empty);
         }
 
@@ -419,6 +421,7 @@ namespace Telerik.Web.UI
             DataBind();
         }
 
+        /// <summary>Asks for data once when nothing has bound the grid yet (on a postback its rows come back from view state).</summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
@@ -428,11 +431,10 @@ namespace Telerik.Web.UI
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
-            if (!m_Bound) Rebind();
             if (Page == null) return;
             Page.ClientScript.RegisterClientScriptBlock(typeof(RadGrid), "grid", ClientScript.Grid, true);
             string onCreated = string.IsNullOrEmpty(ClientSettings.ClientEvents.OnGridCreated) ? "null" : ClientSettings.ClientEvents.OnGridCreated;
-            Page.ClientScript.RegisterStartupScript(typeof(RadGrid), ClientID, "RadGrid_create('" + ClientID + "'," + onCreated + ");", true);
+            Page.ClientScript.RegisterStartupScript(typeof(RadGrid), ClientID, "RadGrid_create('" + ClientID + "'," + onCreated + ",'" + UniqueID + "');", true);
         }
 
         private void Sort(string field)
@@ -479,6 +481,7 @@ namespace Telerik.Web.UI
                         var pair = (Pair)filters[c.UniqueName];
                         c.CurrentFilterFunction = (GridKnownFunction)pair.First; c.CurrentFilterValue = (string)pair.Second;
                     }
+            if (ViewState["n"] != null) BuildItems(true);
         }
 
         internal void SetFilter(GridColumn column, string value)
@@ -560,26 +563,42 @@ namespace Telerik.Web.UI
             }
         }
 
-        private void BuildItems()
+        /// <summary>
+        /// Builds the rows from the data source, or, with <paramref name="restore"/>, the rows of the last binding again
+        /// without data (their row count, keys and page count are in view state, their cells' contents in the cells' own).
+        /// </summary>
+        private void BuildItems(bool restore)
         {
             m_Bound = true;
             Controls.Clear();
-            ClearChildViewState();
+            if (!restore) ClearChildViewState();
             m_Master.AllItems.Clear();
             m_Master.DataItems.Clear();
             foreach (GridColumn c in Columns) c.Owner = this;
             if (Columns.Count == 0 && m_Master.AutoGenerateColumns) AutoColumns();
 
-            bool byView;
-            var rows = GetRows(out byView).ToList();
-            if (!byView)
-                rows = rows.Where(r => Columns.All(c => Matches(c, r, GroupingSettings.CaseSensitive))).ToList();
-            int total = rows.Count;
             bool paging = AllowPaging && m_Export == null && PageSize > 0;
-            PageCount = paging ? Math.Max(1, (total + PageSize - 1) / PageSize) : 1;
-            if (CurrentPageIndex >= PageCount) CurrentPageIndex = PageCount - 1;
-            VirtualItemCount = total;
-            var page = paging ? rows.Skip(CurrentPageIndex * PageSize).Take(PageSize).ToList() : rows;
+            var keys = restore ? (ArrayList)ViewState["keys"] : new ArrayList();
+            List<object> page;
+            if (restore)
+            {
+                page = Enumerable.Repeat<object>(null, (int)ViewState["n"]).ToList();
+                PageCount = (int)ViewState["pc"];
+                VirtualItemCount = (int)ViewState["vc"];
+            }
+            else
+            {
+                bool byView;
+                var rows = GetRows(out byView).ToList();
+                if (!byView)
+                    rows = rows.Where(r => Columns.All(c => Matches(c, r, GroupingSettings.CaseSensitive))).ToList();
+                int total = rows.Count;
+                PageCount = paging ? Math.Max(1, (total + PageSize - 1) / PageSize) : 1;
+                if (CurrentPageIndex >= PageCount) CurrentPageIndex = PageCount - 1;
+                VirtualItemCount = total;
+                page = paging ? rows.Skip(CurrentPageIndex * PageSize).Take(PageSize).ToList() : rows;
+                ViewState["n"] = page.Count; ViewState["pc"] = PageCount; ViewState["vc"] = total; ViewState["keys"] = keys;
+            }
             var visible = Columns.Where(c => c.Visible).ToList();
 
             var group = new Panel { ID = "GroupPanel" };
@@ -639,8 +658,14 @@ namespace Telerik.Web.UI
             foreach (object row in page)
             {
                 var item = new GridDataItem(m_Master, index % 2 == 0 ? GridItemType.Item : GridItemType.AlternatingItem, index) { ID = "r" + index, DataItem = row, DataSetIndex = index + (paging ? CurrentPageIndex * PageSize : 0) };
-                foreach (string key in m_Master.DataKeyNames)
-                    try { item.Keys[key] = DataBinder.Eval(row, key); } catch (HttpException) { }
+                var rowKeys = restore ? (Hashtable)keys[index] : new Hashtable();
+                if (!restore)
+                {
+                    foreach (string key in m_Master.DataKeyNames)
+                        try { rowKeys[key] = DataBinder.Eval(row, key); } catch (HttpException) { }
+                    keys.Add(rowKeys);
+                }
+                foreach (DictionaryEntry key in rowKeys) item.Keys[(string)key.Key] = key.Value;
                 if (m_PostedSelection != null) item.Selected = m_PostedSelection.Contains(index);
                 foreach (GridColumn c in Columns)
                 {
@@ -653,9 +678,12 @@ namespace Telerik.Web.UI
                     item.Attributes["onclick"] = "RadGrid_select(this,'" + ClientID + "'," + index + "," + (AllowMultiRowSelection ? "true" : "false") + ")";
                 m_Master.DataItems.Add(item);
                 AddItem(table, item, false);
-                foreach (GridColumn c in Columns) c.BindCell(item.Cells[Columns.IndexOf(c)], item);
-                item.DataBind();
-                OnItemDataBound(new GridItemEventArgs(item));
+                if (!restore)
+                {
+                    foreach (GridColumn c in Columns) c.BindCell(item.Cells[Columns.IndexOf(c)], item);
+                    item.DataBind();
+                    OnItemDataBound(new GridItemEventArgs(item));
+                }
                 index++;
             }
 
@@ -728,13 +756,14 @@ namespace Telerik.Web.UI
 
     internal static class ClientScript
     {
-        // Client side of the stand-ins: a grid component for $find (filter row toggling, row
-        // selection kept in a hidden field) and the toolbar's clicking event with cancel.
+        // Client side of the stand-ins: a grid component for $find (filter row toggling, rebind as
+        // a RebindGrid postback, row selection kept in a hidden field; the page's first grid is
+        // RadGrid_first) and the toolbar's clicking event with cancel.
         public const string Grid =
-            "function RadGrid_create(id,created){var el=document.getElementById(id);var fr=function(){return document.getElementById(id+'_FilterRow');};" +
-            "var mtv={get_isFilterItemVisible:function(){var r=fr();return !!r&&r.style.display!='none';},showFilterItem:function(){var r=fr();if(r)r.style.display='';},hideFilterItem:function(){var r=fr();if(r)r.style.display='none';}};" +
+            "function RadGrid_create(id,created,uid){var el=document.getElementById(id);var fr=function(){return document.getElementById(id+'_FilterRow');};" +
+            "var mtv={get_isFilterItemVisible:function(){var r=fr();return !!r&&r.style.display!='none';},showFilterItem:function(){var r=fr();if(r)r.style.display='';},hideFilterItem:function(){var r=fr();if(r)r.style.display='none';},rebind:function(){__doPostBack(uid,'RebindGrid');}};" +
             "var g={get_id:function(){return id;},get_element:function(){return el;},get_masterTableView:function(){return mtv;},dispose:function(){}};" +
-            "if(window.Sys&&Sys.Application){Sys.Application.addComponent(g);}if(created){created(g,null);}}" +
+            "if(!window.RadGrid_first){window.RadGrid_first=g;}if(window.Sys&&Sys.Application){Sys.Application.addComponent(g);}if(created){created(g,null);}}" +
             "function RadGrid_select(row,id,i,multi){var h=document.getElementById(id+'_sel');var s=h.value?h.value.split(','):[];var k=s.indexOf(''+i);" +
             "if(k>=0){s.splice(k,1);row.className=row.className.replace(' rgSelectedRow','');}else{if(!multi){s=[];var t=row.parentNode.rows;for(var j=0;j<t.length;j++)t[j].className=t[j].className.replace(' rgSelectedRow','');}s.push(''+i);row.className+=' rgSelectedRow';}h.value=s.join(',');}";
         public const string ToolBar =
