@@ -37,8 +37,6 @@ public class SetupTests
         SystemSettings read = page.Gate.GetSystemSettings(page.Sid).SysSettings;
         Assert.Equal(3, read.MaxScans);
         Assert.Equal("mail.example.com", read.SMTPHost);
-        settings.MaxScans = 0;
-        Assert.False(page.Gate.SetSystemSettings(page.Sid, settings).IsSuccesfull);
 
         Assert.True(page.Gate.SavePredefinedCommands(page.Sid, new[]
         {

@@ -34,6 +34,7 @@ public class OwnAccountTests
         var b = Browser.SignedIn(m_Site, "fay@example.com", "Secret1!");
         b.Get("ChangePassword.aspx");
         b.Post("ChangePassword.aspx", Main("txtOldPwd", "wrong-1", "txtNewPwd", "Secret3!", "txtConfPwd", "Secret3!", "btnUpdate", "Update"));
+        Assert.Equal(HttpStatusCode.Found, b.Status);
         Assert.Contains("error.aspx", b.Location);
         Assert.Contains("The old password is wrong", b.Get("error.aspx"));
         b.Get("ChangePassword.aspx");

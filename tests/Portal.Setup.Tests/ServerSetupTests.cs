@@ -57,19 +57,20 @@ public class ServerSetupTests : SetupPageTests
     public ServerSetupTests(PortalSite site) : base(site) { }
 
     [Fact]
-    public void ServerSettings_ShowTheBackendsSettings_AndTheLicenceCapsMaxScans()
+    public void ServerSettings_ShowTheBackendsSettings_AndAreSavedWithMaxScansCappedByTheLicence()
     {
         string html = FromMenu("ServerManagement.aspx");
         Assert.Contains("value=\"25\" name=\"ctl00$cpmain$numPort\"", html);
         Assert.Contains("<option value=\"1033\" selected=\"selected\">English (United States)</option>", html);
         Assert.Contains("name=\"ctl00$cpmain$btnUpdate\" value=\"Update\"", Post("ServerManagement.aspx", "ctl00$cpmain$btnUpdate", "Edit"));
-        // A server with no licence allows no concurrent scans: the value is capped to 0 and the backend refuses it.
+        // A server with no licence allows no concurrent scans: the value is capped to 0; the rest is saved as sent.
         html = Post("ServerManagement.aspx", "ctl00$cpmain$btnUpdate", "Update", "ctl00$cpmain$txtExecFolder", "/tmp/exe",
             "ctl00$cpmain$txtReportsFolder", "/tmp/rep", "ctl00$cpmain$txtResultsFolder", "/tmp/res", "ctl00$cpmain$txtHost", "smtp.example.com",
             "ctl00$cpmain$ChkUseDefaultCredent", "on", "ctl00$cpmain$ddlLanguage", "1033");
-        Assert.Contains("<div id=\"ctl00_cpmain_errormsg\">Some parameters are required and cannot be empty</div>", html);
-        Assert.Contains("name=\"ctl00$cpmain$btnUpdate\" value=\"Update\"", html);
-        Assert.DoesNotContain("smtp.example.com", m_Browser.Get("ServerManagement.aspx"));
+        Assert.Contains("name=\"ctl00$cpmain$btnUpdate\" value=\"Edit\"", html);
+        html = m_Browser.Get("ServerManagement.aspx");
+        Assert.Contains("value=\"smtp.example.com\" name=\"ctl00$cpmain$txtHost\"", html);
+        Assert.Contains("value=\"0\" name=\"ctl00$cpmain$numMaxConCurrScans\"", html);
     }
 
     string CreateEngine(string name, string uri)

@@ -21,6 +21,16 @@ public class PortalWebTests
         Assert.Matches("<input type=\"submit\" name=\"btnLogin\" value=\"Login\"[^>]*id=\"btnLogin\" title=\"Login\" />", page.Html);
     }
 
+    // The sign-in page's labels ask for the server's languages before anyone has a session: the backend answers them.
+    [Fact]
+    public void Login_GetsTheServersLanguagesWithoutASession()
+    {
+        var page = new Browser(m_Site);
+        page.Get("login.aspx");
+        Assert.Equal(HttpStatusCode.OK, page.Status);
+        lock (m_Site.PortalLog) Assert.DoesNotContain("Reconnect message received. GetServerLanguageList", m_Site.PortalLog.ToString());
+    }
+
     // Without a portal session the top window is sent to login: a page with a return id, a pop-up to Login.aspx.
     [Theory]
     [InlineData("UserManagement.aspx", "top.location.href='login.aspx?url=")]

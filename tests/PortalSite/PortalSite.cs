@@ -23,6 +23,8 @@ public sealed class PortalSite : IDisposable
     public readonly string Password = Guid.NewGuid().ToString("N");
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "portal-" + Guid.NewGuid().ToString("N"));
     public readonly string BaseUrl;
+    /// <summary>What the portal's host writes: the portal's log (CxLogger's categories go to the console).</summary>
+    public readonly StringBuilder PortalLog = new StringBuilder();
     readonly List<Process> m_Hosts = new List<Process>();
 
     public PortalSite()
@@ -38,7 +40,7 @@ public sealed class PortalSite : IDisposable
         File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "http://127\\.0\\.0\\.1:\\d+/",
             "http://127.0.0.1:" + backendPort + "/"));
         m_Hosts.Add(Start(Path.Combine(bin, "WebHost.exe"), backend, "/", backendPort.ToString(), false));
-        m_Hosts.Add(Start(Path.Combine(bin, "WebHost.exe"), portal, "/", portalPort.ToString(), false));
+        m_Hosts.Add(Start(Path.Combine(bin, "WebHost.exe"), portal, "/", portalPort.ToString(), false, PortalLog));
         BaseUrl = "http://127.0.0.1:" + portalPort + "/";
         try
         {
@@ -72,14 +74,15 @@ public sealed class PortalSite : IDisposable
         return port;
     }
 
-    static Process Start(string exe, string a, string b, string c, bool wait)
+    static Process Start(string exe, string a, string b, string c, bool wait, StringBuilder log = null)
     {
         var start = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\" \"{3}\"", exe, a, b, c))
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
         start.EnvironmentVariables["MONO_IOMAP"] = "all";
         var p = Process.Start(start);
-        p.OutputDataReceived += delegate { };
-        p.ErrorDataReceived += delegate { };
+        DataReceivedEventHandler write = (s, e) => { if (log != null) lock (log) log.AppendLine(e.Data); };
+        p.OutputDataReceived += write;
+        p.ErrorDataReceived += write;
         p.BeginOutputReadLine();
         p.BeginErrorReadLine();
         if (wait) p.WaitForExit();

@@ -45,7 +45,7 @@ namespace Backend
             {
                 if (!IsServerManager(s))
                     return NoPermission<CxWSBasicRepsonse>();
-                if (settings == null || settings.MaxScans < 1)
+                if (settings == null)
                     return Fail<CxWSBasicRepsonse>(ErrorMessages.EmptyParameter);
                 DT.SystemSettings d = DAL_SystemSettings.Get();
                 d.MaxScans = settings.MaxScans;
@@ -69,13 +69,14 @@ namespace Backend
             });
         }
 
+        /// <summary>Answered without a session too: the sign-in, registration and forgot-password pages need it before sign-in.</summary>
         [WebMethod]
         public CxWSResponseSystemLanguages GetServerLanguageList(string sessionID)
         {
-            return Run(sessionID, s => Ok(new CxWSResponseSystemLanguages
+            return Ok(new CxWSResponseSystemLanguages
             {
                 list = DAL_LanguageSupport.GetServerLanguageList().Select(l => new SystemLanguage { languageLCID = l.Key.LCID, isDefault = l.Value }).ToArray()
-            }));
+            });
         }
 
         /// <summary>The components of this server: the assemblies in its bin folder.</summary>
