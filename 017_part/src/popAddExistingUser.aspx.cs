@@ -178,7 +178,7 @@ public partial class popAddExistingUser : CxPortalPage
             }
             else
             {
-                ShowClientError(GetTermFromResource("GENERAL_ERROR"), string.Format("Can't update user groups .UserID={0}. GroupID={1}. RoleID={2}", m_SelectedUserID, m_ParentID, ddlRole.SelectedValue));
+                ShowClientError(wsResponse.ErrorMessage, string.Format("Can't update user groups .UserID={0}. GroupID={1}. RoleID={2}", m_SelectedUserID, m_ParentID, ddlRole.SelectedValue));
             }
         }
         else

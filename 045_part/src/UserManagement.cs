@@ -712,7 +712,7 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
             // The licence check runs only when the role in the form differs from the stored one;
             // on failure a client message is shown and nothing is saved.
             if (!currentUserData.RoleData.ID.Equals(ddlRole.SelectedValue, StringComparison.OrdinalIgnoreCase)
-                && !isLicenseAvailable(selectedGroups, currentUserData.RoleData))
+                && !isLicenseAvailable(selectedGroups, new PriroRia.Role() { ID = ddlRole.SelectedValue }))
             {
                 string js = string.Format("LicenseNotAvailWin(\"{0}\");", GetTermFromResource("NO_LICENSE_AVAILABLE"));
                 ScriptManager.RegisterClientScriptBlock(this, GetType(), k_ConfirmWindowScriptKey, js, true);

@@ -69,7 +69,7 @@ public class UserTests
         string page = "popAddExistingUser.aspx?parent=" + team3 + "&type=USER";
         Assert.Contains("cy@example.com", b.Get(page));
         b.Post(page, Fields("", "hdnSelectedUser", id.ToString(), "ddlRole", "0", "btnAddUser", "Add"));
-        Assert.Contains("openInfo(", b.Html);
+        Assert.Contains("openInfo('You cannot perform this operation due to license limitation'", b.Html);
         b.Post(page, Fields("", "hdnSelectedUser", id.ToString(), "ddlRole", "1", "btnAddUser", "Add"));
         Assert.Contains("parent.Close(false);", b.Html);
         Assert.Matches("cy@example.com</a>.*?<td>Co2</td><td>[^<]*TeamC", b.Get("UserManagement.aspx").Replace("\n", " "));
