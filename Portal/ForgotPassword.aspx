@@ -10,23 +10,25 @@
 <body>
 <form id="form1" runat="server">
     <telerik:RadScriptManager ID="RadScriptManager1" runat="server" EnablePageMethods="true" />
-    <uc:windowControl ID="wnd1" runat="server" />
-    <asp:HyperLink ID="TopCreateAccountHyperLink" runat="server" NavigateUrl="login.aspx" />
-    <span id="lblPageTitle" runat="server"></span>
     <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
     <telerik:RadFormDecorator ID="PageFormDecorator" runat="server" />
+    <h2 id="lblPageTitle" runat="server"></h2>
     <div id="TitleDiv" runat="server"></div>
     <div id="LeftDiv" runat="server"></div>
     <div id="HtmlDiv" runat="server"></div>
     <div id="ErrorDiv" runat="server"></div>
-    <asp:Label ID="EmailLabel" runat="server" />
-    <asp:TextBox ID="EmailTextBox" runat="server" />
-    <asp:RegularExpressionValidator ID="EmailTextBoxRegularExpressionValidator" runat="server" ControlToValidate="EmailTextBox" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic" />
-    <asp:RequiredFieldValidator ID="EmailTextBoxRequiredFieldValidator" runat="server" ControlToValidate="EmailTextBox" Display="Dynamic" />
-    <telerik:RadCaptcha ID="FormCaptcha" runat="server" />
-    <asp:TextBox ID="CaptchaTxt" runat="server" />
-    <asp:RequiredFieldValidator ID="CaptchaTxtValidator" runat="server" ControlToValidate="CaptchaTxt" Display="Dynamic" />
+    <table>
+        <tr><td><asp:Label ID="EmailLabel" runat="server" /></td>
+            <td><asp:TextBox ID="EmailTextBox" runat="server" />
+                <asp:RequiredFieldValidator ID="EmailTextBoxRequiredFieldValidator" runat="server" ControlToValidate="EmailTextBox" Display="Dynamic" />
+                <asp:RegularExpressionValidator ID="EmailTextBoxRegularExpressionValidator" runat="server" ControlToValidate="EmailTextBox" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic" /></td></tr>
+        <tr><td></td><td><telerik:RadCaptcha ID="FormCaptcha" runat="server" />
+                <asp:TextBox ID="CaptchaTxt" runat="server" Visible="false" />
+                <asp:RequiredFieldValidator ID="CaptchaTxtValidator" runat="server" ControlToValidate="CaptchaTxt" Display="Dynamic" Visible="false" /></td></tr>
+    </table>
     <telerik:RadButton ID="SendButton" runat="server" OnClick="SendButton_Click" />
+    <p><asp:HyperLink ID="TopCreateAccountHyperLink" runat="server" NavigateUrl="login.aspx" /></p>
+    <uc:windowControl ID="wnd1" runat="server" />
 </form>
 </body>
 </html>

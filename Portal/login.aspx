@@ -3,6 +3,7 @@
 <html>
 <head runat="server">
     <title>Sign in</title>
+    <link rel="stylesheet" type="text/css" href="Styles/portal.css" />
     <script type="text/javascript" src="Scripts/portal.js"></script>
 </head>
 <body>
