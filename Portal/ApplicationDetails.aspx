@@ -1,5 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="ApplicationDetails" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
+    <h2 id="lblPageTitle" runat="server"></h2>
+    <h3><asp:Literal ID="ltGeneral" runat="server" /></h3>
     <cx:CxGrid ID="AppGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="Name">
         <Columns>
@@ -11,6 +13,7 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
+    <h3><asp:Literal ID="ltEngines" runat="server" /></h3>
     <cx:CxGrid ID="EniginesGrid" runat="server" AllowPaging="true" AllowSorting="true" OnItemCommand="Grid_ItemCommand">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="Id,Name,Uri">
         <Columns>
@@ -24,8 +27,5 @@
       </MasterTableView>
     </cx:CxGrid>
     <asp:HiddenField ID="hdnId" runat="server" />
-    <span id="lblPageTitle" runat="server"></span>
-    <asp:Literal ID="ltEngines" runat="server" />
-    <asp:Literal ID="ltGeneral" runat="server" />
     <asp:CustomValidator ID="casUri" runat="server" Display="Dynamic" OnServerValidate="IsValidUri" />
 </asp:Content>

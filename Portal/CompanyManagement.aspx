@@ -1,11 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="CompanyManagement" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
-    <span id="availManagers" runat="server"></span>
-    <span id="availReviewers" runat="server"></span>
-    <span id="availScanners" runat="server"></span>
-    <telerik:RadButton ID="btnCancel" runat="server" />
-    <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" />
-    <asp:CheckBox ID="chkViewActions" runat="server" />
+    <h2 id="lblScreenTitle" runat="server"></h2>
     <cx:CxGrid ID="CompaniesGrid" runat="server" AllowPaging="true" AllowSorting="true" OnDeleteCommand="CompaniesGrid_DeleteCommand">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="CompanyID">
         <Columns>
@@ -14,18 +9,21 @@
           <telerik:GridBoundColumn UniqueName="Reviewers" DataField="Reviewers" HeaderText="Reviewers" />
           <telerik:GridBoundColumn UniqueName="Scanners" DataField="Scanners" HeaderText="Scanners" />
           <telerik:GridBoundColumn UniqueName="Managers" DataField="Managers" HeaderText="Managers" />
-          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="<%$ Resources:CxPortalResources, ACTION %>">
             <ItemTemplate><asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the company?', event);"><img id="imgDelete" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
+    <asp:HiddenField ID="hdnSelectedCompany" runat="server" />
     <telerik:RadTabStrip ID="CompaniesTabs" runat="server"><Tabs><telerik:RadTab Text="1" /><telerik:RadTab Text="2" /><telerik:RadTab Text="3" /></Tabs></telerik:RadTabStrip>
+    <div id="pnlNoRecord" runat="server"><span id="lblNoRecord" runat="server"></span></div>
+    <asp:Panel ID="pnlDetails" runat="server">
     <cx:CxGrid ID="CompanyTeams" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="TeamID">
         <Columns>
           <telerik:GridBoundColumn UniqueName="TeamName" DataField="TeamName" HeaderText="TeamName" />
-          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="<%$ Resources:CxPortalResources, ACTION %>">
             <ItemTemplate><asp:LinkButton ID="lbTeamDel" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the team?', event);"><img id="imgTeamDel" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <a id="_lnkTeam" runat="server" href="TeamsManagement.aspx?id="><img id="_imgTeam" runat="server" src="Images/Icons/team.png" alt="Team" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
@@ -37,31 +35,32 @@
           <telerik:GridBoundColumn UniqueName="Fullname" DataField="Fullname" HeaderText="Fullname" />
           <telerik:GridBoundColumn UniqueName="Email" DataField="Email" HeaderText="Email" />
           <telerik:GridBoundColumn UniqueName="Role" DataField="Role" HeaderText="Role" />
-          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="<%$ Resources:CxPortalResources, ACTION %>">
             <ItemTemplate><asp:LinkButton ID="lbUserDel" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the user?', event);"><img id="imgUserDel" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <asp:LinkButton ID="lbSetCompMng" runat="server" CommandName="SetUserAsCompanyManager"><img id="imgSetCompMng" runat="server" src="Images/Icons/manager.png" alt="Manager" /></asp:LinkButton> <a id="_lnkUser" runat="server" href="UserManagement.aspx?userid="><img id="_imgUser" runat="server" src="Images/Icons/user.png" alt="User" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <asp:CustomValidator ID="cvCompanyName" runat="server" ControlToValidate="txtCompanyName" ValidateEmptyText="true" Display="Dynamic" OnServerValidate="cvCompanyName_ServerValidate" />
-    <asp:HiddenField ID="hdnSelectedCompany" runat="server" />
-    <span id="lblAvail" runat="server"></span>
-    <span id="lblAvail1" runat="server"></span>
-    <span id="lblAvail2" runat="server"></span>
-    <span id="lblCompanyManagers" runat="server"></span>
-    <span id="lblCompanyName" runat="server"></span>
-    <span id="lblNoRecord" runat="server"></span>
-    <span id="lblReviewers" runat="server"></span>
-    <span id="lblScanners" runat="server"></span>
-    <span id="lblScreenTitle" runat="server"></span>
-    <asp:Panel ID="pnlDetails" runat="server" />
-    <div id="pnlNoRecord" runat="server"></div>
-    <asp:RegularExpressionValidator ID="reCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" ValidationExpression="[^&lt;&gt;]{1,100}" />
-    <asp:RequiredFieldValidator ID="rqfCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" />
-    <asp:TextBox ID="txtCompanyName" runat="server" />
-    <telerik:RadNumericTextBox ID="txtManagersNum" runat="server" />
-    <telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" />
-    <telerik:RadNumericTextBox ID="txtScannersNum" runat="server" />
+    <table>
+        <tr><td><span id="lblCompanyName" runat="server"></span></td>
+            <td><asp:TextBox ID="txtCompanyName" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" />
+                <asp:RegularExpressionValidator ID="reCompanyName" runat="server" ControlToValidate="txtCompanyName" Display="Dynamic" ValidationExpression="[^&lt;&gt;]{1,100}" />
+                <asp:CustomValidator ID="cvCompanyName" runat="server" ControlToValidate="txtCompanyName" ValidateEmptyText="true" Display="Dynamic" OnServerValidate="cvCompanyName_ServerValidate" /></td></tr>
+        <tr><td></td><td><asp:CheckBox ID="chkViewActions" runat="server" /></td></tr>
+        <tr><td><span id="lblCompanyManagers" runat="server"></span></td>
+            <td><telerik:RadNumericTextBox ID="txtManagersNum" runat="server" />
+                <span id="lblAvail" runat="server"></span> <span id="availManagers" runat="server"></span></td></tr>
+        <tr><td><span id="lblReviewers" runat="server"></span></td>
+            <td><telerik:RadNumericTextBox ID="txtReviewersNum" runat="server" />
+                <span id="lblAvail1" runat="server"></span> <span id="availReviewers" runat="server"></span></td></tr>
+        <tr><td><span id="lblScanners" runat="server"></span></td>
+            <td><telerik:RadNumericTextBox ID="txtScannersNum" runat="server" />
+                <span id="lblAvail2" runat="server"></span> <span id="availScanners" runat="server"></span></td></tr>
+    </table>
+    <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" />
+    <telerik:RadButton ID="btnCancel" runat="server" />
+    </asp:Panel>
 </asp:Content>
 <asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
 <script type="text/javascript">

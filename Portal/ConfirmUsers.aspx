@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="ConfirmUsers" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
-    <span id="lblScreenTitle" runat="server"></span>
+    <h2 id="lblScreenTitle" runat="server"></h2>
     <cx:CxGrid ID="PendingUsersGrid" runat="server" AllowPaging="true" AllowSorting="true" AllowMultiRowSelection="true">
       <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ID,ExpirationDate">
@@ -16,8 +16,10 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <span id="lblRole" runat="server"></span>
-    <telerik:RadComboBox ID="ddlRole" runat="server"><Items><telerik:RadComboBoxItem Value="0" Text="0" /><telerik:RadComboBoxItem Value="1" Text="1" /></Items></telerik:RadComboBox>
+    <table>
+        <tr><td><span id="lblRole" runat="server"></span></td>
+            <td><telerik:RadComboBox ID="ddlRole" runat="server"><Items><telerik:RadComboBoxItem Value="0" Text="0" /><telerik:RadComboBoxItem Value="1" Text="1" /></Items></telerik:RadComboBox></td></tr>
+    </table>
     <telerik:RadButton ID="btnApprove" runat="server" OnClick="btnApprove_Click" />
     <telerik:RadButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" />
     <asp:Label ID="lblError" runat="server" ForeColor="Red" />

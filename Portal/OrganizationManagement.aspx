@@ -1,10 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="OrganizationManagement" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
-    <span id="lblOrganizationTree" runat="server"></span>
-    <span id="lblPageTitle" runat="server"></span>
-    <span id="lblUsers" runat="server"></span>
-    <telerik:RadTreeView ID="rdtrOrganization" runat="server" OnNodeExpand="groupsTree_NodeExpand" />
+    <h2 id="lblPageTitle" runat="server"></h2>
+    <h3 id="lblOrganizationTree" runat="server"></h3>
     <telerik:RadToolBar ID="toolBar" runat="server" OnClientButtonClicking="onTreeButtonClicking"><Items><telerik:RadToolBarButton Value="SP" /><telerik:RadToolBarButton Value="DELETE" /></Items></telerik:RadToolBar>
+    <telerik:RadTreeView ID="rdtrOrganization" runat="server" OnNodeExpand="groupsTree_NodeExpand" />
+    <asp:Button ID="btnTreeRefresh" runat="server" style="display:none" OnClick="btnTreeRefresh_Click" />
+    <h3 id="lblUsers" runat="server"></h3>
     <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ID">
         <Columns>
@@ -13,13 +14,12 @@
           <telerik:GridBoundColumn UniqueName="CompanyName" DataField="CompanyName" HeaderText="CompanyName" />
           <telerik:GridBoundColumn UniqueName="Group" DataField="Group" HeaderText="Group" />
           <telerik:GridBoundColumn UniqueName="Role" DataField="Role" HeaderText="Role" />
-          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="<%$ Resources:CxPortalResources, ACTION %>">
             <ItemTemplate><asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete the user?', event);"><img id="imgDelete" runat="server" src="Images/Icons/delete.png" alt="Delete" /></asp:LinkButton> <a id="_lnkUser" runat="server" href="UserManagement.aspx?userid="><img id="_imgUser" runat="server" src="Images/Icons/user.png" alt="User" /></a></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <asp:Button ID="btnTreeRefresh" runat="server" style="display:none" OnClick="btnTreeRefresh_Click" />
 </asp:Content>
 <asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
 <script type="text/javascript">

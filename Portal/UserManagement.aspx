@@ -2,7 +2,8 @@
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
     <telerik:RadAjaxLoadingPanel ID="PageLoadingPanel" runat="server" />
     <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
-    <span id="lblScreenTitle" runat="server"></span>
+    <asp:Panel ID="pnlWrapper" runat="server">
+    <h2 id="lblScreenTitle" runat="server"></h2>
     <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true" OnItemCommand="Grid_ItemCommand">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ID">
         <Columns>
@@ -20,47 +21,50 @@
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <asp:Button ID="btnUserDetail" runat="server" style="display:none" OnClick="btnUserDetail_Click" />
     <asp:HiddenField ID="hdnSelUserID" runat="server" />
-    <telerik:RadTabStrip ID="UserTabStrip" runat="server"><Tabs><telerik:RadTab Text="1" /></Tabs></telerik:RadTabStrip>
-    <span id="lblFName" runat="server"></span>
-    <asp:TextBox ID="txtFirstName" runat="server" />
-    <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtFirstName" Display="Dynamic" />
-    <span id="lbTree" runat="server"></span>
-    <telerik:RadTreeView ID="groupsTree" runat="server" CheckBoxes="true" />
-    <asp:CustomValidator ID="cvTeams" runat="server" Display="Dynamic" OnServerValidate="cvTeams_ServerValidate" />
-    <span id="lblLName" runat="server"></span>
-    <asp:TextBox ID="txtLastName" runat="server" />
-    <asp:RequiredFieldValidator ID="rqfLName" runat="server" ControlToValidate="txtLastName" Display="Dynamic" />
-    <span id="lblCompany" runat="server"></span>
-    <asp:TextBox ID="txtCompany" runat="server" />
-    <span id="lblJob" runat="server"></span>
-    <asp:TextBox ID="txtJobTitle" runat="server" />
-    <span id="lblEmail" runat="server"></span>
-    <asp:TextBox ID="txtEmail" runat="server" />
-    <asp:RequiredFieldValidator ID="rqfEmail" runat="server" ControlToValidate="txtEmail" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revEmail" runat="server" ControlToValidate="txtEmail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic" />
-    <span id="lblPhone" runat="server"></span>
-    <asp:TextBox ID="txtPhone" runat="server" />
-    <asp:RequiredFieldValidator ID="rqfPhone" runat="server" ControlToValidate="txtPhone" Display="Dynamic" />
-    <asp:RegularExpressionValidator ID="revPhone" runat="server" ControlToValidate="txtPhone" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" />
-    <span id="lblCell" runat="server"></span>
-    <asp:TextBox ID="txtCell" runat="server" />
-    <asp:RegularExpressionValidator ID="revCellPhone" runat="server" ControlToValidate="txtCell" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" />
-    <span id="lblRole" runat="server"></span>
-    <telerik:RadComboBox ID="ddlRole" runat="server"><Items><telerik:RadComboBoxItem Value="0" Text="0" /></Items></telerik:RadComboBox>
-    <asp:RequiredFieldValidator ID="rqfRole" runat="server" ControlToValidate="ddlRole" Display="Dynamic" />
-    <span id="lblLanguage" runat="server"></span>
-    <telerik:RadComboBox ID="ddlLanguage" runat="server" />
-    <span id="lblExpired" runat="server"></span>
-    <telerik:RadDatePicker ID="radExpDate" runat="server" />
-    <telerik:RadMultiPage ID="mpUserData" runat="server"><telerik:RadPageView ID="pvUserDet" runat="server" /></telerik:RadMultiPage>
+    <asp:Button ID="btnUserDetail" runat="server" style="display:none" CausesValidation="false" OnClick="btnUserDetail_Click" />
+    <telerik:RadTabStrip ID="UserTabStrip" runat="server" MultiPageID="mpUserData"><Tabs><telerik:RadTab Text="1" /></Tabs></telerik:RadTabStrip>
+    <div id="pnlNoRecord" runat="server"><span id="lblNoRecord" runat="server"></span></div>
+    <asp:Panel ID="pnlDetails" runat="server">
+    <telerik:RadMultiPage ID="mpUserData" runat="server"><telerik:RadPageView ID="pvUserDet" runat="server">
+    <table>
+        <tr><td><span id="lblFName" runat="server"></span></td>
+            <td><asp:TextBox ID="txtFirstName" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfFName" runat="server" ControlToValidate="txtFirstName" Display="Dynamic" /></td></tr>
+        <tr><td><span id="lblLName" runat="server"></span></td>
+            <td><asp:TextBox ID="txtLastName" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfLName" runat="server" ControlToValidate="txtLastName" Display="Dynamic" /></td></tr>
+        <tr><td><span id="lblJob" runat="server"></span></td>
+            <td><asp:TextBox ID="txtJobTitle" runat="server" /></td></tr>
+        <tr><td><span id="lblEmail" runat="server"></span></td>
+            <td><asp:TextBox ID="txtEmail" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfEmail" runat="server" ControlToValidate="txtEmail" Display="Dynamic" />
+                <asp:RegularExpressionValidator ID="revEmail" runat="server" ControlToValidate="txtEmail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic" /></td></tr>
+        <tr><td><span id="lblPhone" runat="server"></span></td>
+            <td><asp:TextBox ID="txtPhone" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfPhone" runat="server" ControlToValidate="txtPhone" Display="Dynamic" />
+                <asp:RegularExpressionValidator ID="revPhone" runat="server" ControlToValidate="txtPhone" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" /></td></tr>
+        <tr><td><span id="lblCell" runat="server"></span></td>
+            <td><asp:TextBox ID="txtCell" runat="server" />
+                <asp:RegularExpressionValidator ID="revCellPhone" runat="server" ControlToValidate="txtCell" ValidationExpression="[0-9()+\-. ]{3,30}" Display="Dynamic" /></td></tr>
+        <tr><td><span id="lblCompany" runat="server"></span></td>
+            <td><asp:TextBox ID="txtCompany" runat="server" /></td></tr>
+        <tr><td><span id="lblRole" runat="server"></span></td>
+            <td><telerik:RadComboBox ID="ddlRole" runat="server"><Items><telerik:RadComboBoxItem Value="0" Text="0" /></Items></telerik:RadComboBox>
+                <asp:RequiredFieldValidator ID="rqfRole" runat="server" ControlToValidate="ddlRole" Display="Dynamic" /></td></tr>
+        <tr><td><span id="lblLanguage" runat="server"></span></td>
+            <td><telerik:RadComboBox ID="ddlLanguage" runat="server" /></td></tr>
+        <tr><td><span id="lblExpired" runat="server"></span></td>
+            <td><telerik:RadDatePicker ID="radExpDate" runat="server" /></td></tr>
+        <tr><td><span id="lbTree" runat="server"></span></td>
+            <td><telerik:RadTreeView ID="groupsTree" runat="server" CheckBoxes="true" />
+                <asp:CustomValidator ID="cvTeams" runat="server" Display="Dynamic" OnServerValidate="cvTeams_ServerValidate" /></td></tr>
+    </table>
+    </telerik:RadPageView></telerik:RadMultiPage>
     <telerik:RadButton ID="btnUpdate" runat="server" OnClick="btnUpdate_Click" />
     <telerik:RadButton ID="btnCancel" runat="server" />
-    <asp:Panel ID="pnlDetails" runat="server" />
-    <span id="lblNoRecord" runat="server"></span>
-    <div id="pnlNoRecord" runat="server"></div>
-    <asp:Panel ID="pnlWrapper" runat="server" />
+    </asp:Panel>
+    </asp:Panel>
 </asp:Content>
 <asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
 <script type="text/javascript">

@@ -12,7 +12,8 @@
     <telerik:RadFormDecorator ID="PageFormDecorator" runat="server" />
     <telerik:RadAjaxLoadingPanel ID="pnlLoading" runat="server" />
     <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
-    <asp:Literal ID="ltExistingUser" runat="server" />
+    <div id="pnlWrapper" runat="server">
+    <h2><asp:Literal ID="ltExistingUser" runat="server" /></h2>
     <asp:HiddenField ID="hdnSelectedUser" runat="server" />
     <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ID">
@@ -26,13 +27,15 @@
       </MasterTableView>
     </cx:CxGrid>
     <asp:CustomValidator ID="cvSelected" runat="server" Display="Dynamic" />
-    <span id="lblRole" runat="server"></span>
-    <telerik:RadComboBox ID="ddlRole" runat="server" />
-    <asp:RequiredFieldValidator ID="rqfRole" runat="server" ControlToValidate="ddlRole" Display="Dynamic" />
-    <div id="pnlWrapper" runat="server"></div>
-    <telerik:RadButton ID="btnBack" runat="server" />
+    <table>
+        <tr><td><span id="lblRole" runat="server"></span></td>
+            <td><telerik:RadComboBox ID="ddlRole" runat="server" />
+                <asp:RequiredFieldValidator ID="rqfRole" runat="server" ControlToValidate="ddlRole" Display="Dynamic" /></td></tr>
+    </table>
     <telerik:RadButton ID="btnAddUser" runat="server" />
+    <telerik:RadButton ID="btnBack" runat="server" />
     <telerik:RadButton ID="btnCancel2" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
+    </div>
 </form>
 </body>
 </html>

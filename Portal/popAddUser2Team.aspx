@@ -9,10 +9,11 @@
 <body>
 <form id="form1" runat="server">
     <telerik:RadScriptManager ID="PageScriptManager" runat="server" EnablePageMethods="true" />
-    <span id="PageTitle" runat="server"></span>
     <telerik:RadAjaxManager ID="PageAjaxManager" runat="server" />
     <telerik:RadAjaxLoadingPanel ID="PageLoadingPanel" runat="server" />
-    <asp:Literal ID="lblPageTitle" runat="server" />
+    <div id="Container" runat="server">
+    <h2 id="PageTitle" runat="server"><asp:Literal ID="lblPageTitle" runat="server" /></h2>
+    <asp:HiddenField ID="hdnSelectedUser" runat="server" />
     <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false">
         <Columns>
@@ -23,8 +24,7 @@
     </cx:CxGrid>
     <telerik:RadButton ID="btnAddUser2Team" runat="server" OnClick="btnAddUser2Team_Click" />
     <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
-    <div id="Container" runat="server"></div>
-    <asp:HiddenField ID="hdnSelectedUser" runat="server" />
+    </div>
 </form>
 </body>
 </html>

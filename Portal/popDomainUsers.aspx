@@ -12,12 +12,14 @@
     <telerik:RadAjaxLoadingPanel ID="pnlLoading" runat="server" />
     <telerik:RadAjaxManager ID="ajaxMngr" runat="server" />
     <telerik:RadFormDecorator ID="PageFormDecorator" runat="server" />
-    <span id="lblDomains" runat="server"></span>
-    <telerik:RadComboBox ID="ddlDomains" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlDomains_SelectedIndexChanged" />
-    <span id="lblUserName" runat="server"></span>
-    <telerik:RadComboBox ID="ddlFindBy" runat="server" />
-    <asp:TextBox ID="txtUserName" runat="server" />
-    <telerik:RadButton ID="btnFind" runat="server" OnClick="btnFind_Click" />
+    <table>
+        <tr><td><span id="lblDomains" runat="server"></span></td>
+            <td><telerik:RadComboBox ID="ddlDomains" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlDomains_SelectedIndexChanged" /></td></tr>
+        <tr><td><span id="lblUserName" runat="server"></span></td>
+            <td><telerik:RadComboBox ID="ddlFindBy" runat="server" />
+                <asp:TextBox ID="txtUserName" runat="server" />
+                <telerik:RadButton ID="btnFind" runat="server" OnClick="btnFind_Click" /></td></tr>
+    </table>
     <telerik:RadGrid ID="DomainUsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false">
         <Columns>
@@ -26,7 +28,7 @@
         </Columns>
       </MasterTableView>
     </telerik:RadGrid>
-    <telerik:RadButton ID="btnOk" runat="server" />
+    <telerik:RadButton ID="btnOk" runat="server" Text="<%$ Resources:CxPortalResources, OK %>" />
     <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
 </form>
 </body>
