@@ -23,7 +23,6 @@ public sealed class BackendFixture : IDisposable
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "backend-" + Guid.NewGuid().ToString("N"));
     readonly Process m_Host;
     public readonly string Url;
-    public static Belvelio.RalraTia.IDataBase Db;
 
     public BackendFixture()
     {
@@ -37,11 +36,6 @@ public sealed class BackendFixture : IDisposable
         foreach (string file in Directory.GetFiles(Path.Combine(source, "bin"), "*", SearchOption.AllDirectories))
             File.Copy(file, Path.Combine(Folder, file.Substring(source.Length + 1)), true);
         Assert.Equal(0, Run(Path.Combine(bin, "CreateAdmin.exe"), Folder, Admin, Password).ExitCode);
-        AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(Folder, "App_Data"));
-        // The DAL classes the scan tests write with take their database now, outside a portal request.
-        Db = Belvelio.RalraTia.DBFactory.GetDB();
-        foreach (Type dal in new[] { typeof(Belvelio.RalraTia.DAL_ResultActions), typeof(Belvelio.RalraTia.DAL_TaskScansActions), typeof(Belvelio.RalraTia.DAL_TeamActions) })
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(dal.TypeHandle);
 
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();

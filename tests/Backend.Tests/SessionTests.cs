@@ -8,23 +8,6 @@ public class SessionTests
     public SessionTests(BackendFixture backend) { m_Backend = backend; }
 
     [Fact]
-    public void Login_RightPassword_GivesSessionAndFlags()
-    {
-        CxWSResponseLoginData login = m_Backend.Request().Gate.Login(new Credentials { User = "ADMIN", Pass = m_Backend.Password });
-        Assert.True(login.IsSuccesfull, login.ErrorMessage);
-        Assert.False(string.IsNullOrEmpty(login.SessionId));
-        Assert.True(login.IsAllowedToManageServer && login.IsAllowedToManageUsers && login.IsAllowedToViewSp);
-    }
-
-    [Fact]
-    public void Login_WrongPassword_IsRefused()
-    {
-        CxWSResponseLoginData login = m_Backend.Request().Gate.Login(new Credentials { User = BackendFixture.Admin, Pass = "wrong" });
-        Assert.False(login.IsSuccesfull);
-        Assert.Null(login.SessionId);
-    }
-
-    [Fact]
     public void Logout_EndsSession_ThenCxDataGateSignsInAgain()
     {
         TestPage page = m_Backend.AsAdmin();

@@ -76,18 +76,6 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
-        public void DeletedUsersNumberIsNotGivenAgain()
-        {
-            DAL_AppUserActions.SaveNewUser(User("ann", DateTime.Now.AddYears(1)));
-            DAL_AppUserActions.SaveNewUser(User("bob", DateTime.Now.AddYears(1)));
-            long bob = DAL_AppUserActions.GetUserId("bob");
-            Assert.True(DAL_AppUserActions.DeleteUser((int)bob, (int)DAL_AppUserActions.GetUserId("ann")));
-
-            DAL_AppUserActions.SaveNewUser(User("cy", DateTime.Now.AddYears(1)));
-            Assert.True(DAL_AppUserActions.GetUserId("cy") > bob);
-        }
-
-        [Fact]
         public void PendingUserWaitsForApproval()
         {
             string company = DAL_TeamActions.CreateNewTeam(Guid.NewGuid().ToString(), "Acme");

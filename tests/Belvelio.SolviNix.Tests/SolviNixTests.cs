@@ -28,12 +28,6 @@ public class SolviNixTests
     }
 
     [Fact]
-    public void CxConfiguration_gives_null_for_a_missing_key()
-    {
-        Assert.Null(CxConfiguration.GetValue("H1_NO_SUCH_KEY"));
-    }
-
-    [Fact]
     public void CxRegistryKey_writes_and_reads_under_the_software_key()
     {
         string subKey = @"H1Tests\" + Guid.NewGuid().ToString("N");

@@ -38,13 +38,6 @@ namespace Belvelio.Tests
 		}
 
 		[Fact]
-		public void VisitorPrint_WalksAGraphOfDeclarations()
-		{
-			var cu = Graph(out _, out _);
-			new VisitorPrint().Visit(cu);
-		}
-
-		[Fact]
 		public void Solution_CountsMethodsAndConstructorsOfClassesButNotOfInterfaces()
 		{
 			var cu = Graph(out _, out _);

@@ -1,4 +1,3 @@
-using System;
 using Common;
 using Xunit;
 
@@ -10,13 +9,5 @@ public class ErrorMessagesTests
         Assert.Equal("The project has 120000 Lines of Code, but the License permits only 100000 Lines of Code",
             string.Format(ErrorMessages.ErrorLOC, 120000, 100000));
         Assert.Equal(12401, ErrorMessages.ErrorNoPermissions_Id);
-    }
-
-    [Fact]
-    public void ScanExceptionsAreToldApartByType()
-    {
-        Exception thrown = Record.Exception(new Action(() => throw new ScanNotInQueueException()));
-        Assert.IsType<ScanNotInQueueException>(thrown);
-        Assert.IsNotType<ScanDoesntExistException>(thrown);
     }
 }

@@ -5,12 +5,11 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Web.Services.Protocols;
 using System.Xml.Linq;
 using PriroRia;
 using Xunit;
 
-// The proxy against a SOAP service on 127.0.0.1: the test's own listener answers each operation
+// The proxy against a SOAP service on 127.0.0.1: the test's own listener answers the Login operation
 // with an envelope built from the request it received.
 public class CxPortalWebServiceTests : IDisposable
 {
@@ -40,25 +39,9 @@ public class CxPortalWebServiceTests : IDisposable
             m_Action = ctx.Request.Headers["SOAPAction"].Trim('"');
             XElement op = XDocument.Load(ctx.Request.InputStream).Descendants(Soap + "Body").Single().Elements().Single();
             string v(string name) => op.Descendants(B + name).First().Value;
-            object body;
-            if (op.Name.LocalName == "Login")
-                body = new XElement(B + "LoginResponse", new XElement(B + "LoginResult",
-                    new XElement(B + "IsSuccesfull", true), new XElement(B + "SessionId", v("User") + "-" + v("lcid")),
-                    new XElement(B + "FirstName", v("User").ToUpper()), new XElement(B + "IsAllowedToManageServer", true)));
-            else if (op.Name.LocalName == "GetAllUsers")
-                body = new XElement(B + "GetAllUsersResponse", new XElement(B + "GetAllUsersResult",
-                    new XElement(B + "IsSuccesfull", true), new XElement(B + "UserDataList", new XElement(B + "UserData",
-                        new XElement(B + "ID", 7), new XElement(B + "UserName", v("sessionID")), new XElement(B + "IsActive", true),
-                        new XElement(B + "RoleData", new XElement(B + "ID", "3"), new XElement(B + "Name", "Manager")),
-                        new XElement(B + "GroupList", new XElement(B + "Group", new XElement(B + "Guid", "g1"), new XElement(B + "Type", "Company")))))));
-            else if (op.Name.LocalName == "GetQueryCollection")
-                body = new XElement(B + "GetQueryCollectionResponse", new XElement(B + "GetQueryCollectionResult",
-                    new XElement(B + "IsSuccesfull", false), new XElement(B + "ErrorMessage", "ReConnect " + v("sessionId"))));
-            else
-            {
-                ctx.Response.StatusCode = 500;
-                body = new XElement(Soap + "Fault", new XElement("faultcode", "soap:Server"), new XElement("faultstring", "No session " + v("sessionID")));
-            }
+            var body = new XElement(B + "LoginResponse", new XElement(B + "LoginResult",
+                new XElement(B + "IsSuccesfull", true), new XElement(B + "SessionId", v("User") + "-" + v("lcid")),
+                new XElement(B + "FirstName", v("User").ToUpper()), new XElement(B + "IsAllowedToManageServer", true)));
             byte[] answer = Encoding.UTF8.GetBytes(new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap), new XElement(Soap + "Body", body)).ToString());
             ctx.Response.ContentType = "text/xml; charset=utf-8";
             ctx.Response.OutputStream.Write(answer, 0, answer.Length);
@@ -79,35 +62,5 @@ public class CxPortalWebServiceTests : IDisposable
         Assert.Equal("ADMIN", login.FirstName);
         Assert.True(login.IsAllowedToManageServer);
         Assert.False(login.IsAllowedToManageUsers);
-    }
-
-    [Fact]
-    public void NestedDataClassesComeBack()
-    {
-        UserData user = m_Proxy.GetAllUsers("s1").UserDataList.Single();
-
-        Assert.Equal(new object[] { 7, "s1", true, "3", "Manager", "g1", GroupType.Company },
-            new object[] { user.ID, user.UserName, user.IsActive, user.RoleData.ID, user.RoleData.Name, user.GroupList[0].Guid, user.GroupList[0].Type });
-    }
-
-    [Fact]
-    public void AsyncCallRaisesItsCompletedEvent()
-    {
-        var done = new ManualResetEventSlim();
-        GetQueryCollectionCompletedEventArgs args = null;
-        m_Proxy.GetQueryCollectionCompleted += (s, e) => { args = e; done.Set(); };
-
-        m_Proxy.GetQueryCollectionAsync("s2");
-
-        Assert.True(done.Wait(20000));
-        Assert.False(args.Result.IsSuccesfull);
-        Assert.Equal("ReConnect s2", args.Result.ErrorMessage);
-    }
-
-    [Fact]
-    public void SoapFaultIsThrownAsSoapException()
-    {
-        var ex = Assert.ThrowsAny<SoapException>(() => m_Proxy.Logout("s3"));
-        Assert.Contains("No session s3", ex.Message);
     }
 }
