@@ -1,11 +1,10 @@
 // Stand-in for the QWhale editor's text-source bookmark (QWhale.Editor.TextSource): a named bookmark at
-// a line and position, with a description and a link.
+// a line, with a description and a link (the position its constructor takes is not kept: nothing reads it).
 namespace QWhale.Editor.TextSource
 {
     public interface IBookMarkEx
     {
         int Line { get; set; }
-        int Pos { get; set; }
         int Index { get; set; }
         string Name { get; set; }
         string Description { get; set; }
@@ -21,7 +20,6 @@ namespace QWhale.Editor.TextSource
         public BookMarkEx(int line, int pos, int index, string name, string description, string url)
         {
             Line = line;
-            Pos = pos;
             Index = index;
             Name = name;
             Description = description;
@@ -29,7 +27,6 @@ namespace QWhale.Editor.TextSource
         }
 
         public int Line { get; set; }
-        public int Pos { get; set; }
         public int Index { get; set; }
         public string Name { get; set; }
         public string Description { get; set; }

@@ -135,40 +135,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.Formatters
     }
 }
 
-namespace Microsoft.Practices.EnterpriseLibrary.Logging.Filters
-{
-    /// <summary>Lets a listener take only entries of some categories (set as a listener filter).</summary>
-    public class CategoryFilter : TraceFilter
-    {
-        private readonly string[] categories;
-
-        public CategoryFilter(string categories)
-        {
-            this.categories = (categories ?? string.Empty).Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-        }
-
-        public override bool ShouldTrace(TraceEventCache cache, string source, TraceEventType eventType, int id, string formatOrMessage, object[] args, object data1, object[] data)
-        {
-            return Array.Exists(categories, c => string.Equals(c.Trim(), source, StringComparison.OrdinalIgnoreCase));
-        }
-    }
-}
-
-namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
-{
-    /// <summary>Writes each entry as one line to a text file (initializeData = file name).</summary>
-    public class FlatFileTraceListener : TextWriterTraceListener
-    {
-        public FlatFileTraceListener(string fileName) : base(fileName)
-        {
-        }
-
-        public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType eventType, int id, string message)
-        {
-            if (Filter == null || Filter.ShouldTrace(eventCache, source, eventType, id, message, null, null, null))
-            {
-                WriteLine(message);
-            }
-        }
-    }
-}
+// Namespaces that 003's SObuilder.cs imports without using a type from them.
+namespace Microsoft.Practices.EnterpriseLibrary.Logging.Filters { internal static class NamespaceMarker { } }
+namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners { internal static class NamespaceMarker { } }

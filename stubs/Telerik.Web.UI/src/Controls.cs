@@ -79,7 +79,6 @@ namespace Telerik.Web.UI
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadComboBoxItemCollection Items { get; } = new RadComboBoxItemCollection();
         public bool AutoPostBack { get; set; }
         public bool AllowCustomText { get; set; }
-        public bool MarkFirstMatch { get; set; }
         public string Skin { get; set; }
         public string EmptyMessage { get; set; }
         public string OnClientSelectedIndexChanged { get; set; }
@@ -442,7 +441,6 @@ namespace Telerik.Web.UI
             if (ParentNode != null) ParentNode.Nodes.Remove(this);
             else if (TreeView != null) TreeView.Nodes.Remove(this);
         }
-        public void ExpandParentNodes() { for (var p = ParentNode; p != null; p = p.ParentNode) p.Expanded = true; }
         internal string Path { get { return (ParentNode == null ? "" : ParentNode.Path + "_") + Index; } }
 
         internal object Save()
@@ -467,7 +465,6 @@ namespace Telerik.Web.UI
         public RadTreeView() : base(HtmlTextWriterTag.Div) { Nodes = new RadTreeNodeCollection { m_Tree = this }; }
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadTreeNodeCollection Nodes { get; private set; }
         public bool CheckBoxes { get; set; }
-        public bool TriStateCheckBoxes { get; set; }
         public bool MultipleSelect { get; set; }
         public string Skin { get; set; }
         public string OnClientNodeClicked { get; set; }
@@ -641,7 +638,6 @@ namespace Telerik.Web.UI
         public RadPanelBar() : base(HtmlTextWriterTag.Div) { }
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadPanelItemCollection Items { get; } = new RadPanelItemCollection();
         public string Skin { get; set; }
-        public bool PersistStateInCookie { get; set; }
         public string ExpandMode { get; set; }
         private void RenderItems(HtmlTextWriter w, RadPanelItemCollection items, bool show)
         {
@@ -677,8 +673,6 @@ namespace Telerik.Web.UI
     }
     public class RadTabCollection : Collection<RadTab>
     {
-        public RadTab FindTabByValue(string v) { return this.FirstOrDefault(t => t.Value == v); }
-        public RadTab FindTabByText(string t) { return this.FirstOrDefault(x => x.Text == t); }
     }
 
     [ParseChildren(true), PersistChildren(false)]
@@ -694,7 +688,6 @@ namespace Telerik.Web.UI
             get { object o = ViewState["si"]; if (o != null) return (int)o; for (int i = 0; i < Tabs.Count; i++) if (Tabs[i].Selected) return i; return Tabs.Count > 0 ? 0 : -1; }
             set { ViewState["si"] = value; }
         }
-        public RadTab SelectedTab { get { int i = SelectedIndex; return i >= 0 && i < Tabs.Count ? Tabs[i] : null; } }
         private RadMultiPage MultiPage { get { return string.IsNullOrEmpty(MultiPageID) ? null : NamingContainer.FindControl(MultiPageID) as RadMultiPage; } }
         bool IPostBackDataHandler.LoadPostData(string key, NameValueCollection post)
         {
@@ -732,7 +725,6 @@ namespace Telerik.Web.UI
     {
         public RadMultiPage() : base(HtmlTextWriterTag.Div) { }
         public int SelectedIndex { get { object o = ViewState["si"]; return o == null ? 0 : (int)o; } set { ViewState["si"] = value; } }
-        public RadPageView SelectedPageView { get { var v = PageViews; return SelectedIndex >= 0 && SelectedIndex < v.Count ? v[SelectedIndex] : null; } }
         public IList<RadPageView> PageViews { get { return Controls.OfType<RadPageView>().ToList(); } }
         protected override void RenderContents(HtmlTextWriter w)
         {
@@ -749,9 +741,6 @@ namespace Telerik.Web.UI
     {
         public Orientation Orientation { get; set; }
         public string Skin { get; set; }
-        public bool LiveResize { get; set; }
-        public string ResizeMode { get; set; }
-        public bool FullScreenMode { get; set; }
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             Style["display"] = "flex";
@@ -792,7 +781,6 @@ namespace Telerik.Web.UI
         public double MaxValue { get { object o = ViewState["max"]; return o == null ? double.MaxValue : (double)o; } set { ViewState["max"] = value; } }
         public double MinValue { get { object o = ViewState["min"]; return o == null ? double.MinValue : (double)o; } set { ViewState["min"] = value; } }
         public string Skin { get; set; }
-        public bool ShowSpinButtons { get; set; }
         public double? Value
         {
             get { double d; return double.TryParse(Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out d) ? Math.Max(MinValue, Math.Min(MaxValue, d)) : (double?)null; }
@@ -908,7 +896,6 @@ namespace Telerik.Web.UI
         public Stream InputStream { get { return m_File.InputStream; } }
         public string GetName() { return Path.GetFileName(m_File.FileName); }
         public string GetExtension() { return Path.GetExtension(m_File.FileName); }
-        public string GetNameWithoutExtension() { return Path.GetFileNameWithoutExtension(m_File.FileName); }
         public void SaveAs(string fileName) { m_File.SaveAs(fileName); }
     }
     public class UploadedFileCollection : ReadOnlyCollection<UploadedFile>
@@ -919,7 +906,6 @@ namespace Telerik.Web.UI
     {
         public RadAsyncUpload() : base(HtmlTextWriterTag.Input) { }
         [TypeConverter(typeof(StringArrayConverter))] public string[] AllowedFileExtensions { get; set; } = new string[0];
-        public int MaxFileInputsCount { get; set; }
         public string Skin { get; set; }
         public UploadedFileCollection UploadedFiles
         {
@@ -1001,7 +987,6 @@ namespace Telerik.Web.UI
     public class RadAjaxLoadingPanel : Panel
     {
         public string Skin { get; set; }
-        public int Transparency { get; set; }
         public bool IsSticky { get; set; }
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {

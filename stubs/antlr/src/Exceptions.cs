@@ -34,7 +34,6 @@ namespace antlr
 		public virtual string getFilename() { return fileName; }
 		public virtual int getLine() { return line; }
 		public virtual int getColumn() { return column; }
-		public virtual string getErrorMessage() { return Message; }
 
 		public override string ToString()
 		{

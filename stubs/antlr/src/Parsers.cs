@@ -49,12 +49,7 @@ namespace antlr
 		public virtual string getFilename() { return inputState.filename; }
 		public virtual void setFilename(string f) { inputState.filename = f; }
 		public virtual ParserSharedInputState getInputState() { return inputState; }
-		public virtual void setInputState(ParserSharedInputState state) { inputState = state; }
 		public virtual void setTokenBuffer(TokenBuffer t) { inputState.input = t; }
-		public virtual TokenBuffer getTokenBuffer() { return inputState.input; }
-
-		public virtual string getTokenName(int num) { return tokenNames[num]; }
-		public virtual string[] getTokenNames() { return tokenNames; }
 
 		public virtual int mark() { return inputState.input.mark(); }
 		public virtual void rewind(int pos) { inputState.input.rewind(pos); }
@@ -99,7 +94,6 @@ namespace antlr
 
 		public virtual void reportError(RecognitionException ex) { Console.Error.WriteLine(ex); }
 		public virtual void reportError(string s) { Console.Error.WriteLine((getFilename() == null ? "" : getFilename() + ": ") + "error: " + s); }
-		public virtual void reportWarning(string s) { Console.Error.WriteLine((getFilename() == null ? "" : getFilename() + ": ") + "warning: " + s); }
 	}
 
 	/// <summary>A parser with k tokens of lookahead taken from a TokenBuffer.</summary>
@@ -256,12 +250,6 @@ namespace antlr
 			consume();
 		}
 
-		public virtual void matchRange(char c1, char c2)
-		{
-			if (LA(1) < c1 || LA(1) > c2) throw new NoViableAltForCharException(LA(1), getFilename(), getLine(), getColumn());
-			consume();
-		}
-
 		public virtual void newline()
 		{
 			inputState.line++;
@@ -305,20 +293,15 @@ namespace antlr
 
 		public virtual string getText() { return text.ToString(); }
 		public virtual void setText(string s) { resetText(); text.Append(s); }
-		public virtual IToken getTokenObject() { return returnToken_; }
 		public virtual int getLine() { return inputState.line; }
 		public virtual void setLine(int line) { inputState.line = line; }
 		public virtual int getColumn() { return inputState.column; }
 		public virtual void setColumn(int c) { inputState.column = c; }
 		public virtual string getFilename() { return inputState.filename; }
 		public virtual void setFilename(string f) { inputState.filename = f; }
-		public virtual InputBuffer getInputBuffer() { return inputState.input; }
 		public virtual LexerSharedInputState getInputState() { return inputState; }
-		public virtual void setCaseSensitive(bool t) { caseSensitive = t; }
-		public virtual bool getCaseSensitive() { return caseSensitive; }
 		public virtual int mark() { return inputState.input.mark(); }
 		public virtual void rewind(int pos) { inputState.input.rewind(pos); }
-		public virtual void uponEOF() { }
 		public virtual void reportError(RecognitionException ex) { Console.Error.WriteLine(ex); }
 		public virtual void reportError(string s) { Console.Error.WriteLine((getFilename() == null ? "" : getFilename() + ": ") + "error: " + s); }
 	}

@@ -19,7 +19,6 @@ namespace antlr
 	/// <summary>A token that knows only its type; CommonToken adds text and position.</summary>
 	public class Token : IToken
 	{
-		public const int MIN_USER_TYPE = 4;
 		public const int NULL_TREE_LOOKAHEAD = 3;
 		public const int INVALID_TYPE = 0;
 		public const int EOF_TYPE = 1;
