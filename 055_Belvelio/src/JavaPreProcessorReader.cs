@@ -11,6 +11,13 @@ public class JavaPreProcessorReader : StreamReader
     private int peek;
     private int top;
 
+    public JavaPreProcessorReader(StreamReader reader)
+        : base(reader.BaseStream, reader.CurrentEncoding)
+    {
+        resultReader = reader;
+        // Room for one Unicode escape (\uXXXX).
+        charStack = new int[6];
+    }
 
     private bool isHexDigit(int i)
     {

@@ -1,13 +1,5 @@
 using CxGeneral;
 
-using CxGeneral.Helpers;
-using CxGeneral.OSCommands;
-using CxGeneral.Services.MarkData;
-using CxGeneral.SolutionLines;
-
-using CxGeneral.Memory;
-using CxGeneral.Constants;
-using CxGeneral.Parallels;
 using System.Runtime.CompilerServices;
 
 namespace GARVILIO.CSharp.Parse.PLSQL
