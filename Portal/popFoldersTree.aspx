@@ -21,9 +21,26 @@
             <td><telerik:RadComboBox ID="cmbGit" runat="server" /></td>
         </tr>
     </table>
-    <telerik:RadTreeView ID="rdFoldersTree" runat="server" />
-    <telerik:RadButton ID="btnOk" runat="server" />
+    <telerik:RadTreeView ID="rdFoldersTree" runat="server" CheckBoxes="true" OnClientNodePopulating="nodePopulating">
+        <WebServiceSettings Path="popFoldersTree.aspx" Method="GetNodes" />
+    </telerik:RadTreeView>
+    <telerik:RadButton ID="btnOk" runat="server" AutoPostBack="false" OnClientClicked="setPath" />
     <telerik:RadButton ID="btnCancel" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
 </form>
+<script type="text/javascript">
+    // A node expands through the page method GetNodes, which takes the tree type from the context; OK keeps the
+    // checked folders through SetPath (';'-separated) and closes the dialog.
+    var treeType = '<%= TreeType %>';
+    function nodePopulating(sender, args) { args.get_context()['treetype'] = treeType; }
+    function setPath() {
+        var paths = [], boxes = document.querySelectorAll('#rdFoldersTree input[type=checkbox]:checked');
+        for (var i = 0; i < boxes.length; i++) paths.push(boxes[i].parentNode.getAttribute('data-value'));
+        var x = new XMLHttpRequest();
+        x.open('POST', 'popFoldersTree.aspx/SetPath', true);
+        x.setRequestHeader('Content-Type', 'application/json; charset=utf-8');
+        x.onreadystatechange = function () { if (x.readyState == 4 && x.status == 200) closeSelf(true); };
+        x.send(JSON.stringify({ i_Path: paths.join(';'), i_TreeType: treeType }));
+    }
+</script>
 </body>
 </html>

@@ -472,6 +472,7 @@ namespace Telerik.Web.UI
         public string Skin { get; set; }
         public string OnClientNodeClicked { get; set; }
         public string OnClientNodeChecked { get; set; }
+        public string OnClientNodePopulating { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)] public TreeViewWebServiceSettings WebServiceSettings { get; } = new TreeViewWebServiceSettings();
         public event RadTreeViewEventHandler NodeExpand;
         public event RadTreeViewEventHandler NodeClick;
@@ -560,14 +561,15 @@ namespace Telerik.Web.UI
             if (Page == null) return;
             Page.ClientScript.GetPostBackEventReference(this, "");
             Page.RegisterRequiresPostBack(this);
-            // WebService expand mode: the children come from WebServiceSettings' page or web method.
+            // WebService expand mode: the children come from WebServiceSettings' page or web method, with the context that
+            // the OnClientNodePopulating function fills.
             Page.ClientScript.RegisterClientScriptBlock(typeof(RadTreeView), "ws",
-                "function RadTreeView_ws(a,url,text,value,name){var li=a.parentNode;if(li.getElementsByTagName('ul').length){var u=li.getElementsByTagName('ul')[0];u.style.display=u.style.display=='none'?'':'none';return false;}" +
+                "function RadTreeView_ws(a,url,text,value,name,pop){var li=a.parentNode;if(li.getElementsByTagName('ul').length){var u=li.getElementsByTagName('ul')[0];u.style.display=u.style.display=='none'?'':'none';return false;}" +
                 "var x=new XMLHttpRequest();x.open('POST',url,true);x.setRequestHeader('Content-Type','application/json; charset=utf-8');x.onreadystatechange=function(){if(x.readyState!=4||x.status!=200)return;" +
                 "var d=JSON.parse(x.responseText);d=d.d||d;var u=document.createElement('ul');u.className='rtUL';for(var i=0;i<d.length;i++){var n=d[i],c=document.createElement('li');c.className='rtLI';var h='';" +
                 "if(n.ExpandMode==3)h+='<a href=\"#\" class=\"rtPlus\">+</a> ';if(name)h+='<input type=\"checkbox\" name=\"'+name+'\" value=\"\" /> ';if(n.ImageUrl)h+='<img src=\"'+n.ImageUrl+'\" alt=\"\" /> ';c.innerHTML=h+'<span class=\"rtIn\"></span>';" +
-                "c.lastChild.appendChild(document.createTextNode(n.Text));c.setAttribute('data-value',n.Value);if(n.ExpandMode==3){(function(nn){c.firstChild.onclick=function(){return RadTreeView_ws(this,url,nn.Text,nn.Value,name);};})(n);}u.appendChild(c);}li.appendChild(u);a.innerHTML='-';};" +
-                "x.send(JSON.stringify({node:{Text:text,Value:value,ExpandMode:3},context:{}}));return false;}", true);
+                "c.lastChild.appendChild(document.createTextNode(n.Text));c.setAttribute('data-value',n.Value);if(n.ExpandMode==3){(function(nn){c.firstChild.onclick=function(){return RadTreeView_ws(this,url,nn.Text,nn.Value,name,pop);};})(n);}u.appendChild(c);}li.appendChild(u);a.innerHTML='-';};" +
+                "var ctx={};if(pop&&window[pop])window[pop](null,{get_context:function(){return ctx;}});x.send(JSON.stringify({node:{Text:text,Value:value,ExpandMode:3},context:ctx}));return false;}", true);
         }
 
         private void RenderNodes(HtmlTextWriter w, RadTreeNodeCollection nodes, bool show)
@@ -584,7 +586,7 @@ namespace Telerik.Web.UI
                 {
                     string url = string.IsNullOrEmpty(WebServiceSettings.Method) ? null : ResolveUrl(WebServiceSettings.Path ?? "") + "/" + WebServiceSettings.Method;
                     string toggle = n.Nodes.Count == 0 && n.ExpandMode == TreeNodeExpandMode.WebService && url != null
-                        ? "return RadTreeView_ws(this,'" + Html.Js(url) + "','" + Html.Js(n.Text) + "','" + Html.Js(n.Value) + "','" + (CheckBoxes ? UniqueID : "") + "');"
+                        ? "return RadTreeView_ws(this,'" + Html.Js(url) + "','" + Html.Js(n.Text) + "','" + Html.Js(n.Value) + "','" + (CheckBoxes ? UniqueID : "") + "','" + Html.Js(OnClientNodePopulating ?? "") + "');"
                         : n.Nodes.Count > 0
                         ? "var u=this.parentNode.getElementsByTagName('ul')[0];if(u){u.style.display=u.style.display=='none'?'':'none';this.innerHTML=u.style.display=='none'?'+':'-';}return false;"
                         : Page.ClientScript.GetPostBackEventReference(this, "expand:" + path) + ";return false;";
