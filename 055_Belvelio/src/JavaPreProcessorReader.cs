@@ -15,8 +15,6 @@ public class JavaPreProcessorReader : StreamReader
         : base(reader.BaseStream, reader.CurrentEncoding)
     {
         resultReader = reader;
-        // Room for one Unicode escape (\uXXXX).
-        charStack = new int[6];
     }
 
     private bool isHexDigit(int i)
