@@ -75,7 +75,7 @@
     <telerik:RadButton ID="btnBack" runat="server" />
     <telerik:RadButton ID="btnCancel1" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />
     </asp:Panel>
-    <asp:Panel ID="pnlNoLicense" runat="server">
+    <asp:Panel ID="pnlNoLicense" runat="server" CssClass="hidden">
     <asp:Label ID="lblError" runat="server" />
     <telerik:RadButton ID="btnOk" runat="server" />
     <telerik:RadButton ID="btnCancel2" runat="server" AutoPostBack="false" OnClientClicked="Cancel" />

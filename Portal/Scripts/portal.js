@@ -69,11 +69,14 @@ function switchLogin(withCredentials) {
 function toggleOptions() { var r = document.getElementById('trremember'); if (r) r.style.display = r.style.display == 'none' ? '' : 'none'; }
 function requiredField(source, args) { args.IsValid = args.Value != null && args.Value.replace(/\s/g, '') != ''; }
 
-// Create user (026): 0 = application user, 1 = domain user.
+// Create user (026): 0 = application user, 1 = domain user; the hidden fields' validators are turned off.
 function switchUserType(domain) {
     var show = function (id, on) { var e = document.getElementById(id); if (e) e.style.display = on ? '' : 'none'; };
+    var check = function (id, on) { var v = document.getElementById(id); if (v) v._enabled = on; };
     show('trDomUser', domain == 1); show('trPwd', domain != 1); show('trPwd1', domain != 1);
+    check('rqfDomainUser', domain == 1); check('rqfPassword', domain != 1); check('rqfPwdConfirm', domain != 1); check('cmpPwd', domain != 1);
 }
+window.addEventListener('load', function () { var d = document.getElementById('rblUserType_1'); if (d) switchUserType(d.checked ? 1 : 0); });
 
 // Organisation tree (015): remembers the selected node type for the tool bar.
 function setToolBar(type) { selectedGuid = type; }

@@ -38,6 +38,12 @@ namespace Telerik.Web.UI
             return h;
         }
         public static void LoadAttrs(WebControl c, Hashtable h) { foreach (DictionaryEntry e in h) c.Attributes[(string)e.Key] = (string)e.Value; }
+        // The vendor's client core: $telerik.$, its jQuery, with the calls the portal's scripts make (hide, trigger, scrollTop).
+        public static void RegisterCore(Page page)
+        {
+            if (page != null) page.ClientScript.RegisterClientScriptBlock(typeof(Html), "core", "var $telerik=window.$telerik||{$:function(s){var e=typeof s=='string'?document.querySelector(s):s;" +
+                "return {hide:function(){if(e)e.style.display='none';return this;},trigger:function(t){if(e)e[t]();return this;},scrollTop:function(v){if(e)e.scrollTo(0,v);return this;}};}};", true);
+        }
     }
 
     // ---- combo box ---------------------------------------------------------------------------
@@ -209,6 +215,7 @@ namespace Telerik.Web.UI
             base.AddAttributesToRender(writer);
             OnClientClick = own;
         }
+        protected override void OnPreRender(EventArgs e) { base.OnPreRender(e); Html.RegisterCore(Page); }
         // As on .NET (not Mono), a click without a validation group runs the page's Validate(), which pages override,
         // when all the page's validators are in no group.
         protected override void RaisePostBackEvent(string eventArgument)
@@ -951,7 +958,10 @@ namespace Telerik.Web.UI
         public FormDecoratorDecoratedControls ControlsToSkip { get; set; }
     }
 
-    public class RadScriptManager : ScriptManager { }
+    public class RadScriptManager : ScriptManager
+    {
+        protected override void OnPreRender(EventArgs e) { base.OnPreRender(e); Html.RegisterCore(Page); }
+    }
 
     public class RadScriptBlock : Control { }
 

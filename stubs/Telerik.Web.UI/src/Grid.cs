@@ -634,7 +634,6 @@ namespace Telerik.Web.UI
             if (m_Master.AllowFilteringByColumn && m_Export == null)
             {
                 var fi = new GridFilteringItem(m_Master) { ID = "flt", TableSection = TableRowSection.TableHeader };
-                fi.Attributes["id"] = ClientID + "_FilterRow";
                 if (!m_Master.IsFilterItemExpanded && string.IsNullOrEmpty(m_Master.FilterExpression)) fi.Style["display"] = "none";
                 for (int i = 0; i < Columns.Count; i++)
                 {
@@ -760,10 +759,10 @@ namespace Telerik.Web.UI
         // a RebindGrid postback, row selection kept in a hidden field; the page's first grid is
         // RadGrid_first) and the toolbar's clicking event with cancel.
         public const string Grid =
-            "function RadGrid_create(id,created,uid){var el=document.getElementById(id);var fr=function(){return document.getElementById(id+'_FilterRow');};" +
+            "function RadGrid_create(id,created,uid){var el=document.getElementById(id);var fr=function(){return document.getElementById(id+'_flt');};" +
             "var mtv={get_isFilterItemVisible:function(){var r=fr();return !!r&&r.style.display!='none';},showFilterItem:function(){var r=fr();if(r)r.style.display='';},hideFilterItem:function(){var r=fr();if(r)r.style.display='none';},rebind:function(){__doPostBack(uid,'RebindGrid');}};" +
             "var g={get_id:function(){return id;},get_element:function(){return el;},get_masterTableView:function(){return mtv;},dispose:function(){}};" +
-            "if(!window.RadGrid_first){window.RadGrid_first=g;}if(window.Sys&&Sys.Application){Sys.Application.addComponent(g);}if(created){created(g,null);}}" +
+            "if(!window.RadGrid_first){window.RadGrid_first=g;}if(window.Sys&&Sys.Application){Object.setPrototypeOf(g,Sys.Component.prototype);Sys.Application.addComponent(g);}if(created){created(g,null);}}" +
             "function RadGrid_select(row,id,i,multi){var h=document.getElementById(id+'_sel');var s=h.value?h.value.split(','):[];var k=s.indexOf(''+i);" +
             "if(k>=0){s.splice(k,1);row.className=row.className.replace(' rgSelectedRow','');}else{if(!multi){s=[];var t=row.parentNode.rows;for(var j=0;j<t.length;j++)t[j].className=t[j].className.replace(' rgSelectedRow','');}s.push(''+i);row.className+=' rgSelectedRow';}h.value=s.join(',');}";
         public const string ToolBar =
