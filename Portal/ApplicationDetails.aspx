@@ -21,7 +21,7 @@
           <telerik:GridBoundColumn UniqueName="Uri" DataField="Uri" HeaderText="Uri" />
           <telerik:GridBoundColumn UniqueName="MaxScans" DataField="MaxScans" HeaderText="MaxScans" />
           <telerik:GridTemplateColumn UniqueName="Action" HeaderText="Action">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" /> <img id="imgEdit" runat="server" src="Images/ico/imgEdit.png" alt="" /> <asp:LinkButton ID="lbEdit" runat="server" /></ItemTemplate>
+            <ItemTemplate><asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" CausesValidation="false"><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="Delete" /></asp:LinkButton> <asp:LinkButton ID="lbEdit" runat="server" CausesValidation="false"><img id="imgEdit" runat="server" src="Images/ico/imgEdit.png" alt="Edit" /></asp:LinkButton></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>

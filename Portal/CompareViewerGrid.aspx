@@ -32,7 +32,7 @@
             <FilterTemplate><telerik:RadComboBox ID="cmbSeverityFilter" runat="server" /></FilterTemplate>
           </telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="Comment" DataField="Comment" HeaderText="Comment" />
-          <telerik:GridTemplateColumn UniqueName="ChkBx" HeaderText="ChkBx">
+          <telerik:GridTemplateColumn UniqueName="ChkBx" HeaderText="">
             <ItemTemplate><asp:CheckBox ID="chkSel" runat="server" /></ItemTemplate>
           </telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="AssignedUser" DataField="AssignedUser" HeaderText="AssignedUser" />

@@ -4,10 +4,10 @@
     <cx:CxGrid ID="PresetGrid" runat="server" AllowPaging="true" AllowSorting="true" OnItemCommand="Grid_ItemCommand">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="Id">
         <Columns>
-          <telerik:GridBoundColumn UniqueName="Name" DataField="Name" HeaderText="Name" />
+          <telerik:GridTemplateColumn UniqueName="Name" DataField="Name" HeaderText="Name"><ItemTemplate><a href="#" onclick="return selectPreset(<%# Eval("Id") %>);"><%# HttpUtility.HtmlEncode(Eval("Name")) %></a></ItemTemplate></telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="Owner" DataField="Owner" HeaderText="Owner" />
-          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /> <img id="imgDuplicate" runat="server" src="Images/ico/imgDuplicate.png" alt="" /> <asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" /></ItemTemplate>
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="<%$ Resources:CxPortalResources, ACTION %>">
+            <ItemTemplate><asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" CausesValidation="false"><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="Delete" /></asp:LinkButton> <img id="imgDuplicate" runat="server" src="Images/ico/imgDuplicate.png" alt="Duplicate" /></ItemTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
@@ -24,4 +24,10 @@
         <telerik:RadButton ID="btnCancel" runat="server" style="display:none" />
         <telerik:RadButton ID="btnSync" runat="server" style="display:none" />
     </div>
+</asp:Content>
+<asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
+<script type="text/javascript">
+    // A preset's name selects it: its name and query tree are shown after a post back.
+    function selectPreset(id) { document.getElementById('<%= hdnSelectedPresetID.ClientID %>').value = id; document.getElementById('<%= btnRefreshTree.ClientID %>').click(); return false; }
+</script>
 </asp:Content>

@@ -15,7 +15,7 @@
           <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
             <ItemTemplate><span id="spnScanRisk" runat="server"></span> <span id="divScanRisk" runat="server"></span> <img id="imgPdf" runat="server" src="Images/ico/imgPdf.png" alt="" /> <img id="imgViewer" runat="server" src="Images/ico/imgViewer.png" alt="" /> <img id="imgSummery" runat="server" src="Images/ico/imgSummery.png" alt="" /> <img id="imgExcel" runat="server" src="Images/ico/imgExcel.png" alt="" /> <img id="imgRtf" runat="server" src="Images/ico/imgRtf.png" alt="" /> <img id="imgScannedFileExcel" runat="server" src="Images/ico/imgScannedFileExcel.png" alt="" /> <img id="imgXml" runat="server" src="Images/ico/imgXml.png" alt="" /> <asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" OnClientClick="return ConfirmWindow('Delete this scan?', event);"><img id="imgDelete" runat="server" src="Images/ico/imgDelete.png" alt="" /></asp:LinkButton></ItemTemplate>
           </telerik:GridTemplateColumn>
-          <telerik:GridBoundColumn UniqueName="IsIncremental" DataField="IsIncremental" HeaderText="IsIncremental" />
+          <telerik:GridBoundColumn UniqueName="IsIncremental" DataField="IsIncremental" HeaderText="Incremental" />
         </Columns>
       </MasterTableView>
     </cx:CxGrid>

@@ -1,6 +1,17 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="UserCredentialsManage" MasterPageFile="~/MainMaster.master" %>
 <asp:Content ID="cntMain" ContentPlaceHolderID="cpmain" runat="server">
     <h2 id="lblPageTitle" runat="server"></h2>
+    <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
+      <MasterTableView AutoGenerateColumns="false">
+        <Columns>
+          <telerik:GridTemplateColumn UniqueName="Username" DataField="Username" HeaderText="Username"><ItemTemplate><a href="#" onclick="return selectUser(this);"><%# HttpUtility.HtmlEncode(Eval("Username")) %></a></ItemTemplate></telerik:GridTemplateColumn>
+        </Columns>
+      </MasterTableView>
+    </cx:CxGrid>
+    <asp:HiddenField ID="hdnSelectedUserID" runat="server" />
+    <asp:Button ID="btnUserDetails" runat="server" style="display:none" CausesValidation="false" />
+    <div id="pnlNoRecord" runat="server"><span id="lblNoRecord" runat="server"></span></div>
+    <asp:Panel ID="pnlDetails" runat="server">
     <cx:CxGrid ID="ProjectsGrid" runat="server" AllowPaging="true" AllowSorting="true">
       <MasterTableView AutoGenerateColumns="false" DataKeyNames="ProjectID">
         <Columns>
@@ -12,30 +23,12 @@
             <HeaderTemplate><span id="selwrapp" runat="server"></span></HeaderTemplate>
             <ItemTemplate><asp:CheckBox ID="chkSel" runat="server" /></ItemTemplate>
           </telerik:GridTemplateColumn>
-          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><telerik:RadComboBox ID="cmbSourceControlTypeFilter" runat="server" /></ItemTemplate>
+          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="">
+            <FilterTemplate><telerik:RadComboBox ID="cmbSourceControlTypeFilter" runat="server" /></FilterTemplate>
           </telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>
-    <cx:CxGrid ID="UsersGrid" runat="server" AllowPaging="true" AllowSorting="true">
-      <MasterTableView AutoGenerateColumns="false">
-        <Columns>
-          <telerik:GridBoundColumn UniqueName="Username" DataField="Username" HeaderText="Username" />
-          <telerik:GridTemplateColumn UniqueName="Select" HeaderText="Select">
-            <HeaderTemplate><span id="selwrapp" runat="server"></span></HeaderTemplate>
-            <ItemTemplate><asp:CheckBox ID="chkSel" runat="server" /></ItemTemplate>
-          </telerik:GridTemplateColumn>
-          <telerik:GridTemplateColumn UniqueName="ACTION" HeaderText="ACTION">
-            <ItemTemplate><telerik:RadComboBox ID="cmbSourceControlTypeFilter" runat="server" /></ItemTemplate>
-          </telerik:GridTemplateColumn>
-        </Columns>
-      </MasterTableView>
-    </cx:CxGrid>
-    <asp:HiddenField ID="hdnSelectedUserID" runat="server" />
-    <asp:Button ID="btnUserDetails" runat="server" style="display:none" CausesValidation="false" />
-    <div id="pnlNoRecord" runat="server"><span id="lblNoRecord" runat="server"></span></div>
-    <asp:Panel ID="pnlDetails" runat="server" />
     <h3 id="lblWndCredentialTitle" runat="server"></h3>
     <table>
         <tr>
@@ -50,5 +43,12 @@
         </tr>
     </table>
     <telerik:RadButton ID="btnUpdateCredential" runat="server" />
-    <telerik:RadButton ID="btnCancel" runat="server" />
+    <telerik:RadButton ID="btnCancel" runat="server" CausesValidation="false" />
+    </asp:Panel>
+</asp:Content>
+<asp:Content ID="cntScript" ContentPlaceHolderID="script" runat="server">
+<script type="text/javascript">
+    // A user's name selects the user: the projects keeping that user's credentials are shown after a post back.
+    function selectUser(a) { document.getElementById('<%= hdnSelectedUserID.ClientID %>').value = a.textContent; document.getElementById('<%= btnUserDetails.ClientID %>').click(); return false; }
+</script>
 </asp:Content>

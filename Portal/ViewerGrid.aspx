@@ -37,13 +37,13 @@
             <FilterTemplate><telerik:RadComboBox ID="cmbSeverityFilter" runat="server" /></FilterTemplate>
           </telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="Comment" DataField="Comment" HeaderText="Comment" />
-          <telerik:GridTemplateColumn UniqueName="ChkBx" HeaderText="ChkBx">
+          <telerik:GridTemplateColumn UniqueName="ChkBx" HeaderText="">
             <HeaderTemplate><asp:CheckBox ID="chkSelect" runat="server" onclick="var c=this.checked;Array.prototype.forEach.call(document.querySelectorAll('[id^=ResultsGrid_r] input[type=checkbox]'),function(b){b.checked=c;});" /></HeaderTemplate>
             <ItemTemplate><asp:CheckBox ID="chkSelect" runat="server" /></ItemTemplate>
           </telerik:GridTemplateColumn>
           <telerik:GridBoundColumn UniqueName="AssignedUser" DataField="AssignedUser" HeaderText="AssignedUser" />
           <telerik:GridBoundColumn UniqueName="QueryName" DataField="QueryName" HeaderText="QueryName" />
-          <telerik:GridTemplateColumn UniqueName="DeepLink" HeaderText="DeepLink"><ItemTemplate></ItemTemplate></telerik:GridTemplateColumn>
+          <telerik:GridTemplateColumn UniqueName="DeepLink" HeaderText="Link"><ItemTemplate></ItemTemplate></telerik:GridTemplateColumn>
         </Columns>
       </MasterTableView>
     </cx:CxGrid>

@@ -149,6 +149,12 @@ public class CxPortalCacheManager
             {
                 File.Delete(m_PresetCacheFile);
             }
+            // The file's change reaches the cache later, on the watcher's thread: this session's list is dropped at once,
+            // so the request that changed the presets lists them as they now are.
+            if (HttpContext.Current != null && HttpContext.Current.Cache != null)
+            {
+                HttpContext.Current.Cache.Remove(k_PreSetListCacheKey + m_ApplicationSessionID);
+            }
         }
         catch (Exception e)
         {

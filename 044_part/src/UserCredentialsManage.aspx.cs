@@ -165,6 +165,11 @@ public partial class UserCredentialsManage : CxPortalPage
                     m_DataHelper.UpdateProjectUserCredentials(projectID, txtUserName.Text, txtPassword.Text);
                 }
             }
+            // The users grid keeps its rows across a postback: once updated, it asks for the users again (which clears the selection).
+            if (Page.IsValid)
+            {
+                UsersGrid.Rebind();
+            }
         }
 
         void btnUserDetails_Click(object sender, EventArgs e)

@@ -33,13 +33,13 @@ function onClientButtonClicking(sender, args) {
         case 'ADD_PRESET': url = 'popCreatePreset.aspx'; break;
         case 'IMPORT_PRESET': url = 'popImportQueries.aspx?type=Preset'; break;
     }
-    if (url) { openPopup(url, 'pop'); args.set_cancel(true); }
+    if (url) { popupGrid = sender && gridOf(document.getElementById(sender.get_id().replace(/\$/g, '_'))); openPopup(url, 'pop'); args.set_cancel(true); }
 }
 
 // Pop-up windows: plain browser windows here; a pop-up closes itself through its opener or parent.
 function openPopup(url, name) { return window.open(url, name || '_blank', 'width=720,height=560,resizable=yes,scrollbars=yes'); }
-function openEditWindow(evt, id) { openPopup('popCreateEngineServers.aspx?id=' + id, 'edit'); return false; }
-function openDuplicateWindow(evt, id) { openPopup('popCreatePreset.aspx?id=' + id, 'duplicate'); return false; }
+function openEditWindow(evt, id) { popupGrid = evt && gridOf(evt.target || evt.srcElement); if (evt && evt.preventDefault) evt.preventDefault(); openPopup('popCreateEngineServers.aspx?id=' + id, 'edit'); return false; }
+function openDuplicateWindow(evt, id) { popupGrid = evt && gridOf(evt.target || evt.srcElement); openPopup('popCreatePreset.aspx?id=' + id, 'duplicate'); return false; }
 function openReport(type, scanId, projectId, projectName, extra) {
     if (type == 'VIEWER') openPopup('ViewerMain.aspx?scanId=' + scanId + '&ProjectID=' + projectId + '&ProjectName=' + encodeURIComponent(projectName) + '&IsAllowedToIgnorePath=' + extra, 'viewer');
     else openPopup('GenerateScanReport.aspx?type=' + type + '&scanId=' + scanId + '&ProjectName=' + encodeURIComponent(projectName), 'report');
@@ -56,8 +56,10 @@ function CloseWin(arg) { closeSelf(arg); }
 function CloseLastWindow() { }
 function Cancel() { closeSelf(false); return false; }
 function Return2Caller(arg) { closeSelf(arg); }
-// A grid keeps its rows across a postback: refreshing asks the page's (first) grid to rebind.
-function RefreshGrid() { if (window.RadGrid_first) RadGrid_first.get_masterTableView().rebind(); else if (document.forms[0]) document.forms[0].submit(); }
+// A grid keeps its rows across a postback: refreshing asks the grid the pop-up was opened from (else the page's first grid) to rebind.
+var popupGrid = null;
+function gridOf(el) { for (; el; el = el.parentNode) { var sel = el.id && document.getElementById(el.id + '_sel'); if (sel && sel.parentNode == el) return sel.name; } return null; }
+function RefreshGrid() { if (popupGrid) __doPostBack(popupGrid, 'RebindGrid'); else if (window.RadGrid_first) RadGrid_first.get_masterTableView().rebind(); else if (document.forms[0]) document.forms[0].submit(); }
 
 // Login page (013): option 0 = current Windows user, 1 = name and password.
 function switchLogin(withCredentials) {

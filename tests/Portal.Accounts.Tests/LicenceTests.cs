@@ -20,7 +20,7 @@ public class LicenceTests
         var b = Browser.SignedIn(m_Site);
         Assert.Contains("href=\"/LicenseDetails.aspx\"", b.Get("LicenseDetails.aspx"));
         string text = Text(b.Html);
-        Assert.Matches("Expiration date Concurrent scans 0 LOC HID Supported languages", text);
+        Assert.Matches("Expiration date Concurrent scans 0 Lines of code Hardware ID Supported languages", text);
         Assert.Matches(" Server managers [1-9]\\d* 0 ", text);
         Assert.Matches(" Scanners \\d+ 0 Reviewers \\d+ 0 ", text);
 

@@ -23,7 +23,7 @@ public class CompareReportTests
         Assert.Contains("src=\"CompareViewerGrid.aspx" + q.Replace("&", "&amp;") + "\"", browser.Get("CompareViewerMain.aspx" + q));
         string grid = browser.Get("CompareViewerGrid.aspx" + q);
         Assert.Contains("<td>SQL_Injection</td>", grid);
-        Assert.Contains("<td>Reoccured</td>", grid);
+        Assert.Contains("<td>Recurrent</td>", grid);
 
         Seed.Delete(old);
         Assert.Contains("There are no records", browser.Get("CompareViewerGrid.aspx" + q));

@@ -22,15 +22,15 @@ public class CredentialsTests : SetupPageTests
     [Fact]
     public void CredentialsManager_ListsAUsersProjects_AndUpdatesThem_GivenAUserAndPassword()
     {
-        Assert.Contains("<td>builder</td>", FromMenu("UserCredentialsManage.aspx"));
+        Assert.Contains(">builder</a></td>", FromMenu("UserCredentialsManage.aspx"));
         Assert.Contains("<td>Depot</td><td>admin</td><td></td><td>TFS</td>", Projects("builder"));
         Assert.Contains("<span id=\"ctl00_cpmain_rqfPassword\" style=\"color:Red;\">Required field</span>", Update("deployer", ""));
-        Assert.Contains("<td>builder</td>", m_Browser.Get("UserCredentialsManage.aspx"));
+        Assert.Contains(">builder</a></td>", m_Browser.Get("UserCredentialsManage.aspx"));
         Projects("builder");
         Update("deployer", "s3cret");
         string html = m_Browser.Get("UserCredentialsManage.aspx");
-        Assert.Contains("<td>deployer</td>", html);
-        Assert.DoesNotContain("<td>builder</td>", html);
+        Assert.Contains(">deployer</a></td>", html);
+        Assert.DoesNotContain(">builder</a></td>", html);
         Assert.Contains("<td>Depot</td>", Projects("deployer"));
     }
 }

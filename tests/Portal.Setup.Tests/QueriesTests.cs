@@ -55,13 +55,13 @@ public class QueriesTests : SetupPageTests
         string exported = Export();
         // A new query: imported at once.
         string html = Upload("new.xml", exported.Replace("<QueryId>200</QueryId>", "<QueryId>201</QueryId>").Replace("Hardcoded_Password", "Weak_Hash"));
-        Assert.Contains("Import successfully completed", html);
+        Assert.Contains("The import completed successfully", html);
         Assert.Contains(">Weak_Hash</a>", OpenCorporateGroup());
         // Queries the library has: the wizard asks, then overwrites.
         html = Upload("same.xml", exported.Replace("FindPasswords", "FindSecrets"));
-        Assert.Contains("Override queries message", html);
+        Assert.Contains("Some of these queries already exist. Continue to overwrite them?", html);
         html = Post("popImportQueries.aspx?type=Query", "importWizard$StepNavigationTemplateContainerID$btnOk", "Continue");
-        Assert.Contains("Import successfully completed", html);
+        Assert.Contains("The import completed successfully", html);
         Assert.Equal("{\"d\":\"result = All.FindSecrets();\"}", m_Browser.PostJson("QueriesExplorer.aspx/GetQuerySource", "{\"i_QueryID\":200}"));
     }
 
@@ -74,9 +74,9 @@ public class QueriesTests : SetupPageTests
         string xml = Post("Presets.aspx", "ctl00$cpmain$hdnSelectedPresetID", id, "__EVENTTARGET", "ctl00$cpmain$PresetGrid$cmd$_GridToolbarLeft", "__EVENTARGUMENT", "1");
         Assert.Contains("<PresetName xmlns=\"http://Belvelio.com/\">Baseline</PresetName>", xml);
         string renamed = xml.Replace(">Baseline<", ">Baseline 2<");
-        Assert.Contains("Import successfully completed", Upload("baseline.xml", renamed, "Preset"));
-        Eventually("Presets.aspx", "<td>Baseline 2</td>");
-        Assert.Contains("Preset exists override", Upload("baseline.xml", renamed, "Preset"));
+        Assert.Contains("The import completed successfully", Upload("baseline.xml", renamed, "Preset"));
+        Eventually("Presets.aspx", ">Baseline 2</a></td>");
+        Assert.Contains("A preset named Baseline 2 already exists. Continue to replace it?", Upload("baseline.xml", renamed, "Preset"));
     }
 
     [Fact]

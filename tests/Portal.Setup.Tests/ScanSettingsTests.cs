@@ -26,7 +26,7 @@ public class ScanSettingsTests : SetupPageTests
         string id = Regex.Match(CreatePreset("Web"), @"returnId = (\d+) ;").Groups[1].Value;
         Assert.NotEqual("", id);
         FromMenu("Presets.aspx");
-        Eventually("Presets.aspx", "<td>Web</td><td>admin@example.com</td>");
+        Eventually("Presets.aspx", ">Web</a></td><td>admin@example.com</td>");
         // The query tree (language, package, group, queries by severity and name): check SQL_Injection and save.
         string html = SelectPreset(id, "__EVENTTARGET", "ctl00$cpmain$btnRefreshTree");
         Assert.Contains("value=\"Web\" name=\"ctl00$cpmain$txtName\"", html);
@@ -40,8 +40,8 @@ public class ScanSettingsTests : SetupPageTests
         m_Browser.Get("Presets.aspx");
         Assert.Contains("value=\"" + node + "\" checked=\"checked\"", SelectPreset(copy, "__EVENTTARGET", "ctl00$cpmain$btnRefreshTree"));
 
-        Post("Presets.aspx", "__EVENTTARGET", DeleteLink(Eventually("Presets.aspx", "<td>Web copy</td>"), "Web copy"));
-        Assert.Contains("<td>Web</td>", Eventually("Presets.aspx", "<td>Web copy</td>", false));
+        Post("Presets.aspx", "__EVENTTARGET", DeleteLink(Eventually("Presets.aspx", ">Web copy</a></td>"), "Web copy"));
+        Assert.Contains(">Web</a></td>", Eventually("Presets.aspx", ">Web copy</a></td>", false));
     }
 
     [Fact]
@@ -49,7 +49,7 @@ public class ScanSettingsTests : SetupPageTests
     {
         CreatePreset("Mobile");
         string html = CreatePreset("mobile");
-        Assert.Contains("<span id=\"casName\" style=\"color:Red;\">Preset name not valid</span>", html);
+        Assert.Contains("<span id=\"casName\" style=\"color:Red;\">The preset name is not valid</span>", html);
         Assert.DoesNotContain("returnId", html);
         Assert.Contains("<span id=\"rqfFName\" style=\"color:Red;\">", CreatePreset(""));
     }
@@ -67,18 +67,18 @@ public class ScanSettingsTests : SetupPageTests
     {
         FromMenu("PostScanAction.aspx");
         Assert.Contains("Close(false);parent.RefreshGrid();", CreateAction("notify", "notify.bat", "[XML_output]", "1"));
-        Assert.Contains("<td>notify</td><td>notify.bat [XML_output]</td><td>Post scan action</td>", m_Browser.Get("PostScanAction.aspx"));
+        Assert.Contains(">notify</a></td><td>notify.bat [XML_output]</td><td>Post-scan action</td>", m_Browser.Get("PostScanAction.aspx"));
 
         string html = Post("PostScanAction.aspx", "ctl00$cpmain$hdnSelUserID", "notify", "ctl00$cpmain$hdnCommand", "notify.bat [XML_output]",
             "ctl00$cpmain$hdnType", "1", "ctl00$cpmain$btnUserDetail", "");
         Assert.Contains("value=\"notify.bat\" name=\"ctl00$cpmain$txtCommand\"", html);
         html = Post("PostScanAction.aspx", "ctl00$cpmain$txtName", "notify2", "ctl00$cpmain$txtCommand", "mail.cmd", "ctl00$cpmain$txtArgument", "[Excel_output]",
             "ctl00$cpmain$btnUpdate", "Edit");
-        Assert.Contains("<td>notify2</td><td>mail.cmd [Excel_output]</td>", html);
-        Assert.DoesNotContain("<td>notify</td>", html);
+        Assert.Contains(">notify2</a></td><td>mail.cmd [Excel_output]</td>", html);
+        Assert.DoesNotContain(">notify</a></td>", html);
 
         html = Post("PostScanAction.aspx", "__EVENTTARGET", DeleteLink(m_Browser.Get("PostScanAction.aspx"), "notify2"));
-        Assert.DoesNotContain("<td>notify2</td>", html);
+        Assert.DoesNotContain(">notify2</a></td>", html);
     }
 
     [Fact]
@@ -89,7 +89,7 @@ public class ScanSettingsTests : SetupPageTests
         Assert.Contains("<span id=\"cvName\" style=\"color:Red;\">Action already exists</span>", html);
         Assert.DoesNotContain("RefreshGrid", html);
         html = CreateAction("run", "run.sh", "", "0");
-        Assert.Contains("<span id=\"cvCommand\" style=\"color:Red;\">Executable name is invalid</span>", html);
+        Assert.Contains("<span id=\"cvCommand\" style=\"color:Red;\">The executable name is not valid</span>", html);
         Assert.DoesNotContain("RefreshGrid", html);
     }
 }

@@ -43,10 +43,10 @@ public abstract class SetupPageTests
         return m_Browser.Html;
     }
 
-    /// <summary>The postback target of a grid row's delete link (with or without client validation), found by the name in its confirmation.</summary>
+    /// <summary>The postback target of a grid row's delete link, found by the name in its confirmation.</summary>
     protected static string DeleteLink(string html, string name)
     {
-        return Regex.Match(html, @"message \\&#39;" + Regex.Escape(name) + @"\\&#39;[^>]*(?:WebForm_DoPostback\(&quot;|__doPostBack\(&#39;)([^&]*)&").Groups[1].Value;
+        return Regex.Match(html, @" \\&#39;" + Regex.Escape(name) + @"\\&#39;[^>]*__doPostBack\(&#39;([^&]*)&").Groups[1].Value;
     }
 }
 
@@ -101,7 +101,7 @@ public class ServerSetupTests : SetupPageTests
         CreateEngine("engine-x", "http://127.0.0.1:9/x");
         Assert.Contains("openInfo('An error occurred', null)", CreateEngine("engine-x", "http://127.0.0.1:9/y"));
         string html = CreateEngine("engine-y", "not a uri");
-        Assert.Contains("<span id=\"casUri\" style=\"color:Red;\">URI not well formated</span>", html);
+        Assert.Contains("<span id=\"casUri\" style=\"color:Red;\">Enter a full URI, e.g. http://host:port/path</span>", html);
         Assert.DoesNotContain("returnId", html);
         Assert.Contains("<span id=\"rqfFName\" style=\"color:Red;\">", CreateEngine("", "http://127.0.0.1:9/z"));
     }
