@@ -41,7 +41,7 @@ namespace Belvelio.PLSQLParserToDom
         /// CloseScope, or later definitions land in the wrong scope.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Scope OpenScope(Belvelio.Dom.IScope graph)
+        public override Scope OpenScope(Belvelio.Dom.IScope graph)
         {
             switch (graph.GraphType)
             {
@@ -106,7 +106,7 @@ namespace Belvelio.PLSQLParserToDom
         /// another scope.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IDefinition AddDefinition(Belvelio.Dom.IDeclaration dgraph, string name, Belvelio.Dom.IDeclaration type)
+        public override IDefinition AddDefinition(Belvelio.Dom.IDeclaration dgraph, string name, Belvelio.Dom.IDeclaration type)
         {
             // set the definition elements
             dgraph.Definition.Scope = CurrentScope;
@@ -225,7 +225,7 @@ namespace Belvelio.PLSQLParserToDom
         /// first use, so repeated calls with the same name share one id.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IDefinition AddBuiltInDefinition(string name)
+        public override IDefinition AddBuiltInDefinition(string name)
         {
             // check if a built in definitions exists
             BuiltInDefinition bd;
@@ -265,7 +265,7 @@ namespace Belvelio.PLSQLParserToDom
         /// global scope's enclosing value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void CloseScope()
+        public override void CloseScope()
         {
             // update the current scope
             CurrentScope = CurrentScope.EnclosingScope;

@@ -36,7 +36,7 @@ namespace Belvelio.PerlParserToDom
         /// Pushes a new scope for the graph and makes it current, so every call must be paired with
         /// a CloseScope.
         /// </summary>
-        public Scope OpenScope(IScope graph)
+        public override Scope OpenScope(IScope graph)
 		{
 			switch (graph.GraphType)
 			{
@@ -95,7 +95,7 @@ namespace Belvelio.PerlParserToDom
 		/// declarations are expected to have had OpenScope called first, since they are added to
 		/// the enclosing scope.
 		/// </summary>
-		public IDefinition AddDefinition(IDeclaration dgraph, string name, IDeclaration type)
+		public override IDefinition AddDefinition(IDeclaration dgraph, string name, IDeclaration type)
 		{
 			dgraph.Definition.Scope = CurrentScope;
 			dgraph.Definition.SourceGraph = dgraph;
@@ -190,7 +190,7 @@ namespace Belvelio.PerlParserToDom
 		/// Built-ins live only in the global scope and are created once per name; later calls with
 		/// the same name return the same object and id.
 		/// </summary>
-		public IDefinition AddBuiltInDefinition(string name)
+		public override IDefinition AddBuiltInDefinition(string name)
 		{
 			// Any existing global entry under this name must be a BuiltInDefinition, or the cast
 			// throws.
@@ -211,7 +211,7 @@ namespace Belvelio.PerlParserToDom
 			return builtInDef;		 
 		}
 
-		public void CloseScope()
+		public override void CloseScope()
 		{
 			// Closing at the outermost scope sets CurrentScope to null; further calls then do
 			// nothing.
