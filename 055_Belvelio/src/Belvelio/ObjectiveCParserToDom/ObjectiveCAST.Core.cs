@@ -10,110 +10,33 @@ using GARVILIO.CSharp.SymbolTable;
 namespace Belvelio.ObjectiveCParserToDom
 {
 	/// <summary>
-	/// Core of ObjectiveCAST: wrapping a parse-tree node, navigation through Factory, and the
-	/// scope and definition bookkeeping the node classes use while they build the DOM.
+	/// Core of ObjectiveCAST: wrapping a parse-tree node, and the scope, symbol and resolve helpers the node
+	/// classes and resolve passes use, come from ParserToDomAST (ParserToDomCore/ParserToDomAST.cs). Here:
+	/// navigation through Factory, and the post-resolve passes.
 	/// </summary>
-	public partial class ObjectiveCAST : IAST
+	public partial class ObjectiveCAST : ParserToDomAST<ObjectiveCAST>
 	{
-		static ObjectiveCAST()
-		{
-			p_symtab = new DefinitionCollection();
-			rootExprs = new ExpressionRootCollection();
-		}
-
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ObjectiveCAST()
 		{
 			AllMembers = Configuration.ALL_MEMBERS;
 			PROCESS_ASPX = Configuration.PROCESS_ASPX;
-			FullNames = new SortedList();
-			FullNamesHashTable = new Hashtable();
-			FullNamesArray = new SortedList();
 			VisitedClassesInst = new SortedList();
 			VisitedClassesDefs = new SortedList();
 			isDirty = true;
-			p_filename = "";
-			p_linePragma = new LinePragma();
-			namespaceList = new SortedList();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ObjectiveCAST(antlr.BaseAST tok)
-			: this()
+			: base(tok)
 		{
-			if (tok == null)
-				return;
-			_tok = tok as antlr.CommonAST;
-			p_text = tok.getText();
-			ttype = tok.Type;
-			p_filename = filename;
-			p_linePragma.FileName = filename;
-			LinePragmaCommonAST lp = tok as LinePragmaCommonAST;
-			if (lp != null)
-			{
-				p_linePragma.Line = lp.Line;
-				p_linePragma.Column = lp.Column;
-				p_linePragma.Length = lp.Length;
-			}
+			AllMembers = Configuration.ALL_MEMBERS;
+			PROCESS_ASPX = Configuration.PROCESS_ASPX;
+			VisitedClassesInst = new SortedList();
+			VisitedClassesDefs = new SortedList();
+			isDirty = true;
 		}
 
-		public string FileName
-		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return p_filename; }
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { p_filename = value; }
-		}
-
-		public int Type
-		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return ttype; }
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { ttype = value; }
-		}
-
-		public LinePragma LinePragma
-		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return p_linePragma; }
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { p_linePragma = value; }
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IGraph GetGraph(CSharpGraph father)
-		{
-			return null;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IGraph GetGraph(IGraph graph, CSharpGraph father)
-		{
-			try
-			{
-				graph._father = father;
-				graph._no = ++mno;
-				graph.LinePragma = LinePragma;
-			}
-			catch (Exception e)
-			{
-				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + e);
-			}
-			return graph;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override string ToString()
-		{
-			return p_text + " (" + GetType().Name + ")";
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public string getText() { return p_text; }
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void setText(string text_) { p_text = text_; }
-	
 		// Token types the node classes name without a holder.
 		protected const int IDENT = ObjectiveCTokenTypes.IDENT;
 		protected const int TYPE = ObjectiveCTokenTypes.TYPE;
@@ -136,22 +59,6 @@ namespace Belvelio.ObjectiveCParserToDom
 		protected const int CONTINUE_STMT = ObjectiveCTokenTypes.CONTINUE_STMT;
 		protected const int TRY_CATCH_FINALLY_STMT = ObjectiveCTokenTypes.TRY_CATCH_FINALLY_STMT;
 		protected const int ASSIGN_ENUM = ObjectiveCTokenTypes.ASSIGN_ENUM;
-
-		public static ScopeCollection ScopeTable
-		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return currentCompileUnit.ScopeTable; }
-		}
-
-		public static Scope CurrentScope
-		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return p_currentScope; }
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { p_currentScope = value; }
-		}
-
-		private Hashtable nsIds = new Hashtable();
 
 		/// <summary>Runs the post-resolve passes in order; a failing pass is logged and the next still runs.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
