@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Reflection;
 using Belvelio.Dom;
 using Belvelio.ParserToDom;
 using GARVILIO.CSharp.SymbolTable;
@@ -9,120 +8,52 @@ using T = Belvelio.JavascriptParserToDom.JavascriptTokenTypes;
 namespace Belvelio.JavascriptParserToDom
 {
 	/// <summary>
-	/// The core of the JavaScript tree walker: the state every node shares, one node of the parse tree with its
-	/// children handed out through Factory, and the scopes and symbols the node classes enter.
+	/// The core of the JavaScript tree walker: the state every node shares, and one node of the parse tree with its
+	/// children handed out through Factory. The scopes and symbols the node classes enter are kept by
+	/// ParserToDomAST (ParserToDomCore), whose setText, setType and AddDefinition JavaScript overrides with its own.
 	/// </summary>
-	public partial class JavascriptAST
+	public partial class JavascriptAST : ParserToDomAST<JavascriptAST>
 	{
-		public static int startDefId = 0;
 		public static bool firstLoad = true;
-		private static DefinitionCollection p_symtab = new DefinitionCollection();
-		public static DefinitionCollection SymbolTable
-		{
-			get { return p_symtab; }
-		}
 
 		private bool AllMembers = false;
 		public bool PROCESS_ASPX = false;
-		private SortedList FullNames = new SortedList();
-		private Hashtable FullNamesHashTable = new Hashtable();
-		private SortedList FullNamesArray = new SortedList();
 		private SortedList VisitedClassesInst = new SortedList();
 		private SortedList VisitedClassesDefs = new SortedList();
-		private int Go2ChildrenLevelCounter = 0;
-		private SortedList cached = new SortedList();
-
-		private int ttype = JavascriptParserTokenTypes.NULL_TREE_LOOKAHEAD;
-		protected string p_text;
 		protected bool isDirty = false;
-		protected TypeDecl curType = null;
-		public antlr.CommonAST _tok = null;
-		public static string filename = null;
-		private string p_filename = null;
-		private LinePragma p_linePragma;
-		private static int mno = 0;
-		public static CompileUnit currentCompileUnit = null;
-		private static Scope p_currentScope = new Scope(null);
-		private SortedList namespaceList;
-		internal static ExpressionRootCollection rootExprs;
+
+		/// <summary>
+		/// The first current scope has a null parent. Runs when the first JavascriptAST is made, or a static member
+		/// JavascriptAST itself declares is read, not when CurrentScope is read first.
+		/// </summary>
+		static JavascriptAST()
+		{
+			p_currentScope = new Scope(null);
+		}
 
 		public JavascriptAST()
 		{
 			AllMembers = Configuration.ALL_MEMBERS;
 			PROCESS_ASPX = Configuration.PROCESS_ASPX;
 			isDirty = true;
-			p_filename = "";
-			p_linePragma = new LinePragma();
-			namespaceList = new SortedList();
-			if (rootExprs == null)
-				rootExprs = new ExpressionRootCollection();
+			cached = new SortedList();
+			ttype = JavascriptParserTokenTypes.NULL_TREE_LOOKAHEAD;
 		}
 
-		public JavascriptAST(antlr.BaseAST tok) : this()
+		public JavascriptAST(antlr.BaseAST tok) : base(tok)
 		{
+			AllMembers = Configuration.ALL_MEMBERS;
+			PROCESS_ASPX = Configuration.PROCESS_ASPX;
+			isDirty = true;
+			cached = new SortedList();
+			// The base takes the type from the token; a node made without one keeps the type a new JavascriptAST
+			// starts with.
 			if (tok == null)
-				return;
-			_tok = tok as antlr.CommonAST;
-			p_text = tok.getText();
-			ttype = tok.Type;
-			p_filename = filename;
-			p_linePragma.FileName = filename;
-			GARVILIO.CSharp.Parse.LinePragmaCommonAST lp = tok as GARVILIO.CSharp.Parse.LinePragmaCommonAST;
-			if (lp != null)
-			{
-				p_linePragma.Line = lp.Line;
-				p_linePragma.Column = lp.Column;
-				p_linePragma.Length = lp.Length;
-			}
+				ttype = JavascriptParserTokenTypes.NULL_TREE_LOOKAHEAD;
 		}
 
-		public string FileName
-		{
-			get { return p_filename; }
-			set { p_filename = value; }
-		}
-
-		public int Type
-		{
-			get { return ttype; }
-			set { ttype = value; }
-		}
-
-		public LinePragma LinePragma
-		{
-			get { return p_linePragma; }
-			set { p_linePragma = value; }
-		}
-
-		public virtual IGraph GetGraph(CSharpGraph father)
-		{
-			return null;
-		}
-
-		public virtual IGraph GetGraph(IGraph graph, CSharpGraph father)
-		{
-			try
-			{
-				graph._father = father;
-				graph._no = ++mno;
-				graph.LinePragma = LinePragma;
-			}
-			catch (System.Exception e)
-			{
-				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + e);
-			}
-			return graph;
-		}
-
-		public override string ToString()
-		{
-			return p_text + " (" + GetType().Name + ")";
-		}
-
-		public string getText() { return p_text; }
-		public int getType() { return ttype; }
-		public void setText(string text_) { p_text = text_; if (_tok != null) _tok.setText(text_); }
-		public void setType(int ttype_) { ttype = ttype_; if (_tok != null) _tok.setType(ttype_); }
+		public override void setText(string text_) { p_text = text_; if (_tok != null) _tok.setText(text_); }
+		public override void setType(int ttype_) { ttype = ttype_; if (_tok != null) _tok.setType(ttype_); }
 
 		public JavascriptAST getFirstChild()
 		{
@@ -269,97 +200,8 @@ namespace Belvelio.JavascriptParserToDom
 				default: return new JavascriptAST(tok);
 			}
 		}
-		public static ScopeCollection ScopeTable
-		{
-			get { return currentCompileUnit.ScopeTable; }
-		}
 
-		public static Scope CurrentScope
-		{
-			get { return p_currentScope; }
-			set { p_currentScope = value; }
-		}
-
-		public void AddRootExpression(Belvelio.Dom.Expression expr, Type t, string propName)
-		{
-			// A null expression is not queued for attribution.
-			if (expr == null)
-				return;
-			ExpressionRoot rootExpr = new ExpressionRoot();
-			rootExpr.Expression = expr;
-			rootExpr.Instance = t;
-			rootExpr.PropertyName = propName;
-			rootExprs.Add(rootExpr);
-		}
-
-		public Scope OpenBlockScope()
-		{
-			Scope scope = new BlockScope();
-			scope.EnclosingScope = CurrentScope;
-			ScopeTable.Add(scope);
-			CurrentScope = scope;
-			return scope;
-		}
-
-		public Scope OpenScope(IScope graph)
-		{
-			try
-			{
-				switch (graph.GraphType)
-				{
-					case GraphTypes.CompileUnit:
-						currentCompileUnit = (CompileUnit)graph;
-						if (GeneralAST.GlobalScope == null)
-						{
-							GeneralAST.GlobalScope = new AssemblyScope();
-						}
-						graph.Scope = GeneralAST.GlobalScope;
-						break;
-					case GraphTypes.NamespaceDecl:
-						graph.Scope = new NamespaceScope();
-						break;
-					case GraphTypes.StructDecl:
-					case GraphTypes.InterfaceDecl:
-					case GraphTypes.ClassDecl:
-					case GraphTypes.EnumDecl:
-						graph.Scope = new TypeScope();
-						break;
-					case GraphTypes.MethodDecl:
-					case GraphTypes.IndexerDecl:
-					case GraphTypes.OperatorDecl:
-					case GraphTypes.ConstructorDecl:
-					case GraphTypes.DestructorDecl:
-					case GraphTypes.AccessorDecl:
-						graph.Scope = new MemberScope();
-						break;
-					default:
-						throw new Exception("uncaught scope type");
-				}
-
-				graph.Scope.EnclosingScope = CurrentScope;
-				if (CurrentScope != null)
-				{
-					CurrentScope.ChildScopes.Add(graph.Scope);
-				}
-
-				if (graph is IDeclaration)
-				{
-					((INamedScope)graph.Scope).Definition = ((IDeclaration)graph).Definition;
-				}
-
-				ScopeTable.Add(graph.Scope);
-				CurrentScope = graph.Scope;
-			}
-			catch (Exception ex)
-			{
-				Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex);
-				return null;
-			}
-
-			return graph == null ? null : graph.Scope;
-		}
-
-		public IDefinition AddDefinition(IDeclaration dgraph, string name, IDeclaration type)
+		public override IDefinition AddDefinition(IDeclaration dgraph, string name, IDeclaration type)
 		{
 			try
 			{
@@ -422,59 +264,6 @@ namespace Belvelio.JavascriptParserToDom
 		public IDefinition AddDefinition(IDeclaration dgraph, string name)
 		{
 			return AddDefinition(dgraph, name, null);
-		}
-
-		public GARVILIO.CSharp.SymbolTable.IDefinition AddBuiltInDefinition(string name)
-		{
-			BuiltInDefinition bd = (BuiltInDefinition)GeneralAST.GlobalScope.DefinitionTable[name];
-			if (bd == null)
-			{
-				bd = new BuiltInDefinition();
-				bd.Name = name;
-				bd.Scope = GeneralAST.GlobalScope;
-				bd.Id = GeneralAST.defCount++;
-				GeneralAST.AddSymbol(bd.Id, bd);
-				bd.AddNewDefinitionID(bd.Id);
-				bd.AddNewInstanceID(bd.Id);
-				GeneralAST.GlobalScope.DefinitionTable.Add(name, bd);
-			}
-			return bd;
-		}
-
-		public void CloseScope()
-		{
-			CurrentScope = CurrentScope.EnclosingScope;
-		}
-
-		public void AddSymbol(ISymbolRef sgraph, String name)
-		{
-			try
-			{
-				IDefinition symbol = sgraph.Definition;
-				// A definition is created only once per symbol reference; later calls reuse it.
-				if (symbol == null)
-				{
-					symbol = new GARVILIO.CSharp.SymbolTable.Definition();
-					sgraph.Definition = symbol;
-					symbol.Id = GeneralAST.defCount++;
-					symbol.Name = name;
-					symbol.SourceGraph = sgraph;
-					GeneralAST.AddSymbol(symbol.Id, (GARVILIO.CSharp.SymbolTable.Definition)symbol);
-					((GARVILIO.CSharp.SymbolTable.Definition)symbol).AddNewDefinitionID(symbol.Id);
-					((GARVILIO.CSharp.SymbolTable.Definition)symbol).AddNewInstanceID(symbol.Id);
-				}
-				if (symbol.Scope == null)
-				{
-					symbol.Scope = CurrentScope;
-				}
-				symbol.SourceGraph = sgraph;
-				symbol.Name = name;
-				SymbolTable.Add((GARVILIO.CSharp.SymbolTable.Definition)symbol);
-			}
-			catch (System.Exception e)
-			{
-				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + e);
-			}
 		}
 	}
 }
