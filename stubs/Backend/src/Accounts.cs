@@ -452,19 +452,6 @@ namespace Backend
             return Run(sessionID, s => new Org().Licence(new CxWSResponseServerLicenseData(), Guid.Empty));
         }
 
-        /// <summary>SaaS packages are licensed too: with no licence there is none, whatever SaasPackages rows exist.</summary>
-        [WebMethod]
-        public CxWSResponseSaasPackage GetSaasPackages()
-        {
-            return NoLicence<CxWSResponseSaasPackage>();
-        }
-
-        [WebMethod]
-        public CxWSResponseSaasPackage GetTeamSaaSPackage(string teamId)
-        {
-            return NoLicence<CxWSResponseSaasPackage>();
-        }
-
         [WebMethod]
         public CxWSResponseUsersLicenseData GetUsersLicenseData(string sessionID, string groupID)
         {

@@ -195,16 +195,15 @@ namespace Backend
             });
         }
 
-        CxWSResponseSourceActionList Actions(string sessionID, CxPredefinedCommandType type)
+        [WebMethod]
+        public CxWSResponseSourceActionList GetSourceControlActionList(string SessionID, string teamId)
         {
-            return Run(sessionID, s => Ok(new CxWSResponseSourceActionList
+            return Run(SessionID, s => Ok(new CxWSResponseSourceActionList
             {
-                ActionList = Commands(DAL_SystemSettings.Get()).Where(c => c.CommandType == type).Select(c => new PriroRia.Action { ActionName = c.Name }).ToArray()
+                ActionList = Commands(DAL_SystemSettings.Get()).Where(c => c.CommandType == CxPredefinedCommandType.SourceControlBeforeScan)
+                    .Select(c => new PriroRia.Action { ActionName = c.Name }).ToArray()
             }));
         }
-
-        [WebMethod] public CxWSResponseSourceActionList GetSourceControlActionList(string SessionID, string teamId) { return Actions(SessionID, CxPredefinedCommandType.SourceControlBeforeScan); }
-        [WebMethod] public CxWSResponseSourceActionList GetPostScanActionList(string SessionID, string teamId) { return Actions(SessionID, CxPredefinedCommandType.SourceControlAfterScan); }
 
         /// <summary>The files of the executables folder (system settings).</summary>
         [WebMethod]
