@@ -87,23 +87,37 @@ namespace Backend
                     db.GetDbParameter("@Id", DbType.Int64, projectId)) as string;
         }
 
+        /// <summary>The live projects of the session's groups (the DAL has no project reader): id, name, owner and owning team.</summary>
+        static List<Tuple<long, string, string, Guid>> LiveProjects(Session s, Org org)
+        {
+            var projects = new List<Tuple<long, string, string, Guid>>();
+            IDataBase db = DBFactory.GetDB();
+            using (IDbConnection con = db.GetDBConnection())
+            using (var reader = db.ExecuteCommandReturnReader(con, "SELECT [Id], [Name], [Owner], [Owning_Team] FROM [Projects] WHERE [is_deprecated] = 0"))
+                while (reader.Read())
+                {
+                    Guid team = Org.Id(Convert.ToString(reader[3]));
+                    if (org.Within(team, s.TeamId))
+                        projects.Add(Tuple.Create(Convert.ToInt64(reader[0]), Convert.ToString(reader[1]), Convert.ToString(reader[2]), team));
+                }
+            return projects;
+        }
+
         [WebMethod]
         public CxWSResponsProjectProperties GetProjectProperties(string sessionID, long ProjectId)
         {
-            return Run(sessionID, s => ProjectTeam(ProjectId) == null ? Fail<CxWSResponsProjectProperties>("The project does not exist") : Ok(new CxWSResponsProjectProperties()));
+            return OnProject(sessionID, ProjectId, s => Ok(new CxWSResponsProjectProperties()));
         }
 
         /// <summary>The users who may be assigned a result of the project: those in its team or in a group above it.</summary>
         [WebMethod]
         public CxWSResponseUserData GetProjectAssignUsers(string sessionID, long projectId)
         {
-            return Run(sessionID, s =>
+            return OnProject(sessionID, projectId, s =>
             {
-                string team = ProjectTeam(projectId);
-                if (team == null)
-                    return Fail<CxWSResponseUserData>("The project does not exist");
                 var org = new Org();
-                return Ok(new CxWSResponseUserData { UserDataList = org.UsersIn(null, true).Where(u => u.GroupList.Any(g => org.Within(Org.Id(team), Org.Id(g.Guid)))).ToArray() });
+                Guid team = Org.Id(ProjectTeam(projectId));
+                return Ok(new CxWSResponseUserData { UserDataList = org.UsersIn(null, true).Where(u => u.GroupList.Any(g => org.Within(team, Org.Id(g.Guid)))).ToArray() });
             });
         }
 
@@ -112,38 +126,21 @@ namespace Backend
             return new CxDateTime { Year = d.Year, Month = d.Month, Day = d.Day, Hour = d.Hour, Minute = d.Minute, Second = d.Second };
         }
 
-        /// <summary>The scans of the live projects in the session's groups (or of one of them), through DAL_TaskScansActions.GetProjectScansList.</summary>
-        static ScanDisplayData[] ScanList(Session s, long? projectId)
-        {
-            var org = new Org();
-            var projects = new List<long>();
-            IDataBase db = DBFactory.GetDB();
-            using (IDbConnection con = db.GetDBConnection())
-            using (var reader = db.ExecuteCommandReturnReader(con, "SELECT [Id], [Owning_Team] FROM [Projects] WHERE [is_deprecated] = 0"))
-                while (reader.Read())
-                    if (org.Within(Org.Id(Convert.ToString(reader[1])), s.TeamId) && (projectId == null || projectId == Convert.ToInt64(reader[0])))
-                        projects.Add(Convert.ToInt64(reader[0]));
-            if (projects.Count == 0)
-                return new ScanDisplayData[0];
-            return DAL_TaskScansActions.GetProjectScansList(projects.ToArray()).OrderByDescending(t => t.FinishTime).Select(t => new ScanDisplayData
-            {
-                ScanID = t.ScanId, IsAllowedToDelete = IsManager(s) || s.RoleId == Scanner, QueuedDateTime = Date(t.StartTime), FinishedDateTime = Date(t.FinishTime),
-                RiskLevelScore = t.RiskLevel, ProjectId = t.ProjectId, ProjectName = t.ProjectName, ProjectOwner = t.ProjectOwner, TeamName = t.TeamName,
-                IsIncremental = t.IsIncremental, LOC = t.LOC, HighSeverityResults = t.High, MediumSeverityResults = t.Medium, LowSeverityResults = t.Low
-            }).ToArray();
-        }
-
+        /// <summary>The scans of the live projects in the session's groups, through DAL_TaskScansActions.GetProjectScansList.</summary>
         [WebMethod]
         public CxWSResponseScansDisplayData GetScansDisplayDataForAllProjects(string sessionID)
         {
-            return Run(sessionID, s => Ok(new CxWSResponseScansDisplayData { ScanList = ScanList(s, null) }));
-        }
-
-        [WebMethod]
-        public CxWSResponseScansDisplayData GetScansDisplayData(string sessionID, long projectID)
-        {
-            return Run(sessionID, s => ProjectTeam(projectID) == null ? Fail<CxWSResponseScansDisplayData>("The project does not exist")
-                : Ok(new CxWSResponseScansDisplayData { ScanList = ScanList(s, projectID) }));
+            return Run(sessionID, s =>
+            {
+                long[] projects = LiveProjects(s, new Org()).Select(p => p.Item1).ToArray();
+                return Ok(new CxWSResponseScansDisplayData { ScanList = projects.Length == 0 ? new ScanDisplayData[0]
+                    : DAL_TaskScansActions.GetProjectScansList(projects).OrderByDescending(t => t.FinishTime).Select(t => new ScanDisplayData
+                    {
+                        ScanID = t.ScanId, IsAllowedToDelete = IsManager(s) || s.RoleId == Scanner, QueuedDateTime = Date(t.StartTime), FinishedDateTime = Date(t.FinishTime),
+                        RiskLevelScore = t.RiskLevel, ProjectId = t.ProjectId, ProjectName = t.ProjectName, ProjectOwner = t.ProjectOwner, TeamName = t.TeamName,
+                        IsIncremental = t.IsIncremental, LOC = t.LOC, HighSeverityResults = t.High, MediumSeverityResults = t.Medium, LowSeverityResults = t.Low
+                    }).ToArray() });
+            });
         }
 
         /// <summary>The live projects of the session's groups with their preset (DAL_TaskActions), scan count and last scan (DAL_TaskScansActions).</summary>
@@ -153,33 +150,22 @@ namespace Backend
             return Run(sessionID, s =>
             {
                 var org = new Org();
-                var projects = new List<ProjectDisplayData>();
                 Dictionary<long, string> presets = DAL_TaskActions.getProjectsPreset();
-                IDataBase db = DBFactory.GetDB();
-                using (IDbConnection con = db.GetDBConnection())
-                using (var reader = db.ExecuteCommandReturnReader(con, "SELECT [Id], [Name], [Owner], [Owning_Team] FROM [Projects] WHERE [is_deprecated] = 0"))
-                    while (reader.Read())
-                    {
-                        Guid team = Org.Id(Convert.ToString(reader[3]));
-                        if (!org.Within(team, s.TeamId))
-                            continue;
-                        long id = Convert.ToInt64(reader[0]);
-                        string preset;
-                        TeamData groups = org.TeamData(team);
-                        projects.Add(new ProjectDisplayData
-                        {
-                            projectID = id, ProjectName = Convert.ToString(reader[1]), Owner = Convert.ToString(reader[2]),
-                            Preset = presets.TryGetValue(id, out preset) ? preset : "", Group = groups.Team == null ? "" : groups.Team.GroupName,
-                            Company = groups.Company == null ? "" : groups.Company.GroupName, ServiceProvider = groups.ServiceProvider == null ? "" : groups.ServiceProvider.GroupName
-                        });
-                    }
-                foreach (ProjectDisplayData p in projects)
+                return Ok(new CxWSResponseProjectsDisplayData { projectList = LiveProjects(s, org).Select(p =>
                 {
-                    p.TotalScans = DAL_TaskScansActions.GetTotalScansForProject(p.projectID);
-                    if (p.TotalScans > 0)
-                        p.LastScanDate = Date(DAL_TaskScansActions.GetLastScanDateTime(p.projectID));
-                }
-                return Ok(new CxWSResponseProjectsDisplayData { projectList = projects.ToArray() });
+                    string preset;
+                    TeamData groups = org.TeamData(p.Item4);
+                    var project = new ProjectDisplayData
+                    {
+                        projectID = p.Item1, ProjectName = p.Item2, Owner = p.Item3, Preset = presets.TryGetValue(p.Item1, out preset) ? preset : "",
+                        Group = groups.Team == null ? "" : groups.Team.GroupName, Company = groups.Company == null ? "" : groups.Company.GroupName,
+                        ServiceProvider = groups.ServiceProvider == null ? "" : groups.ServiceProvider.GroupName,
+                        TotalScans = DAL_TaskScansActions.GetTotalScansForProject(p.Item1)
+                    };
+                    if (project.TotalScans > 0)
+                        project.LastScanDate = Date(DAL_TaskScansActions.GetLastScanDateTime(p.Item1));
+                    return project;
+                }).ToArray() });
             });
         }
 
