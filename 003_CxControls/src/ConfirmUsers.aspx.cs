@@ -18,20 +18,6 @@ public class ConfirmUsers : CxPortalPage, System.Web.SessionState.IRequiresSessi
     protected System.Web.UI.WebControls.Label lblError;
     #endregion
 
-    #region Properties
-
-    protected new System.Web.Profile.DefaultProfile Profile
-    {
-        get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
-    }
-
-    protected new global_asax ApplicationInstance
-    {
-        get { return (global_asax)Context.ApplicationInstance; }
-    }
-
-    #endregion
-
     #region override methods
 
     protected override void bindlabels()

@@ -1,8 +1,6 @@
 // Client functions the portal's code-behind emits calls to (one shared file for all pages).
 var timer = null, returnId = null, selectedGuid = null, disableTree = false;
 
-function topWin() { try { return top.openInfo ? top : window; } catch (e) { return window; } }
-
 // Messages registered by CxPortalPage.ShowClientError / ShowInfoMessage.
 function openInfo(msg, arg) { alert(msg); }
 
