@@ -16,6 +16,6 @@ public class SessionTests
         // The ended session is unknown now: the backend answers ReConnect, CxDataGate signs in again and retries.
         Assert.True(page.Gate.GetUserProfileData(old).IsSuccesfull);
         Assert.NotEqual(old, page.Sid);
-        Assert.Equal(BackendFixture.Admin, page.Gate.GetUserProfileData(page.Sid).ProfileData.FirstName);
+        Assert.Equal(PortalSite.Admin, page.Gate.GetUserProfileData(page.Sid).ProfileData.FirstName);
     }
 }

@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Belvelio.RalraTia;
 using DT = Belvelio.DataTypes;
 
-/// <summary>Rows the tests write into the site's database through the DAL, and form-field shorthands.</summary>
+/// <summary>Rows the tests write into the site's database through the DAL.</summary>
 static class Accounts
 {
     static readonly object s_Lock = new object();
@@ -85,7 +83,8 @@ static class Accounts
     {
         if (s_Folder != site.Folder)
         {
-            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(s_Folder = site.Folder, "backend", "App_Data"));
+            site.UseDatabase();
+            s_Folder = site.Folder;
             // The DAL classes take their database when first used: now, while the test's own configuration is read.
             foreach (Type dal in new[] { typeof(DAL_AppUserActions), typeof(DAL_TeamActions), typeof(DAL_SystemSettings) })
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(dal.TypeHandle);
@@ -96,26 +95,5 @@ static class Accounts
     public static bool Shown(string html, string id)
     {
         return Regex.IsMatch(html, "<span id=\"[\\w]*" + id + "\"(?![^>]*display:none)[^>]*>");
-    }
-
-    /// <summary>Content-page field names: "txtX" → "ctl00$cpmain$txtX".</summary>
-    public static Dictionary<string, string> Main(params string[] pairs)
-    {
-        return Fields("ctl00$cpmain$", pairs);
-    }
-
-    public static Dictionary<string, string> Fields(string prefix, params string[] pairs)
-    {
-        var d = new Dictionary<string, string>();
-        for (int i = 0; i < pairs.Length; i += 2)
-            d[pairs[i].StartsWith("__") ? pairs[i] : prefix + pairs[i]] = pairs[i + 1];
-        return d;
-    }
-
-    /// <summary>The name (UniqueID) of the control with id <paramref name="id"/> in the grid row that shows <paramref name="text"/>.</summary>
-    public static string InRow(string html, string text, string id)
-    {
-        string row = Regex.Matches(html, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(text) && m.Value.Contains(id)).Value;
-        return Regex.Match(row, "[\\w$]*\\$" + id + "\\b").Value;
     }
 }

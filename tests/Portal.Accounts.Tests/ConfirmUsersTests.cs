@@ -2,6 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 using static Accounts;
+using static Browser;
 
 [Collection("site")]
 public class ConfirmUsersTests

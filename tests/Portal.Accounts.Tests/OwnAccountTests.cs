@@ -1,6 +1,7 @@
 using System.Net;
 using Xunit;
 using static Accounts;
+using static Browser;
 
 [Collection("site")]
 public class OwnAccountTests

@@ -1,6 +1,7 @@
 using System;
 using Xunit;
 using static Accounts;
+using static Browser;
 
 [Collection("site")]
 public class UserTests

@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using Xunit;
 using static Seed;
+using static Browser;
 
 /// <summary>The projects list (Projects.aspx) and the create-project wizard (NewProject.aspx).</summary>
 [Collection("site")]
@@ -69,7 +70,7 @@ public class ProjectsTests
 
         Project(m_Site, "Mill");
         b.Get("Projects.aspx");
-        Assert.Contains("license limitation", b.Post("Projects.aspx", Click(b.Html, ">Mill</a>", "lbRun")));
+        Assert.Contains("license limitation", b.Post("Projects.aspx", Main("__EVENTTARGET", InRow(b.Html, ">Mill</a>", "lbRun"))));
         Assert.DoesNotContain("Mill", b.Get("UserQueue.aspx"));
     }
 
@@ -79,7 +80,7 @@ public class ProjectsTests
         Project(m_Site, "Old");
         var b = Browser.SignedIn(m_Site);
         b.Get("Projects.aspx");
-        Assert.DoesNotContain(">Old</a>", b.Post("Projects.aspx", Click(b.Html, ">Old</a>", "lbDelete")));
+        Assert.DoesNotContain(">Old</a>", b.Post("Projects.aspx", Main("__EVENTTARGET", InRow(b.Html, ">Old</a>", "lbDelete"))));
         Assert.DoesNotContain(">Old</a>", b.Get("Projects.aspx"));
     }
 }

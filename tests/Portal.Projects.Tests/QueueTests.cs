@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using Xunit;
 using static Seed;
+using static Browser;
 
 /// <summary>The scan queue (UserQueue.aspx): the queue table's runs, cancel and postpone.</summary>
 [Collection("site")]
@@ -16,7 +17,7 @@ public class QueueTests
         Queued(Project(m_Site, "Harbor"), "Harbor", DateTime.Now);
         var b = Browser.SignedIn(m_Site);
         Assert.Matches(">Harbor</td>.*?>Queued</td>", b.Get("UserQueue.aspx").Replace("\n", ""));
-        string html = b.Post("UserQueue.aspx", Click(b.Html, ">Harbor<", "lbCancel")).Replace("\n", "");
+        string html = b.Post("UserQueue.aspx", Main("__EVENTTARGET", InRow(b.Html, ">Harbor<", "lbCancel"))).Replace("\n", "");
         Assert.Matches(">Harbor</td>.*?>Canceled</td>", html);
         Assert.DoesNotMatch(">Harbor</td>.*?lbCancel", html);
     }
@@ -28,6 +29,6 @@ public class QueueTests
         Queued(Project(m_Site, "Second"), "Second", DateTime.Now.AddMinutes(-1));
         var b = Browser.SignedIn(m_Site);
         Assert.Matches(">First<.*>Second<", b.Get("UserQueue.aspx").Replace("\n", ""));
-        Assert.Matches(">Second<.*>First</td>.*?>Queued</td>", b.Post("UserQueue.aspx", Click(b.Html, ">First<", "lbPostpone")).Replace("\n", ""));
+        Assert.Matches(">Second<.*>First</td>.*?>Queued</td>", b.Post("UserQueue.aspx", Main("__EVENTTARGET", InRow(b.Html, ">First<", "lbPostpone"))).Replace("\n", ""));
     }
 }

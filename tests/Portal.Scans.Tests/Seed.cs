@@ -1,22 +1,13 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using Belvelio.RalraTia;
 using DT = Belvelio.DataTypes;
-using Xunit;
 
 /// <summary>Scans and results written through the DAL into the database of the site's backend (its App_Data).</summary>
 static class Seed
 {
     static string s_Folder, s_Team;
-
-    static void Sql(string sql, params object[] values)
-    {
-        IDataBase db = DBFactory.GetDB();
-        using (IDbConnection con = db.GetDBConnection())
-            Assert.True(db.ExecuteCommand(con, sql, values.Select((v, i) => db.GetDbParameter("@p" + i, DbType.Object, v)).ToArray()));
-    }
 
     /// <summary>
     /// A finished scan of project 9 "Shop" (team "Scanners") with one SQL_Injection result (query 100, CWE 89) from src/a.cs
@@ -27,13 +18,13 @@ static class Seed
     {
         if (s_Folder != site.Folder)
         {
-            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(site.Folder, "backend", "App_Data"));
-            Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
+            site.UseDatabase();
+            PortalSite.Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
                 "VALUES (1, 'CSharp_High_Risk', 1, 'CSharp', 0, 'Cx', 'a.xml', '', 3)");
-            Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [Comments], [Severity], [PackageId]) VALUES (100, 'SQL_Injection', 'result = All;', 89, '', 3, 1)");
-            Sql("INSERT INTO Cwe ([CweId], [Description]) VALUES (89, '<h1>Improper Neutralization of Special Elements used in an SQL Command</h1>')");
+            PortalSite.Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [Comments], [Severity], [PackageId]) VALUES (100, 'SQL_Injection', 'result = All;', 89, '', 3, 1)");
+            PortalSite.Sql("INSERT INTO Cwe ([CweId], [Description]) VALUES (89, '<h1>Improper Neutralization of Special Elements used in an SQL Command</h1>')");
             s_Team = DAL_TeamActions.CreateNewTeam("", "Scanners");
-            Sql("INSERT INTO Projects ([Id], [Name], [Owner], [Owning_Team]) VALUES (9, 'Shop', 'admin', @p0)", s_Team);
+            PortalSite.Sql("INSERT INTO Projects ([Id], [Name], [Owner], [Owning_Team]) VALUES (9, 'Shop', 'admin', @p0)", s_Team);
             s_Folder = site.Folder;
         }
         var nodes = new[] { 3, 5 }.Select((line, i) => new DT.NodeResults { Node_Id = i + 1, File_Name = "src/a.cs", Full_Name = "q" + i, Short_Name = "q" + i, Remarks = "", Line = line, Column = 5, Length = 2 }).ToArray();

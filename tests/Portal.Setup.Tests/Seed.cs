@@ -1,37 +1,23 @@
-using System;
-using System.Data;
-using System.IO;
-using System.Linq;
-using Belvelio.RalraTia;
-using Xunit;
-
 /// <summary>The query library an installed server has (the site's backend starts with none): a Cx group of two queries, a corporate group of one and a CWE text;
 /// and project "Depot" of the admin's team, pulled from TFS as "builder".</summary>
 static class Seed
 {
     static string s_Folder;
 
-    static void Sql(string sql, params object[] values)
-    {
-        IDataBase db = DBFactory.GetDB();
-        using (IDbConnection con = db.GetDBConnection())
-            Assert.True(db.ExecuteCommand(con, sql, values.Select((v, i) => db.GetDbParameter("@p" + i, DbType.Object, v)).ToArray()));
-    }
-
     public static void Queries(PortalSite site)
     {
         if (s_Folder == site.Folder) return;
-        AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(site.Folder, "backend", "App_Data"));
-        Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
+        site.UseDatabase();
+        PortalSite.Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
             "VALUES (1, 'CSharp_High_Risk', 1, 'CSharp', 0, 'Cx', 'a.xml', '', 3)");
-        Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [isExecutable], [Comments], [Severity], [PackageId]) VALUES (100, 'SQL_Injection', 'result = All.FindSqlInjections();', 89, 1, '', 3, 1)");
-        Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [isExecutable], [Comments], [Severity], [PackageId]) VALUES (101, 'Reflected_XSS', 'result = All.FindXss();', 79, 1, '', 3, 1)");
-        Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
+        PortalSite.Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [isExecutable], [Comments], [Severity], [PackageId]) VALUES (100, 'SQL_Injection', 'result = All.FindSqlInjections();', 89, 1, '', 3, 1)");
+        PortalSite.Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [isExecutable], [Comments], [Severity], [PackageId]) VALUES (101, 'Reflected_XSS', 'result = All.FindXss();', 79, 1, '', 3, 1)");
+        PortalSite.Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
             "VALUES (2, 'CSharp_Corp', 1, 'CSharp', 1, 'Corporate', 'b.xml', '', 2)");
-        Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [isExecutable], [Comments], [Severity], [PackageId]) VALUES (200, 'Hardcoded_Password', 'result = All.FindPasswords();', 259, 1, '', 2, 2)");
-        Sql("INSERT INTO Cwe ([CweId], [Description], [LanguageId]) VALUES (89, '<h2>SQL Injection</h2><a href=\"#top\">top</a>', 1033)");
-        Sql("INSERT INTO Projects ([Name], [Owner], [Owning_Team]) SELECT 'Depot', 'admin', [TeamId] FROM [UsersTeams]");
-        Sql("INSERT INTO ProjectCredentials ([ProjectId], [SourceType], [UserName], [Password]) SELECT [Id], 1, 'builder', 'old' FROM [Projects] WHERE [Name] = 'Depot'");
+        PortalSite.Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [isExecutable], [Comments], [Severity], [PackageId]) VALUES (200, 'Hardcoded_Password', 'result = All.FindPasswords();', 259, 1, '', 2, 2)");
+        PortalSite.Sql("INSERT INTO Cwe ([CweId], [Description], [LanguageId]) VALUES (89, '<h2>SQL Injection</h2><a href=\"#top\">top</a>', 1033)");
+        PortalSite.Sql("INSERT INTO Projects ([Name], [Owner], [Owning_Team]) SELECT 'Depot', 'admin', [TeamId] FROM [UsersTeams]");
+        PortalSite.Sql("INSERT INTO ProjectCredentials ([ProjectId], [SourceType], [UserName], [Password]) SELECT [Id], 1, 'builder', 'old' FROM [Projects] WHERE [Name] = 'Depot'");
         s_Folder = site.Folder;
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -27,9 +26,7 @@ public abstract class SetupPageTests
     /// <summary>Posts the page last read back with the fields given as name, value, ….</summary>
     protected string Post(string page, params string[] fields)
     {
-        var form = new Dictionary<string, string>();
-        for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
-        m_Browser.Post(page, form);
+        m_Browser.Post(page, Browser.Fields("", fields));
         Assert.Equal(HttpStatusCode.OK, m_Browser.Status);
         return m_Browser.Html;
     }

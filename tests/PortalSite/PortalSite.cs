@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
+using Belvelio.RalraTia;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,6 +26,8 @@ public sealed class PortalSite : IDisposable
     public readonly string Password = Guid.NewGuid().ToString("N");
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "portal-" + Guid.NewGuid().ToString("N"));
     public readonly string BaseUrl;
+    /// <summary>The backend stand-in's root URL (its service is CxWebService.asmx there).</summary>
+    public readonly string BackendUrl;
     /// <summary>What the portal's host writes: the portal's log (CxLogger's categories go to the console).</summary>
     public readonly StringBuilder PortalLog = new StringBuilder();
     readonly List<Process> m_Hosts = new List<Process>();
@@ -42,9 +47,10 @@ public sealed class PortalSite : IDisposable
         m_Hosts.Add(Start(Path.Combine(bin, "WebHost.exe"), backend, "/", backendPort.ToString(), false));
         m_Hosts.Add(Start(Path.Combine(bin, "WebHost.exe"), portal, "/", portalPort.ToString(), false, PortalLog));
         BaseUrl = "http://127.0.0.1:" + portalPort + "/";
+        BackendUrl = "http://127.0.0.1:" + backendPort + "/";
         try
         {
-            WaitFor("http://127.0.0.1:" + backendPort + "/CxWebService.asmx?WSDL");
+            WaitFor(BackendUrl + "CxWebService.asmx?WSDL");
             WaitFor(BaseUrl + "keepalive.aspx");
         }
         catch
@@ -52,6 +58,20 @@ public sealed class PortalSite : IDisposable
             Dispose();
             throw;
         }
+    }
+
+    /// <summary>Points the DAL in the test's own process at the site's database (the backend's App_Data).</summary>
+    public void UseDatabase()
+    {
+        AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(Folder, "backend", "App_Data"));
+    }
+
+    /// <summary>Writes rows the DAL only reads, values as @p0, @p1, … (after <see cref="UseDatabase"/>).</summary>
+    public static void Sql(string sql, params object[] values)
+    {
+        IDataBase db = DBFactory.GetDB();
+        using (IDbConnection con = db.GetDBConnection())
+            Assert.True(db.ExecuteCommand(con, sql, values.Select((v, i) => db.GetDbParameter("@p" + i, DbType.Object, v)).ToArray()));
     }
 
     static void Copy(string from, string to)
@@ -172,6 +192,25 @@ public sealed class Browser
         }
         foreach (var pair in fields) form[pair.Key] = pair.Value;
         return form;
+    }
+
+    /// <summary>Form fields given as name, value, …; each name not starting with "__" gets the prefix.</summary>
+    public static Dictionary<string, string> Fields(string prefix, params string[] pairs)
+    {
+        var d = new Dictionary<string, string>();
+        for (int i = 0; i < pairs.Length; i += 2)
+            d[pairs[i].StartsWith("__") ? pairs[i] : prefix + pairs[i]] = pairs[i + 1];
+        return d;
+    }
+
+    /// <summary>Content-page fields: "txtX" → "ctl00$cpmain$txtX".</summary>
+    public static Dictionary<string, string> Main(params string[] pairs) { return Fields("ctl00$cpmain$", pairs); }
+
+    /// <summary>The name (UniqueID) of the control with id <paramref name="id"/> in the grid row that shows <paramref name="text"/>.</summary>
+    public static string InRow(string html, string text, string id)
+    {
+        string row = Regex.Matches(html, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(text) && m.Value.Contains(id)).Value;
+        return Regex.Match(row, "[\\w$]*\\$" + id + "\\b").Value;
     }
 
     string Send(string page, string body, string type = "application/x-www-form-urlencoded")
