@@ -303,7 +303,7 @@ namespace Backend
                 DT.ScanEnvironmentData env = DAL_TaskScansActions.GetScanEnvironmentDataByScanID(scanID);
                 if (env == null || string.IsNullOrEmpty(env.SourcePath) || string.IsNullOrEmpty(fileToRetreive))
                     return Fail<CxWSResponseSourceContent>(ErrorMessages.SourceCodeIsUnaccessible);
-                string root = Path.GetFullPath(env.SourcePath), file = Path.GetFullPath(Path.Combine(root, fileToRetreive.Replace('\\', '/').TrimStart('/')));
+                string root = Path.GetFullPath(env.SourcePath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, file = Path.GetFullPath(Path.Combine(root, fileToRetreive.Replace('\\', '/').TrimStart('/')));
                 if (!file.StartsWith(root, StringComparison.Ordinal) || !File.Exists(file))
                     return Fail<CxWSResponseSourceContent>(ErrorMessages.SourceCodeIsUnaccessible);
                 return Ok(new CxWSResponseSourceContent { Source = File.ReadAllText(file) });
