@@ -54,13 +54,12 @@ public class CxViewerBasePage : CxPortalPage
     #region private
 
     /// <summary>
-    /// A missing or malformed id reads as 0.
+    /// A missing or malformed id reads as -1 (no such id: the viewer grid selects a deep-linked path only when one is given).
     /// </summary>
     private long getQueryStringID(string i_Name)
     {
-        long id = 0;
-        long.TryParse(Request.QueryString[i_Name], out id);
-        return id;
+        long id;
+        return long.TryParse(Request.QueryString[i_Name], out id) ? id : -1;
     }
 
     #endregion private
