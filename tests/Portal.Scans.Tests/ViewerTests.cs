@@ -39,6 +39,14 @@ public class ViewerTests
         Assert.Contains("Request[\\\"q\\\"]", browser.PostJson("ViewerCode.aspx/GetFileSource", "{\"i_ScanID\":" + scan + ",\"i_FileName\":\"src/a.cs\"}"));
     }
 
+    // Opened from the scans list, with no path in its address, the grid starts on its first page.
+    [Fact]
+    public void Viewer_WithoutALinkedPath_OpensOnTheFirstPage()
+    {
+        long scan = Seed.Scan(m_Site, 60, 11);
+        Assert.Contains("</a> 1 / 2 <a", Browser.SignedIn(m_Site).Get("ViewerGrid.aspx?scanid=" + scan + "&projectid=9"));
+    }
+
     [Fact]
     public void Viewer_SetsAResultsStateAndKeepsItsComment()
     {
