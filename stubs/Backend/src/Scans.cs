@@ -70,7 +70,7 @@ namespace Backend
         {
             return OnScan(sessionID, ScanID, (s, scan) =>
             {
-                if (!IsManager(s) && s.RoleId != Scanner)
+                if (!MayScan(s))
                     return NoPermission<CxWSBasicRepsonse>();
                 DAL_TaskScansActions.DeleteScanResult(ScanID);
                 AuditTrail.Scans.DeleteScan(s.UserId, s.UserName, scan.ProjectId, ProjectName(scan), ScanID, Client);
@@ -136,7 +136,7 @@ namespace Backend
                 return Ok(new CxWSResponseScansDisplayData { ScanList = projects.Length == 0 ? new ScanDisplayData[0]
                     : DAL_TaskScansActions.GetProjectScansList(projects).OrderByDescending(t => t.FinishTime).Select(t => new ScanDisplayData
                     {
-                        ScanID = t.ScanId, IsAllowedToDelete = IsManager(s) || s.RoleId == Scanner, QueuedDateTime = Date(t.StartTime), FinishedDateTime = Date(t.FinishTime),
+                        ScanID = t.ScanId, IsAllowedToDelete = MayScan(s), QueuedDateTime = Date(t.StartTime), FinishedDateTime = Date(t.FinishTime),
                         RiskLevelScore = t.RiskLevel, ProjectId = t.ProjectId, ProjectName = t.ProjectName, ProjectOwner = t.ProjectOwner, TeamName = t.TeamName,
                         IsIncremental = t.IsIncremental, LOC = t.LOC, HighSeverityResults = t.High, MediumSeverityResults = t.Medium, LowSeverityResults = t.Low
                     }).ToArray() });
