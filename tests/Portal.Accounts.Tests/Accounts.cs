@@ -91,6 +91,12 @@ static class Accounts
         }
     }
 
+    /// <summary>The code the captcha (RadCaptcha stand-in) shows on the page.</summary>
+    public static string Captcha(string html)
+    {
+        return Regex.Match(html, "rcCaptchaCode[^>]*>([^<]*)<").Groups[1].Value;
+    }
+
     /// <summary>Whether the validator (or other element) with the id ends shown: rendered without display:none.</summary>
     public static bool Shown(string html, string id)
     {

@@ -26,7 +26,7 @@ public class ConfirmUsersTests
         r.Get("Registration.aspx");
         r.Post("Registration.aspx", Main("EmailTextBox", "pia@example.com", "FirstNameTextBox", "Pia", "LastNameTextBox", "Ko", "PasswordTextBox", "Secret1!",
             "JobTitleTextBox", "Dev", "PhoneTextBox", "555-0103", "CountryComboBox", "Canada", "CompanyComboBox", company, "SendButton", "Send",
-            "FormCaptcha", Regex.Match(r.Html, "rcCaptchaCode[^>]*>([^<]*)<").Groups[1].Value));
+            "FormCaptcha", Captcha(r.Html)));
         Assert.Equal("/RegistrationEnd.aspx?OpCode=1", r.Location);
 
         var b = Browser.SignedIn(m_Site);

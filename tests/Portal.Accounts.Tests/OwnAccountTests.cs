@@ -45,11 +45,6 @@ public class OwnAccountTests
         Assert.NotEqual(HttpStatusCode.Found, Browser.SignedIn(m_Site, "fay@example.com", "Secret1!").Status);
     }
 
-    static string Captcha(string html)
-    {
-        return System.Text.RegularExpressions.Regex.Match(html, "rcCaptchaCode[^>]*>([^<]*)<").Groups[1].Value;
-    }
-
     // Signing up from the login page: the request waits for approval; a used name or a wrong captcha is refused.
     [Fact]
     public void Registration_OfAPendingUser_EndsOnItsPage()
