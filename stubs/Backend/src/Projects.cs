@@ -22,14 +22,17 @@ namespace Backend
 
         static bool MayScan(Session s) { return IsManager(s) || s.RoleId == Scanner; }
 
-        /// <summary>Runs the work on a live project of the session's groups; any other project does not exist for the session.</summary>
+        /// <summary>Whether the project is live and in one of the session's groups; any other project does not exist for the session.</summary>
+        static bool Sees(Session s, long projectId, Org org)
+        {
+            string team = ProjectTeam(projectId);
+            return team != null && org.Within(Org.Id(team), s.TeamId);
+        }
+
+        /// <summary>Runs the work on a live project of the session's groups.</summary>
         static T OnProject<T>(string sessionID, long projectId, Func<Session, T> work) where T : CxWSBasicRepsonse, new()
         {
-            return Run(sessionID, s =>
-            {
-                string team = ProjectTeam(projectId);
-                return team == null || !new Org().Within(Org.Id(team), s.TeamId) ? Fail<T>(NoProject) : work(s);
-            });
+            return Run(sessionID, s => Sees(s, projectId, new Org()) ? work(s) : Fail<T>(NoProject));
         }
 
         /// <summary>Why the name cannot be a new project's in the group (one of the session's), or null.</summary>
@@ -151,8 +154,7 @@ namespace Backend
                 foreach (string run in queue.GetClonedQueueCollection().Values.Select(e => e.RunId).Distinct())
                 {
                     DT.Status status = queue.GetStatus(run);
-                    string team = ProjectTeam(status.ProjectId);
-                    if (status.CurrentStatus != DT.CurrentStatusEnum.Deleted && team != null && org.Within(Org.Id(team), s.TeamId))
+                    if (status.CurrentStatus != DT.CurrentStatusEnum.Deleted && Sees(s, status.ProjectId, org))
                         runs.Add(new CxWSResponseScanStatus
                         {
                             RunId = run, ProjectId = status.ProjectId, ProjectName = status.ProjectName, ScanId = status.ScanId,
@@ -169,8 +171,7 @@ namespace Backend
             return Run(sessionID, s =>
             {
                 DT.QueueEntry entry = DAL_QueueActions.GetQueueEntryByRunId(runId);
-                string team = entry.Id == 0 ? null : ProjectTeam(entry.ProjectId);
-                if (team == null || !new Org().Within(Org.Id(team), s.TeamId) || entry.CurrentStatus > DT.CurrentStatusEnum.Working)
+                if (entry.Id == 0 || !Sees(s, entry.ProjectId, new Org()) || entry.CurrentStatus > DT.CurrentStatusEnum.Working)
                     return Fail<T>(NotQueued);
                 return MayScan(s) ? work(s, entry) : NoPermission<T>();
             });
