@@ -1,6 +1,7 @@
 using System.Net;
 using Xunit;
 using static Accounts;
+using static Browser;
 
 [Collection("site")]
 public class OwnAccountTests
@@ -42,11 +43,6 @@ public class OwnAccountTests
         Assert.EndsWith("Projects.aspx", b.Location);
         Assert.Equal(HttpStatusCode.Found, Browser.SignedIn(m_Site, "fay@example.com", "Secret3!").Status);
         Assert.NotEqual(HttpStatusCode.Found, Browser.SignedIn(m_Site, "fay@example.com", "Secret1!").Status);
-    }
-
-    static string Captcha(string html)
-    {
-        return System.Text.RegularExpressions.Regex.Match(html, "rcCaptchaCode[^>]*>([^<]*)<").Groups[1].Value;
     }
 
     // Signing up from the login page: the request waits for approval; a used name or a wrong captcha is refused.
