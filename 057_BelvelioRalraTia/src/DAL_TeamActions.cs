@@ -341,7 +341,7 @@ namespace Belvelio.RalraTia
                     database.ExecuteCommand(con, sql, parms);
                 }
 
-                // A deleted node returns null; every other branch resets Status to None so saving
+                // A deleted node returns null; every other branch resets Status to Original so saving
                 // the tree again does not write it twice.
                 if (pTeam.Status == DataStatus.Deleted)
                     ret = null;
