@@ -17,10 +17,14 @@ namespace ActiveDirecoryObjectPicker
 
         public AdUser SelectedUser { get; private set; }
 
+        public ActiveDirectoryObjectPickerDialog()
+        {
+            Text = "Select User";
+        }
+
         public DialogResult ShowDialog(List<UserEntity> appUsers)
         {
             picker = new UsersPickerControl(appUsers);
-            Text = "Select User";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
