@@ -4,12 +4,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
+using TelreDorPage = CxPortalPage;
+using TelreDorResourceManager = CxPortalResourceManager;
 
 public partial class MainMaster : System.Web.UI.MasterPage
 {
     #region Variables
 
-    CxPortalPage m_CurrentPage;
+    TelreDorPage m_CurrentPage;
 
     #endregion
 
@@ -17,13 +19,13 @@ public partial class MainMaster : System.Web.UI.MasterPage
 
     /// <summary>
     /// Resolves the content page early so that Page_Load below can read PortalUser. Pages that are
-    /// not a CxPortalPage leave m_CurrentPage null, which hides both the menu and the login box.
+    /// not a TelreDorPage leave m_CurrentPage null, which hides both the menu and the login box.
     /// </summary>
     protected override void OnInit(EventArgs e)
     {
-        if (Page is CxPortalPage)
+        if (Page is TelreDorPage)
         {
-            m_CurrentPage = Page as CxPortalPage;
+            m_CurrentPage = Page as TelreDorPage;
         }
 
         base.OnInit(e);
@@ -37,7 +39,7 @@ public partial class MainMaster : System.Web.UI.MasterPage
 
         // Runs after the content page is set up, so this replaces any title the page set on
         // itself.
-        Page.Title = CxPortalResourceManager.Instance.GetTermFromResource("APP_TITLE");
+        Page.Title = TelreDorResourceManager.Instance.GetTermFromResource("APP_TITLE");
     }
 
     #endregion
@@ -49,48 +51,48 @@ public partial class MainMaster : System.Web.UI.MasterPage
         // The resource text goes into InnerHtml without encoding, so the LOGOUT term is output as
         // HTML.
         lblLogout.InnerHtml = String.Format(
-            "{0}&nbsp;&nbsp;<img style=\"vertical-align:middle;\" src=\"Images/ico/logout.png\" />", CxPortalResourceManager.Instance.GetTermFromResource
+            "{0}&nbsp;&nbsp;<img style=\"vertical-align:middle;\" src=\"Images/ico/logout.png\" />", TelreDorResourceManager.Instance.GetTermFromResource
             ("LOGOUT"));
-        lblLogout.Attributes["title"] = CxPortalResourceManager.Instance.GetTermFromResource("LOGOUT");
+        lblLogout.Attributes["title"] = TelreDorResourceManager.Instance.GetTermFromResource("LOGOUT");
 
-        lnkLogin.InnerText = CxPortalResourceManager.Instance.GetTermFromResource("LOGIN");
-        lnkLogin.Attributes["title"] = CxPortalResourceManager.Instance.GetTermFromResource("LOGIN");
-        lnkTop.InnerText = CxPortalResourceManager.Instance.GetTermFromResource("TOP");
+        lnkLogin.InnerText = TelreDorResourceManager.Instance.GetTermFromResource("LOGIN");
+        lnkLogin.Attributes["title"] = TelreDorResourceManager.Instance.GetTermFromResource("LOGIN");
+        lnkTop.InnerText = TelreDorResourceManager.Instance.GetTermFromResource("TOP");
     }
 
     private void loadPanelBar()
     {
-        // The menu is built only for a CxPortalPage with a signed-in user; otherwise the panel bar
+        // The menu is built only for a TelreDorPage with a signed-in user; otherwise the panel bar
         // stays empty.
         if (m_CurrentPage != null && m_CurrentPage.PortalUser != null)
         {
-            RadPanelItem ProjectsAndScansItem = createMainItem(CxPortalResourceManager.Instance.GetTermFromResource("PROJECTS_AND_SCANS"), String.Empty, "Images/Menu/gtk-find-and-replace.png");
+            RadPanelItem ProjectsAndScansItem = createMainItem(TelreDorResourceManager.Instance.GetTermFromResource("PROJECTS_AND_SCANS"), String.Empty, "Images/Menu/gtk-find-and-replace.png");
             if (m_CurrentPage.PortalUser.IsAllowed2CreateProject)
             {
-                ProjectsAndScansItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("CREATE_NEW_PROJECT"), "NewProject.aspx"));
+                ProjectsAndScansItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("CREATE_NEW_PROJECT"), "NewProject.aspx"));
             }
 
-            ProjectsAndScansItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("QUEUE"), "UserQueue.aspx"));
-            ProjectsAndScansItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("PROJECTS"), "Projects.aspx"));
-            ProjectsAndScansItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("ALL_SCANS"), "Scans.aspx"));
+            ProjectsAndScansItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("QUEUE"), "UserQueue.aspx"));
+            ProjectsAndScansItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("PROJECTS"), "Projects.aspx"));
+            ProjectsAndScansItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("ALL_SCANS"), "Scans.aspx"));
 
             // Groups show in the order they are added: projects and scans, management, users and
             // teams, data analysis, profile.
             radPanelBar.Items.Add(ProjectsAndScansItem);
 
-            RadPanelItem ManagementItem = createMainItem(CxPortalResourceManager.Instance.GetTermFromResource("MANAGEMENT"), String.Empty, "Images/Menu/document-properties.png");
+            RadPanelItem ManagementItem = createMainItem(TelreDorResourceManager.Instance.GetTermFromResource("MANAGEMENT"), String.Empty, "Images/Menu/document-properties.png");
 
-            RadPanelItem ScanAndPresetItem = createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("SCAN_SETTINGS"), String.Empty);
+            RadPanelItem ScanAndPresetItem = createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("SCAN_SETTINGS"), String.Empty);
             ManagementItem.Items.Add(ScanAndPresetItem);
 
-            ScanAndPresetItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("QUERIES_EXPLORER"), "QueriesExplorer.aspx"));
-            ScanAndPresetItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("PRESETS"), "Presets.aspx"));
+            ScanAndPresetItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("QUERIES_EXPLORER"), "QueriesExplorer.aspx"));
+            ScanAndPresetItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("PRESETS"), "Presets.aspx"));
 
             // Pre and post scan actions are shown to anyone holding at least one of these three
             // permissions, not just server managers.
             if (m_CurrentPage.PortalUser.IsAllowed2ManageServer || m_CurrentPage.PortalUser.IsAllowed2ViewCompanies || m_CurrentPage.PortalUser.IsAllowed2ViewSPs)
             {
-                ScanAndPresetItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("PRE_AND_POST_SCAN_ACTIONS"), "PostScanAction.aspx"));
+                ScanAndPresetItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("PRE_AND_POST_SCAN_ACTIONS"), "PostScanAction.aspx"));
             }
 
             // The source control entry and the whole server settings group share this check.
@@ -98,17 +100,17 @@ public partial class MainMaster : System.Web.UI.MasterPage
             if (m_CurrentPage.PortalUser.IsAllowed2ManageServer)
             {
 
-                ScanAndPresetItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("SOURCE_CONTROL_ACCESS_MANAGER"), "UserCredentialsManage.aspx"));
+                ScanAndPresetItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("SOURCE_CONTROL_ACCESS_MANAGER"), "UserCredentialsManage.aspx"));
 
-                RadPanelItem ServerItem = createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("SERVER_SETTINGS"), String.Empty);
+                RadPanelItem ServerItem = createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("SERVER_SETTINGS"), String.Empty);
                 ManagementItem.Items.Add(ServerItem);
 
-                ServerItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("LICENSE_DETAILS"), "LicenseDetails.aspx"));
+                ServerItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("LICENSE_DETAILS"), "LicenseDetails.aspx"));
                 if (m_CurrentPage.PortalUser.IsAllowed2ViewInstallationData)
                 {
-                    ServerItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("INSTALLATION_DETAILS"), "ApplicationDetails.aspx"));
+                    ServerItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("INSTALLATION_DETAILS"), "ApplicationDetails.aspx"));
                 }
-                ServerItem.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("GENERAL_SETTINGS"), "ServerManagement.aspx"));
+                ServerItem.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("GENERAL_SETTINGS"), "ServerManagement.aspx"));
             }
 
             radPanelBar.Items.Add(ManagementItem);
@@ -117,32 +119,32 @@ public partial class MainMaster : System.Web.UI.MasterPage
             // empty.
             if (m_CurrentPage.PortalUser.IsAllowed2ManageUsers)
             {
-                RadPanelItem UsersAndTeams = createMainItem(CxPortalResourceManager.Instance.GetTermFromResource("USERS_AND_TEAMS"), String.Empty, "Images/Menu/redhat-system_settings.png");
+                RadPanelItem UsersAndTeams = createMainItem(TelreDorResourceManager.Instance.GetTermFromResource("USERS_AND_TEAMS"), String.Empty, "Images/Menu/redhat-system_settings.png");
 
-                RadPanelItem organization = createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("ORGANIZATION"), String.Empty);
+                RadPanelItem organization = createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("ORGANIZATION"), String.Empty);
                 UsersAndTeams.Items.Add(organization);
 
-                organization.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("TREE_VIEW"), "OrganizationManagement.aspx"));
+                organization.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("TREE_VIEW"), "OrganizationManagement.aspx"));
                 if (m_CurrentPage.PortalUser.IsAllowed2ViewSPs)
                 {
-                    organization.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("SP_MANAGEMENT"), "SPManagement.aspx"));
+                    organization.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("SP_MANAGEMENT"), "SPManagement.aspx"));
                 }
                 if (m_CurrentPage.PortalUser.IsAllowed2ViewCompanies)
                 {
-                    organization.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("COMPANY_MANAGEMENT"), "CompanyManagement.aspx"));
+                    organization.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("COMPANY_MANAGEMENT"), "CompanyManagement.aspx"));
                 }
-                organization.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("TEAMS_MANAGEMENT"), "TeamsManagement.aspx"));
-                organization.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("USERS_MANAGEMENT"), "UserManagement.aspx"));
+                organization.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("TEAMS_MANAGEMENT"), "TeamsManagement.aspx"));
+                organization.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("USERS_MANAGEMENT"), "UserManagement.aspx"));
 
-                UsersAndTeams.Items.Add(createSubItem(CxPortalResourceManager.Instance.GetTermFromResource("CONFIRM_USERS"), "ConfirmUsers.aspx"));
+                UsersAndTeams.Items.Add(createSubItem(TelreDorResourceManager.Instance.GetTermFromResource("CONFIRM_USERS"), "ConfirmUsers.aspx"));
 
                 radPanelBar.Items.Add(UsersAndTeams);
             }
 
-            RadPanelItem PivotTableItem = createMainItem(CxPortalResourceManager.Instance.GetTermFromResource("DATA_ANALYSIS"), "PivotTable.aspx", "Images/Menu/application-certificate.png");
+            RadPanelItem PivotTableItem = createMainItem(TelreDorResourceManager.Instance.GetTermFromResource("DATA_ANALYSIS"), "PivotTable.aspx", "Images/Menu/application-certificate.png");
             radPanelBar.Items.Add(PivotTableItem);
 
-            RadPanelItem UserProfileItem = createMainItem(CxPortalResourceManager.Instance.GetTermFromResource("MY_PROFILE"), "UserUpdate.aspx", "Images/Menu/testers_save_32.png");
+            RadPanelItem UserProfileItem = createMainItem(TelreDorResourceManager.Instance.GetTermFromResource("MY_PROFILE"), "UserUpdate.aspx", "Images/Menu/testers_save_32.png");
             radPanelBar.Items.Add(UserProfileItem);
 
             // Strips everything up to and including the first '/'; for "~/Projects.aspx" this
@@ -283,7 +285,7 @@ public partial class MainMaster : System.Web.UI.MasterPage
 
     private void showLoginInfoBox()
     {
-        // With no CxPortalPage, neither branch runs and the controls keep their markup visibility.
+        // With no TelreDorPage, neither branch runs and the controls keep their markup visibility.
         if (m_CurrentPage != null)
         {
             if (m_CurrentPage.PortalUser != null)
@@ -294,7 +296,7 @@ public partial class MainMaster : System.Web.UI.MasterPage
                 // WELCOME term is not encoded.
                 lblWelcome.InnerHtml = String.Format(
                     "{0} {1} {2}<img style=\"vertical-align:middle;\" src=\"Images/ico/user-white.png\" />",
-                    CxPortalResourceManager.Instance.GetTermFromResource("WELCOME"),
+                    TelreDorResourceManager.Instance.GetTermFromResource("WELCOME"),
                     HttpUtility.HtmlEncode(m_CurrentPage.PortalUser.FirstName),
                     HttpUtility.HtmlEncode(m_CurrentPage.PortalUser.LastName));
                 lnkLogin.Visible = false;
