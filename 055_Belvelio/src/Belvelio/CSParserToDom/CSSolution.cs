@@ -26,13 +26,6 @@ namespace Belvelio.CSParserToDom
 				: new string[] { filename };
 		}
 
-		public CSSolution(string[] filenames)
-		{
-			if (filenames.Length > 0)
-				FileName = filenames[0];
-			p_filenames = filenames;
-		}
-
 		public override IGraph GetGraph(CSharpGraph father)
 		{
 			if (!(bool)Configuration.CxLicense["Audit"] && !(bool)Configuration.CxLicense["Wizard"] && !(bool)Configuration.CxLicense["Console"])

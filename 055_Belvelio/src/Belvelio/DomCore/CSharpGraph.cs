@@ -35,11 +35,6 @@ namespace Belvelio.Dom
 	{
 	}
 
-	/// <summary>Marks DOM nodes that are expressions.</summary>
-	public interface IExpression
-	{
-	}
-
 	/// <summary>Marks a property that holds a child node; the visitors walk these.</summary>
 	[AttributeUsage(AttributeTargets.Property)]
 	public class CodeElementAttribute : Attribute

@@ -5,7 +5,7 @@ using Belvelio.ParserToDom;
 namespace Belvelio.Dom
 {
 	[Serializable]
-	public abstract class Expression : CSharpGraph, IExpression
+	public abstract class Expression : CSharpGraph
 	{
 	}
 

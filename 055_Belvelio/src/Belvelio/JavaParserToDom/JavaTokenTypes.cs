@@ -34,7 +34,6 @@ namespace Belvelio.JavaParserToDom
 		public const int IMPORT = 30;
 		public const int UNARY_MINUS = 31;
 		public const int UNARY_PLUS = 32;
-		public const int CASE_GROUP = 33;
 		public const int ELIST = 34;
 		public const int FOR_INIT = 35;
 		public const int FOR_CONDITION = 36;
@@ -59,7 +58,6 @@ namespace Belvelio.JavaParserToDom
 		public const int LITERAL___REF = 60;
 		public const int LITERAL_import = 63;
 		public const int LBRACK = 64;
-		public const int ANNOTATION_TARGET = 66;
 		public const int IDENT = 68;
 		public const int DOT = 69;
 		public const int STAR = 70;
@@ -81,7 +79,6 @@ namespace Belvelio.JavaParserToDom
 		public const int ANNOTATION = 101;
 		public const int LITERAL_if = 103;
 		public const int LITERAL_for = 105;
-		public const int LITERAL_default = 106;
 		public const int LITERAL_while = 107;
 		public const int LITERAL_do = 108;
 		public const int LITERAL_break = 109;
@@ -91,13 +88,11 @@ namespace Belvelio.JavaParserToDom
 		public const int LITERAL_throw = 113;
 		public const int LITERAL_try = 114;
 		public const int QUESTION = 116;
-		public const int COMMA = 117;
 		public const int PLUS_ASSIGN = 118;
 		public const int MINUS_ASSIGN = 119;
 		public const int STAR_ASSIGN = 120;
 		public const int DIV_ASSIGN = 121;
 		public const int MOD_ASSIGN = 122;
-		public const int LITERAL_case = 123;
 		public const int SR_ASSIGN = 124;
 		public const int LITERAL_finally = 125;
 		public const int LITERAL_catch = 126;

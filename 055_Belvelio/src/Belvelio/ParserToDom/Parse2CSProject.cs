@@ -45,15 +45,15 @@ namespace Belvelio.ParserToDom
         protected string SourceFolder;
 
 
-        /// <summary>
-        /// The first name becomes FileName, which is the fallback graph file name. An empty array
-        /// leaves FileName unset, but plugin files are still added.
-        /// </summary>
         public Parse2CSProject(string filename)
             : this(new string[] { filename })
         {
         }
 
+        /// <summary>
+        /// The first name becomes FileName, which is the fallback graph file name. An empty array
+        /// leaves FileName unset, but plugin files are still added.
+        /// </summary>
         public Parse2CSProject(string[] filenames)
         {
             if (filenames.Length > 0)

@@ -54,7 +54,6 @@ namespace Belvelio.VBParserToDom
 	public partial class VBAST
 	{
 		// Node kinds no walker names by a constant.
-		public const int AST_ROOT = 0;
 		public const int INVOKE = 5;
 		public const int MEMBER_ACCESS = 6;
 		public const int MEMBERS = 7;
