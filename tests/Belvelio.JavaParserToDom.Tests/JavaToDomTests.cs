@@ -19,8 +19,8 @@ public class JavaToDomTests
 
     static ClassDecl ToDom(AST classDef)
     {
-        // Behind the licence-gated JavaCompileUnit: start a file as JavaProject does and open the unit's scope as
-        // the compile unit does, then walk the class node.
+        // Behind the licence-gated JavaCompileUnit: start with no scope open and open the unit's scope as the
+        // compile unit does, then walk the class node.
         JavaAST.CurrentScope = null;
         new JavaAST().OpenScope(new CompileUnit());
         return (ClassDecl)new JavaClassNode((antlr.BaseAST)classDef).GetGraph((CSharpGraph)null);
