@@ -22,8 +22,5 @@ namespace ConnectToDB
     /// </summary>
     public class AttachDB
     {
-        public AttachDB()
-        {
-        }
     }
 }
