@@ -4,7 +4,6 @@ namespace GARVILIO.CSharp.Configuration { }
 namespace GARVILIO.CSharp.Emit { }
 namespace GARVILIO.CSharp.Errors { }
 namespace GARVILIO.CSharp.Helpers { }
-namespace GARVILIO.CSharp.Parse.Resolve { }
 namespace GARVILIO.CSharp.Parser { }
 namespace GARVILIO.CSharp.StatementEvaluator { }
 namespace GARVILIO.CSharp.Tree { }

@@ -5,4 +5,3 @@ namespace Belvelio.Common.Configuration { }
 namespace BelvelioAntlrParser { }
 namespace Configuration { }
 namespace GARVILIO.Antlr { }
-namespace GARVILIO.CSharp.Parse.Resolve { }
