@@ -9,7 +9,6 @@ namespace SqlServer
         public static readonly SqlServerFactory Instance = new SqlServerFactory();
 
         public override DbConnection CreateConnection() { return new SqlServerConnection(); }
-        public override DbCommand CreateCommand() { return new SqlServerCommand(); }
         public override DbParameter CreateParameter() { return new Mono.Data.Sqlite.SqliteParameter(); }
     }
 }

@@ -25,7 +25,6 @@ namespace System.DirectoryServices.AccountManagement
     {
         public PrincipalContext(ContextType contextType)
         {
-            ContextType = contextType;
             if (contextType != ContextType.Domain) return;
             Name = Environment.UserDomainName;
             try
@@ -39,7 +38,6 @@ namespace System.DirectoryServices.AccountManagement
             }
         }
 
-        public ContextType ContextType { get; }
         public string Name { get; }
         public void Dispose() { }
     }
