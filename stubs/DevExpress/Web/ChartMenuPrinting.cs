@@ -26,10 +26,7 @@ namespace DevExpress.Web.ASPxMenu
         public string Name { get; set; }
         public string Text { get; set; }
         public string ToolTip { get; set; }
-        public string NavigateUrl { get; set; }
         public bool Selected { get; set; }
-        public bool Visible { get; set; } = true;
-        public string GroupName { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(MenuItemTemplateContainer))] public ITemplate Template { get; set; }
         public Control FindControl(string id) { return Container?.FindControl(id); }
     }
@@ -37,15 +34,12 @@ namespace DevExpress.Web.ASPxMenu
     {
         public MenuItem FindByName(string name) { return this.FirstOrDefault(i => i.Name == name); }
     }
-    public class MenuClientSideEvents { public string ItemClick { get; set; } }
 
     [ParseChildren(true), PersistChildren(false)]
     public class ASPxMenu : WebControl, INamingContainer
     {
         public ASPxMenu() : base(HtmlTextWriterTag.Div) { }
         [PersistenceMode(PersistenceMode.InnerProperty)] public MenuItemCollection Items { get; } = new MenuItemCollection();
-        [PersistenceMode(PersistenceMode.InnerProperty)] public MenuClientSideEvents ClientSideEvents { get; } = new MenuClientSideEvents();
-        public string ClientInstanceName { get; set; }
         protected override void CreateChildControls()
         {
             Controls.Clear();
@@ -63,14 +57,9 @@ namespace DevExpress.Web.ASPxMenu
         {
             foreach (MenuItem it in Items)
             {
-                if (!it.Visible) continue;
                 w.Write("<span class=\"dxmItem" + (it.Selected ? " dxmSelected" : "") + "\">");
                 if (it.Container != null) it.Container.RenderControl(w);
-                else
-                {
-                    string click = string.IsNullOrEmpty(ClientSideEvents.ItemClick) ? "" : " onclick=\"(" + HttpUtility.HtmlAttributeEncode(ClientSideEvents.ItemClick) + ")(null,{item:{name:'" + HttpUtility.JavaScriptStringEncode(it.Name) + "'},processOnServer:false});return false;\"";
-                    w.Write("<a href=\"" + HttpUtility.HtmlAttributeEncode(it.NavigateUrl ?? "#") + "\" title=\"" + HttpUtility.HtmlAttributeEncode(it.ToolTip) + "\"" + click + ">" + HttpUtility.HtmlEncode(string.IsNullOrEmpty(it.Text) ? it.ToolTip : it.Text) + "</a>");
-                }
+                else w.Write("<a href=\"#\" title=\"" + HttpUtility.HtmlAttributeEncode(it.ToolTip) + "\">" + HttpUtility.HtmlEncode(string.IsNullOrEmpty(it.Text) ? it.ToolTip : it.Text) + "</a>");
                 w.Write("</span> ");
             }
         }
@@ -89,11 +78,9 @@ namespace DevExpress.XtraCharts
     }
     public class Series
     {
-        public Series() { }
-        public Series(string name, ViewType view) { Name = name; View = view; }
-        public string Name { get; set; }
+        public Series(string name) { Name = name; }
+        public string Name { get; private set; }
         public bool Visible { get; set; } = true;
-        public ViewType View { get; set; }
         public List<SeriesPoint> Points { get; } = new List<SeriesPoint>();
     }
     public class SeriesCollection : List<Series> { }
@@ -102,7 +89,7 @@ namespace DevExpress.XtraCharts
         public ViewType View { get; private set; }
         public void ChangeView(ViewType view) { View = view; }
     }
-    public class RectangularBorder { public Color Color { get; set; } public bool Visible { get; set; } = true; }
+    public class RectangularBorder { public Color Color { get; set; } }
     public class ChartTitle { public string[] Lines { get; set; } = new string[0]; }
     public class ChartTitleCollection : List<ChartTitle> { }
 
@@ -111,7 +98,6 @@ namespace DevExpress.XtraCharts
     {
         internal readonly SeriesCollection AllSeries = new SeriesCollection();
         public ChartTitleCollection Titles { get; } = new ChartTitleCollection();
-        public object DataSource { get; set; }
         public Series[] ActualSeries { get { return AllSeries.Where(s => s.Visible).ToArray(); } }
         IEnumerable<string> ITextSource.Lines()
         {
@@ -135,7 +121,6 @@ namespace DevExpress.XtraCharts.Web
         public SeriesTemplate SeriesTemplate { get; } = new SeriesTemplate();
         public string DataSourceID { get; set; }
         public bool AutoBindingSettingsEnabled { get; set; }
-        public string ClientInstanceName { get; set; }
         public RectangularBorder BorderOptions { get; } = new RectangularBorder();
         Chart IChartContainer.Chart { get { return m_Chart; } }
         public event CustomCallbackEventHandler CustomCallback;
@@ -147,7 +132,6 @@ namespace DevExpress.XtraCharts.Web
             var grid = NamingContainer?.FindControl(DataSourceID ?? "") as DevExpress.Web.ASPxPivotGrid.ASPxPivotGrid;
             if (grid == null) return;
             var r = grid.Compute();
-            m_Chart.DataSource = r;
             if (r.DataFields.Count == 0) return;
             var data = r.DataFields[0];
             bool byColumns = grid.OptionsChartDataSource.ProvideDataByColumns;
@@ -155,7 +139,7 @@ namespace DevExpress.XtraCharts.Web
             var pointKeys = byColumns ? r.RowKeys : r.ColumnKeys;
             foreach (var sk in seriesKeys)
             {
-                var s = new Series(sk.Length == 0 ? data.DisplayName : r.KeyText(sk, byColumns ? r.ColumnFields : r.RowFields), SeriesTemplate.View);
+                var s = new Series(sk.Length == 0 ? data.DisplayName : r.KeyText(sk, byColumns ? r.ColumnFields : r.RowFields));
                 foreach (var pk in pointKeys)
                 {
                     object v = byColumns ? r.Cell(pk, sk, data) : r.Cell(sk, pk, data);
@@ -171,16 +155,13 @@ namespace DevExpress.XtraCharts.Web
         {
             if (Series.Count == 0) DataBind();
             base.OnPreRender(e);
-            if (Page != null && !string.IsNullOrEmpty(ClientInstanceName))
-                Page.ClientScript.RegisterStartupScript(typeof(WebChartControl), ClientID,
-                    "window['" + ClientInstanceName + "']={PerformCallback:function(a){" + Page.ClientScript.GetPostBackEventReference(this, "") .Replace("''", "a") + ";}};", true);
         }
 
         void IPostBackEventHandler.RaisePostBackEvent(string arg) { DataBind(); CustomCallback?.Invoke(this, new CustomCallbackEventArgs(arg)); }
 
         protected override void RenderContents(HtmlTextWriter w)
         {
-            if (BorderOptions.Visible && !BorderOptions.Color.IsEmpty) w.Write("<div style=\"border:1px solid " + ColorTranslator.ToHtml(BorderOptions.Color) + "\">");
+            if (!BorderOptions.Color.IsEmpty) w.Write("<div style=\"border:1px solid " + ColorTranslator.ToHtml(BorderOptions.Color) + "\">");
             var points = m_Chart.ActualSeries.SelectMany(s => s.Points).ToList();
             double max = points.Count == 0 ? 1 : Math.Max(1, points.Max(p => Math.Abs(p.Value)));
             w.Write("<table class=\"dxchart dxchart" + SeriesTemplate.View + "\" title=\"" + HttpUtility.HtmlAttributeEncode(DevExpress.XtraCharts.Native.DefaultAlternateTextBuilder.BuildTextForChart(m_Chart)) + "\">");
@@ -188,17 +169,17 @@ namespace DevExpress.XtraCharts.Web
                 foreach (SeriesPoint p in s.Points)
                     w.Write("<tr><td>" + HttpUtility.HtmlEncode(s.Name) + "</td><td>" + HttpUtility.HtmlEncode(p.Argument) + "</td><td><div style=\"background:#4f93e3;height:12px;width:" + (int)(200 * Math.Abs(p.Value) / max) + "px\"></div></td><td>" + p.Value.ToString(CultureInfo.CurrentCulture) + "</td></tr>");
             w.Write("</table>");
-            if (BorderOptions.Visible && !BorderOptions.Color.IsEmpty) w.Write("</div>");
+            if (!BorderOptions.Color.IsEmpty) w.Write("</div>");
         }
     }
 }
 
 namespace DevExpress.XtraPrinting
 {
-    public enum TextExportMode { Value, Text }
-    public enum PageInfo { None, Number, NumberOfTotal, DateTime, UserName, Total }
-    public enum BorderSide { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, All = 15 }
-    public enum BrickAlignment { None, Near, Center, Far }
+    public enum TextExportMode { Text }
+    public enum PageInfo { DateTime }
+    public enum BorderSide { None }
+    public enum BrickAlignment { Center }
     public class BrickStyle { public Font Font { get; set; } }
     public class BrickStringFormat
     {
@@ -224,8 +205,7 @@ namespace DevExpress.XtraPrinting
         public SizeF ClientPageSize { get; } = new SizeF(523, 770);
         public PageInfoBrick DrawPageInfo(PageInfo info, string format, Color foreColor, RectangleF rect, BorderSide sides)
         {
-            string value = info == PageInfo.DateTime ? DateTime.Now.ToString(CultureInfo.CurrentCulture) : info == PageInfo.UserName ? Environment.UserName : "1";
-            var b = new PageInfoBrick { Text = string.Format(format ?? "{0}", value) };
+            var b = new PageInfoBrick { Text = string.Format(format ?? "{0}", DateTime.Now.ToString(CultureInfo.CurrentCulture)) };
             Lines.Add(b.Text);
             return b;
         }

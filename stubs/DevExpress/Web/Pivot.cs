@@ -19,9 +19,9 @@ using DevExpress.XtraPivotGrid;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum DefaultBoolean { Default }
+    public enum FormatType { None, DateTime, Custom }
+    public enum HorzAlignment { Center }
     public class FormatInfo
     {
         public FormatType FormatType { get; set; }
@@ -43,8 +43,8 @@ namespace DevExpress.XtraPivotGrid.Data { internal static class NamespaceMarker 
 namespace DevExpress.XtraPivotGrid
 {
     public enum PivotArea { RowArea, ColumnArea, FilterArea, DataArea }
-    public enum PivotSummaryType { Count, Sum, Min, Max, Average, Custom }
-    public enum PivotRowTotalsLocation { Near, Far, Tree }
+    public enum PivotSummaryType { Sum, Custom }
+    public enum PivotRowTotalsLocation { Far, Tree }
 
     /// <summary>One source row of a summary cell.</summary>
     public class PivotDrillDownDataRow
@@ -59,17 +59,15 @@ namespace DevExpress.Web.ASPxPivotGrid
 {
     public class PivotGridField
     {
-        public PivotGridField() { }
         public PivotGridField(string fieldName, PivotArea area) { FieldName = fieldName; Area = area; }
         public string FieldName { get; set; }
-        public string Caption { get; set; }
         public PivotArea Area { get; set; } = PivotArea.FilterArea;
         public int AreaIndex { get; set; }
         public bool Visible { get; set; } = true;
         public PivotSummaryType SummaryType { get; set; }
         public FormatInfo CellFormat { get; } = new FormatInfo();
         public FormatInfo ValueFormat { get; } = new FormatInfo();
-        public string DisplayName { get { return Caption ?? FieldName.Split('|')[0]; } }
+        public string DisplayName { get { return FieldName.Split('|')[0]; } }
     }
     public class PivotGridFieldCollection : Collection<PivotGridField>
     {
@@ -119,7 +117,7 @@ namespace DevExpress.Web.ASPxPivotGrid
     public class ASPxPivotGrid : DataBoundControl, IPostBackDataHandler
     {
         private List<object> m_Rows = new List<object>();
-        private bool m_Bound, m_AreaChanged;
+        private bool m_Bound;
         private readonly List<PivotGridField> m_Changed = new List<PivotGridField>();
         public PivotGridFieldCollection Fields { get; } = new PivotGridFieldCollection();
         public PivotGridWebOptionsView OptionsView { get; } = new PivotGridWebOptionsView();
@@ -184,24 +182,15 @@ namespace DevExpress.Web.ASPxPivotGrid
 
         private object Summary(PivotGridField data, IList<object> rows)
         {
-            var values = rows.Select(r => Value(r, data.FieldName)).Where(v => v != null && v != DBNull.Value).ToList();
-            switch (data.SummaryType)
+            if (data.SummaryType == PivotSummaryType.Custom)
             {
-                case PivotSummaryType.Count: return values.Count;
-                case PivotSummaryType.Custom:
-                    var e = new PivotGridCustomSummaryEventArgs(data, rows);
-                    CustomSummary?.Invoke(this, e);
-                    return e.CustomValue;
+                var e = new PivotGridCustomSummaryEventArgs(data, rows);
+                CustomSummary?.Invoke(this, e);
+                return e.CustomValue;
             }
-            var nums = values.Select(v => { try { return Convert.ToDouble(v, CultureInfo.InvariantCulture); } catch (Exception) { return double.NaN; } }).Where(d => !double.IsNaN(d)).ToList();
-            if (nums.Count == 0) return null;
-            switch (data.SummaryType)
-            {
-                case PivotSummaryType.Min: return nums.Min();
-                case PivotSummaryType.Max: return nums.Max();
-                case PivotSummaryType.Average: return nums.Average();
-                default: return nums.Sum();
-            }
+            var nums = rows.Select(r => Value(r, data.FieldName)).Where(v => v != null && v != DBNull.Value)
+                .Select(v => { try { return Convert.ToDouble(v, CultureInfo.InvariantCulture); } catch (Exception) { return double.NaN; } }).Where(d => !double.IsNaN(d)).ToList();
+            return nums.Count == 0 ? (object)null : nums.Sum();
         }
 
         /// <summary>Groups the bound rows by the row and column fields and summarises each data field.</summary>
@@ -253,7 +242,7 @@ namespace DevExpress.Web.ASPxPivotGrid
                     m_Changed.Add(Fields[i]);
                 }
             }
-            return m_AreaChanged = m_Changed.Count > 0;
+            return m_Changed.Count > 0;
         }
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
@@ -338,14 +327,19 @@ namespace DevExpress.Web.ASPxPivotGrid.Export
         {
             var cell = new WebCustomExportCellEventArgs();
             CustomExportCell?.Invoke(this, cell);
-            CustomExportFieldValue?.Invoke(this, new WebCustomExportFieldValueEventArgs());
-            string font = cell.Appearance.Font == null ? "" : " style=\"font-family:'" + cell.Appearance.Font.Name + "'\"";
+            var fieldValue = new WebCustomExportFieldValueEventArgs();
+            CustomExportFieldValue?.Invoke(this, fieldValue);
             HttpResponse r = HttpContext.Current.Response;
             r.Clear();
             r.ContentType = "application/vnd.ms-excel";
             r.AppendHeader("Content-Disposition", "attachment; filename=" + fileName + ".xls");
-            r.Write("<html><body" + font + ">" + (Grid == null ? "" : Grid.TableHtml()) + "</body></html>");
+            r.Write("<html><head><style>" + FontRule("td", cell.Appearance) + FontRule("th", fieldValue.Appearance) + "</style></head><body>" +
+                    (Grid == null ? "" : Grid.TableHtml()) + "</body></html>");
             r.End();
+        }
+        private static string FontRule(string tag, DevExpress.XtraPrinting.BrickStyle style)
+        {
+            return style.Font == null ? "" : tag + "{font-family:'" + style.Font.Name + "'}";
         }
 
         IEnumerable<string> DevExpress.XtraPrinting.ITextSource.Lines()

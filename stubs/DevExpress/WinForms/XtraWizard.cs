@@ -12,8 +12,7 @@ namespace DevExpress.XtraWizard
 
     public class WizardPageChangedEventArgs : EventArgs
     {
-        public WizardPageChangedEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction) { PrevPage = prevPage; Page = page; Direction = direction; }
-        public BaseWizardPage PrevPage { get; }
+        public WizardPageChangedEventArgs(BaseWizardPage page, Direction direction) { Page = page; Direction = direction; }
         public BaseWizardPage Page { get; }
         public Direction Direction { get; }
     }
@@ -23,7 +22,6 @@ namespace DevExpress.XtraWizard
     {
         public WizardCommandButtonClickEventArgs(BaseWizardPage page) { Page = page; }
         public BaseWizardPage Page { get; }
-        public bool Handled { get; set; }
     }
     public delegate void WizardCommandButtonClickEventHandler(object sender, WizardCommandButtonClickEventArgs e);
 
@@ -71,9 +69,9 @@ namespace DevExpress.XtraWizard
     }
 
     /// <summary>
-    /// Shows one page at a time. Next raises NextClick for the current page and, unless handled, moves
-    /// one page on from wherever the handler left the selection (so a handler's SetNextPage skips a
-    /// page); on the completion page it raises FinishClick. Back does the same with PrevClick.
+    /// Shows one page at a time. Next raises NextClick for the current page, then moves one page on from
+    /// wherever the handler left the selection (so a handler's SetNextPage skips a page); on the
+    /// completion page it raises FinishClick. Back does the same with PrevClick.
     /// </summary>
     public class WizardControl : Control, ISupportInitialize
     {
@@ -137,18 +135,15 @@ namespace DevExpress.XtraWizard
                 FinishClick?.Invoke(this, new CancelEventArgs());
                 return;
             }
-            var e = new WizardCommandButtonClickEventArgs(selectedPage);
-            (forward ? NextClick : PrevClick)?.Invoke(this, e);
-            if (e.Handled) return;
+            (forward ? NextClick : PrevClick)?.Invoke(this, new WizardCommandButtonClickEventArgs(selectedPage));
             if (forward) SetNextPage(); else SetPreviousPage();
         }
 
         void ChangePage(BaseWizardPage page, Direction direction)
         {
-            var prev = selectedPage;
             selectedPage = page;
             ShowSelected();
-            SelectedPageChanged?.Invoke(this, new WizardPageChangedEventArgs(prev, page, direction));
+            SelectedPageChanged?.Invoke(this, new WizardPageChangedEventArgs(page, direction));
         }
 
         internal void PagesChanged()
