@@ -50,24 +50,19 @@ namespace Telerik.Web.UI
     public delegate void RadComboBoxSelectedIndexChangedEventHandler(object sender, RadComboBoxSelectedIndexChangedEventArgs e);
     public class RadComboBoxSelectedIndexChangedEventArgs : EventArgs
     {
-        public RadComboBoxSelectedIndexChangedEventArgs(string text, string oldText, string value, string oldValue) { Text = text; OldText = oldText; Value = value; OldValue = oldValue; }
-        public string Text { get; private set; }
-        public string OldText { get; private set; }
+        public RadComboBoxSelectedIndexChangedEventArgs(string value) { Value = value; }
         public string Value { get; private set; }
-        public string OldValue { get; private set; }
     }
 
     public class RadComboBoxItem : WebControl
     {
         public RadComboBoxItem() { }
-        public RadComboBoxItem(string text) { Text = text; }
         public RadComboBoxItem(string text, string value) { Text = text; Value = value; }
         public string Text { get; set; }
         public string Value { get { return m_Value ?? Text; } set { m_Value = value; } }
         private string m_Value;
         public string ImageUrl { get; set; }
         public bool Selected { get; set; }
-        public object DataItem { get; set; }
     }
 
     public class RadComboBoxItemCollection : Collection<RadComboBoxItem>
@@ -80,14 +75,9 @@ namespace Telerik.Web.UI
     [ParseChildren(true), PersistChildren(false), ValidationProperty("SelectedValue")]
     public class RadComboBox : WebControl, IPostBackDataHandler, INamingContainer
     {
-        private string m_Text;
         public RadComboBox() : base(HtmlTextWriterTag.Select) { }
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadComboBoxItemCollection Items { get; } = new RadComboBoxItemCollection();
         public bool AutoPostBack { get; set; }
-        public bool AllowCustomText { get; set; }
-        public string Skin { get; set; }
-        public string EmptyMessage { get; set; }
-        public string OnClientSelectedIndexChanged { get; set; }
         public object DataSource { get; set; }
         public string DataTextField { get; set; }
         public string DataValueField { get; set; }
@@ -95,8 +85,8 @@ namespace Telerik.Web.UI
 
         public int SelectedIndex
         {
-            get { for (int i = 0; i < Items.Count; i++) if (Items[i].Selected) return i; return Items.Count > 0 && !AllowCustomText ? 0 : -1; }
-            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; m_Text = null; }
+            get { for (int i = 0; i < Items.Count; i++) if (Items[i].Selected) return i; return Items.Count > 0 ? 0 : -1; }
+            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; }
         }
         public RadComboBoxItem SelectedItem { get { int i = SelectedIndex; return i < 0 ? null : Items[i]; } }
         public string SelectedValue
@@ -106,12 +96,10 @@ namespace Telerik.Web.UI
         }
         public string Text
         {
-            get { if (m_Text != null) return m_Text; var i = SelectedItem; return i == null ? "" : i.Text; }
-            set { m_Text = value; var i = Items.FindItemByText(value); if (i != null) { SelectedIndex = Items.IndexOf(i); m_Text = null; } }
+            get { var i = SelectedItem; return i == null ? "" : i.Text; }
+            set { var i = Items.FindItemByText(value); if (i != null) SelectedIndex = Items.IndexOf(i); }
         }
         public RadComboBoxItem FindItemByValue(string value) { return Items.FindItemByValue(value); }
-        public RadComboBoxItem FindItemByText(string text) { return Items.FindItemByText(text); }
-        public void ClearSelection() { foreach (var i in Items) i.Selected = false; }
 
         public override void DataBind()
         {
@@ -122,44 +110,37 @@ namespace Telerik.Web.UI
             {
                 string t = string.IsNullOrEmpty(DataTextField) ? Convert.ToString(o) : Convert.ToString(DataBinder.Eval(o, DataTextField));
                 string v = string.IsNullOrEmpty(DataValueField) ? t : Convert.ToString(DataBinder.Eval(o, DataValueField));
-                Items.Add(new RadComboBoxItem(t, v) { DataItem = o });
+                Items.Add(new RadComboBoxItem(t, v));
             }
         }
 
         protected override object SaveViewState()
         {
-            return new Triplet(base.SaveViewState(), Items.Select(i => new object[] { i.Text, i.Value, i.Selected, i.Enabled, Html.SaveAttrs(i) }).ToArray(), m_Text);
+            return new Pair(base.SaveViewState(), Items.Select(i => new object[] { i.Text, i.Value, i.Selected, i.Enabled, Html.SaveAttrs(i) }).ToArray());
         }
         protected override void LoadViewState(object state)
         {
-            var t = (Triplet)state;
-            base.LoadViewState(t.First);
+            var p = (Pair)state;
+            base.LoadViewState(p.First);
             Items.Clear();
-            foreach (object[] o in (object[])t.Second)
+            foreach (object[] o in (object[])p.Second)
             {
                 var i = new RadComboBoxItem((string)o[0], (string)o[1]) { Selected = (bool)o[2], Enabled = (bool)o[3] };
                 Html.LoadAttrs(i, (Hashtable)o[4]);
                 Items.Add(i);
             }
-            m_Text = (string)t.Third;
         }
 
         bool IPostBackDataHandler.LoadPostData(string key, NameValueCollection post)
         {
-            string v = post[key];
-            if (v == null) return false;
-            string oldValue = SelectedValue, oldText = Text;
-            var item = Items.FindItemByValue(v);
-            if (item != null) SelectedIndex = Items.IndexOf(item);
-            else if (AllowCustomText) { ClearSelection(); m_Text = v; }
-            if (SelectedValue == oldValue && Text == oldText) return false;
-            m_Old = new[] { oldText, oldValue };
+            var item = post[key] == null ? null : Items.FindItemByValue(post[key]);
+            if (item == null || Items.IndexOf(item) == SelectedIndex) return false;
+            SelectedIndex = Items.IndexOf(item);
             return true;
         }
-        private string[] m_Old;
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
-            OnSelectedIndexChanged(new RadComboBoxSelectedIndexChangedEventArgs(Text, m_Old[0], SelectedValue, m_Old[1]));
+            OnSelectedIndexChanged(new RadComboBoxSelectedIndexChangedEventArgs(SelectedValue));
         }
         protected virtual void OnSelectedIndexChanged(RadComboBoxSelectedIndexChangedEventArgs e) { SelectedIndexChanged?.Invoke(this, e); }
 
@@ -172,10 +153,7 @@ namespace Telerik.Web.UI
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
-            string change = "";
-            if (!string.IsNullOrEmpty(OnClientSelectedIndexChanged)) change += "if(window." + OnClientSelectedIndexChanged + ")" + OnClientSelectedIndexChanged + "(this,{get_item:function(){return {get_value:function(){return this.value;}};}});";
-            if (AutoPostBack) change += "setTimeout(function(){__doPostBack('" + UniqueID + "','')},0);";
-            if (change != "") writer.AddAttribute("onchange", change);
+            if (AutoPostBack) writer.AddAttribute("onchange", "setTimeout(function(){__doPostBack('" + UniqueID + "','')},0);");
             if (!IsEnabled) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
             Enabled = true;
             base.AddAttributesToRender(writer);
@@ -184,8 +162,6 @@ namespace Telerik.Web.UI
         protected override void RenderContents(HtmlTextWriter writer)
         {
             int sel = SelectedIndex;
-            if (AllowCustomText && sel < 0)
-                writer.Write("<option value=\"" + Html.A(m_Text) + "\" selected=\"selected\">" + Html.T(string.IsNullOrEmpty(m_Text) ? EmptyMessage : m_Text) + "</option>");
             for (int i = 0; i < Items.Count; i++)
             {
                 RadComboBoxItem it = Items[i];
@@ -201,7 +177,6 @@ namespace Telerik.Web.UI
         public bool AutoPostBack { get; set; } = true;
         public string OnClientClicking { get; set; }
         public string OnClientClicked { get; set; }
-        public string Skin { get; set; }
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             string own = OnClientClick;
@@ -242,37 +217,22 @@ namespace Telerik.Web.UI
         public string Text { get; set; }
         public string Value { get; set; }
         public string ImageUrl { get; set; }
-        public string NavigateUrl { get; set; }
         public bool PostBack { get; set; } = true;
         public bool IsSeparator { get; set; }
     }
-    public class RadToolBarButton : RadToolBarItem, IButtonControl
+    public class RadToolBarButton : RadToolBarItem
     {
         public RadToolBarButton() { }
         public RadToolBarButton(string text) { Text = text; }
         public string CommandName { get; set; }
-        public string CommandArgument { get; set; }
-        public bool CausesValidation { get; set; }
-        public string ValidationGroup { get; set; }
-        public string PostBackUrl { get; set; }
-        public bool CheckOnClick { get; set; }
-        public bool Checked { get; set; }
-        public string Group { get; set; }
-        event EventHandler IButtonControl.Click { add { } remove { } }
-        event CommandEventHandler IButtonControl.Command { add { } remove { } }
     }
     public class RadToolBarDropDown : RadToolBarItem
     {
-        public RadToolBarDropDown() { }
         public RadToolBarDropDown(string text) { Text = text; }
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadToolBarButtonCollection Buttons { get; } = new RadToolBarButtonCollection();
     }
     public class RadToolBarButtonCollection : Collection<RadToolBarButton> { }
-    public class RadToolBarItemCollection : Collection<RadToolBarItem>
-    {
-        public RadToolBarItem FindItemByValue(string v) { return this.FirstOrDefault(i => i.Value == v); }
-        public RadToolBarItem FindItemByText(string t) { return this.FirstOrDefault(i => i.Text == t); }
-    }
+    public class RadToolBarItemCollection : Collection<RadToolBarItem> { }
 
     [ParseChildren(true), PersistChildren(false)]
     public class RadToolBar : WebControl, IPostBackEventHandler, INamingContainer
@@ -280,7 +240,6 @@ namespace Telerik.Web.UI
         public RadToolBar() : base(HtmlTextWriterTag.Div) { }
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadToolBarItemCollection Items { get; } = new RadToolBarItemCollection();
         public string OnClientButtonClicking { get; set; }
-        public string OnClientButtonClicked { get; set; }
         public string Skin { get; set; }
         public event RadToolBarEventHandler ButtonClick;
 
@@ -294,9 +253,8 @@ namespace Telerik.Web.UI
             RadToolBarItem item = Items[i];
             if (p.Length > 1 && item is RadToolBarDropDown && int.TryParse(p[1], out j) && j < ((RadToolBarDropDown)item).Buttons.Count) item = ((RadToolBarDropDown)item).Buttons[j];
             var b = item as RadToolBarButton;
-            if (b != null && b.CausesValidation && Page != null) Page.Validate(b.ValidationGroup);
             OnButtonClick(new RadToolBarEventArgs(item));
-            if (b != null && !string.IsNullOrEmpty(b.CommandName)) RaiseBubbleEvent(this, new CommandEventArgs(b.CommandName, b.CommandArgument));
+            if (b != null && !string.IsNullOrEmpty(b.CommandName)) RaiseBubbleEvent(this, new CommandEventArgs(b.CommandName, null));
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -321,11 +279,10 @@ namespace Telerik.Web.UI
             if (it.IsSeparator) { w.Write("<span class=\"rtbSeparator\">|</span>"); return; }
             var b = it as RadToolBarButton;
             string click = it.Attributes["onclick"];
-            string href = string.IsNullOrEmpty(it.NavigateUrl) ? "#" : it.NavigateUrl;
-            if (click == null && it.Enabled && it.PostBack && href == "#")
+            if (click == null && it.Enabled && it.PostBack)
                 click = "return RadToolBar_click('" + UniqueID + "','" + Html.Js(OnClientButtonClicking) + "','" + Html.Js(it.Value) + "','" + Html.Js(it.Text) + "','" + Html.Js(b?.CommandName) + "','" + index + "');";
             it.Attributes.Remove("onclick");
-            w.Write("<a href=\"" + Html.A(href) + "\" class=\"rtbItem" + (it.Enabled ? "" : " rtbDisabled") + "\"" + (click != null ? " onclick=\"" + Html.A(click) + "\"" : "") + Html.Attrs(it) + ">");
+            w.Write("<a href=\"#\" class=\"rtbItem" + (it.Enabled ? "" : " rtbDisabled") + "\"" + (click != null ? " onclick=\"" + Html.A(click) + "\"" : "") + Html.Attrs(it) + ">");
             if (!string.IsNullOrEmpty(it.ImageUrl)) w.Write("<img src=\"" + Html.A(ResolveUrl(it.ImageUrl)) + "\" alt=\"\" />");
             if (!string.IsNullOrEmpty(it.Text)) w.Write("<span class=\"rtbText\">" + Html.T(it.Text) + "</span>");
             w.Write("</a> ");
@@ -367,10 +324,7 @@ namespace Telerik.Web.UI
         public string Value { get; set; }
         public string ImageUrl { get; set; }
         public string ExpandedImageUrl { get; set; }
-        public string NavigateUrl { get; set; }
-        public string ToolTip { get; set; }
         public TreeNodeExpandMode ExpandMode { get; set; }
-        public IDictionary<string, object> Attributes { get; } = new Dictionary<string, object>();
     }
 
     public class RadTreeNodeCollection : Collection<RadTreeNode>
@@ -396,23 +350,24 @@ namespace Telerik.Web.UI
             return null;
         }
         public RadTreeNode FindNodeByValue(string value) { return FindNode(n => n.Value == value); }
-        public RadTreeNode FindNodeByText(string text) { return FindNode(n => n.Text == text); }
+        internal IList<RadTreeNode> AllNodes()
+        {
+            var all = new List<RadTreeNode>();
+            foreach (RadTreeNode n in this) { all.Add(n); all.AddRange(n.Nodes.AllNodes()); }
+            return all;
+        }
     }
 
     [ParseChildren(true)]
     public class RadTreeNode : WebControl
     {
         public RadTreeNode() { Nodes = new RadTreeNodeCollection(this); }
-        public RadTreeNode(string text) : this() { Text = text; }
         public RadTreeNode(string text, string value) : this() { Text = text; Value = value; }
-        public RadTreeNode(string text, string value, string navigateUrl) : this(text, value) { NavigateUrl = navigateUrl; }
         public string Text { get; set; }
         public string Value { get { return m_Value ?? Text; } set { m_Value = value; } }
         private string m_Value;
         public string ImageUrl { get; set; }
         public string ExpandedImageUrl { get; set; }
-        public string NavigateUrl { get; set; }
-        public string Target { get; set; }
         public bool Expanded { get; set; }
         public bool Selected { get; set; }
         public bool Checked { get; set; }
@@ -422,7 +377,6 @@ namespace Telerik.Web.UI
         public RadTreeNode ParentNode { get; internal set; }
         internal RadTreeView TreeViewInternal;
         public RadTreeView TreeView { get { return TreeViewInternal; } }
-        public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
         public int Index { get { return ParentNode == null ? (TreeView == null ? 0 : TreeView.Nodes.IndexOf(this)) : ParentNode.Nodes.IndexOf(this); } }
         public string FullPath { get { return ParentNode == null ? Text : ParentNode.FullPath + "/" + Text; } }
         public TreeNodeCheckState CheckState
@@ -436,12 +390,7 @@ namespace Telerik.Web.UI
                 return n > 0 || Checked ? TreeNodeCheckState.Indeterminate : TreeNodeCheckState.Unchecked;
             }
         }
-        public IList<RadTreeNode> GetAllNodes()
-        {
-            var all = new List<RadTreeNode>();
-            foreach (RadTreeNode n in Nodes) { all.Add(n); all.AddRange(n.GetAllNodes()); }
-            return all;
-        }
+        public IList<RadTreeNode> GetAllNodes() { return Nodes.AllNodes(); }
         /// <summary>Takes the node out of its parent node or tree.</summary>
         public void Remove()
         {
@@ -452,14 +401,14 @@ namespace Telerik.Web.UI
 
         internal object Save()
         {
-            return new object[] { Text, m_Value, ImageUrl, ExpandedImageUrl, NavigateUrl, Expanded, Selected, Checked, Checkable, (int)ExpandMode, ToolTip, Enabled, Html.SaveAttrs(this), Nodes.Select(n => n.Save()).ToArray() };
+            return new object[] { Text, m_Value, ImageUrl, ExpandedImageUrl, Expanded, Selected, Checked, Checkable, (int)ExpandMode, ToolTip, Enabled, Html.SaveAttrs(this), Nodes.Select(n => n.Save()).ToArray() };
         }
         internal static RadTreeNode Load(object state)
         {
             var o = (object[])state;
-            var n = new RadTreeNode { Text = (string)o[0], m_Value = (string)o[1], ImageUrl = (string)o[2], ExpandedImageUrl = (string)o[3], NavigateUrl = (string)o[4], Expanded = (bool)o[5], Selected = (bool)o[6], Checked = (bool)o[7], Checkable = (bool)o[8], ExpandMode = (TreeNodeExpandMode)o[9], ToolTip = (string)o[10], Enabled = (bool)o[11] };
-            Html.LoadAttrs(n, (Hashtable)o[12]);
-            foreach (object c in (object[])o[13]) n.Nodes.Add(Load(c));
+            var n = new RadTreeNode { Text = (string)o[0], m_Value = (string)o[1], ImageUrl = (string)o[2], ExpandedImageUrl = (string)o[3], Expanded = (bool)o[4], Selected = (bool)o[5], Checked = (bool)o[6], Checkable = (bool)o[7], ExpandMode = (TreeNodeExpandMode)o[8], ToolTip = (string)o[9], Enabled = (bool)o[10] };
+            Html.LoadAttrs(n, (Hashtable)o[11]);
+            foreach (object c in (object[])o[12]) n.Nodes.Add(Load(c));
             return n;
         }
     }
@@ -472,29 +421,19 @@ namespace Telerik.Web.UI
         public RadTreeView() : base(HtmlTextWriterTag.Div) { Nodes = new RadTreeNodeCollection { m_Tree = this }; }
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadTreeNodeCollection Nodes { get; private set; }
         public bool CheckBoxes { get; set; }
-        public bool MultipleSelect { get; set; }
-        public string Skin { get; set; }
-        public string OnClientNodeClicked { get; set; }
-        public string OnClientNodeChecked { get; set; }
         public string OnClientNodePopulating { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)] public TreeViewWebServiceSettings WebServiceSettings { get; } = new TreeViewWebServiceSettings();
         public event RadTreeViewEventHandler NodeExpand;
         public event RadTreeViewEventHandler NodeClick;
         public event RadTreeViewEventHandler NodeCheck;
 
-        public IList<RadTreeNode> GetAllNodes()
-        {
-            var all = new List<RadTreeNode>();
-            foreach (RadTreeNode n in Nodes) { all.Add(n); all.AddRange(n.GetAllNodes()); }
-            return all;
-        }
+        public IList<RadTreeNode> GetAllNodes() { return Nodes.AllNodes(); }
         public IList<RadTreeNode> CheckedNodes { get { return GetAllNodes().Where(n => n.Checked).ToList(); } }
         public IList<RadTreeNode> SelectedNodes { get { return GetAllNodes().Where(n => n.Selected).ToList(); } }
         public RadTreeNode SelectedNode { get { return GetAllNodes().FirstOrDefault(n => n.Selected); } }
         public string SelectedValue { get { var n = SelectedNode; return n == null ? "" : n.Value; } }
         public RadTreeNode FindNodeByValue(string value) { return Nodes.FindNodeByValue(value); }
         public RadTreeNode FindNodeByValue(string value, bool ignoreCase) { return Nodes.FindNode(n => string.Equals(n.Value, value, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal)); }
-        public RadTreeNode FindNodeByText(string text) { return Nodes.FindNodeByText(text); }
         public void CollapseAllNodes() { foreach (var n in GetAllNodes()) n.Expanded = false; }
         public void UncheckAllNodes() { foreach (var n in GetAllNodes()) n.Checked = false; }
         public void ClearSelectedNodes() { foreach (var n in GetAllNodes()) n.Selected = false; }
@@ -526,7 +465,7 @@ namespace Telerik.Web.UI
             // A node clicked on the client is selected before Load, as Telerik's posted client state has it.
             string arg = post["__EVENTTARGET"] == UniqueID ? post["__EVENTARGUMENT"] ?? "" : "";
             RadTreeNode clicked = arg.StartsWith("click:") ? ByPath(arg.Substring(6)) : null;
-            if (clicked != null) { if (!MultipleSelect) ClearSelectedNodes(); clicked.Selected = true; }
+            if (clicked != null) { ClearSelectedNodes(); clicked.Selected = true; }
             if (!CheckBoxes || post[key] == null) return false;
             var paths = new HashSet<string>(post[key].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
             foreach (var n in GetAllNodes()) n.Checked = paths.Contains(n.Path);
@@ -549,7 +488,7 @@ namespace Telerik.Web.UI
                     if (n.Nodes.Count == 0 && NodeExpand != null) OnNodeExpand(new RadTreeNodeEventArgs(n));
                     break;
                 case "click":
-                    if (!MultipleSelect) ClearSelectedNodes();
+                    ClearSelectedNodes();
                     n.Selected = true;
                     NodeClick?.Invoke(this, new RadTreeNodeEventArgs(n));
                     break;
@@ -603,8 +542,8 @@ namespace Telerik.Web.UI
                 }
                 string img = n.Expanded && !string.IsNullOrEmpty(n.ExpandedImageUrl) ? n.ExpandedImageUrl : n.ImageUrl;
                 if (!string.IsNullOrEmpty(img)) w.Write("<img src=\"" + Html.A(ResolveUrl(img)) + "\" alt=\"\" /> ");
-                string href = !string.IsNullOrEmpty(n.NavigateUrl) ? n.NavigateUrl : "javascript:" + Page.ClientScript.GetPostBackEventReference(this, "click:" + path);
-                w.Write("<a class=\"rtIn" + (n.Selected ? " rtSelected" : "") + "\" href=\"" + Html.A(href) + "\"" + (n.Target != null ? " target=\"" + Html.A(n.Target) + "\"" : "") + ">" + n.Text + "</a>"); // node text is markup, as in Telerik's tree
+                string href = "javascript:" + Page.ClientScript.GetPostBackEventReference(this, "click:" + path);
+                w.Write("<a class=\"rtIn" + (n.Selected ? " rtSelected" : "") + "\" href=\"" + Html.A(href) + "\">" + n.Text + "</a>"); // node text is markup, as in Telerik's tree
                 RenderNodes(w, n.Nodes, n.Expanded);
                 w.Write("</li>");
             }
@@ -619,21 +558,14 @@ namespace Telerik.Web.UI
     }
 
     // ---- panel bar (menu) --------------------------------------------------------------------
-    public class RadPanelItemCollection : Collection<RadPanelItem>
-    {
-        public RadPanelItem FindItemByValue(string v) { return this.FirstOrDefault(i => i.Value == v); }
-    }
+    public class RadPanelItemCollection : Collection<RadPanelItem> { }
     [ParseChildren(true)]
     public class RadPanelItem : WebControl
     {
-        public RadPanelItem() { }
         public RadPanelItem(string text) { Text = text; }
-        public RadPanelItem(string text, string navigateUrl) { Text = text; NavigateUrl = navigateUrl; }
         public string Text { get; set; }
-        public string Value { get; set; }
         public string NavigateUrl { get; set; }
         public string ImageUrl { get; set; }
-        public string Target { get; set; }
         public bool Expanded { get; set; }
         public bool Selected { get; set; }
         public bool IsSeparator { get; set; }
@@ -646,8 +578,6 @@ namespace Telerik.Web.UI
     {
         public RadPanelBar() : base(HtmlTextWriterTag.Div) { }
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadPanelItemCollection Items { get; } = new RadPanelItemCollection();
-        public string Skin { get; set; }
-        public string ExpandMode { get; set; }
         private void RenderItems(HtmlTextWriter w, RadPanelItemCollection items, bool show)
         {
             if (items.Count == 0) return;
@@ -658,7 +588,7 @@ namespace Telerik.Web.UI
                 if (it.IsSeparator) { w.Write("<li class=\"rpSeparator\"></li>"); continue; }
                 string css = (it.CssClass + " " + (it.Selected ? it.SelectedCssClass : "")).Trim();
                 string click = it.Items.Count > 0 ? " onclick=\"var u=this.parentNode.getElementsByTagName('ul')[0];if(u)u.style.display=u.style.display=='none'?'':'none';return false;\"" : "";
-                w.Write("<li" + (css != "" ? " class=\"" + Html.A(css) + "\"" : "") + "><a href=\"" + Html.A(string.IsNullOrEmpty(it.NavigateUrl) ? "#" : ResolveUrl(it.NavigateUrl)) + "\"" + (string.IsNullOrEmpty(it.ToolTip) ? "" : " title=\"" + Html.A(it.ToolTip) + "\"") + (it.Target != null ? " target=\"" + Html.A(it.Target) + "\"" : "") + click + ">");
+                w.Write("<li" + (css != "" ? " class=\"" + Html.A(css) + "\"" : "") + "><a href=\"" + Html.A(string.IsNullOrEmpty(it.NavigateUrl) ? "#" : ResolveUrl(it.NavigateUrl)) + "\"" + (string.IsNullOrEmpty(it.ToolTip) ? "" : " title=\"" + Html.A(it.ToolTip) + "\"") + click + ">");
                 if (!string.IsNullOrEmpty(it.ImageUrl)) w.Write("<img src=\"" + Html.A(ResolveUrl(it.ImageUrl)) + "\" alt=\"\" /> ");
                 w.Write(Html.T(it.Text) + "</a>");
                 RenderItems(w, it.Items, it.Expanded || it.Items.Any(c => c.Selected));
@@ -672,17 +602,9 @@ namespace Telerik.Web.UI
     // ---- tabs and pages ----------------------------------------------------------------------
     public class RadTab : WebControl
     {
-        public RadTab() { }
-        public RadTab(string text) { Text = text; }
         public string Text { get; set; }
-        public string Value { get; set; }
-        public string PageViewID { get; set; }
-        public string NavigateUrl { get; set; }
-        public bool Selected { get; set; }
     }
-    public class RadTabCollection : Collection<RadTab>
-    {
-    }
+    public class RadTabCollection : Collection<RadTab> { }
 
     [ParseChildren(true), PersistChildren(false)]
     public class RadTabStrip : WebControl, IPostBackDataHandler
@@ -690,11 +612,9 @@ namespace Telerik.Web.UI
         public RadTabStrip() : base(HtmlTextWriterTag.Div) { }
         [PersistenceMode(PersistenceMode.InnerProperty)] public RadTabCollection Tabs { get; } = new RadTabCollection();
         public string MultiPageID { get; set; }
-        public string Skin { get; set; }
-        public string OnClientTabSelected { get; set; }
         public int SelectedIndex
         {
-            get { object o = ViewState["si"]; if (o != null) return (int)o; for (int i = 0; i < Tabs.Count; i++) if (Tabs[i].Selected) return i; return Tabs.Count > 0 ? 0 : -1; }
+            get { object o = ViewState["si"]; return o != null ? (int)o : Tabs.Count > 0 ? 0 : -1; }
             set { ViewState["si"] = value; }
         }
         private RadMultiPage MultiPage { get { return string.IsNullOrEmpty(MultiPageID) ? null : NamingContainer.FindControl(MultiPageID) as RadMultiPage; } }
@@ -723,8 +643,8 @@ namespace Telerik.Web.UI
             {
                 RadTab t = Tabs[i];
                 if (!t.Visible) continue;
-                string click = string.IsNullOrEmpty(t.NavigateUrl) ? " onclick=\"return RadTabStrip_select(this,'" + ClientID + "','" + (mp == null ? "" : mp.ClientID) + "'," + i + ");\"" : "";
-                w.Write("<a href=\"" + Html.A(string.IsNullOrEmpty(t.NavigateUrl) ? "#" : t.NavigateUrl) + "\" class=\"rtsLink" + (i == sel ? " rtsSelected" : "") + "\"" + click + ">" + Html.T(t.Text) + "</a> ");
+                string click = " onclick=\"return RadTabStrip_select(this,'" + ClientID + "','" + (mp == null ? "" : mp.ClientID) + "'," + i + ");\"";
+                w.Write("<a href=\"#\" class=\"rtsLink" + (i == sel ? " rtsSelected" : "") + "\"" + click + ">" + Html.T(t.Text) + "</a> ");
             }
         }
     }
@@ -742,14 +662,13 @@ namespace Telerik.Web.UI
             foreach (Control c in Controls) if (c is RadPageView) c.RenderControl(w);
         }
     }
-    public class RadPageView : Panel { public bool Selected { get; set; } }
+    public class RadPageView : Panel { }
 
     // ---- layout ------------------------------------------------------------------------------
     public enum Orientation { Vertical, Horizontal }
     public class RadSplitter : Panel
     {
         public Orientation Orientation { get; set; }
-        public string Skin { get; set; }
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             Style["display"] = "flex";
@@ -759,28 +678,16 @@ namespace Telerik.Web.UI
     }
     public class RadPane : Panel
     {
-        public string ContentUrl { get; set; }
-        public string Scrolling { get; set; }
-        public bool Collapsed { get; set; }
-        public Unit MinWidth { get; set; }
-        public Unit MinHeight { get; set; }
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             Style["overflow"] = "auto";
             if (Width.IsEmpty && Height.IsEmpty) Style["flex"] = "1";
             base.AddAttributesToRender(writer);
         }
-        protected override void RenderContents(HtmlTextWriter writer)
-        {
-            if (!string.IsNullOrEmpty(ContentUrl))
-                writer.Write("<iframe name=\"" + ID + "\" id=\"RAD_SPLITTER_PANE_EXT_CONTENT_" + ClientID + "\" src=\"" + Html.A(ResolveUrl(ContentUrl)) + "\" style=\"border:0;width:100%;height:100%\"></iframe>");
-            base.RenderContents(writer);
-        }
     }
     public class RadSplitBar : WebControl
     {
         public RadSplitBar() : base(HtmlTextWriterTag.Div) { }
-        public string CollapseMode { get; set; }
     }
 
     // ---- inputs ------------------------------------------------------------------------------
@@ -789,7 +696,6 @@ namespace Telerik.Web.UI
         // Kept in view state (as Telerik does), so the bounds hold on postback too.
         public double MaxValue { get { object o = ViewState["max"]; return o == null ? double.MaxValue : (double)o; } set { ViewState["max"] = value; } }
         public double MinValue { get { object o = ViewState["min"]; return o == null ? double.MinValue : (double)o; } set { ViewState["min"] = value; } }
-        public string Skin { get; set; }
         public double? Value
         {
             get { double d; return double.TryParse(Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out d) ? Math.Max(MinValue, Math.Min(MaxValue, d)) : (double?)null; }
@@ -800,15 +706,13 @@ namespace Telerik.Web.UI
     public class RadDatePicker : TextBox
     {
         public DateTime MinDate { get; set; } = new DateTime(1980, 1, 1);
-        public DateTime MaxDate { get; set; } = new DateTime(2099, 12, 31);
-        public string Skin { get; set; }
         public DateTime? SelectedDate
         {
             get
             {
                 DateTime d;
                 if (!DateTime.TryParse(Text, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d)) return null;
-                return d < MinDate ? MinDate : d > MaxDate ? MaxDate : d;
+                return d < MinDate ? MinDate : d;
             }
             set { Text = value.HasValue ? value.Value.ToString("yyyy-MM-dd") : ""; }
         }
@@ -823,7 +727,6 @@ namespace Telerik.Web.UI
         public string CaptchaLinkButtonText { get; set; }
         public string CaptchaTextBoxLabel { get; set; }
         public string ErrorMessage { get; set; }
-        public string ValidationGroup { get; set; }
         public bool IsValid { get { return m_Valid; } set { m_Valid = value; } }
         private string Key { get { return "RadCaptcha_" + UniqueID; } }
         protected override void OnInit(EventArgs e) { base.OnInit(e); if (Page != null) Page.Validators.Add(this); }
@@ -846,42 +749,25 @@ namespace Telerik.Web.UI
         }
     }
 
-    public class RadListBoxItem : WebControl
+    public class RadListBoxItem
     {
-        public RadListBoxItem() { }
         public RadListBoxItem(string text) { Text = text; }
-        public RadListBoxItem(string text, string value) { Text = text; Value = value; }
-        public string Text { get; set; }
-        public string Value { get { return m_Value ?? Text; } set { m_Value = value; } }
-        private string m_Value;
-        public bool Selected { get; set; }
+        public string Text { get; private set; }
     }
-    public class RadListBoxItemCollection : Collection<RadListBoxItem>
-    {
-        public RadListBoxItem FindItemByValue(string v) { return this.FirstOrDefault(i => i.Value == v); }
-    }
-    [ParseChildren(true), PersistChildren(false)]
-    public class RadListBox : WebControl, IPostBackDataHandler
+    public class RadListBoxItemCollection : Collection<RadListBoxItem> { }
+    /// <summary>A list of texts (shown, not picked from: nothing reads a selection).</summary>
+    public class RadListBox : WebControl
     {
         public RadListBox() : base(HtmlTextWriterTag.Select) { }
-        [PersistenceMode(PersistenceMode.InnerProperty)] public RadListBoxItemCollection Items { get; } = new RadListBoxItemCollection();
-        public string Skin { get; set; }
-        public IList<RadListBoxItem> SelectedItems { get { return Items.Where(i => i.Selected).ToList(); } }
-        protected override object SaveViewState() { return new Pair(base.SaveViewState(), Items.Select(i => new object[] { i.Text, i.Value, i.Selected }).ToArray()); }
+        public RadListBoxItemCollection Items { get; } = new RadListBoxItemCollection();
+        protected override object SaveViewState() { return new Pair(base.SaveViewState(), Items.Select(i => i.Text).ToArray()); }
         protected override void LoadViewState(object state)
         {
             var p = (Pair)state;
             base.LoadViewState(p.First);
             Items.Clear();
-            foreach (object[] o in (object[])p.Second) Items.Add(new RadListBoxItem((string)o[0], (string)o[1]) { Selected = (bool)o[2] });
+            foreach (string t in (string[])p.Second) Items.Add(new RadListBoxItem(t));
         }
-        bool IPostBackDataHandler.LoadPostData(string key, NameValueCollection post)
-        {
-            var v = post.GetValues(key) ?? new string[0];
-            foreach (var i in Items) i.Selected = v.Contains(i.Value);
-            return false;
-        }
-        void IPostBackDataHandler.RaisePostDataChangedEvent() { }
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
@@ -891,7 +777,7 @@ namespace Telerik.Web.UI
         }
         protected override void RenderContents(HtmlTextWriter w)
         {
-            foreach (var i in Items) w.Write("<option value=\"" + Html.A(i.Value) + "\"" + (i.Selected ? " selected=\"selected\"" : "") + ">" + Html.T(i.Text) + "</option>");
+            foreach (var i in Items) w.Write("<option>" + Html.T(i.Text) + "</option>");
         }
     }
 
@@ -899,13 +785,8 @@ namespace Telerik.Web.UI
     {
         private readonly HttpPostedFile m_File;
         public UploadedFile(HttpPostedFile file) { m_File = file; }
-        public string FileName { get { return m_File.FileName; } }
-        public int ContentLength { get { return m_File.ContentLength; } }
-        public string ContentType { get { return m_File.ContentType; } }
         public Stream InputStream { get { return m_File.InputStream; } }
-        public string GetName() { return Path.GetFileName(m_File.FileName); }
         public string GetExtension() { return Path.GetExtension(m_File.FileName); }
-        public void SaveAs(string fileName) { m_File.SaveAs(fileName); }
     }
     public class UploadedFileCollection : ReadOnlyCollection<UploadedFile>
     {
@@ -915,7 +796,6 @@ namespace Telerik.Web.UI
     {
         public RadAsyncUpload() : base(HtmlTextWriterTag.Input) { }
         [TypeConverter(typeof(StringArrayConverter))] public string[] AllowedFileExtensions { get; set; } = new string[0];
-        public string Skin { get; set; }
         public UploadedFileCollection UploadedFiles
         {
             get
@@ -949,13 +829,10 @@ namespace Telerik.Web.UI
 
     // ---- page-level pieces -------------------------------------------------------------------
     [Flags]
-    public enum FormDecoratorDecoratedControls { None = 0, Buttons = 1, CheckBoxes = 2, RadioButtons = 4, Scrollbars = 8, Textbox = 16, Textarea = 32, Fieldset = 64, Label = 128, H4H5H6 = 256, Select = 512, Zone = 1024, GridFormDetailsViews = 2048, ValidationSummary = 4096, LoginControls = 8192, Default = 31, All = 16383 }
+    public enum FormDecoratorDecoratedControls { Default = 31, Textbox = 16 }
     public class RadFormDecorator : Control
     {
         public FormDecoratorDecoratedControls DecoratedControls { get; set; } = FormDecoratorDecoratedControls.Default;
-        public string Skin { get; set; }
-        public string DecorationZoneID { get; set; }
-        public FormDecoratorDecoratedControls ControlsToSkip { get; set; }
     }
 
     public class RadScriptManager : ScriptManager
@@ -965,88 +842,15 @@ namespace Telerik.Web.UI
 
     public class RadScriptBlock : Control { }
 
-    public class AjaxUpdatedControl
-    {
-        public AjaxUpdatedControl() { }
-        public AjaxUpdatedControl(string controlId, string loadingPanelId) { ControlID = controlId; LoadingPanelID = loadingPanelId; }
-        public string ControlID { get; set; }
-        public string LoadingPanelID { get; set; }
-    }
-    public class AjaxUpdatedControlsCollection : Collection<AjaxUpdatedControl> { }
-    public class AjaxSetting
-    {
-        public string AjaxControlID { get; set; }
-        [PersistenceMode(PersistenceMode.InnerProperty)] public AjaxUpdatedControlsCollection UpdatedControls { get; } = new AjaxUpdatedControlsCollection();
-    }
-    public class AjaxSettingsCollection : Collection<AjaxSetting> { }
-    public class AjaxClientEvents { public string OnRequestStart { get; set; } public string OnResponseEnd { get; set; } }
-
-    /// <summary>Stands for the AJAX manager: requests are ordinary full postbacks here.</summary>
-    [ParseChildren(true), PersistChildren(false)]
-    public class RadAjaxManager : Control
-    {
-        [PersistenceMode(PersistenceMode.InnerProperty)] public AjaxSettingsCollection AjaxSettings { get; } = new AjaxSettingsCollection();
-        [PersistenceMode(PersistenceMode.InnerProperty)] public AjaxClientEvents ClientEvents { get; } = new AjaxClientEvents();
-        public string DefaultLoadingPanelID { get; set; }
-        public bool EnableAJAX { get; set; }
-    }
-    public class RadAjaxPanel : Panel
-    {
-        public string LoadingPanelID { get; set; }
-        public bool EnableAJAX { get; set; }
-        public string ClientEvents { get; set; }
-    }
+    /// <summary>Stands for the AJAX manager and panel: requests are ordinary full postbacks here.</summary>
+    public class RadAjaxManager : Control { }
+    public class RadAjaxPanel : Panel { }
     public class RadAjaxLoadingPanel : Panel
     {
-        public string Skin { get; set; }
-        public bool IsSticky { get; set; }
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             Style["display"] = "none";
             base.AddAttributesToRender(writer);
-        }
-    }
-
-    // ---- windows ----------------------------------------------------------------------------
-    /// <summary>A dialog window: an iframe on NavigateUrl, shown by radopen or VisibleOnPageLoad.</summary>
-    public class RadWindow : WebControl
-    {
-        public RadWindow() : base(HtmlTextWriterTag.Div) { }
-        public string NavigateUrl { get; set; }
-        public string Title { get; set; }
-        public bool Modal { get; set; }
-        public bool VisibleOnPageLoad { get; set; }
-        public string Behaviors { get; set; }
-        public string OnClientClose { get; set; }
-        protected override void AddAttributesToRender(HtmlTextWriter writer)
-        {
-            if (!VisibleOnPageLoad) Style["display"] = "none";
-            base.AddAttributesToRender(writer);
-        }
-        protected override void RenderContents(HtmlTextWriter w)
-        {
-            w.Write("<div class=\"rwTitle\">" + Html.T(Title) + " <a href=\"#\" onclick=\"this.parentNode.parentNode.style.display='none';return false;\">x</a></div>");
-            w.Write("<iframe name=\"" + Html.A(ID) + "\" src=\"" + Html.A(string.IsNullOrEmpty(NavigateUrl) ? "about:blank" : ResolveUrl(NavigateUrl)) + "\" style=\"border:0;width:100%;height:100%\"></iframe>");
-        }
-    }
-    public class RadWindowCollection : Collection<RadWindow> { }
-
-    /// <summary>Holds the page's windows and gives the client radopen, radalert and radconfirm.</summary>
-    [ParseChildren(true), PersistChildren(false)]
-    public class RadWindowManager : WebControl
-    {
-        public RadWindowManager() : base(HtmlTextWriterTag.Div) { }
-        [PersistenceMode(PersistenceMode.InnerProperty)] public RadWindowCollection Windows { get; } = new RadWindowCollection();
-        public string Skin { get; set; }
-        protected override void CreateChildControls() { Controls.Clear(); foreach (RadWindow w in Windows) Controls.Add(w); }
-        protected override void OnPreRender(EventArgs e)
-        {
-            EnsureChildControls();
-            base.OnPreRender(e);
-            if (Page != null) Page.ClientScript.RegisterClientScriptBlock(typeof(RadWindowManager), "wnd",
-                "function radopen(url,name){var f=name&&document.getElementsByName(name)[0];if(f&&f.tagName=='IFRAME'){if(url)f.src=url;f.parentNode.style.display='';return {close:function(){f.parentNode.style.display='none';}};}" +
-                "var w=window.open(url||'about:blank',name||'_blank');return {close:function(){w.close();}};}" +
-                "function radalert(m){alert(m);}function radconfirm(m,cb){var r=confirm(m);if(cb)cb(r);return r;}", true);
         }
     }
 
