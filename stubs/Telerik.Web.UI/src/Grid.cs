@@ -18,10 +18,10 @@ using System.Web.UI.WebControls;
 
 namespace Telerik.Web.UI
 {
-    public enum GridItemType { Item, AlternatingItem, Header, Footer, Pager, FilteringItem, CommandItem, GroupHeader, NoRecordsItem }
-    public enum GridKnownFunction { NoFilter, Contains, DoesNotContain, StartsWith, EndsWith, EqualTo, NotEqualTo, GreaterThan, LessThan, GreaterThanOrEqualTo, LessThanOrEqualTo, IsEmpty, NotIsEmpty, IsNull, NotIsNull }
-    public enum GridPaperSize { A4, Letter, A3, Legal }
-    public enum GridCommandItemDisplay { None, Top, Bottom, TopAndBottom }
+    public enum GridItemType { Item, AlternatingItem, Header, Pager, FilteringItem, CommandItem, GroupHeader, NoRecordsItem }
+    public enum GridKnownFunction { NoFilter, Contains, StartsWith, EqualTo, GreaterThanOrEqualTo, LessThanOrEqualTo }
+    public enum GridPaperSize { A4 }
+    public enum GridCommandItemDisplay { None, Top }
 
     public delegate void GridNeedDataSourceEventHandler(object sender, GridNeedDataSourceEventArgs e);
     public delegate void GridCommandEventHandler(object sender, GridCommandEventArgs e);
@@ -38,39 +38,30 @@ namespace Telerik.Web.UI
     {
         public GridPageSizeChangedEventArgs(int newPageSize) { NewPageSize = newPageSize; }
         public int NewPageSize { get; private set; }
-        public bool Canceled { get; set; }
     }
     public class GridCommandEventArgs : CommandEventArgs
     {
-        public GridCommandEventArgs(GridItem item, object source, CommandEventArgs e) : base(e) { Item = item; CommandSource = source; }
+        public GridCommandEventArgs(GridItem item, CommandEventArgs e) : base(e) { Item = item; }
         public GridItem Item { get; private set; }
-        public object CommandSource { get; private set; }
-        public bool Canceled { get; set; }
     }
 
     // ---- columns -----------------------------------------------------------------------------
     public abstract class GridColumn
     {
-        public GridColumn() { Visible = true; AllowFiltering = true; AllowSorting = true; AutoPostBackOnFilter = true; }
+        public GridColumn() { Visible = true; AutoPostBackOnFilter = true; }
         internal RadGrid Owner;
         private string m_Unique;
         public string UniqueName { get { return m_Unique ?? FieldName; } set { m_Unique = value; } }
         public string HeaderText { get; set; }
         public string HeaderTooltip { get; set; }
-        public string SortExpression { get; set; }
         public bool Visible { get; set; }
-        public bool Display { get; set; } = true;
-        public bool AllowFiltering { get; set; }
-        public bool AllowSorting { get; set; }
         public bool AutoPostBackOnFilter { get; set; }
-        [TypeConverter(typeof(GridTypeConverter))] public Type DataType { get; set; } = typeof(string);
+        public Type DataType { get; set; } = typeof(string);
         public GridKnownFunction CurrentFilterFunction { get; set; }
         public string CurrentFilterValue { get; set; } = "";
         public Unit FilterControlWidth { get; set; }
-        public TableItemStyle ItemStyle { get; } = new TableItemStyle();
-        public TableItemStyle HeaderStyle { get; } = new TableItemStyle();
         internal virtual string FieldName { get { return null; } }
-        public virtual bool SupportsFiltering() { return AllowFiltering && !string.IsNullOrEmpty(FieldName); }
+        public virtual bool SupportsFiltering() { return !string.IsNullOrEmpty(FieldName); }
 
         /// <summary>The filter of this column as it stands in the table view's FilterExpression.</summary>
         public virtual string EvaluateFilterExpression()
@@ -84,13 +75,8 @@ namespace Telerik.Web.UI
             switch (CurrentFilterFunction)
             {
                 case GridKnownFunction.Contains: return "(" + f + " LIKE '%" + v + "%')";
-                case GridKnownFunction.DoesNotContain: return "(" + f + " NOT LIKE '%" + v + "%')";
                 case GridKnownFunction.StartsWith: return "(" + f + " LIKE '" + v + "%')";
-                case GridKnownFunction.EndsWith: return "(" + f + " LIKE '%" + v + "')";
                 case GridKnownFunction.EqualTo: return "(" + f + " = " + lit + ")";
-                case GridKnownFunction.NotEqualTo: return "(" + f + " <> " + lit + ")";
-                case GridKnownFunction.GreaterThan: return "(" + f + " > " + lit + ")";
-                case GridKnownFunction.LessThan: return "(" + f + " < " + lit + ")";
                 case GridKnownFunction.GreaterThanOrEqualTo: return "(" + f + " >= " + lit + ")";
                 case GridKnownFunction.LessThanOrEqualTo: return "(" + f + " <= " + lit + ")";
                 default: return "";
@@ -159,25 +145,12 @@ namespace Telerik.Web.UI
         }
     }
 
-    /// <summary>Reads a column's DataType from markup ("System.Int64").</summary>
-    public class GridTypeConverter : TypeConverter
-    {
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) { return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType); }
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-        {
-            var s = value as string;
-            return s == null ? base.ConvertFrom(context, culture, value) : Type.GetType(s, true, true);
-        }
-    }
-
     public class GridException : Exception { public GridException(string m) : base(m) { } }
 
     // ---- grouping (kept as data) --------------------------------------------------------------
     public class GridGroupByField
     {
-        public string FieldName { get; set; }
         public string FieldAlias { get; set; }
-        public string HeaderText { get; set; }
         public string FormatString { get; set; }
         public string GetFormatString() { return string.IsNullOrEmpty(FormatString) ? "{0}" : FormatString; }
     }
@@ -185,7 +158,6 @@ namespace Telerik.Web.UI
     public class GridGroupByExpression
     {
         [PersistenceMode(PersistenceMode.InnerProperty)] public GridGroupByFieldList SelectFields { get; } = new GridGroupByFieldList();
-        [PersistenceMode(PersistenceMode.InnerProperty)] public GridGroupByFieldList GroupByFields { get; } = new GridGroupByFieldList();
     }
     public class GridGroupByExpressionCollection : Collection<GridGroupByExpression> { }
 
@@ -208,13 +180,12 @@ namespace Telerik.Web.UI
         public bool ExportOnlyData { get; set; }
         public bool IgnorePaging { get; set; }
         public bool OpenInNewWindow { get; set; }
-        public string FileName { get; set; }
         public GridPdfSettings Pdf { get; } = new GridPdfSettings();
     }
     public class GridSelectingSettings { public bool AllowRowSelect { get; set; } }
-    public class GridResizingSettings { public bool AllowResizeToFit { get; set; } public bool AllowColumnResize { get; set; } }
+    public class GridResizingSettings { public bool AllowResizeToFit { get; set; } }
     public class GridScrollingSettings { public bool AllowScroll { get; set; } public bool UseStaticHeaders { get; set; } public Unit ScrollHeight { get; set; } }
-    public class GridClientEvents { public string OnGridCreated { get; set; } public string OnRowSelected { get; set; } public string OnRowClick { get; set; } public string OnRowDblClick { get; set; } }
+    public class GridClientEvents { public string OnGridCreated { get; set; } }
     public class GridClientSettings
     {
         public bool EnableRowHoverStyle { get; set; }
@@ -240,13 +211,13 @@ namespace Telerik.Web.UI
         public GridItemType ItemType { get { return m_Type; } }
         public GridTableView OwnerTableView { get; private set; }
         public int ItemIndex { get; private set; }
-        public string ItemIndexHierarchical { get { return ItemIndex.ToString(); } }
         public int RowIndex { get { return ItemIndex; } }
         public string GroupIndex { get; set; }
         public object DataItem { get; set; }
         public bool Expanded { get; set; } = true;
         public bool Selected { get; set; }
         public int DataSetIndex { get; internal set; }
+        // The styles set on the row render as they stand: nothing to merge first.
         public void PrepareItemStyle() { }
         public TableCell this[string uniqueName] { get { return this[OwnerTableView.Columns.FindByUniqueName(uniqueName)]; } }
         public TableCell this[GridColumn column] { get { return Cells[OwnerTableView.Columns.IndexOf(column)]; } }
@@ -257,7 +228,7 @@ namespace Telerik.Web.UI
         {
             if (args is CommandEventArgs && !(args is GridCommandEventArgs))
             {
-                RaiseBubbleEvent(this, new GridCommandEventArgs(this, source, (CommandEventArgs)args));
+                RaiseBubbleEvent(this, new GridCommandEventArgs(this, (CommandEventArgs)args));
                 return true;
             }
             return false;
@@ -278,8 +249,6 @@ namespace Telerik.Web.UI
     public class GridHeaderItem : GridItem { public GridHeaderItem(GridTableView o) : base(o, GridItemType.Header, -1) { } }
     public class GridFilteringItem : GridItem { public GridFilteringItem(GridTableView o) : base(o, GridItemType.FilteringItem, -1) { } }
     public class GridPagerItem : GridItem { public GridPagerItem(GridTableView o) : base(o, GridItemType.Pager, -1) { } }
-    public class GridCommandItem : GridItem { public GridCommandItem(GridTableView o) : base(o, GridItemType.CommandItem, -1) { } }
-    public class GridNoRecordsItem : GridItem { public GridNoRecordsItem(GridTableView o) : base(o, GridItemType.NoRecordsItem, -1) { } }
 
     public class GridDataItemCollection : ReadOnlyCollection<GridDataItem>
     {
@@ -293,7 +262,6 @@ namespace Telerik.Web.UI
         internal RadGrid Grid;
         internal readonly List<GridItem> AllItems = new List<GridItem>();
         internal readonly List<GridDataItem> DataItems = new List<GridDataItem>();
-        public GridTableView() { }
         public GridTableView(RadGrid owner) { Grid = owner; }
         public RadGrid OwnerGrid { get { return Grid; } }
         public string ClientID { get { return Grid.ClientID + "_ctl00"; } }
@@ -305,8 +273,6 @@ namespace Telerik.Web.UI
         public bool AllowFilteringByColumn { get { return m_AllowFiltering ?? Grid.AllowFilteringByColumn; } set { m_AllowFiltering = value; } }
         public bool IsFilterItemExpanded { get; set; } = true;
         public GridCommandItemDisplay CommandItemDisplay { get; set; }
-        public string NoMasterRecordsText { get; set; }
-        public string Width { get; set; }
         [TemplateContainer(typeof(GridItem)), PersistenceMode(PersistenceMode.InnerProperty), Browsable(false)] public ITemplate CommandItemTemplate { get; set; }
         [TemplateContainer(typeof(GridItem)), PersistenceMode(PersistenceMode.InnerProperty), Browsable(false)] public ITemplate NoRecordsTemplate { get; set; }
         public string FilterExpression
@@ -337,6 +303,7 @@ namespace Telerik.Web.UI
         private bool m_Bound;
         private int[] m_PostedSelection;
         private string m_Export;
+        private int m_PageCount;
         internal StateBag State { get { return ViewState; } }
 
         public RadGrid() : base(HtmlTextWriterTag.Div) { m_Master = new GridTableView(this); }
@@ -353,11 +320,8 @@ namespace Telerik.Web.UI
         public bool AllowFilteringByColumn { get; set; }
         public bool AllowMultiRowSelection { get; set; }
         public bool ShowGroupPanel { get; set; }
-        public bool AutoGenerateColumns { get { return m_Master.AutoGenerateColumns; } set { m_Master.AutoGenerateColumns = value; } }
         public int PageSize { get { object o = ViewState["ps"]; return o == null ? 10 : (int)o; } set { ViewState["ps"] = value; } }
         public int CurrentPageIndex { get { object o = ViewState["pi"]; return o == null ? 0 : (int)o; } set { ViewState["pi"] = value; } }
-        public int PageCount { get; private set; }
-        public int VirtualItemCount { get; private set; }
         [PersistenceMode(PersistenceMode.InnerProperty)] public GridClientSettings ClientSettings { get; } = new GridClientSettings();
         [PersistenceMode(PersistenceMode.InnerProperty)] public GridExportSettings ExportSettings { get; } = new GridExportSettings();
         [PersistenceMode(PersistenceMode.InnerProperty)] public GridGroupingSettings GroupingSettings { get; } = new GridGroupingSettings();
@@ -366,7 +330,6 @@ namespace Telerik.Web.UI
         public event GridNeedDataSourceEventHandler NeedDataSource;
         public event GridCommandEventHandler ItemCommand;
         public event GridCommandEventHandler DeleteCommand;
-        public event GridCommandEventHandler SortCommand;
         public event GridItemEventHandler ItemCreated;
         public event GridItemEventHandler ItemDataBound;
         public event GridPageSizeChangedEventHandler PageSizeChanged;
@@ -383,15 +346,14 @@ namespace Telerik.Web.UI
         protected virtual void OnPageSizeChanged(GridPageSizeChangedEventArgs e)
         {
             PageSizeChanged?.Invoke(this, e);
-            if (!e.Canceled) { PageSize = e.NewPageSize; CurrentPageIndex = 0; Rebind(); }
+            PageSize = e.NewPageSize; CurrentPageIndex = 0; Rebind();
         }
         protected virtual void OnItemCommand(GridCommandEventArgs e)
         {
             ItemCommand?.Invoke(this, e);
-            if (e.Canceled) return;
             string cmd = e.CommandName;
             if (cmd == DeleteCommandName) DeleteCommand?.Invoke(this, e);
-            else if (cmd == SortCommandName) { SortCommand?.Invoke(this, e); if (!e.Canceled) Sort((string)e.CommandArgument); }
+            else if (cmd == SortCommandName) Sort((string)e.CommandArgument);
             else if (cmd == PageCommandName) { GoToPage((string)e.CommandArgument); }
             else if (cmd == SelectCommandName && e.Item != null) e.Item.Selected = true;
             else if (cmd == RebindGridCommandName) Rebind();
@@ -401,7 +363,7 @@ namespace Telerik.Web.UI
         protected override bool OnBubbleEvent(object source, EventArgs args)
         {
             var e = args as GridCommandEventArgs;
-            if (e == null && args is CommandEventArgs) e = new GridCommandEventArgs(null, source, (CommandEventArgs)args);
+            if (e == null && args is CommandEventArgs) e = new GridCommandEventArgs(null, (CommandEventArgs)args);
             if (e == null) return false;
             OnItemCommand(e);
             return true;
@@ -458,7 +420,7 @@ namespace Telerik.Web.UI
             int p = eventArgument.IndexOf(':');
             string cmd = p < 0 ? eventArgument : eventArgument.Substring(0, p), arg = p < 0 ? "" : eventArgument.Substring(p + 1);
             if (cmd == "PageSize") { int n; if (int.TryParse(arg, out n)) OnPageSizeChanged(new GridPageSizeChangedEventArgs(n)); }
-            else OnItemCommand(new GridCommandEventArgs(null, this, new CommandEventArgs(cmd, arg)));
+            else OnItemCommand(new GridCommandEventArgs(null, new CommandEventArgs(cmd, arg)));
         }
 
         bool IPostBackDataHandler.LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
@@ -538,13 +500,8 @@ namespace Telerik.Web.UI
             switch (c.CurrentFilterFunction)
             {
                 case GridKnownFunction.Contains: return s.IndexOf(f, cmp) >= 0;
-                case GridKnownFunction.DoesNotContain: return s.IndexOf(f, cmp) < 0;
                 case GridKnownFunction.StartsWith: return s.StartsWith(f, cmp);
-                case GridKnownFunction.EndsWith: return s.EndsWith(f, cmp);
                 case GridKnownFunction.EqualTo: return order == 0;
-                case GridKnownFunction.NotEqualTo: return order != 0;
-                case GridKnownFunction.GreaterThan: return order > 0;
-                case GridKnownFunction.LessThan: return order < 0;
                 case GridKnownFunction.GreaterThanOrEqualTo: return order >= 0;
                 case GridKnownFunction.LessThanOrEqualTo: return order <= 0;
                 default: return true;
@@ -575,7 +532,6 @@ namespace Telerik.Web.UI
             m_Master.AllItems.Clear();
             m_Master.DataItems.Clear();
             foreach (GridColumn c in Columns) c.Owner = this;
-            if (Columns.Count == 0 && m_Master.AutoGenerateColumns) AutoColumns();
 
             bool paging = AllowPaging && m_Export == null && PageSize > 0;
             var keys = restore ? (ArrayList)ViewState["keys"] : new ArrayList();
@@ -583,8 +539,7 @@ namespace Telerik.Web.UI
             if (restore)
             {
                 page = Enumerable.Repeat<object>(null, (int)ViewState["n"]).ToList();
-                PageCount = (int)ViewState["pc"];
-                VirtualItemCount = (int)ViewState["vc"];
+                m_PageCount = (int)ViewState["pc"];
             }
             else
             {
@@ -593,11 +548,10 @@ namespace Telerik.Web.UI
                 if (!byView)
                     rows = rows.Where(r => Columns.All(c => Matches(c, r, GroupingSettings.CaseSensitive))).ToList();
                 int total = rows.Count;
-                PageCount = paging ? Math.Max(1, (total + PageSize - 1) / PageSize) : 1;
-                if (CurrentPageIndex >= PageCount) CurrentPageIndex = PageCount - 1;
-                VirtualItemCount = total;
+                m_PageCount = paging ? Math.Max(1, (total + PageSize - 1) / PageSize) : 1;
+                if (CurrentPageIndex >= m_PageCount) CurrentPageIndex = m_PageCount - 1;
                 page = paging ? rows.Skip(CurrentPageIndex * PageSize).Take(PageSize).ToList() : rows;
-                ViewState["n"] = page.Count; ViewState["pc"] = PageCount; ViewState["vc"] = total; ViewState["keys"] = keys;
+                ViewState["n"] = page.Count; ViewState["pc"] = m_PageCount; ViewState["keys"] = keys;
             }
             var visible = Columns.Where(c => c.Visible).ToList();
 
@@ -610,7 +564,7 @@ namespace Telerik.Web.UI
 
             if (m_Master.CommandItemDisplay != GridCommandItemDisplay.None && m_Master.CommandItemTemplate != null)
             {
-                var ci = new GridCommandItem(m_Master) { ID = "cmd", TableSection = TableRowSection.TableHeader };
+                var ci = new GridItem(m_Master, GridItemType.CommandItem, -1) { ID = "cmd", TableSection = TableRowSection.TableHeader };
                 var cell = new TableCell { ColumnSpan = Math.Max(1, visible.Count) };
                 ci.Cells.Add(cell);
                 m_Master.CommandItemTemplate.InstantiateIn(cell);
@@ -621,11 +575,10 @@ namespace Telerik.Web.UI
             foreach (GridColumn c in Columns)
             {
                 var cell = new TableHeaderCell { Visible = c.Visible, ToolTip = c.HeaderTooltip };
-                cell.MergeStyle(c.HeaderStyle);
                 var tc = c as GridTemplateColumn;
                 if (tc != null && tc.HeaderTemplate != null) tc.HeaderTemplate.InstantiateIn(cell);
-                else if (AllowSorting && c.AllowSorting && !string.IsNullOrEmpty(c.SortExpression ?? c.FieldName))
-                    cell.Controls.Add(new LiteralControl("<a href=\"javascript:" + HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "Sort:" + (c.SortExpression ?? c.FieldName))) + "\">" + HttpUtility.HtmlEncode(c.HeaderText) + "</a>"));
+                else if (AllowSorting && !string.IsNullOrEmpty(c.FieldName))
+                    cell.Controls.Add(new LiteralControl("<a href=\"javascript:" + HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "Sort:" + c.FieldName)) + "\">" + HttpUtility.HtmlEncode(c.HeaderText) + "</a>"));
                 else cell.Text = HttpUtility.HtmlEncode(c.HeaderText);
                 header.Cells.Add(cell);
             }
@@ -669,7 +622,6 @@ namespace Telerik.Web.UI
                 foreach (GridColumn c in Columns)
                 {
                     var cell = new TableCell { Visible = c.Visible };
-                    cell.MergeStyle(c.ItemStyle);
                     c.InitializeCell(cell, item);
                     item.Cells.Add(cell);
                 }
@@ -688,10 +640,10 @@ namespace Telerik.Web.UI
 
             if (index == 0)
             {
-                var nr = new GridNoRecordsItem(m_Master) { ID = "none" };
+                var nr = new GridItem(m_Master, GridItemType.NoRecordsItem, -1) { ID = "none" };
                 var cell = new TableCell { ColumnSpan = Math.Max(1, visible.Count) };
                 if (m_Master.NoRecordsTemplate != null) m_Master.NoRecordsTemplate.InstantiateIn(cell);
-                else cell.Text = HttpUtility.HtmlEncode(m_Master.NoMasterRecordsText ?? "No records to display.");
+                else cell.Text = "No records to display.";
                 nr.Cells.Add(cell);
                 AddItem(table, nr, false);
             }
@@ -702,7 +654,7 @@ namespace Telerik.Web.UI
                 var cell = new TableCell { ColumnSpan = Math.Max(1, visible.Count) };
                 pager.Cells.Add(cell);
                 string prev = Page.ClientScript.GetPostBackEventReference(this, "Page:Prev"), next = Page.ClientScript.GetPostBackEventReference(this, "Page:Next");
-                cell.Controls.Add(new LiteralControl("<a href=\"javascript:" + HttpUtility.HtmlAttributeEncode(prev) + "\">&lt;</a> " + (CurrentPageIndex + 1) + " / " + PageCount + " <a href=\"javascript:" + HttpUtility.HtmlAttributeEncode(next) + "\">&gt;</a> "));
+                cell.Controls.Add(new LiteralControl("<a href=\"javascript:" + HttpUtility.HtmlAttributeEncode(prev) + "\">&lt;</a> " + (CurrentPageIndex + 1) + " / " + m_PageCount + " <a href=\"javascript:" + HttpUtility.HtmlAttributeEncode(next) + "\">&gt;</a> "));
                 var combo = new RadComboBox { ID = "PageSizeComboBox", AutoPostBack = true };
                 foreach (int n in new[] { 10, 20, 50 }) combo.Items.Add(new RadComboBoxItem(n.ToString(), n.ToString()));
                 combo.SelectedIndexChanged += (s, a) => { int n; if (int.TryParse(a.Value, out n)) OnPageSizeChanged(new GridPageSizeChangedEventArgs(n)); };
@@ -712,15 +664,6 @@ namespace Telerik.Web.UI
                 combo.SelectedValue = PageSize.ToString();
             }
             Controls.Add(new LiteralControl(""));
-        }
-
-        private void AutoColumns()
-        {
-            object src = DataSource;
-            if (src is DataSet) src = ((DataSet)src).Tables[0];
-            if (src is DataTable)
-                foreach (DataColumn dc in ((DataTable)src).Columns)
-                    Columns.Add(new GridBoundColumn { DataField = dc.ColumnName, HeaderText = dc.ColumnName, DataType = dc.DataType });
         }
 
         protected override void Render(HtmlTextWriter writer)
@@ -747,7 +690,7 @@ namespace Telerik.Web.UI
             HttpResponse r = HttpContext.Current.Response;
             r.Clear();
             r.ContentType = "text/csv";
-            r.AddHeader("Content-Disposition", "attachment; filename=" + (ExportSettings.FileName ?? "RadGridExport") + ".csv");
+            r.AddHeader("Content-Disposition", "attachment; filename=RadGridExport.csv");
             r.Write(sb.ToString());
             r.End();
         }
