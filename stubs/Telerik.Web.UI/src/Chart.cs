@@ -12,13 +12,13 @@ using Telerik.Charting;
 
 namespace Telerik.Charting.Styles
 {
-    public enum FillType { Solid, Gradient, Hatch, Image, ComplexGradient }
+    public enum FillType { Solid }
     public class FillStyle { public FillType FillType { get; set; } public Color MainColor { get; set; } = Color.SteelBlue; }
 }
 
 namespace Telerik.Charting
 {
-    public enum ChartSeriesType { Bar, StackedBar, Line, Area, SplineArea, Spline, Pie, Point }
+    public enum ChartSeriesType { Bar, StackedBar, SplineArea }
     public class TextProperties { public Font Font { get; set; } public Color Color { get; set; } }
     public class TextAppearance { public int MaxLength { get; set; } public TextProperties TextProperties { get; } = new TextProperties(); }
     public class TextBlock { public string Text { get; set; } public bool Visible { get; set; } = true; public TextAppearance Appearance { get; } = new TextAppearance(); }
@@ -26,24 +26,18 @@ namespace Telerik.Charting
     public class SeriesItemAppearance { public Styles.FillStyle FillStyle { get; } = new Styles.FillStyle(); }
     public class ChartSeriesItem
     {
-        public ChartSeriesItem() { }
-        public ChartSeriesItem(double y) { YValue = y; }
         public double XValue { get; set; }
         public double YValue { get; set; }
-        public string Name { get; set; }
         public ChartLabel Label { get; } = new ChartLabel();
         public SeriesItemAppearance Appearance { get; } = new SeriesItemAppearance();
     }
     public class ChartSeries
     {
-        public ChartSeries() { }
-        public ChartSeries(string name, ChartSeriesType type) { Name = name; Type = type; }
         public string Name { get; set; }
         public ChartSeriesType Type { get; set; }
         public string DataYColumn { get; set; }
         public List<ChartSeriesItem> Items { get; } = new List<ChartSeriesItem>();
         public void AddItem(ChartSeriesItem item) { Items.Add(item); }
-        public void AddItem(double y) { Items.Add(new ChartSeriesItem(y)); }
     }
     public class ChartAxisItem { public TextBlock TextBlock { get; } = new TextBlock(); }
     public class ChartAxis
@@ -54,7 +48,6 @@ namespace Telerik.Charting
         public ChartAxisItem this[int index] { get { return m_Items[index]; } }
         public int Count { get { return m_Items.Count; } }
         public void AddRange(double from, double to, double step) { for (double v = from; v <= to; v += step) m_Items.Add(new ChartAxisItem { TextBlock = { Text = v.ToString() } }); }
-        public void Clear() { m_Items.Clear(); }
     }
     public class ChartPlotArea
     {
@@ -72,29 +65,23 @@ namespace Telerik.Web.UI
     {
         public RadChart() : base(HtmlTextWriterTag.Div) { }
         public object DataSource { get; set; }
-        public string Skin { get; set; }
-        public string ChartTitle { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)] public ChartSeriesCollection Series { get; } = new ChartSeriesCollection();
         public ChartPlotArea PlotArea { get; } = new ChartPlotArea();
         public void RemoveAllSeries() { Series.Clear(); }
         public void AddChartSeries(ChartSeries s) { if (!Series.Contains(s)) Series.Add(s); }
 
-        /// <summary>One series per DataYColumn, or per numeric property of the rows when none is set.</summary>
+        /// <summary>Fills each series that names a DataYColumn with one item per row.</summary>
         public override void DataBind()
         {
             OnDataBinding(EventArgs.Empty);
             var rows = (DataSource as IEnumerable)?.Cast<object>().ToList();
             if (rows == null) return;
-            if (Series.Count == 0 && rows.Count > 0)
-                foreach (var p in rows[0].GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0 && IsNumber(p.PropertyType)))
-                    Series.Add(new ChartSeries(p.Name, ChartSeriesType.Bar) { DataYColumn = p.Name });
             foreach (ChartSeries s in Series.Where(x => !string.IsNullOrEmpty(x.DataYColumn)))
             {
                 s.Items.Clear();
-                foreach (object r in rows) s.AddItem(Convert.ToDouble(DataBinder.Eval(r, s.DataYColumn)));
+                foreach (object r in rows) s.AddItem(new ChartSeriesItem { YValue = Convert.ToDouble(DataBinder.Eval(r, s.DataYColumn)) });
             }
         }
-        private static bool IsNumber(Type t) { return t == typeof(int) || t == typeof(long) || t == typeof(double) || t == typeof(decimal) || t == typeof(float); }
 
         protected override void RenderContents(HtmlTextWriter w)
         {
