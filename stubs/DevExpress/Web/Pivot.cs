@@ -112,6 +112,10 @@ namespace DevExpress.Web.ASPxPivotGrid
         public static string Key(object[] k) { return string.Join("\u0001", k.Select(x => Convert.ToString(x, CultureInfo.InvariantCulture)).ToArray()); }
         public object Cell(object[] row, object[] col, PivotGridField data) { object v; return Cells.TryGetValue(Key(row) + "\u0002" + Key(col) + "\u0002" + data.FieldName, out v) ? v : null; }
         public string KeyText(object[] k, List<PivotGridField> fields) { return string.Join(" | ", k.Select((x, i) => fields[i].ValueFormat.GetDisplayText(x)).ToArray()); }
+        /// <summary>The table's column headers: the row fields', then one per column key and data field.</summary>
+        public IEnumerable<string> HeaderTexts() { return RowFields.Select(f => f.DisplayName).Concat(ColumnKeys.SelectMany(c => DataFields.Select(d => (c.Length > 0 ? KeyText(c, ColumnFields) + " - " : "") + d.DisplayName))); }
+        /// <summary>A row's texts: its row field values, then its cells.</summary>
+        public IEnumerable<string> RowTexts(object[] row) { return row.Select((x, i) => RowFields[i].ValueFormat.GetDisplayText(x)).Concat(ColumnKeys.SelectMany(c => DataFields.Select(d => d.CellFormat.GetDisplayText(Cell(row, c, d))))); }
     }
 
     public class ASPxPivotGrid : DataBoundControl, IPostBackDataHandler
@@ -273,20 +277,11 @@ namespace DevExpress.Web.ASPxPivotGrid
         {
             PivotResult r = Compute();
             var sb = new StringBuilder("<table class=\"dxpgTable\" border=\"1\" cellspacing=\"0\"><tr>");
-            foreach (var f in r.RowFields) sb.Append("<th>" + HttpUtility.HtmlEncode(OptionsView.ShowRowHeaders ? f.DisplayName : "") + "</th>");
-            foreach (var c in r.ColumnKeys)
-                foreach (var d in r.DataFields)
-                    sb.Append("<th>" + HttpUtility.HtmlEncode((c.Length > 0 ? r.KeyText(c, r.ColumnFields) + " - " : "") + d.DisplayName) + "</th>");
+            foreach (string h in r.HeaderTexts().Select((h, i) => i < r.RowFields.Count && !OptionsView.ShowRowHeaders ? "" : h))
+                sb.Append("<th>" + HttpUtility.HtmlEncode(h) + "</th>");
             sb.Append("</tr>");
             foreach (var row in r.RowKeys)
-            {
-                sb.Append("<tr>");
-                for (int i = 0; i < row.Length; i++) sb.Append("<td>" + HttpUtility.HtmlEncode(r.RowFields[i].ValueFormat.GetDisplayText(row[i])) + "</td>");
-                foreach (var c in r.ColumnKeys)
-                    foreach (var d in r.DataFields)
-                        sb.Append("<td>" + HttpUtility.HtmlEncode(d.CellFormat.GetDisplayText(r.Cell(row, c, d))) + "</td>");
-                sb.Append("</tr>");
-            }
+                sb.Append("<tr>" + string.Concat(r.RowTexts(row).Select(t => "<td>" + HttpUtility.HtmlEncode(t) + "</td>")) + "</tr>");
             return sb.Append("</table>").ToString();
         }
 
@@ -347,9 +342,9 @@ namespace DevExpress.Web.ASPxPivotGrid.Export
             var g = Grid;
             if (g == null) yield break;
             PivotResult r = g.Compute();
-            yield return string.Join("  ", r.RowFields.Select(f => f.DisplayName).Concat(r.ColumnKeys.SelectMany(c => r.DataFields.Select(d => (c.Length > 0 ? r.KeyText(c, r.ColumnFields) + " - " : "") + d.DisplayName))).ToArray());
+            yield return string.Join("  ", r.HeaderTexts().ToArray());
             foreach (var row in r.RowKeys)
-                yield return string.Join("  ", row.Select((x, i) => r.RowFields[i].ValueFormat.GetDisplayText(x)).Concat(r.ColumnKeys.SelectMany(c => r.DataFields.Select(d => d.CellFormat.GetDisplayText(r.Cell(row, c, d))))).ToArray());
+                yield return string.Join("  ", r.RowTexts(row).ToArray());
         }
     }
 }
