@@ -19,9 +19,9 @@ using DevExpress.XtraPivotGrid;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum DefaultBoolean { Default }
+    public enum FormatType { None, DateTime, Custom }
+    public enum HorzAlignment { Center }
     public class FormatInfo
     {
         public FormatType FormatType { get; set; }
@@ -43,8 +43,8 @@ namespace DevExpress.XtraPivotGrid.Data { internal static class NamespaceMarker 
 namespace DevExpress.XtraPivotGrid
 {
     public enum PivotArea { RowArea, ColumnArea, FilterArea, DataArea }
-    public enum PivotSummaryType { Count, Sum, Min, Max, Average, Custom }
-    public enum PivotRowTotalsLocation { Near, Far, Tree }
+    public enum PivotSummaryType { Sum, Custom }
+    public enum PivotRowTotalsLocation { Far, Tree }
 
     /// <summary>One source row of a summary cell.</summary>
     public class PivotDrillDownDataRow
@@ -59,17 +59,15 @@ namespace DevExpress.Web.ASPxPivotGrid
 {
     public class PivotGridField
     {
-        public PivotGridField() { }
         public PivotGridField(string fieldName, PivotArea area) { FieldName = fieldName; Area = area; }
         public string FieldName { get; set; }
-        public string Caption { get; set; }
         public PivotArea Area { get; set; } = PivotArea.FilterArea;
         public int AreaIndex { get; set; }
         public bool Visible { get; set; } = true;
         public PivotSummaryType SummaryType { get; set; }
         public FormatInfo CellFormat { get; } = new FormatInfo();
         public FormatInfo ValueFormat { get; } = new FormatInfo();
-        public string DisplayName { get { return Caption ?? FieldName.Split('|')[0]; } }
+        public string DisplayName { get { return FieldName.Split('|')[0]; } }
     }
     public class PivotGridFieldCollection : Collection<PivotGridField>
     {
@@ -114,12 +112,16 @@ namespace DevExpress.Web.ASPxPivotGrid
         public static string Key(object[] k) { return string.Join("\u0001", k.Select(x => Convert.ToString(x, CultureInfo.InvariantCulture)).ToArray()); }
         public object Cell(object[] row, object[] col, PivotGridField data) { object v; return Cells.TryGetValue(Key(row) + "\u0002" + Key(col) + "\u0002" + data.FieldName, out v) ? v : null; }
         public string KeyText(object[] k, List<PivotGridField> fields) { return string.Join(" | ", k.Select((x, i) => fields[i].ValueFormat.GetDisplayText(x)).ToArray()); }
+        /// <summary>The table's column headers: the row fields', then one per column key and data field.</summary>
+        public IEnumerable<string> HeaderTexts() { return RowFields.Select(f => f.DisplayName).Concat(ColumnKeys.SelectMany(c => DataFields.Select(d => (c.Length > 0 ? KeyText(c, ColumnFields) + " - " : "") + d.DisplayName))); }
+        /// <summary>A row's texts: its row field values, then its cells.</summary>
+        public IEnumerable<string> RowTexts(object[] row) { return row.Select((x, i) => RowFields[i].ValueFormat.GetDisplayText(x)).Concat(ColumnKeys.SelectMany(c => DataFields.Select(d => d.CellFormat.GetDisplayText(Cell(row, c, d))))); }
     }
 
     public class ASPxPivotGrid : DataBoundControl, IPostBackDataHandler
     {
         private List<object> m_Rows = new List<object>();
-        private bool m_Bound, m_AreaChanged;
+        private bool m_Bound;
         private readonly List<PivotGridField> m_Changed = new List<PivotGridField>();
         public PivotGridFieldCollection Fields { get; } = new PivotGridFieldCollection();
         public PivotGridWebOptionsView OptionsView { get; } = new PivotGridWebOptionsView();
@@ -184,24 +186,15 @@ namespace DevExpress.Web.ASPxPivotGrid
 
         private object Summary(PivotGridField data, IList<object> rows)
         {
-            var values = rows.Select(r => Value(r, data.FieldName)).Where(v => v != null && v != DBNull.Value).ToList();
-            switch (data.SummaryType)
+            if (data.SummaryType == PivotSummaryType.Custom)
             {
-                case PivotSummaryType.Count: return values.Count;
-                case PivotSummaryType.Custom:
-                    var e = new PivotGridCustomSummaryEventArgs(data, rows);
-                    CustomSummary?.Invoke(this, e);
-                    return e.CustomValue;
+                var e = new PivotGridCustomSummaryEventArgs(data, rows);
+                CustomSummary?.Invoke(this, e);
+                return e.CustomValue;
             }
-            var nums = values.Select(v => { try { return Convert.ToDouble(v, CultureInfo.InvariantCulture); } catch (Exception) { return double.NaN; } }).Where(d => !double.IsNaN(d)).ToList();
-            if (nums.Count == 0) return null;
-            switch (data.SummaryType)
-            {
-                case PivotSummaryType.Min: return nums.Min();
-                case PivotSummaryType.Max: return nums.Max();
-                case PivotSummaryType.Average: return nums.Average();
-                default: return nums.Sum();
-            }
+            var nums = rows.Select(r => Value(r, data.FieldName)).Where(v => v != null && v != DBNull.Value)
+                .Select(v => { try { return Convert.ToDouble(v, CultureInfo.InvariantCulture); } catch (Exception) { return double.NaN; } }).Where(d => !double.IsNaN(d)).ToList();
+            return nums.Count == 0 ? (object)null : nums.Sum();
         }
 
         /// <summary>Groups the bound rows by the row and column fields and summarises each data field.</summary>
@@ -253,7 +246,7 @@ namespace DevExpress.Web.ASPxPivotGrid
                     m_Changed.Add(Fields[i]);
                 }
             }
-            return m_AreaChanged = m_Changed.Count > 0;
+            return m_Changed.Count > 0;
         }
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
@@ -284,20 +277,11 @@ namespace DevExpress.Web.ASPxPivotGrid
         {
             PivotResult r = Compute();
             var sb = new StringBuilder("<table class=\"dxpgTable\" border=\"1\" cellspacing=\"0\"><tr>");
-            foreach (var f in r.RowFields) sb.Append("<th>" + HttpUtility.HtmlEncode(OptionsView.ShowRowHeaders ? f.DisplayName : "") + "</th>");
-            foreach (var c in r.ColumnKeys)
-                foreach (var d in r.DataFields)
-                    sb.Append("<th>" + HttpUtility.HtmlEncode((c.Length > 0 ? r.KeyText(c, r.ColumnFields) + " - " : "") + d.DisplayName) + "</th>");
+            foreach (string h in r.HeaderTexts().Select((h, i) => i < r.RowFields.Count && !OptionsView.ShowRowHeaders ? "" : h))
+                sb.Append("<th>" + HttpUtility.HtmlEncode(h) + "</th>");
             sb.Append("</tr>");
             foreach (var row in r.RowKeys)
-            {
-                sb.Append("<tr>");
-                for (int i = 0; i < row.Length; i++) sb.Append("<td>" + HttpUtility.HtmlEncode(r.RowFields[i].ValueFormat.GetDisplayText(row[i])) + "</td>");
-                foreach (var c in r.ColumnKeys)
-                    foreach (var d in r.DataFields)
-                        sb.Append("<td>" + HttpUtility.HtmlEncode(d.CellFormat.GetDisplayText(r.Cell(row, c, d))) + "</td>");
-                sb.Append("</tr>");
-            }
+                sb.Append("<tr>" + string.Concat(r.RowTexts(row).Select(t => "<td>" + HttpUtility.HtmlEncode(t) + "</td>")) + "</tr>");
             return sb.Append("</table>").ToString();
         }
 
@@ -338,14 +322,19 @@ namespace DevExpress.Web.ASPxPivotGrid.Export
         {
             var cell = new WebCustomExportCellEventArgs();
             CustomExportCell?.Invoke(this, cell);
-            CustomExportFieldValue?.Invoke(this, new WebCustomExportFieldValueEventArgs());
-            string font = cell.Appearance.Font == null ? "" : " style=\"font-family:'" + cell.Appearance.Font.Name + "'\"";
+            var fieldValue = new WebCustomExportFieldValueEventArgs();
+            CustomExportFieldValue?.Invoke(this, fieldValue);
             HttpResponse r = HttpContext.Current.Response;
             r.Clear();
             r.ContentType = "application/vnd.ms-excel";
             r.AppendHeader("Content-Disposition", "attachment; filename=" + fileName + ".xls");
-            r.Write("<html><body" + font + ">" + (Grid == null ? "" : Grid.TableHtml()) + "</body></html>");
+            r.Write("<html><head><style>" + FontRule("td", cell.Appearance) + FontRule("th", fieldValue.Appearance) + "</style></head><body>" +
+                    (Grid == null ? "" : Grid.TableHtml()) + "</body></html>");
             r.End();
+        }
+        private static string FontRule(string tag, DevExpress.XtraPrinting.BrickStyle style)
+        {
+            return style.Font == null ? "" : tag + "{font-family:'" + style.Font.Name + "'}";
         }
 
         IEnumerable<string> DevExpress.XtraPrinting.ITextSource.Lines()
@@ -353,9 +342,9 @@ namespace DevExpress.Web.ASPxPivotGrid.Export
             var g = Grid;
             if (g == null) yield break;
             PivotResult r = g.Compute();
-            yield return string.Join("  ", r.RowFields.Select(f => f.DisplayName).Concat(r.ColumnKeys.SelectMany(c => r.DataFields.Select(d => (c.Length > 0 ? r.KeyText(c, r.ColumnFields) + " - " : "") + d.DisplayName))).ToArray());
+            yield return string.Join("  ", r.HeaderTexts().ToArray());
             foreach (var row in r.RowKeys)
-                yield return string.Join("  ", row.Select((x, i) => r.RowFields[i].ValueFormat.GetDisplayText(x)).Concat(r.ColumnKeys.SelectMany(c => r.DataFields.Select(d => d.CellFormat.GetDisplayText(r.Cell(row, c, d))))).ToArray());
+                yield return string.Join("  ", r.RowTexts(row).ToArray());
         }
     }
 }
