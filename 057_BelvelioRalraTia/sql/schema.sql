@@ -40,7 +40,6 @@ CREATE TABLE [Tasks] ([Id] BIGINT IDENTITY(1,1) PRIMARY KEY, [ProjectId] BIGINT,
   [Is_Public] BIT NOT NULL DEFAULT 0, [is_deprecated] BIT NOT NULL DEFAULT 0);
 CREATE TABLE [Projects] ([Id] BIGINT IDENTITY(1,1) PRIMARY KEY, [Name] NVARCHAR(256), [Owner] NVARCHAR(256), [Owning_Team] NVARCHAR(64),
   [is_deprecated] BIT NOT NULL DEFAULT 0);
-CREATE TABLE [ProjectCredentials] ([ProjectId] BIGINT PRIMARY KEY, [SourceType] INT NOT NULL DEFAULT 0, [UserName] NVARCHAR(256), [Password] NVARCHAR(256));
 CREATE TABLE [ProjectSources] ([ProjectId] BIGINT PRIMARY KEY, [SourceCode] NVARCHAR(MAX));
 CREATE TABLE [PostScanActions] ([Id] BIGINT IDENTITY(1,1) PRIMARY KEY, [Condition] BIGINT, [Action] BIGINT, [Data] NVARCHAR(MAX), [TaskId] BIGINT,
   [Owner] NVARCHAR(256), [Owning_Team] NVARCHAR(64), [is_deprecated] BIT NOT NULL DEFAULT 0);

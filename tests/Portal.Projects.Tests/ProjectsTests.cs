@@ -14,9 +14,9 @@ public class ProjectsTests
 
     /// <summary>
     /// The wizard up to its last step for the name given: general step, then a shared folder chosen as the source dialogs
-    /// choose it (network credentials, then the folders tree's page method); the wizard's form as its browser holds it.
+    /// choose it (network credentials of the user given, then the folders tree's page method); the wizard's form as its browser holds it.
     /// </summary>
-    static Browser Wizard(PortalSite site, string name, long preset)
+    static Browser Wizard(PortalSite site, string name, long preset, string user = "builder")
     {
         var b = Browser.SignedIn(site);
         b.Get("NewProject.aspx");
@@ -24,7 +24,7 @@ public class ProjectsTests
         string wizard = b.Html;
         b.Get("popCredentialsDialog.aspx?op=1");
         Assert.Contains("Return2Caller(1)", b.Post("popCredentialsDialog.aspx?op=1",
-            new System.Collections.Generic.Dictionary<string, string> { { "UserNameTextBox", "builder" }, { "PasswordTextBox", "secret" }, { "OkButton", "OK" } }));
+            new System.Collections.Generic.Dictionary<string, string> { { "UserNameTextBox", user }, { "PasswordTextBox", "secret" }, { "OkButton", "OK" } }));
         b.PostJson("popFoldersTree.aspx/SetPath", "{\"i_Path\":\"\\\\\\\\share\\\\src\",\"i_TreeType\":\"Network\"}");
         b.Html = wizard;
         return b;
@@ -82,5 +82,24 @@ public class ProjectsTests
         b.Get("Projects.aspx");
         Assert.DoesNotContain(">Old</a>", b.Post("Projects.aspx", Main("__EVENTTARGET", InRow(b.Html, ">Old</a>", "lbDelete"))));
         Assert.DoesNotContain(">Old</a>", b.Get("Projects.aspx"));
+    }
+
+    /// <summary>The source-control access manager (044) lists the credentials a wizard's project keeps by user, and updates them.</summary>
+    [Fact]
+    public void CredentialsManager_ListsTheWizardsProjectByItsUser_AndUpdatesWhatTheProjectKeeps()
+    {
+        var b = Wizard(m_Site, "Forge", m_Preset, "carol");
+        b.Post("NewProject.aspx", Main("rblSourceType", "Network", "btnSave", "Save"));
+        Assert.Contains(">carol</a></td>", b.Get("UserCredentialsManage.aspx"));
+        Assert.Contains("<td>Forge</td><td>" + PortalSite.Admin + "</td><td></td><td>Local</td>", b.Post("UserCredentialsManage.aspx", Main("hdnSelectedUserID", "carol", "btnUserDetails", "")));
+        Assert.Contains("<span id=\"ctl00_cpmain_rqfPassword\" style=\"color:Red;\">Required field</span>", b.Post("UserCredentialsManage.aspx",
+            Main("hdnSelectedUserID", "carol", "ProjectsGrid$r0$chkSel", "on", "txtUserName", "deployer", "txtPassword", "", "__EVENTTARGET", "ctl00$cpmain$btnUpdateCredential")));
+        b.Post("UserCredentialsManage.aspx", Main("hdnSelectedUserID", "carol", "ProjectsGrid$r0$chkSel", "on", "txtUserName", "deployer", "txtPassword", "s3cret",
+            "__EVENTTARGET", "ctl00$cpmain$btnUpdateCredential"));
+        string html = b.Get("UserCredentialsManage.aspx");
+        Assert.Contains(">deployer</a></td>", html);
+        Assert.DoesNotContain(">carol</a></td>", html);
+        Assert.Contains("<td>Forge</td>", b.Post("UserCredentialsManage.aspx", Main("hdnSelectedUserID", "deployer", "btnUserDetails", "")));
+        Assert.Contains("<User>deployer</User><Pass>s3cret</Pass></UserCredentials>", Regex.Replace(SavedSource("Forge"), ">\\s+<", "><"));
     }
 }

@@ -37,6 +37,14 @@ static class Seed
                 s_Db.GetDbParameter("@Name", DbType.String, name), s_Db.GetDbParameter("@Team", DbType.String, Server));
     }
 
+    /// <summary>The source location the wizard saved for the project (XML).</summary>
+    public static string SavedSource(string project)
+    {
+        using (IDbConnection con = s_Db.GetDBConnection())
+            return Convert.ToString(s_Db.ExecuteScalarReturnObject(con, "SELECT s.[SourceCode] FROM [ProjectSources] s JOIN [Projects] p ON p.[Id] = s.[ProjectId] WHERE p.[Name] = @Name",
+                s_Db.GetDbParameter("@Name", DbType.String, project)));
+    }
+
     /// <summary>A scan of the project waiting in the queue, as the engine's manager queues it, scheduled at the time given.</summary>
     public static void Queued(long project, string name, DateTime scheduled)
     {

@@ -1,5 +1,4 @@
-/// <summary>The query library an installed server has (the site's backend starts with none): a Cx group of two queries, a corporate group of one and a CWE text;
-/// and project "Depot" of the admin's team, pulled from TFS as "builder".</summary>
+/// <summary>The query library an installed server has (the site's backend starts with none): a Cx group of two queries, a corporate group of one and a CWE text.</summary>
 static class Seed
 {
     static string s_Folder;
@@ -16,8 +15,6 @@ static class Seed
             "VALUES (2, 'CSharp_Corp', 1, 'CSharp', 1, 'Corporate', 'b.xml', '', 2)");
         PortalSite.Sql("INSERT INTO Query ([QueryId], [Name], [Source], [Cwe], [isExecutable], [Comments], [Severity], [PackageId]) VALUES (200, 'Hardcoded_Password', 'result = All.FindPasswords();', 259, 1, '', 2, 2)");
         PortalSite.Sql("INSERT INTO Cwe ([CweId], [Description], [LanguageId]) VALUES (89, '<h2>SQL Injection</h2><a href=\"#top\">top</a>', 1033)");
-        PortalSite.Sql("INSERT INTO Projects ([Name], [Owner], [Owning_Team]) SELECT 'Depot', 'admin', [TeamId] FROM [UsersTeams]");
-        PortalSite.Sql("INSERT INTO ProjectCredentials ([ProjectId], [SourceType], [UserName], [Password]) SELECT [Id], 1, 'builder', 'old' FROM [Projects] WHERE [Name] = 'Depot'");
         s_Folder = site.Folder;
     }
 }

@@ -21,14 +21,18 @@ public class PortalWebTests
         Assert.Matches("<input type=\"submit\" name=\"btnLogin\" value=\"Login\"[^>]*id=\"btnLogin\" title=\"Login\" />", page.Html);
     }
 
-    // The sign-in page's labels ask for the server's languages before anyone has a session: the backend answers them.
+    // The sign-in page asks for the server's languages and domains before anyone has a session: the backend answers them.
     [Fact]
-    public void Login_GetsTheServersLanguagesWithoutASession()
+    public void Login_GetsTheServersLanguagesAndDomainsWithoutASession()
     {
         var page = new Browser(m_Site);
         page.Get("login.aspx");
         Assert.Equal(HttpStatusCode.OK, page.Status);
-        lock (m_Site.PortalLog) Assert.DoesNotContain("Reconnect message received. GetServerLanguageList", m_Site.PortalLog.ToString());
+        lock (m_Site.PortalLog)
+        {
+            Assert.DoesNotContain("Reconnect message received. GetServerLanguageList", m_Site.PortalLog.ToString());
+            Assert.DoesNotContain("Reconnect message received. GetAvailbleDomainNames", m_Site.PortalLog.ToString());
+        }
     }
 
     // Without a portal session the top window is sent to login: a page with a return id, a pop-up to Login.aspx.

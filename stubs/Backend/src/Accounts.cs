@@ -225,11 +225,11 @@ namespace Backend
             return Run<CxWSBasicRepsonse>(sessionID, s => IsManager(s) ? NoLicence<CxWSBasicRepsonse>() : NoPermission<CxWSBasicRepsonse>());
         }
 
-        /// <summary>The stand-in has no directory service: no domains, no domain users.</summary>
+        /// <summary>The stand-in has no directory service: no domains, no domain users. Answered without a session too: the portal loads the domain list before sign-in.</summary>
         [WebMethod]
         public CxWSResponseNameList GetAvailbleDomainNames(string sessionID)
         {
-            return Run(sessionID, s => Ok(new CxWSResponseNameList { NameList = new string[0] }));
+            return Ok(new CxWSResponseNameList { NameList = new string[0] });
         }
 
         [WebMethod]

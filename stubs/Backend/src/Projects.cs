@@ -7,7 +7,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Web.Services;
-using System.Xml.Serialization;
 using Belvelio.RalraTia;
 using Common;
 using CxSourceAnalayzerManager.Auditrail;
@@ -95,7 +94,7 @@ namespace Backend
                     OpenedBy = s.UserName, OwningUser = s.UserName, OwningTeamId = team
                 });
                 var xml = new StringWriter();
-                new XmlSerializer(typeof(SourceCodeSettings)).Serialize(xml, source);
+                s_SourceXml.Serialize(xml, source);
                 using (IDbConnection con = db.GetDBConnection())
                     db.ExecuteCommand(con, "INSERT INTO [ProjectSources] ([ProjectId], [SourceCode]) VALUES (@Id, @Source)",
                         db.GetDbParameter("@Id", DbType.Int64, id), db.GetDbParameter("@Source", DbType.String, xml.ToString()));

@@ -1,11 +1,13 @@
 // Stand-in for the product's SOAP server: the source-control credentials that projects keep (the portal's
-// UserCredentialsManage), in the ProjectCredentials table (the DAL has no call for them): a live project's source type,
-// user name and password. The lists read it; an update changes the user and password of a project that keeps credentials.
+// UserCredentialsManage): those of the source location the wizard saved with the project (ProjectSources, see
+// CreateNewProject). The lists read them; an update changes the user and password the project's source location keeps.
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Web.Services;
+using System.Xml.Serialization;
 using Belvelio.RalraTia;
 using Common;
 using PriroRia;
@@ -14,24 +16,45 @@ namespace Backend
 {
     public partial class CxWebService
     {
-        /// <summary>The credentials of the live projects in the session's groups (of the user given, or all).</summary>
+        /// <summary>A project's source location as the ProjectSources table keeps it (XML).</summary>
+        static readonly XmlSerializer s_SourceXml = new XmlSerializer(typeof(SourceCodeSettings));
+
+        static SourceCodeSettings ReadSource(string xml)
+        {
+            return string.IsNullOrEmpty(xml) ? null : (SourceCodeSettings)s_SourceXml.Deserialize(new StringReader(xml));
+        }
+
+        /// <summary>The credentials the source is read with: the source control's, or else the shared folders' network credentials.</summary>
+        static Credentials CredentialsOf(SourceCodeSettings source)
+        {
+            return source.SourceControlSetting != null ? source.SourceControlSetting.UserCredentials : source.UserCredentials;
+        }
+
+        /// <summary>
+        /// The live projects in the session's groups whose source is read with credentials (of the user given, or all). The type
+        /// shown: Local for shared folders, TFS for source control (the one source-control kind the type names; the source
+        /// control dialog also takes an unknown kind as TFS).
+        /// </summary>
         static List<CxProjectData> CredentialProjects(Session s, string username, List<string> users = null)
         {
             var org = new Org();
             var projects = new List<CxProjectData>();
             IDataBase db = DBFactory.GetDB();
             using (IDbConnection con = db.GetDBConnection())
-            using (var reader = db.ExecuteCommandReturnReader(con, "SELECT p.[Id], p.[Name], p.[Owner], p.[Owning_Team], c.[SourceType], c.[UserName] FROM [ProjectCredentials] c " +
-                "JOIN [Projects] p ON p.[Id] = c.[ProjectId] WHERE p.[is_deprecated] = 0 AND (@UserName IS NULL OR c.[UserName] = @UserName)", db.GetDbParameter("@UserName", DbType.String, (object)username ?? DBNull.Value)))
+            using (var reader = db.ExecuteCommandReturnReader(con, "SELECT p.[Id], p.[Name], p.[Owner], p.[Owning_Team], c.[SourceCode] FROM [ProjectSources] c " +
+                "JOIN [Projects] p ON p.[Id] = c.[ProjectId] WHERE p.[is_deprecated] = 0"))
                 while (reader.Read())
                 {
+                    SourceCodeSettings source = ReadSource(Convert.ToString(reader[4]));
+                    Credentials credentials = source == null ? null : CredentialsOf(source);
                     Guid team = Org.Id(Convert.ToString(reader[3]));
-                    if (!org.Within(team, s.TeamId))
+                    if (credentials == null || string.IsNullOrEmpty(credentials.User) || (username != null && !string.Equals(credentials.User, username, StringComparison.OrdinalIgnoreCase)) || !org.Within(team, s.TeamId))
                         continue;
                     TeamData groups = org.TeamData(team);
                     projects.Add(new CxProjectData { ProjectID = Convert.ToInt64(reader[0]), ProjectName = Convert.ToString(reader[1]), Owner = Convert.ToString(reader[2]),
-                        Group = groups.Team == null ? "" : groups.Team.GroupName, SourceType = (CxProjectSourceType)Convert.ToInt32(reader[4]) });
-                    users?.Add(Convert.ToString(reader[5]));
+                        Group = groups.Team == null ? "" : groups.Team.GroupName,
+                        SourceType = source.SourceControlSetting != null ? CxProjectSourceType.TFS : CxProjectSourceType.Local });
+                    users?.Add(credentials.User);
                 }
             return projects;
         }
@@ -66,13 +89,18 @@ namespace Backend
                 IDataBase db = DBFactory.GetDB();
                 using (IDbConnection con = db.GetDBConnection())
                 {
-                    if (Convert.ToInt32(db.ExecuteScalarReturnObject(con, "SELECT COUNT(*) FROM [ProjectCredentials] c JOIN [Projects] p ON p.[Id] = c.[ProjectId] " +
-                        "WHERE c.[ProjectId] = @ProjectId AND p.[is_deprecated] = 0",
-                        db.GetDbParameter("@ProjectId", DbType.Int64, ProjectId))) == 0)
+                    SourceCodeSettings source = ReadSource(Convert.ToString(db.ExecuteScalarReturnObject(con, "SELECT c.[SourceCode] FROM [ProjectSources] c " +
+                        "JOIN [Projects] p ON p.[Id] = c.[ProjectId] WHERE c.[ProjectId] = @ProjectId AND p.[is_deprecated] = 0",
+                        db.GetDbParameter("@ProjectId", DbType.Int64, ProjectId))));
+                    Credentials kept = source == null ? null : CredentialsOf(source);
+                    if (kept == null || string.IsNullOrEmpty(kept.User))
                         return Fail<CxWSBasicRepsonse>("The project " + ProjectId + " keeps no source control credentials");
-                    db.ExecuteCommand(con, "UPDATE [ProjectCredentials] SET [UserName] = @UserName, [Password] = @Password WHERE [ProjectId] = @ProjectId",
-                        db.GetDbParameter("@UserName", DbType.String, credentials.User), db.GetDbParameter("@Password", DbType.String, credentials.Pass),
-                        db.GetDbParameter("@ProjectId", DbType.Int64, ProjectId));
+                    kept.User = credentials.User;
+                    kept.Pass = credentials.Pass;
+                    var xml = new StringWriter();
+                    s_SourceXml.Serialize(xml, source);
+                    db.ExecuteCommand(con, "UPDATE [ProjectSources] SET [SourceCode] = @Source WHERE [ProjectId] = @ProjectId",
+                        db.GetDbParameter("@Source", DbType.String, xml.ToString()), db.GetDbParameter("@ProjectId", DbType.Int64, ProjectId));
                 }
                 return Ok(new CxWSBasicRepsonse());
             });
