@@ -30,14 +30,9 @@ namespace Belvelio.CSParserToDom
 			isDirty = true;
 		}
 
-		public CSAST(antlr.BaseAST tok) : base(tok)
+		public CSAST(antlr.BaseAST tok) : this()
 		{
-			AllMembers = Configuration.ALL_MEMBERS;
-			PROCESS_ASPX = Configuration.PROCESS_ASPX;
-			VisitedClassesInst = new SortedList();
-			VisitedClassesDefs = new SortedList();
-			cached = new SortedList();
-			isDirty = true;
+			WrapToken(tok);
 			if (tok is CodeCritic.Parser.LinePragmaCommonAST)
 			{
 				CodeCritic.Parser.LinePragmaCommonAST lp = (CodeCritic.Parser.LinePragmaCommonAST)tok;
@@ -73,11 +68,6 @@ namespace Belvelio.CSParserToDom
 			rootExprs.Clear();
 			p_currentScope = null;
 			currentCompileUnit = null;
-		}
-
-		public IDefinition AddDefinition(IDeclaration dgraph, string name)
-		{
-			return AddDefinition(dgraph, name, null);
 		}
 	}
 }

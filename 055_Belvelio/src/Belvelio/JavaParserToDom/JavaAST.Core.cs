@@ -9,7 +9,7 @@ namespace Belvelio.JavaParserToDom
 	/// <summary>
 	/// The core of the Java tree walker: wraps one node of the Java parse tree and hands out its children through
 	/// Factory. The scopes and symbols the node classes enter are kept by ParserToDomAST (ParserToDomCore), whose
-	/// setText, setType and AddDefinition Java overrides with its own.
+	/// setText and setType Java overrides with its own.
 	/// </summary>
 	public partial class JavaAST
 	{
@@ -207,71 +207,6 @@ namespace Belvelio.JavaParserToDom
 				case JavaTokenTypes.MOD: return new JavaBinaryExpr(tok);
 				default: return new JavaAST(tok);
 			}
-		}
-
-		public override IDefinition AddDefinition(IDeclaration dgraph, string name, IDeclaration type)
-		{
-			try
-			{
-				dgraph.Definition.Scope = CurrentScope;
-				dgraph.Definition.SourceGraph = dgraph;
-				dgraph.Definition.Name = name;
-				dgraph.Definition.Type = type;
-				dgraph.Definition.Id = GeneralAST.defCount++;
-				GeneralAST.AddSymbol(dgraph.Definition.Id, (GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition);
-				((GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition).AddNewDefinitionID(dgraph.Definition.Id);
-				((GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition).AddNewInstanceID(dgraph.Definition.Id);
-				if (dgraph is IScope)
-				{
-					if (dgraph is IOverloadable)
-					{
-						GARVILIO.CSharp.SymbolTable.Definition d = CurrentScope.Lookup(name);
-						if (d == null)
-						{
-							CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
-							GARVILIO.CSharp.SymbolTable.Definition added = CurrentScope.Lookup(name);
-							((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)added).Definitions.Add(dgraph.Definition);
-						}
-						else if (d is GARVILIO.CSharp.SymbolTable.OverloadableDefinition)
-						{
-							if (CurrentScope.DefinitionTable[name] != null ||
-								CurrentScope.EnclosingScope != null && CurrentScope.EnclosingScope.DefinitionTable[name] != null)
-								((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)d).Definitions.Add(dgraph.Definition);
-						}
-						else if (dgraph.Definition is GARVILIO.CSharp.SymbolTable.OverloadableDefinition)
-						{
-							if (CurrentScope.DefinitionTable[name] != null)
-								CurrentScope.DefinitionTable.Remove(name);
-							if (CurrentScope.EnclosingScope.DefinitionTable[name] != null)
-								CurrentScope.EnclosingScope.DefinitionTable.Remove(name);
-							CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
-							GARVILIO.CSharp.SymbolTable.Definition od = CurrentScope.Lookup(name);
-							if (od != null)
-								((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)od).Definitions.Add(dgraph.Definition);
-							CurrentScope.Add(d, name);
-						}
-					}
-					else if (CurrentScope.EnclosingScope != null)
-					{
-						CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
-					}
-				}
-				else
-				{
-					CurrentScope.Add(dgraph.Definition, name);
-				}
-			}
-			catch (Exception ex)
-			{
-				Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex);
-				return null;
-			}
-			return dgraph == null ? null : dgraph.Definition;
-		}
-
-		public IDefinition AddDefinition(IDeclaration dgraph, string name)
-		{
-			return AddDefinition(dgraph, name, null);
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace Belvelio.JavascriptParserToDom
 	/// <summary>
 	/// The core of the JavaScript tree walker: the state every node shares, and one node of the parse tree with its
 	/// children handed out through Factory. The scopes and symbols the node classes enter are kept by
-	/// ParserToDomAST (ParserToDomCore), whose setText, setType and AddDefinition JavaScript overrides with its own.
+	/// ParserToDomAST (ParserToDomCore), whose setText and setType JavaScript overrides with its own.
 	/// </summary>
 	public partial class JavascriptAST : ParserToDomAST<JavascriptAST>
 	{
@@ -199,71 +199,6 @@ namespace Belvelio.JavascriptParserToDom
 				case T.IN: return new JavascriptBinaryExpr(tok);
 				default: return new JavascriptAST(tok);
 			}
-		}
-
-		public override IDefinition AddDefinition(IDeclaration dgraph, string name, IDeclaration type)
-		{
-			try
-			{
-				dgraph.Definition.Scope = CurrentScope;
-				dgraph.Definition.SourceGraph = dgraph;
-				dgraph.Definition.Name = name;
-				dgraph.Definition.Type = type;
-				dgraph.Definition.Id = GeneralAST.defCount++;
-				GeneralAST.AddSymbol(dgraph.Definition.Id, (GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition);
-				((GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition).AddNewDefinitionID(dgraph.Definition.Id);
-				((GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition).AddNewInstanceID(dgraph.Definition.Id);
-				if (dgraph is IScope)
-				{
-					if (dgraph is IOverloadable)
-					{
-						GARVILIO.CSharp.SymbolTable.Definition d = CurrentScope.Lookup(name);
-						if (d == null)
-						{
-							CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
-							GARVILIO.CSharp.SymbolTable.Definition added = CurrentScope.Lookup(name);
-							((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)added).Definitions.Add(dgraph.Definition);
-						}
-						else if (d is GARVILIO.CSharp.SymbolTable.OverloadableDefinition)
-						{
-							if (CurrentScope.DefinitionTable[name] != null ||
-								CurrentScope.EnclosingScope != null && CurrentScope.EnclosingScope.DefinitionTable[name] != null)
-								((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)d).Definitions.Add(dgraph.Definition);
-						}
-						else if (dgraph.Definition is GARVILIO.CSharp.SymbolTable.OverloadableDefinition)
-						{
-							if (CurrentScope.DefinitionTable[name] != null)
-								CurrentScope.DefinitionTable.Remove(name);
-							if (CurrentScope.EnclosingScope.DefinitionTable[name] != null)
-								CurrentScope.EnclosingScope.DefinitionTable.Remove(name);
-							CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
-							GARVILIO.CSharp.SymbolTable.Definition od = CurrentScope.Lookup(name);
-							if (od != null)
-								((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)od).Definitions.Add(dgraph.Definition);
-							CurrentScope.Add(d, name);
-						}
-					}
-					else if (CurrentScope.EnclosingScope != null)
-					{
-						CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
-					}
-				}
-				else
-				{
-					CurrentScope.Add(dgraph.Definition, name);
-				}
-			}
-			catch (Exception ex)
-			{
-				Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex);
-				return null;
-			}
-			return dgraph == null ? null : dgraph.Definition;
-		}
-
-		public IDefinition AddDefinition(IDeclaration dgraph, string name)
-		{
-			return AddDefinition(dgraph, name, null);
 		}
 	}
 }

@@ -9,7 +9,7 @@ using GARVILIO.CSharp.SymbolTable;
 namespace Belvelio.ParserToDom
 {
 	/// <summary>
-	/// The scope, symbol and resolve helpers shared by the language AST classes (PerlAST, PLSqlAST, ...),
+	/// The scope, symbol and resolve helpers shared by the language AST classes (PhpAST, PerlAST, PLSqlAST, ...),
 	/// written once: wrapping a parse-tree node, the scope and definition bookkeeping the node classes use
 	/// while they build the DOM, and the lookups the resolve passes share. TAst is the language's own
 	/// class, so each language keeps its own statics (symbol table, compile unit, current scope, file name,
@@ -60,6 +60,13 @@ namespace Belvelio.ParserToDom
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected ParserToDomAST(antlr.BaseAST tok)
 			: this()
+		{
+			WrapToken(tok);
+		}
+
+		/// <summary>Takes the parse-tree node's type, text and position (file from the static filename).</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected void WrapToken(antlr.BaseAST tok)
 		{
 			if (tok == null)
 				return;
@@ -292,6 +299,11 @@ namespace Belvelio.ParserToDom
 				return null;
 			}
 			return dgraph == null ? null : dgraph.Definition;
+		}
+
+		public IDefinition AddDefinition(IDeclaration dgraph, string name)
+		{
+			return AddDefinition(dgraph, name, null);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -11,27 +11,12 @@ using System.Security.Policy;
 
 namespace Belvelio.PhpParserToDom
 {
-	public partial class PhpAST : Belvelio.ParserToDom.IAST
+	public partial class PhpAST : ParserToDomAST<PhpAST>, Belvelio.ParserToDom.IAST
 	{
-		/// <summary>
-		/// The symbol table is static, so every PhpAST instance and every parsed file share one
-		/// table until it is reassigned.
-		/// </summary>
-		private static DefinitionCollection p_symtab;
-
-		public static DefinitionCollection SymbolTable
-		{
-			// NoInlining keeps this getter a real call, so callers always go through the accessor
-			// rather than reading the static field directly.
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return p_symtab; }
-		}
-
 		bool AllMembers;
 
 		public bool PROCESS_ASPX;
-		public static int startDefId;
-		public static bool firstLoad;
+		public static new bool firstLoad;
 		public static string s_DirectoryName;
 		
 		protected ASTFactory antlrAstFactory;
@@ -64,34 +49,15 @@ namespace Belvelio.PhpParserToDom
 
 		public static List<PhpAST> s_topLevelClasses;
 		public static List<PhpAST> s_topLevelMethods;
-		private SortedList FullNames;
-		private Hashtable FullNamesHashTable;
-		private SortedList FullNamesArray;
 		private SortedList VisitedClassesInst;
         private SortedList VisitedClassesDefs;
-        private int Go2ChildrenLevelCounter;
-        private SortedList cached;		
-		private int ttype;
-		protected string p_text;
 		protected bool isDirty;
-		protected Belvelio.Dom.TypeDecl curType;
-		public CommonAST _tok;
-		public static string filename;
-		private string p_filename;
-		private LinePragma p_linePragma;
-		protected static int mno;
 		/// <summary>
 		/// The current compile unit, class name and scope are static, so only one file can be
 		/// converted at a time.
 		/// </summary>
-		public static CompileUnit currentCompileUnit;
 		public static string currentClassName;
 
-		static Scope p_currentScope;
-
-		private SortedList namespaceList = new SortedList();
-		private Hashtable nsIds = new Hashtable();
-		internal static ExpressionRootCollection rootExprs;
 		#region line pragma support
 		static KeyValuePair<int, int> linePragmaOffsets;
 		#endregion

@@ -49,10 +49,5 @@ namespace Belvelio.VBParserToDom
 		{
 			return _tok == null ? 0 : _tok.getNumberOfChildren();
 		}
-
-		public IDefinition AddDefinition(IDeclaration dgraph, string name)
-		{
-			return AddDefinition(dgraph, name, null);
-		}
 	}
 }
