@@ -1,6 +1,5 @@
 using PriroRia;
 
-
 /// <summary>
 /// Folders chosen on a network share, with the credentials that read it (kept in session).
 /// </summary>

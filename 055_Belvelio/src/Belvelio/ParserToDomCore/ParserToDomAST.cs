@@ -19,6 +19,10 @@ namespace Belvelio.ParserToDom
 	/// </summary>
 	public abstract class ParserToDomAST<TAst> : GeneralAST, IAST where TAst : ParserToDomAST<TAst>
 	{
+		/// <summary>
+		/// The symbol table is static, so every node of the language and every parsed file share one
+		/// table until it is reassigned.
+		/// </summary>
 		protected static DefinitionCollection p_symtab = new DefinitionCollection();
 		public static int startDefId;
 		protected SortedList FullNames;
@@ -42,6 +46,8 @@ namespace Belvelio.ParserToDom
 
 		public static DefinitionCollection SymbolTable
 		{
+			// NoInlining keeps this getter a real call, so callers always go through the accessor
+			// rather than reading the static field directly.
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return p_symtab; }
 		}
@@ -119,11 +125,14 @@ namespace Belvelio.ParserToDom
 		{
 			try
 			{
+
 				graph._father = father;
+				// Pre-increment gives each graph a number one higher than the previous call's.
 				graph._no = ++mno;
 				graph.LinePragma = LinePragma;
+
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
 				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + e);
 			}
@@ -171,9 +180,12 @@ namespace Belvelio.ParserToDom
 				{
 					case GraphTypes.CompileUnit:
 						currentCompileUnit = (CompileUnit)graph;
+						// All compile units share one AssemblyScope, created on the first unit and
+						// reused afterwards.
 						if (GeneralAST.GlobalScope == null)
 						{
 							GeneralAST.GlobalScope = new AssemblyScope();
+
 						}
 						graph.Scope = GeneralAST.GlobalScope;
 						break;
@@ -195,6 +207,8 @@ namespace Belvelio.ParserToDom
 						graph.Scope = new MemberScope();
 						break;
 					default:
+						// An unknown graph type ends up in the catch below. The call then returns
+						// null and leaves CurrentScope unchanged.
 						throw new Exception("uncaught scope type");
 				}
 
@@ -204,6 +218,8 @@ namespace Belvelio.ParserToDom
 					CurrentScope.ChildScopes.Add(graph.Scope);
 				}
 
+				// Only declarations get their definition linked to the new scope. The cast assumes
+				// each scope created above for a declaration is an INamedScope.
 				if (graph is IDeclaration)
 				{
 					((INamedScope)graph.Scope).Definition = ((IDeclaration)graph).Definition;
@@ -214,7 +230,8 @@ namespace Belvelio.ParserToDom
 			}
 			catch (Exception ex)
 			{
-				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + ex);
+				// NoInlining keeps GetCurrentMethod reporting this method rather than its caller.
+				Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex);
 				return null;
 			}
 
@@ -230,17 +247,26 @@ namespace Belvelio.ParserToDom
 				dgraph.Definition.SourceGraph = dgraph;
 				dgraph.Definition.Name = name;
 				dgraph.Definition.Type = type;
+				// Every definition gets the next global id and starts with that id as its only
+				// definition and instance id.
 				dgraph.Definition.Id = GeneralAST.defCount++;
 				GeneralAST.AddSymbol(dgraph.Definition.Id, (GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition);
 				((GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition).AddNewDefinitionID(dgraph.Definition.Id);
 				((GARVILIO.CSharp.SymbolTable.Definition)dgraph.Definition).AddNewInstanceID(dgraph.Definition.Id);
+				// A declaration that owns a scope is entered one level up, in
+				// CurrentScope.EnclosingScope. This expects the declaration's own scope to be
+				// current already, and the Scope set above is that inner scope.
 				if (dgraph is IScope)
 				{
 					if (dgraph is IOverloadable)
 					{
+						// An overloadable name is looked up through the whole scope chain. The new
+						// method either starts an overload set or joins an existing one.
 						GARVILIO.CSharp.SymbolTable.Definition d = CurrentScope.Lookup(name);
 						if (d == null)
 						{
+							// The set is added to the enclosing scope, and the Lookup then fetches
+							// it so the method can be placed into it as its first member.
 							CurrentScope.EnclosingScope.Add(dgraph.Definition, name);
 							GARVILIO.CSharp.SymbolTable.Definition added = CurrentScope.Lookup(name);
 							if (d == null)
@@ -254,6 +280,10 @@ namespace Belvelio.ParserToDom
 							{
 								try
 								{
+									// The new overload joins the existing set only if the name
+									// sits directly in the current or the enclosing table, not in
+									// a scope further out. If the table indexer throws, it joins
+									// the set anyway.
 									if (CurrentScope.DefinitionTable != null && CurrentScope.DefinitionTable[name] != null ||
 										CurrentScope.EnclosingScope != null && CurrentScope.EnclosingScope.DefinitionTable != null && CurrentScope.EnclosingScope.DefinitionTable[name] != null)
 										((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)d).Definitions.Add(dgraph.Definition);
@@ -265,6 +295,9 @@ namespace Belvelio.ParserToDom
 							}
 							else if (!(d is GARVILIO.CSharp.SymbolTable.OverloadableDefinition) && dgraph.Definition is GARVILIO.CSharp.SymbolTable.OverloadableDefinition)
 							{
+								// A plain definition with this name blocks the overload set. It is
+								// removed from both tables and replaced by the set in the
+								// enclosing scope.
 								if (CurrentScope.DefinitionTable[name] != null)
 								{
 									CurrentScope.DefinitionTable.Remove(name);
@@ -279,6 +312,8 @@ namespace Belvelio.ParserToDom
 								{
 									((GARVILIO.CSharp.SymbolTable.OverloadableDefinition)(od)).Definitions.Add(dgraph.Definition);
 								}
+								// The displaced plain definition is put back in the current scope,
+								// so it still hides the set there.
 								CurrentScope.Add(d, name);
 							}
 						}
@@ -295,7 +330,9 @@ namespace Belvelio.ParserToDom
 			}
 			catch (Exception ex)
 			{
-				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + ex);
+				Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex);
+				// An exception after this point returns null. The id is still used up, and the
+				// symbol may already be registered.
 				return null;
 			}
 			return dgraph == null ? null : dgraph.Definition;
@@ -309,6 +346,9 @@ namespace Belvelio.ParserToDom
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual IDefinition AddBuiltInDefinition(string name)
 		{
+			// GlobalScope must already exist, which means a compile unit was opened first. There
+			// is one built-in entry per name, and later calls return it. The cast throws if a
+			// non-built-in definition holds the name.
 			BuiltInDefinition bd = (BuiltInDefinition)GeneralAST.GlobalScope.DefinitionTable[name];
 			if (bd == null)
 			{
@@ -327,9 +367,16 @@ namespace Belvelio.ParserToDom
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void CloseScope()
 		{
+			// Each open call must be matched by one close. If CurrentScope is null, this throws.
 			CurrentScope = CurrentScope.EnclosingScope;
 		}
 
+		/// <summary>
+		/// Resolves the definition of the type that the target of the member access in d evaluates
+		/// to, so a member can be looked up on that type. It returns null for type and unknown
+		/// references, for sources it cannot follow, and whenever any step throws; the catch logs
+		/// the exception and the method falls through to the null at the end.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected GARVILIO.CSharp.SymbolTable.Definition GetTargetDefinition(GARVILIO.CSharp.SymbolTable.Definition d)
 		{
@@ -352,6 +399,8 @@ namespace Belvelio.ParserToDom
 
 						MethodRef mr = mie.Target;
 
+						// A call on an unresolved receiver yields the first recorded definition of
+						// that receiver.
 						if (mr.Target is UnknownReference)
 						{
 							int defId = (int)((GARVILIO.CSharp.SymbolTable.Definition)(mr.Target as UnknownReference).Definition).Definition_Id[0];
@@ -363,6 +412,9 @@ namespace Belvelio.ParserToDom
 						GARVILIO.CSharp.SymbolTable.Definition d2;
 						GARVILIO.CSharp.SymbolTable.Definition t;
 						GARVILIO.CSharp.SymbolTable.Definition y;
+						// Resolves the object the invoked method is called on. The first entry of
+						// Definition_Id is preferred; without one, the same resolution is applied
+						// recursively.
 						t = (GARVILIO.CSharp.SymbolTable.Definition)r.Definition;
 						if(t != null && t.Definition_Id != null && t.Definition_Id.Count  > 0)
 						{
@@ -372,6 +424,8 @@ namespace Belvelio.ParserToDom
 						}
 						if (y != null && y.Type != null)
 						{
+							// d2 is the declared type of that object, and the accessed name is
+							// searched in its scope and then up its base classes.
 							d2 = ((GARVILIO.CSharp.SymbolTable.Definition)GeneralAST.AllSymbols[y.Type.Definition.Id]);
 							if(d2 != null)
 							{
@@ -379,7 +433,14 @@ namespace Belvelio.ParserToDom
 								if ( (d3 == null) && (d2.SourceGraph != null) && (d2.SourceGraph is TypeDecl))
 								{
 									TypeDecl td1 = d2.SourceGraph as TypeDecl;
+									// Caps the base-class walk at 500 steps so a cyclic
+									// inheritance chain in the analysed code cannot loop forever.
+									// When the cap is hit, d3 stays null and the method returns
+									// null.
 									int lim = 500;
+									// Each step looks the name up in the scope of the first base
+									// type of td1, then moves td1 to its base class. A non-class
+									// type ends the walk after one lookup.
 									while (td1 != null && td1.BaseTypes != null && td1.BaseTypes.Count > 0 && td1.BaseTypes[0].Definition != null && td1.BaseTypes[0].Definition.Scope != null && d3 == null)
 									{
 										lim -= 1;
@@ -391,6 +452,9 @@ namespace Belvelio.ParserToDom
 										d3 = td1.BaseTypes[0].Definition.Scope.Lookup(d.Name);
 										if(d3 != null && d3.SourceGraph != null ){
 											MethodDecl ms1 = d3.SourceGraph as MethodDecl;
+											// A private method found in a base class cannot be
+											// reached from the derived type, so it is discarded
+											// and the walk continues to the next base.
 											if (ms1 != null && ms1.Attributes == Modifiers.Private){
 												d3 = null;
 											}
@@ -415,6 +479,9 @@ namespace Belvelio.ParserToDom
 								}
 								else if (d3.SourceGraph is Declarator)
 								{
+									// A field's name is held by a Declarator, so its type comes
+									// from the enclosing FieldDecl. A declarator outside a field
+									// gives null.
 									FieldDecl f = (FieldDecl)(d3.SourceGraph as CSharpGraph).GetAncOfType(typeof(FieldDecl));
 									if (f != null)
 									{
@@ -427,6 +494,8 @@ namespace Belvelio.ParserToDom
 								}
 								else if (d3.SourceGraph is MethodDecl)
 								{
+									// For a method member this returns d2, the type the lookup
+									// started from, not the method's return type.
 									return d2;
 								}
 								else
@@ -445,6 +514,9 @@ namespace Belvelio.ParserToDom
 						SubExpr se = (d.SourceGraph as MemberAccess).Target as SubExpr;
 
 						int lim = 500;
+						// Unwraps nested parentheses until a method call is found. A cast or
+						// object creation recurses on its target type, and a literal or any other
+						// expression gives null. The loop is capped at 500 levels.
 						while (se.Expression != null && !(se.Expression is MethodInvokeExpr))
 						{
 							lim -= 1;
@@ -508,6 +580,7 @@ namespace Belvelio.ParserToDom
 					else if ((d.SourceGraph as MemberAccess).Target is PrimitiveExpr)
 					{
 						PrimitiveExpr j = (PrimitiveExpr)(d.SourceGraph as MemberAccess).Target;
+						// The result type of a literal is used directly as the definition.
 						return (GARVILIO.CSharp.SymbolTable.Definition)j.ResultType;
 					}
 					else if ((d.SourceGraph as MemberAccess).Target is AssignExpr)
@@ -544,6 +617,8 @@ namespace Belvelio.ParserToDom
 					}
 					if (r2 is BuiltInType)
 					{
+						// An Id of 0 is treated as unresolved, so the built-in is looked up by its
+						// text in the global scope.
 						if (r2.Definition != null && r2.Definition.Id > 0)
 						{
 							return (GARVILIO.CSharp.SymbolTable.Definition)r2.Definition;
@@ -557,6 +632,8 @@ namespace Belvelio.ParserToDom
 								return (GARVILIO.CSharp.SymbolTable.Definition)GeneralAST.AllSymbols[definitionId];
 							}
 
+							// An unknown built-in is registered first, so the global lookup that
+							// follows finds it and later calls take the branch above.
 							AddBuiltInDefinition(r2.Text);
 							r2.Definition = GeneralAST.GlobalScope.Lookup(r2.Text);
 							int definitionId2 = GeneralAST.GlobalScope.Lookup(r2.Definition.Name).Id;
@@ -566,9 +643,13 @@ namespace Belvelio.ParserToDom
 				}
 				else
 				{
+					// Declaration sources reach this point with r2 null. Only a ClassDecl resolves
+					// further; the others return null.
 					r2 = null;
 				}
 				int id;
+				// A class declaration or a this reference resolves to the nearest enclosing type
+				// scope. The search is capped at 500 levels.
 				if (d.SourceGraph is ClassDecl || (r2 != null && r2 is ThisRef))
 				{
 
@@ -594,6 +675,8 @@ namespace Belvelio.ParserToDom
 				}
 				else if (r2 != null && r2 is BaseRef)
 				{
+					// A base reference resolves to the first base type of the enclosing class.
+					// Null is returned when that type is not a class or has no base types.
 					Scope cScope = d.Scope.EnclosingScope;
 					int lim = 500;
 					while (cScope != null && !(cScope is TypeScope))
@@ -618,6 +701,9 @@ namespace Belvelio.ParserToDom
 				}
 				else if (r2 is IndexerRef)
 				{
+					// Unwraps at most three chained indexers, for example a[i][j][k], to reach the
+					// indexed variable. A deeper chain, or a base other than an unknown reference,
+					// gives null.
 					IndexerRef ir = (IndexerRef)r2;
 					if (ir.Target is IndexerRef){
 						ir = (IndexerRef)ir.Target;
@@ -636,6 +722,8 @@ namespace Belvelio.ParserToDom
 				}
 				else if (r2 is Reference && r2.Definition != null)
 				{
+					// A reference that records definition ids resolves to the first of them rather
+					// than to the reference's own Id.
 					if (((GARVILIO.CSharp.SymbolTable.Definition)r2.Definition).Definition_Id != null && ((GARVILIO.CSharp.SymbolTable.Definition)r2.Definition).Definition_Id.Count > 0)
 					{
 						id = (int)((GARVILIO.CSharp.SymbolTable.Definition)r2.Definition).Definition_Id[0];
@@ -667,6 +755,8 @@ namespace Belvelio.ParserToDom
 			{
 				if(d != null && d.SourceGraph != null)
 				{
+					// Returns the definition of the class that encloses d's source graph. It gives
+					// null when there is no source graph or no enclosing class.
 					CSharpGraph classGraph = ((CSharpGraph)d.SourceGraph).Class;
 					if (classGraph != null)
 					{
@@ -693,9 +783,13 @@ namespace Belvelio.ParserToDom
 					if (baseClassDef.SourceGraph != null && baseClassDef.SourceGraph is ClassDecl)
 					{
 						ClassDecl cd = (ClassDecl)baseClassDef.SourceGraph;
+						// Only a class as the first base type counts. An interface there gives
+						// null.
 						if (cd.BaseTypes.Count > 0 && cd.BaseTypes[0].Definition.SourceGraph is ClassDecl)
 						{
 							GARVILIO.CSharp.SymbolTable.Definition candidateDef = (GARVILIO.CSharp.SymbolTable.Definition)((ClassDecl)cd.BaseTypes[0].Definition.SourceGraph).Definition;
+							// Prevents returning d itself when the first base type resolves back
+							// to the same definition.
 							if (candidateDef != d)
 							{
 								return candidateDef;
@@ -717,15 +811,23 @@ namespace Belvelio.ParserToDom
 			try
 			{
 				IDefinition symbol = sgraph.Definition;
+				// A definition is created only once per symbol reference. Later calls reuse it,
+				// overwrite its name and source graph, and keep the first scope it was given.
 				if (symbol == null)
 				{
 
 					symbol = new GARVILIO.CSharp.SymbolTable.Definition();
 					sgraph.Definition = symbol;
+					// Ids come from a shared counter that only grows, so every new definition gets
+					// a distinct key in AllSymbols.
 					symbol.Id = Belvelio.ParserToDom.GeneralAST.defCount++;
 					symbol.Name = name;
 					symbol.SourceGraph = sgraph;
 
+
+					// Registers the new definition globally and makes its own Id the first
+					// definition and instance id. Lookups via Definition_Id[0] elsewhere rely on
+					// this to map a fresh symbol to itself.
 					Belvelio.ParserToDom.GeneralAST.AddSymbol(symbol.Id, (GARVILIO.CSharp.SymbolTable.Definition)symbol);
 
 					((GARVILIO.CSharp.SymbolTable.Definition)symbol).AddNewDefinitionID(symbol.Id);
@@ -750,6 +852,8 @@ namespace Belvelio.ParserToDom
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected ArrayList GetNamespaceList(GARVILIO.CSharp.SymbolTable.Definition d)
 		{
+			// Results are cached per enclosing class NodeId. Declarations with no class, or with a
+			// NodeId of 0 or less, always get an empty list.
 			if (d.SourceGraph != null && ((CSharpGraph)d.SourceGraph).Class != null && ((CSharpGraph)d.SourceGraph).Class.NodeId > 0)
 			{
 				if (namespaceList[((CSharpGraph)d.SourceGraph).Class.NodeId] != null)
@@ -765,10 +869,16 @@ namespace Belvelio.ParserToDom
 			{
 				return new ArrayList();
 			}
+			// Marks this class as in progress before its list is built. A re-entrant call for the
+			// same class, for example through GetRecursiveNamespaceList, then gets an empty list
+			// instead of recursing. The mark stays after completion, but a finished class is
+			// served from namespaceList first.
 			nsIds[((CSharpGraph)d.SourceGraph).Class.NodeId] = 1;
 			ArrayList nsList = new ArrayList();
 			CSharpGraph sg = (CSharpGraph)d.SourceGraph;
 			CSharpGraph sg2 = sg.GetAncOfType(typeof(NamespaceDecl));
+			// Imports of each enclosing namespace are collected from the innermost outwards, so
+			// inner imports come first and win the de-duplication below.
 			while (sg2 != null)
 			{
 				for (int ii = 0; ii < ((NamespaceDecl)sg2).Imports.Count; ii++)
@@ -780,6 +890,9 @@ namespace Belvelio.ParserToDom
 				{
 					break;
 				}
+				// The next namespace is searched from the father, so the walk moves outward rather
+				// than finding sg2 again. With no outer namespace, sg2 becomes the compile unit or
+				// null, and the loop ends.
 				if (((CSharpGraph)sg2._father).GetAncOfType(typeof(NamespaceDecl)) != null) { sg2 = ((CSharpGraph)sg2._father).GetAncOfType(typeof(NamespaceDecl)); }
 				else
 				{
@@ -799,6 +912,8 @@ namespace Belvelio.ParserToDom
 
 			if (d.SourceGraph != null && ((CSharpGraph)d.SourceGraph).Namespace != null)
 			{
+				// The declaration's own namespace is added as an implicit import, so names
+				// declared alongside it resolve without a using.
 				Import imp2 = new Import();
 				imp2.Namespace = ((CSharpGraph)d.SourceGraph).Namespace.Name;
 				nsList.Add(imp2);
@@ -822,6 +937,9 @@ namespace Belvelio.ParserToDom
 				ArrayList newnslist = new ArrayList();
 				foreach (Import i in nsList)
 				{
+					// Only imports from the declaration's own file, or with no file name, are
+					// kept. The first import for each Namespace+Alias pair wins; for example,
+					// Namespace "System" with Alias "S" uses the key "SystemS".
 					if (((CSharpGraph)d.SourceGraph).LinePragma.FileName == i.LinePragma.FileName || string.IsNullOrEmpty(i.LinePragma.FileName))
 					{
 						if (!checker.ContainsKey(i.Namespace + i.Alias))
@@ -850,6 +968,8 @@ namespace Belvelio.ParserToDom
 					{
 						string namePart = i.Namespace;
 
+						// Only the part after the last dot is used. "A.B.C" gives "C", and a name
+						// without a dot is used whole, because LastIndexOf returns -1.
 						namePart = namePart.Substring(namePart.LastIndexOf('.') + 1);
 						ArrayList found = (ArrayList)GeneralAST.AllSymbolsIDByFirstName[namePart];
 						if (found != null)
@@ -869,6 +989,9 @@ namespace Belvelio.ParserToDom
 										{
 											foreach (Import i2 in tempList)
 											{
+												// Contains relies on Equals, so duplicates are
+												// dropped only as far as Import equality defines
+												// them.
 												if (!imports2.Contains(i2))
 													imports2.Add(i2);
 
@@ -887,12 +1010,14 @@ namespace Belvelio.ParserToDom
 			{
 
 			}
+			// If an exception occurs, the imports gathered before it are still returned.
 			return imports2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddRootExpression(Belvelio.Dom.Expression expr, Type t, string propName)
 		{
+			// A null expression is not queued for attribution.
 			if (expr == null)
 				return;
 			ExpressionRoot rootExpr = new ExpressionRoot();
@@ -905,6 +1030,8 @@ namespace Belvelio.ParserToDom
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Scope OpenBlockScope()
 		{
+			// Unlike OpenScope, this does not add the block to the enclosing scope's ChildScopes.
+			// It is reachable only through ScopeTable and EnclosingScope.
 			Scope scope = new BlockScope();
 			scope.EnclosingScope = CurrentScope;
 			ScopeTable.Add(scope);
@@ -912,6 +1039,10 @@ namespace Belvelio.ParserToDom
 			return scope;
 		}
 
+		/// <summary>
+		/// Walks up the first base type only, from leafClass, adding to d the ids of ancestor
+		/// definitions named d.Name. Other entries in BaseTypes are not followed here.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void Go2Fathers(TypeDecl leafClass, Definition d)
 		{
@@ -920,16 +1051,22 @@ namespace Belvelio.ParserToDom
 				long attribute = 0;
 				bool doesntExists = true;
 				bool alreadyInTheList = false;
+				// NodeIds already visited in this walk. A hierarchy that loops back on itself ends
+				// at the repeated node.
 				Hashtable fathers = new Hashtable();
 
 				if (leafClass.BaseTypes.Count > 0)
 				{
+					// get base class id
 					int bigFatherId = leafClass.BaseTypes[0].Definition.Id;
 
+					// Only a positive id that maps to a class or interface starts the walk.
 					if (bigFatherId > 0 && (((Definition)GeneralAST.AllSymbols[bigFatherId]).SourceGraph is ClassDecl || ((Definition)GeneralAST.AllSymbols[bigFatherId]).SourceGraph is InterfaceDecl))
 					{
+						// get base class node
 						TypeDecl theFather = (TypeDecl)((Definition)GeneralAST.AllSymbols[bigFatherId]).SourceGraph;
 
+						// go over all class hierarchy tree and updating all classes that their members where invoked with this class defintion as part of invocation
 						while (theFather != null)
 						{
 							if (fathers.ContainsKey(theFather.NodeId))
@@ -937,6 +1074,8 @@ namespace Belvelio.ParserToDom
 							fathers[theFather.NodeId] = 1;
 
 							int i;
+							// The name is looked up in the ancestor's scope; a miss just moves on
+							// to the next ancestor.
 							Definition fatherDefinition = theFather.Definition.Scope.Lookup(d.Name);
 							if (fatherDefinition != null && fatherDefinition is OverloadableDefinition)
 							{
@@ -944,9 +1083,12 @@ namespace Belvelio.ParserToDom
 								{
 									attribute = (int)((MemberDecl)((OverloadableDefinition)fatherDefinition).Definitions[i].SourceGraph).Attributes;
 
+									// Overloads with bit 16 set are skipped. Every other overload
+									// is added once and marks the name as found.
 									if ((attribute & 16) != 16)
 									{
 										alreadyInTheList = false;
+										// A linear scan keeps d's id list free of duplicates.
 										for (int y = 0; y < d.Definition_Id.Count; y++)
 											if (((OverloadableDefinition)fatherDefinition).Definitions[i].Id == (int)d.Definition_Id[y])
 											{
@@ -954,6 +1096,7 @@ namespace Belvelio.ParserToDom
 												break;
 											}
 
+										// add the new answer to the definition id list
 										if (!alreadyInTheList)
 											d.AddNewDefinitionID(((OverloadableDefinition)fatherDefinition).Definitions[i].Id);
 										doesntExists = false;
@@ -969,6 +1112,8 @@ namespace Belvelio.ParserToDom
 								}
 								else if (fatherDefinition.SourceGraph is Declarator)
 								{
+									// For a Declarator, the attributes come from the nearest
+									// enclosing class, or failing that the nearest interface.
 									Declarator td = (Declarator)fatherDefinition.SourceGraph;
 									CSharpGraph cg = td.GetAncOfType(typeof(ClassDecl));
 									if (cg == null)
@@ -979,6 +1124,9 @@ namespace Belvelio.ParserToDom
 										attribute = (int)((MemberDecl)cg).Attributes;
 								}
 
+								// Only a definition whose attribute has bit 2 or bit 4 is added. A
+								// Declarator outside any class or interface gets 0 and is never
+								// added.
 								if ((attribute & 2) == 2 || (attribute & 4) == 4)
 								{
 									alreadyInTheList = false;
@@ -989,11 +1137,18 @@ namespace Belvelio.ParserToDom
 											break;
 										}
 
+									// add the new answer to the definition id list
 									if (!alreadyInTheList)
 										d.AddNewDefinitionID(fatherDefinition.Id);
+									// Bug: if base class has the same property/method and accesses it via "base." the result is base property value, not derived value
 									if (GetBaseClassDefinition(d) == GetClassDefinition(fatherDefinition))
 									{
+										// If we arrived here through an instance of base class, replace the instance (which is the base class reference)
+										// When resolve member access to new definition it should look for method in derived class first
 										d.Instance_Id.Clear();
+										// The list is replaced by a shallow copy of the ancestor's
+										// Instance_Id, so later edits to d's list do not reach the
+										// ancestor's.
 										d.Instance_Id = (ArrayList)fatherDefinition.Instance_Id.Clone();
 									}
 
@@ -1001,16 +1156,25 @@ namespace Belvelio.ParserToDom
 								}
 							}
 
+							// The walk goes up only while no ancestor has supplied a match and the
+							// current ancestor has a base type. The first matching ancestor ends
+							// it.
 							if (!(doesntExists && theFather.BaseTypes.Count > 0))
 								break;
 
+							//get base class and go up hierarchy tree
 							bigFatherId = theFather.BaseTypes[0].Definition.Id;
 							if (bigFatherId > 0 && GeneralAST.AllSymbols[bigFatherId] != null && (((Definition)GeneralAST.AllSymbols[bigFatherId]).SourceGraph is ClassDecl || ((Definition)GeneralAST.AllSymbols[bigFatherId]).SourceGraph is InterfaceDecl))
 							{
+								//deep copy of definition ids, if after classDecl found all definition ids are the same, then stop this invalid loop loop(found recursive class hieararchy)
 								ArrayList depCollectionCopy = (ArrayList)theFather.Definition.Definition_Id.Clone();
 
 								theFather = (TypeDecl)((Definition)GeneralAST.AllSymbols[bigFatherId]).SourceGraph;
 
+								// Loop guard for cyclic hierarchies: the walk stops when the next
+								// ancestor's definition id list has the same count and the same
+								// first id as the one just left. Only those two are compared, so
+								// [7, 9] followed by [7, 12] also stops it.
 								if (depCollectionCopy.Count == theFather.Definition.Definition_Id.Count && depCollectionCopy.Count > 0 && (int)depCollectionCopy[0] == (int)theFather.Definition.Definition_Id[0])
 									break;
 							}
@@ -1026,6 +1190,11 @@ namespace Belvelio.ParserToDom
 			}
 		}
 
+		/// <summary>
+		/// Adds to d the qualifying definitions named d.Name from every class or interface that
+		/// derives from rootClass, depth first. Returns false only when the depth limit was reached
+		/// somewhere below.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected bool Go2Children(ClassDecl rootClass, Definition d)
 		{
@@ -1040,10 +1209,17 @@ namespace Belvelio.ParserToDom
 					ArrayList children = GetChildrenList(theChild);
 					for (int j = 0; j < children.Count; j++)
 					{
+						// A child that is d's own class is skipped, so the walk never adds ids
+						// from the class the access started in.
 						if (GetClassDefinition(d).Id != ((TypeDecl)children[j]).Definition.Id)
 						{
 							doesntExists = false;
+							// CLASSHIEARCHY: Try to implement multiple inheritance. Here we are using one base class and interface implementations as base classes
 							ClassDecl retClass = null;
+							// Go2Children takes a ClassDecl, so an interface child is wrapped in a
+							// new ClassDecl. The wrapper copies the interface's father, id, source
+							// graph, name and both scopes, which is all the recursion and the
+							// scope lookup read.
 							if (children[j] is InterfaceDecl)
 							{
 								retClass = new ClassDecl();
@@ -1065,6 +1241,8 @@ namespace Belvelio.ParserToDom
 									for (int f = 0; f < ((OverloadableDefinition)retClassDefinition).Definitions.Count; f++)
 									{
 										attribute = (int)((MemberDecl)((OverloadableDefinition)retClassDefinition).Definitions[f].SourceGraph).Attributes;
+										// Overloads with bit 1 set are ignored entirely. Bit 16
+										// clear with bit 256 set adds the id.
 										if ((attribute & 1) != 1)
 										{
 											if ((attribute & 16) != 16
@@ -1078,11 +1256,16 @@ namespace Belvelio.ParserToDom
 														break;
 													}
 
+												//add the new answer to the definition id list
 												if (!alreadyInTheList)
 													d.AddNewDefinitionID(((OverloadableDefinition)retClassDefinition).Definitions[f].Id);
 												doesntExists = true;
 											}
 
+											// Any overload without bit 1 sets doesntExists, even
+											// when bits 16 and 256 kept its id out of d. Here the
+											// flag means "recurse into this child", not "nothing
+											// found".
 											if ((attribute & 1) != 1)
 												doesntExists = true;
 										}
@@ -1104,6 +1287,7 @@ namespace Belvelio.ParserToDom
 													break;
 												}
 
+											//add the new answer to the definition id list
 											if (!alreadyInTheList)
 												d.AddNewDefinitionID(retClassDefinition.Id);
 											doesntExists = true;
@@ -1115,20 +1299,28 @@ namespace Belvelio.ParserToDom
 								}
 							}
 
+
+							//search for possible new projections to base class that were not in the pool (not in the old variable's instances)
 							if (doesntExists || retClassDefinition == null)
 							{
+								//CRASH PROTECTION
 								Go2ChildrenLevelCounter++;
+								// Go2ChildrenLevelCounter is a field, so the depth limit of 10
+								// spans the whole recursion rather than one call. At the limit
+								// this call returns false, and each caller at the next line resets
+								// the counter and passes false upward.
 								if (Go2ChildrenLevelCounter < 10)
 								{
-									if (!Go2Children(retClass, d))
+									if (!Go2Children(retClass, d)) //if Go2Children returned reason-fail in the try
 									{
 										Go2ChildrenLevelCounter = 0;
-										return false;
+										return false; // exit entire function and clear counter
 									}
 								}
-								else
+								else            //if counter over 10 return in the middle by reason-exception
 									return false;
 
+								//CRASH PROTECTION
 								Go2ChildrenLevelCounter--;
 							}
 						}
@@ -1141,8 +1333,12 @@ namespace Belvelio.ParserToDom
 			}
 			finally
 			{
+				// moved Go2Fathers here due to take care of the case when we have set(get) implemented in the child and try to call it from the main!
+				// in this case we start from child and stop at first. we should start from the the most father!!!!
 				try
 				{
+					// This sits in finally, so Go2Fathers runs for rootClass on every exit: normal
+					// completion, a caught exception, or an early return false at the depth limit.
 					Go2Fathers(rootClass, d);
 				}
 				catch (Exception ex)
@@ -1151,6 +1347,7 @@ namespace Belvelio.ParserToDom
 				}
 			}
 
+			// Also true when an exception was caught and logged above.
 			return true;
 		}
 
@@ -1159,10 +1356,13 @@ namespace Belvelio.ParserToDom
 		{
 			try
 			{
+				// The map from base type name to derived types is built on the first call only.
+				// Later calls reuse it, so symbols added after that are not seen.
 				if (cached == null)
 				{
 					cached = new SortedList();
 
+					// Only symbols from startDefId onward are scanned.
 					for (int i = startDefId; i <= GeneralAST.AllSymbols.Count; i++)
 					{
 						Definition curDefnition = (Definition)GeneralAST.AllSymbols[i];
@@ -1174,6 +1374,9 @@ namespace Belvelio.ParserToDom
 								for (int j = 0; j < curTypeDecl.BaseTypes.Count; j++)
 								{
 									string baseTypeName = curTypeDecl.BaseTypes[j].FullName;
+									// Every occurrence of the type's own short name plus a dot is
+									// removed from the base name. For class Foo, a base written
+									// "Foo.Bar" is filed under "Bar".
 									baseTypeName = baseTypeName.Replace(curTypeDecl.ShortName + ".", "");
 
 									if (cached[baseTypeName] == null)
@@ -1186,6 +1389,8 @@ namespace Belvelio.ParserToDom
 					}
 				}
 
+				// The key must match the class FullName exactly; a class with no derived types
+				// gets a new empty list.
 				ArrayList childrenClasses = (ArrayList)cached[curClass.FullName];
 				if (childrenClasses != null)
 					return childrenClasses;
@@ -1194,6 +1399,8 @@ namespace Belvelio.ParserToDom
 			}
 			catch (Exception ex)
 			{
+				// If the build fails partway, cached stays non-null and the partial map is reused
+				// by every later call.
 				Log.Write(MethodBase.GetCurrentMethod().Name + ": " + ex);
 			}
 			return new ArrayList();
