@@ -177,6 +177,11 @@ public class CxPivotHelper : CxBaseDataHelper
                             m_DataTable = null;
                         }
             }
+            else
+            {
+                CxLogger.LogError("Failed to retrieve pivot table");
+                m_DataTable = null;
+            }
 
             // Only a non-null table is cached, so a failed or empty load is retried on the next
             // request.
@@ -315,9 +320,8 @@ public class CxPivotHelper : CxBaseDataHelper
         if (HttpContext.Current != null && HttpContext.Current.Cache != null)
         {
             // The entry expires at an absolute time, PivotCacheDurationMinutes from now, with no
-            // sliding renewal. Cache.Add keeps an existing entry under the same key rather than
-            // replacing it.
-            HttpContext.Current.Cache.Add(String.Format("{0}_{1}_{2}", ApplicationSessionID, typeof(CxPivotLayout), i_View.ToString()),
+            // sliding renewal. Cache.Insert replaces an existing entry under the same key.
+            HttpContext.Current.Cache.Insert(String.Format("{0}_{1}_{2}", ApplicationSessionID, typeof(CxPivotLayout), i_View.ToString()),
             i_DataTable, null, DateTime.Now.AddMinutes(CxPortalSettings.Default.PivotCacheDurationMinutes),
             System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.Normal, null);
         }
