@@ -132,7 +132,7 @@ public class CxPortalPage : System.Web.UI.Page
         }
 
         // Show message
-        string message = i_Message2Show.Replace(Convert.ToString('\r'), string.Empty).Replace(Convert.ToString('\n'), "\\n").Replace("'","\\'");
+        string message = i_Message2Show.Replace("\\", "\\\\").Replace(Convert.ToString('\r'), string.Empty).Replace(Convert.ToString('\n'), "\\n").Replace("'","\\'");
         // A new GUID key lets several messages be registered in one request without replacing each
         // other.
         ScriptManager.RegisterStartupScript(this, this.GetType(), Guid.NewGuid().ToString(), String.Format("Sys.Application.add_load(function(){{if(top && top.openInfo)openInfo=top.openInfo; openInfo('{0}', null);}});", message), true);
