@@ -3,7 +3,7 @@ using System.Data;
 using PriroRia;
 
 /// <summary>
-/// Preset list and changes; create and delete clear the shared preset cache so the next
+/// Preset list and changes; create, update and delete clear the shared preset cache so the next
 /// GetAllPresets reads fresh data.
 /// </summary>
 public class CxPresetsDataHelper : CxBaseDataHelper
@@ -88,6 +88,7 @@ public class CxPresetsDataHelper : CxBaseDataHelper
     public bool UpdatePreset(CxPresetDetails preset)
     {
         CxWSResponsePresetDetails data = m_DataGate.UpdatePreset(ApplicationSessionID, preset);
+        CxPortalCacheManager.Default.ClearPresetCache();
 
         return data.IsSuccesfull;
     }
