@@ -52,8 +52,9 @@ using PriroRia;
 
         public DataTable GetUserProjects(string i_Username)
         {
+            m_UserProjectsTable.Rows.Clear();
             CxWSResponseProjectsData userProjectsResponse = m_DataGate.GetProjectsWithUserCredentials(this.ApplicationSessionID, i_Username);
-            // A failed or empty response returns the table as it is, without logging.
+            // A failed or empty response returns the table empty, without logging.
             if (userProjectsResponse.IsSuccesfull && userProjectsResponse.ProjectsList != null
                 && userProjectsResponse.ProjectsList.Length > 0)
             {
