@@ -609,9 +609,9 @@ public class CxViewerHelper : CxBaseDataHelper
             }
         }
 
-        // Partial is recomputed from the nodes left after removal. This replaces the flag set
-        // while the full graph was built.
-        graphData.Partial = graphData.NodesData.Count > i_MaxNodes;
+        // Partial stays set if the full graph was cut short, and is also set when the nodes left
+        // after removal exceed the cap.
+        graphData.Partial = graphData.Partial || graphData.NodesData.Count > i_MaxNodes;
 
         return graphData;
     }
