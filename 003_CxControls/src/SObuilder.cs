@@ -153,8 +153,8 @@ public class TreeUtil
         #region SummarizeSelection
         // If every child of a node is checked, the children are dropped and the node stands for
         // them. If only some are checked and the node has children, the node itself is dropped and
-        // its checked children stay. Items are removed from the list while n moves forward, so the
-        // item after each removal is not visited.
+        // its checked children stay. Items are removed from the list while n moves forward, so n is
+        // moved back for each removal at or before it.
         for (int n = 0; n < checkedNodes.Count; n++)
         {
             RadTreeNode node = checkedNodes[n];
@@ -166,6 +166,7 @@ public class TreeUtil
                     if (checkedNodes[i].ParentNode == node)
                     {
                         checkedNodes.RemoveAt(i);
+                        if (i <= n) n--;
                     }
                 }
 
@@ -176,20 +177,21 @@ public class TreeUtil
             }
             // This calls AllChildrenSelected on the parent without a null check, so the list must
             // hold no node without a parent. Root nodes are filtered out above for that reason.
-            if (AllChildrenSelected(node.ParentNode))
+            if (!IsRoot(node.ParentNode.Value) && AllChildrenSelected(node.ParentNode))
             {
                 for (int i = checkedNodes.Count - 1; i >= 0; i--)
                 {
                     if (checkedNodes[i].ParentNode == node.ParentNode)
                     {
                         checkedNodes.RemoveAt(i);
+                        if (i <= n) n--;
                     }
                 }
             }
 
-            if (allChildChecked && node.Nodes.Count > 0)
+            if (allChildChecked && node.Nodes.Count > 0 && checkedNodes.Remove(node))
             {
-                checkedNodes.RemoveAt(n);
+                n--;
             }
         }
         #endregion SummarizeSelection
@@ -251,12 +253,13 @@ public class TreeUtil
         PageTreeView = sender as RadTreeView; //superfluity in RAD Ajax Control
         checkNode = e.Node.Checked;
 
-        // In single-select mode the session list is emptied and selected nodes are unchecked, so
-        // at most one path is ever recorded.
+        // In single-select mode the session list and the earlier selection are emptied and checked
+        // nodes are unchecked, so at most one path is ever recorded.
         if (IsSingleSelect)
         {
             NewSelectedNodes.Clear();
-            foreach (RadTreeNode node in PageTreeView.SelectedNodes)
+            SetOriginalSelection("");
+            foreach (RadTreeNode node in PageTreeView.CheckedNodes.ToList())
             {
                 node.Checked = false;
             }
