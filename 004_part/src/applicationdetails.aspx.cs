@@ -214,10 +214,10 @@ public partial class ApplicationDetails : CxPortalPage
     private string getDeleteMessage(string commandName)
     {
         // The server name is wrapped in escaped single quotes inside a single-quoted script
-        // string, e.g. name A gives 'message \'A\'?'. A name that itself contains a quote is
-        // inserted unchanged.
+        // string, e.g. name A gives 'message \'A\'?'. The name is encoded as a script string
+        // before insertion.
         return string.Format("return ConfirmWindow('{0} {1}{2}{1}?',event?event:null);",
             GetTermFromResource("DELETE_ENGINE_CONFIRMATION_MESSAGE"),
-            @"\'", commandName);
+            @"\'", System.Web.HttpUtility.JavaScriptStringEncode(commandName));
     }
 }
