@@ -58,6 +58,11 @@ public class ChangePassword : CxPortalPage
     protected void SubmitButton_Click(object sender, EventArgs e)
     {
         CxLogger.LogInformation(string.Format("User {0} requested to change password.",PortalUser.Username));
+        Page.Validate();
+        if (!Page.IsValid)
+        {
+            return;
+        }
         // Only the old and new values go to the back end, sent with the current session id; the
         // confirmation field is checked by cmvConfPwd alone.
         PriroRia.CxWSBasicRepsonse response =   m_DataGate.ChangePassword(ApplicationSessionID, txtOldPwd.Text, txtNewPwd.Text);

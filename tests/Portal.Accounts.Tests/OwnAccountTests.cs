@@ -45,6 +45,18 @@ public class OwnAccountTests
         Assert.NotEqual(HttpStatusCode.Found, Browser.SignedIn(m_Site, "fay@example.com", "Secret1!").Status);
     }
 
+    // A confirmation that does not match the new password is refused, and the password stays as it was.
+    [Fact]
+    public void ChangePassword_WithAMismatchedConfirmation_KeepsThePassword()
+    {
+        AddUser(m_Site, "gus@example.com", "Secret1!", "1");
+        var b = Browser.SignedIn(m_Site, "gus@example.com", "Secret1!");
+        b.Get("ChangePassword.aspx");
+        b.Post("ChangePassword.aspx", Main("txtOldPwd", "Secret1!", "txtNewPwd", "Secret4!", "txtConfPwd", "Secret5!", "btnUpdate", "Update"));
+        Assert.True(Shown(b.Html, "cmvConfPwd"));
+        Assert.Equal(HttpStatusCode.Found, Browser.SignedIn(m_Site, "gus@example.com", "Secret1!").Status);
+    }
+
     // Signing up from the login page: the request waits for approval; a used name or a wrong captcha is refused.
     [Fact]
     public void Registration_OfAPendingUser_EndsOnItsPage()
