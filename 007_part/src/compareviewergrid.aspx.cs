@@ -267,7 +267,7 @@ public partial class CompareViewerGrid : CxViewerBasePage
                 CxCompareResult result = (CxCompareResult)((GridDataItem)e.Item).DataItem;
 
                 (e.Item as GridDataItem)["Comment"].Text = result.Comment.Replace(CxViewerHelper.CommentSeparator, ' ');
-                (e.Item as GridDataItem)["StateDescription"].Text = result.ResultStatusString;
+                (e.Item as GridDataItem)["ResultStatus"].Text = result.ResultStatusString;
             }
         }
         else if (e.Item is GridPagerItem)
