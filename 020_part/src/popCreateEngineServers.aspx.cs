@@ -53,20 +53,20 @@ public partial class popCreateEngineServers : CxPortalPage
     /// </summary>
     private bool IsEdit
     {
-        // Unboxing throws if the session entry is missing, so IsEdit must be set on first load
+        // Unboxing throws if the view state entry is missing, so IsEdit must be set on first load
         // before any postback reads it.
-        get { return (bool)Session[ISEDIT]; }
-        set { Session[ISEDIT] = value; }
+        get { return (bool)ViewState[ISEDIT]; }
+        set { ViewState[ISEDIT] = value; }
     }
     private long EngineId
     {
-        get { return (long)Session[ENGINEID]; }
-        set { Session[ENGINEID] = value; }
+        get { return (long)ViewState[ENGINEID]; }
+        set { ViewState[ENGINEID] = value; }
     }
     private int MaxScans
     {
-        get { return (int)Session[MAXSCANS]; }
-        set { Session[MAXSCANS] = value; }
+        get { return (int)ViewState[MAXSCANS]; }
+        set { ViewState[MAXSCANS] = value; }
     }
     #region Events
 
@@ -79,8 +79,7 @@ public partial class popCreateEngineServers : CxPortalPage
 
         if (!IsPostBack)
 		{
-		    // Reset on every fresh load because the flag lives in Session and would otherwise
-		    // carry over from an earlier edit.
+		    // Set on every fresh load because the getter throws if the flag is missing.
 		    IsEdit = false;
             //if we are coming in for edit
             if (Request.QueryString["id"] != null )
@@ -93,17 +92,20 @@ public partial class popCreateEngineServers : CxPortalPage
                     EngineId = engineId;
                     DataTable dt = m_Helper.GetAllEngineServers();
                     // Find looks up by the table's primary key; if no row matches, dr is null and
-                    // the next line throws.
+                    // the page stays in create mode.
                     DataRow dr = dt.Rows.Find(EngineId);
-
-                    this.txtName.Text = dr["Name"].ToString();
-                    this.txtUri.Text = dr["Uri"].ToString();
-                    // The stored MaxScans is kept in Session so an update can send it back
-                    // unchanged, since the form has no field for it.
-                    MaxScans = Convert.ToInt32(dr[MAXSCANS]);
-                    this.lblPageTitle.Text = GetTermFromResource("EDIT_ENGINE_SERVER");
-                    btnCreateEngine.Text = GetTermFromResource("UPDATE");
-                    btnCancel.Text = GetTermFromResource("CANCEL");
+                    IsEdit = dr != null;
+                    if (IsEdit)
+                    {
+                        this.txtName.Text = dr["Name"].ToString();
+                        this.txtUri.Text = dr["Uri"].ToString();
+                        // The stored MaxScans is kept in view state so an update can send it back
+                        // unchanged, since the form has no field for it.
+                        MaxScans = Convert.ToInt32(dr[MAXSCANS]);
+                        this.lblPageTitle.Text = GetTermFromResource("EDIT_ENGINE_SERVER");
+                        btnCreateEngine.Text = GetTermFromResource("UPDATE");
+                        btnCancel.Text = GetTermFromResource("CANCEL");
+                    }
                 }
             }
 

@@ -92,6 +92,20 @@ public class ServerSetupTests : SetupPageTests
         Assert.DoesNotContain("engine-a", Post("ApplicationDetails.aspx", "__EVENTTARGET", DeleteLink(list, "engine-a")));
     }
 
+    // An edit form posted after a create form was opened in the same session still updates the server it shows.
+    [Fact]
+    public void EngineServers_EditFormPostedAfterACreateFormOpened_UpdatesItsServer()
+    {
+        string id = Regex.Match(CreateEngine("engine-e", "http://127.0.0.1:9/e"), @"returnId = (\d+) ;").Groups[1].Value;
+        string edit = m_Browser.Get("popCreateEngineServers.aspx?id=" + id);
+        m_Browser.Get("popCreateEngineServers.aspx");
+        m_Browser.Html = edit;
+        Assert.Contains("returnId = " + id + " ;", Post("popCreateEngineServers.aspx?id=" + id, "txtUri", "http://127.0.0.1:9/f", "btnCreateEngine", "Update"));
+        string list = m_Browser.Get("ApplicationDetails.aspx");
+        Assert.Contains("<td>engine-e</td><td>http://127.0.0.1:9/f</td>", list);
+        Assert.DoesNotContain("http://127.0.0.1:9/e<", list);
+    }
+
     [Fact]
     public void EngineServers_RefuseATakenNameAndABadUri()
     {
