@@ -109,7 +109,7 @@ public partial class popCreateNewGroup : CxPortalPage
 		if (m_GroupType != null && m_ParentID != null)
 		{
 			// checkPermissions only swaps the panels to show an error; it does not stop the page,
-			// so the form still renders hidden and btnCreate_Click repeats no permission check.
+			// so the form still renders hidden and btnCreate_Click repeats the permission check.
 			checkPermissions();
 		}
 		else
@@ -230,14 +230,17 @@ public partial class popCreateNewGroup : CxPortalPage
 					case GroupType.SP:
 						// The service provider is created without the parent id, unlike company
 						// and team.
+						if (!PortalUser.IsAllowed2ManageSPs) return;
 						dataGateResult = m_DataGate.CreateNewServiceProvider(this.ApplicationSessionID, this.txtName.Text, 0, 0, 0, 0);
 						break;
 
 					case GroupType.Company:
+						if (!PortalUser.IsAllowed2ManageCompanies) return;
 						dataGateResult = m_DataGate.CreateNewCompany(this.ApplicationSessionID, m_ParentID.Value.ToString(), this.txtName.Text, 0, 0, 0, this.chkAllowActions.Checked);
 						break;
 
 					case GroupType.Team:
+						if (!PortalUser.IsAllowed2ManageUsers) return;
 						dataGateResult = m_DataGate.CreateNewTeam(this.ApplicationSessionID, m_ParentID.Value.ToString(), this.txtName.Text);
 						break;
 
