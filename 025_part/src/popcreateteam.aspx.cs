@@ -66,6 +66,10 @@ public partial class popCreateTeam : CxPortalPage, System.Web.SessionState.IRequ
     {
         // Runs after the validators, which require a selected node; the guid attribute is the one
         // set when the node was built.
+        if (!Page.IsValid)
+        {
+            return;
+        }
         string nodeGUID = groupsTree.SelectedNode.Attributes[k_TreeNodeGuidAttribute];
         CxWSBasicRepsonse response = m_DataGate.CreateNewTeam(this.ApplicationSessionID, nodeGUID, txtTeamName.Text);
         if (!response.IsSuccesfull)

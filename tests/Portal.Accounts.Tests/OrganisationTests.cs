@@ -45,6 +45,17 @@ public class OrganisationTests
         Assert.DoesNotContain("Green", b.Get("TeamsManagement.aspx"));
     }
 
+    // Without a parent in the address no company is picked in the tree: the page asks for one and creates nothing.
+    [Fact]
+    public void CreateTeam_WithoutACompanyPicked_AsksForOne()
+    {
+        var b = Browser.SignedIn(m_Site);
+        b.Get("popCreateTeam.aspx");
+        b.Post("popCreateTeam.aspx", Fields("", "txtTeamName", "Orphans", "btnCreateTeam", "Create"));
+        Assert.True(Shown(b.Html, "cvSelectTeam"));
+        Assert.DoesNotContain("Close(false);", b.Html);
+    }
+
     // A company takes seats only from a licence: with none, seats are refused and a company without seats is created.
     [Fact]
     public void Companies_AreCreatedWithoutSeatsRenamedAndDeleted_WithTheirTeams()
