@@ -199,8 +199,11 @@ public partial class popCreateUser : CxPortalPage
             // Only the whole days between now and the chosen date are sent, rounded toward zero.
             // For example, a date 30 days ahead at midnight, picked at 14:00, gives 29 days and 10
             // hours, which is sent as "29".
-            TimeSpan diff = (DateTime)expirationDate.SelectedDate - DateTime.Now;
-            userData.willExpireAfterDays = diff.Days.ToString();
+            if (expirationDate.SelectedDate.HasValue)
+            {
+                TimeSpan diff = expirationDate.SelectedDate.Value - DateTime.Now;
+                userData.willExpireAfterDays = diff.Days.ToString();
+            }
 
             userData.RoleData = new PriroRia.Role()
             {

@@ -53,6 +53,19 @@ public class UserTests
         Assert.Contains("No license available", b.Html);
     }
 
+    // The expiry date is optional: a form without one goes on to the licence check, which the server's missing seats fail.
+    [Fact]
+    public void CreateUser_WithoutAnExpiryDate_ReachesTheLicenceCheck()
+    {
+        string team = AddGroup(m_Site, AddGroup(m_Site, AddGroup(m_Site, null, "SP9"), "Co9"), "Team9");
+        var b = Browser.SignedIn(m_Site);
+        string page = "popCreateUser.aspx?parent=" + team + "&type=USER";
+        b.Get(page);
+        b.Post(page, Fields("", "rblUserType", "0", "txtEmail", "jo@example.com", "txtFirstName", "Jo", "txtLastName", "Ng", "txtPhone", "555-0103",
+            "txtPassword", "Pw-12345", "txtPwdConfirm", "Pw-12345", "ddlRole", "0", "txtGroup", "Team9", "expirationDate", "", "btnCreateUser", "Create"));
+        Assert.Contains("No license available", b.Html);
+    }
+
     // Existing users join another group: a team picked from the team's page (018) or a group's add-user pop-up (017), keeping
     // their role; another role needs a seat, which the licence does not give.
     [Fact]
