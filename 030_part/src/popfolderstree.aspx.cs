@@ -247,9 +247,9 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
                     retNode.ExpandMode = (m_SourceControlSettings.Repository == PriroRia.RepositoryType.TFS_GIT) ? TreeNodeExpandMode.ClientSide : TreeNodeExpandMode.WebService;
                     retNode.ImageUrl = k_FolderClosedImage;
                     retNode.ExpandedImageUrl = k_FolderOpenImage;
-                    // Child value is the parent path plus "/folder". For example, "$/proj" gives
-                    // "$/proj/src".
-                    retNode.Value = string.Format("{0}/{1}",l_Path, folder);
+                    // Child value is the parent path plus "/folder", or plus "folder" when the
+                    // parent already ends in "/". For example, "$/proj" gives "$/proj/src".
+                    retNode.Value = l_Path.EndsWith("/") ? l_Path + folder : string.Format("{0}/{1}",l_Path, folder);
                     l_RetValList.Add(retNode);
                 }
 
@@ -556,8 +556,8 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
 
             foreach (string selectedPath in SelectedPaths)
             {
-                string[] subfolders = selectedPath.Split(new char[] {'/'} , StringSplitOptions.RemoveEmptyEntries);
                 string pathFullValue = (selectedPath.StartsWith(m_RootPathPrefix) ? String.Empty : m_RootPathPrefix) + selectedPath;
+                string[] subfolders = pathFullValue.Substring(m_RootPathPrefix.Length).Split(new char[] {'/'} , StringSplitOptions.RemoveEmptyEntries);
 
                 if ((subfolders == null) || (subfolders.Length == 0))
                 {
