@@ -198,9 +198,9 @@ public partial class popSourceControlSettingsDialog : CxPortalPage, System.Web.S
            sourceControlSettings.UseSSH = true;
         }
          sourceControlSettings.ServerName = ServerTextBox.Text;
-         // Throws on non-numeric text unless the page validators have already rejected it. The Git
-         // layout hides the port row, so what this gets depends on what the hidden textbox holds.
-         sourceControlSettings.Port = Convert.ToInt32(PortTextBox.Text);
+         // Throws on non-numeric text unless the page validators have already rejected it. An
+         // empty box, as the Git layout's hidden port row can leave it, is sent as port 0.
+         sourceControlSettings.Port = string.IsNullOrEmpty(PortTextBox.Text) ? 0 : Convert.ToInt32(PortTextBox.Text);
          sourceControlSettings.UseSSL = false;
          sourceControlSettings.UserCredentials = credentials;
         String DBPrefix = "";

@@ -70,6 +70,16 @@ public class SourceDialogsTests : SetupPageTests
         Assert.DoesNotContain("Return2Caller()", html);
     }
 
+    // Git has no port: its layout hides the port row, and the settings go to the server without one.
+    [Fact]
+    public void SourceControlSettings_ForGit_AreVerifiedWithoutAPort()
+    {
+        m_Browser.Get("popSourceControlSettingsDialog.aspx");
+        Post("popSourceControlSettingsDialog.aspx", "RepositoriesDropDownList", "3");
+        string html = Post("popSourceControlSettingsDialog.aspx", "RepositoriesDropDownList", "3", "ServerTextBox", "git.example.com", "OkButton", "OK");
+        Assert.Contains("openInfo('Cannot access the Source code', null)", html);
+    }
+
     [Fact]
     public void Emails_ListsTheRecipients()
     {
