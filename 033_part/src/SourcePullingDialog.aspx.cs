@@ -151,9 +151,10 @@ public partial class SourcePullingDialog : CxPortalPage
         else
         {
             this.ShowInfoMessage(GetTermFromResource("SOURCEPULLINGISMUST"));
+            return;
         }
-        // This runs even with no node selected, so paths[0] stays null and an empty path entry is
-        // saved to the session.
+        // This runs only with a node selected, and the selected path entry is saved to the
+        // session.
         CxSourcePulling pulling = new CxSourcePulling();
         pulling.Credentials = new PriroRia.Credentials();
         pulling.Credentials.User = Session["cxUserName"].ToString();
