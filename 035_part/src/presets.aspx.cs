@@ -465,12 +465,12 @@ public partial class Presets : CxPortalPage, IRequiresSessionState
 	/// <param name="allQueriesGroups"></param>
 	private void AddNewCorporateQueries(IEnumerable<CxWSQueryGroup> allQueriesGroups)
 	{
-		var ExistingQueriesNames = m_QueriesList.SelectMany(qg => qg.Queries).Select(q => q.Name);
+		var ExistingQueriesNames = m_QueriesList.Where(qg => qg.Queries != null).SelectMany(qg => qg.Queries).Select(q => q.Name);
 		var corporateQueriesGroups = FilterQueriesGroupsAccordingToType(allQueriesGroups, CxWSPackageTypeEnum.Corporate);
 
 		foreach (var queryGroup in corporateQueriesGroups)
 		{
-			queryGroup.Queries = queryGroup.Queries.Where(q => !ExistingQueriesNames.Contains(q.Name)).ToArray();
+			queryGroup.Queries = queryGroup.Queries == null ? null : queryGroup.Queries.Where(q => !ExistingQueriesNames.Contains(q.Name)).ToArray();
 			m_QueriesList.Add(queryGroup);
 		}
 	}
