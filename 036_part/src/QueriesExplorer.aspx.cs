@@ -221,7 +221,7 @@ public partial class QueriesExplorer : CxPortalPage
             // Queries are ordered by severity from highest to lowest, then by name, to match the
             // order used in fillQueries.
             foreach (var query in
-                group.Queries.OrderByDescending(q => q.Severity).ThenBy(q => q.Name))
+                (group.Queries ?? new CxWSQuery[0]).OrderByDescending(q => q.Severity).ThenBy(q => q.Name))
             {
                 queries.Add(query.QueryId);
             }
@@ -246,7 +246,7 @@ public partial class QueriesExplorer : CxPortalPage
         foreach (CxWSQueryGroup group in groups)
         {
             foreach (var query in
-                group.Queries.OrderByDescending(q => q.Severity).ThenBy(q => q.Name))
+                (group.Queries ?? new CxWSQuery[0]).OrderByDescending(q => q.Severity).ThenBy(q => q.Name))
             {
                 queries.Add(query.QueryId);
             }
@@ -308,7 +308,7 @@ public partial class QueriesExplorer : CxPortalPage
         foreach (CxWSQueryGroup group in groups)
         {
             foreach (var query in
-                group.Queries.OrderByDescending(q=>q.Severity).ThenBy(q=>q.Name))
+                (group.Queries ?? new CxWSQuery[0]).OrderByDescending(q=>q.Severity).ThenBy(q=>q.Name))
             {
                 RadTreeNode node = new RadTreeNode(query.Name, query.QueryId.ToString());
                 // Severity 3 is the highest level and 0 is informational. Any other value leaves
