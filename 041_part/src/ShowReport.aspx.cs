@@ -201,6 +201,10 @@ public partial class ShowReport : CxPortalPage, IRequiresSessionState
                 HttpContext.Current.ApplicationInstance.CompleteRequest();
             }
         }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
+        }
         catch(Exception ex)
         {
             //return error:
