@@ -131,8 +131,12 @@ public partial class UserUpdate : CxPortalPage
 
         // The display text is set from the matched item so the combo shows a name and not the raw
         // LCID. If no item has the selected value, for example a preferred LCID the server no
-        // longer lists, FindItemByValue gives null and this line throws.
-        ddlLanguage.Text = ddlLanguage.FindItemByValue(ddlLanguage.SelectedValue).Text;
+        // longer lists, FindItemByValue gives null and the text is left as it is.
+        RadComboBoxItem selectedItem = ddlLanguage.FindItemByValue(ddlLanguage.SelectedValue);
+        if (selectedItem != null)
+        {
+            ddlLanguage.Text = selectedItem.Text;
+        }
     }
 
     protected void SendButton_Click(object sender, EventArgs e)
@@ -220,13 +224,14 @@ public partial class UserUpdate : CxPortalPage
         if (txtOldPwd.Text.Equals(PortalUser.Password))
         {
             CxLogger.LogInformation(string.Format("User {0} requested to change password.", PortalUser.Username));
-            // Only the outcome is logged; the user gets a message only when the old password does
-            // not match.
+            // The outcome is logged; the user gets a message when the old password does not match
+            // or the change fails.
             CxWSBasicRepsonse changeResponse = m_DataGate.ChangePassword(ApplicationSessionID, txtOldPwd.Text, txtNewPwd.Text);
 
             if (!changeResponse.IsSuccesfull)
             {
                 CxLogger.LogError(string.Format("Password update failed. {0}", changeResponse.ErrorMessage));                
+                ShowInfoMessage(changeResponse.ErrorMessage);
             }
             else
             {
