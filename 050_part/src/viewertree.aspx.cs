@@ -77,7 +77,7 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                 // Each group from the query holds at least one item, so First() always finds an
                 // element.
                 CxWSQueryVulnerabilityData firstQuery = queriesList.First();
-                RadTreeNode severityNode = queriesTree.Nodes[0].Nodes.FindNodeByValue(firstQuery.GroupId.ToString());
+                RadTreeNode severityNode = queriesTree.Nodes[0].Nodes.FindNodeByValue(firstQuery.Severity.ToString());
                 if (severityNode == null)
                 {
                     switch (firstQuery.Severity)
@@ -118,7 +118,7 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                     // The node text is HTML. The span id "q" plus QueryId lets script find and
                     // update the count, for example "q42" for QueryId 42. The CWE link opens in
                     // the named window "cwewnd", so later clicks reuse that window.
-                    string queryNodeText = String.Format("{0}&nbsp;&nbsp;&nbsp;(<span id=\"q{5}\">{1}</span>&nbsp;:&nbsp;{4})&nbsp;&nbsp;(<a class=\"cwelink\" target=\"cwewnd\" href=\"Cwe.aspx?cweid={2}\" title=\"{3}\">?</a>)", query.QueryName, query.AmountOfResults, query.CWE, HttpUtility.HtmlEncode(GetTermFromResource("VIEW_CWE_DESCRIPTION")), GetTermFromResource("FOUND"), query.QueryId);
+                    string queryNodeText = String.Format("{0}&nbsp;&nbsp;&nbsp;(<span id=\"q{5}\">{1}</span>&nbsp;:&nbsp;{4})&nbsp;&nbsp;(<a class=\"cwelink\" target=\"cwewnd\" href=\"Cwe.aspx?cweid={2}\" title=\"{3}\">?</a>)", HttpUtility.HtmlEncode(query.QueryName), query.AmountOfResults, query.CWE, HttpUtility.HtmlEncode(GetTermFromResource("VIEW_CWE_DESCRIPTION")), GetTermFromResource("FOUND"), query.QueryId);
 
                     // The node value is the QueryId, the key that identifies which query a
                     // selected node stands for.
