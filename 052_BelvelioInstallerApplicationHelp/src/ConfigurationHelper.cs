@@ -38,7 +38,7 @@ namespace Belvelio.Installer.ApplicationHelpers
                     var bkpConfigFileAppSettings = getAppSettings(bkpConfigFileName);
                     foreach (var key in appSettingsKeysToRestore)
                     {
-                        if (bkpConfigFileAppSettings.ContainsKey(key))
+                        if (bkpConfigFileAppSettings != null && deployedConfigFileAppSettings != null && bkpConfigFileAppSettings.ContainsKey(key))
                         {
                             if (deployedConfigFileAppSettings.ContainsKey(key))
                             {
