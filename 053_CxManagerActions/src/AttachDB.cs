@@ -65,20 +65,22 @@ namespace CxManagerActions
                 try
                 {
                     // Detach runs first so the server releases the data files before they are
-                    // copied. Any failure in this block is ignored, and if the MDF copy throws,
-                    // the LDF is not backed up.
+                    // copied. A failed backup stops here, before the data files are deleted.
                     AttachHelper.Detach(dbName);
                     string mdfPath = AttachDB.dbPath + @"CxDataBase.MDF";
                     // Each backup name gets the current tick count, so repeated installs never
                     // overwrite an earlier backup.
-                    System.IO.File.Copy(mdfPath, AttachDB.dbPath + @"CxDataBase.MDF_" + DateTime.Now.Ticks+".bck");
+                    if (System.IO.File.Exists(mdfPath))
+                        System.IO.File.Copy(mdfPath, AttachDB.dbPath + @"CxDataBase.MDF_" + DateTime.Now.Ticks+".bck");
                     string ldfPath = AttachDB.dbPath + @"CxDataBase_log.LDF";
-                    System.IO.File.Copy(ldfPath, AttachDB.dbPath + @"CxDataBase_log.LDF_" + DateTime.Now.Ticks + ".bck");
+                    if (System.IO.File.Exists(ldfPath))
+                        System.IO.File.Copy(ldfPath, AttachDB.dbPath + @"CxDataBase_log.LDF_" + DateTime.Now.Ticks + ".bck");
 
                 }
                 catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
+                    return;
                 }
                 try
                 {
