@@ -93,6 +93,13 @@ namespace CommonUtils.Tests
         }
 
         [Fact]
+        public void MailSettingsWithoutAPortAreReportedAsFailure()
+        {
+            SetSetting("SMTPPort", "");
+            Assert.False(EMailHelper.Send("Scan done", "Scan report", new[] { "ann@example.com" }, null, null, null, false));
+        }
+
+        [Fact]
         public void UnreachableServerIsReportedAsFailure()
         {
             sink.Stop();

@@ -111,8 +111,7 @@ namespace CommonUtils
                     // Stream attachments must become files, because this mail API only attaches
                     // files from disk.
                     saveDir = saveStreamsToFiles(streamAttachments, names, msg, sysSettings);
-                    // Every file in the folder is attached, including any left from earlier sends
-                    // into the same shared folder.
+                    // Every file in the folder is attached. The folder belongs to this send only.
                     res = Directory.GetFiles(saveDir);
                     if (res.Length > 0)
                     {
@@ -155,9 +154,9 @@ namespace CommonUtils
         private static string saveStreamsToFiles(Stream[] streamAttachments, string[] names, System.Web.Mail.MailMessage msg, SystemSettings sysSet)
         {
             string path;
-            // One fixed folder under the report folder is shared by all calls, so sends that
-            // overlap use the same files.
-            string folderName=sysSet.ReportFolder+"\\tmp";
+            // Each call uses its own new folder under the report folder, so sends that
+            // overlap never share files.
+            string folderName=sysSet.ReportFolder+"\\tmp\\"+Guid.NewGuid().ToString("N");
             string[] nsp;
             Stream temp;
             FileStream fs;
@@ -175,8 +174,7 @@ namespace CommonUtils
                     name = nsp[0] + i + '.' + nsp[1];
 
                     temp = streamAttachments[i];
-                    // CreateNew throws if the file already exists, for example one left behind in
-                    // the shared folder.
+                    // CreateNew throws if the file already exists.
                     fs = new FileStream(folderName + "\\" + name, FileMode.CreateNew);
                     try
                     {
@@ -185,6 +183,7 @@ namespace CommonUtils
                     catch(Exception ex)
                     {
                         CxLogger.LogError(ex);
+                        throw;
                     }
                     finally
                     {
@@ -219,9 +218,11 @@ namespace CommonUtils
                 mailMsg.To.Clear();
                 mailMsg.To.Add(new System.Net.Mail.MailAddress(addr));
 
-                // A new client is built for every recipient. If creation fails, that recipient is
-                // skipped without an error.
+                // A new client is built for every recipient. If creation fails, the send stops
+                // with an error.
                 SmtpClient smtp = CreateSMTP();
+                if (smtp == null)
+                    throw new InvalidOperationException("Failed to create an SMTP client");
                 if (smtp != null)
                 {
                     try
@@ -267,7 +268,7 @@ namespace CommonUtils
             }
             catch (Exception ex)
             {
-                // Failure is logged and null is returned, and the caller treats null as a skip.
+                // Failure is logged and null is returned, and the caller treats null as a failure.
                 CxLogger.LogError("Failed to create an SMTP server: {0}", ex.Message);
             }
 
