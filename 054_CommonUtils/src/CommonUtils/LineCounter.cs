@@ -40,10 +40,15 @@ namespace CommonUtils
                     //Directory is the folder from which you want to read files
                     foreach (string type in fileTypes)
                     {
-                        // Each pattern is searched separately. If a file matches more than one
-                        // pattern, it is counted once per match.
+                        // Each pattern is searched separately. Only files whose extension equals the
+                        // pattern's extension are kept, so each file is counted once.
                         string[] temp = Directory.GetFiles(SelectedFolder, type, SearchOption.AllDirectories);
-                        files.Add(temp);
+                        string ext = type.Substring(1);
+                        List<string> matched = new List<string>();
+                        foreach (string f in temp)
+                            if (string.Equals(Path.GetExtension(f), ext, StringComparison.OrdinalIgnoreCase))
+                                matched.Add(f);
+                        files.Add(matched.ToArray());
                     }
                 }
                 catch (Exception ex)
