@@ -155,10 +155,9 @@ namespace Belvelio.ApexParserToDom
                                         || ((Definition)typeRef1.Definition).Definition_Id.Count == 0
                                         || ((Definition)typeRef2.Definition).Definition_Id.Count == 0)
                                     {
-                                        // This break leaves the whole candidate loop, not just
-                                        // this candidate. Once either type has no resolved
-                                        // definition, no later candidate is tried for i.
-                                        break;
+                                        // This skips only this candidate. Later candidates are
+                                        // still tried for i.
+                                        continue;
                                     }
 
                                     // Same first type definition id but different definitions: the
