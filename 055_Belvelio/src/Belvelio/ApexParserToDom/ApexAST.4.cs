@@ -152,8 +152,8 @@ namespace Belvelio.ApexParserToDom
                                                 // ids; only the instance id is then shared, and
                                                 // scanning continues.
                                                 if (targetDef_1 == null || targetDef_2 == null || (targetDef_1.Definition_Id.Count != 1) || (targetDef_2.Definition_Id.Count != 1) ||
-                                                    targetDef_1.Definition_Id[0] != targetDef_2.Definition_Id[0] ||
-                                                    (targetDef_1.Instance_Id[0] != targetDef_2.Instance_Id[0]))
+                                                    !object.Equals(targetDef_1.Definition_Id[0], targetDef_2.Definition_Id[0]) ||
+                                                    !object.Equals(targetDef_1.Instance_Id[0], targetDef_2.Instance_Id[0]))
                                                 {
                                                     continue;
                                                 }
@@ -174,7 +174,7 @@ namespace Belvelio.ApexParserToDom
                                                 // instance id; the definition ids are left as
                                                 // resolved.
                                                 if (targetDef_1 == null || targetDef_2 == null || (targetDef_1.Definition_Id.Count != 1) || (targetDef_2.Definition_Id.Count != 1) ||
-                                                    targetDef_1.Definition_Id[0] != targetDef_2.Definition_Id[0])
+                                                    !object.Equals(targetDef_1.Definition_Id[0], targetDef_2.Definition_Id[0]))
                                                 {
                                                     continue;
                                                 }
@@ -381,6 +381,7 @@ namespace Belvelio.ApexParserToDom
                                         // the same definition gives it only the definition id; the
                                         // instance id stays separate.
                                         if(GeneralAST.AllSymbols[i].SourceGraph.Definition.FullName == GeneralAST.AllSymbols[j].SourceGraph.Definition.FullName
+                                           && GeneralAST.AllSymbols[i].SourceGraph.Definition.Definition_Id.Count > 0 && GeneralAST.AllSymbols[j].SourceGraph.Definition.Definition_Id.Count > 0
                                            && (int)GeneralAST.AllSymbols[i].SourceGraph.Definition.Definition_Id[0] == (int)GeneralAST.AllSymbols[j].SourceGraph.Definition.Definition_Id[0])
                                         {
                                             GeneralAST.AllSymbols[j].Definition_Id = (ArrayList)GeneralAST.AllSymbols[i].Definition_Id.Clone();
