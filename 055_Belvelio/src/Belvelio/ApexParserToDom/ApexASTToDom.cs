@@ -556,7 +556,7 @@ namespace Belvelio.ApexParserToDom
                                                     // but not "a.xns.Foo". A candidate with the symbol's
                                                     // own id is skipped.
                                                     if (_fullName == fullname || ((_fullName.IndexOf(fullname) > 0) && (_fullName.IndexOf(fullname) == _fullName.Length - fullname.Length) &&
-                                                        symbol.Id != q && symbol.Id != (int)Derece_All_Definitions[q] && _fullName[_fullName.IndexOf(fullname) - 1] == '.'))
+                                                        symbol.Id != (int)Derece_All_Definitions[q] && _fullName[_fullName.IndexOf(fullname) - 1] == '.'))
                                                     {
                                                         Belvelio.Dom.UnknownReference cloneref = (Belvelio.Dom.UnknownReference)symbol.SourceGraph;
                                                         cloneref.Definition = (GARVILIO.CSharp.SymbolTable.Definition)GeneralAST.AllSymbols[Derece_All_Definitions[q]];
