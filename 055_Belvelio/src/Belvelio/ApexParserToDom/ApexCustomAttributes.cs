@@ -33,7 +33,7 @@ namespace Belvelio.ApexParserToDom
             {
                 if(c.Type == 66)
                 {
-                    ApexAST t = c.getFirstChild();
+                    ApexAST t = (ApexAST)c.getFirstChild();
                     if(t != null)
                     {
                         attTarget = ApexCustomAttribute.ParseTarget( t.getText() );
