@@ -145,10 +145,14 @@ namespace Belvelio.ApexParserToDom
           }
           else
           {
-            // Links each later block onto the first block's grandchild. This changes the shared
-            // antlr tree in place, and with three or more blocks each link replaces the one before
-            // it.
-            result.setNextSibling(next);
+            // Links each later block onto the end of the statements gathered so far. This changes
+            // the shared antlr tree in place.
+            antlr.collections.AST last = result;
+            while (last.getNextSibling() != null && last.getNextSibling() != next)
+            {
+              last = last.getNextSibling();
+            }
+            last.setNextSibling(next);
           }
         }
         staticConst = (ApexAST)staticConst.getNextSibling();
