@@ -56,7 +56,7 @@ namespace Belvelio.ApexParserToDom
                     // Assumes ARGS has at least one argument; a second sibling, when present,
                     // becomes the second operand and any further ones are ignored.
                     ApexDeclArg arg = (ApexDeclArg)args.getFirstChild();
-                    ApexAST second_arg = arg.getNextSibling();
+                    ApexAST second_arg = (ApexAST)arg.getNextSibling();
                     ParamDecl first_param;
                     first_param = (ParamDecl)arg.GetGraph(graph);
                     graph.FirstParameter = first_param;
