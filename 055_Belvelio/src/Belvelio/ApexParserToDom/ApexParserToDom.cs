@@ -68,6 +68,7 @@ namespace Belvelio.ApexParserToDom
 			if (tok is ApexExpression)
 			{
 				graph.Expression = ApexExpression.Parse((ApexExpression)tok,graph);
+				AddRootExpression(graph.Expression,graph.GetType(),"Expression");
 			}
 			else
 			{
