@@ -138,20 +138,37 @@ namespace Belvelio.ApexParserToDom
             }
             // DimensionCount starts as the number of parsed sizes and may only grow below.
             graph.DimensionCount = graph.Sizes.Count;
-            // When the first initial value is itself an array, the number of initial values can
-            // raise the dimension count; for example no sizes and three nested initializers gives
-            // 3.
+            // When the first initial value is itself an array, the nesting depth of the initial
+            // values can raise the dimension count; for example no sizes and rows that are plain
+            // initializers gives 2.
             if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
             {
                 if (graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayInitializer || graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr)
                 {
-                    if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
+                    int nested = NestedDimensions(graph.Initializer);
+                    if (nested > graph.DimensionCount)
                     {
-                        graph.DimensionCount = graph.Initializer.InitialValues.Count;
+                        graph.DimensionCount = nested;
                     }
                 }
             }
             return graph;
+        }
+
+        // Counts the levels of array nesting reached through the first initial value.
+        private static int NestedDimensions(Belvelio.Dom.ArrayInitializer init)
+        {
+            int count = 1;
+            while (init.InitialValues.Count > 0 && init.InitialValues[0] is Belvelio.Dom.ArrayInitializer)
+            {
+                init = (Belvelio.Dom.ArrayInitializer)init.InitialValues[0];
+                count++;
+            }
+            if (init.InitialValues.Count > 0 && init.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr)
+            {
+                count += ((Belvelio.Dom.ArrayCreateExpr)init.InitialValues[0]).DimensionCount;
+            }
+            return count;
         }
         #endregion
     }
@@ -382,8 +399,8 @@ namespace Belvelio.ApexParserToDom
                 }
                 catch { }
             }
-            // The result type is always int, even when the value came from a long parse.
-            graph.ResultType = AddBuiltInDefinition("int");
+            // The result type is long for an "L" suffix and int otherwise.
+            graph.ResultType = AddBuiltInDefinition(str.EndsWith("L", StringComparison.OrdinalIgnoreCase) ? "long" : "int");
             return graph;
         }
         #endregion
@@ -463,9 +480,9 @@ namespace Belvelio.ApexParserToDom
                     ex.ToString();
                 }
             }
-            // The result type depends on the magnitude: values up to float's maximum are typed
-            // float, larger ones double.
-            if (graph.Value <= Single.MaxValue)
+            // The result type depends on the suffix: an "f" suffix is typed float, others double.
+            string original = this.getText();
+            if (original.EndsWith("f", StringComparison.OrdinalIgnoreCase))
                 graph.ResultType = AddBuiltInDefinition("float");
             else
                 graph.ResultType = AddBuiltInDefinition("double");
