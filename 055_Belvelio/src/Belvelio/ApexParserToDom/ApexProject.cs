@@ -883,9 +883,9 @@ namespace Belvelio.ApexParserToDom
                 // Inserts "=<value>" right after the declared name. This shifts the text after it
                 // by the length of the value plus one.
                 tempStr = tempStr.Insert(definitionPos + count.Length, "=" + initializer_match.Groups[3]);
-                int start = initializer_match.Groups[1].Index + initializer_match.Groups[3].Length;
+                int start = initializer_match.Groups[1].Index + initializer_match.Groups[3].Length + 1;
                 int length = initializer_match.Groups[1].Index - initializer_match.Index;
-                int end = start + initializer_match.Length - length + 1;
+                int end = start + initializer_match.Length - length;
                 // Cuts the initializer block out of the text. The offsets allow for the characters
                 // inserted just above.
                 tempStr = tempStr.Substring(0, start) + tempStr.Substring(end);
@@ -1229,11 +1229,11 @@ namespace Belvelio.ApexParserToDom
             int closeGet = tempStr.LastIndexOf("}");
             int openGet = tempStr.LastIndexOf("{");
             // The last brace before "set" is still open, so the setter sits inside a property
-            // block. That block's opening brace is removed here.
+            // block. That block's opening brace is replaced by ';' here.
             if (closeGet <= openGet) {
                 //not change
                 tempStr = tempStr.Remove(openGet, 1);
-                tempStr.Insert(openGet, ";");
+                tempStr = tempStr.Insert(openGet, ";");
                 int parenCount = 1;
                 int lastPosition = (position - 1);
 
