@@ -74,6 +74,15 @@ namespace Belvelio.ApexParserToDom.Tests
             Assert.IsType<UnknownReference>(ret.Expression);
         }
 
+        // A two-part name is joined from its identifiers alone.
+        [Fact]
+        public void QualifiedNameJoinsIdentifiersWithOneDot()
+        {
+            AST name = N(T.ID, "QUAL_IDENT", N(Belvelio.Parser.Apex.ApexParserTokenTypes.DOT, ".", N(T.IDENT, "System"), N(T.IDENT, "Label")));
+
+            Assert.Equal("System.Label", ApexQualIdent.GetFullName(new ApexQualIdent((antlr.BaseAST)name)));
+        }
+
         // The factory tells node kinds apart by the shape under the token, not by the token alone.
         [Theory]
         [InlineData(T.VARIABLE_DEF, T.MODIFIERS, T.FINAL, typeof(ApexConstantDeclStmt))]

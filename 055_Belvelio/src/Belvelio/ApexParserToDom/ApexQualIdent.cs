@@ -23,7 +23,7 @@ namespace Belvelio.ApexParserToDom
 		}
 
 		/// <summary>
-		/// Walks depth-first, child before sibling, joining IDENT and DOT texts with "."; other
+		/// Walks depth-first, child before sibling, joining IDENT texts with "."; other
 		/// token types add nothing of their own, but their children and siblings are still visited.
 		/// </summary>
 		private static string ConcatName(ApexAST token, string name)
@@ -35,8 +35,7 @@ namespace Belvelio.ApexParserToDom
 
 			if(token == null)
 				return name;
-			if(token.Type == Belvelio.Parser.Apex.ApexParserTokenTypes.IDENT ||
-			   token.Type == Belvelio.Parser.Apex.ApexParserTokenTypes.DOT)
+			if(token.Type == Belvelio.Parser.Apex.ApexParserTokenTypes.IDENT)
 			{
 				if(name != string.Empty)
 					name += seperator;
