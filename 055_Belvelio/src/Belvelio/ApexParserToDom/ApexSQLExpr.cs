@@ -44,7 +44,7 @@ namespace Belvelio.ApexParserToDom
 				b.Append(t.getText() + " ");
 
 				// A ":" token marks a bound variable; its first child is the bound expression.
-				if (t.getText().Equals(":"))
+				if (t.getText().Equals(":") && t.getFirstChild() != null)
 				{
 					ApexAST getFirstLevelApex = t.getFirstChild();
 
@@ -79,8 +79,7 @@ namespace Belvelio.ApexParserToDom
 						bindVar._father = concat;
 					bindVar = concat;
 
-					// Throws if ":" has no child, because getFirstLevelApex is dereferenced
-					// without a null check.
+					// Appends the text of the bound expression's first token after the ":".
 					b.Append(getFirstLevelApex.getText() + " ");
 					count++;
 
