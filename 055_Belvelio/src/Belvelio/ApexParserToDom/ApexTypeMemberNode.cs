@@ -62,9 +62,8 @@ namespace Belvelio.ApexParserToDom
                     // for it.
                     continue;
                 }
-                // Matching is case-sensitive and exact; keywords in other casing or unknown words
-                // add no flag and raise no error.
-                switch (modifierToken.getText())
+                // Matching ignores case; unknown words add no flag and raise no error.
+                switch (modifierToken.getText()?.ToLowerInvariant())
                 {
                     case "new":
                         modifiers |= Modifiers.New;
