@@ -83,6 +83,16 @@ namespace Belvelio.ApexParserToDom.Tests
             Assert.Equal("System.Label", ApexQualIdent.GetFullName(new ApexQualIdent((antlr.BaseAST)name)));
         }
 
+        // Date arriving as an identifier is a built-in type, like Integer.
+        [Fact]
+        public void DateTypeGetsBuiltInDefinition()
+        {
+            TypeRef date = (TypeRef)new ApexTypeRef((antlr.BaseAST)N(T.TYPE, "TYPE", N(T.IDENT, "Date"))).GetGraph(OpenNamespace());
+
+            Assert.Equal("Date", date.TypeName);
+            Assert.IsType<GARVILIO.CSharp.SymbolTable.BuiltInDefinition>(date.Definition);
+        }
+
         // The factory tells node kinds apart by the shape under the token, not by the token alone.
         [Theory]
         [InlineData(T.VARIABLE_DEF, T.MODIFIERS, T.FINAL, typeof(ApexConstantDeclStmt))]

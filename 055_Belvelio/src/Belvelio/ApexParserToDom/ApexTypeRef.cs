@@ -41,7 +41,7 @@ namespace Belvelio.ApexParserToDom
                 }
                     
 				// Builtin type names are retagged to their literal token types, so text matches
-				// are case-sensitive; "LITERAL_Date" is matched literally.
+				// are case-sensitive.
 				if(t.getText() == "Blob")
 				{
 					t.setText("Blob");
@@ -57,14 +57,14 @@ namespace Belvelio.ApexParserToDom
                     t.setText("Boolean");
                     t.Type = Belvelio.Parser.Apex.ApexParserTokenTypes.LITERAL_Boolean;
                 }
-                else if (t.getText() == "LITERAL_Date")
+                else if (t.getText() == "Date")
                 {
-                    t.setText("LITERAL_Date");
+                    t.setText("Date");
                     t.Type = Belvelio.Parser.Apex.ApexParserTokenTypes.LITERAL_Date;
                 }
-                else if (t.getText() == "LITERAL_Datetime")
+                else if (t.getText() == "Datetime")
                 {
-                    t.setText("LITERAL_Datetime");
+                    t.setText("Datetime");
                     t.Type = Belvelio.Parser.Apex.ApexParserTokenTypes.LITERAL_Datetime;
                 }
                 else if (t.getText() == "Decimal")
