@@ -259,9 +259,9 @@ namespace Belvelio.CPPParserToDom {
 										// symbol.
 										definition.Id = GeneralAST.defCount ++;
 										GeneralAST.AddSymbol(definition.Id, definition);
-										// FullNames is keyed by position, so Count + 1 appends
-										// after the last entry.
-										FullNames[FullNames.Count + 1] = definition.FullName;
+										// FullNames is keyed by symbol id, so the new name is
+										// stored under this definition's id.
+										FullNames[definition.Id] = definition.FullName;
 										if (definition.SourceGraph != null)
 											((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.FullName;
 										definition.AddNewDefinitionID(definition.Id);
@@ -302,13 +302,13 @@ namespace Belvelio.CPPParserToDom {
 											{
 												string oldFullName = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
 												((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-												// The last FullNames entry is the one appended when
-												// this definition was just registered as a new
+												// The FullNames entry under this definition's id is
+												// the one added when it was just registered as a new
 												// symbol, so it is renamed in place; otherwise the
 												// cached name is found through FullNamesHashTable.
-												if (this.FullNames[this.FullNames.Count].ToString() == oldFullName)
+												if (this.FullNames[definition.Id] != null && this.FullNames[definition.Id].ToString() == oldFullName)
 												{
-													this.FullNames[this.FullNames.Count] = definition.Name;
+													this.FullNames[definition.Id] = definition.Name;
 												}
 												else
 												{
@@ -346,9 +346,9 @@ namespace Belvelio.CPPParserToDom {
 												{
 													string oldFullName = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
 													((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-													if (this.FullNames[this.FullNames.Count].ToString() == oldFullName)
+													if (this.FullNames[definition.Id] != null && this.FullNames[definition.Id].ToString() == oldFullName)
 													{
-														this.FullNames[this.FullNames.Count] = definition.Name;
+														this.FullNames[definition.Id] = definition.Name;
 													}
 													else
 													{
@@ -376,9 +376,9 @@ namespace Belvelio.CPPParserToDom {
 									{
 										string oldFullName = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
 										((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-										if (this.FullNames[this.FullNames.Count].ToString() == oldFullName)
+										if (this.FullNames[definition.Id] != null && this.FullNames[definition.Id].ToString() == oldFullName)
 										{
-											this.FullNames[this.FullNames.Count] = definition.Name;
+											this.FullNames[definition.Id] = definition.Name;
 										}
 										else
 										{
@@ -459,7 +459,7 @@ namespace Belvelio.CPPParserToDom {
 							if (lookupDef != null)
 							{
 								Belvelio.Dom.UnknownReference ur = (Belvelio.Dom.UnknownReference) definition.SourceGraph;
-								ur.FullName = ur.Definition.FullName;
+								ur.FullName = lookupDef.FullName;
 								// For a method group, every overload id is recorded as a possible
 								// target, and the binding is passed on to references in the
 								// containing class.
@@ -526,7 +526,7 @@ namespace Belvelio.CPPParserToDom {
 													// by a dot, so "X.AB" does not match idName "B". A
 													// candidate whose id equals this definition's id is
 													// skipped.
-													if (fullname == idName || (fullname.IndexOf(idName) > 0 && fullname.IndexOf(idName) == fullname.Length - idName.Length && definition.Id != j
+													if (fullname == idName || (fullname.IndexOf(idName) > 0 && fullname.IndexOf(idName) == fullname.Length - idName.Length
 														&& definition.Id != ((int)typeList[j])&& fullname[fullname.IndexOf(idName)-1]=='.'))
 													{
 														Belvelio.Dom.UnknownReference uri = (Belvelio.Dom.UnknownReference)(definition.SourceGraph);
@@ -580,9 +580,9 @@ namespace Belvelio.CPPParserToDom {
 											{
 												string oldFullName = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
 												((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-												if (this.FullNames[this.FullNames.Count].ToString() == oldFullName)
+												if (this.FullNames[definition.Id] != null && this.FullNames[definition.Id].ToString() == oldFullName)
 												{
-													this.FullNames[this.FullNames.Count] = definition.Name;
+													this.FullNames[definition.Id] = definition.Name;
 												}
 												else
 												{
@@ -610,9 +610,9 @@ namespace Belvelio.CPPParserToDom {
 										{
 											string oldFullName = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
 											((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-											if (this.FullNames[this.FullNames.Count].ToString() == oldFullName)
+											if (this.FullNames[definition.Id] != null && this.FullNames[definition.Id].ToString() == oldFullName)
 											{
-												this.FullNames[this.FullNames.Count] = definition.Name;
+												this.FullNames[definition.Id] = definition.Name;
 											}
 											else
 											{
