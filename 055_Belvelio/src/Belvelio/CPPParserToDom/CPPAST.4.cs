@@ -146,7 +146,7 @@ namespace Belvelio.CPPParserToDom
                                                             // two must be equal, and their first Instance_Id
                                                             // must be equal. Only Instance_Id is copied and the
                                                             // scan continues.
-                                                            if (iDef == null || jDef == null || iDef.Definition_Id.Count != 1 || jDef.Definition_Id.Count != 1 || iDef.Definition_Id[0] != jDef.Definition_Id[0] || iDef.Instance_Id[0] != jDef.Instance_Id[0])
+                                                            if (iDef == null || jDef == null || iDef.Definition_Id.Count != 1 || jDef.Definition_Id.Count != 1 || !Equals(iDef.Definition_Id[0], jDef.Definition_Id[0]) || !Equals(iDef.Instance_Id[0], jDef.Instance_Id[0]))
                                                                 continue;
                                                             ((Definition)GeneralAST.AllSymbols[j]).Instance_Id = (ArrayList)((Definition)GeneralAST.AllSymbols[i]).Instance_Id.Clone();
                                                         }
@@ -157,7 +157,7 @@ namespace Belvelio.CPPParserToDom
                                                             // For casts, the single target Definition_Id must
                                                             // match. Instance ids are not compared, and only
                                                             // Instance_Id is copied.
-                                                            if (iDef == null || jDef == null || iDef.Definition_Id.Count != 1 || jDef.Definition_Id.Count != 1 || iDef.Definition_Id[0] != jDef.Definition_Id[0])
+                                                            if (iDef == null || jDef == null || iDef.Definition_Id.Count != 1 || jDef.Definition_Id.Count != 1 || !Equals(iDef.Definition_Id[0], jDef.Definition_Id[0]))
                                                                 continue;
                                                             ((Definition)GeneralAST.AllSymbols[j]).Instance_Id = (ArrayList)((Definition)GeneralAST.AllSymbols[i]).Instance_Id.Clone();
                                                         }
@@ -311,7 +311,8 @@ namespace Belvelio.CPPParserToDom
                                                 if (((Definition)((UnknownReference)((Definition)GeneralAST.AllSymbols[j]).SourceGraph).Definition).FullName ==
                                                     ((Definition)((Definition)GeneralAST.AllSymbols[i]).SourceGraph.Definition).FullName)
                                                 {
-                                                    if ((int)((Definition)((UnknownReference)((Definition)GeneralAST.AllSymbols[j]).SourceGraph).Definition).Definition_Id[0] ==
+                                                    if (((Definition)((UnknownReference)((Definition)GeneralAST.AllSymbols[j]).SourceGraph).Definition).Definition_Id.Count > 0 &&
+                                                        (int)((Definition)((UnknownReference)((Definition)GeneralAST.AllSymbols[j]).SourceGraph).Definition).Definition_Id[0] ==
                                                         (int)((Definition)((Definition)GeneralAST.AllSymbols[i]).SourceGraph.Definition).Definition_Id[0])
                                                     {
                                                         ((Definition)GeneralAST.AllSymbols[j]).Definition_Id = (ArrayList)((Definition)GeneralAST.AllSymbols[i]).Definition_Id.Clone();
