@@ -76,5 +76,37 @@ namespace Belvelio.CPPParserToDom.Tests
             ReturnStmt ret = Assert.IsType<ReturnStmt>(m.Statements[1]);
             Assert.IsType<UnknownReference>(ret.Expression);
         }
+
+        static AST Num(string text) { return N(T.EXPR, "EXPR", N(T.NUM_INT, text)); }
+
+        [Fact]
+        public void NestedArrayInitializerKeepsItsRows()
+        {
+            // { {1, 2}, {3, 4} }
+            AST tree = N(T.ARRAY_INIT, "{",
+                N(T.ARRAY_INIT, "{", Num("1"), Num("2")),
+                N(T.ARRAY_INIT, "{", Num("3"), Num("4")));
+
+            NamespaceDecl ns = OpenNamespace();
+            ArrayInitializer init = (ArrayInitializer)new CPPArrayInitExpr((antlr.BaseAST)tree).GetGraph(ns);
+
+            Assert.Equal(2, init.InitialValues.Count);
+            ArrayInitializer row = Assert.IsType<ArrayInitializer>(init.InitialValues[1]);
+            Assert.Equal(2, row.InitialValues.Count);
+            Assert.Equal(3, Assert.IsType<IntegerLiteral>(row.InitialValues[0]).Value);
+        }
+
+        [Fact]
+        public void FlatArrayInitializerHoldsItsValues()
+        {
+            // { 1, 2, 3 }
+            AST tree = N(T.ARRAY_INIT, "{", Num("1"), Num("2"), Num("3"));
+
+            NamespaceDecl ns = OpenNamespace();
+            ArrayInitializer init = (ArrayInitializer)new CPPArrayInitExpr((antlr.BaseAST)tree).GetGraph(ns);
+
+            Assert.Equal(3, init.InitialValues.Count);
+            Assert.Equal(1, Assert.IsType<IntegerLiteral>(init.InitialValues[0]).Value);
+        }
     }
 }

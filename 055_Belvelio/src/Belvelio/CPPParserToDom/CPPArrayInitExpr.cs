@@ -56,14 +56,19 @@ namespace Belvelio.CPPParserToDom
 				#endregion
 
 				// Walks this group and every later sibling of it. Only CPPExpression nodes become
-				// values; other tokens in the group are skipped.
+				// values; other tokens in the group are skipped. A group that starts the
+				// initializer is the flat list itself; a nested group gets its own initializer.
 				if (child2 != null && child2.Type == 34) 
 				{
-					// array of arrays
-					ArrayInitializer ai = new ArrayInitializer();
+					ArrayInitializer ai = graph;
+					if (!isMultiLevel)
+					{
+						// array of arrays
+						ai = new ArrayInitializer();
 
-					// store array grammar element
-					graph.InitialValues.Add(ai);
+						// store array grammar element
+						graph.InitialValues.Add(ai);
+					}
 
 					while (child2 != null) 
 					{
@@ -71,7 +76,7 @@ namespace Belvelio.CPPParserToDom
 						{
 							#region Child 3 - Expression
 
-							graph.InitialValues.Add(CPPExpression.Parse((CPPExpression)child2, graph));
+							ai.InitialValues.Add(CPPExpression.Parse((CPPExpression)child2, ai));
 
 							#endregion
 						}
