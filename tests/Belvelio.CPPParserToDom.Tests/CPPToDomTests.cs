@@ -77,6 +77,19 @@ namespace Belvelio.CPPParserToDom.Tests
             Assert.IsType<UnknownReference>(ret.Expression);
         }
 
+        [Fact]
+        public void QuotedLetterAndUnsuffixedRealKeepTheirValueAndType()
+        {
+            NamespaceDecl ns = OpenNamespace();
+
+            CharLiteral letter = (CharLiteral)new CPPCharLiteral((antlr.BaseAST)N(T.CHAR_LITERAL, "'a'")).GetGraph(ns);
+            RealLiteral real = (RealLiteral)new CPPRealLiteral((antlr.BaseAST)N(T.NUM_DOUBLE, "1.5")).GetGraph(ns);
+
+            Assert.Equal('a', letter.Value);
+            Assert.Equal(1.5, real.Value);
+            Assert.Equal("double", real.ResultType.Name);
+        }
+
         static AST Num(string text) { return N(T.EXPR, "EXPR", N(T.NUM_INT, text)); }
 
         [Fact]

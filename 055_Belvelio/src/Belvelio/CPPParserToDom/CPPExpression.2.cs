@@ -245,6 +245,7 @@ namespace Belvelio.CPPParserToDom
         {
             base.GetGraph(graph, father);
             string temp = getText();
+            bool isFloat = temp.EndsWith("f", StringComparison.OrdinalIgnoreCase);
             // Up to three trailing suffix letters are stripped in turn, e.g. "1.5uL" loses "L" and
             // then "u", leaving "1.5". The first step takes any of f, d, l, m, u; the next two
             // take only l or u.
@@ -279,9 +280,9 @@ namespace Belvelio.CPPParserToDom
                     ex.ToString();
                 }
             }
-            // Values up to Single.MaxValue are typed float and larger ones double, e.g. 1e39
-            // becomes double. The check goes by magnitude only, not by the suffix removed above.
-            if (graph.Value <= Single.MaxValue)
+            // Values with an f suffix up to Single.MaxValue are typed float and all others double,
+            // e.g. 1.5 and 1e39f become double.
+            if (isFloat && graph.Value <= Single.MaxValue)
             {
                 graph.ResultType = AddBuiltInDefinition("float");
             }
@@ -306,8 +307,9 @@ namespace Belvelio.CPPParserToDom
 
         /// <summary>
         /// Maps the raw token text, quotes included, to a char. A four-character token such as '\n'
-        /// takes its escape letter at index 2, and a one-character text goes through Char.Parse.
-        /// Unknown escapes and any other shape give '\0'.
+        /// takes its escape letter at index 2, a three-character token such as 'a' gives its middle
+        /// letter, and a one-character text goes through Char.Parse. Unknown escapes and any other
+        /// shape give '\0'.
         /// </summary>
         private char string2Escape(string s)
         {
@@ -329,6 +331,10 @@ namespace Belvelio.CPPParserToDom
                     case "b": c = '\b'; break; //8
                     default: c = '\0'; break;
                 }
+            }
+            else if (s.Length == 3)
+            {
+                c = s[1];
             }
             else if (s.Length == 1)
             {
@@ -445,8 +451,12 @@ namespace Belvelio.CPPParserToDom
             {
                 temp = ((CPPPostfixExpr)tok).ParsePostfixExpr(target);
             }
+            else if (tok is CPPIndexerExpr)
+            {
+                temp = ((CPPIndexerExpr)tok).ParseIndexerExpr(target);
+            }
             CPPAST next = (CPPAST)tok.getNextSibling();
-            // An indexer sibling has no branch above, so the result passed on from it is null.
+            // An indexer sibling is built by ParseIndexerExpr and its result is passed on.
             if (next != null && next is CPPPrimaryFollowExpression)
             {
                 Belvelio.Dom.Expression temp2 = CPPPrimaryFollowExpression.ParseFollow((CPPPrimaryFollowExpression)next, temp);
