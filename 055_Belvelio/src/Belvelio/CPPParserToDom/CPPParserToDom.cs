@@ -155,7 +155,7 @@ namespace Belvelio.CPPParserToDom {
 					// A hex-constant node supplies its text as the rank's dimension count; every
 					// other node gives a rank of one.
 					if (typeArray.Type == CONSTANT_int_hex)
-						rankSpec.Dimensions = int.Parse(typeArray.getText());
+						rankSpec.Dimensions = Convert.ToInt32(typeArray.getText(), 16);
 					else
 						rankSpec.Dimensions = 1;				
 					rankSpec._father = graph;
@@ -646,7 +646,7 @@ namespace Belvelio.CPPParserToDom {
                 }
                 // A literal or identifier child is also wrapped as a type reference, so it can
                 // stand as the created type.
-                if (firstChild is CPPBuiltInType || firstChild is CPPQualIdent || firstChild is CPPIdent || firstChild is CPPIntegerLiteral || firstChild is CPPRealLiteral
+                else if (firstChild is CPPBuiltInType || firstChild is CPPQualIdent || firstChild is CPPIdent || firstChild is CPPIntegerLiteral || firstChild is CPPRealLiteral
                     || firstChild is CPPStringLiteral || firstChild is CPPBooleanLiteral || firstChild is CPPCharLiteral)
                 {
                         graph.CreateType = (TypeRef)new CPPTypeRef(firstChild._tok).GetGraph(graph);
