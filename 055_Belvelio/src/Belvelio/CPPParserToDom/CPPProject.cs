@@ -263,7 +263,7 @@ namespace Belvelio.CPPParserToDom
 
                     // nsNum counts the files that produced a tree; the compile unit reads its
                     // sign.
-                    nsNum++;
+                    nsNum = Math.Abs(nsNum) + 1;
                     fileHashCode = FileHelper.GetRelativeFileNameHash(this.parsingThreadParams.sourceFolder, filename);
                     // For these two plugin headers nsNum is made negative, so CPPCompileUnit puts
                     // their types straight into DefaultNamespace instead of a per-file namespace.
@@ -334,10 +334,9 @@ namespace Belvelio.CPPParserToDom
                         int static_files_cnt = p_fileNames.Count;
                         static_files_cnt = static_files_cnt - PluginManager.CountPlugins();
 
-                        // Starts at index 1 and ends at Count minus the plugin count, which leaves
-                        // out the plugins. With no plugins the end index equals Count and falls
-                        // outside the list.
-                        projectPath = compareStrings(p_fileNames, 1, static_files_cnt); //discard the first in case it is corrupted
+                        // Starts at index 1 (or 0 for a single file) and ends at the last file
+                        // before the plugins, which leaves out the plugins.
+                        projectPath = compareStrings(p_fileNames, Math.Min(1, static_files_cnt - 1), static_files_cnt - 1); //discard the first in case it is corrupted
                     }
 
 
