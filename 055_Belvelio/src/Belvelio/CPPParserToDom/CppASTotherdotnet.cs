@@ -183,7 +183,7 @@ namespace Belvelio.CPPParserToDom
                     CPPDeclArg arg = (CPPDeclArg)args.getFirstChild();
                     // The first parameter must exist; an empty argument list makes arg null and
                     // the next line throw. Any third argument is ignored.
-                    CPPAST secondarg = arg.getNextSibling();
+                    CPPAST secondarg = (CPPAST)arg.getNextSibling();
                     Belvelio.Dom.ParamDecl pDecl = (Belvelio.Dom.ParamDecl)arg.GetGraph(graph);
                     graph.FirstParameter = pDecl;
                     if (secondarg != null)
