@@ -20,8 +20,7 @@ namespace Belvelio.CPPParserToDom
 			base.GetGraph(graph, father);
 
             //first child - label
-            getFirstChild();
-            graph.Label = getText();
+            graph.Label = getFirstChild().getText();
 
 			return graph;
 		}
@@ -43,8 +42,7 @@ namespace Belvelio.CPPParserToDom
 			CPPAST tok = getFirstChild();
 			if(tok is CPPExpression)
 				graph.Expression = CPPExpression.Parse((CPPExpression)tok, graph);
-            else
-                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             
             return graph;
         }
@@ -259,11 +257,10 @@ namespace Belvelio.CPPParserToDom
                         // wins.
                         for (CPPAST tok = child.getFirstChild(); tok != null; tok = tok.getNextSibling())
                         {
-                            if (tok.Type == CPPParserTokenTypes.REF)
-                            {
+                            while (tok != null && tok.Type == CPPParserTokenTypes.REF)
                                 tok = tok.getFirstChild();
-                                continue;
-                            }
+                            if (tok == null)
+                                break;
                             if (graph.Delcarators.Count == 0)
                             {
                                 CPPDeclarator cppDec = new CPPDeclarator(tok._tok);
