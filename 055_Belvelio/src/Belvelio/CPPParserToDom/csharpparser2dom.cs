@@ -150,6 +150,7 @@ namespace Belvelio.CPPParserToDom
 			base.GetGraph(graph, father);
 
 			CPPAST tok = getFirstChild();
+			CPPAST collectionToken = null;
 
 			// First pass over the children collects the loop variable and the collection
 			// expression; the body is converted in a second pass so the variable is already
@@ -202,10 +203,12 @@ namespace Belvelio.CPPParserToDom
 				else if(tok.Type == Syntax.Cpp.SIMPLE_EXPR)
 				{
 					graph.Collection = CPPExpression.Parse((CPPExpression)tok, graph);
+					collectionToken = tok;
 				}
 				else if(tok.Type == Syntax.Cpp.EXPR)
 				{
 					// handle the exprs directly for now
+					collectionToken = tok;
 					for( CPPAST exprToken = tok.getFirstChild(); exprToken != null; exprToken = exprToken.getNextSibling() )
 					{
 						if(exprToken is CPPExpression)
@@ -217,8 +220,8 @@ namespace Belvelio.CPPParserToDom
 			}
 
 			// Second pass over the same children, this time for the body; SIMPLE_EXPR and EXPR
-			// children are visited again here, so an expression seen as the collection in the
-			// first pass is also added as a body statement.
+			// children other than the one taken as the collection in the first pass are added
+			// as body statements.
 			tok = getFirstChild();
 			while(tok != null)
 			{
@@ -226,11 +229,11 @@ namespace Belvelio.CPPParserToDom
 				{
 					((CPPStatements)tok).GetGraph(graph.Statements, graph);
 				}
-				else if(tok.Type == Syntax.Cpp.SIMPLE_EXPR)
+				else if(tok != collectionToken && tok.Type == Syntax.Cpp.SIMPLE_EXPR)
 				{
 					AddStatementToGraph(ref graph, tok);
 				}
-				else if(tok.Type == Syntax.Cpp.EXPR)
+				else if(tok != collectionToken && tok.Type == Syntax.Cpp.EXPR)
 				{
 					// handle the exprs directly for now
 					for(CPPAST exprToken = tok.getFirstChild(); exprToken != null; exprToken = exprToken.getNextSibling())
@@ -349,10 +352,9 @@ namespace Belvelio.CPPParserToDom
 					// handle the exprs directly for now
 					for(CPPAST exprToken = tok.getFirstChild(); exprToken != null; exprToken = exprToken.getNextSibling())
 					{
-						// Unlike the other EXPR loops this casts every child without an is-check,
-						// so a non-expression child throws an InvalidCastException; the last child
-						// wins.
-						graph.Expression = CPPExpression.Parse((CPPExpression)exprToken, graph);
+						// Only expression children are parsed; the last one wins.
+						if(exprToken is CPPExpression)
+							graph.Expression = CPPExpression.Parse((CPPExpression)exprToken, graph);
 					}
 				}
 
@@ -717,12 +719,12 @@ namespace Belvelio.CPPParserToDom
 						varToken = varToken.getNextSibling();
 					}
 
-					// The catch variable is defined with a null type even when CatchExceptionType
-					// was read; LocalName is null when the clause names no variable.
+					// The catch variable is defined with CatchExceptionType as its type; LocalName
+					// is null when the clause names no variable.
 					AddDefinition(
 						graph,
 						graph.LocalName,
-						null);
+						graph.CatchExceptionType);
 				}
 			}
 			return(graph);
