@@ -104,14 +104,14 @@ namespace Belvelio.CSParserToDom
                             {
                                 FullNames[j] = ((GARVILIO.CSharp.SymbolTable.Definition)(Belvelio.ParserToDom.GeneralAST.AllSymbols[i1])).FullName;
                             }
-                            // FullNamesHashTable maps each full name to the list of symbol ids
-                            // (i1, not j) that carry it, so duplicate full names collect every id
+                            // FullNamesHashTable maps each full name to the list of FullNames keys
+                            // (j, not i1) that carry it, so duplicate full names collect every key
                             // instead of overwriting.
                             if (FullNamesHashTable[((string)(FullNames[j]))] == null)
                             {
                                 FullNamesHashTable[((string)(FullNames[j]))] = new ArrayList();
                             }
-                            ((ArrayList)(FullNamesHashTable[((string)(FullNames[j]))])).Add(i1);
+                            ((ArrayList)(FullNamesHashTable[((string)(FullNames[j]))])).Add(j);
                         }
                         catch (Exception e)
                         {
@@ -705,7 +705,7 @@ namespace Belvelio.CSParserToDom
                                                                 // "File".
                                                                 if (fullNameID == checkifExist ||
                                                                    fullNameID.IndexOf(checkifExist) > 0 && fullNameID.IndexOf(checkifExist) == (fullNameID.Length - checkifExist.Length)
-                                                                   && helpDefinition.Id != z && fullNameID[fullNameID.IndexOf(checkifExist) - 1] == '.')
+                                                                   && helpDefinition.Id != (int)ids[z] && fullNameID[fullNameID.IndexOf(checkifExist) - 1] == '.')
                                                                 {
                                                                     Belvelio.Dom.UnknownReference unknownRef = (Belvelio.Dom.UnknownReference)helpDefinition.SourceGraph;
                                                                     if (unknownRef != null)
