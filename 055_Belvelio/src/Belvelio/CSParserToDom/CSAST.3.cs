@@ -140,7 +140,7 @@ namespace Belvelio.CSParserToDom
                                     targetType1 = (TypeRef) targetDef1.Type;
                                     targetType2 = (TypeRef) targetDef2.Type;
                                     if (targetType2.Definition == null || targetType1.Definition == null || ((Definition)targetType1.Definition).Definition_Id.Count==0 || ((Definition)targetType2.Definition).Definition_Id.Count==0)
-                                        break;
+                                        continue;
                                     // The candidate takes this symbol's ids only when both target
                                     // types share a first definition id and the two accesses still
                                     // differ.
@@ -185,7 +185,7 @@ namespace Belvelio.CSParserToDom
                         accesses =
                             (ArrayList)
                             GeneralAST.AllSymbolsIDByFirstName[
-                                (((MemberAccess) ((MethodInvokeExpr) macc.Target).Target.Target)).MemberName];
+                                (((MemberAccess) ((MethodInvokeExpr) ((MethodInvokeExpr) macc.Target).Target.Target).Target.Target)).MemberName];
                     if (((MethodInvokeExpr) macc.Target).Target.Target is MemberAccess)
                         accesses =
                             (ArrayList)
@@ -207,22 +207,22 @@ namespace Belvelio.CSParserToDom
                                 MethodInvokeExpr mieCSource = (MethodInvokeExpr) macc.Target;
                                 MethodInvokeExpr mieCObjective = (MethodInvokeExpr) theMacc.Target;
                                 if (mieCSource.Target.Target is MethodInvokeExpr &&
-                                    mieCSource.Target.Target is MethodInvokeExpr)
+                                    mieCObjective.Target.Target is MethodInvokeExpr)
                                 {
                                     mieCSource = (MethodInvokeExpr) macc.Target;
                                     mieCObjective = (MethodInvokeExpr) theMacc.Target;
                                     // more often than not, here mieC[1].Target.Target is a Definition with Instance Id. This might not always be the case!
                                     ArrayList instanceIdC =
-                                        ((Definition) ((MemberAccess) mieCSource.Target.Target).Definition).
+                                        ((Definition) ((MemberAccess) ((MethodInvokeExpr) mieCSource.Target.Target).Target.Target).Definition).
                                             Instance_Id;
                                     ArrayList instanceIdI =
-                                        ((Definition) ((MemberAccess) mieCObjective.Target.Target).Definition).
+                                        ((Definition) ((MemberAccess) ((MethodInvokeExpr) mieCObjective.Target.Target).Target.Target).Definition).
                                             Instance_Id;
                                     ArrayList definitionIdC =
-                                        ((Definition) ((MemberAccess) mieCSource.Target.Target).Definition).
+                                        ((Definition) ((MemberAccess) ((MethodInvokeExpr) mieCSource.Target.Target).Target.Target).Definition).
                                             Definition_Id;
                                     ArrayList definitionIdI =
-                                        ((Definition) ((MemberAccess) mieCObjective.Target.Target).Definition).
+                                        ((Definition) ((MemberAccess) ((MethodInvokeExpr) mieCObjective.Target.Target).Target.Target).Definition).
                                             Definition_Id;
                                     // A match needs the same list objects, different first
                                     // definition and instance ids, and equal names.
