@@ -440,10 +440,9 @@ namespace Belvelio.CSParserToDom
 
                                                     memberAtti = (int)((MemberDecl)((OverloadableDefinition)temp).Definitions[i].SourceGraph).Attributes;
 
-                                                    if ((memberAtti & (int)MemberAttributes.Static) == (int)MemberAttributes.Static
-                                                         || (memberAtti & (int)MemberAttributes.Private) == (int)MemberAttributes.Private
-                                                         || (memberAtti & (int)MemberAttributes.Final) == (int)MemberAttributes.Final
-                                                         || (memberAtti & (int)MemberAttributes.Protected) == (int)MemberAttributes.Protected)
+                                                    if ((memberAtti & (int)MemberAttributes.Static) != (int)MemberAttributes.Static
+                                                         && (memberAtti & (int)MemberAttributes.Private) != (int)MemberAttributes.Private
+                                                         && (memberAtti & (int)MemberAttributes.Final) != (int)MemberAttributes.Final)
                                                     {
                                                         Go2Children((ClassDecl)class_def.SourceGraph, symbol);
                                                     }
