@@ -146,7 +146,7 @@ namespace Belvelio.CSParserToDom
                                                     // match. Only instance links are copied.
                                                     if (tmpDef1 == null || tmpDef2 == null ||
                                                         tmpDef1.Definition_Id.Count != 1 || tmpDef2.Definition_Id.Count != 1 ||
-                                                        tmpDef1.Definition_Id[0] != tmpDef2.Definition_Id[0] || tmpDef1.Instance_Id[0] != tmpDef2.Instance_Id[0])
+                                                        !object.Equals(tmpDef1.Definition_Id[0], tmpDef2.Definition_Id[0]) || !object.Equals(tmpDef1.Instance_Id[0], tmpDef2.Instance_Id[0]))
                                                     {
                                                         continue;
                                                     }
@@ -162,7 +162,7 @@ namespace Belvelio.CSParserToDom
                                                     // definition links are left as they are.
                                                     if (tmpDef1 == null || tmpDef2 == null ||
                                                         tmpDef1.Definition_Id.Count != 1 || tmpDef2.Definition_Id.Count != 1 ||
-                                                        tmpDef1.Definition_Id[0] != tmpDef2.Definition_Id[0])
+                                                        !object.Equals(tmpDef1.Definition_Id[0], tmpDef2.Definition_Id[0]))
                                                     {
                                                         continue;
                                                     }
@@ -352,6 +352,7 @@ namespace Belvelio.CSParserToDom
                                                 (GeneralAST.AllSymbols[id] as Definition).SourceGraph is UnknownReference)
                                             {
                                                 if (((GeneralAST.AllSymbols[i] as Definition).SourceGraph as Reference).Definition.FullName == ((GeneralAST.AllSymbols[id] as Definition).SourceGraph as Reference).Definition.FullName
+                                                    && ((GeneralAST.AllSymbols[i] as Definition).SourceGraph as Reference).Definition.Definition_Id.Count > 0 && ((GeneralAST.AllSymbols[id] as Definition).SourceGraph as Reference).Definition.Definition_Id.Count > 0
                                                     && ((GeneralAST.AllSymbols[i] as Definition).SourceGraph as Reference).Definition.Definition_Id[0].ToString() == ((GeneralAST.AllSymbols[id] as Definition).SourceGraph as Reference).Definition.Definition_Id[0].ToString()
                                                     )
                                                 {
