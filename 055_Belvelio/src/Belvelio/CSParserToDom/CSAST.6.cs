@@ -581,24 +581,24 @@ namespace Belvelio.CSParserToDom
 
                                         //fixing the father
                                         IGraph newFather = currRef._father._father._father;
-                                        if (myMethodInvokeExpr._father is AssignExpr)
+                                        if (newFather is AssignExpr)
                                         {
-                                            AssignExpr ae = (AssignExpr)myMethodInvokeExpr._father;
+                                            AssignExpr ae = (AssignExpr)newFather;
                                             newFather = ae;
                                         }
-                                        else if (myMethodInvokeExpr._father is Param)
+                                        else if (newFather is Param)
                                         {
-                                            Param ep = (Param)myMethodInvokeExpr._father;
+                                            Param ep = (Param)newFather;
                                             newFather = ep;
                                         }
-                                        else if (myMethodInvokeExpr._father is BinaryExpr)
+                                        else if (newFather is BinaryExpr)
                                         {
-                                            BinaryExpr be = (BinaryExpr)myMethodInvokeExpr._father;
+                                            BinaryExpr be = (BinaryExpr)newFather;
                                             newFather = be;
                                         }
                                         else
                                         {
-                                            Log.Write("tested parsing in " + myMethodInvokeExpr.LinePragma + ": no need to parse " + myMethodInvokeExpr._father.GetType().Name);
+                                            Log.Write("tested parsing in " + currRef._father._father.LinePragma + ": no need to parse " + newFather.GetType().Name);
                                         }
                                         replacingMemberIndexer._father = (CSharpGraph)newFather;
 
