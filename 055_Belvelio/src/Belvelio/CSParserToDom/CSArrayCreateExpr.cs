@@ -51,7 +51,7 @@ namespace Belvelio.CSParserToDom
 						graph.Initializer = new ArrayInitializer();
 						graph.Initializer._father = graph;
 					}
-					graph.Initializer.InitialValues.Add(CSExpression.Parse((CSExpression)_ast,father));
+					graph.Initializer.InitialValues.Add(CSExpression.Parse((CSExpression)_ast,graph));
 				}
 				else if (_ast is CSArrayRankExpr)
 				{
