@@ -69,10 +69,12 @@ namespace Belvelio.CSParserToDom
 			if (type == CSharpParserTokenTypes.POST_INC || type == CSharpParserTokenTypes.POST_DEC)
 			{
 				graph.Expression = CSExpression.Parse(new CSPostfixExpr(_tok), graph);
+				AddRootExpression( graph.Expression, graph.GetType(), "Expression" );
 			}
 			else if (expr is CSExpression)
 			{
 				graph.Expression = CSExpression.Parse((CSExpression)expr, graph);
+				AddRootExpression( graph.Expression, graph.GetType(), "Expression" );
 			}
 			else
 			{
