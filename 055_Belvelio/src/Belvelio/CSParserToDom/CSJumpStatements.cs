@@ -92,6 +92,7 @@ namespace Belvelio.CSParserToDom
 					if(child.Type == MSILConstants.conditional_expression)
 					{
 						graph.Expression = CSExpression.Parse ((CSExpression) child, graph);
+						AddRootExpression (graph.Expression, graph.GetType (), "Expression") ;
 					}
 					break ;
 				}
