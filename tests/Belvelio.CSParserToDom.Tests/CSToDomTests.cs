@@ -68,5 +68,28 @@ namespace Belvelio.CSParserToDom.Tests
 			Assert.Same(c.Definition, local.Type.Definition);
 			Assert.Equal("R.C", local.Type.FullName);
 		}
+
+		// class C { void M() { int x; x; } }: an expression that stands directly in the block, after another
+		// statement, becomes an expression statement of that expression.
+		[Fact]
+		public void ExpressionInABlock_BecomesAnExpressionStatementOfThatExpression()
+		{
+			AST tree = N(63, "namespace", N(4, "", N(102, "E")), N(65, "",
+				N(67, "class", N(102, "C"), N(69, "",
+					N(73, "method", N(5, "", N(102, "void")), N(102, "M"), N(74, ""),
+						N(37, "",
+							N(CSharpParserTokenTypes.VARIABLE_DECL_STMT, "", N(5, "", N(102, "int")), N(102, "x")),
+							N(48, "", N(102, "x"))))))));
+			CSSolution.ClearTables();
+			var unit = new CompileUnit();
+			new CSAST().OpenScope(unit);
+
+			var ns = (NamespaceDecl)new CSNamespaceNode((BaseAST)tree).GetGraph(unit);
+
+			var m = (MethodDecl)((ClassDecl)ns.Types[0]).Members[0];
+			Assert.Equal(2, m.Statements.Count);
+			var stmt = Assert.IsType<ExprStmt>(m.Statements[1]);
+			Assert.Equal("x", Assert.IsType<UnknownReference>(stmt.Expression).VariableName);
+		}
 	}
 }

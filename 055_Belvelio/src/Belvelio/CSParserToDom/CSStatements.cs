@@ -74,9 +74,9 @@ namespace Belvelio.CSParserToDom
 				}
 				else if (child is CSExpression)
 				{
-					// The wrapper is built on this collection's token, not on the expression
-					// child.
-					Statement stmt = CSStatement.ParseStatement(new CSExprStmt(_tok), graph);
+					// The wrapper is built on the expression child's token, not on this
+					// collection.
+					Statement stmt = CSStatement.ParseStatement(new CSExprStmt(child._tok), graph);
 					if (stmt != null)
 					{
 						graph.Add(stmt);
