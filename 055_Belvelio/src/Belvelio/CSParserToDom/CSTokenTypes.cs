@@ -102,6 +102,8 @@ namespace Belvelio.CSParserToDom
 		public const int LITERAL_params = 367;
 		public const int LITERAL_ref = 368;
 		public const int LITERAL_out = 369;
+		public const int LITERAL_short = 370;
+		public const int LITERAL_long = 371;
 
 		// Node kinds no walker names: expressions the factory wraps in their own classes.
 		public const int ASSIGN_EXPR = 380;

@@ -118,12 +118,12 @@ namespace Belvelio.CSParserToDom
 			CSAST t = getFirstChild();
 			while (t!=null)
 			{
-				// Only children of token type 0 become comments, and each is built from this
-				// node's own COMMENT_TEXT children, so all entries get the same text.
+				// Only children of token type 0 become comments, and each is built from that
+				// child's own COMMENT_TEXT children.
 				if (t.Type == 0)
 				{
 					CommentStmt cmt = new CommentStmt();
-					graph.Add(GetGraph(cmt, graph));
+					graph.Add(new CSCommentNode(t._tok).GetGraph(cmt, graph));
 				}
 				t = t.getNextSibling();
 			}
@@ -265,8 +265,7 @@ namespace Belvelio.CSParserToDom
                 if (nextchild != null)
                 {
                     // A postfix ++ or -- after a member access wraps the member access, and the
-                    // postfix node is parented to the member access rather than to the caller's
-                    // father, then returned at once.
+                    // postfix node is parented to the caller's father, then returned at once.
                     if (nextchild.Type == POSTFIXPLUSPLUS || nextchild.Type == POSTFIXMINUSMINUS)
                     {
                         if (graph is Belvelio.Dom.MemberAccess)
@@ -274,7 +273,7 @@ namespace Belvelio.CSParserToDom
                             member = (Belvelio.Dom.MemberAccess)graph;
                             postray = new CSPostfixExpr(nextchild._tok);
                             graph = postray.ParsePostfixExpr(graph);
-                            graph._father = member;
+                            graph._father = father;
                             graph.LinePragma = nextchild.LinePragma;
                             return graph;
                         }
@@ -648,12 +647,11 @@ namespace Belvelio.CSParserToDom
 					t.Type = LITERAL_string;
 				}
 
-				// System.Int16, System.Int32 and System.Int64 all become "int", so the model
-				// cannot tell these three widths apart.
+				// System.Int16, System.Int32 and System.Int64 become "short", "int" and "long".
 				if (t.getText() == "System.Int16")
 				{
-					t.setText("int");
-					t.Type = LITERAL_int;
+					t.setText("short");
+					t.Type = LITERAL_short;
 				}
 
 				if (t.getText() == "System.Int32")
@@ -664,8 +662,8 @@ namespace Belvelio.CSParserToDom
 
 				if (t.getText() == "System.Int64")
 				{
-					t.setText("int");
-					t.Type = LITERAL_int;
+					t.setText("long");
+					t.Type = LITERAL_long;
 				}
 
 				if (t.getText() == "System.Boolean")
