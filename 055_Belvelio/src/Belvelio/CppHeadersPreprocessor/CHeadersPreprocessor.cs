@@ -475,6 +475,10 @@ namespace Belvelio.CppHeadersPreprocessor
                     // The index steps back after removal so the line that moved up is not skipped.
                     fp.RemoveAt(n--);
                 }
+                else if (line.StartsWith(Globals.strIncludeDirectiveLine))
+                {
+                    fp[n] = line.Substring(Globals.strIncludeDirectiveLine.Length);
+                }
 
                 if (line.StartsWith(Globals.strEndInclude))
                 {
