@@ -431,7 +431,7 @@ public virtual int AddRange(CatchCollection x)
                 // array can end up larger than it needs to be.
                 if (m_count + x.Count >= m_array.Length)
                     EnsureCapacity(m_count + x.Count);		
-                Array.Copy(x.m_array, 0, m_array, m_count, x.Count);
+                x.CopyTo(m_array, m_count);
                 m_count += x.Count;
                 m_version++;
             }
@@ -691,10 +691,10 @@ internal SyncCatchCollection (CatchCollection list) : base (Tag.Default)
 			#region private fields
 
 			/// <summary>
-			/// A timeout of zero means the lock is not waited for. When another thread holds a
-			/// conflicting lock, the acquire throws instead of blocking.
+			/// An infinite timeout means the lock is waited for. When another thread holds a
+			/// conflicting lock, the acquire blocks until it is released.
 			/// </summary>
-			private const int timeout = 0;
+			private const int timeout = Timeout.Infinite;
 			private CatchCollection collection;
 			[NonSerialized()]
 			private ReaderWriterLock rwLock;
