@@ -194,7 +194,7 @@ namespace Belvelio.Dom
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return m_array.SyncRoot;
+                return this;
             }
         }
 
@@ -257,7 +257,7 @@ namespace Belvelio.Dom
             // Bumping the version first makes any live enumerator fail on its next MoveNext.
             ++m_version;
             // A fresh array is used rather than clearing the old one, so capacity drops back to
-            // the default and SyncRoot, which comes from the array, becomes a new object.
+            // the default.
             m_array = new Import[DEFAULT_CAPACITY];
             m_count = 0;
         }
@@ -270,9 +270,9 @@ namespace Belvelio.Dom
         public virtual object Clone()
         {
             // The new list shares the same Import references; only the array holding them is new.
-            ImportCollection newColl = new ImportCollection(m_count);
-            Array.Copy(m_array, 0, newColl.m_array, 0, m_count);
-            newColl.m_count = m_count;
+            ImportCollection newColl = new ImportCollection(Count);
+            CopyTo(newColl.m_array, 0);
+            newColl.m_count = newColl.m_array.Length;
             // The clone copies the version number, though enumerators are tied to the source list
             // and never compare against the clone.
             newColl.m_version = m_version;
@@ -561,9 +561,9 @@ namespace Belvelio.Dom
                 {
                     EnsureCapacity(m_count + x.Count);
                 }
-                // Copies the raw array of the other list, so items come across as references and
+                // Copies through the other list's CopyTo, so items come across as references and
                 // in order.
-                System.Array.Copy(x.m_array, 0, m_array, m_count, x.Count);
+                x.CopyTo(m_array, m_count);
                 m_count += x.Count;
                 m_version++;
             }
@@ -777,10 +777,10 @@ namespace Belvelio.Dom
         private class SyncImportCollection : ImportCollection, IDeserializationCallback
         {
             /// <summary>
-            /// A zero timeout makes ReaderWriterLock try once without waiting; if another thread
-            /// holds a conflicting lock, acquisition throws instead of blocking.
+            /// An infinite timeout makes ReaderWriterLock wait until a conflicting lock held by
+            /// another thread is released.
             /// </summary>
-            private const int timeout = 0;
+            private const int timeout = Timeout.Infinite;
             private ImportCollection collection;
             /// <summary>
             /// The lock cannot be serialized, so OnDeserialization must build a new one before the
@@ -865,7 +865,7 @@ namespace Belvelio.Dom
                 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 get
                 {
-                    // Taken from the wrapped list's array, so it changes whenever that list
+                    // Taken from the wrapped list, so it stays the same object when that list
                     // replaces its array on Clear or growth.
                     return this.collection.SyncRoot;
                 }
