@@ -21,10 +21,10 @@ namespace Belvelio.Dom
 		private class SyncParamCollection : ParamCollection, System.Runtime.Serialization.IDeserializationCallback
 		{
 			/// <summary>
-			/// A zero timeout means ReaderWriterLock never waits: if the lock is held in a
-			/// conflicting mode, Acquire throws ApplicationException at once instead of blocking.
+			/// An infinite timeout means ReaderWriterLock waits: if the lock is held in a
+			/// conflicting mode, Acquire blocks until the lock becomes available.
 			/// </summary>
-			private const int timeout = 0;
+			private const int timeout = System.Threading.Timeout.Infinite;
 			/// <summary>
 			/// The wrapped collection holds the real data; this wrapper's own base array stays null
 			/// because it is built through the Tag constructor.
