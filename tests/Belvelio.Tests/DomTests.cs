@@ -132,5 +132,31 @@ namespace Belvelio.Tests
 
 			Assert.Same(c.Definition, self.Definition);
 		}
+
+		// A list copied from a synchronized one holds its items.
+		[Fact]
+		public void CopyOfSynchronizedProjectsHoldsTheirItems()
+		{
+			var source = new ProjectsCollection();
+			source.Add(new Project());
+			source.Add(new Project());
+
+			var copy = new ProjectsCollection(ProjectsCollection.Synchronized(source));
+
+			Assert.Equal(2, copy.Count);
+			Assert.Same(source[1], copy[1]);
+		}
+
+		// A read-only view can be cloned into a list of the same items.
+		[Fact]
+		public void CloneOfReadOnlyProjectsHoldsTheirItems()
+		{
+			var source = new ProjectsCollection();
+			source.Add(new Project());
+
+			var clone = (ProjectsCollection)ProjectsCollection.ReadOnly(source).Clone();
+
+			Assert.Same(source[0], Assert.Single(clone));
+		}
 	}
 }

@@ -157,9 +157,9 @@ namespace Belvelio.Dom
 		[MethodImpl(MethodImplOptions.NoInlining)]
       public  virtual object Clone() 
 		{
-			ProjectsCollection newColl = new ProjectsCollection( m_count );
-			Array.Copy( m_array, 0, newColl.m_array, 0, m_count);
-			newColl.m_count = m_count;
+			ProjectsCollection newColl = new ProjectsCollection( Count );
+			CopyTo( newColl.m_array, 0 );
+			newColl.m_count = newColl.m_array.Length;
 			// The clone gets the same version number. Enumerators still hold a reference to their
 			// own collection, so they are not shared between the two.
 			newColl.m_version = m_version;
@@ -292,7 +292,7 @@ namespace Belvelio.Dom
 				// only resize if we have to
 				if ( m_count + x.Count >= m_array.Length )
 					EnsureCapacity( m_count + x.Count );
-				Array.Copy( x.m_array, 0, m_array, m_count, x.Count );
+				x.CopyTo( m_array, m_count );
 				// The count and version only advance after the copy has succeeded. A failed copy
 				// leaves them unchanged.
 				m_count += x.Count;
@@ -395,10 +395,10 @@ namespace Belvelio.Dom
 		{
 			
 			/// <summary>
-			/// A ReaderWriterLock timeout of 0 means no waiting. If the lock is not free at once,
-			/// the acquire call throws instead of blocking.
+			/// A ReaderWriterLock timeout of Timeout.Infinite means the acquire call waits until
+			/// the lock is free instead of throwing.
 			/// </summary>
-			private const int timeout = 0;
+			private const int timeout = Timeout.Infinite;
 			
 			private ProjectsCollection collection;
 			/// <summary>
