@@ -315,7 +315,7 @@ namespace Belvelio.Dom
             {
                 if ((m_count + x.Count) >= m_array.Length)
                     EnsureCapacity(m_count + x.Count);
-                Array.Copy(x.m_array, 0, m_array, m_count, x.Count);
+                x.CopyTo(m_array, m_count);
                 m_count += x.Count;
                 m_version++;
             }
@@ -628,6 +628,22 @@ namespace Belvelio.Dom
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get { return true; }
+            }
+
+            // Clone
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override object Clone()
+            {
+                this.rwLock.AcquireReaderLock(timeout);
+                try
+                {
+                    return this.collection.Clone();
+                }
+                finally
+                {
+                    this.rwLock.ReleaseReaderLock();
+                }
             }
 
             // SyncRoot
@@ -947,6 +963,14 @@ namespace Belvelio.Dom
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get { return this.m_collection.IsSynchronized; }
+            }
+
+            // Clone
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override object Clone()
+            {
+                return this.m_collection.Clone();
             }
 
             // SyncRoot
