@@ -120,7 +120,7 @@ namespace Belvelio.JScriptParserToDom
                 while (normalTagMatch.Success)
                 {
                     string tagContent = normalTagMatch.Value;
-                    if (!tagContent.Contains("script"))
+                    if (!tagContent.ToLower().Contains("script"))
                     {
                         // Replaces the tag with zeros of the same length plus its own newlines, so
                         // every later character keeps its line and column for error positions.
