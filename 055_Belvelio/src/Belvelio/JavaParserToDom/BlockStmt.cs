@@ -219,8 +219,7 @@ namespace Belvelio.JavaParserToDom
 		}
 
 		/// <summary>
-		/// Each COMMENT child adds a new CommentStmt, but every one is filled from this node's own
-		/// children, so all the added entries hold the same text.
+		/// Each COMMENT child adds a new CommentStmt, filled from that child's own children.
 		/// </summary>
 		public CommentStmtCollection GetGraph( CommentStmtCollection graph, CSharpGraph father)
 		{
@@ -229,7 +228,7 @@ namespace Belvelio.JavaParserToDom
 				if (node.Type == JavaAstTypes.COMMENT)
 				{	// Comment - usually /* ... */ comment
 					CommentStmt temp = new CommentStmt();
-					graph.Add( this.GetGraph( temp, graph));
+					graph.Add( new JavaCommentNode( node._tok).GetGraph( temp, graph));
 				}
 			}
 			return graph;
