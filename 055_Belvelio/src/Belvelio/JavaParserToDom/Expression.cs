@@ -165,9 +165,6 @@ namespace Belvelio.JavaParserToDom
                 && !(nextSibling is JavaIndexerExpr))
             {
                 g = JavaPrimaryFollowExpression.ParseFollow((JavaPrimaryFollowExpression)nextSibling, g);
-                // g.LinePragma is read before the null check, so a null result from ParseFollow
-                // throws here.
-                tok.LinePragma = g.LinePragma;
 
                 if (g != null)
                 {
@@ -185,7 +182,8 @@ namespace Belvelio.JavaParserToDom
                 {
                     MemberAccess membAcc = (MemberAccess)g; 
                     g = new JavaPostfixExpr( nextNextSibling._tok).ParsePostfixExpr(g);
-                    g._father = membAcc;
+                    membAcc._father = g;
+                    g._father = father;
                     g.LinePragma = nextNextSibling.LinePragma;
                     return g;
                 }
@@ -465,8 +463,8 @@ namespace Belvelio.JavaParserToDom
             
             while (typeDefinition!= null)
             {
-                // Siblings are scanned after the type node too, so a later identifier or dotted
-                // name overwrites TypeName.
+                // Siblings of the first child are scanned too, so a later identifier or dotted
+                // name overwrites TypeName; a leaf type node is scanned alone.
                 if (typeDefinition.Type == JavaAstTypes.IDENT)
                 {
                     //- the TypeName for a non-primitive type is: dont care about its 
@@ -541,7 +539,7 @@ namespace Belvelio.JavaParserToDom
                 }
 
 
-                typeDefinition = typeDefinition.getNextSibling() as JavaAST;
+                typeDefinition = (typeDefinition == this) ? null : typeDefinition.getNextSibling() as JavaAST;
             }
 
             // Use the current Scope to add a reference to the Type into the current scope
