@@ -493,7 +493,7 @@ namespace Belvelio.JavaParserToDom
                                         }
                                     }
                                 }
-                                else
+                                else if (!(d.SourceGraph is UnknownReference))
                                 {
                                     result = false;
                                 }
@@ -746,7 +746,7 @@ namespace Belvelio.JavaParserToDom
                                         }
                                     }
                                 }
-                                else
+                                else if (!(d.SourceGraph is TypeRef))
                                 {
                                     result = false;
                                 }
