@@ -122,11 +122,11 @@ namespace Belvelio.JavaParserToDom {
 								{
 									Belvelio.Dom.TypeRef typeRef = (Belvelio.Dom.TypeRef)targetDefinition.Type;
 									Belvelio.Dom.TypeRef typeRef2 = (Belvelio.Dom.TypeRef)targetDefinition2.Type;
-									// This break ends the whole candidate loop, not just this
-									// candidate.
+									// This skips only this candidate; the loop goes on with the
+									// rest.
 									if (typeRef2.Definition == null || typeRef.Definition == null || typeRef.Definition.Definition_Id.Count == 0 || typeRef2.Definition.Definition_Id.Count == 0)
 									{
-										break;
+										continue;
 									}
 									try
 									{
