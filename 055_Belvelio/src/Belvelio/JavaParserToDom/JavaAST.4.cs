@@ -142,7 +142,7 @@ namespace Belvelio.JavaParserToDom
                                             GARVILIO.CSharp.SymbolTable.Definition d1 = GetTargetDefinition(((Definition)GeneralAST.AllSymbols[i2]));
                                             GARVILIO.CSharp.SymbolTable.Definition d2 = GetTargetDefinition(((Definition)GeneralAST.AllSymbols[j]));
 
-                                            if (d1 == null || d2 == null || d1.Definition_Id.Count != 1 || d2.Definition_Id.Count != 1 || d1.Definition_Id[0] != d2.Definition_Id[0] || d1.Instance_Id[0] != d2.Instance_Id[0])
+                                            if (d1 == null || d2 == null || d1.Definition_Id.Count != 1 || d2.Definition_Id.Count != 1 || !object.Equals(d1.Definition_Id[0], d2.Definition_Id[0]) || !object.Equals(d1.Instance_Id[0], d2.Instance_Id[0]))
                                                 continue;
 
                                             ((Definition)GeneralAST.AllSymbols[j]).Instance_Id = (ArrayList)((Definition)GeneralAST.AllSymbols[i2]).Instance_Id.Clone();
@@ -153,7 +153,7 @@ namespace Belvelio.JavaParserToDom
                                             GARVILIO.CSharp.SymbolTable.Definition d1 = GetTargetDefinition(((Definition)GeneralAST.AllSymbols[i2]));
                                             GARVILIO.CSharp.SymbolTable.Definition d2 = GetTargetDefinition(((Definition)GeneralAST.AllSymbols[j]));
 
-                                            if (d1 == null || d2 == null || d1.Definition_Id.Count != 1 || d2.Definition_Id.Count != 1 || d1.Definition_Id[0] != d2.Definition_Id[0])
+                                            if (d1 == null || d2 == null || d1.Definition_Id.Count != 1 || d2.Definition_Id.Count != 1 || !object.Equals(d1.Definition_Id[0], d2.Definition_Id[0]))
                                                 continue;
 
                                             ((Definition)GeneralAST.AllSymbols[j]).Instance_Id = (ArrayList)((Definition)GeneralAST.AllSymbols[i2]).Instance_Id.Clone();
