@@ -1,3 +1,4 @@
+using System.Linq;
 using antlr.collections;
 using Belvelio.Dom;
 using Belvelio.JavaParserToDom;
@@ -61,6 +62,21 @@ public class JavaToDomTests
         Assert.Equal("a", Assert.IsType<UnknownReference>(sum.Right).VariableName);
 
         Assert.Equal("x", Assert.IsType<UnknownReference>(Assert.IsType<ReturnStmt>(m.Statements[2]).Expression).VariableName);
+    }
+
+    // class Foo { static { a = 1; b = 2; } static { c = 3; } } : one static constructor holds all three statements.
+    [Fact]
+    public void StaticInitializerBlocksAllLandInTheStaticConstructor()
+    {
+        AST Set(string name, string value) =>
+            N(T.EXPR, "EXPR", N(T.ASSIGN, "=", N(T.IDENT, name), N(T.NUM_INT, value)));
+        ClassDecl cls = ToDom(N(T.CLASS_DEF, "class", N(T.MODIFIERS, "MODIFIERS"), N(T.IDENT, "Foo"), N(T.OBJBLOCK, "OBJBLOCK",
+            N(T.STATIC_INIT, "STATIC_INIT", N(T.SLIST, "{", Set("a", "1"), Set("b", "2"))),
+            N(T.STATIC_INIT, "STATIC_INIT", N(T.SLIST, "{", Set("c", "3"))))));
+
+        ConstructorDecl ctor = Assert.IsType<ConstructorDecl>(Assert.Single(cls.Members));
+        Assert.Equal(new[] { "a", "b", "c" }, ctor.Statements.Cast<ExprStmt>()
+            .Select(st => ((UnknownReference)((AssignExpr)st.Expression).Left).VariableName).ToArray());
     }
 
     // import java.util.List; records the package "java.util"; import foo; keeps the name whole.

@@ -137,6 +137,8 @@ namespace Belvelio.JavaParserToDom
 						newFirstlast = newFirst;
 					else
 						newFirstlast.setNextSibling(newFirst);
+					while (newFirstlast != null && newFirstlast.getNextSibling() != null)
+						newFirstlast = (CommonAST)newFirstlast.getNextSibling();
 				}
 				temp = (JavaAST)temp.getNextSibling();
 			}
