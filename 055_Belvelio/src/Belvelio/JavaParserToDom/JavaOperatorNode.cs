@@ -50,7 +50,7 @@ namespace Belvelio.JavaParserToDom
 					JavaDeclArg first = (JavaDeclArg)args.getFirstChild();
 					// A unary operator has a single parameter, so SecondParameter stays unset when
 					// there is no second sibling.
-					JavaAST second = first.getNextSibling();
+					JavaAST second = (JavaAST)first.getNextSibling();
 					ParamDecl p1 = (ParamDecl)first.GetGraph(graph);
 					graph.FirstParameter = p1;
 					if (second != null)
