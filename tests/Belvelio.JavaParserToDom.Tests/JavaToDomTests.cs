@@ -106,4 +106,21 @@ public class JavaToDomTests
         Assert.Empty(Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName);
         Assert.Null(JavaAST.currentCompileUnit);
     }
+
+    // class Foo { double half() { return 2.5; } } : a real literal with no suffix is a double.
+    [Fact]
+    public void UnsuffixedRealLiteralIsTypedDouble()
+    {
+        AST method = N(T.METHOD, "METHOD",
+            N(T.MODIFIERS, "MODIFIERS"),
+            N(T.TYPELESS_TYPE, "TYPE", N(T.IDENT, "double")),
+            N(T.IDENT, "half"),
+            N(T.PARAMETERS, "PARAMETERS"),
+            N(T.SLIST, "{", N(T.LITERAL_return, "return", N(T.EXPR, "EXPR", N(T.NUM_DOUBLE, "2.5")))));
+        ClassDecl cls = ToDom(N(T.CLASS_DEF, "class", N(T.MODIFIERS, "MODIFIERS"), N(T.IDENT, "Foo"), N(T.OBJBLOCK, "OBJBLOCK", method)));
+
+        MethodDecl m = Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+        RealLiteral half = Assert.IsType<RealLiteral>(Assert.IsType<ReturnStmt>(Assert.Single(m.Statements)).Expression);
+        Assert.Equal("double", half.ResultType.Name);
+    }
 }

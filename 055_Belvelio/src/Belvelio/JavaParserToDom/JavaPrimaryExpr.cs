@@ -573,14 +573,18 @@ namespace Belvelio.JavaParserToDom
 				// for now it doesn't matter if it's unsigned
 				intValue = intValue.Substring(0, intValue.Length - 1);
 			}
-			// The hex branch parses into Int32, so hex text too large for Int32 throws, the catch
+			// The hex branch parses a Long-suffixed literal into Int64 and any other into Int32
+			// (so 0xFFFFFFFF is -1, as in Java); text that fails to parse throws, the catch
 			// swallows it, and Value keeps its default.
 			if (intValue.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
 			{
 				string hexValue = intValue.Substring(2, intValue.Length - 2);
 				try
 				{
-					graph.Value = Int32.Parse(hexValue, System.Globalization.NumberStyles.HexNumber);
+					if (hexValue.EndsWith("L", StringComparison.OrdinalIgnoreCase))
+						graph.Value = Int64.Parse(hexValue.Substring(0, hexValue.Length - 1), System.Globalization.NumberStyles.HexNumber);
+					else
+						graph.Value = Int32.Parse(hexValue, System.Globalization.NumberStyles.HexNumber);
 				}
 				catch
 				{
@@ -610,8 +614,8 @@ namespace Belvelio.JavaParserToDom
 				}
 			}
 
-			// The result type is always "int", even when a Long suffix put an Int64 into Value.
-			graph.ResultType = AddBuiltInDefinition("int");
+			// The result type is "long" when a Long suffix is present, and "int" otherwise.
+			graph.ResultType = AddBuiltInDefinition(intValue.EndsWith("L", StringComparison.OrdinalIgnoreCase) ? "long" : "int");
 			return graph;
 		} 
 
@@ -693,11 +697,11 @@ namespace Belvelio.JavaParserToDom
 				}
 			}
 
-			// 3.40282346638528860e+38 is the largest finite float, so any value up to it,
-			// negatives and a Value left at its default after a failed parse included, is typed
-			// "float" and only larger values become "double". For example 1.5e39 gives "double",
-			// while 2.5 gives "float".
-			if (graph.Value <= 3.40282346638528860e+38)
+			// A non-hex literal ending in "f" or "F" is typed "float"; every other real literal
+			// is typed "double". For example 2.5f gives "float", while 2.5 gives "double".
+			string realText = this.getText();
+			char realSuffix = realText[realText.Length - 1];
+			if ((realSuffix == 'f' || realSuffix == 'F') && !realText.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
 				graph.ResultType = AddBuiltInDefinition("float");			
 			else
 				graph.ResultType = AddBuiltInDefinition("double");
