@@ -621,7 +621,7 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
             {
-                if (tok.Type == 37)
+                if (tok.Type == 7)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
                 else if (tok.Type == 16)
                 {
