@@ -156,6 +156,7 @@ namespace Belvelio.JavaParserToDom
             if (t is JavaExpression)
             {
                 graph.Expression = JavaExpression.Parse((JavaExpression)t, graph);
+                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             }
             else
             {
@@ -309,7 +310,7 @@ namespace Belvelio.JavaParserToDom
             if (tok != null)
             {
                 // Is the parse token a statement?
-                if (tok is JavaStatement)
+                if (tok is JavaStatement && tok.Type != JavaParserTokenTypes.SLIST && tok.Type != JavaParserTokenTypes.EXPR)
                 {
                     OpenBlockScope();
 
