@@ -107,9 +107,8 @@ namespace Belvelio.JavascriptParserToDom
 				}
 				GetOutOfClassMethods(fileClassDecl, tok);
 
-				// The loop runs when vars is null as well as when it has entries, so a null vars
-				// throws here and is logged by the catch below, which also skips CloseScope.
-				if (vars == null || vars.Count > 0)
+				// The loop runs only when vars exists and has entries.
+				if (vars != null && vars.Count > 0)
 				{
 					//remained var;
 					foreach (SingleVar singlevar in vars)
@@ -262,11 +261,11 @@ namespace Belvelio.JavascriptParserToDom
 
 			// The match stops at the first view folder key that is a prefix; dictionary key order
 			// decides which one wins if several match.
-			if (cleanFileName.Contains(@"\app\views\"))
+			if (FileName.Contains(@"\app\views\"))
 			{
 				foreach (string s in JavascriptAST.viewFolders.Keys)
 				{
-					if (cleanFileName.StartsWith(s))
+					if (FileName.StartsWith(s))
 					{
 						string tempCleanFileName = Path.GetFileNameWithoutExtension(s).Replace(".", "_");
 						tempCleanFileName = SetControllerName(tempCleanFileName);
