@@ -612,8 +612,8 @@ namespace Belvelio.JavascriptParserToDom
 
 																	if (currIDef != null && currIDef.Id == targetIDef.Id)
 																	{
-																		SymbolTableDef.Definition_Id = cdef.Definition_Id;
-																		SymbolTableDef.Instance_Id = cdef.Instance_Id;
+																		SymbolTableDef.Definition_Id = (ArrayList)cdef.Definition_Id.Clone();
+																		SymbolTableDef.Instance_Id = (ArrayList)cdef.Instance_Id.Clone();
 																		bSolved = true;
 																		// In a big project the first match is used.
 																		// Otherwise the scan continues and the last match
