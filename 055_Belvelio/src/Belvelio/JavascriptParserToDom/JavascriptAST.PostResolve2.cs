@@ -124,7 +124,7 @@ namespace Belvelio.JavascriptParserToDom
 													// first instance id. Definition ids are left as they
 													// are.
 													if (i1!=null && j1!=null && i1.Definition_Id.Count==1 && j1.Definition_Id.Count==1 && 
-														i1.Definition_Id[0]==j1.Definition_Id[0] && i1.Instance_Id[0]==j1.Instance_Id[0])
+														object.Equals(i1.Definition_Id[0], j1.Definition_Id[0]) && object.Equals(i1.Instance_Id[0], j1.Instance_Id[0]))
 														((Definition)GeneralAST.AllSymbols[l]).Instance_Id=(ArrayList)((Definition)GeneralAST.AllSymbols[i]).Instance_Id.Clone();
 												}
 												else if (tar1 is CastExpr && tar2 is CastExpr)
@@ -134,7 +134,7 @@ namespace Belvelio.JavascriptParserToDom
 													// Casts need only a single, equal definition on both
 													// targets; instance ids are not compared.
 													if (i1!=null && j1!=null && i1.Definition_Id.Count==1 && j1.Definition_Id.Count==1 && 
-														i1.Definition_Id[0]==j1.Definition_Id[0] )
+														object.Equals(i1.Definition_Id[0], j1.Definition_Id[0]) )
 														((Definition)GeneralAST.AllSymbols[l]).Instance_Id=(ArrayList)((Definition)GeneralAST.AllSymbols[i]).Instance_Id.Clone();
 												}
 												else if (tar1 is CastExpr || tar2 is CastExpr)
