@@ -357,11 +357,10 @@ namespace Belvelio.JavascriptParserToDom
                                             GeneralAST.AddSymbol(tempDef.Id, tempDef);
 
 
-                                            // FullNames is keyed by id starting at 1, so Count + 1
-                                            // is the next free key; with 40 entries the new name
-                                            // goes under key 41. ReplaceFullNameWithName depends
-                                            // on this entry being last.
-                                            FullNames[FullNames.Count + 1] = tempDef.FullName;
+                                            // FullNames is keyed by id, so the new name goes under
+                                            // the new id. ReplaceFullNameWithName checks the entry
+                                            // under that id first.
+                                            FullNames[tempDef.Id] = tempDef.FullName;
                                             if (tempDef.SourceGraph != null)
                                             {
                                                 ((CSharpGraph)tempDef.SourceGraph).FullName = tempDef.FullName;
@@ -756,12 +755,12 @@ namespace Belvelio.JavascriptParserToDom
             CSharpGraph graph = (CSharpGraph)def.SourceGraph;
             string oldFullName = graph.FullName;
             graph.FullName = def.Name;
-            // The newest FullNames entry, the one a fresh symbol just wrote, is checked first;
+            // The FullNames entry under the definition's own id, which a fresh symbol just wrote, is checked first;
             // otherwise the first id stored for the old name gets updated. FullNamesHashTable is
             // not updated, so it still holds the old name as a key.
-            if (FullNames[FullNames.Count].ToString() == oldFullName)
+            if ((string)FullNames[def.Id] == oldFullName)
             {
-                FullNames[FullNames.Count] = def.Name;
+                FullNames[def.Id] = def.Name;
             }
             else
             {
