@@ -80,9 +80,9 @@ namespace Belvelio.JavascriptParserToDom
           }
         }
 
-        // When rankFlag is false, the outer loop keeps going after the inner pass. Any later EXPR
-        // sibling then starts a new pass and adds the trailing values again.
-        if (rankFlag) { break; }
+        // The inner pass has collected all following values, so the outer loop stops here
+        // whether or not rankFlag is set.
+        break;
 
       }/*--- for childs ---------------------------------*/
       return graph;
