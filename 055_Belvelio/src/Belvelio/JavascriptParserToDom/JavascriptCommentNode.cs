@@ -33,8 +33,8 @@ namespace Belvelio.JavascriptParserToDom
         }
 
         /// <summary>
-        /// Adds one CommentStmt per BLOCK_COMMENT child. The text is read from this node's
-        /// SINGLE_COMMENT children, so every entry gets the same text.
+        /// Adds one CommentStmt per BLOCK_COMMENT child. Each entry takes the text of its
+        /// BLOCK_COMMENT child.
         /// </summary>
         public Belvelio.Dom.CommentStmtCollection GetGraph(Belvelio.Dom.CommentStmtCollection graph, Belvelio.Dom.CSharpGraph father)
         {
@@ -43,7 +43,8 @@ namespace Belvelio.JavascriptParserToDom
                 if (node.Type == (int)JavascriptParserTokenTypes.BLOCK_COMMENT)
                 {
                     Belvelio.Dom.CommentStmt stmt = new Belvelio.Dom.CommentStmt();
-                    graph.Add(GetGraph(stmt, graph));
+                    stmt.Comment.CommentText = node.getText();
+                    graph.Add(stmt);
                 }
             }
             return graph;
