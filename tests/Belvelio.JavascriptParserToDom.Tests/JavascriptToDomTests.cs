@@ -17,6 +17,16 @@ public class JavascriptToDomTests
         return F.make(all);
     }
 
+    static MethodDecl Method(params AST[] statements)
+    {
+        AST classDef = N(T.CLASS_DEF, "class", N(T.IDENT, "Foo"), N(T.OBJBLOCK, "{",
+            N(T.METHOD_DEF, "function", N(T.IDENT, "run"), N(T.PARAMETERS, "PARAMETERS"), N(T.SLIST, "{", statements))));
+        JavascriptAST.CurrentScope = null;
+        new JavascriptAST().OpenScope(new CompileUnit());
+        ClassDecl cls = (ClassDecl)new JavascriptClassNode((antlr.BaseAST)classDef).GetGraph((CSharpGraph)null);
+        return Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+    }
+
     // class Foo { function run(a) { var x = 1; if (x > a) { x = x + a; } return x; } }
     [Fact]
     public void ClassMethodStatementsAndExpressionsBecomeDom()
@@ -54,5 +64,21 @@ public class JavascriptToDomTests
         Assert.Equal(BinaryOperator.Add, Assert.IsType<BinaryExpr>(assign.Right).Operator);
 
         Assert.Equal("x", Assert.IsType<UnknownReference>(Assert.IsType<ReturnStmt>(m.Statements[2]).Expression).VariableName);
+    }
+
+    // var x = 1, y = 2; : each declarator keeps its own name and initial value.
+    [Fact]
+    public void EachDeclaratorKeepsItsOwnNameAndValue()
+    {
+        MethodDecl m = Method(N(T.VAR, "var",
+            N(T.IDENT, "x"), N(T.ASSIGN, "=", N(T.EXPR, "EXPR", N(T.NUM_INT, "1"))),
+            N(T.IDENT, "y"), N(T.ASSIGN, "=", N(T.EXPR, "EXPR", N(T.NUM_INT, "2")))));
+
+        DeclaratorCollection ds = Assert.IsType<VariableDeclStmt>(Assert.Single(m.Statements)).Delcarators;
+        Assert.Equal(2, ds.Count);
+        Assert.Equal("x", ds[0].Name);
+        Assert.Equal(1L, Assert.IsType<IntegerLiteral>(ds[0].InitExpression).Value);
+        Assert.Equal("y", ds[1].Name);
+        Assert.Equal(2L, Assert.IsType<IntegerLiteral>(ds[1].InitExpression).Value);
     }
 }

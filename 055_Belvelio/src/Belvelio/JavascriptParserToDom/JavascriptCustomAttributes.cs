@@ -469,6 +469,9 @@ namespace Belvelio.JavascriptParserToDom
         //-------------------------------------
         if (child.Type == (int)TokenTypes.IDENT || child.Type == (int)TokenTypes.MEMBER_ACCESS)
         {
+          // The name and its initializer follow as siblings; a later name starts the next declarator.
+          if (child != this)
+            break;
           d.Name = child.getText();
         }/*--- if Name ---------------------------------*/
 
