@@ -161,7 +161,6 @@ namespace Belvelio.JavascriptParserToDom
                 !(nextJastExpr is JavascriptIndexerExpr))
             {
                 retVal = JavascriptPrimaryFollowExpression.ParseFollow((JavascriptPrimaryFollowExpression)nextJastExpr, retVal);
-                tok.LinePragma = retVal.LinePragma;
 
                 if (retVal != null)
                 {
