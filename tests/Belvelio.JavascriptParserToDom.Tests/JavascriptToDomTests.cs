@@ -81,4 +81,18 @@ public class JavascriptToDomTests
         Assert.Equal("y", ds[1].Name);
         Assert.Equal(2L, Assert.IsType<IntegerLiteral>(ds[1].InitExpression).Value);
     }
+
+    // for (k in o) { k = 1; } : the loop body holds only its own statement, not the collection again.
+    [Fact]
+    public void ForInBodyDoesNotRepeatTheCollection()
+    {
+        MethodDecl m = Method(N(T.FOR, "for",
+            N(T.IN, "in"),
+            N(T.EXPR, "EXPR", N(T.IDENT, "o")),
+            N(T.SLIST, "{", N(T.EXPR, "EXPR", N(T.ASSIGN, "=", N(T.IDENT, "k"), N(T.NUM_INT, "1"))))));
+
+        ForEachStmt loop = Assert.IsType<ForEachStmt>(Assert.Single(m.Statements));
+        Assert.Equal("o", Assert.IsType<UnknownReference>(loop.Collection).VariableName);
+        Assert.IsType<AssignExpr>(Assert.IsType<ExprStmt>(Assert.Single(loop.Statements)).Expression);
+    }
 }

@@ -30,6 +30,8 @@ namespace Belvelio.JavascriptParserToDom
 
             base.GetGraph(graph, father);
             JavascriptAST child = this.getFirstChild();
+            // Child wrappers are made anew on each walk, so the collection is known by its token.
+            antlr.CommonAST collectionTok = null;
             // The first pass reads only the variable declaration and the collection, so both exist
             // before any body statement is graphed.
             while (child != null)
@@ -74,6 +76,7 @@ namespace Belvelio.JavascriptParserToDom
                 else if (child.Type == JavascriptTokenTypes.EXPR)
                 {
                     graph.Collection = JavascriptExpression.Parse((JavascriptExpression)child, graph);
+                    collectionTok = child._tok;
                 }
                 child = child.getNextSibling();
             }
@@ -86,7 +89,7 @@ namespace Belvelio.JavascriptParserToDom
             {
                 if (child.Type == JavascriptTokenTypes.OPEN_BLOCK)
                     ((JavascriptStatements)child).GetGraph(graph.Statements, graph);
-                else if (child.Type == JavascriptTokenTypes.EXPR)
+                else if (child.Type == JavascriptTokenTypes.EXPR && child._tok != collectionTok)
                 {
                     ExprStmt statement = new ExprStmt();
                     JavascriptExprStmt jstatement = new JavascriptExprStmt(child._tok);
