@@ -37,7 +37,7 @@ namespace Belvelio.JavascriptParserToDom
 			else if (tok.Type == JavascriptParserTokenTypes.STRING_LITERAL)
 				par = (StringLiteral)tok.GetGraph(father);
 			else if (tok.Type == JavascriptParserTokenTypes.CHAR_LITERAL)
-				par = (NullLiteral)tok.GetGraph(father);
+				par = (CharLiteral)tok.GetGraph(father);
 			else if (tok.Type == JavascriptParserTokenTypes.TOKEN_NULL)
 				par = (NullLiteral)tok.GetGraph(father);
 			else if (tok.Type == JavascriptParserTokenTypes.IDENT || tok is JavascriptQualIdent)
