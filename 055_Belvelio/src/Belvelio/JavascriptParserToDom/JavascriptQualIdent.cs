@@ -25,8 +25,7 @@ namespace Belvelio.JavascriptParserToDom
             if (token == null)
                 return name;
 
-            if (token.Type == (int)JavascriptParserTokenTypes.IDENT ||
-                token.Type == (int)JavascriptParserTokenTypes.DOT)
+            if (token.Type == (int)JavascriptParserTokenTypes.IDENT)
             {
                 // The separator is added only between parts, so the name never starts with a dot.
                 if (name != string.Empty)
