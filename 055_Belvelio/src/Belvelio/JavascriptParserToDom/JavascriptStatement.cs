@@ -47,6 +47,8 @@ namespace Belvelio.JavascriptParserToDom
                 result = (ForEachStmt)((JavascriptForEachStmt)tok).GetGraph(father);
             else if (tok is JavascriptExprStmt)
                 result = (ExprStmt)((JavascriptExprStmt)tok).GetGraph(father);
+            else if (tok is JavascriptLabeledStmt)
+                result = (LabeledStmt)((JavascriptLabeledStmt)tok).GetGraph(father);
             else if (tok.Type == JavascriptTokenTypes.VarDecl_ES6)
                 result = (VariableDeclStmt)((JavascriptVariableDeclStmt)tok).GetGraph(father);
             else if (tok.Type == JavascriptTokenTypes.ConstDecl)
@@ -117,8 +119,7 @@ namespace Belvelio.JavascriptParserToDom
             // root is still recorded.
             if (tok is JavascriptExpression)
                 graph.Expression = JavascriptExpression.Parse((JavascriptExpression)tok, graph);
-            else
-                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
 
             return graph;
         }
