@@ -755,7 +755,6 @@ namespace Belvelio.ObjectiveCParserToDom
 
                                                         if (equalSec 
                                                             || (tip3Ver && 
-                                                                declClass.Id != i &&
                                                                 declClass.Id != (int)allIds[i] &&
                                                                 fName[indexAux-1]=='.') 
                                                                 )
