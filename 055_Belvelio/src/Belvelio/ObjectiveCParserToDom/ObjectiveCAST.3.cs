@@ -228,12 +228,17 @@ namespace Belvelio.ObjectiveCParserToDom
 						return;
 					}
 
-					// The key is the member name of the expression the call is made on. If that
-					// expression is neither kind, the list stays null and the method returns.
+					// The key is the member name of the expression the call is made on; when that
+					// expression is itself a call, it is the member that names the inner call. If
+					// there is no such member, the list stays null and the method returns.
 					ArrayList SymbolList = null;
                     if (((MethodInvokeExpr)current_Symbol.Target).Target.Target is MethodInvokeExpr)
                     {
-                        SymbolList = (ArrayList)GeneralAST.AllSymbolsIDByFirstName[((MemberAccess)((MethodInvokeExpr)current_Symbol.Target).Target.Target).MemberName];
+                        object innerTarget = ((MethodInvokeExpr)((MethodInvokeExpr)current_Symbol.Target).Target.Target).Target.Target;
+                        if (innerTarget is MemberAccess)
+                        {
+                            SymbolList = (ArrayList)GeneralAST.AllSymbolsIDByFirstName[((MemberAccess)innerTarget).MemberName];
+                        }
                     }
                     if (((MethodInvokeExpr)current_Symbol.Target).Target.Target is MemberAccess)
                     {
@@ -256,7 +261,11 @@ namespace Belvelio.ObjectiveCParserToDom
 							{
 								MethodInvokeExpr src = (MethodInvokeExpr)((MemberAccess)GeneralAST.AllSymbols[i].SourceGraph).Target;
 								MethodInvokeExpr target = (MethodInvokeExpr)tmp_Symbol.Target;
-                                if (src.Target.Target is MethodInvokeExpr && src.Target.Target is MethodInvokeExpr)
+                                // When both calls are made on another call's result, the member
+                                // accesses that name those inner calls are compared.
+                                if (src.Target.Target is MethodInvokeExpr && target.Target.Target is MethodInvokeExpr &&
+                                    ((MethodInvokeExpr)src.Target.Target).Target.Target is MemberAccess &&
+                                    ((MethodInvokeExpr)target.Target.Target).Target.Target is MemberAccess)
                                 {
 
                                     src =
@@ -265,11 +274,14 @@ namespace Belvelio.ObjectiveCParserToDom
 
                                     target = (MethodInvokeExpr)tmp_Symbol.Target;
 
-                                    ArrayList tmpInstanceId = ((MemberAccess)src.Target.Target).Definition.Instance_Id;
-                                    ArrayList curInstanceId = ((MemberAccess)target.Target.Target).Definition.Instance_Id;
+                                    MemberAccess srcCallee = (MemberAccess)((MethodInvokeExpr)src.Target.Target).Target.Target;
+                                    MemberAccess targetCallee = (MemberAccess)((MethodInvokeExpr)target.Target.Target).Target.Target;
+
+                                    ArrayList tmpInstanceId = srcCallee.Definition.Instance_Id;
+                                    ArrayList curInstanceId = targetCallee.Definition.Instance_Id;
 								
-                                    ArrayList tmp_DefId = ((MemberAccess)src.Target.Target).Definition.Definition_Id;
-                                    ArrayList current_DefId = ((MemberAccess)target.Target.Target).Definition.Definition_Id;
+                                    ArrayList tmp_DefId = srcCallee.Definition.Definition_Id;
+                                    ArrayList current_DefId = targetCallee.Definition.Definition_Id;
 								
                                     // The ids are indexed without a count check, so an empty list
                                     // throws. The outer handler then ends solving for i.
