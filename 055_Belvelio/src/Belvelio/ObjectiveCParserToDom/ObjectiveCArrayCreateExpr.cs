@@ -109,14 +109,38 @@ namespace Belvelio.ObjectiveCParserToDom
                 if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
                 {
                     // With nested initializers and no sizes, the dimension count is raised to the
-                    // number of top-level initial values, for example 3 for three inner lists.
-                    if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
+                    // nesting depth of the initializers, for example 2 for a list of inner lists.
+                    int depth = InitializerDepth(graph.Initializer);
+                    if (depth > graph.DimensionCount)
                     {
-                        graph.DimensionCount = graph.Initializer.InitialValues.Count;
+                        graph.DimensionCount = depth;
                     }
                 }
             }
             return graph;
+        }
+
+        private static int InitializerDepth(ArrayInitializer init)
+        {
+            int depth = 1;
+            while (init != null && init.InitialValues.Count > 0)
+            {
+                object first = init.InitialValues[0];
+                if (first is ArrayInitializer)
+                {
+                    init = (ArrayInitializer)first;
+                }
+                else if (first is ArrayCreateExpr)
+                {
+                    init = ((ArrayCreateExpr)first).Initializer;
+                }
+                else
+                {
+                    break;
+                }
+                depth++;
+            }
+            return depth;
         }
     }
 }
