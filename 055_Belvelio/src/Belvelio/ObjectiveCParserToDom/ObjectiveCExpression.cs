@@ -205,9 +205,6 @@ namespace Belvelio.ObjectiveCParserToDom
                 !(follow1 is ObjectiveCInvokeExpr) && !(follow1 is ObjectiveCIndexerExpr))
             {
                 result = ObjectiveCPrimaryFollowExpression.ParseFollow((ObjectiveCPrimaryFollowExpression)follow1, result);
-                // Reads result before the null check below, so a null result from ParseFollow
-                // throws a NullReferenceException here.
-                tok.LinePragma = result.LinePragma;
                 if (result != null)
                 {
                     result._father = father;
@@ -217,15 +214,16 @@ namespace Belvelio.ObjectiveCParserToDom
                 // example: getCode().getChars()++
                 ObjectiveCAST postfix = follow1.getNextSibling();
                 // A following increment or decrement wraps the member access, as in
-                // getCode().getChars()++. The postfix node is then parented to the member access
-                // rather than to father, and the method returns early.
+                // getCode().getChars()++. The member access is then parented to the postfix node,
+                // the postfix node to father, and the method returns early.
                 if (postfix != null && (postfix.Type == ObjectiveCTokenTypes.UnaryExpression ||
                     postfix.Type == ObjectiveCTokenTypes.UnaryExpression_Pre) && result is MemberAccess)
                 {
                     MemberAccess member = (MemberAccess)result;
                     ObjectiveCPostfixExpr pfe = new ObjectiveCPostfixExpr(postfix._tok);
                     result = pfe.ParsePostfixExpr(result);
-                    result._father = member;
+                    result._father = father;
+                    member._father = result;
                     result.LinePragma = postfix.LinePragma;
                     return result;
                 }
