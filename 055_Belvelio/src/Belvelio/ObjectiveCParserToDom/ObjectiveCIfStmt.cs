@@ -63,7 +63,7 @@ namespace Belvelio.ObjectiveCParserToDom
         {
             if (tok != null)
             {
-                if (tok is ObjectiveCStatement)
+                if (tok is ObjectiveCStatement && tok.Type != ObjectiveCObjectiveCTokenTypes.OBJC__STMT_LIST)
                 {
                     OpenBlockScope();
                     Statement temp = ObjectiveCStatement.ParseStatement((ObjectiveCStatement)tok, graph);
@@ -80,8 +80,8 @@ namespace Belvelio.ObjectiveCParserToDom
                     }
                     CloseScope();
                 }
-                // This check is separate from the statement check above, so a node that is both a
-                // statement and a statement list is parsed twice.
+                // A node that is both a statement and a statement list is handled here only, not by
+                // the statement check above.
                 if (tok.Type == ObjectiveCObjectiveCTokenTypes.OBJC__STMT_LIST)
                 {
                     OpenBlockScope();
