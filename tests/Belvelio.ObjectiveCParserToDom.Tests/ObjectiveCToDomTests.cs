@@ -67,6 +67,27 @@ public class ObjectiveCToDomTests
 		Assert.Same(method, cls.Scope.Lookup("twice").SourceGraph);
 	}
 
+	// class Counter { long big() { return 10UL; } }
+	[Fact]
+	public void UnsignedLongLiteralKeepsItsValue()
+	{
+		AST tree = N(ObjectiveCTokenTypes.CLASS, "class", 1,
+			N(ObjectiveCTokenTypes.TK_identifier, "Counter", 1),
+			N(ObjectiveCTokenTypes.OBJBLOCK, "", 1,
+				N(ObjectiveCTokenTypes.METHOD, "", 2,
+					N(ObjectiveCTokenTypes.TYPE, "long", 2),
+					N(ObjectiveCTokenTypes.IDENT, "big", 2),
+					N(ObjectiveCTokenTypes.COMPOUND_STMT, "{", 2,
+						N(ObjectiveCTokenTypes.RETURN_STMT, "return", 3,
+							N(ObjectiveCTokenTypes.Expr, "", 3,
+								N(ObjectiveCLexerTokenTypes.Integer, "10UL", 3)))))));
+
+		var method = (MethodDecl)((ClassDecl)ToDom(tree).Types[0]).Members[0];
+
+		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
+		Assert.Equal(10, Assert.IsType<IntegerLiteral>(ret.Expression).Value);
+	}
+
 	// A modifier list sets the member's modifiers; with neither public nor private written the
 	// member is protected (an empty list means protected alone).
 	[Theory]

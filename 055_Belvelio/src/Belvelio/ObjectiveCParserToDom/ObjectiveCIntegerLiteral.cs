@@ -24,11 +24,15 @@ namespace Belvelio.ObjectiveCParserToDom
 		{
 			base.GetGraph(graph,father);
             string text = getText();
-            // Only one trailing U is stripped; a text such as 10UL keeps its L for the branch
-            // below.
+            // A trailing U is stripped; in a text such as 10UL the U is removed and the L kept
+            // for the branch below.
             if (text.EndsWith("U", System.StringComparison.OrdinalIgnoreCase))
             {
             	text = text.Substring(0, text.Length - 1);
+            }
+            else if (text.EndsWith("UL", System.StringComparison.OrdinalIgnoreCase))
+            {
+            	text = text.Remove(text.Length - 2, 1);
             }
 			
 			if (text.StartsWith("0x", System.StringComparison.OrdinalIgnoreCase))
