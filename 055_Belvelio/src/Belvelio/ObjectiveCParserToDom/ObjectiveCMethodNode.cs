@@ -274,15 +274,16 @@ namespace Belvelio.ObjectiveCParserToDom
             }
 
             // The accessor kind comes from this node's own text: "getter" and "setter" for
-            // properties, "add" and "remove" for events. Any other non-empty text returns at once,
+            // properties, "get" and "set" for indexers, "add" and "remove" for events. Any other
+            // non-empty text returns at once,
             // leaving the scope opened above unclosed and giving the accessor no Definition; empty
             // text falls through and gets a Definition with the default modifier.
             string text = getText();
             if (text != "")
             {
-                if (text    == "getter")
+                if (text    == "getter" || text == "get")
                     graph.AccessorModifier = AccessorModifiers.Get;
-                else if (text    == "setter")
+                else if (text    == "setter" || text == "set")
                     graph.AccessorModifier = AccessorModifiers.Set;
                 else if (text == "add")
                     graph.AccessorModifier = AccessorModifiers.Add;
