@@ -57,7 +57,8 @@ namespace Belvelio.ObjectiveCParserToDom
                 try
                 {
                     // A failed parse is swallowed and Value keeps its default.
-                    graph.Value = double.Parse(text, System.Globalization.NumberStyles.Float);
+                    graph.Value = double.Parse(text, System.Globalization.NumberStyles.Float,
+                        System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (Exception e)
                 {
