@@ -176,7 +176,7 @@ namespace Belvelio.ObjectiveCParserToDom
 				// The hash of the project-relative path is computed before the file name is
 				// rewritten. It keeps same-named files in different folders from producing the
 				// same default type name.
-				hashRelativeFileName = CxGeneral.FileHelper.GetRelativeFileNameHash(projDirectory, xpto);
+				hashRelativeFileName = CxGeneral.FileHelper.GetRelativeFileNameHash(projDirectory, graph.LinePragma.FileName);
 
 				// Characters that cannot appear in an identifier become underscores. For example
 				// "My-File.m" gives "My_File_m", so a class with no name becomes
