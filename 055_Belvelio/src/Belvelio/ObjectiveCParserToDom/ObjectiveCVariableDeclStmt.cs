@@ -54,6 +54,12 @@ namespace Belvelio.ObjectiveCParserToDom
                 // because the flags are combined with OR.
                 switch (t.getText())
                 {
+                    case "public":
+                        result |= Belvelio.Dom.Modifiers.Public;
+                        break;
+                    case "protected":
+                        result |= Belvelio.Dom.Modifiers.Protected;
+                        break;
                     case "internal":
                         result |= Belvelio.Dom.Modifiers.Internal;
                         break;
