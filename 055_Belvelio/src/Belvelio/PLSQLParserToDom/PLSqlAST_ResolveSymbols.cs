@@ -341,10 +341,9 @@ namespace Belvelio.PLSQLParserToDom
 												myDef.Id=GeneralAST.defCount++;
 												GeneralAST.AddSymbol(myDef.Id,myDef);
 												
-												// Appended after the current last key. The checks
-												// against FullNames[FullNames.Count] below rely on
-												// that last entry.
-												FullNames[FullNames.Count+1]=myDef.FullName ;
+												// Stored under its new id, which becomes the
+												// highest key in FullNames.
+												FullNames[myDef.Id]=myDef.FullName ;
 												if (myDef.SourceGraph!=null)
 													((CSharpGraph) myDef.SourceGraph).FullName=myDef.FullName ;
 
@@ -394,11 +393,11 @@ namespace Belvelio.PLSQLParserToDom
 													string oldName=((CSharpGraph) myDef.SourceGraph).FullName ;
 													((CSharpGraph) myDef.SourceGraph).FullName=myDef.Name ;
 
-													// When the renamed symbol is the last one added, its
-													// entry is updated directly. Otherwise the name
-													// table gives the ids that held the old name.
-													if (FullNames[FullNames.Count].ToString()==oldName)
-														FullNames[FullNames.Count]=myDef.Name ;
+													// When the entry under the symbol's own id still holds
+													// the old name, it is updated directly. Otherwise the
+													// name table gives the ids that held the old name.
+													if (FullNames[myDef.Id]!=null && FullNames[myDef.Id].ToString()==oldName)
+														FullNames[myDef.Id]=myDef.Name ;
 													else
 													{
 														int x=0;
@@ -444,8 +443,8 @@ namespace Belvelio.PLSQLParserToDom
 													{
 														string oldName=((CSharpGraph) myDef.SourceGraph).FullName ;
 														((CSharpGraph) myDef.SourceGraph).FullName=myDef.Name ;
-														if (FullNames[FullNames.Count].ToString()==oldName)
-															FullNames[FullNames.Count]=myDef.Name ;
+														if (FullNames[myDef.Id]!=null && FullNames[myDef.Id].ToString()==oldName)
+															FullNames[myDef.Id]=myDef.Name ;
 														else
 														{
 															int x=0;
@@ -474,8 +473,8 @@ namespace Belvelio.PLSQLParserToDom
 												{
 													string oldName=((CSharpGraph) myDef.SourceGraph).FullName ;
 													((CSharpGraph) myDef.SourceGraph).FullName=myDef.Name ;
-													if (FullNames[FullNames.Count].ToString()==oldName)
-														FullNames[FullNames.Count]=myDef.Name ;
+													if (FullNames[myDef.Id]!=null && FullNames[myDef.Id].ToString()==oldName)
+														FullNames[myDef.Id]=myDef.Name ;
 													else
 													{
 														int x=0;
@@ -647,7 +646,7 @@ namespace Belvelio.PLSQLParserToDom
 													// A suffix match needs a dot before it, so "XFoo"
 													// does not match "Foo". The definition's own id is
 													// excluded.
-													if ( (s==s2) || ((s.IndexOf(s2) > 0) && (s.IndexOf(s2)==s.Length-s2.Length)&&(myDef.Id!=j)&&(myDef.Id!=(int) fullSymbolIds[j])&&(s[s.IndexOf(s2)-1]=='.') ))
+													if ( (s==s2) || ((s.IndexOf(s2) > 0) && (s.IndexOf(s2)==s.Length-s2.Length)&&(myDef.Id!=(int) fullSymbolIds[j])&&(s[s.IndexOf(s2)-1]=='.') ))
 													{
 														UnknownReference tr=((UnknownReference)myDef.SourceGraph);
 														tr.Definition=(Definition)GeneralAST.AllSymbols[fullSymbolIds[j]];
@@ -704,8 +703,8 @@ namespace Belvelio.PLSQLParserToDom
 													string oldName=((CSharpGraph) myDef.SourceGraph).FullName ;
 													((CSharpGraph) myDef.SourceGraph).FullName=myDef.Name ;
 
-													if (FullNames[FullNames.Count].ToString()==oldName)
-														FullNames[FullNames.Count]=myDef.Name ;
+													if (FullNames[myDef.Id]!=null && FullNames[myDef.Id].ToString()==oldName)
+														FullNames[myDef.Id]=myDef.Name ;
 													else
 													{
 														int x=0;
@@ -734,8 +733,8 @@ namespace Belvelio.PLSQLParserToDom
 											{
 												string oldName=((CSharpGraph) myDef.SourceGraph).FullName ;
 												((CSharpGraph) myDef.SourceGraph).FullName=myDef.Name ;
-												if (FullNames[FullNames.Count].ToString()==oldName)
-													FullNames[FullNames.Count]=myDef.Name ;
+												if (FullNames[myDef.Id]!=null && FullNames[myDef.Id].ToString()==oldName)
+													FullNames[myDef.Id]=myDef.Name ;
 												else
 												{
 													int x=0;
