@@ -3,6 +3,7 @@ using antlr.collections;
 using Belvelio.Dom;
 using Belvelio.PLSQLParserToDom;
 using GARVILIO.CSharp.Parse;
+using System.Linq;
 using Xunit;
 using T = Belvelio.PLSQLParserToDom.PLSqlTokenTypes;
 
@@ -83,5 +84,30 @@ public class PLSqlToDomTests
 		Assert.IsType(expected, member);
 		var declarators = constant ? ((ConstantDecl)member).Delcarators : ((FieldDecl)member).Delcarators;
 		Assert.Equal("limit", Assert.Single(declarators).Name);
+	}
+
+	// function pair return list_t is begin return (a, b); end; holds each value once.
+	[Fact]
+	public void ArrayInitializerHoldsEachValueOnce()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "pkg", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "function", 2,
+					N(T.TYPE, "", 2, N(T.IDENT, "list_t", 2)),
+					N(T.IDENT, "pair", 2),
+					N(T.SLIST, "begin", 2,
+						N(T.RETURN, "return", 3,
+							N(T.EXPR, "", 3,
+								N(T.ARRAY_INIT, "(", 3,
+									N(T.LPAREN, "(", 3),
+									N(T.EXPR, "", 3, N(T.IDENT, "a", 3)),
+									N(T.EXPR, "", 3, N(T.IDENT, "b", 3)))))))));
+
+		var method = (MethodDecl)Assert.Single(ToDom(tree).Members);
+
+		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
+		var init = Assert.IsType<ArrayInitializer>(ret.Expression);
+		Assert.Equal(new[] { "a", "b" }, init.InitialValues.Cast<Expression>().Select(v => ((UnknownReference)v).VariableName));
 	}
 }

@@ -33,10 +33,12 @@ namespace Belvelio.PLSQLParserToDom
                 PLSqlAST AstNode = temp;
                 if (AstNode == null || AstNode.Type != 4)
                     continue;
-                // Reads from the type 4 child through all later siblings, so values that follow it
-                // are added as well.
+                // Reads from the type 4 child through the later siblings, stopping at the next
+                // type 4 child unless isMulti, so values that follow it are added as well.
                 for (; AstNode != null; AstNode = (PLSqlAST)AstNode.getNextSibling())
                 {
+                    if (!isMulti && AstNode != temp && AstNode.Type == 4)
+                        break;
                     if (AstNode is PLSqlExpression)
                     {
                         graph.InitialValues.Add(PLSqlExpression.Parse((PLSqlExpression)AstNode, graph));
