@@ -45,7 +45,16 @@ namespace Belvelio.PLSQLParserToDom
                 if (child.Type == UntypedNode)
 				{
                     CommentStmt comment = new CommentStmt();
-					graph.Add(GetGraph(comment, graph));
+					PLSqlAST sub = (PLSqlAST)child.getFirstChild();
+					while (sub != null)
+					{
+						if (sub.Type == COMMENT)
+						{
+							comment.Comment.CommentText = sub.getText();
+						}
+						sub = (PLSqlAST)sub.getNextSibling();
+					}
+					graph.Add(comment);
 				}
 				child = (PLSqlAST)child.getNextSibling();
 			}
