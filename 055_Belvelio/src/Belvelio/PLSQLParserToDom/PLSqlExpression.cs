@@ -165,7 +165,6 @@ namespace Belvelio.PLSQLParserToDom
 			if(sib2 != null && sib2 is PLSqlPrimaryFollowExpression && !(sib2 is PLSqlInvokeExpr) && !(sib2 is PLSqlIndexerExpr)) 
 			{
 				expr = PLSqlPrimaryFollowExpression.ParseFollow((PLSqlPrimaryFollowExpression)sib2, expr);
-				tok.LinePragma = expr.LinePragma;
 				if(expr != null)
 				{
 					expr._father = father;
