@@ -360,7 +360,7 @@ namespace Belvelio.PLSQLParserToDom
 				// aborting the walk.
 				try
 				{
-					graph.Value =  Int64.Parse(this.getText(), System.Globalization.NumberStyles.Integer);
+					graph.Value =  Int64.Parse(tmpLiteral, System.Globalization.NumberStyles.Integer);
 				}
 				catch {}
 			}
