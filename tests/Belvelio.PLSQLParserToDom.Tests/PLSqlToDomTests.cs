@@ -28,6 +28,9 @@ public class PLSqlToDomTests
 	{
 		var cu = new CompileUnit();
 		var walker = new PLSqlAST();
+		// A case that threw mid-tree left its scopes open; starting from none keeps the global
+		// scope from being linked under them.
+		PLSqlAST.CurrentScope = null;
 		walker.OpenScope(cu);
 		var ns = new NamespaceDecl { Name = "DefaultNamespace", _father = cu };
 		PLSqlTypes.ParseTypesIntoNamespace(walker.Factory((BaseAST)typeTree), ns);
@@ -109,5 +112,19 @@ public class PLSqlToDomTests
 		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
 		var init = Assert.IsType<ArrayInitializer>(ret.Expression);
 		Assert.Equal(new[] { "a", "b" }, init.InitialValues.Cast<Expression>().Select(v => ((UnknownReference)v).VariableName));
+	}
+
+	// package pkg under base_t: the base type list holds a TYPE child, a type reference.
+	[Fact]
+	public void PackageBaseTypeIsATypeReference()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "pkg", 1),
+			N(T.EXTENDS_CLAUSE, "under", 1, N(T.TYPE, "", 1, N(T.IDENT, "base_t", 1))),
+			N(T.OBJBLOCK, "", 1));
+
+		ClassDecl pkg = ToDom(tree);
+
+		Assert.Equal("base_t", Assert.IsType<TypeRef>(Assert.Single(pkg.BaseTypes)).TypeName);
 	}
 }

@@ -199,7 +199,7 @@ namespace Belvelio.PLSQLParserToDom
                 {
                     graph.Type = (TypeRef)((PLSqlTypeRef)tok).GetGraph(graph);
                 }
-                else if (tok.Type == 4)
+                else if (tok.Type == 36)
                 {
                     graph.Name = PLSqlQualIdent.GetFullName((PLSqlQualIdent)tok);
                 }
@@ -420,8 +420,8 @@ namespace Belvelio.PLSQLParserToDom
                 }
                 else
                 {
-                    // This return skips CloseScope, so for any other non-empty text the scope
-                    // opened above stays open.
+                    // For any other non-empty text the scope opened above is closed before returning.
+                    CloseScope();
                     return graph;
                 }
             }
@@ -484,11 +484,11 @@ namespace Belvelio.PLSQLParserToDom
             PLSqlAST tok = (PLSqlAST)this.getFirstChild();
             while (tok != null)
             {
-                // TYPE children are built as using nodes; any other child with non-empty text
+                // TYPE children are built as type references; any other child with non-empty text
                 // becomes a TypeRef named from its full dotted name and is also added as a symbol.
                 if (tok.Type == PLSqlTokenTypes.TYPE)
                 {
-                    graph.Add((TypeRef)((PLSqlUsingNode)tok).GetGraph(graph));
+                    graph.Add((TypeRef)((PLSqlTypeRef)tok).GetGraph(graph));
                 }
                 else if (tok.getText() != "")
                 {	
