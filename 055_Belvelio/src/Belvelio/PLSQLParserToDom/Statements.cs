@@ -66,7 +66,7 @@ namespace Belvelio.PLSQLParserToDom
                 stmt = (IterationStmt)((PLSqlIterationWhileStmt)tok).GetGraph(father);
             }
             else if (tok.Type == PLSQLTokenTypes.ITER_DO_STMT) {
-                stmt = (ForEachStmt)((PLSqlIterationDoStmt)tok).GetGraph(father);
+                stmt = (IterationStmt)((PLSqlIterationDoStmt)tok).GetGraph(father);
             }
             else if (tok.Type == PLSQLTokenTypes.RETURN_STMT) {
                 stmt = (ReturnStmt)((PLSqlReturnStmt)tok).GetGraph(father);
@@ -131,9 +131,7 @@ namespace Belvelio.PLSQLParserToDom
             if (tok is PLSqlExpression) {
                 graph.Expression = PLSqlExpression.Parse((PLSqlExpression) tok, graph);	
             }
-            else {
-                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
-            }
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
 
             return graph;
         }
