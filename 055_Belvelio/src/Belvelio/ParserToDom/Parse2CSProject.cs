@@ -313,6 +313,7 @@ namespace Belvelio.ParserToDom
         {
             try
             {
+                filename = parsingThreadParams.Filename;
                 Log.Trace("Before building internal representation to the file: " + filename);
                 CSCompileUnit cunit = new CSCompileUnit(parsingThreadParams.compUnit);
                 filename = Path.GetFullPath(filename);
