@@ -245,6 +245,7 @@ namespace Belvelio.ParserToDom
 			catch (Exception e) 
 			{
 				Log.Write(e);
+				return null;
 			}
 			return graph;
 		}
