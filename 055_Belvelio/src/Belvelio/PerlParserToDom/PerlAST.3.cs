@@ -147,10 +147,12 @@ namespace Belvelio.PerlParserToDom
 													targetDefinitionCompareSourceSymbolsIdCollection != null &&
 													targetDefinitionI.Definition_Id.Count == 1 &&
 													targetDefinitionCompareSourceSymbolsIdCollection.Definition_Id.Count == 1  &&
-													targetDefinitionI.Definition_Id[0] ==
-													targetDefinitionCompareSourceSymbolsIdCollection.Definition_Id[0] &&
-													targetDefinitionI.Instance_Id[0] ==
-													targetDefinitionCompareSourceSymbolsIdCollection.Instance_Id[0])
+													(int)targetDefinitionI.Definition_Id[0] ==
+													(int)targetDefinitionCompareSourceSymbolsIdCollection.Definition_Id[0] &&
+													targetDefinitionI.Instance_Id.Count > 0 &&
+													targetDefinitionCompareSourceSymbolsIdCollection.Instance_Id.Count > 0 &&
+													object.Equals(targetDefinitionI.Instance_Id[0],
+													targetDefinitionCompareSourceSymbolsIdCollection.Instance_Id[0]))
 												{
 													((Definition)GeneralAST.AllSymbols[compareSourceSymbolsIdCollection]).Instance_Id =
 														(ArrayList) ((Definition)GeneralAST.AllSymbols[i]).Instance_Id.Clone();
@@ -170,8 +172,8 @@ namespace Belvelio.PerlParserToDom
 													targetDefinitionCompareSourceSymbolsIdCollection != null &&
 													targetDefinitionI.Definition_Id.Count == 1 &&
 													targetDefinitionCompareSourceSymbolsIdCollection.Definition_Id.Count == 1 &&
-													targetDefinitionI.Definition_Id[0] ==
-													targetDefinitionCompareSourceSymbolsIdCollection.Definition_Id[0])
+													(int)targetDefinitionI.Definition_Id[0] ==
+													(int)targetDefinitionCompareSourceSymbolsIdCollection.Definition_Id[0])
 												{
 													((Definition) GeneralAST.AllSymbols[compareSourceSymbolsIdCollection]).Instance_Id = (ArrayList)
 														((Definition)GeneralAST.AllSymbols[i]).Instance_Id.Clone();
