@@ -162,6 +162,8 @@ namespace Belvelio.PerlParserToDom
                                         tmpScope = tmpScope.EnclosingScope;
                                         if (tmpScope != null)
                                             searchDef = tmpScope.Lookup(t.Name);
+                                        else
+                                            searchDef = null;
                                     }
 
                                     // If the name found is a property whose declared type is this
@@ -334,10 +336,9 @@ namespace Belvelio.PerlParserToDom
                                             {
                                                 t.Id = GeneralAST.defCount++;
                                                 GeneralAST.AddSymbol(t.Id, t);
-                                                // FullNames gets a new key one past its current
-                                                // count, so this key is the highest one. The later
-                                                // "FullNames.Count" checks rely on that.
-                                                FullNames[FullNames.Count + 1] = t.FullName;
+                                                // FullNames gets the new id as its key, so this key
+                                                // is the highest one.
+                                                FullNames[t.Id] = t.FullName;
                                                 if (t.SourceGraph != null)
                                                     ((CSharpGraph)t.SourceGraph).FullName = t.FullName;
                                                 t.AddNewDefinitionID(t.Id);
@@ -651,7 +652,7 @@ namespace Belvelio.PerlParserToDom
                                                         // also not be t itself by id.
                                                         if (fullName2 == fullName ||
                                                             fullName2.IndexOf(fullName) > 0 && fullName2.IndexOf(fullName) == fullName2.Length - fullName.Length &&
-                                                            t.Id != i && t.Id != (int)performence[i] && fullName2[fullName2.IndexOf(fullName) - 1] == '.')
+                                                            t.Id != (int)performence[i] && fullName2[fullName2.IndexOf(fullName) - 1] == '.')
                                                         {
                                                             Belvelio.Dom.UnknownReference varRef = (Belvelio.Dom.UnknownReference)t.SourceGraph;
                                                             varRef.Definition = (Definition)GeneralAST.AllSymbols[(int)performence[i]];
