@@ -192,9 +192,9 @@ namespace Belvelio.PerlParserToDom
 				{
 					IDefinition def = unknown_ref.Definition;
 					// This mutates the shared definition object, so every reference bound to it
-					// sees the new name. A second keyed access on the same definition appends
-					// again, for example Session_user_id.
-					def.Name = def.Name + "_" + index.Text.Replace("\"", "");
+					// sees the new name. A second keyed access on the same definition renames it
+					// from the base name again, for example Session_id.
+					def.Name = unknown_ref.VariableName + "_" + index.Text.Replace("\"", "");
 				}
 			}
 			else if (indexer.Target != null && 
