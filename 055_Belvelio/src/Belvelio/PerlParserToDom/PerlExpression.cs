@@ -274,9 +274,7 @@ namespace Belvelio.PerlParserToDom
                 && !(tok3 is PerlInvokeExpr) && !(tok3 is PerlIndexerExpr))
             {
                 e = PerlPrimaryFollowExpression.ParseFollow((PerlPrimaryFollowExpression)tok3, e);
-                // Dereferences e before the null check, so a null result from ParseFollow throws
-                // here.
-                tok.LinePragma = e.LinePragma;
+                // The line pragma is copied from tok onto the result when one was produced.
                 if (e != null)
                 {
                     e._father = father;
@@ -299,9 +297,9 @@ namespace Belvelio.PerlParserToDom
 
                             // The postfix operator wraps the member access, e.g. $o->{len}++
                             // becomes a postfix ++ over $o->{len}. The result returns early with
-                            // the member access as its parent.
+                            // the caller's father as its parent.
                             e = perlPostfixExpr.ParsePostfixExpr(e);
-                            e._father = memberAccessExpr;
+                            e._father = father;
                             e.LinePragma = tok4.LinePragma;
 
                             return e;
