@@ -3,6 +3,7 @@ using antlr.collections;
 using Belvelio.Dom;
 using Belvelio.PerlParserToDom;
 using GARVILIO.CSharp.Parse;
+using System.Linq;
 using Xunit;
 using T = Belvelio.PerlParserToDom.PerlTokenTypes;
 
@@ -82,5 +83,27 @@ public class PerlToDomTests
 		Assert.Equal("CxObject", at.Type.TypeName);
 		Assert.Equal(ParamDirection.Ref, at.Direction);
 		Assert.True(at.IsParams);
+	}
+
+	// sub sum { foreach $x (@items) {} }: the list expression is converted once.
+	[Fact]
+	public void ForeachListIsConvertedOnce()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2,
+					N(T.IDENT, "sum", 2),
+					N(T.SLIST, "{", 2,
+						N(T.FOREACH, "foreach", 3,
+							N(T.PARAMETER_DEF, "", 3, N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3))),
+							N(T.EXPR, "", 3, N(T.ContainerExpr, "@", 3, N(T.IDENT, "items", 3))),
+							N(T.SLIST, "{", 3))))));
+
+		var method = (MethodDecl)ToDom(tree).Members[0];
+
+		var loop = Assert.IsType<ForEachStmt>(Assert.Single(method.Statements));
+		Assert.Equal("@items", Assert.IsType<UnknownReference>(loop.Collection).VariableName);
+		Assert.Single(PerlAST.SymbolTable.Cast<GARVILIO.CSharp.SymbolTable.Definition>(), d => d.Name == "@items");
 	}
 }

@@ -35,10 +35,8 @@ namespace Belvelio.PerlParserToDom
             PerlAST child = getFirstChild();
             while (child != null)
             {
-                // Walks the siblings starting at a condition node, so one header node of type 75
-                // or 7 makes the inner loop also see the nodes that follow it. A later sibling of
-                // either type restarts that walk, and the same declaration or collection can be
-                // handled more than once.
+                // Handles one header node of type 75 or 7 at a time; the outer loop reaches each
+                // sibling once, so a declaration or collection is handled only once.
                 if (child.Type == 75 || child.Type == 7) //类似于while的条件，foreach的条件
                 {
                     PerlAST first = child;
@@ -102,7 +100,7 @@ namespace Belvelio.PerlParserToDom
                             // registered as a root expression only after the scope closes.
                             graph.Collection = PerlExpression.Parse((PerlExpression)first, graph);
                         }
-                        first = first.getNextSibling();
+                        first = null;
                     }
                 }
                 else if (child.Type == 8)
@@ -215,6 +213,8 @@ namespace Belvelio.PerlParserToDom
                     graph.Expression = PerlExpression.Parse((PerlExpression)child, graph);
                 child = child.getNextSibling();
             }
+            if (graph.Expression != null)
+                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
         }
     }
