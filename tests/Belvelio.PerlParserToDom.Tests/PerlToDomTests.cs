@@ -106,4 +106,23 @@ public class PerlToDomTests
 		Assert.Equal("@items", Assert.IsType<UnknownReference>(loop.Collection).VariableName);
 		Assert.Single(PerlAST.SymbolTable.Cast<GARVILIO.CSharp.SymbolTable.Definition>(), d => d.Name == "@items");
 	}
+
+	// sub half { return 0.5; }: a literal without an f suffix is a double.
+	[Fact]
+	public void RealLiteralWithoutSuffixIsDouble()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2,
+					N(T.IDENT, "half", 2),
+					N(T.SLIST, "{", 2,
+						N(T.RETURN, "return", 3,
+							N(T.EXPR, "", 3, N(T.NUM_DOUBLE, "0.5", 3)))))));
+
+		var method = (MethodDecl)ToDom(tree).Members[0];
+
+		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
+		Assert.Equal("double", Assert.IsType<RealLiteral>(ret.Expression).ResultType.Name);
+	}
 }

@@ -496,9 +496,9 @@ namespace Belvelio.PerlParserToDom
 
 			}
 			
-			// Any value up to Single.MaxValue, negatives included, is typed as float, and only
-			// larger values become double. For example, 1.5 is typed as float and 1e39 as double.
-			if (graph.Value <= Single.MaxValue)
+			// Only a decimal literal with an f or F suffix is typed as float; all others are double.
+			// For example, 1.5f is typed as float and 1.5 as double.
+			if (!this.getText().StartsWith("0x", StringComparison.OrdinalIgnoreCase) && this.getText().EndsWith("f", StringComparison.OrdinalIgnoreCase))
 				graph.ResultType = AddBuiltInDefinition ("float");
 			else
 				graph.ResultType = AddBuiltInDefinition ("double");
