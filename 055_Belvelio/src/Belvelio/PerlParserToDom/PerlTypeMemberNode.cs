@@ -228,9 +228,9 @@ public class PerlEventNode : PerlTypeMemberNode, Belvelio.ParserToDom.IEventNode
             }
             //domcorrect declarators
             foreach (Belvelio.Dom.Declarator dom_decl in graph.Delcarators) {
-                // Every declarator's Definition must exist here. The type is copied after the
+                // A declarator built from a qualified name has no Definition. The type is copied after the
                 // default is applied so that all declarators share graph.Type.
-                dom_decl.Definition.Type = graph.Type;
+                if (dom_decl.Definition != null) dom_decl.Definition.Type = graph.Type;
             }
         return graph;
         }
