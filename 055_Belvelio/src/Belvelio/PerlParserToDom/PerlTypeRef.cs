@@ -75,6 +75,8 @@ namespace Belvelio.PerlParserToDom
 					graph.Definition = this.AddBuiltInDefinition(graph.TypeName);
 				}
 				
+				if (this.Type != PerlTreeParserTokenTypes.CAST)
+					break;
 				child = child.getNextSibling();
 			}
 
