@@ -125,4 +125,23 @@ public class PerlToDomTests
 		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
 		Assert.Equal("double", Assert.IsType<RealLiteral>(ret.Expression).ResultType.Name);
 	}
+
+	// public static sub reset {}: each childless modifier node adds its flag.
+	[Fact]
+	public void SubKeepsEveryModifier()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2,
+					N(T.PUBLIC, "public", 2),
+					N(T.MODIFIERS, "static", 2),
+					N(T.IDENT, "reset", 2),
+					N(T.SLIST, "{", 2))));
+
+		var method = (MethodDecl)ToDom(tree).Members[0];
+
+		Assert.True((method.Attributes & Modifiers.Public) != 0);
+		Assert.True((method.Attributes & Modifiers.Static) != 0);
+	}
 }

@@ -22,9 +22,8 @@ namespace Belvelio.PerlParserToDom
 			{
 				if (i is PerlModifierAttributes)
 				{
-					// Modifiers from a later modifier node replace, not merge with, those from an
-					// earlier one.
-					graph.Attributes = ParseModifiers((PerlModifierAttributes)i);
+					// Modifiers from a later modifier node merge with those from an earlier one.
+					graph.Attributes |= ParseModifiers((PerlModifierAttributes)i);
 					
 					for (PerlAST b = i.getFirstChild(); b != null; b = b.getNextSibling())
 					{
