@@ -355,11 +355,9 @@ namespace Belvelio.PhpParserToDom
                                                 def.Id = GeneralAST.defCount++;
 
                                                 GeneralAST.AddSymbol(def.Id, def);
-                                                // The new name is stored at key Count + 1, so
-                                                // FullNames stays keyed 1..N in step with
-                                                // AllSymbols. The FullNames[FullNames.Count] checks
-                                                // further down rely on this.
-                                                FullNames[FullNames.Count + 1] = def.FullName;
+                                                // The new name is stored under the symbol's own id,
+                                                // so FullNames stays keyed in step with AllSymbols.
+                                                FullNames[def.Id] = def.FullName;
                                                 if (def.SourceGraph != null)
                                                 {
                                                     ((CSharpGraph)def.SourceGraph).FullName = def.FullName;
@@ -642,7 +640,7 @@ namespace Belvelio.PhpParserToDom
                                     res = false;
                                     
 
-                                    if (!foundDef)
+                                    if (def.Id == 0)
                                     {
                                         if (!foundDef)
                                         {
