@@ -211,7 +211,7 @@ namespace Belvelio.PhpParserToDom {
                                     diffMethod = (Belvelio.Dom.MethodInvokeExpr)other_ma.Target;
 
                                 if (sourceMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr
-                                    && sourceMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr)
+                                    && diffMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr)
                                 {
                                     sourceMethod = (Belvelio.Dom.MethodInvokeExpr)ma.Target;
                                     diffMethod = (Belvelio.Dom.MethodInvokeExpr)other_ma.Target;
