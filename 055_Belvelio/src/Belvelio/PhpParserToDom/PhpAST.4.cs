@@ -126,7 +126,7 @@ namespace Belvelio.PhpParserToDom
 											Definition def1 = GetTargetDefinition((Definition)GeneralAST.AllSymbols[defId1]);
 											Definition def2 = GetTargetDefinition((Definition)GeneralAST.AllSymbols[defId2]);
 											if ((def1 != null) && (def2 != null) && (def1.Definition_Id.Count == 1) && (def2.Definition_Id.Count == 1) &&
-												(def1.Definition_Id[0] == def2.Definition_Id[0]) && (def1.Instance_Id[0] == def2.Instance_Id[0]))
+												object.Equals(def1.Definition_Id[0], def2.Definition_Id[0]) && object.Equals(def1.Instance_Id[0], def2.Instance_Id[0]))
 											{
 												((Definition)(GeneralAST.AllSymbols[defId2])).Instance_Id =
 													(ArrayList)(((Definition)(GeneralAST.AllSymbols[defId1])).Instance_Id.Clone());
@@ -140,7 +140,7 @@ namespace Belvelio.PhpParserToDom
 											Definition def1 = GetTargetDefinition((Definition)GeneralAST.AllSymbols[defId1]);
 											Definition def2 = GetTargetDefinition((Definition)GeneralAST.AllSymbols[defId2]);
 											if ((def1 != null) && (def2 != null) && (def1.Definition_Id.Count == 1) && (def2.Definition_Id.Count == 1) &&
-												(def1.Definition_Id[0] == def2.Definition_Id[0]))
+												object.Equals(def1.Definition_Id[0], def2.Definition_Id[0]))
 											{
 												((Definition)(GeneralAST.AllSymbols[defId2])).Instance_Id =
 													(ArrayList)(((Definition)(GeneralAST.AllSymbols[defId1])).Instance_Id.Clone());
