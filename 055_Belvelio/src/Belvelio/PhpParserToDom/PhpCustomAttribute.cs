@@ -26,7 +26,7 @@ namespace Belvelio.PhpParserToDom
         {
 	        base.GetGraph(graph,father);
 
-	        PhpAST t = getFirstChild();
+	        PhpAST t = (PhpAST)getFirstChild();
 
 	        while (t != null)
 	        {
@@ -34,7 +34,7 @@ namespace Belvelio.PhpParserToDom
 		        // becomes the empty string rather than staying unset.
 		        if (t.Type == 5)
 		        {
-			        PhpAST t1 = t.getFirstChild();
+			        PhpAST t1 = (PhpAST)t.getFirstChild();
                     graph.Name = (t1 != null) ? t1.getText() : "";
 		        }
 		        else if (t.Type == 4 || t.Type == 102)
@@ -68,7 +68,7 @@ namespace Belvelio.PhpParserToDom
 			        }
 		        }
 
-		        t = t.getNextSibling();
+		        t = (PhpAST)t.getNextSibling();
 	        }
 
 	        return graph;
