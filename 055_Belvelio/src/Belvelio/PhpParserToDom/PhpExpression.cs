@@ -258,7 +258,7 @@ namespace Belvelio.PhpParserToDom
 
             else if (tok is PhpTypeRef)
             {
-                ((PhpTypeRef)tok).GetGraph(father);
+                child = ((PhpTypeRef)tok).GetGraph(father) as Expression;
 			}
 			else if( tok is PhpMemberAccessExpr )
 			{
@@ -491,7 +491,8 @@ namespace Belvelio.PhpParserToDom
 					if (n is PhpExpression)
 					{
 						child = PhpExpression.Parse((PhpExpression)n, father);
-                        child._father = father;
+                        if (child != null)
+                            child._father = father;
                         PhpAST nn = n.getNextSibling();
 
 						// A follow expression goes to ParseFollow; anything else is treated as a
@@ -517,7 +518,7 @@ namespace Belvelio.PhpParserToDom
                                     child._father = ma; 
 							        tok.AddSymbol(ma, ma.MemberName);
 
-						        ma.LinePragma = ma.LinePragma;
+						        ma.LinePragma = nn.LinePragma;
 
                                 child = ma;
                             }
