@@ -158,7 +158,10 @@ namespace Belvelio.PhpParserToDom
 			if(getType() == PhpParser.INVOKE)
 				child = (PhpAST)child.getNextSibling();
 			else //get from here string name
+			{
+				targ._father = graph._father;
 				return ParseInvoke(targ, ToString());
+			}
 			while(child != null)
 			{
 				try
