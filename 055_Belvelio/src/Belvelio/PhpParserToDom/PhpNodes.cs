@@ -382,8 +382,7 @@ namespace Belvelio.PhpParserToDom
         }
 
         /// <summary>
-        /// Each child of type 0 produces one CommentStmt, but every one is filled from this node's
-        /// own children, not from that child.
+        /// Each child of type 0 produces one CommentStmt, filled from that child's own children.
         /// </summary>
         public CommentStmtCollection GetGraph(CommentStmtCollection graph, CSharpGraph father)
         {
@@ -392,7 +391,14 @@ namespace Belvelio.PhpParserToDom
                 if (node.Type == 0)
                 {
                     CommentStmt comment = new CommentStmt();
-                    graph.Add(GetGraph(comment, graph));
+                    for (PhpAST text = node.getFirstChild() as PhpAST; text != null; text = text.getNextSibling() as PhpAST)
+                    {
+                        if (text.Type == 13)
+                        {
+                            comment.Comment.CommentText = text.getText();
+                        }
+                    }
+                    graph.Add(comment);
                 }
             }
 
