@@ -44,7 +44,7 @@ namespace Belvelio.PhpParserToDom
 			{
 				if (target == null)
 				{
-					target = PhpExpression.Parse(tok, null);
+					target = PhpExpression.Parse((PhpExpression)tok.getFirstChild(), null);
 				}
 				result = ((PhpIndexerExpr)tok).ParseIndexerExpr(target);
 				if (target != null) result._father = target._father;
