@@ -77,4 +77,14 @@ public class PhpToDomTests
         Assert.Equal("Account", ctor.Name);
         Assert.True(cls.Constructors.Definitions.Contains(ctor.Definition));
     }
+
+    // $mask = 0x1F; the trailing F is a hex digit, not a float suffix.
+    [Fact]
+    public void HexLiteralEndingInFKeepsItsLastDigit()
+    {
+        PhpAST.CurrentScope = null;
+        new PhpAST().OpenScope(new CompileUnit());
+        RealLiteral lit = new PhpRealLiteral((antlr.BaseAST)F.create(T.LITERAL_INT, "0x1F")).GetGraph(new RealLiteral(), null);
+        Assert.Equal(31.0, lit.Value);
+    }
 }

@@ -28,9 +28,11 @@ namespace Belvelio.PhpParserToDom
 			string s = getText();
 
 			// Drops one trailing type suffix character, e.g. "1.5f" becomes "1.5".
-			if(s[s.Length-1]=='f' || s[s.Length-1]=='d' || s[s.Length-1]=='l'
+			bool isHex = s.StartsWith("0x", StringComparison.OrdinalIgnoreCase);
+			if((!isHex && (s[s.Length-1]=='f' || s[s.Length-1]=='d'
+				                   || s[s.Length-1]=='D' || s[s.Length-1]=='F'))
+				                   || s[s.Length-1]=='l'
 				                   || s[s.Length-1]=='m' || s[s.Length-1]=='u'
-				                   || s[s.Length-1]=='D' || s[s.Length-1]=='F'
 				                   || s[s.Length-1]=='L' || s[s.Length-1]=='M'
 				                   || s[s.Length-1]=='U')
 			{
