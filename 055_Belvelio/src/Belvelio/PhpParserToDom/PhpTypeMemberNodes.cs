@@ -161,10 +161,10 @@ public  Belvelio.Dom.MethodDecl GetGraph(Belvelio.Dom.MethodDecl graph, Belvelio
             tym._father = graph;
             tym._no = ++PhpAST.mno;
 
-            // When the last statement is a generated or real variable declaration with a type, the
-            // return type reuses that type's definition instead of registering a new base-object
-            // symbol.
-            if (graph.Statements.Count > 0 && graph.Statements[graph.Statements.Count - 1] is Dom.VariableDeclStmt && ((Dom.VariableDeclStmt)(graph.Statements[graph.Statements.Count - 1])).Type != null) {
+            // When the last statement is a generated or real variable declaration of the base
+            // object type, the return type reuses that type's definition instead of registering a
+            // new base-object symbol.
+            if (graph.Statements.Count > 0 && graph.Statements[graph.Statements.Count - 1] is Dom.VariableDeclStmt && ((Dom.VariableDeclStmt)(graph.Statements[graph.Statements.Count - 1])).Type != null && ((Dom.VariableDeclStmt)(graph.Statements[graph.Statements.Count - 1])).Type.TypeName == PhpAST._BaseObjectType) {
                 tym.Definition = ((Dom.VariableDeclStmt)(graph.Statements[graph.Statements.Count - 1])).Type.Definition;
             }
             else {
@@ -291,11 +291,11 @@ public  Belvelio.Dom.EventDecl GetGraph(Belvelio.Dom.EventDecl graph, Belvelio.D
 				else if(child.Type == PhpLexer.ASSIGN)
 					throw new Exception("PhpAST event - cant have expr");
 			}
-			// Every declarator gets the event type, which requires each declarator to carry a
-			// Definition already.
+			// Every declarator that carries a Definition gets the event type.
 			foreach ( Belvelio.Dom.Declarator d in graph.Delcarators )
 			{
-				d.Definition.Type = graph.Type;
+				if (d.Definition != null)
+					d.Definition.Type = graph.Type;
 			}
 			return graph;
 		}
