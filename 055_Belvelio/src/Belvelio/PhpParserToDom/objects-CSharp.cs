@@ -105,8 +105,8 @@ namespace Belvelio.PhpParserToDom
 			else
 			{
 				// A token that is not TYPE is rewritten in place to an IDENT "var", changing the
-				// tree for any later pass; TypeName is left unset, so AddSymbol then receives its
-				// current value.
+				// tree for any later pass; TypeName keeps the text the token had before the rewrite.
+				graph.TypeName = root.getText();
 				root.setText("var");
 				root.Type = (int)QGrammarTokenTypes.IDENT;
 			}
@@ -138,9 +138,14 @@ namespace Belvelio.PhpParserToDom
 				return name;
 			}
 			
-			// Depth-first walk: the children of a node are visited before its siblings, but no
-			// node text is ever appended, so the result is always the name passed in, which
-			// GetFullName starts as "".
+			// Depth-first walk: the children of a node are visited before its siblings, and the
+			// text of each identifier is appended in that order, joined by ".".
+			if (token.Type == (int)QGrammarTokenTypes.IDENT)
+			{
+				if (name != string.Empty)
+					name += ".";
+				name += token.getText();
+			}
 			name = ConcatName(token.getFirstChild(), name);
 			name = ConcatName(token.getNextSibling(), name);
 			return name;
@@ -292,7 +297,7 @@ namespace Belvelio.PhpParserToDom
     		}
     		else if (tok.Type == (int)QGrammarTokenTypes.MINUS || tok.Type == (int)QGrammarTokenTypes.PLUS)
     		{
-    			rt = (BooleanLiteral)tok.GetGraph(father);
+    			rt = (Expression)tok.GetGraph(father);
     		}
     		// Returns null for any token type not listed above.
     		return rt;
@@ -417,14 +422,21 @@ namespace Belvelio.PhpParserToDom
      		PhpAST ast = getFirstChild();
     		while (ast != null)
     		{
-    			// A nested array-create child contributes no size expression; only its presence is
-    			// checked before moving on, so Sizes is never added to here.
+    			// A nested array-create child contributes its children as size expressions, each
+    			// parsed and added to Sizes.
     			if (ast is PhpArrayCreateExpr)
     			{
     				PhpAST ch = ast.getFirstChild();
     				if (ch != null)
     				{
     					graph.Sizes._father = graph;
+    				}
+    				for (; ch != null; ch = ch.getNextSibling())
+    				{
+    					if (ch is PhpExpression)
+    					{
+    						graph.Sizes.Add(PhpExpression.Parse((PhpExpression)ch, graph));
+    					}
     				}
     				// Advances and continues explicitly so the shared advance at the bottom of the
     				// loop is not run twice for this child.
@@ -464,14 +476,22 @@ namespace Belvelio.PhpParserToDom
     		graph.DimensionCount = graph.Sizes.Count;
     		if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
     		{
-    			// When the first element is itself an array, the element count is used as the
-    			// dimension count if it is larger; for three nested arrays and no sizes,
-    			// DimensionCount becomes 3.
+    			// When the first element is itself an array, the nesting depth is used as the
+    			// dimension count if it is larger; for three nested one-level arrays and no sizes,
+    			// DimensionCount becomes 2.
     			if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
     			{
-    				if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
+    				int depth = 1;
+    				object elem = graph.Initializer.InitialValues[0];
+    				while (elem is ArrayInitializer || elem is ArrayCreateExpr)
     				{
-    					graph.DimensionCount = graph.Initializer.InitialValues.Count;
+    					depth++;
+    					ArrayInitializer init = elem is ArrayCreateExpr ? ((ArrayCreateExpr)elem).Initializer : (ArrayInitializer)elem;
+    					elem = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
+    				}
+    				if (depth > graph.DimensionCount)
+    				{
+    					graph.DimensionCount = depth;
     				}
     			}
     		}
