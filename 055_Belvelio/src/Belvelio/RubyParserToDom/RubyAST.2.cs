@@ -626,7 +626,7 @@ namespace Belvelio.RubyParserToDom
                                 {
                                     Belvelio.Dom.UnknownReference tr =
                                         (Belvelio.Dom.UnknownReference)t.SourceGraph;
-                                    tr.FullName = tr.Definition.FullName;
+                                    tr.FullName = def.FullName;
                                     // A match on a method group stores the ids of all its
                                     // overloads. When the reference sits inside a class,
                                     // Go2Children also searches that class's subclasses.
@@ -877,7 +877,7 @@ namespace Belvelio.RubyParserToDom
                     for (int i = startDefId; i <= Belvelio.ParserToDom.GeneralAST.AllSymbols.Count; i++)
                     {
                         GARVILIO.CSharp.SymbolTable.Definition d = (GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[i];
-                        if (d.SourceGraph != null)
+                        if (d != null && d.SourceGraph != null)
                         {
                             ((Belvelio.Dom.CSharpGraph) d.SourceGraph).FullName
                                       = d.FullName;
