@@ -156,7 +156,7 @@ namespace Belvelio.RubyParserToDom
                                             typeI.Definition == null ||
                                             ((Definition)typeI.Definition).Definition_Id.Count == 0 ||
                                             ((Definition)typeCandidate.Definition).Definition_Id.Count == 0)
-                                            break;
+                                            continue;
 
                                         try
                                         {
