@@ -247,6 +247,7 @@ namespace Belvelio.RubyParserToDom
 																{
 																	break;
 																}
+																first.Add(baseDef.Id);
 																if (baseDef.Scope.Lookup(deriver.Name) != null)
 																{
 																	baseClassDef = baseDef.Scope.Lookup(deriver.Name);
