@@ -72,4 +72,20 @@ public class RubyToDomTests
         ReturnStmt ret = Assert.IsType<ReturnStmt>(m.Statements[0]);
         Assert.Equal("amount", Assert.IsType<UnknownReference>(ret.Expression).VariableName);
     }
+
+    // for smoke in smokes; end: the loop variable has a name but no type.
+    [Fact]
+    public void ForLoopVariableWithoutTypeIsDeclared()
+    {
+        RubyAST.CurrentScope = null;
+        new RubyAST().OpenScope(new CompileUnit());
+        AST loop = N(T.FOR, "for",
+            N(T.FOR, "for", N(T.PARAM, "PARAM", Id("smoke")), N(T.EXPR, "EXPR", Id("smokes"))),
+            N(T.BLOCK, "BLOCK"));
+        ForEachStmt f = Assert.IsType<ForEachStmt>(new RubyForEachStmt((antlr.BaseAST)loop).GetGraph((CSharpGraph)null));
+
+        Assert.Equal("smoke", f.Name);
+        Assert.Equal("smoke", Assert.Single(f.VariableDeclarator.Delcarators).Name);
+        Assert.Equal("smokes", Assert.IsType<UnknownReference>(f.Collection).VariableName);
+    }
 }

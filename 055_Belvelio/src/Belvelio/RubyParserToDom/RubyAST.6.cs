@@ -68,12 +68,14 @@ namespace Belvelio.RubyParserToDom
 									vardecl.LinePragma = new LinePragma(graph.LinePragma);
 									// The column is moved to just past the type reference plus one
 									// separator, e.g. a type at column 5 with length 6 puts the
-									// variable at column 12; this needs graph.Type to be set, so a
-									// PARAM without a TYPEREF child fails here.
-									vardecl.LinePragma.Column = graph.Type.LinePragma.Column + graph.Type.LinePragma.Length + 1; // shift the column to the loop variable
+									// variable at column 12; this needs graph.Type to be set, so it
+									// is applied only when the PARAM has a TYPEREF child.
+									if(graph.Type!=null)
+										vardecl.LinePragma.Column = graph.Type.LinePragma.Column + graph.Type.LinePragma.Length + 1; // shift the column to the loop variable
 									// The type is registered as a symbol before the variable's
 									// definition is recorded against it.
-									AddSymbol(graph.Type,graph.Type.TypeName);
+									if(graph.Type!=null)
+										AddSymbol(graph.Type,graph.Type.TypeName);
 									// This records only where the loop variable is declared; the
 									// loop variable is not treated as a real definition.
 									AddDefinition(var,var.Name, graph.Type);//this is only adding location not real def
@@ -506,16 +508,16 @@ namespace Belvelio.RubyParserToDom
 						break;
 
 					case RubyTokenTypes.LITERAL_catch:
-						RubyAST param = tok.getFirstChild();
+						RubyAST param = (RubyAST)tok.getFirstChild();
 						if (param != null && param.Type == RubyTokenTypes.PARAM)
 						{
-							RubyAST ast = param.getFirstChild();
+							RubyAST ast = (RubyAST)param.getFirstChild();
 							while (ast != null)
 							{
 								if (ast is RubyIdent) { graph.LocalName = ast.getText(); }
 								else if(ast.Type == RubyTokenTypes.TYPEREF)
 									graph.CatchExceptionType = (TypeRef)((RubyTypeRef)ast).GetGraph(graph);
-								ast = ast.getNextSibling();
+								ast = (RubyAST)ast.getNextSibling();
 							}
 							// Records only where the rescue variable is declared, with no type;
 							// this runs even when the PARAM holds no identifier and LocalName
