@@ -70,14 +70,14 @@ namespace Belvelio.RubyParserToDom
 					{
 						graph.Value = RubyExpression.Parse((RubyExpression)tokenTemp, graph);
 					}
-					else if(tokenTemp.getText() == "[]")
+					else if(tokenTemp != null && tokenTemp.getText() == "[]")
 					{
 						//it's a null params
 						graph.Value = RubyExpression.Parse(new RubyNullLiteral(tokenTemp._tok), graph);
 					}
 					
 					// A type 11 node is only logged; it gets no value in the graph.
-					if(tokenTemp.getType() == 11)
+					if(tokenTemp != null && tokenTemp.getType() == 11)
 					{
 						Log.Write("Codeblock in " + tokenTemp.LinePragma);
 					}
