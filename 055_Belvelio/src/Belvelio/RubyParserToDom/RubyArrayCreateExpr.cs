@@ -132,14 +132,28 @@ namespace Belvelio.RubyParserToDom
 				if( (graph.Initializer.InitialValues[0] is ArrayInitializer) || 
 					(graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr) )
 				{
-					if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
+					int depth = GetNestingDepth(graph.Initializer);
+					if (depth > graph.DimensionCount)
 					{
-						graph.DimensionCount = graph.Initializer.InitialValues.Count;
+						graph.DimensionCount = depth;
 					}
 				}
 			}
 
 			return graph;
+		}
+
+		private static int GetNestingDepth(ArrayInitializer init)
+		{
+			int depth = 1;
+			while ((init.InitialValues.Count > 0) && (init.InitialValues[0] is ArrayInitializer))
+			{
+				init = (ArrayInitializer)init.InitialValues[0];
+				depth++;
+			}
+			if ((init.InitialValues.Count > 0) && (init.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr))
+				depth++;
+			return depth;
 		}
 		#endregion
 	}
