@@ -139,9 +139,9 @@ namespace Belvelio.RubyParserToDom
             RubyAST firstChild = (RubyAST)this.getFirstChild();
      
             // Read if it's Assign Expression then create the Assign Expression Node
-            if (this.getText().Contains("="))
+            if (ContainsAssignOperator(this.getText()))
             {
-                // When the statement text contains "=", the first child is replaced by an
+                // When the statement text contains an assignment operator, the first child is replaced by an
                 // assignment node built over this statement's own token. The whole statement is
                 // then parsed as an assignment instead of its first child.
                 firstChild = new RubyAssignExpr(this._tok);
@@ -157,6 +157,21 @@ namespace Belvelio.RubyParserToDom
             }
 
             return graph;
+        }
+
+        private static bool ContainsAssignOperator(string text)
+        {
+            for (int i = text.IndexOf('='); i >= 0; i = text.IndexOf('=', i + 1))
+            {
+                char prev = i > 0 ? text[i - 1] : ' ';
+                char next = i + 1 < text.Length ? text[i + 1] : ' ';
+                if (next == '=' || next == '~' || next == '>' || prev == '=' || prev == '!')
+                    continue;
+                if ((prev == '<' || prev == '>') && !(i > 1 && text[i - 2] == prev))
+                    continue;
+                return true;
+            }
+            return false;
         }
     }
 
