@@ -221,9 +221,10 @@ namespace Belvelio.RubyParserToDom
 
 		public IndexerDecl GetGraph(IndexerDecl graph, CSharpGraph father)
 		{
-			// This opens a scope that is not closed in this method.
+			// This opens a scope that is closed before the method returns.
 			OpenScope(graph);
 			base.GetGraph(graph, father);
+			CloseScope();
 			return graph;
 		}
 	}
@@ -396,7 +397,7 @@ namespace Belvelio.RubyParserToDom
 			{
 				if (t.Type == RubyLexer.WRAPPING_PARENS) 
 				{
-					graph.Add((TypeRef)((RubyUsingNode)t).GetGraph(graph));
+					graph.Add((TypeRef)((RubyTypeRef)t).GetGraph(graph));
 					continue;
 				}
 				// Children with empty text are skipped; they have no name to add as a base type.
