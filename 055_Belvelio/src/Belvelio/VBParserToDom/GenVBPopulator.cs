@@ -116,7 +116,10 @@ namespace Belvelio.VBParserToDom
                 // Two scopes are closed because two were opened: the compile unit's own scope here
                 // and the per-file namespace scope opened in CreateFileNamespace. When the early
                 // return in CreateFileNamespace is taken, only one matching open exists.
-                base.CloseScope();
+                if (fileNamespace != decl)
+                {
+                    base.CloseScope();
+                }
                 return graph;
             }
             catch (Exception exception)
