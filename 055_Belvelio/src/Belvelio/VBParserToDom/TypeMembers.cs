@@ -404,14 +404,14 @@ namespace Belvelio.VBParserToDom
              }
              else if (tok.Type == VBLexerTokenTypes.ACCESSOR_DEF)
              {
-                 // Unlike the property path, this compares the token text case-sensitively and
-                 // does not accept "let".
-                 if (tok.getText() == "get")
+                 // Unlike the property path, this compares the token's own text and does not
+                 // accept "let".
+                 if (tok.getText().ToLower() == "get")
                  {
                      graph.HasGet = true;
                      graph.GetAccessor = (AccessorDecl)((VBAccessorNode)tok).GetGraph(graph);
                  }
-                 else if (tok.getText() == "set")
+                 else if (tok.getText().ToLower() == "set")
                  {
                      graph.HasSet = true;
                      graph.SetAccessor = (AccessorDecl)((VBAccessorNode)tok).GetGraph(graph);
@@ -584,7 +584,7 @@ namespace Belvelio.VBParserToDom
 			}
 			//if VisualBasic implicit accessor
 			VBAST t = this.getFirstChild();
-			string s = t.getText();
+			string s = t.getText().ToLower();
 			if (t.Type == VBLexerTokenTypes.Name)
 			{
 				if (s == "get")//get
