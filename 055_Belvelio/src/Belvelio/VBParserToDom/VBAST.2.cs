@@ -127,7 +127,7 @@ namespace Belvelio.VBParserToDom
 												// Nested member access needs exactly one definition
 												// id on each side, with equal first definition and
 												// instance ids. Only Instance_Id is copied.
-												if (def1 != null && def2 != null && def1.Definition_Id.Count == 1 && def2.Definition_Id.Count == 1 && def1.Definition_Id[0] == def2.Definition_Id[0] && def1.Instance_Id[0] == def2.Instance_Id[0])
+												if (def1 != null && def2 != null && def1.Definition_Id.Count == 1 && def2.Definition_Id.Count == 1 && (int)def1.Definition_Id[0] == (int)def2.Definition_Id[0] && object.Equals(def1.Instance_Id[0], def2.Instance_Id[0]))
 												{
 													((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[ii]).Instance_Id = (ArrayList)((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Instance_Id.Clone();
 												}
@@ -137,7 +137,7 @@ namespace Belvelio.VBParserToDom
 											{
 												Definition def1 = GetTargetDefinition(((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[i]));
 												Definition def2 = GetTargetDefinition(((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[ii]));
-												if (def1 != null && def2 != null && def1.Definition_Id.Count == 1 && def2.Definition_Id.Count == 1 && def1.Definition_Id[0] == def2.Definition_Id[0])
+												if (def1 != null && def2 != null && def1.Definition_Id.Count == 1 && def2.Definition_Id.Count == 1 && (int)def1.Definition_Id[0] == (int)def2.Definition_Id[0])
 												{
 													((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[ii]).Instance_Id = (ArrayList)((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Instance_Id.Clone();
 												}
