@@ -388,9 +388,9 @@ namespace Belvelio.VBParserToDom
                                         {
                                             definition.Id = GeneralAST.defCount++;
                                             GeneralAST.AddSymbol(definition.Id, definition);
-                                            // Adds the name under the key one past the current
-                                            // count, so it sits above the keys already present.
-                                            FullNames[FullNames.Count + 1] = definition.FullName;
+                                            // Adds the name under the new id, so it sits beside
+                                            // the keys already present.
+                                            FullNames[definition.Id] = definition.FullName;
 
                                             if (definition.SourceGraph != null)
                                             {
