@@ -22,8 +22,8 @@ namespace Belvelio.VBParserToDom
             // as a root in that state.
             if (tok is VBExpression)
                 graph.Expression = VBExpression.Parse((VBExpression)tok, graph);
-            else
-                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
+
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
 
             return graph;
         }
