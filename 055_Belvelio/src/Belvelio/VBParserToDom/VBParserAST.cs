@@ -198,7 +198,7 @@ namespace Belvelio.VBParserToDom
 						graph.InitialValues.Add(Belvelio.VBParserToDom.VBExpression.Parse((Belvelio.VBParserToDom.VBExpression)valueNode, graph));
 					}
 				}
-				if (startsWithValue)
+				if (startsWithValue || valueNode == null)
 				{
 					break;
 				}
