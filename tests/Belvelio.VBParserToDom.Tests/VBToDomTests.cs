@@ -85,4 +85,30 @@ public class VBToDomTests
         Assert.Equal(domType, f.Type.TypeName);
         Assert.Equal("f", Assert.Single(f.Delcarators).Name);
     }
+
+    static Expression AssignedValue(AST literal)
+    {
+        ClassDecl cls = ToDom(N(L.METHOD, "Sub", Id("Main"),
+            N(L.Statements, "STATEMENTS", Expr(N(VBAST.ASSIGN_EXPR, "=", Id("total"), literal)))));
+        MethodDecl m = (MethodDecl)Assert.Single(cls.Members);
+        return Assert.IsType<AssignExpr>(Assert.IsType<ExprStmt>(Assert.Single(m.Statements)).Expression).Right;
+    }
+
+    // total = 10UL: the unsigned marker before the final L is dropped, so the value is read and typed long.
+    [Fact]
+    public void UnsignedLongLiteralKeepsItsValueAndIsLong()
+    {
+        IntegerLiteral lit = Assert.IsType<IntegerLiteral>(AssignedValue(N(VBAST.NUM_INT, "10UL")));
+        Assert.Equal(10L, lit.Value);
+        Assert.Equal("long", lit.ResultType.Name);
+    }
+
+    // total = 1.5: a real literal without a suffix is a double.
+    [Fact]
+    public void UnsuffixedRealLiteralIsDouble()
+    {
+        RealLiteral lit = Assert.IsType<RealLiteral>(AssignedValue(N(VBAST.NUM_REAL, "1.5")));
+        Assert.Equal(1.5, lit.Value);
+        Assert.Equal("double", lit.ResultType.Name);
+    }
 }

@@ -195,16 +195,25 @@ public class VBArrayCreateExpr : VBPrimaryExpression , Belvelio.ParserToDom.IArr
         }
 
         // DimensionCount starts from the number of parsed sizes and is raised when the initializer
-        // holds nested arrays: for example no sizes and three nested initializers give
-        // DimensionCount 3.
+        // holds nested arrays: for example no sizes and three nested rows give DimensionCount 2,
+        // the nesting depth.
         graph.DimensionCount = graph.Sizes.Count;
         if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
         {
             if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
             {
-                if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
+                int depth = 1;
+                object level = graph.Initializer.InitialValues[0];
+                while (level is ArrayInitializer || level is ArrayCreateExpr)
                 {
-                    graph.DimensionCount = graph.Initializer.InitialValues.Count;
+                    depth++;
+                    ArrayInitializer init = level is ArrayInitializer ? (ArrayInitializer) level : ((ArrayCreateExpr) level).Initializer;
+                    level = (init != null && init.InitialValues.Count > 0) ? (object) init.InitialValues[0] : null;
+                }
+
+                if (depth > graph.DimensionCount)
+                {
+                    graph.DimensionCount = depth;
                 }
             }
         }
@@ -298,8 +307,8 @@ public class VBTypeOfExpr : VBPrimaryExpression , Belvelio.ParserToDom.ITypeOfEx
         VBAST child = getFirstChild();
         while (child != null)
         {
-            if (child.Type == 5)
-                graph.Type = (TypeRef) ((VBTypeRef) child).GetGraph(graph);
+            if (child.Type == 54)
+                graph.Type = (TypeRef) new VBTypeRef(child._tok).GetGraph(graph);
 
             child = child.getNextSibling();
         }
@@ -375,19 +384,21 @@ public class VBIntegerLiteral : VBPrimitiveExpr , Belvelio.ParserToDom.IIntegerL
         base.GetGraph(graph, father);
 
         var str = getText();
-        // A trailing "u" or "U" is removed first so that "0xFFu" and "10UL" reach the hex and "L"
-        // checks below without the unsigned marker.
+        // A "u" or "U" at the end, or just before a final "L", is removed first so that "0xFFu"
+        // and "10UL" reach the hex and "L" checks below without the unsigned marker.
         if (str.EndsWith("u", StringComparison.OrdinalIgnoreCase))
             str = str.Substring(0, str.Length - 1);
+        else if (str.EndsWith("ul", StringComparison.OrdinalIgnoreCase))
+            str = str.Remove(str.Length - 2, 1);
 
         if (str.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
         {
             var shortStr = str.Substring(2, str.Length - 2);
             try
             {
-                // Hex digits parse as Int32, so "0xFFFFFFFF" yields -1 and anything wider than 8
-                // digits overflows; the empty catch then leaves Value at its previous value.
-                graph.Value = Int32.Parse(shortStr, System.Globalization.NumberStyles.HexNumber);
+                // Hex digits parse as Int64, so "0xFFFFFFFF" stays positive; anything wider than 16
+                // digits overflows and the empty catch then leaves Value at its previous value.
+                graph.Value = Int64.Parse(shortStr, System.Globalization.NumberStyles.HexNumber);
             }
             catch {}
         }
@@ -404,16 +415,18 @@ public class VBIntegerLiteral : VBPrimitiveExpr , Belvelio.ParserToDom.IIntegerL
         {
             try
             {
-                // Parses the original token text, not str, so a decimal literal whose "u" suffix
-                // was stripped above still carries it here and fails to parse.
-                graph.Value = Int64.Parse(getText());
+                // Parses str, from which any "u" suffix was already stripped above.
+                graph.Value = Int64.Parse(str);
             }
             catch {}
         }
 
-        // Every integer literal is typed "int" regardless of suffix or magnitude, including values
-        // parsed as Int64.
-        graph.ResultType = AddBuiltInDefinition("int");
+        // Literals with an "L" suffix or a value outside the Int32 range are typed "long"; all
+        // others are typed "int".
+        if (str.EndsWith("L") || graph.Value > Int32.MaxValue || graph.Value < Int32.MinValue)
+            graph.ResultType = AddBuiltInDefinition("long");
+        else
+            graph.ResultType = AddBuiltInDefinition("int");
         return graph;
     }
 }
@@ -468,10 +481,9 @@ public class VBRealLiteral : VBPrimitiveExpr , Belvelio.ParserToDom.IRealLiteral
             }
         }
 
-        // The result type is chosen by magnitude only: any parsed value up to Single.MaxValue
-        // (about 3.4e38) is typed "float", so 1.5 becomes float and 1e39 becomes double; a value
-        // left unparsed keeps whatever default Value holds.
-        if (graph.Value <= System.Single.MaxValue)
+        // The result type follows the suffix: an "f" or "F" suffix gives "float", anything else
+        // "double"; a value left unparsed keeps whatever default Value holds.
+        if (getText().EndsWith("f", StringComparison.OrdinalIgnoreCase))
             graph.ResultType = AddBuiltInDefinition("float");
         else
             graph.ResultType = AddBuiltInDefinition("double");
