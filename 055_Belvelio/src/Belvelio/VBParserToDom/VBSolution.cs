@@ -157,10 +157,10 @@ namespace Belvelio.VBParserToDom
                     {
                         CurrentScope.DefinitionTable.Clear();
                         CurrentScope.ChildScopes.Clear();
-                        // EnclosingScope is dereferenced without a null check. If it throws, the
-                        // catch below skips the ScopeTable clear, while the later blocks still
-                        // run.
-                        CurrentScope.EnclosingScope.DefinitionTable.Clear();
+                        // The enclosing scope's table is cleared only when there is an enclosing
+                        // scope; the global scope has none.
+                        if (CurrentScope.EnclosingScope != null)
+                            CurrentScope.EnclosingScope.DefinitionTable.Clear();
                         CurrentScope = null; 
                     }
 
@@ -235,7 +235,8 @@ namespace Belvelio.VBParserToDom
                 Match mR;
                 // A root or invalid path makes GetDirectoryName return null or throw, and the
                 // outer catch then yields an empty list.
-                String path = (System.IO.Path.GetDirectoryName(fileName).Trim() + "\\");
+                String dir = System.IO.Path.GetDirectoryName(fileName).Trim();
+                String path = (dir.Length > 0) ? (dir + "\\") : string.Empty;
                 using (StreamReader sr = new StreamReader(fileName, Configuration.CxEncoding))
                 {
                     while ((line = sr.ReadLine()) != null)
