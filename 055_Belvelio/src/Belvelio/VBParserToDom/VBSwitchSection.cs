@@ -34,10 +34,13 @@ namespace Belvelio.VBParserToDom
 
                     next = (VBAST)next.getNextSibling();
 
-                    // Stops at the first of two adjacent case labels, so statements after the
-                    // second label are not read into this Case.
+                    // Moves on to the second of two adjacent case labels, so statements after
+                    // the second label are still read into this Case.
                     if (next != null && next.Type == VBTokenTypes.SWITCH_SECTION_CASE)
-                        break;
+                    {
+                        tok = next;
+                        continue;
+                    }
                 }
 
                 tok = (VBAST)tok.getNextSibling();
