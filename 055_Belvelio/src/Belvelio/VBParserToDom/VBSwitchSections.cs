@@ -45,15 +45,16 @@ namespace Belvelio.VBParserToDom
         }
 
         /// <summary>
-        /// Walks from the label through all later siblings, so the statements following a label
-        /// land in this Case and in every earlier Case of the same section.
+        /// Walks from the label through later siblings up to the next label, so the statements
+        /// following a label land only in the last Case before them.
         /// </summary>
         private Case GetCaseGraph(VBAST tok, CSharpGraph father, Case graph)
         {
             base.GetGraph(graph, father);
 
             OpenBlockScope();
-            while (tok != null)
+            tok = (VBAST)tok.getNextSibling();
+            while (tok != null && tok.Type != VBTokenTypes.SWITCH_SECTION_CASE && tok.Type != VBTokenTypes.SWITCH_SECTION_DEFAULT)
             {
                 if (tok.Type == VBTokenTypes.STATEMENTS)
                 {
