@@ -392,10 +392,9 @@ namespace Belvelio.ObjectiveCParserToDom
                                             // definition and instance.
                                             declClass.Id = Belvelio.ParserToDom.GeneralAST.defCount++;
                                             Belvelio.ParserToDom.GeneralAST.AddSymbol(declClass.Id, declClass);
-                                            // FullNames is keyed by id. Count + 1 adds one entry
-                                            // after the last, and FullNames[FullNames.Count] then
-                                            // reads this entry back below.
-                                            FullNames[FullNames.Count + 1] = declClass.FullName;
+                                            // FullNames is keyed by id, so the new name is
+                                            // stored under this symbol's id and read back below.
+                                            FullNames[declClass.Id] = declClass.FullName;
                                             if (declClass.SourceGraph != null)
                                                 ((Belvelio.Dom.CSharpGraph)declClass.SourceGraph).FullName = declClass.FullName;
                                             declClass.AddNewDefinitionID(declClass.Id);
@@ -454,13 +453,13 @@ namespace Belvelio.ObjectiveCParserToDom
                                                     ((CSharpGraph)declClass.SourceGraph).FullName = declClass.Name;
 
                                                     // The cached full name is updated in one place only.
-                                                    // If the last FullNames entry holds the old name,
+                                                    // If this symbol's FullNames entry holds the old name,
                                                     // that entry is changed. Otherwise only the first id
                                                     // listed under the old name is renamed, because of
                                                     // the break.
-                                                    if (FullNames[FullNames.Count].ToString() == aux)
+                                                    if (FullNames[declClass.Id] != null && FullNames[declClass.Id].ToString() == aux)
                                                     {
-                                                        FullNames[FullNames.Count] = declClass.Name;
+                                                        FullNames[declClass.Id] = declClass.Name;
                                                     }
                                                     else
                                                     {
@@ -512,9 +511,9 @@ namespace Belvelio.ObjectiveCParserToDom
 
                                                         ((CSharpGraph)declClass.SourceGraph).FullName = declClass.Name;
 
-                                                        if (FullNames[FullNames.Count].ToString() == aux)
+                                                        if (FullNames[declClass.Id] != null && FullNames[declClass.Id].ToString() == aux)
                                                         {
-                                                            FullNames[FullNames.Count] = declClass.Name;
+                                                            FullNames[declClass.Id] = declClass.Name;
                                                         }
                                                         else
                                                         {
@@ -553,9 +552,9 @@ namespace Belvelio.ObjectiveCParserToDom
 
                                                     ((CSharpGraph)declClass.SourceGraph).FullName = declClass.Name;
 
-                                                    if (FullNames[FullNames.Count].ToString() == aux)
+                                                    if (FullNames[declClass.Id] != null && FullNames[declClass.Id].ToString() == aux)
                                                     {
-                                                        FullNames[FullNames.Count] = declClass.Name;
+                                                        FullNames[declClass.Id] = declClass.Name;
                                                     }
                                                     else
                                                     {
@@ -827,9 +826,9 @@ namespace Belvelio.ObjectiveCParserToDom
 
                                                     ((CSharpGraph)declClass.SourceGraph).FullName = declClass.Name;
 
-                                                    if (FullNames[FullNames.Count].ToString() == aux)
+                                                    if (FullNames[declClass.Id] != null && FullNames[declClass.Id].ToString() == aux)
                                                     {
-                                                        FullNames[FullNames.Count] = declClass.Name;
+                                                        FullNames[declClass.Id] = declClass.Name;
                                                     }
                                                     else
                                                     {
@@ -868,9 +867,9 @@ namespace Belvelio.ObjectiveCParserToDom
 
                                                 ((CSharpGraph)declClass.SourceGraph).FullName = declClass.Name;
 
-                                                if (FullNames[FullNames.Count].ToString() == aux)
+                                                if (FullNames[declClass.Id] != null && FullNames[declClass.Id].ToString() == aux)
                                                 {
-                                                    FullNames[FullNames.Count] = declClass.Name;
+                                                    FullNames[declClass.Id] = declClass.Name;
                                                 }
                                                 else
                                                 {
