@@ -38,12 +38,7 @@ namespace Belvelio.ObjectiveCParserToDom
             {
                 graph.Expression = ObjectiveCExpression.Parse((ObjectiveCExpression)t, graph);
             }
-            else
-            {
-                // When the first child is not an expression, Expression is still unset here, so
-                // the value handed on is whatever the new ExprStmt starts with.
-                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
-            }
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
         }
 
