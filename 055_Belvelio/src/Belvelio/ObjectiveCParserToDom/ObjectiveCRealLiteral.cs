@@ -24,6 +24,7 @@ namespace Belvelio.ObjectiveCParserToDom
             base.GetGraph(graph, father);
 
             string text = getText();
+            bool isFloat = text.EndsWith("f", StringComparison.OrdinalIgnoreCase);
             // Up to three suffix letters are removed in turn, for example 1.5f gives 1.5, and
             // 2.0UL goes to 2.0U and then to 2.0.
             if (text[text.Length - 1] == 'f' || text[text.Length - 1] == 'd' ||
@@ -65,9 +66,9 @@ namespace Belvelio.ObjectiveCParserToDom
                     string s = e.ToString();
                 }
             }
-            // The type is chosen by size alone: 1.5 maps to float and 1e300 maps to double,
-            // whatever the suffix said.
-            if (graph.Value <= Single.MaxValue)
+            // Values with an f suffix up to Single.MaxValue are typed float and all others double,
+            // e.g. 1.5 and 1e39f become double.
+            if (isFloat && graph.Value <= Single.MaxValue)
             {
                 graph.ResultType = AddBuiltInDefinition("float");
             }
