@@ -273,7 +273,7 @@ namespace Belvelio.CPPParserToDom
             {
                 try
                 {
-                    graph.Value = double.Parse(temp, NumberStyles.Float);
+                    graph.Value = double.Parse(temp, NumberStyles.Float, CultureInfo.InvariantCulture);
                 }
                 catch (Exception ex)
                 {
