@@ -671,17 +671,34 @@ namespace Belvelio.CPPParserToDom {
             graph.DimensionCount = graph.Sizes.Count;
             if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
             {
-                // For nested initializers the count is raised to the number of top-level values,
-                // so three sub-initializers with one size give a count of three.
+                // For nested initializers the count is raised to the nesting depth of the
+                // initializers, so three sub-initializers with no size give a count of two.
                 if (graph.Initializer.InitialValues[0] is ArrayInitializer || 
                     graph.Initializer.InitialValues[0] is ArrayCreateExpr)
                 {
-                    if(graph.Initializer.InitialValues.Count > graph.DimensionCount)
-                        graph.DimensionCount=graph.Initializer.InitialValues.Count;
+                    int depth = InitializerDepth(graph.Initializer);
+                    if(depth > graph.DimensionCount)
+                        graph.DimensionCount=depth;
                }
             }
             return graph;
 		}
+
+        private static int InitializerDepth(ArrayInitializer init)
+        {
+            int depth = 1;
+            while (init != null && init.InitialValues.Count > 0)
+            {
+                if (init.InitialValues[0] is ArrayInitializer)
+                    init = (ArrayInitializer)init.InitialValues[0];
+                else if (init.InitialValues[0] is ArrayCreateExpr)
+                    init = ((ArrayCreateExpr)init.InitialValues[0]).Initializer;
+                else
+                    break;
+                depth++;
+            }
+            return depth;
+        }
 
     }
 }
