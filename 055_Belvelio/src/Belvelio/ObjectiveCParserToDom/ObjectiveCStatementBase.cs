@@ -479,7 +479,7 @@ namespace Belvelio.ObjectiveCParserToDom
 						}
 					}
 					// It seems name isn't optional, so we can always AddDefinition
-					AddDefinition(graph, graph.LocalName, null);
+					AddDefinition(graph, graph.LocalName, graph.CatchExceptionType);
 
 				}
 				firstChild = (ObjectiveCAST)firstChild.getNextSibling();
