@@ -571,7 +571,7 @@ namespace Belvelio.JavaParserToDom
                                     if (def2 != null)
                                     {
                                         UnknownReference ur = (UnknownReference)d.SourceGraph;
-                                        ur.FullName = ur.Definition.FullName;
+                                        ur.FullName = def2.FullName;
                                         // A method-group target: the reference's definition ids
                                         // become the ids of every overload. Go2Children then also
                                         // collects matches from the classes below the reference's
@@ -640,7 +640,7 @@ namespace Belvelio.JavaParserToDom
                                                             // with tmpName right after a dot and belongs to a
                                                             // different id. Example: tmpName "p.Y" matches
                                                             // "r.p.Y".
-                                                            if (fullName == tmpName || (fullName.IndexOf(tmpName) > 0 && fullName.IndexOf(tmpName) == fullName.Length - tmpName.Length && d.Id != j && d.Id != (int)al[j] && fullName[fullName.IndexOf(tmpName) - 1] == '.'))
+                                                            if (fullName == tmpName || (fullName.IndexOf(tmpName) > 0 && fullName.IndexOf(tmpName) == fullName.Length - tmpName.Length && d.Id != (int)al[j] && fullName[fullName.IndexOf(tmpName) - 1] == '.'))
                                                             {
                                                                 UnknownReference ur = (UnknownReference)d.SourceGraph;
                                                                 ur.Definition = (Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[al[j]];
