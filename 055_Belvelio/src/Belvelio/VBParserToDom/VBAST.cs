@@ -728,11 +728,11 @@ namespace Belvelio.VBParserToDom
 
                                                     // Matches an exact name, or a suffix that starts
                                                     // right after a dot, as long as the candidate is not
-                                                    // this definition. Both the loop index and the
-                                                    // stored id are compared to definition.Id. For
+                                                    // this definition: the stored id is compared to
+                                                    // definition.Id. For
                                                     // "N.Foo", "A.N.Foo" matches and "A.XN.Foo" does
                                                     // not.
-                                                    if (sFullName == nameSpace || indexOf > 0 && indexOf == (sFullName.Length - nameSpace.Length) && definition.Id != j && definition.Id != (int)definitionByFirstName[j] && sFullName[indexOf - 1] == '.')
+                                                    if (sFullName == nameSpace || indexOf > 0 && indexOf == (sFullName.Length - nameSpace.Length) && definition.Id != (int)definitionByFirstName[j] && sFullName[indexOf - 1] == '.')
                                                     {
                                                         Belvelio.Dom.UnknownReference typeRef = (Belvelio.Dom.UnknownReference)definition.SourceGraph;
                                                         typeRef.Definition = (Definition)GeneralAST.AllSymbols[definitionByFirstName[j]];
