@@ -341,9 +341,8 @@ namespace Belvelio.JavaParserToDom
                                             d.Id = Belvelio.ParserToDom.GeneralAST.defCount++;
                                             Belvelio.ParserToDom.GeneralAST.AddSymbol(d.Id, d);
                                             // FullNames is a SortedList keyed by id, so the new
-                                            // name is stored under a key one past the current
-                                            // count.
-                                            FullNames[FullNames.Count + 1] = d.FullName;
+                                            // name is stored under this symbol's id.
+                                            FullNames[d.Id] = d.FullName;
                                             if (d.SourceGraph != null)
                                                 ((CSharpGraph)d.SourceGraph).FullName = d.FullName;
                                             d.AddNewDefinitionID(d.Id);
@@ -389,12 +388,12 @@ namespace Belvelio.JavaParserToDom
                                                     // The node's full name is replaced by the bare name,
                                                     // since global definitions have no qualifier. The
                                                     // matching entry in FullNames is renamed too: either
-                                                    // the last entry, or the first id listed under the
+                                                    // this symbol's entry, or the first id listed under the
                                                     // old name.
                                                     string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                     ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == fullName)
-                                                        FullNames[FullNames.Count] = d.Name;
+                                                    if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                        FullNames[d.Id] = d.Name;
                                                     else
                                                     {
                                                         // The loop runs at most once, so only the first id
@@ -443,8 +442,8 @@ namespace Belvelio.JavaParserToDom
                                                     {
                                                         string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                         ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                        if (FullNames[FullNames.Count].ToString() == fullName)
-                                                            FullNames[FullNames.Count] = d.Name;
+                                                        if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                            FullNames[d.Id] = d.Name;
                                                         else
                                                         {
                                                             for (int i = 0; FullNamesHashTable[fullName] != null && i < ((ArrayList)FullNamesHashTable[fullName]).Count; i++)
@@ -478,8 +477,8 @@ namespace Belvelio.JavaParserToDom
                                                 {
                                                     string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                     ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == fullName)
-                                                        FullNames[FullNames.Count] = d.Name;
+                                                    if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                        FullNames[d.Id] = d.Name;
                                                     else
                                                     {
                                                         for (int i = 0; FullNamesHashTable[fullName] != null && i < ((ArrayList)FullNamesHashTable[fullName]).Count; i++)
@@ -697,8 +696,8 @@ namespace Belvelio.JavaParserToDom
                                                     {
                                                         string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                         ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                        if (FullNames[FullNames.Count].ToString() == fullName)
-                                                            FullNames[FullNames.Count] = d.Name;
+                                                        if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                            FullNames[d.Id] = d.Name;
                                                         else
                                                         {
                                                             for (int i = 0; FullNamesHashTable[fullName] != null && i < ((ArrayList)FullNamesHashTable[fullName]).Count; i++)
@@ -731,8 +730,8 @@ namespace Belvelio.JavaParserToDom
                                                 {
                                                     string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                     ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == fullName)
-                                                        FullNames[FullNames.Count] = d.Name;
+                                                    if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                        FullNames[d.Id] = d.Name;
                                                     else
                                                     {
                                                         for (int i = 0; FullNamesHashTable[fullName] != null && i < ((ArrayList)FullNamesHashTable[fullName]).Count; i++)
