@@ -575,7 +575,7 @@ namespace Belvelio.JavascriptParserToDom
                                                         // matches "X.NS.T" but not "XNS.T". The reference
                                                         // also must not match its own id.
                                                         if (fullname1 == space ||
-                                                            (fullname1.IndexOf(space) > 0 && (fullname1.IndexOf(space) == fullname1.Length - space.Length) && tempDef.Id != j && tempDef.Id != (int)value[j] && fullname1[fullname1.IndexOf(space) - 1] == '.')
+                                                            (fullname1.IndexOf(space) > 0 && (fullname1.IndexOf(space) == fullname1.Length - space.Length) && tempDef.Id != (int)value[j] && fullname1[fullname1.IndexOf(space) - 1] == '.')
                                                             )
                                                         {
 
