@@ -171,9 +171,9 @@ namespace Belvelio.JavascriptParserToDom
                 // Process postfix
                 JavascriptAST nextJastForPostfix = (JavascriptAST)nextJastExpr.getNextSibling();
 
-                // A ++ or -- after a member access is folded in as a postfix on it. The postfix's
-                // father is the member access, and the method returns early so the general father
-                // setting below is skipped.
+                // A ++ or -- after a member access is folded in as a postfix over it. The member
+                // access's father is the postfix, the postfix's father is the caller's, and the
+                // method returns early.
                 if ((nextJastForPostfix != null) 
                     && (nextJastForPostfix.Type == (int)JavascriptParserTokenTypes.INC || nextJastForPostfix.Type == (int)JavascriptParserTokenTypes.DEC) 
                     && (retVal is Belvelio.Dom.MemberAccess))
@@ -181,7 +181,8 @@ namespace Belvelio.JavascriptParserToDom
                     Belvelio.Dom.MemberAccess memberAccessExpr = (Belvelio.Dom.MemberAccess)retVal;
                     JavascriptPostfixExpr jastPostfixExpr = new JavascriptPostfixExpr(nextJastForPostfix._tok);
                     retVal = jastPostfixExpr.ParsePostfixExpr(retVal);
-                    retVal._father = memberAccessExpr;
+                    memberAccessExpr._father = retVal;
+                    retVal._father = father;
                     retVal.LinePragma = nextJastForPostfix.LinePragma;
 
                     return retVal;
