@@ -533,10 +533,11 @@ namespace Belvelio.JavascriptParserToDom
 				}
 			}
 
-			// Any parsed value up to the largest finite float (about 3.4e38) is typed float;
-			// larger values are typed double. A literal like 1e39 therefore becomes double, while
-			// 2.5 becomes float. The value itself is stored unchanged either way.
-			if (graph.Value <= 3.40282346638528860e+38)
+			// A non-hex literal ending in "f" or "F" is typed float; every other real literal is
+			// typed double. For example 2.5f gives float, while 2.5 gives double.
+			string realText = getText();
+			char realSuffix = realText[realText.Length - 1];
+			if ((realSuffix == 'f' || realSuffix == 'F') && !realText.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
 				graph.ResultType = AddBuiltInDefinition("float");
 			else
 				graph.ResultType = AddBuiltInDefinition("double");
