@@ -108,9 +108,8 @@ namespace Belvelio.PLSQLParserToDom
                 astIter = firstChild;
                 GetOutOfClassMethods(fileClass, astIter);
 
-                // When vars is null the condition is true and the foreach throws; the catch below
-                // then logs it.
-                if (PLSqlAST.vars == null || PLSqlAST.vars.Count > 0)
+                // The loop runs only when vars exists and has entries.
+                if (PLSqlAST.vars != null && PLSqlAST.vars.Count > 0)
                 {
                     foreach (PLSqlAST.SingleVar m in vars)
                     {

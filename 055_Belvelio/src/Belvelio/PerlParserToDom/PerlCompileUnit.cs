@@ -109,7 +109,7 @@ namespace Belvelio.PerlParserToDom
 
                 GetOutOfClassMethods(cd, t);
 
-                if (PerlAST.vars == null || PerlAST.vars.Count > 0)
+                if (PerlAST.vars != null && PerlAST.vars.Count > 0)
                 {
                     foreach (PerlAST.SingleVar decl in PerlAST.vars)
                     {
