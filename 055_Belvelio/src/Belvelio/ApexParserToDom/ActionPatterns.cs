@@ -393,11 +393,11 @@ namespace Belvelio.ApexParserToDom
 			{
 				switch (ast.Type)
 				{
-				// Only children of type 0 produce comments, and each one reads its text from this
-				// node's own children, not from the matched child.
+				// Only children of type 0 produce comments, and each one reads its text from the
+				// matched child's own children.
 				case 0:
 					CommentStmt newComment = new CommentStmt();
-					graph.Add(this.GetGraph(newComment, graph));
+					graph.Add(new ApexCommentNode(ast._tok).GetGraph(newComment, graph));
 					break;
 				}
 			}

@@ -40,8 +40,7 @@ namespace Belvelio.CPPParserToDom
         }
 
         /// <summary>
-        /// Each child of type 0 adds one new CommentStmt, built from this node's own children, so
-        /// all added entries carry the same text.
+        /// Each child of type 0 adds one new CommentStmt, built from that child's own children.
         /// </summary>
         public CommentStmtCollection GetGraph(CommentStmtCollection graph, CSharpGraph father)
         {
@@ -51,7 +50,7 @@ namespace Belvelio.CPPParserToDom
                 {
                     case 0:
                         CommentStmt cs = new CommentStmt();
-                        graph.Add(GetGraph(cs, (CSharpGraph)graph));
+                        graph.Add(new CPPCommentNode(child._tok).GetGraph(cs, (CSharpGraph)graph));
                         break;
                 }
             }

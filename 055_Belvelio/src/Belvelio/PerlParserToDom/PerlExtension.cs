@@ -551,12 +551,12 @@ namespace Belvelio.PerlParserToDom
         {
             for (PerlAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
-                // Each child of type 0 adds a fresh CommentStmt, but that comment reads this
-                // node's own children, so every entry gets the same text.
+                // Each child of type 0 adds a fresh CommentStmt, filled from that child's own
+                // children.
                 if (child.Type == 0)
                 {
                     CommentStmt commentStmt = new CommentStmt();
-                    graph.Add(GetGraph(commentStmt, graph));
+                    graph.Add(new PerlCommentNode(child._tok).GetGraph(commentStmt, graph));
                 }
             }
             return graph;
