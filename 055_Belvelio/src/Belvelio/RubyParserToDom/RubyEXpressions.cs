@@ -183,7 +183,9 @@ namespace Belvelio.RubyParserToDom
 			temp = getText();
 
 			//if the string ends with one of these it has to be discarded before the parsing
-			if (temp[temp.Length - 1] == 'f' ||
+			//(in a hex literal f, d, F and D are digits, not suffixes)
+			if (!(temp.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && Uri.IsHexDigit(temp[temp.Length - 1])) &&
+			(temp[temp.Length - 1] == 'f' ||
 			temp[temp.Length - 1] == 'd' ||
 			temp[temp.Length - 1] == 'l' ||
 			temp[temp.Length - 1] == 'm' ||
@@ -192,7 +194,7 @@ namespace Belvelio.RubyParserToDom
 			temp[temp.Length - 1] == 'F' ||
 			temp[temp.Length - 1] == 'L' ||
 			temp[temp.Length - 1] == 'M' ||
-			temp[temp.Length - 1] == 'U')
+			temp[temp.Length - 1] == 'U'))
 			{
 				// Up to three trailing characters may be stripped across these three checks. The
 				// first accepts any type suffix, and the next two accept only l/L/u/U. For
