@@ -130,8 +130,8 @@ namespace Belvelio.CSParserToDom
                 else if (child.Type == 4)
 				{
 					graph.UsesAccessors = true;
-					// This declarator is built directly, not through CSDeclarator, so the loop
-					// below depends on its Definition already existing.
+					// This declarator is built directly, not through CSDeclarator, so it has no
+					// Definition and the loop below leaves it untyped.
 					Declarator decl = new Declarator();
 					decl.Name = CSQualIdent.GetFullName((CSQualIdent)child);
 					graph.Delcarators.Add(decl);
@@ -158,7 +158,8 @@ namespace Belvelio.CSParserToDom
 			}
 			foreach (Declarator decl in graph.Delcarators)
 			{
-				decl.Definition.Type = graph.Type;
+				if (decl.Definition != null)
+					decl.Definition.Type = graph.Type;
 			}
 			return graph;
 		}
