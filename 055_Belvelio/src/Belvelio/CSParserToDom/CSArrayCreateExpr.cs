@@ -79,13 +79,17 @@ namespace Belvelio.CSParserToDom
 			if(graph.Initializer != null && graph.Initializer.InitialValues.Count >0)
 			{
 				// For a nested initializer such as {{1,2},{3,4},{5,6}}, the count is raised to the
-				// number of inner items, here 3, when that exceeds the sizes.
+				// nesting depth, here 2, when that exceeds the sizes.
 				if(graph.Initializer.InitialValues[0] as ArrayInitializer != null || graph.Initializer.InitialValues[0] as ArrayCreateExpr != null)
 				{
-					if(graph.Initializer.InitialValues.Count > graph.DimensionCount)
+					int depth = 1;
+					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
 					{
-						graph.DimensionCount = graph.Initializer.InitialValues.Count;
+						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
+						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
 					}
+					if (depth > graph.DimensionCount)
+						graph.DimensionCount = depth;
 				}
 			}
 
