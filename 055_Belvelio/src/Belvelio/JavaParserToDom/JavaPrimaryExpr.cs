@@ -397,14 +397,22 @@ namespace Belvelio.JavaParserToDom
 			// Read after the loop, because every indexer found among the children adds to Sizes
 			// while the loop runs.
 			graph.DimensionCount = graph.Sizes.Count;
-			// A nested initializer can give more top-level elements than bracket sizes were found,
-			// and then DimensionCount takes the element count. For example, with no sizes and
-			// three nested initializers it becomes 3.
+			// A nested initializer can be nested deeper than bracket sizes were found, and then
+			// DimensionCount takes the nesting depth. For example, with no sizes and three
+			// one-level nested initializers it becomes 2.
 			if (graph.Initializer != null
 				&& graph.Initializer.InitialValues.Count > 0
-				&& (graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayInitializer || graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr)
-				&& (graph.Initializer.InitialValues.Count > graph.DimensionCount))
-				graph.DimensionCount = graph.Initializer.InitialValues.Count;
+				&& (graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayInitializer || graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr))
+			{
+				int depth = 1;
+				for (object e = graph.Initializer.InitialValues[0]; e is Belvelio.Dom.ArrayInitializer || e is Belvelio.Dom.ArrayCreateExpr; depth++)
+				{
+					Belvelio.Dom.ArrayInitializer init = e is Belvelio.Dom.ArrayCreateExpr ? ((Belvelio.Dom.ArrayCreateExpr)e).Initializer : (Belvelio.Dom.ArrayInitializer)e;
+					e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
+				}
+				if (depth > graph.DimensionCount)
+					graph.DimensionCount = depth;
+			}
 
 			return graph;
 		} 
