@@ -268,15 +268,21 @@ namespace Belvelio.JavascriptParserToDom
 				child = child.getNextSibling();
 			}
 			// Dimensions start from the number of size expressions collected. With nested
-			// initializers, the count of top-level entries is used instead when it is larger. For
-			// example, three inner initializers with no sizes give a DimensionCount of 3.
+			// initializers, the nesting depth is used instead when it is larger. For example,
+			// three one-level inner initializers with no sizes give a DimensionCount of 2.
 			graph.DimensionCount = graph.Sizes.Count;
 			if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
 			{
 				if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
 				{
-					if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
-						graph.DimensionCount = graph.Initializer.InitialValues.Count;
+					int depth = 1;
+					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
+					{
+						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
+						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
+					}
+					if (depth > graph.DimensionCount)
+						graph.DimensionCount = depth;
 				}
 			}
 
