@@ -213,15 +213,21 @@ namespace Belvelio.PerlParserToDom
 			}
 
 			// The dimension count starts from the parsed sizes. When the first initial value is
-			// itself an array, it is raised to the initial-value count if that is larger. For
-			// example, with one size and three nested initializers it becomes 3.
+			// itself an array, it is raised to the nesting depth if that is larger. For example,
+			// with one size and three one-level nested initializers it becomes 2.
 			graph.DimensionCount = graph.Sizes.Count;
 			if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
 			{
 				if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
 				{
-					if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
-						graph.DimensionCount = graph.Initializer.InitialValues.Count;
+					int depth = 1;
+					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
+					{
+						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
+						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
+					}
+					if (depth > graph.DimensionCount)
+						graph.DimensionCount = depth;
 				}
 			}
 
