@@ -169,14 +169,19 @@ namespace Belvelio.PLSQLParserToDom
 			graph.DimensionCount = graph.Sizes.Count;
 			
 			// When the first initial value is itself a nested initializer or array creation, the
-			// dimension count is raised to the number of initial values. For example, one parsed
-			// size and three nested initializers give DimensionCount 3.
+			// dimension count is raised to the nesting depth. For example, one parsed size and
+			// three one-level nested initializers give DimensionCount 2.
 			if (graph.Initializer != null && graph.Initializer.InitialValues.Count>0) {
 				if (graph.Initializer.InitialValues[0] is ArrayInitializer ||
 					graph.Initializer.InitialValues[0] is ArrayCreateExpr) {
-					if (graph.Initializer.InitialValues.Count>graph.DimensionCount) {
-						graph.DimensionCount = graph.Initializer.InitialValues.Count;
+					int depth = 1;
+					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
+					{
+						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
+						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
 					}
+					if (depth > graph.DimensionCount)
+						graph.DimensionCount = depth;
 				}
 			}
 
