@@ -349,7 +349,7 @@ namespace Belvelio.ObjectiveCParserToDom
 
 								if(tmpSrc.Definition.Definition_Id != null && tmpSrc.Definition.Definition_Id.Count>0 &&
 									tmpTarget.Definition.Definition_Id != null && tmpTarget.Definition.Definition_Id.Count > 0 &&
-									tmpSrc.Definition.Definition_Id[0] == tmpTarget.Definition.Definition_Id[0] &&
+									(int)tmpSrc.Definition.Definition_Id[0] == (int)tmpTarget.Definition.Definition_Id[0] &&
 									(int)GeneralAST.AllSymbols[i].Definition_Id[0] != (int)GeneralAST.AllSymbols[defId].Definition_Id[0]
 									)
 								{
