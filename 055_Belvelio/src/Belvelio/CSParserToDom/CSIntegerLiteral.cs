@@ -33,6 +33,10 @@ namespace Belvelio.CSParserToDom
 			{
 				hex = hex.Substring(0, hex.Length - 1);
 			}
+			else if (hex.EndsWith("ul", StringComparison.OrdinalIgnoreCase))
+			{
+				hex = hex.Remove(hex.Length - 2, 1);
+			}
 
 			//handling hexdecimal number
 			if (hex.StartsWith("0x"))
@@ -41,8 +45,8 @@ namespace Belvelio.CSParserToDom
 
 				try
 				{
-					// Hex is parsed as int, so 0xFFFFFFFF gives -1.
-					graph.Value = int.Parse(sval, System.Globalization.NumberStyles.HexNumber);
+					// Hex is parsed as long, so 0xFFFFFFFF stays positive.
+					graph.Value = long.Parse(sval, System.Globalization.NumberStyles.HexNumber);
 				}
 				catch
 				{
@@ -72,7 +76,11 @@ namespace Belvelio.CSParserToDom
 				}
 			}
 
-			graph.ResultType = AddBuiltInDefinition("int"); // Due to output of graph in CxPluginLibrary
+			// An "L" suffix or a value outside the int range gives "long".
+			if (hex.EndsWith("L") || graph.Value > int.MaxValue || graph.Value < int.MinValue)
+				graph.ResultType = AddBuiltInDefinition("long"); // Due to output of graph in CxPluginLibrary
+			else
+				graph.ResultType = AddBuiltInDefinition("int"); // Due to output of graph in CxPluginLibrary
 			return graph;
 		}
     }

@@ -53,9 +53,8 @@ namespace Belvelio.CSParserToDom
 			{
 				Log.Write("Double.Parse tested in "+graph.LinePragma.ToString());
 			}
-			// Values up to float's maximum of about 3.4E38 are typed float, and larger values are
-			// typed double. If the parse fails, this still compares whatever Value already held.
-			if(graph.Value <= 3.4028234663852886E+38)
+			// An "f" or "F" suffix gives float; any other real literal is double.
+			if(this.getText().EndsWith("f", StringComparison.OrdinalIgnoreCase))
 			{
 				graph.ResultType = AddBuiltInDefinition("float"); // Due to output of graph in CxPluginLibrary
 			}
