@@ -185,7 +185,7 @@ public class VBArrayCreateExpr : VBPrimaryExpression , Belvelio.ParserToDom.IArr
                                 graph.Initializer._father = graph;
                             }
 
-                            graph.Initializer.InitialValues.Add(VBExpression.Parse((VBExpression) child, father));
+                            graph.Initializer.InitialValues.Add(VBExpression.Parse((VBExpression) child, graph));
                         }
                     }
                 }
