@@ -303,7 +303,8 @@ namespace Belvelio.JavaParserToDom
 			try
 			{
 				string text = string.Empty;
-				string text2 = Path.GetDirectoryName(fileName).Trim() + "\\";
+				string text2 = Path.GetDirectoryName(fileName).Trim();
+				text2 = (text2.Length > 0) ? (text2 + "\\") : string.Empty;
 				using (StreamReader streamReader = new StreamReader(fileName, Configuration.CxEncoding))
 				{
 					while ((text = streamReader.ReadLine()) != null)

@@ -266,7 +266,8 @@ namespace Belvelio.ObjectiveCParserToDom
             {
                 string line = string.Empty;
                 System.Text.RegularExpressions.Match m;
-                string dir = Path.GetDirectoryName(fileName).Trim() + "\\";
+                string dir = Path.GetDirectoryName(fileName).Trim();
+                dir = (dir.Length > 0) ? (dir + "\\") : string.Empty;
                 using (StreamReader sr = new StreamReader(fileName, Configuration.CxEncoding))
                 {
                     while ((line = sr.ReadLine()) != null)

@@ -352,7 +352,8 @@ namespace Belvelio.VBParserToDom
 		{
 			ArrayList compileUnits = new ArrayList();
 			string productVersion = "";
-			string path = Path.GetDirectoryName(filename).Trim() + "\\";
+			string dir = Path.GetDirectoryName(filename).Trim();
+			string path = (dir.Length > 0) ? (dir + "\\") : string.Empty;
 			try
 			{
 				XmlTextReader reader = new XmlTextReader(filename);
