@@ -239,9 +239,10 @@ namespace Belvelio.JavaParserToDom
 					{
 						JavaAST.CurrentScope.DefinitionTable.Clear();
 						JavaAST.CurrentScope.ChildScopes.Clear();
-						// This assumes CurrentScope has an enclosing scope; a null one throws and
-						// is logged, skipping the remaining resets in this block.
-						JavaAST.CurrentScope.EnclosingScope.DefinitionTable.Clear();
+						// The global scope has no enclosing scope, so its table is cleared only
+						// when there is one.
+						if (JavaAST.CurrentScope.EnclosingScope != null)
+							JavaAST.CurrentScope.EnclosingScope.DefinitionTable.Clear();
 						JavaAST.CurrentScope = null;
 					}
 					if (JavaAST.currentCompileUnit != null)

@@ -213,7 +213,8 @@ namespace Belvelio.ObjectiveCParserToDom
                     {
                         CurrentScope.DefinitionTable.Clear();
                         CurrentScope.ChildScopes.Clear();
-                        CurrentScope.EnclosingScope.DefinitionTable.Clear();
+                        if (CurrentScope.EnclosingScope != null)
+                            CurrentScope.EnclosingScope.DefinitionTable.Clear();
                         CurrentScope = null;
                     }
                     if (currentCompileUnit != null)
