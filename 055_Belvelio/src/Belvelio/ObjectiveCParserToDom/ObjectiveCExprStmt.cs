@@ -37,6 +37,7 @@ namespace Belvelio.ObjectiveCParserToDom
             if (t is ObjectiveCExpression)
             {
                 graph.Expression = ObjectiveCExpression.Parse((ObjectiveCExpression)t, graph);
+                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             }
             AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;

@@ -106,6 +106,7 @@ namespace Belvelio.PerlParserToDom {
 			PerlAST exp = (PerlAST) this.getFirstChild();
 			if (exp is PerlExpression) {
 				graph.Expression = PerlExpression.Parse((PerlExpression)exp, graph);
+				base.AddRootExpression(graph.Expression, graph.GetType(), "Expression");
 			} else {
                 // Problem - should NEVER hit this because we are REQUIRED to have some sort of expression for ExprStmt
                 base.AddRootExpression(graph.Expression, graph.GetType(), "Expression");

@@ -201,6 +201,7 @@ namespace Belvelio.PhpParserToDom
                     }
                 }
                 graph.Expression = PhpExpression.Parse((PhpExpression)e, graph);
+                this.AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             }
             else
             {
