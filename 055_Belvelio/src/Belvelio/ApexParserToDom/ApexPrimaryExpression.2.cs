@@ -132,7 +132,7 @@ namespace Belvelio.ApexParserToDom
                         graph.Initializer = new Belvelio.Dom.ArrayInitializer();
                         graph.Initializer._father = graph;
                     }
-                    graph.Initializer.InitialValues.Add(ApexExpression.Parse((ApexExpression)item, father));
+                    graph.Initializer.InitialValues.Add(ApexExpression.Parse((ApexExpression)item, graph));
                     continue;
                 }
             }

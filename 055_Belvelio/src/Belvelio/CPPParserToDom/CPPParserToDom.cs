@@ -662,7 +662,7 @@ namespace Belvelio.CPPParserToDom {
 				 	    graph.Initializer = new ArrayInitializer();
 					    graph.Initializer._father = graph;
 				    }
-                    graph.Initializer.InitialValues.Add(CPPExpression.Parse((CPPExpression)firstChild, father));
+                    graph.Initializer.InitialValues.Add(CPPExpression.Parse((CPPExpression)firstChild, graph));
                 }
                 firstChild = firstChild.getNextSibling();
             }

@@ -384,9 +384,8 @@ namespace Belvelio.JavaParserToDom
 									graph.Initializer = new Belvelio.Dom.ArrayInitializer();
 									graph.Initializer._father = graph;
 								}
-								// These values are parsed against the outer father, not this array
-								// graph.
-								graph.Initializer.InitialValues.Add(JavaExpression.Parse((JavaExpression)child,(Belvelio.Dom.CSharpGraph)father));
+								// These values are parsed with this array graph as their parent.
+								graph.Initializer.InitialValues.Add(JavaExpression.Parse((JavaExpression)child,graph));
 							}
 						}
 					}

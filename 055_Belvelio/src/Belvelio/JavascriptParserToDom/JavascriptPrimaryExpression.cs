@@ -261,7 +261,7 @@ namespace Belvelio.JavascriptParserToDom
 								graph.Initializer = new ArrayInitializer();
 								graph.Initializer._father = graph;
 							}
-							graph.Initializer.InitialValues.Add(JavascriptExpression.Parse((JavascriptExpression)child, father));
+							graph.Initializer.InitialValues.Add(JavascriptExpression.Parse((JavascriptExpression)child, graph));
 						}
 					}
 				}

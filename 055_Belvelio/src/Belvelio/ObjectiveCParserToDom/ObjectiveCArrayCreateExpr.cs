@@ -96,7 +96,7 @@ namespace Belvelio.ObjectiveCParserToDom
                                 graph.Initializer = new ArrayInitializer();
                                 graph.Initializer._father = graph;
                             }
-                            graph.Initializer.InitialValues.Add(ObjectiveCExpression.Parse((ObjectiveCExpression)t, father));
+                            graph.Initializer.InitialValues.Add(ObjectiveCExpression.Parse((ObjectiveCExpression)t, graph));
                         }
                     }
                 }

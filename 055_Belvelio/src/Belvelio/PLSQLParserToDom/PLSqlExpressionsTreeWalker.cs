@@ -157,7 +157,7 @@ namespace Belvelio.PLSQLParserToDom
 					}
 
 					// this sibling is also an initializer? sample Arrays of arrays initializers
-					graph.Initializer.InitialValues.Add(PLSqlExpression.Parse((PLSqlExpression)type, father));
+					graph.Initializer.InitialValues.Add(PLSqlExpression.Parse((PLSqlExpression)type, graph));
 				}
 				}
 				type = type.getNextSibling();

@@ -206,7 +206,7 @@ namespace Belvelio.PerlParserToDom
 							graph.Initializer = new Belvelio.Dom.ArrayInitializer();
 							graph.Initializer._father = graph;
 						}
-						graph.Initializer.InitialValues.Add(PerlExpression.Parse((PerlExpression)tok1, father));
+						graph.Initializer.InitialValues.Add(PerlExpression.Parse((PerlExpression)tok1, graph));
 					}
 				}	
 				tok1 = tok1.getNextSibling();

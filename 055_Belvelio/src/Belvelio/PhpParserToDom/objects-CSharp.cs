@@ -467,9 +467,8 @@ namespace Belvelio.PhpParserToDom
     					graph.Initializer = new ArrayInitializer();
     					graph.Initializer._father = graph;
     				}
-    				// Elements are parsed with the caller's father, not this array node, as their
-    				// parent.
-    				graph.Initializer.InitialValues.Add(PhpExpression.Parse((PhpExpression)ast, father));
+    				// Elements are parsed with this array node as their parent.
+    				graph.Initializer.InitialValues.Add(PhpExpression.Parse((PhpExpression)ast, graph));
     			}
     			ast = ast.getNextSibling();
     		}

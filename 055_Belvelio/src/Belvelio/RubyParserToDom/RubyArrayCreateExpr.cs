@@ -114,7 +114,7 @@ namespace Belvelio.RubyParserToDom
 								graph.Initializer = new ArrayInitializer();
 								graph.Initializer._father = graph;
 							}
-							graph.Initializer.InitialValues.Add(RubyExpression.Parse((RubyExpression)tok, father));
+							graph.Initializer.InitialValues.Add(RubyExpression.Parse((RubyExpression)tok, graph));
 						}
 					}
 				}
