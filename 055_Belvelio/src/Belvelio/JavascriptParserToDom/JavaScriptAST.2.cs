@@ -461,13 +461,13 @@ namespace Belvelio.JavascriptParserToDom
 												{
 													Attributes = (int)((Belvelio.Dom.MemberDecl)((OverloadableDefinition)defTemp).Definitions[i].SourceGraph).Attributes;
 
-													// A const, private, final or static overload also
-													// takes definitions from subclasses through
-													// Go2Children.
-													if( (Attributes  & (long)Belvelio.Dom.MemberAttributes.Const) == (long)Belvelio.Dom.MemberAttributes.Const
-													|| (Attributes  & (long)Belvelio.Dom.MemberAttributes.Private) == (long)Belvelio.Dom.MemberAttributes.Private
-													|| (Attributes  & (long)Belvelio.Dom.MemberAttributes.Final) == (long)Belvelio.Dom.MemberAttributes.Final
-													|| (Attributes  & (long)Belvelio.Dom.MemberAttributes.Static) == (long)Belvelio.Dom.MemberAttributes.Static
+													// An overload that is not const, private, final or
+													// static can be overridden, so it also takes
+													// definitions from subclasses through Go2Children.
+													if( (Attributes  & (long)Belvelio.Dom.MemberAttributes.Const) != (long)Belvelio.Dom.MemberAttributes.Const
+													&& (Attributes  & (long)Belvelio.Dom.MemberAttributes.Private) != (long)Belvelio.Dom.MemberAttributes.Private
+													&& (Attributes  & (long)Belvelio.Dom.MemberAttributes.Final) != (long)Belvelio.Dom.MemberAttributes.Final
+													&& (Attributes  & (long)Belvelio.Dom.MemberAttributes.Static) != (long)Belvelio.Dom.MemberAttributes.Static
 													)
 													{
 														Go2Children((ClassDecl)ClassDef.SourceGraph , SymbolTableDef);
