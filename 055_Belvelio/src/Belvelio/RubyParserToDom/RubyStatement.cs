@@ -147,8 +147,11 @@ namespace Belvelio.RubyParserToDom
                 firstChild = new RubyAssignExpr(this._tok);
             }
             if (firstChild is RubyExpression)
+            {
                 //Parse it
                 graph.Expression = RubyExpression.Parse((RubyExpression)firstChild, graph);
+                AddRootExpression(graph.Expression, graph.GetType(),"Expression");
+            }
             else
             {
                 // Reached when the first child is absent or not an expression; Expression is
