@@ -704,7 +704,7 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
 
                     foreach (string folder in l_rootfileSystemLayerResponse.FolderList)
                     {
-                        RadTreeNode l_NewNode = new RadTreeNode(folder, String.Format("{0}/{1}", l_PathToGetFoldersFrom, folder));
+                        RadTreeNode l_NewNode = new RadTreeNode(folder, l_PathToGetFoldersFrom.EndsWith("/") ? l_PathToGetFoldersFrom + folder : String.Format("{0}/{1}", l_PathToGetFoldersFrom, folder));
                         l_NewNode.ExpandMode = TreeNodeExpandMode.WebService;
                         l_NewNode.ImageUrl = k_FolderClosedImage;
                         l_NewNode.ExpandedImageUrl = k_FolderOpenImage;
