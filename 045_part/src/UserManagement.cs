@@ -480,12 +480,13 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
             (i_currentUserData.LastName.Equals(txtLastName.Text, StringComparison.OrdinalIgnoreCase)) &&
             (i_currentUserData.JobTitle.Equals(txtJobTitle.Text, StringComparison.OrdinalIgnoreCase)) &&
             (i_currentUserData.Phone.Equals(txtPhone.Text, StringComparison.OrdinalIgnoreCase)) &&
-            ((DateTime.Now.AddDays(int.Parse(i_currentUserData.willExpireAfterDays)).Date.Equals(radExpDate.SelectedDate.Value))) &&
+            (!radExpDate.SelectedDate.HasValue || (DateTime.Now.AddDays(int.Parse(i_currentUserData.willExpireAfterDays)).Date.Equals(radExpDate.SelectedDate.Value))) &&
             (i_currentUserData.RoleData.ID.Equals(ddlRole.SelectedValue, StringComparison.OrdinalIgnoreCase)) &&
             (i_currentUserData.UserPreferedLanguageLCID.ToString().Equals(ddlLanguage.SelectedValue, StringComparison.OrdinalIgnoreCase)))
         {
-            // The day count is refreshed even when nothing else changed.
-            i_currentUserData.willExpireAfterDays = (radExpDate.SelectedDate.Value - DateTime.Now).Days.ToString();
+            // The day count is refreshed even when nothing else changed. A cleared picker keeps it.
+            if (radExpDate.SelectedDate.HasValue)
+                i_currentUserData.willExpireAfterDays = (radExpDate.SelectedDate.Value - DateTime.Now).Days.ToString();
             return !dataWasChanged;
         }
 
@@ -499,8 +500,9 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
 
         i_currentUserData.RoleData = new PriroRia.Role() { ID = ddlRole.SelectedValue, Name = ddlRole.SelectedItem.Text };
         // The day count is taken between calendar dates, for example a picker date three days
-        // ahead of today gives "3".
-        i_currentUserData.willExpireAfterDays = (radExpDate.SelectedDate.Value.Date - DateTime.Now.Date).Days.ToString();
+        // ahead of today gives "3". A cleared picker keeps the current count.
+        if (radExpDate.SelectedDate.HasValue)
+            i_currentUserData.willExpireAfterDays = (radExpDate.SelectedDate.Value.Date - DateTime.Now.Date).Days.ToString();
         i_currentUserData.UserPreferedLanguageLCID = Convert.ToInt32(ddlLanguage.SelectedValue);
 
         return dataWasChanged;
