@@ -160,6 +160,8 @@ namespace Belvelio.PLSQLParserToDom
 									loScope = loScope.EnclosingScope;
 									if (loScope != null)
 										loDef = loScope.Lookup(myDef.Name);
+									else
+										loDef = null;
 								}
 
 								// A property whose declared type is this very node shares its name
