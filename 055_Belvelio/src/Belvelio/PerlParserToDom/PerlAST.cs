@@ -393,12 +393,12 @@ namespace Belvelio.PerlParserToDom
                                                         string oldFullName = ((CSharpGraph)t.SourceGraph).FullName;
                                                         ((CSharpGraph)t.SourceGraph).FullName = t.Name;
 
-                                                        // If the newest FullNames entry still holds the old
-                                                        // name, it is this definition's own entry. Otherwise
+                                                        // If the FullNames entry under t's own id still holds
+                                                        // the old name, it is updated directly. Otherwise
                                                         // only the first id listed under the old name is
                                                         // rewritten, because the loop body ends with break.
-                                                        if (FullNames[FullNames.Count].ToString() == oldFullName)
-                                                            FullNames[FullNames.Count] = t.Name;
+                                                        if (FullNames[t.Id] != null && FullNames[t.Id].ToString() == oldFullName)
+                                                            FullNames[t.Id] = t.Name;
                                                         else
                                                         {
                                                             int pp = 0;
@@ -446,8 +446,8 @@ namespace Belvelio.PerlParserToDom
                                                             string oldFullName = ((CSharpGraph)t.SourceGraph).FullName;
                                                             ((CSharpGraph)t.SourceGraph).FullName = t.Name;
 
-                                                            if (FullNames[FullNames.Count].ToString() == oldFullName)
-                                                                FullNames[FullNames.Count] = t.Name;
+                                                            if (FullNames[t.Id] != null && FullNames[t.Id].ToString() == oldFullName)
+                                                                FullNames[t.Id] = t.Name;
                                                             else
                                                             {
                                                                 int pp = 0;
@@ -481,8 +481,8 @@ namespace Belvelio.PerlParserToDom
                                                         string oldFullName = ((CSharpGraph)t.SourceGraph).FullName;
                                                         ((CSharpGraph)t.SourceGraph).FullName = t.Name;
 
-                                                        if (FullNames[FullNames.Count].ToString() == oldFullName)
-                                                            FullNames[FullNames.Count] = t.Name;
+                                                        if (FullNames[t.Id] != null && FullNames[t.Id].ToString() == oldFullName)
+                                                            FullNames[t.Id] = t.Name;
                                                         else
                                                         {
                                                             int pp = 0;
@@ -711,8 +711,8 @@ namespace Belvelio.PerlParserToDom
                                                     string oldFullName = ((CSharpGraph)t.SourceGraph).FullName;
                                                     ((CSharpGraph)t.SourceGraph).FullName = t.Name;
 
-                                                    if (FullNames[FullNames.Count].ToString() == oldFullName)
-                                                        FullNames[FullNames.Count] = t.Name;
+                                                    if (FullNames[t.Id] != null && FullNames[t.Id].ToString() == oldFullName)
+                                                        FullNames[t.Id] = t.Name;
                                                     else
                                                     {
                                                         int pp = 0;
@@ -746,8 +746,8 @@ namespace Belvelio.PerlParserToDom
                                                 string oldFullName = ((CSharpGraph)t.SourceGraph).FullName;
                                                 ((CSharpGraph)t.SourceGraph).FullName = t.Name;
 
-                                                if (FullNames[FullNames.Count].ToString() == oldFullName)
-                                                    FullNames[FullNames.Count] = t.Name;
+                                                if (FullNames[t.Id] != null && FullNames[t.Id].ToString() == oldFullName)
+                                                    FullNames[t.Id] = t.Name;
                                                 else
                                                 {
                                                     int pp = 0;
