@@ -428,9 +428,8 @@ namespace Belvelio.PerlParserToDom
 				
 				try
 				{
-					// This parses the raw token text, not the trimmed copy, so a value that had a
-					// u suffix fails to parse and Value keeps its default.
-					graph.Value = Int64.Parse(this.getText(), System.Globalization.NumberStyles.Integer);
+					// This parses the trimmed copy, so a value that had a u suffix parses too.
+					graph.Value = Int64.Parse(numAsString, System.Globalization.NumberStyles.Integer);
 				}
 				catch (Exception e)
 				{
