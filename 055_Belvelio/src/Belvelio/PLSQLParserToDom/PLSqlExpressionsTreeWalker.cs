@@ -447,10 +447,9 @@ namespace Belvelio.PLSQLParserToDom
 				}
 			}
 
-			// A value that fits in Single range types as float, and anything larger as double. For
-			// example, 3.5 gives float and 1e39 gives double. Any negative value also passes the
-			// test, so it always types as float.
-			if (graph.Value <= Single.MaxValue)
+			// Only a decimal literal with an f or F suffix types as float; all others are double.
+			// For example, 3.5f gives float and 3.5 gives double.
+			if (!this.getText().StartsWith("0x", StringComparison.OrdinalIgnoreCase) && this.getText().EndsWith("f", StringComparison.OrdinalIgnoreCase))
 				// add symbol to symbol table
 				graph.ResultType = AddBuiltInDefinition("float");
 			else
