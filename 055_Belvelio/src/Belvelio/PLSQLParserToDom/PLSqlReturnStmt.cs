@@ -29,6 +29,7 @@ namespace Belvelio.PLSQLParserToDom
 
 				child = (PLSqlAST)child.getNextSibling();
 			}
+			AddRootExpression(graph.Expression, graph.GetType(), "Expression");
 			return graph;
 		}
 	}
