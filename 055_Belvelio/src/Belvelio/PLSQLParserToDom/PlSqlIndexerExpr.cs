@@ -62,7 +62,7 @@ namespace Belvelio.PLSQLParserToDom
                     if (Target.VariableName == "Session")
                     {
                         IDefinition definition = Target.Definition;
-                        definition.Name = definition.Name + "_" + sp.Text.Replace("\"", "");
+                        definition.Name = Target.VariableName + "_" + sp.Text.Replace("\"", "");
                     }
 
 
