@@ -404,7 +404,7 @@ public class PerlAccessorNode : PerlTypeMemberNode, Belvelio.ParserToDom.IAccess
              if (tag == "get") { graph.AccessorModifier =  Belvelio.Dom.AccessorModifiers.Get; } else
              if (tag == "set") { graph.AccessorModifier = Belvelio.Dom.AccessorModifiers.Set; } else
              if (tag == "add") { graph.AccessorModifier =  Belvelio.Dom.AccessorModifiers.Add; } else
-             if (tag == "remove") { graph.AccessorModifier =  Belvelio.Dom.AccessorModifiers.Remove; } else { return graph;}
+             if (tag == "remove") { graph.AccessorModifier =  Belvelio.Dom.AccessorModifiers.Remove; } else { CloseScope(); return graph;}
             }
         CloseScope();
         return graph;
