@@ -449,11 +449,11 @@ public class PerlBaseTypes : PerlAST, Belvelio.ParserToDom.IBaseTypes {
     public Belvelio.Dom.TypeRefCollection GetGraph(Belvelio.Dom.TypeRefCollection graph,
         Belvelio.Dom.CSharpGraph father){
     base.GetGraph(graph,father);
-	// Qualified names are built through PerlUsingNode. Any other child with non-empty text becomes
+	// Qualified names are built as type references. Any other child with non-empty text becomes
 	// a TypeRef named by GetFullName, and empty-text children are ignored.
 	for (PerlAST tmp = this.getFirstChild(); tmp!=null; tmp = tmp.getNextSibling()) {
 	    if (tmp.Type == (int)PerlExpressionMain.QUALIDENT) {
-		    graph.Add((Belvelio.Dom.TypeRef)((PerlUsingNode)tmp).GetGraph((Belvelio.Dom.CSharpGraph)graph));
+		    graph.Add((Belvelio.Dom.TypeRef)new PerlTypeRef(tmp._tok).GetGraph((Belvelio.Dom.CSharpGraph)graph));
 		} else
 		if (tmp.getText() != "") {
 		    Belvelio.Dom.TypeRef tr=new Belvelio.Dom.TypeRef();
