@@ -219,6 +219,10 @@ public partial class UserUpdate : CxPortalPage
 
     protected void btnUpdatePassword_Click(object sender, EventArgs e)
     {
+        if (!Page.IsValid)
+        {
+            return;
+        }
         // The old password is checked against the one held in the session before the service is
         // called, so a wrong entry never reaches ChangePassword.
         if (txtOldPwd.Text.Equals(PortalUser.Password))
