@@ -225,9 +225,12 @@ namespace Belvelio.RubyParserToDom
 
                         if (((MethodInvokeExpr)mi.Target).Target.Target is MethodInvokeExpr)
                         {
-                            miCandidates =
-                                (ArrayList)(GeneralAST.AllSymbolsIDByFirstName
-                                    [((MemberAccess)((MethodInvokeExpr)mi.Target).Target.Target).MemberName]);
+                            // The key is the member access that names the inner call.
+                            var innerTarget = ((MethodInvokeExpr)((MethodInvokeExpr)mi.Target).Target.Target).Target.Target;
+                            if (innerTarget is MemberAccess)
+                                miCandidates =
+                                    (ArrayList)(GeneralAST.AllSymbolsIDByFirstName
+                                        [((MemberAccess)innerTarget).MemberName]);
                         }
 
                         if (((MethodInvokeExpr)mi.Target).Target.Target is MemberAccess)
@@ -253,19 +256,25 @@ namespace Belvelio.RubyParserToDom
                                 {
                                     var mimi = (MethodInvokeExpr)mi.Target;
                                     var micandidate = (MethodInvokeExpr)iCandidate.Target;
+                                    // When both calls are made on another call's result, the member
+                                    // accesses that name those inner calls are compared.
                                     if (mimi.Target.Target is MethodInvokeExpr &&
-                                        micandidate.Target.Target is MethodInvokeExpr)
+                                        micandidate.Target.Target is MethodInvokeExpr &&
+                                        ((MethodInvokeExpr)mimi.Target.Target).Target.Target is MemberAccess &&
+                                        ((MethodInvokeExpr)micandidate.Target.Target).Target.Target is MemberAccess)
                                     {
                                         mimi = (MethodInvokeExpr)mi.Target;
                                         micandidate = (MethodInvokeExpr)iCandidate.Target;
+                                        var mimiCallee = (MemberAccess)((MethodInvokeExpr)mimi.Target.Target).Target.Target;
+                                        var micandidateCallee = (MemberAccess)((MethodInvokeExpr)micandidate.Target.Target).Target.Target;
                                         ArrayList instancesI =
-                                            ((MemberAccess)mimi.Target.Target).Definition.Instance_Id;
+                                            mimiCallee.Definition.Instance_Id;
                                         ArrayList instancesCandidate =
-                                            ((MemberAccess)micandidate.Target.Target).Definition.Instance_Id;
+                                            micandidateCallee.Definition.Instance_Id;
                                         ArrayList definitionsI =
-                                            ((MemberAccess)mimi.Target.Target).Definition.Definition_Id;
+                                            mimiCallee.Definition.Definition_Id;
                                         ArrayList definitionsCandidate =
-                                            ((MemberAccess)micandidate.Target.Target).Definition.Definition_Id;
+                                            micandidateCallee.Definition.Definition_Id;
 
 
                                         // Again compared by list identity. Besides that, both the
