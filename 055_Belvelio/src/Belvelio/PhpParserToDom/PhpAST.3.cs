@@ -185,9 +185,11 @@ namespace Belvelio.PhpParserToDom {
 
                     // The lookup key is the member name found two levels under the invocation.
                     System.Collections.ArrayList array = null;
-                    if (((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr)
+                    // When that is itself a call, the key is the member access that names the inner call.
+                    if (((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr
+                        && ((Belvelio.Dom.MethodInvokeExpr)((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target).Target.Target is Belvelio.Dom.MemberAccess)
                         array = (System.Collections.ArrayList)Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[
-                        ((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target).MemberName];
+                        ((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target).Target.Target).MemberName];
 
                     if (((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target is Belvelio.Dom.MemberAccess)
                         array = (System.Collections.ArrayList)Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[
@@ -210,16 +212,23 @@ namespace Belvelio.PhpParserToDom {
                                 Belvelio.Dom.MethodInvokeExpr sourceMethod = (Belvelio.Dom.MethodInvokeExpr)ma.Target,
                                     diffMethod = (Belvelio.Dom.MethodInvokeExpr)other_ma.Target;
 
+                                // When both calls are made on another call's result, the member
+                                // accesses that name those inner calls are compared.
                                 if (sourceMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr
-                                    && diffMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr)
+                                    && diffMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr
+                                    && ((Belvelio.Dom.MethodInvokeExpr)sourceMethod.Target.Target).Target.Target is Belvelio.Dom.MemberAccess
+                                    && ((Belvelio.Dom.MethodInvokeExpr)diffMethod.Target.Target).Target.Target is Belvelio.Dom.MemberAccess)
                                 {
                                     sourceMethod = (Belvelio.Dom.MethodInvokeExpr)ma.Target;
                                     diffMethod = (Belvelio.Dom.MethodInvokeExpr)other_ma.Target;
 
-                                    System.Collections.ArrayList myinstances = ((GARVILIO.CSharp.SymbolTable.Definition)((Belvelio.Dom.MemberAccess)sourceMethod.Target.Target).Definition).Instance_Id,
-                                        instances = ((GARVILIO.CSharp.SymbolTable.Definition)((Belvelio.Dom.MemberAccess)diffMethod.Target.Target).Definition).Instance_Id,
-                                        mydefinitions = ((GARVILIO.CSharp.SymbolTable.Definition)((Belvelio.Dom.MemberAccess)sourceMethod.Target.Target).Definition).Definition_Id,
-                                        definitions = ((GARVILIO.CSharp.SymbolTable.Definition)((Belvelio.Dom.MemberAccess)diffMethod.Target.Target).Definition).Definition_Id;
+                                    Belvelio.Dom.MemberAccess sourceCallee = (Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)sourceMethod.Target.Target).Target.Target,
+                                        diffCallee = (Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)diffMethod.Target.Target).Target.Target;
+
+                                    System.Collections.ArrayList myinstances = ((GARVILIO.CSharp.SymbolTable.Definition)sourceCallee.Definition).Instance_Id,
+                                        instances = ((GARVILIO.CSharp.SymbolTable.Definition)diffCallee.Definition).Instance_Id,
+                                        mydefinitions = ((GARVILIO.CSharp.SymbolTable.Definition)sourceCallee.Definition).Definition_Id,
+                                        definitions = ((GARVILIO.CSharp.SymbolTable.Definition)diffCallee.Definition).Definition_Id;
                                     // Both sides must refer to the same instance and definition
                                     // list objects, have different first definition ids and first
                                     // instance ids, and carry the same member name.
