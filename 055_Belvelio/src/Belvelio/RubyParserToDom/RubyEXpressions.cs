@@ -244,16 +244,8 @@ namespace Belvelio.RubyParserToDom
 			}
 
 
-			// The type is chosen by size alone. For example, 1.5 becomes "float", while 1e39,
-			// which is above Single.MaxValue (about 3.4e38), becomes "double".
-			if (graph.Value <= Single.MaxValue)
-			{
-				graph.ResultType = AddBuiltInDefinition("float");
-			}
-			else
-			{
-				graph.ResultType = AddBuiltInDefinition("double");
-			}
+			// Ruby has no float suffix, so every real literal is typed "double", e.g. 1.5.
+			graph.ResultType = AddBuiltInDefinition("double");
 			return graph;
 		}
 		
