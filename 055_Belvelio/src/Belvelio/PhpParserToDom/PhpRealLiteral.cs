@@ -5,8 +5,7 @@ using System;
 namespace Belvelio.PhpParserToDom
 {
 	/// <summary>
-	/// Converts a PHP numeric literal token into a RealLiteral, tagging it float or double by
-	/// magnitude.
+	/// Converts a PHP numeric literal token into a RealLiteral, typed double.
 	/// </summary>
 	public class PhpRealLiteral: PhpPrimitiveExpr, IRealLiteral
 	{
@@ -69,15 +68,8 @@ namespace Belvelio.PhpParserToDom
 				}
 			}
 
-			// Values up to Single.MaxValue are typed float, larger ones double.
-			if(graph.Value <= Single.MaxValue )
-			{
-				graph.ResultType = this.AddBuiltInDefinition("float");
-			}
-			else
-			{
-				graph.ResultType = this.AddBuiltInDefinition("double");
-			}
+			// PHP has no float suffix, so every real literal is typed double, e.g. 1.5.
+			graph.ResultType = this.AddBuiltInDefinition("double");
 			return graph;
 		}
 	}
