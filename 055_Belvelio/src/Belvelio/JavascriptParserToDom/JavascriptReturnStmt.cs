@@ -35,6 +35,7 @@ namespace Belvelio.JavascriptParserToDom
                 }
                 child = child.getNextSibling();
             }
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
         }
     }
