@@ -181,6 +181,7 @@ namespace Belvelio.RubyParserToDom
 				
 				tok = (RubyAST)tok.getNextSibling();
 			}
+			AddRootExpression(graph.Expression,graph.GetType(),"Expression");
 				
 			return graph;
 		}
