@@ -359,6 +359,7 @@ namespace Belvelio.CPPParserToDom
 				}
 
 			}
+			AddRootExpression(graph.Expression, graph.GetType(), "Expression");
 			return(graph);
 		}
 	}
