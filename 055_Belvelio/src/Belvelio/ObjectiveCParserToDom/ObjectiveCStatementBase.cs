@@ -185,6 +185,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 }
                 firstChild = (ObjectiveCAST)firstChild.getNextSibling();
             }
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
         }
     }
