@@ -27,6 +27,7 @@ namespace Belvelio.PhpParserToDom
             if (tChild is PhpExpression)
             {
                 graph.Expression = PhpExpression.Parse(tChild as PhpExpression, graph);
+                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             }
             return graph;
         }
