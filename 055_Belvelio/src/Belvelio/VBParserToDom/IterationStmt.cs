@@ -416,7 +416,7 @@ namespace Belvelio.VBParserToDom
 				} 				
 			}
 
-			// No root expression is recorded for the returned value.
+			AddRootExpression(graph.Expression, graph.GetType(), "Expression");
 			return graph;
 		}		
 	}
