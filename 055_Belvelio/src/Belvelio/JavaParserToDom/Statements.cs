@@ -446,6 +446,7 @@ namespace Belvelio.JavaParserToDom
                 if (tok.Type == 28)
                     graph.Expression = JavaExpression.Parse((JavaExpression)tok, graph);
             }
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
         }
     }
