@@ -139,13 +139,12 @@ namespace Belvelio.PhpParserToDom {
                                     Belvelio.Dom.TypeRef Type1 = (Belvelio.Dom.TypeRef)thisDef.Type,
                                         Type2 = (Belvelio.Dom.TypeRef)otherDef.Type;
 
-                                    // A null or empty type definition ends the whole candidate
-                                    // scan for this access, not just this candidate.
+                                    // A null or empty type definition skips this candidate.
                                     if (Type2.Definition == null || Type1.Definition == null)
-                                        break;
+                                        continue;
 
                                     if (Type1.Definition.Definition_Id.Count == 0 || Type2.Definition.Definition_Id.Count == 0)
-                                        break;
+                                        continue;
 
                                     // Two targets are treated as the same type only when their
                                     // type definitions share the same first definition id. Access
