@@ -141,10 +141,9 @@ namespace Belvelio.ObjectiveCParserToDom
 									TypeRef target = (TypeRef)currentdef.Type;
 									if(target.Definition == null || src.Definition == null || src.Definition.Definition_Id.Count == 0 || target.Definition.Definition_Id.Count == 0)
 									{
-										// This break ends the whole candidate scan, not just this
-										// candidate, when either type definition is missing or has
-										// no ids.
-										break;
+										// A candidate whose type definition is missing or has no ids
+										// is skipped.
+										continue;
 									}
 									try
 									{
