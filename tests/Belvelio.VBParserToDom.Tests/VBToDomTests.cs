@@ -1,5 +1,7 @@
+using System.Diagnostics;
 using antlr.collections;
 using Belvelio.Dom;
+using Belvelio.ParserToDom;
 using Belvelio.VBParserToDom;
 using GARVILIO.CSharp.Parse;
 using Xunit;
@@ -110,5 +112,37 @@ public class VBToDomTests
         RealLiteral lit = Assert.IsType<RealLiteral>(AssignedValue(N(VBAST.NUM_REAL, "1.5")));
         Assert.Equal(1.5, lit.Value);
         Assert.Equal("double", lit.ResultType.Name);
+    }
+
+    class TraceLog : TraceListener
+    {
+        public readonly System.Text.StringBuilder Text = new System.Text.StringBuilder();
+        public override void Write(string message) { Text.Append(message); }
+        public override void WriteLine(string message) { Text.AppendLine(message); }
+    }
+
+    // Two files resolved one after the other, as in a solution: the second file's ids start above its symbol count.
+    // Its unresolved type Ledger goes to the global scope, and its cached full name is looked up under its own id;
+    // read at the entry count, the key was missing and the resolver threw (caught and logged).
+    [Fact]
+    public void UnresolvedTypeInALaterFileResolvesWithoutError()
+    {
+        VBAST.startDefId = GeneralAST.defCount;
+        ToDom(N(L.VARIABLE, "Dim", N(L.TypeRef, "TYPE", Id("Integer")), Id("a"), Id("b"), Id("c"), Id("d")));
+        new VBAST().ResolveSymbols();
+
+        VBAST.startDefId = GeneralAST.defCount;
+        ToDom(N(L.VARIABLE, "Dim", N(L.TypeRef, "TYPE", Id("Ledger")), Id("l")));
+        TraceLog log = new TraceLog();
+        Trace.Listeners.Add(log);
+        try
+        {
+            new VBAST().ResolveSymbols();
+        }
+        finally
+        {
+            Trace.Listeners.Remove(log);
+        }
+        Assert.DoesNotContain("Exception", log.Text.ToString());
     }
 }

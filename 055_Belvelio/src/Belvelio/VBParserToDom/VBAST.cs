@@ -452,12 +452,12 @@ namespace Belvelio.VBParserToDom
                                                 // index can be updated to match.
                                                 string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                // Looks first at the entry whose key equals the
-                                                // current count. If that one does not hold sKey, the
-                                                // ids recorded under sKey are used instead.
-                                                if (FullNames[FullNames.Count].ToString() == sKey)
+                                                // Looks first at the entry under this definition's
+                                                // id. If that one does not hold sKey, the ids
+                                                // recorded under sKey are used instead.
+                                                if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                 {
-                                                    FullNames[FullNames.Count] = definition.Name;
+                                                    FullNames[definition.Id] = definition.Name;
                                                 }
                                                 else
                                                 {
@@ -509,9 +509,9 @@ namespace Belvelio.VBParserToDom
                                                 {
                                                     string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                     ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == sKey)
+                                                    if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                     {
-                                                        FullNames[FullNames.Count] = definition.Name;
+                                                        FullNames[definition.Id] = definition.Name;
                                                     }
                                                     else
                                                     {
@@ -548,9 +548,9 @@ namespace Belvelio.VBParserToDom
                                             {
                                                 string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                if (FullNames[FullNames.Count].ToString() == sKey)
+                                                if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                 {
-                                                    FullNames[FullNames.Count] = definition.Name;
+                                                    FullNames[definition.Id] = definition.Name;
                                                 }
                                                 else
                                                 {
@@ -793,9 +793,9 @@ namespace Belvelio.VBParserToDom
                                                 {
                                                     string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                     ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == sKey)
+                                                    if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                     {
-                                                        FullNames[FullNames.Count] = definition.Name;
+                                                        FullNames[definition.Id] = definition.Name;
                                                     }
                                                     else
                                                     {
@@ -831,9 +831,9 @@ namespace Belvelio.VBParserToDom
                                             {
                                                 string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                if (FullNames[FullNames.Count].ToString() == sKey)
+                                                if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                 {
-                                                    FullNames[FullNames.Count] = definition.Name;
+                                                    FullNames[definition.Id] = definition.Name;
                                                 }
                                                 else
                                                 {
