@@ -428,15 +428,15 @@ namespace Belvelio.PhpParserToDom
                                                 {
                                                     // The global name replaces the qualified one. The
                                                     // matching FullNames entry is updated too: either
-                                                    // the last one added, or the first index that
+                                                    // the one under def's own id, or the first index that
                                                     // FullNamesHashTable recorded under the old name.
                                                     // The loop body runs at most once because of the
                                                     // break.
                                                     string tempSourceGraphFullName = ((CSharpGraph)def.SourceGraph).FullName;
                                                     ((CSharpGraph)def.SourceGraph).FullName = def.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == tempSourceGraphFullName)
+                                                    if (FullNames[def.Id] != null && FullNames[def.Id].ToString() == tempSourceGraphFullName)
                                                     {
-                                                        FullNames[FullNames.Count] = def.Name;
+                                                        FullNames[def.Id] = def.Name;
                                                     }
                                                     else
                                                     {
@@ -478,9 +478,9 @@ namespace Belvelio.PhpParserToDom
                                             {
                                                 string tempSourceGraphFullName = ((CSharpGraph)def.SourceGraph).FullName;
                                                 ((CSharpGraph)def.SourceGraph).FullName = def.Name;
-                                                if (FullNames[FullNames.Count].ToString() == tempSourceGraphFullName)
+                                                if (FullNames[def.Id] != null && FullNames[def.Id].ToString() == tempSourceGraphFullName)
                                                 {
-                                                    FullNames[FullNames.Count] = def.Name;
+                                                    FullNames[def.Id] = def.Name;
                                                 }
                                                 else
                                                 {
@@ -756,9 +756,9 @@ namespace Belvelio.PhpParserToDom
                                                 {
                                                     string tempSourceGraphFullName = ((CSharpGraph)def.SourceGraph).FullName;
                                                     ((CSharpGraph)def.SourceGraph).FullName = def.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == tempSourceGraphFullName)
+                                                    if (FullNames[def.Id] != null && FullNames[def.Id].ToString() == tempSourceGraphFullName)
                                                     {
-                                                        FullNames[FullNames.Count] = def.Name;
+                                                        FullNames[def.Id] = def.Name;
                                                     }
                                                     else
                                                     {
@@ -792,9 +792,9 @@ namespace Belvelio.PhpParserToDom
                                             {
                                                 string tempSourceGraphFullName = ((CSharpGraph)def.SourceGraph).FullName;
                                                 ((CSharpGraph)def.SourceGraph).FullName = def.Name;
-                                                if (FullNames[FullNames.Count].ToString() == tempSourceGraphFullName)
+                                                if (FullNames[def.Id] != null && FullNames[def.Id].ToString() == tempSourceGraphFullName)
                                                 {
-                                                    FullNames[FullNames.Count] = def.Name;
+                                                    FullNames[def.Id] = def.Name;
                                                 }
                                                 else
                                                 {
