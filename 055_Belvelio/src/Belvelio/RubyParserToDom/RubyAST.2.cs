@@ -337,10 +337,9 @@ namespace Belvelio.RubyParserToDom
                                             // register the type as a new symbol
                                             t.Id = Belvelio.ParserToDom.GeneralAST.defCount++;
                                             Belvelio.ParserToDom.GeneralAST.AddSymbol(t.Id, t);
-                                            // The new full name is stored under the key Count + 1.
-                                            // Lines 340, 397, 440, 671 and 714 read
-                                            // FullNames[FullNames.Count] as the latest entry.
-                                            FullNames[FullNames.Count + 1] = t.FullName;
+                                            // The new full name is stored under the new id, where
+                                            // the rename checks below look for it.
+                                            FullNames[t.Id] = t.FullName;
                                             if (t.SourceGraph != null)
                                             {
                                                 ((Belvelio.Dom.CSharpGraph) t.SourceGraph).FullName = t.FullName;
@@ -408,7 +407,7 @@ namespace Belvelio.RubyParserToDom
                                                 if (t.SourceGraph != null)
                                                 {
                                                     // The graph's full name is shortened to the bare
-                                                    // name. The cached entry is renamed too: the latest
+                                                    // name. The cached entry is renamed too: t's own
                                                     // entry if it holds the old name, otherwise only the
                                                     // first id listed under the old name, because the
                                                     // loop breaks after one step.
@@ -416,13 +415,10 @@ namespace Belvelio.RubyParserToDom
                                                                        .FullName;
                                                     ((Belvelio.Dom.CSharpGraph)t.SourceGraph)
                                                                        .FullName = t.Name;
-                                                    // ToString throws if there is no entry under the key
-                                                    // Count. The surrounding catch logs this and moves
-                                                    // on to the next symbol.
-                                                    if (FullNames[FullNames.Count].ToString().Equals
+                                                    if (FullNames[t.Id] != null && FullNames[t.Id].ToString().Equals
                                                             (_fullName_old))
                                                     {
-                                                        FullNames[FullNames.Count] = t.Name;
+                                                        FullNames[t.Id] = t.Name;
                                                     }
                                                     else
                                                     {
@@ -476,10 +472,10 @@ namespace Belvelio.RubyParserToDom
                                                                        .FullName;
                                                         ((Belvelio.Dom.CSharpGraph)t.SourceGraph)
                                                                    .FullName = t.Name;
-                                                        if (FullNames[FullNames.Count].ToString().Equals
+                                                        if (FullNames[t.Id] != null && FullNames[t.Id].ToString().Equals
                                                         (_fullName_old))
                                                         {
-                                                            FullNames[FullNames.Count] = t.Name;
+                                                            FullNames[t.Id] = t.Name;
                                                         }
                                                         else
                                                         {
@@ -519,10 +515,10 @@ namespace Belvelio.RubyParserToDom
                                                                        .FullName;
                                                     ((Belvelio.Dom.CSharpGraph)t.SourceGraph)
                                                                    .FullName = t.Name;
-                                                    if (FullNames[FullNames.Count].ToString().Equals
+                                                    if (FullNames[t.Id] != null && FullNames[t.Id].ToString().Equals
                                                             (_fullName_old))
                                                     {
-                                                        FullNames[FullNames.Count] = t.Name;
+                                                        FullNames[t.Id] = t.Name;
                                                     }
                                                     else
                                                     {
@@ -774,10 +770,10 @@ namespace Belvelio.RubyParserToDom
                                                                        .FullName;
                                                         ((Belvelio.Dom.CSharpGraph)t.SourceGraph)
                                                                            .FullName = t.Name;
-                                                        if (FullNames[FullNames.Count].ToString().Equals
+                                                        if (FullNames[t.Id] != null && FullNames[t.Id].ToString().Equals
                                                             (_fullName_old))
                                                         {
-                                                            FullNames[FullNames.Count] = t.Name;
+                                                            FullNames[t.Id] = t.Name;
                                                         }
                                                         else
                                                         {
@@ -817,10 +813,10 @@ namespace Belvelio.RubyParserToDom
                                                                        .FullName;
                                                     ((Belvelio.Dom.CSharpGraph)t.SourceGraph)
                                                                        .FullName = t.Name;
-                                                    if (FullNames[FullNames.Count].ToString().Equals
+                                                    if (FullNames[t.Id] != null && FullNames[t.Id].ToString().Equals
                                                             (_fullName_old))
                                                     {
-                                                        FullNames[FullNames.Count] = t.Name;
+                                                        FullNames[t.Id] = t.Name;
                                                     }
                                                     else
                                                     {
