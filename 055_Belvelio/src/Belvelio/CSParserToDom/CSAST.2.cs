@@ -238,7 +238,7 @@ namespace Belvelio.CSParserToDom
                                         {
                                             for (int i = 0; i < ids.Count; i++)
                                             {
-                                                string name = (string)FullNames[ids[i]];
+                                                string name = (string)FullNames[(int)ids[i] - startDefId + 1];
                                                 if (name != null)
                                                 {
                                                     name.IndexOf(tempDef.Name);
@@ -325,7 +325,7 @@ namespace Belvelio.CSParserToDom
                                                 {
                                                     for (int z = 0; z < nameIds.Count && resolved == false; z++)
                                                     {
-                                                        String fullNameID = (String)(FullNames[nameIds[z]]);
+                                                        String fullNameID = (String)(FullNames[(int)nameIds[z] - startDefId + 1]);
                                                         if (fullNameID != null)
                                                         {
                                                             // A symbol matches if its full name equals the
