@@ -291,7 +291,7 @@ namespace Belvelio.ApexParserToDom
                                 MemberAccess memberAccess3 = (MemberAccess)memberAccess1.Target;
                                 MemberAccess memberAccess4 = (MemberAccess)memberAccess2.Target;
 
-                                if (((Definition)memberAccess3.Definition).Definition_Id[0] == ((Definition)memberAccess4.Definition).Definition_Id[0]
+                                if ((int)((Definition)memberAccess3.Definition).Definition_Id[0] == (int)((Definition)memberAccess4.Definition).Definition_Id[0]
                                     && (int)((Definition)GeneralAST.AllSymbols[i]).Definition_Id[0] != (int)((Definition)GeneralAST.AllSymbols[candidateId]).Definition_Id[0])
                                 {
                                     int idD1 = (int)((Definition)memberAccess3.Definition).Instance_Id[0];
