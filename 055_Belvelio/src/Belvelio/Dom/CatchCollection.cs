@@ -243,9 +243,9 @@ public virtual object Clone()
 			// The clone gets its own backing array sized to Count, so later changes to either
 			// collection do not touch the other. The Catch items themselves are shared, not
 			// cloned.
-			CatchCollection clone = new CatchCollection(m_count);
-			Array.Copy(m_array, 0, clone.m_array, 0, m_count);
-			clone.m_count = this.m_count;		
+			CatchCollection clone = new CatchCollection(Count);
+			CopyTo(clone.m_array, 0);
+			clone.m_count = clone.m_array.Length;		
 			// The version is copied along with the items. Enumerators are bound to the collection
 			// they were created from, so this has no effect on them.
 			clone.m_version = this.m_version;

@@ -187,9 +187,9 @@ public partial class ParamCollection : CSharpGraph, ICollection, IList, ICloneab
 	{
 		// The clone gets its own array sized to the count, so later changes to either collection
 		// do not affect the other; the Param items themselves are shared.
-		ParamCollection newColl = new ParamCollection(m_count);
-		System.Array.Copy(m_array, 0, newColl.m_array, 0, m_count); 
-		newColl.m_count = m_count;
+		ParamCollection newColl = new ParamCollection(Count);
+		CopyTo(newColl.m_array, 0);
+		newColl.m_count = newColl.m_array.Length;
 		// The version is copied along with the items, so the clone starts from the same version
 		// number as the source.
 		newColl.m_version = m_version;
