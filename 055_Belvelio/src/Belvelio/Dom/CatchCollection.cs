@@ -169,7 +169,7 @@ get { return m_array.IsSynchronized; }
 		public virtual object SyncRoot
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get { return m_array.SyncRoot; }
+get { return this; }
 
 		}
 

@@ -129,7 +129,7 @@ public partial class ParamCollection : CSharpGraph, ICollection, IList, ICloneab
 	/// </summary>
 	public virtual object SyncRoot
 	{
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return m_array.SyncRoot; }
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this; }
 	} // SyncRoot
 	/// <summary>
 	/// This is the main access method for this collection.

@@ -114,7 +114,7 @@ namespace Belvelio.Dom
 		public  virtual object SyncRoot  
 		{   
 			[MethodImpl(MethodImplOptions.NoInlining)]
-         get { return m_array.SyncRoot; }
+         get { return this; }
 		} 
 		//Item[ index ] in .Net parlance
 		public  virtual Project this [ int index ] 

@@ -118,10 +118,10 @@ namespace Belvelio.Dom
 
         public virtual object SyncRoot
         {
-            // Array.SyncRoot returns the array itself. The array is replaced on growth, on Clear
-            // and on Capacity changes, so this object can differ between calls.
+            // The collection itself, so the object stays the same when the array is replaced on
+            // growth, on Clear or on Capacity changes.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return m_array.SyncRoot; }
+            get { return this; }
         }
 
         // this[int index]
@@ -650,7 +650,7 @@ namespace Belvelio.Dom
 
             public override Object SyncRoot
             {
-                // This is the wrapped list's array, not rwLock. Locking on it does not exclude
+                // This is the wrapped list, not rwLock. Locking on it does not exclude
                 // calls made through this wrapper.
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get { return this.collection.SyncRoot; }
