@@ -295,9 +295,7 @@ namespace Belvelio.PhpParserToDom {
                             {
                                 Belvelio.Dom.MemberAccess source = (Belvelio.Dom.MemberAccess)ma.Target,
                                     target = (Belvelio.Dom.MemberAccess)other_ma.Target;
-                                // This compares the boxed first elements by reference, not by
-                                // numeric value.
-                                if (source.Definition.Definition_Id[0] == target.Definition.Definition_Id[0]
+                                if ((int)source.Definition.Definition_Id[0] == (int)target.Definition.Definition_Id[0]
                                     && ((int)((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0]
                                         != (int)((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[id]).Definition_Id[0]))
                                 {
