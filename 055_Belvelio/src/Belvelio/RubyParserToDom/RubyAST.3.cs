@@ -358,8 +358,8 @@ namespace Belvelio.RubyParserToDom
                                         miti.Definition.Definition_Id.Count > 0 &&
                                         iCandidatet.Definition.Definition_Id != null &&
                                         iCandidatet.Definition.Definition_Id.Count > 0) &&
-                                        (miti.Definition.Definition_Id[0] ==
-                                         iCandidatet.Definition.Definition_Id[0]) &&
+                                        ((int)miti.Definition.Definition_Id[0] ==
+                                         (int)iCandidatet.Definition.Definition_Id[0]) &&
                                         ((int)((Definition)GeneralAST.AllSymbols[i]).Definition_Id[0]) !=
                                              ((int)((Definition)GeneralAST.AllSymbols[candidateIndex]).Definition_Id[0]))
                                     {
