@@ -301,9 +301,9 @@ namespace Belvelio.ApexParserToDom
                                         // valid id.
                                         symbol.Id = GeneralAST.defCount++;
                                         GeneralAST.AddSymbol(symbol.Id, symbol);
-                                        // Extends FullNames at key Count + 1, so the lookups in
-                                        // lines 280, 315 and 340 can find the new name.
-                                        FullNames[FullNames.Count + 1] = symbol.FullName;
+                                        // FullNames is keyed by symbol id, so the new name is
+                                        // stored under this symbol's id.
+                                        FullNames[symbol.Id] = symbol.FullName;
                                         if (symbol.SourceGraph != null)
                                             ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName = symbol.FullName;
                                         symbol.AddNewDefinitionID(symbol.Id);
@@ -351,13 +351,12 @@ namespace Belvelio.ApexParserToDom
                                             {
                                                 string _fn = ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName = symbol.Name;
-                                                // Key FullNames.Count is the slot the append in line
-                                                // 245 writes. If it still holds the old full name,
-                                                // that slot is renamed. Otherwise the first index
-                                                // recorded for the old name in FullNamesHashTable is
-                                                // renamed.
-                                                if (FullNames[FullNames.Count].ToString() == _fn)
-                                                    FullNames[FullNames.Count] = symbol.Name;
+                                                // If this symbol's own FullNames entry still holds the
+                                                // old full name, it is renamed. Otherwise the first
+                                                // index recorded for the old name in FullNamesHashTable
+                                                // is renamed.
+                                                if (FullNames[symbol.Id] != null && FullNames[symbol.Id].ToString() == _fn)
+                                                    FullNames[symbol.Id] = symbol.Name;
                                                 else
                                                 {
                                                     if (FullNamesHashTable[_fn] != null && ((ArrayList)FullNamesHashTable[_fn]).Count > 0)
@@ -391,8 +390,8 @@ namespace Belvelio.ApexParserToDom
                                                 {
                                                     string _fn = ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName;
                                                     ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName = symbol.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == _fn)
-                                                        FullNames[FullNames.Count] = symbol.Name;
+                                                    if (FullNames[symbol.Id] != null && FullNames[symbol.Id].ToString() == _fn)
+                                                        FullNames[symbol.Id] = symbol.Name;
                                                     else
                                                     {
                                                         if (FullNamesHashTable[_fn] != null && ((ArrayList)FullNamesHashTable[_fn]).Count > 0)
@@ -419,8 +418,8 @@ namespace Belvelio.ApexParserToDom
                                             {
                                                 string _fn = ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName = symbol.Name;
-                                                if (FullNames[FullNames.Count].ToString() == _fn)
-                                                    FullNames[FullNames.Count] = symbol.Name;
+                                                if (FullNames[symbol.Id] != null && FullNames[symbol.Id].ToString() == _fn)
+                                                    FullNames[symbol.Id] = symbol.Name;
                                                 else
                                                 {
                                                     if (FullNamesHashTable[_fn] != null && ((ArrayList)FullNamesHashTable[_fn]).Count > 0)
@@ -608,8 +607,8 @@ namespace Belvelio.ApexParserToDom
                                             {
                                                 string _fn = ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName = symbol.Name;
-                                                if (FullNames[FullNames.Count].ToString() == _fn)
-                                                    FullNames[FullNames.Count] = symbol.Name;
+                                                if (FullNames[symbol.Id] != null && FullNames[symbol.Id].ToString() == _fn)
+                                                    FullNames[symbol.Id] = symbol.Name;
                                                 else
                                                 {
                                                     if (FullNamesHashTable[_fn] != null && ((ArrayList)FullNamesHashTable[_fn]).Count > 0)
@@ -633,8 +632,8 @@ namespace Belvelio.ApexParserToDom
                                         {
                                             string _fn = ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName;
                                             ((Belvelio.Dom.CSharpGraph)symbol.SourceGraph).FullName = symbol.Name;
-                                            if (FullNames[FullNames.Count].ToString() == _fn)
-                                                FullNames[FullNames.Count] = symbol.Name;
+                                            if (FullNames[symbol.Id] != null && FullNames[symbol.Id].ToString() == _fn)
+                                                FullNames[symbol.Id] = symbol.Name;
                                             else
                                             {
                                                 if (FullNamesHashTable[_fn] != null && ((ArrayList)FullNamesHashTable[_fn]).Count > 0)
