@@ -191,9 +191,13 @@ namespace Belvelio.ApexParserToDom
                     if (((MethodInvokeExpr)memberAccess1.Target).Target == null || ((MethodInvokeExpr)memberAccess1.Target).Target.Target == null) { return; }
 
                     ArrayList memAccess1DefinitionAccessed1ByFirstName = null;
+                    // When the call is made on another call's result, the key is the member that
+                    // names the inner call.
                     if ((memberAccess1.Target as MethodInvokeExpr).Target.Target is MethodInvokeExpr)
                     {
-                        memAccess1DefinitionAccessed1ByFirstName = (ArrayList)GeneralAST.AllSymbolsIDByFirstName[((MemberAccess)(memberAccess1.Target as MethodInvokeExpr).Target.Target).MemberName];
+                        MemberAccess innerCallee = ((MethodInvokeExpr)(memberAccess1.Target as MethodInvokeExpr).Target.Target).Target.Target as MemberAccess;
+                        if (innerCallee != null)
+                            memAccess1DefinitionAccessed1ByFirstName = (ArrayList)GeneralAST.AllSymbolsIDByFirstName[innerCallee.MemberName];
                     }
                     if ((memberAccess1.Target as MethodInvokeExpr).Target.Target is MemberAccess)
                     {
@@ -217,15 +221,20 @@ namespace Belvelio.ApexParserToDom
                                 MethodInvokeExpr method2 = (MethodInvokeExpr)memberAccess2.Target;
 
                                 //f1().f3.m2() vs f1().f3.m4( -->fusion:acc from f3: definition:f1
-                                if (method1.Target.Target is MethodInvokeExpr && method2.Target.Target is MethodInvokeExpr)
+                                // The member accesses that name the inner calls are compared.
+                                if (method1.Target.Target is MethodInvokeExpr && method2.Target.Target is MethodInvokeExpr
+                                    && ((MethodInvokeExpr)method1.Target.Target).Target.Target is MemberAccess
+                                    && ((MethodInvokeExpr)method2.Target.Target).Target.Target is MemberAccess)
                                 {
                                     method1 = (MethodInvokeExpr)memberAccess1.Target;
                                     method2 = (MethodInvokeExpr)memberAccess2.Target;
+                                    MemberAccess callee1 = (MemberAccess)((MethodInvokeExpr)method1.Target.Target).Target.Target;
+                                    MemberAccess callee2 = (MemberAccess)((MethodInvokeExpr)method2.Target.Target).Target.Target;
 
-                                    ArrayList instance1_id = ((Definition)((MemberAccess)method1.Target.Target).Definition).Instance_Id;
-                                    ArrayList instance2_id = ((Definition)((MemberAccess)method2.Target.Target).Definition).Instance_Id;
-                                    ArrayList definition1_id = ((Definition)((MemberAccess)method1.Target.Target).Definition).Definition_Id;
-                                    ArrayList definition2_id = ((Definition)((MemberAccess)method2.Target.Target).Definition).Definition_Id;
+                                    ArrayList instance1_id = ((Definition)callee1.Definition).Instance_Id;
+                                    ArrayList instance2_id = ((Definition)callee2.Definition).Instance_Id;
+                                    ArrayList definition1_id = ((Definition)callee1.Definition).Definition_Id;
+                                    ArrayList definition2_id = ((Definition)callee2.Definition).Definition_Id;
 
                                     // Reference comparison of the lists, as above. The two
                                     // accesses must also differ in both first definition id and
