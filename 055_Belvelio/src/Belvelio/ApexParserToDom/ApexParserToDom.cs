@@ -709,6 +709,7 @@ namespace Belvelio.ApexParserToDom
 			
 				tok = tok.getNextSibling();
 			}			
+			AddRootExpression(graph.Expression,graph.GetType(),"Expression");
 			return graph;
 		}
 		///----------------------------------------------------------------------
