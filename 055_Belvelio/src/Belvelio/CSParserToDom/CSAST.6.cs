@@ -552,7 +552,7 @@ namespace Belvelio.CSParserToDom
                 IDefinition currDef = (Definition)GeneralAST.AllSymbols[i];
                 // Finds other occurrences that share this symbol's first instance id and are still
                 // called as one-argument methods.
-                if (((Definition)currDef).Instance_Id[0] == myself.Instance_Id[0])
+                if ((int)((Definition)currDef).Instance_Id[0] == (int)myself.Instance_Id[0])
                 {
                     Reference currRef = currDef.SourceGraph as Reference;
                     if ((currRef != null) && (currRef._father != null) && (currRef._father is MethodRef))
