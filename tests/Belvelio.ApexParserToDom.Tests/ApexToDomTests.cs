@@ -74,6 +74,25 @@ namespace Belvelio.ApexParserToDom.Tests
             Assert.IsType<UnknownReference>(ret.Expression);
         }
 
+        // A two-part name is joined from its identifiers alone.
+        [Fact]
+        public void QualifiedNameJoinsIdentifiersWithOneDot()
+        {
+            AST name = N(T.ID, "QUAL_IDENT", N(Belvelio.Parser.Apex.ApexParserTokenTypes.DOT, ".", N(T.IDENT, "System"), N(T.IDENT, "Label")));
+
+            Assert.Equal("System.Label", ApexQualIdent.GetFullName(new ApexQualIdent((antlr.BaseAST)name)));
+        }
+
+        // Date arriving as an identifier is a built-in type, like Integer.
+        [Fact]
+        public void DateTypeGetsBuiltInDefinition()
+        {
+            TypeRef date = (TypeRef)new ApexTypeRef((antlr.BaseAST)N(T.TYPE, "TYPE", N(T.IDENT, "Date"))).GetGraph(OpenNamespace());
+
+            Assert.Equal("Date", date.TypeName);
+            Assert.IsType<GARVILIO.CSharp.SymbolTable.BuiltInDefinition>(date.Definition);
+        }
+
         // The factory tells node kinds apart by the shape under the token, not by the token alone.
         [Theory]
         [InlineData(T.VARIABLE_DEF, T.MODIFIERS, T.FINAL, typeof(ApexConstantDeclStmt))]

@@ -1,3 +1,4 @@
+using System.Linq;
 using antlr.collections;
 using Belvelio.Dom;
 using Belvelio.JavaParserToDom;
@@ -63,6 +64,21 @@ public class JavaToDomTests
         Assert.Equal("x", Assert.IsType<UnknownReference>(Assert.IsType<ReturnStmt>(m.Statements[2]).Expression).VariableName);
     }
 
+    // class Foo { static { a = 1; b = 2; } static { c = 3; } } : one static constructor holds all three statements.
+    [Fact]
+    public void StaticInitializerBlocksAllLandInTheStaticConstructor()
+    {
+        AST Set(string name, string value) =>
+            N(T.EXPR, "EXPR", N(T.ASSIGN, "=", N(T.IDENT, name), N(T.NUM_INT, value)));
+        ClassDecl cls = ToDom(N(T.CLASS_DEF, "class", N(T.MODIFIERS, "MODIFIERS"), N(T.IDENT, "Foo"), N(T.OBJBLOCK, "OBJBLOCK",
+            N(T.STATIC_INIT, "STATIC_INIT", N(T.SLIST, "{", Set("a", "1"), Set("b", "2"))),
+            N(T.STATIC_INIT, "STATIC_INIT", N(T.SLIST, "{", Set("c", "3"))))));
+
+        ConstructorDecl ctor = Assert.IsType<ConstructorDecl>(Assert.Single(cls.Members));
+        Assert.Equal(new[] { "a", "b", "c" }, ctor.Statements.Cast<ExprStmt>()
+            .Select(st => ((UnknownReference)((AssignExpr)st.Expression).Left).VariableName).ToArray());
+    }
+
     // import java.util.List; records the package "java.util"; import foo; keeps the name whole.
     [Theory]
     [InlineData(true, "java.util")]
@@ -89,5 +105,22 @@ public class JavaToDomTests
         Assert.Equal(0, JavaAST.SymbolTable.Count);
         Assert.Empty(Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName);
         Assert.Null(JavaAST.currentCompileUnit);
+    }
+
+    // class Foo { double half() { return 2.5; } } : a real literal with no suffix is a double.
+    [Fact]
+    public void UnsuffixedRealLiteralIsTypedDouble()
+    {
+        AST method = N(T.METHOD, "METHOD",
+            N(T.MODIFIERS, "MODIFIERS"),
+            N(T.TYPELESS_TYPE, "TYPE", N(T.IDENT, "double")),
+            N(T.IDENT, "half"),
+            N(T.PARAMETERS, "PARAMETERS"),
+            N(T.SLIST, "{", N(T.LITERAL_return, "return", N(T.EXPR, "EXPR", N(T.NUM_DOUBLE, "2.5")))));
+        ClassDecl cls = ToDom(N(T.CLASS_DEF, "class", N(T.MODIFIERS, "MODIFIERS"), N(T.IDENT, "Foo"), N(T.OBJBLOCK, "OBJBLOCK", method)));
+
+        MethodDecl m = Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+        RealLiteral half = Assert.IsType<RealLiteral>(Assert.IsType<ReturnStmt>(Assert.Single(m.Statements)).Expression);
+        Assert.Equal("double", half.ResultType.Name);
     }
 }

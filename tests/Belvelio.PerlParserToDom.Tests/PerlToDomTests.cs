@@ -3,6 +3,7 @@ using antlr.collections;
 using Belvelio.Dom;
 using Belvelio.PerlParserToDom;
 using GARVILIO.CSharp.Parse;
+using System.Linq;
 using Xunit;
 using T = Belvelio.PerlParserToDom.PerlTokenTypes;
 
@@ -82,5 +83,65 @@ public class PerlToDomTests
 		Assert.Equal("CxObject", at.Type.TypeName);
 		Assert.Equal(ParamDirection.Ref, at.Direction);
 		Assert.True(at.IsParams);
+	}
+
+	// sub sum { foreach $x (@items) {} }: the list expression is converted once.
+	[Fact]
+	public void ForeachListIsConvertedOnce()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2,
+					N(T.IDENT, "sum", 2),
+					N(T.SLIST, "{", 2,
+						N(T.FOREACH, "foreach", 3,
+							N(T.PARAMETER_DEF, "", 3, N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3))),
+							N(T.EXPR, "", 3, N(T.ContainerExpr, "@", 3, N(T.IDENT, "items", 3))),
+							N(T.SLIST, "{", 3))))));
+
+		var method = (MethodDecl)ToDom(tree).Members[0];
+
+		var loop = Assert.IsType<ForEachStmt>(Assert.Single(method.Statements));
+		Assert.Equal("@items", Assert.IsType<UnknownReference>(loop.Collection).VariableName);
+		Assert.Single(PerlAST.SymbolTable.Cast<GARVILIO.CSharp.SymbolTable.Definition>(), d => d.Name == "@items");
+	}
+
+	// sub half { return 0.5; }: a literal without an f suffix is a double.
+	[Fact]
+	public void RealLiteralWithoutSuffixIsDouble()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2,
+					N(T.IDENT, "half", 2),
+					N(T.SLIST, "{", 2,
+						N(T.RETURN, "return", 3,
+							N(T.EXPR, "", 3, N(T.NUM_DOUBLE, "0.5", 3)))))));
+
+		var method = (MethodDecl)ToDom(tree).Members[0];
+
+		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
+		Assert.Equal("double", Assert.IsType<RealLiteral>(ret.Expression).ResultType.Name);
+	}
+
+	// public static sub reset {}: each childless modifier node adds its flag.
+	[Fact]
+	public void SubKeepsEveryModifier()
+	{
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2,
+					N(T.PUBLIC, "public", 2),
+					N(T.MODIFIERS, "static", 2),
+					N(T.IDENT, "reset", 2),
+					N(T.SLIST, "{", 2))));
+
+		var method = (MethodDecl)ToDom(tree).Members[0];
+
+		Assert.True((method.Attributes & Modifiers.Public) != 0);
+		Assert.True((method.Attributes & Modifiers.Static) != 0);
 	}
 }

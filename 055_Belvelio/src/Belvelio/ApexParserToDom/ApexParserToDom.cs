@@ -68,6 +68,7 @@ namespace Belvelio.ApexParserToDom
 			if (tok is ApexExpression)
 			{
 				graph.Expression = ApexExpression.Parse((ApexExpression)tok,graph);
+				AddRootExpression(graph.Expression,graph.GetType(),"Expression");
 			}
 			else
 			{
@@ -708,6 +709,7 @@ namespace Belvelio.ApexParserToDom
 			
 				tok = tok.getNextSibling();
 			}			
+			AddRootExpression(graph.Expression,graph.GetType(),"Expression");
 			return graph;
 		}
 		///----------------------------------------------------------------------

@@ -155,7 +155,7 @@ namespace Belvelio.CPPParserToDom {
 					// A hex-constant node supplies its text as the rank's dimension count; every
 					// other node gives a rank of one.
 					if (typeArray.Type == CONSTANT_int_hex)
-						rankSpec.Dimensions = int.Parse(typeArray.getText());
+						rankSpec.Dimensions = Convert.ToInt32(typeArray.getText(), 16);
 					else
 						rankSpec.Dimensions = 1;				
 					rankSpec._father = graph;
@@ -646,7 +646,7 @@ namespace Belvelio.CPPParserToDom {
                 }
                 // A literal or identifier child is also wrapped as a type reference, so it can
                 // stand as the created type.
-                if (firstChild is CPPBuiltInType || firstChild is CPPQualIdent || firstChild is CPPIdent || firstChild is CPPIntegerLiteral || firstChild is CPPRealLiteral
+                else if (firstChild is CPPBuiltInType || firstChild is CPPQualIdent || firstChild is CPPIdent || firstChild is CPPIntegerLiteral || firstChild is CPPRealLiteral
                     || firstChild is CPPStringLiteral || firstChild is CPPBooleanLiteral || firstChild is CPPCharLiteral)
                 {
                         graph.CreateType = (TypeRef)new CPPTypeRef(firstChild._tok).GetGraph(graph);
@@ -662,7 +662,7 @@ namespace Belvelio.CPPParserToDom {
 				 	    graph.Initializer = new ArrayInitializer();
 					    graph.Initializer._father = graph;
 				    }
-                    graph.Initializer.InitialValues.Add(CPPExpression.Parse((CPPExpression)firstChild, father));
+                    graph.Initializer.InitialValues.Add(CPPExpression.Parse((CPPExpression)firstChild, graph));
                 }
                 firstChild = firstChild.getNextSibling();
             }
@@ -671,17 +671,34 @@ namespace Belvelio.CPPParserToDom {
             graph.DimensionCount = graph.Sizes.Count;
             if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
             {
-                // For nested initializers the count is raised to the number of top-level values,
-                // so three sub-initializers with one size give a count of three.
+                // For nested initializers the count is raised to the nesting depth of the
+                // initializers, so three sub-initializers with no size give a count of two.
                 if (graph.Initializer.InitialValues[0] is ArrayInitializer || 
                     graph.Initializer.InitialValues[0] is ArrayCreateExpr)
                 {
-                    if(graph.Initializer.InitialValues.Count > graph.DimensionCount)
-                        graph.DimensionCount=graph.Initializer.InitialValues.Count;
+                    int depth = InitializerDepth(graph.Initializer);
+                    if(depth > graph.DimensionCount)
+                        graph.DimensionCount=depth;
                }
             }
             return graph;
 		}
+
+        private static int InitializerDepth(ArrayInitializer init)
+        {
+            int depth = 1;
+            while (init != null && init.InitialValues.Count > 0)
+            {
+                if (init.InitialValues[0] is ArrayInitializer)
+                    init = (ArrayInitializer)init.InitialValues[0];
+                else if (init.InitialValues[0] is ArrayCreateExpr)
+                    init = ((ArrayCreateExpr)init.InitialValues[0]).Initializer;
+                else
+                    break;
+                depth++;
+            }
+            return depth;
+        }
 
     }
 }

@@ -169,7 +169,7 @@ get { return m_array.IsSynchronized; }
 		public virtual object SyncRoot
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get { return m_array.SyncRoot; }
+get { return this; }
 
 		}
 
@@ -243,9 +243,9 @@ public virtual object Clone()
 			// The clone gets its own backing array sized to Count, so later changes to either
 			// collection do not touch the other. The Catch items themselves are shared, not
 			// cloned.
-			CatchCollection clone = new CatchCollection(m_count);
-			Array.Copy(m_array, 0, clone.m_array, 0, m_count);
-			clone.m_count = this.m_count;		
+			CatchCollection clone = new CatchCollection(Count);
+			CopyTo(clone.m_array, 0);
+			clone.m_count = clone.m_array.Length;		
 			// The version is copied along with the items. Enumerators are bound to the collection
 			// they were created from, so this has no effect on them.
 			clone.m_version = this.m_version;
@@ -431,7 +431,7 @@ public virtual int AddRange(CatchCollection x)
                 // array can end up larger than it needs to be.
                 if (m_count + x.Count >= m_array.Length)
                     EnsureCapacity(m_count + x.Count);		
-                Array.Copy(x.m_array, 0, m_array, m_count, x.Count);
+                x.CopyTo(m_array, m_count);
                 m_count += x.Count;
                 m_version++;
             }
@@ -691,10 +691,10 @@ internal SyncCatchCollection (CatchCollection list) : base (Tag.Default)
 			#region private fields
 
 			/// <summary>
-			/// A timeout of zero means the lock is not waited for. When another thread holds a
-			/// conflicting lock, the acquire throws instead of blocking.
+			/// An infinite timeout means the lock is waited for. When another thread holds a
+			/// conflicting lock, the acquire blocks until it is released.
 			/// </summary>
-			private const int timeout = 0;
+			private const int timeout = Timeout.Infinite;
 			private CatchCollection collection;
 			[NonSerialized()]
 			private ReaderWriterLock rwLock;

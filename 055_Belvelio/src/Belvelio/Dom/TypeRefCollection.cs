@@ -118,10 +118,10 @@ namespace Belvelio.Dom
 
         public virtual object SyncRoot
         {
-            // Array.SyncRoot returns the array itself. The array is replaced on growth, on Clear
-            // and on Capacity changes, so this object can differ between calls.
+            // The collection itself, so the object stays the same when the array is replaced on
+            // growth, on Clear or on Capacity changes.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return m_array.SyncRoot; }
+            get { return this; }
         }
 
         // this[int index]
@@ -315,7 +315,7 @@ namespace Belvelio.Dom
             {
                 if ((m_count + x.Count) >= m_array.Length)
                     EnsureCapacity(m_count + x.Count);
-                Array.Copy(x.m_array, 0, m_array, m_count, x.Count);
+                x.CopyTo(m_array, m_count);
                 m_count += x.Count;
                 m_version++;
             }
@@ -630,11 +630,27 @@ namespace Belvelio.Dom
                 get { return true; }
             }
 
+            // Clone
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override object Clone()
+            {
+                this.rwLock.AcquireReaderLock(timeout);
+                try
+                {
+                    return this.collection.Clone();
+                }
+                finally
+                {
+                    this.rwLock.ReleaseReaderLock();
+                }
+            }
+
             // SyncRoot
 
             public override Object SyncRoot
             {
-                // This is the wrapped list's array, not rwLock. Locking on it does not exclude
+                // This is the wrapped list, not rwLock. Locking on it does not exclude
                 // calls made through this wrapper.
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get { return this.collection.SyncRoot; }
@@ -947,6 +963,14 @@ namespace Belvelio.Dom
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get { return this.m_collection.IsSynchronized; }
+            }
+
+            // Clone
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override object Clone()
+            {
+                return this.m_collection.Clone();
             }
 
             // SyncRoot

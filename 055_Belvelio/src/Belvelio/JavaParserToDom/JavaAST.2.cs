@@ -341,9 +341,8 @@ namespace Belvelio.JavaParserToDom
                                             d.Id = Belvelio.ParserToDom.GeneralAST.defCount++;
                                             Belvelio.ParserToDom.GeneralAST.AddSymbol(d.Id, d);
                                             // FullNames is a SortedList keyed by id, so the new
-                                            // name is stored under a key one past the current
-                                            // count.
-                                            FullNames[FullNames.Count + 1] = d.FullName;
+                                            // name is stored under this symbol's id.
+                                            FullNames[d.Id] = d.FullName;
                                             if (d.SourceGraph != null)
                                                 ((CSharpGraph)d.SourceGraph).FullName = d.FullName;
                                             d.AddNewDefinitionID(d.Id);
@@ -389,12 +388,12 @@ namespace Belvelio.JavaParserToDom
                                                     // The node's full name is replaced by the bare name,
                                                     // since global definitions have no qualifier. The
                                                     // matching entry in FullNames is renamed too: either
-                                                    // the last entry, or the first id listed under the
+                                                    // this symbol's entry, or the first id listed under the
                                                     // old name.
                                                     string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                     ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == fullName)
-                                                        FullNames[FullNames.Count] = d.Name;
+                                                    if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                        FullNames[d.Id] = d.Name;
                                                     else
                                                     {
                                                         // The loop runs at most once, so only the first id
@@ -443,8 +442,8 @@ namespace Belvelio.JavaParserToDom
                                                     {
                                                         string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                         ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                        if (FullNames[FullNames.Count].ToString() == fullName)
-                                                            FullNames[FullNames.Count] = d.Name;
+                                                        if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                            FullNames[d.Id] = d.Name;
                                                         else
                                                         {
                                                             for (int i = 0; FullNamesHashTable[fullName] != null && i < ((ArrayList)FullNamesHashTable[fullName]).Count; i++)
@@ -478,8 +477,8 @@ namespace Belvelio.JavaParserToDom
                                                 {
                                                     string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                     ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == fullName)
-                                                        FullNames[FullNames.Count] = d.Name;
+                                                    if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                        FullNames[d.Id] = d.Name;
                                                     else
                                                     {
                                                         for (int i = 0; FullNamesHashTable[fullName] != null && i < ((ArrayList)FullNamesHashTable[fullName]).Count; i++)
@@ -493,7 +492,7 @@ namespace Belvelio.JavaParserToDom
                                         }
                                     }
                                 }
-                                else
+                                else if (!(d.SourceGraph is UnknownReference))
                                 {
                                     result = false;
                                 }
@@ -571,7 +570,7 @@ namespace Belvelio.JavaParserToDom
                                     if (def2 != null)
                                     {
                                         UnknownReference ur = (UnknownReference)d.SourceGraph;
-                                        ur.FullName = ur.Definition.FullName;
+                                        ur.FullName = def2.FullName;
                                         // A method-group target: the reference's definition ids
                                         // become the ids of every overload. Go2Children then also
                                         // collects matches from the classes below the reference's
@@ -640,7 +639,7 @@ namespace Belvelio.JavaParserToDom
                                                             // with tmpName right after a dot and belongs to a
                                                             // different id. Example: tmpName "p.Y" matches
                                                             // "r.p.Y".
-                                                            if (fullName == tmpName || (fullName.IndexOf(tmpName) > 0 && fullName.IndexOf(tmpName) == fullName.Length - tmpName.Length && d.Id != j && d.Id != (int)al[j] && fullName[fullName.IndexOf(tmpName) - 1] == '.'))
+                                                            if (fullName == tmpName || (fullName.IndexOf(tmpName) > 0 && fullName.IndexOf(tmpName) == fullName.Length - tmpName.Length && d.Id != (int)al[j] && fullName[fullName.IndexOf(tmpName) - 1] == '.'))
                                                             {
                                                                 UnknownReference ur = (UnknownReference)d.SourceGraph;
                                                                 ur.Definition = (Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[al[j]];
@@ -697,8 +696,8 @@ namespace Belvelio.JavaParserToDom
                                                     {
                                                         string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                         ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                        if (FullNames[FullNames.Count].ToString() == fullName)
-                                                            FullNames[FullNames.Count] = d.Name;
+                                                        if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                            FullNames[d.Id] = d.Name;
                                                         else
                                                         {
                                                             for (int i = 0; FullNamesHashTable[fullName] != null && i < ((ArrayList)FullNamesHashTable[fullName]).Count; i++)
@@ -731,8 +730,8 @@ namespace Belvelio.JavaParserToDom
                                                 {
                                                     string fullName = ((CSharpGraph)d.SourceGraph).FullName;
                                                     ((CSharpGraph)d.SourceGraph).FullName = d.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == fullName)
-                                                        FullNames[FullNames.Count] = d.Name;
+                                                    if (FullNames[d.Id] != null && FullNames[d.Id].ToString() == fullName)
+                                                        FullNames[d.Id] = d.Name;
                                                     else
                                                     {
                                                         for (int i = 0; FullNamesHashTable[fullName] != null && i < ((ArrayList)FullNamesHashTable[fullName]).Count; i++)
@@ -746,7 +745,7 @@ namespace Belvelio.JavaParserToDom
                                         }
                                     }
                                 }
-                                else
+                                else if (!(d.SourceGraph is TypeRef))
                                 {
                                     result = false;
                                 }

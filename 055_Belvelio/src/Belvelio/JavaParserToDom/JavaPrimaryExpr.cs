@@ -384,9 +384,8 @@ namespace Belvelio.JavaParserToDom
 									graph.Initializer = new Belvelio.Dom.ArrayInitializer();
 									graph.Initializer._father = graph;
 								}
-								// These values are parsed against the outer father, not this array
-								// graph.
-								graph.Initializer.InitialValues.Add(JavaExpression.Parse((JavaExpression)child,(Belvelio.Dom.CSharpGraph)father));
+								// These values are parsed with this array graph as their parent.
+								graph.Initializer.InitialValues.Add(JavaExpression.Parse((JavaExpression)child,graph));
 							}
 						}
 					}
@@ -397,14 +396,22 @@ namespace Belvelio.JavaParserToDom
 			// Read after the loop, because every indexer found among the children adds to Sizes
 			// while the loop runs.
 			graph.DimensionCount = graph.Sizes.Count;
-			// A nested initializer can give more top-level elements than bracket sizes were found,
-			// and then DimensionCount takes the element count. For example, with no sizes and
-			// three nested initializers it becomes 3.
+			// A nested initializer can be nested deeper than bracket sizes were found, and then
+			// DimensionCount takes the nesting depth. For example, with no sizes and three
+			// one-level nested initializers it becomes 2.
 			if (graph.Initializer != null
 				&& graph.Initializer.InitialValues.Count > 0
-				&& (graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayInitializer || graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr)
-				&& (graph.Initializer.InitialValues.Count > graph.DimensionCount))
-				graph.DimensionCount = graph.Initializer.InitialValues.Count;
+				&& (graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayInitializer || graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr))
+			{
+				int depth = 1;
+				for (object e = graph.Initializer.InitialValues[0]; e is Belvelio.Dom.ArrayInitializer || e is Belvelio.Dom.ArrayCreateExpr; depth++)
+				{
+					Belvelio.Dom.ArrayInitializer init = e is Belvelio.Dom.ArrayCreateExpr ? ((Belvelio.Dom.ArrayCreateExpr)e).Initializer : (Belvelio.Dom.ArrayInitializer)e;
+					e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
+				}
+				if (depth > graph.DimensionCount)
+					graph.DimensionCount = depth;
+			}
 
 			return graph;
 		} 
@@ -573,14 +580,18 @@ namespace Belvelio.JavaParserToDom
 				// for now it doesn't matter if it's unsigned
 				intValue = intValue.Substring(0, intValue.Length - 1);
 			}
-			// The hex branch parses into Int32, so hex text too large for Int32 throws, the catch
+			// The hex branch parses a Long-suffixed literal into Int64 and any other into Int32
+			// (so 0xFFFFFFFF is -1, as in Java); text that fails to parse throws, the catch
 			// swallows it, and Value keeps its default.
 			if (intValue.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
 			{
 				string hexValue = intValue.Substring(2, intValue.Length - 2);
 				try
 				{
-					graph.Value = Int32.Parse(hexValue, System.Globalization.NumberStyles.HexNumber);
+					if (hexValue.EndsWith("L", StringComparison.OrdinalIgnoreCase))
+						graph.Value = Int64.Parse(hexValue.Substring(0, hexValue.Length - 1), System.Globalization.NumberStyles.HexNumber);
+					else
+						graph.Value = Int32.Parse(hexValue, System.Globalization.NumberStyles.HexNumber);
 				}
 				catch
 				{
@@ -610,8 +621,8 @@ namespace Belvelio.JavaParserToDom
 				}
 			}
 
-			// The result type is always "int", even when a Long suffix put an Int64 into Value.
-			graph.ResultType = AddBuiltInDefinition("int");
+			// The result type is "long" when a Long suffix is present, and "int" otherwise.
+			graph.ResultType = AddBuiltInDefinition(intValue.EndsWith("L", StringComparison.OrdinalIgnoreCase) ? "long" : "int");
 			return graph;
 		} 
 
@@ -693,11 +704,11 @@ namespace Belvelio.JavaParserToDom
 				}
 			}
 
-			// 3.40282346638528860e+38 is the largest finite float, so any value up to it,
-			// negatives and a Value left at its default after a failed parse included, is typed
-			// "float" and only larger values become "double". For example 1.5e39 gives "double",
-			// while 2.5 gives "float".
-			if (graph.Value <= 3.40282346638528860e+38)
+			// A non-hex literal ending in "f" or "F" is typed "float"; every other real literal
+			// is typed "double". For example 2.5f gives "float", while 2.5 gives "double".
+			string realText = this.getText();
+			char realSuffix = realText[realText.Length - 1];
+			if ((realSuffix == 'f' || realSuffix == 'F') && !realText.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
 				graph.ResultType = AddBuiltInDefinition("float");			
 			else
 				graph.ResultType = AddBuiltInDefinition("double");

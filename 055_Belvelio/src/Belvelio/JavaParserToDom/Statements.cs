@@ -446,6 +446,7 @@ namespace Belvelio.JavaParserToDom
                 if (tok.Type == 28)
                     graph.Expression = JavaExpression.Parse((JavaExpression)tok, graph);
             }
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
         }
     }
@@ -621,7 +622,7 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
             {
-                if (tok.Type == 37)
+                if (tok.Type == 7)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
                 else if (tok.Type == 16)
                 {

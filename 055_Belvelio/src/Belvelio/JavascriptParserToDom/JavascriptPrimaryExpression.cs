@@ -37,7 +37,7 @@ namespace Belvelio.JavascriptParserToDom
 			else if (tok.Type == JavascriptParserTokenTypes.STRING_LITERAL)
 				par = (StringLiteral)tok.GetGraph(father);
 			else if (tok.Type == JavascriptParserTokenTypes.CHAR_LITERAL)
-				par = (NullLiteral)tok.GetGraph(father);
+				par = (CharLiteral)tok.GetGraph(father);
 			else if (tok.Type == JavascriptParserTokenTypes.TOKEN_NULL)
 				par = (NullLiteral)tok.GetGraph(father);
 			else if (tok.Type == JavascriptParserTokenTypes.IDENT || tok is JavascriptQualIdent)
@@ -261,22 +261,28 @@ namespace Belvelio.JavascriptParserToDom
 								graph.Initializer = new ArrayInitializer();
 								graph.Initializer._father = graph;
 							}
-							graph.Initializer.InitialValues.Add(JavascriptExpression.Parse((JavascriptExpression)child, father));
+							graph.Initializer.InitialValues.Add(JavascriptExpression.Parse((JavascriptExpression)child, graph));
 						}
 					}
 				}
 				child = child.getNextSibling();
 			}
 			// Dimensions start from the number of size expressions collected. With nested
-			// initializers, the count of top-level entries is used instead when it is larger. For
-			// example, three inner initializers with no sizes give a DimensionCount of 3.
+			// initializers, the nesting depth is used instead when it is larger. For example,
+			// three one-level inner initializers with no sizes give a DimensionCount of 2.
 			graph.DimensionCount = graph.Sizes.Count;
 			if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
 			{
 				if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
 				{
-					if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
-						graph.DimensionCount = graph.Initializer.InitialValues.Count;
+					int depth = 1;
+					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
+					{
+						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
+						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
+					}
+					if (depth > graph.DimensionCount)
+						graph.DimensionCount = depth;
 				}
 			}
 
@@ -533,10 +539,11 @@ namespace Belvelio.JavascriptParserToDom
 				}
 			}
 
-			// Any parsed value up to the largest finite float (about 3.4e38) is typed float;
-			// larger values are typed double. A literal like 1e39 therefore becomes double, while
-			// 2.5 becomes float. The value itself is stored unchanged either way.
-			if (graph.Value <= 3.40282346638528860e+38)
+			// A non-hex literal ending in "f" or "F" is typed float; every other real literal is
+			// typed double. For example 2.5f gives float, while 2.5 gives double.
+			string realText = getText();
+			char realSuffix = realText[realText.Length - 1];
+			if ((realSuffix == 'f' || realSuffix == 'F') && !realText.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
 				graph.ResultType = AddBuiltInDefinition("float");
 			else
 				graph.ResultType = AddBuiltInDefinition("double");

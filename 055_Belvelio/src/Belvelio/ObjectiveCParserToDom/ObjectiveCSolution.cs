@@ -213,7 +213,8 @@ namespace Belvelio.ObjectiveCParserToDom
                     {
                         CurrentScope.DefinitionTable.Clear();
                         CurrentScope.ChildScopes.Clear();
-                        CurrentScope.EnclosingScope.DefinitionTable.Clear();
+                        if (CurrentScope.EnclosingScope != null)
+                            CurrentScope.EnclosingScope.DefinitionTable.Clear();
                         CurrentScope = null;
                     }
                     if (currentCompileUnit != null)
@@ -266,7 +267,8 @@ namespace Belvelio.ObjectiveCParserToDom
             {
                 string line = string.Empty;
                 System.Text.RegularExpressions.Match m;
-                string dir = Path.GetDirectoryName(fileName).Trim() + "\\";
+                string dir = Path.GetDirectoryName(fileName).Trim();
+                dir = (dir.Length > 0) ? (dir + "\\") : string.Empty;
                 using (StreamReader sr = new StreamReader(fileName, Configuration.CxEncoding))
                 {
                     while ((line = sr.ReadLine()) != null)

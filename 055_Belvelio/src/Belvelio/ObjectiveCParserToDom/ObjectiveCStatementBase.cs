@@ -185,6 +185,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 }
                 firstChild = (ObjectiveCAST)firstChild.getNextSibling();
             }
+            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
         }
     }
@@ -479,7 +480,7 @@ namespace Belvelio.ObjectiveCParserToDom
 						}
 					}
 					// It seems name isn't optional, so we can always AddDefinition
-					AddDefinition(graph, graph.LocalName, null);
+					AddDefinition(graph, graph.LocalName, graph.CatchExceptionType);
 
 				}
 				firstChild = (ObjectiveCAST)firstChild.getNextSibling();

@@ -157,7 +157,7 @@ namespace Belvelio.PLSQLParserToDom
 					}
 
 					// this sibling is also an initializer? sample Arrays of arrays initializers
-					graph.Initializer.InitialValues.Add(PLSqlExpression.Parse((PLSqlExpression)type, father));
+					graph.Initializer.InitialValues.Add(PLSqlExpression.Parse((PLSqlExpression)type, graph));
 				}
 				}
 				type = type.getNextSibling();
@@ -169,14 +169,19 @@ namespace Belvelio.PLSQLParserToDom
 			graph.DimensionCount = graph.Sizes.Count;
 			
 			// When the first initial value is itself a nested initializer or array creation, the
-			// dimension count is raised to the number of initial values. For example, one parsed
-			// size and three nested initializers give DimensionCount 3.
+			// dimension count is raised to the nesting depth. For example, one parsed size and
+			// three one-level nested initializers give DimensionCount 2.
 			if (graph.Initializer != null && graph.Initializer.InitialValues.Count>0) {
 				if (graph.Initializer.InitialValues[0] is ArrayInitializer ||
 					graph.Initializer.InitialValues[0] is ArrayCreateExpr) {
-					if (graph.Initializer.InitialValues.Count>graph.DimensionCount) {
-						graph.DimensionCount = graph.Initializer.InitialValues.Count;
+					int depth = 1;
+					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
+					{
+						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
+						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
 					}
+					if (depth > graph.DimensionCount)
+						graph.DimensionCount = depth;
 				}
 			}
 
@@ -360,7 +365,7 @@ namespace Belvelio.PLSQLParserToDom
 				// aborting the walk.
 				try
 				{
-					graph.Value =  Int64.Parse(this.getText(), System.Globalization.NumberStyles.Integer);
+					graph.Value =  Int64.Parse(tmpLiteral, System.Globalization.NumberStyles.Integer);
 				}
 				catch {}
 			}
@@ -442,10 +447,9 @@ namespace Belvelio.PLSQLParserToDom
 				}
 			}
 
-			// A value that fits in Single range types as float, and anything larger as double. For
-			// example, 3.5 gives float and 1e39 gives double. Any negative value also passes the
-			// test, so it always types as float.
-			if (graph.Value <= Single.MaxValue)
+			// Only a decimal literal with an f or F suffix types as float; all others are double.
+			// For example, 3.5f gives float and 3.5 gives double.
+			if (!this.getText().StartsWith("0x", StringComparison.OrdinalIgnoreCase) && this.getText().EndsWith("f", StringComparison.OrdinalIgnoreCase))
 				// add symbol to symbol table
 				graph.ResultType = AddBuiltInDefinition("float");
 			else

@@ -206,22 +206,28 @@ namespace Belvelio.PerlParserToDom
 							graph.Initializer = new Belvelio.Dom.ArrayInitializer();
 							graph.Initializer._father = graph;
 						}
-						graph.Initializer.InitialValues.Add(PerlExpression.Parse((PerlExpression)tok1, father));
+						graph.Initializer.InitialValues.Add(PerlExpression.Parse((PerlExpression)tok1, graph));
 					}
 				}	
 				tok1 = tok1.getNextSibling();
 			}
 
 			// The dimension count starts from the parsed sizes. When the first initial value is
-			// itself an array, it is raised to the initial-value count if that is larger. For
-			// example, with one size and three nested initializers it becomes 3.
+			// itself an array, it is raised to the nesting depth if that is larger. For example,
+			// with one size and three one-level nested initializers it becomes 2.
 			graph.DimensionCount = graph.Sizes.Count;
 			if (graph.Initializer != null && graph.Initializer.InitialValues.Count > 0)
 			{
 				if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
 				{
-					if (graph.Initializer.InitialValues.Count > graph.DimensionCount)
-						graph.DimensionCount = graph.Initializer.InitialValues.Count;
+					int depth = 1;
+					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
+					{
+						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
+						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
+					}
+					if (depth > graph.DimensionCount)
+						graph.DimensionCount = depth;
 				}
 			}
 
@@ -422,9 +428,8 @@ namespace Belvelio.PerlParserToDom
 				
 				try
 				{
-					// This parses the raw token text, not the trimmed copy, so a value that had a
-					// u suffix fails to parse and Value keeps its default.
-					graph.Value = Int64.Parse(this.getText(), System.Globalization.NumberStyles.Integer);
+					// This parses the trimmed copy, so a value that had a u suffix parses too.
+					graph.Value = Int64.Parse(numAsString, System.Globalization.NumberStyles.Integer);
 				}
 				catch (Exception e)
 				{
@@ -496,9 +501,9 @@ namespace Belvelio.PerlParserToDom
 
 			}
 			
-			// Any value up to Single.MaxValue, negatives included, is typed as float, and only
-			// larger values become double. For example, 1.5 is typed as float and 1e39 as double.
-			if (graph.Value <= Single.MaxValue)
+			// Only a decimal literal with an f or F suffix is typed as float; all others are double.
+			// For example, 1.5f is typed as float and 1.5 as double.
+			if (!this.getText().StartsWith("0x", StringComparison.OrdinalIgnoreCase) && this.getText().EndsWith("f", StringComparison.OrdinalIgnoreCase))
 				graph.ResultType = AddBuiltInDefinition ("float");
 			else
 				graph.ResultType = AddBuiltInDefinition ("double");

@@ -228,9 +228,9 @@ public class PerlEventNode : PerlTypeMemberNode, Belvelio.ParserToDom.IEventNode
             }
             //domcorrect declarators
             foreach (Belvelio.Dom.Declarator dom_decl in graph.Delcarators) {
-                // Every declarator's Definition must exist here. The type is copied after the
+                // A declarator built from a qualified name has no Definition. The type is copied after the
                 // default is applied so that all declarators share graph.Type.
-                dom_decl.Definition.Type = graph.Type;
+                if (dom_decl.Definition != null) dom_decl.Definition.Type = graph.Type;
             }
         return graph;
         }
@@ -404,7 +404,7 @@ public class PerlAccessorNode : PerlTypeMemberNode, Belvelio.ParserToDom.IAccess
              if (tag == "get") { graph.AccessorModifier =  Belvelio.Dom.AccessorModifiers.Get; } else
              if (tag == "set") { graph.AccessorModifier = Belvelio.Dom.AccessorModifiers.Set; } else
              if (tag == "add") { graph.AccessorModifier =  Belvelio.Dom.AccessorModifiers.Add; } else
-             if (tag == "remove") { graph.AccessorModifier =  Belvelio.Dom.AccessorModifiers.Remove; } else { return graph;}
+             if (tag == "remove") { graph.AccessorModifier =  Belvelio.Dom.AccessorModifiers.Remove; } else { CloseScope(); return graph;}
             }
         CloseScope();
         return graph;
@@ -449,11 +449,11 @@ public class PerlBaseTypes : PerlAST, Belvelio.ParserToDom.IBaseTypes {
     public Belvelio.Dom.TypeRefCollection GetGraph(Belvelio.Dom.TypeRefCollection graph,
         Belvelio.Dom.CSharpGraph father){
     base.GetGraph(graph,father);
-	// Qualified names are built through PerlUsingNode. Any other child with non-empty text becomes
+	// Qualified names are built as type references. Any other child with non-empty text becomes
 	// a TypeRef named by GetFullName, and empty-text children are ignored.
 	for (PerlAST tmp = this.getFirstChild(); tmp!=null; tmp = tmp.getNextSibling()) {
 	    if (tmp.Type == (int)PerlExpressionMain.QUALIDENT) {
-		    graph.Add((Belvelio.Dom.TypeRef)((PerlUsingNode)tmp).GetGraph((Belvelio.Dom.CSharpGraph)graph));
+		    graph.Add((Belvelio.Dom.TypeRef)new PerlTypeRef(tmp._tok).GetGraph((Belvelio.Dom.CSharpGraph)graph));
 		} else
 		if (tmp.getText() != "") {
 		    Belvelio.Dom.TypeRef tr=new Belvelio.Dom.TypeRef();

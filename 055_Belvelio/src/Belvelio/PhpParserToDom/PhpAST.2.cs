@@ -355,11 +355,9 @@ namespace Belvelio.PhpParserToDom
                                                 def.Id = GeneralAST.defCount++;
 
                                                 GeneralAST.AddSymbol(def.Id, def);
-                                                // The new name is stored at key Count + 1, so
-                                                // FullNames stays keyed 1..N in step with
-                                                // AllSymbols. The FullNames[FullNames.Count] checks
-                                                // further down rely on this.
-                                                FullNames[FullNames.Count + 1] = def.FullName;
+                                                // The new name is stored under the symbol's own id,
+                                                // so FullNames stays keyed in step with AllSymbols.
+                                                FullNames[def.Id] = def.FullName;
                                                 if (def.SourceGraph != null)
                                                 {
                                                     ((CSharpGraph)def.SourceGraph).FullName = def.FullName;
@@ -430,15 +428,15 @@ namespace Belvelio.PhpParserToDom
                                                 {
                                                     // The global name replaces the qualified one. The
                                                     // matching FullNames entry is updated too: either
-                                                    // the last one added, or the first index that
+                                                    // the one under def's own id, or the first index that
                                                     // FullNamesHashTable recorded under the old name.
                                                     // The loop body runs at most once because of the
                                                     // break.
                                                     string tempSourceGraphFullName = ((CSharpGraph)def.SourceGraph).FullName;
                                                     ((CSharpGraph)def.SourceGraph).FullName = def.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == tempSourceGraphFullName)
+                                                    if (FullNames[def.Id] != null && FullNames[def.Id].ToString() == tempSourceGraphFullName)
                                                     {
-                                                        FullNames[FullNames.Count] = def.Name;
+                                                        FullNames[def.Id] = def.Name;
                                                     }
                                                     else
                                                     {
@@ -480,9 +478,9 @@ namespace Belvelio.PhpParserToDom
                                             {
                                                 string tempSourceGraphFullName = ((CSharpGraph)def.SourceGraph).FullName;
                                                 ((CSharpGraph)def.SourceGraph).FullName = def.Name;
-                                                if (FullNames[FullNames.Count].ToString() == tempSourceGraphFullName)
+                                                if (FullNames[def.Id] != null && FullNames[def.Id].ToString() == tempSourceGraphFullName)
                                                 {
-                                                    FullNames[FullNames.Count] = def.Name;
+                                                    FullNames[def.Id] = def.Name;
                                                 }
                                                 else
                                                 {
@@ -642,7 +640,7 @@ namespace Belvelio.PhpParserToDom
                                     res = false;
                                     
 
-                                    if (!foundDef)
+                                    if (def.Id == 0)
                                     {
                                         if (!foundDef)
                                         {
@@ -758,9 +756,9 @@ namespace Belvelio.PhpParserToDom
                                                 {
                                                     string tempSourceGraphFullName = ((CSharpGraph)def.SourceGraph).FullName;
                                                     ((CSharpGraph)def.SourceGraph).FullName = def.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == tempSourceGraphFullName)
+                                                    if (FullNames[def.Id] != null && FullNames[def.Id].ToString() == tempSourceGraphFullName)
                                                     {
-                                                        FullNames[FullNames.Count] = def.Name;
+                                                        FullNames[def.Id] = def.Name;
                                                     }
                                                     else
                                                     {
@@ -794,9 +792,9 @@ namespace Belvelio.PhpParserToDom
                                             {
                                                 string tempSourceGraphFullName = ((CSharpGraph)def.SourceGraph).FullName;
                                                 ((CSharpGraph)def.SourceGraph).FullName = def.Name;
-                                                if (FullNames[FullNames.Count].ToString() == tempSourceGraphFullName)
+                                                if (FullNames[def.Id] != null && FullNames[def.Id].ToString() == tempSourceGraphFullName)
                                                 {
-                                                    FullNames[FullNames.Count] = def.Name;
+                                                    FullNames[def.Id] = def.Name;
                                                 }
                                                 else
                                                 {

@@ -139,13 +139,12 @@ namespace Belvelio.PhpParserToDom {
                                     Belvelio.Dom.TypeRef Type1 = (Belvelio.Dom.TypeRef)thisDef.Type,
                                         Type2 = (Belvelio.Dom.TypeRef)otherDef.Type;
 
-                                    // A null or empty type definition ends the whole candidate
-                                    // scan for this access, not just this candidate.
+                                    // A null or empty type definition skips this candidate.
                                     if (Type2.Definition == null || Type1.Definition == null)
-                                        break;
+                                        continue;
 
                                     if (Type1.Definition.Definition_Id.Count == 0 || Type2.Definition.Definition_Id.Count == 0)
-                                        break;
+                                        continue;
 
                                     // Two targets are treated as the same type only when their
                                     // type definitions share the same first definition id. Access
@@ -185,9 +184,11 @@ namespace Belvelio.PhpParserToDom {
 
                     // The lookup key is the member name found two levels under the invocation.
                     System.Collections.ArrayList array = null;
-                    if (((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr)
+                    // When that is itself a call, the key is the member access that names the inner call.
+                    if (((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr
+                        && ((Belvelio.Dom.MethodInvokeExpr)((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target).Target.Target is Belvelio.Dom.MemberAccess)
                         array = (System.Collections.ArrayList)Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[
-                        ((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target).MemberName];
+                        ((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target).Target.Target).MemberName];
 
                     if (((Belvelio.Dom.MethodInvokeExpr)ma.Target).Target.Target is Belvelio.Dom.MemberAccess)
                         array = (System.Collections.ArrayList)Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[
@@ -210,16 +211,23 @@ namespace Belvelio.PhpParserToDom {
                                 Belvelio.Dom.MethodInvokeExpr sourceMethod = (Belvelio.Dom.MethodInvokeExpr)ma.Target,
                                     diffMethod = (Belvelio.Dom.MethodInvokeExpr)other_ma.Target;
 
+                                // When both calls are made on another call's result, the member
+                                // accesses that name those inner calls are compared.
                                 if (sourceMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr
-                                    && sourceMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr)
+                                    && diffMethod.Target.Target is Belvelio.Dom.MethodInvokeExpr
+                                    && ((Belvelio.Dom.MethodInvokeExpr)sourceMethod.Target.Target).Target.Target is Belvelio.Dom.MemberAccess
+                                    && ((Belvelio.Dom.MethodInvokeExpr)diffMethod.Target.Target).Target.Target is Belvelio.Dom.MemberAccess)
                                 {
                                     sourceMethod = (Belvelio.Dom.MethodInvokeExpr)ma.Target;
                                     diffMethod = (Belvelio.Dom.MethodInvokeExpr)other_ma.Target;
 
-                                    System.Collections.ArrayList myinstances = ((GARVILIO.CSharp.SymbolTable.Definition)((Belvelio.Dom.MemberAccess)sourceMethod.Target.Target).Definition).Instance_Id,
-                                        instances = ((GARVILIO.CSharp.SymbolTable.Definition)((Belvelio.Dom.MemberAccess)diffMethod.Target.Target).Definition).Instance_Id,
-                                        mydefinitions = ((GARVILIO.CSharp.SymbolTable.Definition)((Belvelio.Dom.MemberAccess)sourceMethod.Target.Target).Definition).Definition_Id,
-                                        definitions = ((GARVILIO.CSharp.SymbolTable.Definition)((Belvelio.Dom.MemberAccess)diffMethod.Target.Target).Definition).Definition_Id;
+                                    Belvelio.Dom.MemberAccess sourceCallee = (Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)sourceMethod.Target.Target).Target.Target,
+                                        diffCallee = (Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)diffMethod.Target.Target).Target.Target;
+
+                                    System.Collections.ArrayList myinstances = ((GARVILIO.CSharp.SymbolTable.Definition)sourceCallee.Definition).Instance_Id,
+                                        instances = ((GARVILIO.CSharp.SymbolTable.Definition)diffCallee.Definition).Instance_Id,
+                                        mydefinitions = ((GARVILIO.CSharp.SymbolTable.Definition)sourceCallee.Definition).Definition_Id,
+                                        definitions = ((GARVILIO.CSharp.SymbolTable.Definition)diffCallee.Definition).Definition_Id;
                                     // Both sides must refer to the same instance and definition
                                     // list objects, have different first definition ids and first
                                     // instance ids, and carry the same member name.
@@ -287,9 +295,7 @@ namespace Belvelio.PhpParserToDom {
                             {
                                 Belvelio.Dom.MemberAccess source = (Belvelio.Dom.MemberAccess)ma.Target,
                                     target = (Belvelio.Dom.MemberAccess)other_ma.Target;
-                                // This compares the boxed first elements by reference, not by
-                                // numeric value.
-                                if (source.Definition.Definition_Id[0] == target.Definition.Definition_Id[0]
+                                if ((int)source.Definition.Definition_Id[0] == (int)target.Definition.Definition_Id[0]
                                     && ((int)((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0]
                                         != (int)((GARVILIO.CSharp.SymbolTable.Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[id]).Definition_Id[0]))
                                 {

@@ -27,6 +27,7 @@ namespace Belvelio.PhpParserToDom
             if (tChild is PhpExpression)
             {
                 graph.Expression = PhpExpression.Parse(tChild as PhpExpression, graph);
+                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             }
             return graph;
         }
@@ -382,8 +383,7 @@ namespace Belvelio.PhpParserToDom
         }
 
         /// <summary>
-        /// Each child of type 0 produces one CommentStmt, but every one is filled from this node's
-        /// own children, not from that child.
+        /// Each child of type 0 produces one CommentStmt, filled from that child's own children.
         /// </summary>
         public CommentStmtCollection GetGraph(CommentStmtCollection graph, CSharpGraph father)
         {
@@ -392,7 +392,14 @@ namespace Belvelio.PhpParserToDom
                 if (node.Type == 0)
                 {
                     CommentStmt comment = new CommentStmt();
-                    graph.Add(GetGraph(comment, graph));
+                    for (PhpAST text = node.getFirstChild() as PhpAST; text != null; text = text.getNextSibling() as PhpAST)
+                    {
+                        if (text.Type == 13)
+                        {
+                            comment.Comment.CommentText = text.getText();
+                        }
+                    }
+                    graph.Add(comment);
                 }
             }
 

@@ -5,8 +5,7 @@ using System;
 namespace Belvelio.PhpParserToDom
 {
 	/// <summary>
-	/// Converts a PHP numeric literal token into a RealLiteral, tagging it float or double by
-	/// magnitude.
+	/// Converts a PHP numeric literal token into a RealLiteral, typed double.
 	/// </summary>
 	public class PhpRealLiteral: PhpPrimitiveExpr, IRealLiteral
 	{
@@ -28,9 +27,11 @@ namespace Belvelio.PhpParserToDom
 			string s = getText();
 
 			// Drops one trailing type suffix character, e.g. "1.5f" becomes "1.5".
-			if(s[s.Length-1]=='f' || s[s.Length-1]=='d' || s[s.Length-1]=='l'
+			bool isHex = s.StartsWith("0x", StringComparison.OrdinalIgnoreCase);
+			if((!isHex && (s[s.Length-1]=='f' || s[s.Length-1]=='d'
+				                   || s[s.Length-1]=='D' || s[s.Length-1]=='F'))
+				                   || s[s.Length-1]=='l'
 				                   || s[s.Length-1]=='m' || s[s.Length-1]=='u'
-				                   || s[s.Length-1]=='D' || s[s.Length-1]=='F'
 				                   || s[s.Length-1]=='L' || s[s.Length-1]=='M'
 				                   || s[s.Length-1]=='U')
 			{
@@ -67,15 +68,8 @@ namespace Belvelio.PhpParserToDom
 				}
 			}
 
-			// Values up to Single.MaxValue are typed float, larger ones double.
-			if(graph.Value <= Single.MaxValue )
-			{
-				graph.ResultType = this.AddBuiltInDefinition("float");
-			}
-			else
-			{
-				graph.ResultType = this.AddBuiltInDefinition("double");
-			}
+			// PHP has no float suffix, so every real literal is typed double, e.g. 1.5.
+			graph.ResultType = this.AddBuiltInDefinition("double");
 			return graph;
 		}
 	}

@@ -388,9 +388,9 @@ namespace Belvelio.VBParserToDom
                                         {
                                             definition.Id = GeneralAST.defCount++;
                                             GeneralAST.AddSymbol(definition.Id, definition);
-                                            // Adds the name under the key one past the current
-                                            // count, so it sits above the keys already present.
-                                            FullNames[FullNames.Count + 1] = definition.FullName;
+                                            // Adds the name under the new id, so it sits beside
+                                            // the keys already present.
+                                            FullNames[definition.Id] = definition.FullName;
 
                                             if (definition.SourceGraph != null)
                                             {
@@ -452,12 +452,12 @@ namespace Belvelio.VBParserToDom
                                                 // index can be updated to match.
                                                 string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                // Looks first at the entry whose key equals the
-                                                // current count. If that one does not hold sKey, the
-                                                // ids recorded under sKey are used instead.
-                                                if (FullNames[FullNames.Count].ToString() == sKey)
+                                                // Looks first at the entry under this definition's
+                                                // id. If that one does not hold sKey, the ids
+                                                // recorded under sKey are used instead.
+                                                if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                 {
-                                                    FullNames[FullNames.Count] = definition.Name;
+                                                    FullNames[definition.Id] = definition.Name;
                                                 }
                                                 else
                                                 {
@@ -509,9 +509,9 @@ namespace Belvelio.VBParserToDom
                                                 {
                                                     string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                     ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == sKey)
+                                                    if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                     {
-                                                        FullNames[FullNames.Count] = definition.Name;
+                                                        FullNames[definition.Id] = definition.Name;
                                                     }
                                                     else
                                                     {
@@ -548,9 +548,9 @@ namespace Belvelio.VBParserToDom
                                             {
                                                 string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                if (FullNames[FullNames.Count].ToString() == sKey)
+                                                if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                 {
-                                                    FullNames[FullNames.Count] = definition.Name;
+                                                    FullNames[definition.Id] = definition.Name;
                                                 }
                                                 else
                                                 {
@@ -728,11 +728,11 @@ namespace Belvelio.VBParserToDom
 
                                                     // Matches an exact name, or a suffix that starts
                                                     // right after a dot, as long as the candidate is not
-                                                    // this definition. Both the loop index and the
-                                                    // stored id are compared to definition.Id. For
+                                                    // this definition: the stored id is compared to
+                                                    // definition.Id. For
                                                     // "N.Foo", "A.N.Foo" matches and "A.XN.Foo" does
                                                     // not.
-                                                    if (sFullName == nameSpace || indexOf > 0 && indexOf == (sFullName.Length - nameSpace.Length) && definition.Id != j && definition.Id != (int)definitionByFirstName[j] && sFullName[indexOf - 1] == '.')
+                                                    if (sFullName == nameSpace || indexOf > 0 && indexOf == (sFullName.Length - nameSpace.Length) && definition.Id != (int)definitionByFirstName[j] && sFullName[indexOf - 1] == '.')
                                                     {
                                                         Belvelio.Dom.UnknownReference typeRef = (Belvelio.Dom.UnknownReference)definition.SourceGraph;
                                                         typeRef.Definition = (Definition)GeneralAST.AllSymbols[definitionByFirstName[j]];
@@ -793,9 +793,9 @@ namespace Belvelio.VBParserToDom
                                                 {
                                                     string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                     ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                    if (FullNames[FullNames.Count].ToString() == sKey)
+                                                    if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                     {
-                                                        FullNames[FullNames.Count] = definition.Name;
+                                                        FullNames[definition.Id] = definition.Name;
                                                     }
                                                     else
                                                     {
@@ -831,9 +831,9 @@ namespace Belvelio.VBParserToDom
                                             {
                                                 string sKey = ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName;
                                                 ((Belvelio.Dom.CSharpGraph)definition.SourceGraph).FullName = definition.Name;
-                                                if (FullNames[FullNames.Count].ToString() == sKey)
+                                                if (FullNames[definition.Id] != null && FullNames[definition.Id].ToString() == sKey)
                                                 {
-                                                    FullNames[FullNames.Count] = definition.Name;
+                                                    FullNames[definition.Id] = definition.Name;
                                                 }
                                                 else
                                                 {
