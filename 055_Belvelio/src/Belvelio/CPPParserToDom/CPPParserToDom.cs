@@ -684,21 +684,5 @@ namespace Belvelio.CPPParserToDom {
             return graph;
 		}
 
-        private static int InitializerDepth(ArrayInitializer init)
-        {
-            int depth = 1;
-            while (init != null && init.InitialValues.Count > 0)
-            {
-                if (init.InitialValues[0] is ArrayInitializer)
-                    init = (ArrayInitializer)init.InitialValues[0];
-                else if (init.InitialValues[0] is ArrayCreateExpr)
-                    init = ((ArrayCreateExpr)init.InitialValues[0]).Initializer;
-                else
-                    break;
-                depth++;
-            }
-            return depth;
-        }
-
     }
 }

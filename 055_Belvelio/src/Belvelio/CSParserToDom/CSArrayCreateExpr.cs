@@ -82,12 +82,7 @@ namespace Belvelio.CSParserToDom
 				// nesting depth, here 2, when that exceeds the sizes.
 				if(graph.Initializer.InitialValues[0] as ArrayInitializer != null || graph.Initializer.InitialValues[0] as ArrayCreateExpr != null)
 				{
-					int depth = 1;
-					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
-					{
-						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
-						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
-					}
+					int depth = InitializerDepth(graph.Initializer);
 					if (depth > graph.DimensionCount)
 						graph.DimensionCount = depth;
 				}

@@ -403,12 +403,7 @@ namespace Belvelio.JavaParserToDom
 				&& graph.Initializer.InitialValues.Count > 0
 				&& (graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayInitializer || graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr))
 			{
-				int depth = 1;
-				for (object e = graph.Initializer.InitialValues[0]; e is Belvelio.Dom.ArrayInitializer || e is Belvelio.Dom.ArrayCreateExpr; depth++)
-				{
-					Belvelio.Dom.ArrayInitializer init = e is Belvelio.Dom.ArrayCreateExpr ? ((Belvelio.Dom.ArrayCreateExpr)e).Initializer : (Belvelio.Dom.ArrayInitializer)e;
-					e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
-				}
+				int depth = InitializerDepth(graph.Initializer);
 				if (depth > graph.DimensionCount)
 					graph.DimensionCount = depth;
 			}

@@ -275,12 +275,7 @@ namespace Belvelio.JavascriptParserToDom
 			{
 				if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
 				{
-					int depth = 1;
-					for (object e = graph.Initializer.InitialValues[0]; e is ArrayInitializer || e is ArrayCreateExpr; depth++)
-					{
-						ArrayInitializer init = e is ArrayCreateExpr ? ((ArrayCreateExpr)e).Initializer : (ArrayInitializer)e;
-						e = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
-					}
+					int depth = InitializerDepth(graph.Initializer);
 					if (depth > graph.DimensionCount)
 						graph.DimensionCount = depth;
 				}

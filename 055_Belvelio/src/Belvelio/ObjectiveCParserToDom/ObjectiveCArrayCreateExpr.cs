@@ -119,28 +119,5 @@ namespace Belvelio.ObjectiveCParserToDom
             }
             return graph;
         }
-
-        private static int InitializerDepth(ArrayInitializer init)
-        {
-            int depth = 1;
-            while (init != null && init.InitialValues.Count > 0)
-            {
-                object first = init.InitialValues[0];
-                if (first is ArrayInitializer)
-                {
-                    init = (ArrayInitializer)first;
-                }
-                else if (first is ArrayCreateExpr)
-                {
-                    init = ((ArrayCreateExpr)first).Initializer;
-                }
-                else
-                {
-                    break;
-                }
-                depth++;
-            }
-            return depth;
-        }
     }
 }

@@ -1027,6 +1027,26 @@ namespace Belvelio.ParserToDom
 			rootExprs.Add(rootExpr);
 		}
 
+		/// <summary>
+		/// The nesting depth of an array initializer: 1, plus one for each nested initializer or
+		/// array creation met along the first values, so {{1,2},{3,4}} gives 2.
+		/// </summary>
+		protected static int InitializerDepth(ArrayInitializer init)
+		{
+			int depth = 1;
+			while (init != null && init.InitialValues.Count > 0)
+			{
+				if (init.InitialValues[0] is ArrayInitializer)
+					init = (ArrayInitializer)init.InitialValues[0];
+				else if (init.InitialValues[0] is ArrayCreateExpr)
+					init = ((ArrayCreateExpr)init.InitialValues[0]).Initializer;
+				else
+					break;
+				depth++;
+			}
+			return depth;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Scope OpenBlockScope()
 		{

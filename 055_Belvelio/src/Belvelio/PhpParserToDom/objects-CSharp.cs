@@ -480,14 +480,7 @@ namespace Belvelio.PhpParserToDom
     			// DimensionCount becomes 2.
     			if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
     			{
-    				int depth = 1;
-    				object elem = graph.Initializer.InitialValues[0];
-    				while (elem is ArrayInitializer || elem is ArrayCreateExpr)
-    				{
-    					depth++;
-    					ArrayInitializer init = elem is ArrayCreateExpr ? ((ArrayCreateExpr)elem).Initializer : (ArrayInitializer)elem;
-    					elem = (init != null && init.InitialValues.Count > 0) ? (object)init.InitialValues[0] : null;
-    				}
+    				int depth = InitializerDepth(graph.Initializer);
     				if (depth > graph.DimensionCount)
     				{
     					graph.DimensionCount = depth;

@@ -202,14 +202,7 @@ public class VBArrayCreateExpr : VBPrimaryExpression , Belvelio.ParserToDom.IArr
         {
             if (graph.Initializer.InitialValues[0] is ArrayInitializer || graph.Initializer.InitialValues[0] is ArrayCreateExpr)
             {
-                int depth = 1;
-                object level = graph.Initializer.InitialValues[0];
-                while (level is ArrayInitializer || level is ArrayCreateExpr)
-                {
-                    depth++;
-                    ArrayInitializer init = level is ArrayInitializer ? (ArrayInitializer) level : ((ArrayCreateExpr) level).Initializer;
-                    level = (init != null && init.InitialValues.Count > 0) ? (object) init.InitialValues[0] : null;
-                }
+                int depth = InitializerDepth(graph.Initializer);
 
                 if (depth > graph.DimensionCount)
                 {
