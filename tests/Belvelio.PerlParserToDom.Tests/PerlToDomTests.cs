@@ -36,6 +36,15 @@ public class PerlToDomTests
 		return Assert.IsType<ClassDecl>(Assert.Single(ns.Types));
 	}
 
+	// package Counter; sub <name> { <statements> } on line 2, turned into the DOM: the sub.
+	static MethodDecl Sub(string name, params AST[] statements)
+	{
+		return (MethodDecl)ToDom(N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "sub", 2, N(T.IDENT, name, 2), N(T.SLIST, "{", 2, statements))))).Members[0];
+	}
+
 	// package Counter; sub twice { return $x + 2; }
 	[Fact]
 	public void PackageWithSubReturningABinaryExpression()
@@ -71,12 +80,7 @@ public class PerlToDomTests
 	[Fact]
 	public void SubWithoutParameterListTakesItsArgumentsInAtUnderscore()
 	{
-		AST tree = N(T.CLASS_DEF, "package", 1,
-			N(T.IDENT, "Counter", 1),
-			N(T.OBJBLOCK, "", 1,
-				N(T.METHOD_DEF, "sub", 2, N(T.IDENT, "reset", 2), N(T.SLIST, "{", 2))));
-
-		var method = (MethodDecl)ToDom(tree).Members[0];
+		MethodDecl method = Sub("reset");
 
 		ParamDecl at = Assert.Single(method.Parameters);
 		Assert.Equal("@_", at.Name);
@@ -89,18 +93,11 @@ public class PerlToDomTests
 	[Fact]
 	public void ForeachListIsConvertedOnce()
 	{
-		AST tree = N(T.CLASS_DEF, "package", 1,
-			N(T.IDENT, "Counter", 1),
-			N(T.OBJBLOCK, "", 1,
-				N(T.METHOD_DEF, "sub", 2,
-					N(T.IDENT, "sum", 2),
-					N(T.SLIST, "{", 2,
-						N(T.FOREACH, "foreach", 3,
-							N(T.PARAMETER_DEF, "", 3, N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3))),
-							N(T.EXPR, "", 3, N(T.ContainerExpr, "@", 3, N(T.IDENT, "items", 3))),
-							N(T.SLIST, "{", 3))))));
-
-		var method = (MethodDecl)ToDom(tree).Members[0];
+		MethodDecl method = Sub("sum",
+			N(T.FOREACH, "foreach", 3,
+				N(T.PARAMETER_DEF, "", 3, N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3))),
+				N(T.EXPR, "", 3, N(T.ContainerExpr, "@", 3, N(T.IDENT, "items", 3))),
+				N(T.SLIST, "{", 3)));
 
 		var loop = Assert.IsType<ForEachStmt>(Assert.Single(method.Statements));
 		Assert.Equal("@items", Assert.IsType<UnknownReference>(loop.Collection).VariableName);
@@ -111,16 +108,7 @@ public class PerlToDomTests
 	[Fact]
 	public void RealLiteralWithoutSuffixIsDouble()
 	{
-		AST tree = N(T.CLASS_DEF, "package", 1,
-			N(T.IDENT, "Counter", 1),
-			N(T.OBJBLOCK, "", 1,
-				N(T.METHOD_DEF, "sub", 2,
-					N(T.IDENT, "half", 2),
-					N(T.SLIST, "{", 2,
-						N(T.RETURN, "return", 3,
-							N(T.EXPR, "", 3, N(T.NUM_DOUBLE, "0.5", 3)))))));
-
-		var method = (MethodDecl)ToDom(tree).Members[0];
+		MethodDecl method = Sub("half", N(T.RETURN, "return", 3, N(T.EXPR, "", 3, N(T.NUM_DOUBLE, "0.5", 3))));
 
 		var ret = Assert.IsType<ReturnStmt>(Assert.Single(method.Statements));
 		Assert.Equal("double", Assert.IsType<RealLiteral>(ret.Expression).ResultType.Name);

@@ -27,12 +27,16 @@ public class OwnAccountTests
         Assert.Equal(HttpStatusCode.Found, Browser.SignedIn(m_Site, "eve@example.com", "Secret2!").Status);
     }
 
-    // The change-password page sends the user on to the projects; a wrong old password ends on the error page.
+    // The change-password page sends the user on to the projects; a confirmation that does not match the new password
+    // is refused and a wrong old password ends on the error page, each leaving the password as it was.
     [Fact]
-    public void ChangePassword_NeedsTheOldPassword()
+    public void ChangePassword_NeedsTheOldPasswordAndAMatchingConfirmation()
     {
         AddUser(m_Site, "fay@example.com", "Secret1!", "1");
         var b = Browser.SignedIn(m_Site, "fay@example.com", "Secret1!");
+        b.Get("ChangePassword.aspx");
+        b.Post("ChangePassword.aspx", Main("txtOldPwd", "Secret1!", "txtNewPwd", "Secret4!", "txtConfPwd", "Secret5!", "btnUpdate", "Update"));
+        Assert.True(Shown(b.Html, "cmvConfPwd"));
         b.Get("ChangePassword.aspx");
         b.Post("ChangePassword.aspx", Main("txtOldPwd", "wrong-1", "txtNewPwd", "Secret3!", "txtConfPwd", "Secret3!", "btnUpdate", "Update"));
         Assert.Equal(HttpStatusCode.Found, b.Status);
@@ -43,18 +47,6 @@ public class OwnAccountTests
         Assert.EndsWith("Projects.aspx", b.Location);
         Assert.Equal(HttpStatusCode.Found, Browser.SignedIn(m_Site, "fay@example.com", "Secret3!").Status);
         Assert.NotEqual(HttpStatusCode.Found, Browser.SignedIn(m_Site, "fay@example.com", "Secret1!").Status);
-    }
-
-    // A confirmation that does not match the new password is refused, and the password stays as it was.
-    [Fact]
-    public void ChangePassword_WithAMismatchedConfirmation_KeepsThePassword()
-    {
-        AddUser(m_Site, "gus@example.com", "Secret1!", "1");
-        var b = Browser.SignedIn(m_Site, "gus@example.com", "Secret1!");
-        b.Get("ChangePassword.aspx");
-        b.Post("ChangePassword.aspx", Main("txtOldPwd", "Secret1!", "txtNewPwd", "Secret4!", "txtConfPwd", "Secret5!", "btnUpdate", "Update"));
-        Assert.True(Shown(b.Html, "cmvConfPwd"));
-        Assert.Equal(HttpStatusCode.Found, Browser.SignedIn(m_Site, "gus@example.com", "Secret1!").Status);
     }
 
     // Signing up from the login page: the request waits for approval; a used name or a wrong captcha is refused.
