@@ -114,13 +114,6 @@ public class VBToDomTests
         Assert.Equal("double", lit.ResultType.Name);
     }
 
-    class TraceLog : TraceListener
-    {
-        public readonly System.Text.StringBuilder Text = new System.Text.StringBuilder();
-        public override void Write(string message) { Text.Append(message); }
-        public override void WriteLine(string message) { Text.AppendLine(message); }
-    }
-
     // Two files resolved one after the other, as in a solution: the second file's ids start above its symbol count.
     // Its unresolved type Ledger goes to the global scope, and its cached full name is looked up under its own id;
     // read at the entry count, the key was missing and the resolver threw (caught and logged).
@@ -133,16 +126,18 @@ public class VBToDomTests
 
         VBAST.startDefId = GeneralAST.defCount;
         ToDom(N(L.VARIABLE, "Dim", N(L.TypeRef, "TYPE", Id("Ledger")), Id("l")));
-        TraceLog log = new TraceLog();
+        var output = new System.IO.StringWriter();
+        var log = new TextWriterTraceListener(output);
         Trace.Listeners.Add(log);
         try
         {
             new VBAST().ResolveSymbols();
+            log.Flush();
         }
         finally
         {
             Trace.Listeners.Remove(log);
         }
-        Assert.DoesNotContain("Exception", log.Text.ToString());
+        Assert.DoesNotContain("Exception", output.ToString());
     }
 }
