@@ -132,7 +132,7 @@ namespace Belvelio.RubyParserToDom
 				if( (graph.Initializer.InitialValues[0] is ArrayInitializer) || 
 					(graph.Initializer.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr) )
 				{
-					int depth = GetNestingDepth(graph.Initializer);
+					int depth = InitializerDepth(graph.Initializer);
 					if (depth > graph.DimensionCount)
 					{
 						graph.DimensionCount = depth;
@@ -141,19 +141,6 @@ namespace Belvelio.RubyParserToDom
 			}
 
 			return graph;
-		}
-
-		private static int GetNestingDepth(ArrayInitializer init)
-		{
-			int depth = 1;
-			while ((init.InitialValues.Count > 0) && (init.InitialValues[0] is ArrayInitializer))
-			{
-				init = (ArrayInitializer)init.InitialValues[0];
-				depth++;
-			}
-			if ((init.InitialValues.Count > 0) && (init.InitialValues[0] is Belvelio.Dom.ArrayCreateExpr))
-				depth++;
-			return depth;
 		}
 		#endregion
 	}
