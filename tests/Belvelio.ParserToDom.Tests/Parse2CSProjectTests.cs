@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using Belvelio.CSParserToDom;
 using Belvelio.Vb6ParserToDom;
 using Belvelio.VbScriptParserToDom;
@@ -45,6 +46,20 @@ public class Parse2CSProjectTests
         Assert.Equal("End Sub", lines[4]);
         Assert.DoesNotContain("var js", string.Join("\n", lines));
         Assert.Matches(@"^function CX_PseudoConstructor\(\):while\(1\):onclick___\w+\(\):end while end function$", lines[lines.Length - 1].Trim());
+    }
+
+    // Two elements with a click handler each: each handler gets a function of its own name.
+    [Fact]
+    public void SameEventOnTwoElementsGivesTwoFunctions()
+    {
+        Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
+        CSAST.filename = "page.htm";
+        string page = Source(".htm", "<html><body>\n<input onclick=\"vbscript:A\">\n<input onclick=\"vbscript:B\">\n</body></html>");
+
+        MatchCollection names = Regex.Matches(new Page().Script(page), @"function (onclick___\w+)\(\):");
+
+        Assert.Equal(2, names.Count);
+        Assert.NotEqual(names[0].Groups[1].Value, names[1].Groups[1].Value);
     }
 
     // VB6: "Set" is dropped in place, the text is lower-cased, and ElseIf becomes Else + a nested If closed

@@ -245,7 +245,7 @@ namespace Belvelio.VbScriptParserToDom
 
                         // Including the file hash in the name keeps handler names distinct across
                         // files.
-                        string eventFunctionName = a.Key + "___" + fileNameSubstr;
+                        string eventFunctionName = a.Key + "___" + fileNameSubstr + "_" + _eventFunctions.Count;
 
                         _eventFunctions.Add(eventFunctionName);
 
