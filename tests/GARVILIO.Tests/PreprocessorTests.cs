@@ -68,7 +68,7 @@ public class PreprocessorTests
             "    a = 1;",
             "Function () { ++a; }",
             "    b = JQ_ry('#x');",
-            "if (a == b) { x = new CxObjt(); }",
+            "if (a != b) { x = new CxObjt(); }",
             "" }, lines);
     }
 }

@@ -49,9 +49,9 @@ namespace GARVILIO.CSharp.Parse.JScript
 
             // converting $ symbol
             bh = bh.Replace("$", "JQ_ry");
-            // The parser handles only "==", so strict inequality is written as equality before
-            // parsing.
-            bh = bh.Replace("!==", "==");
+            // The parser handles only the loose forms, so strict inequality is written as "!="
+            // before parsing.
+            bh = bh.Replace("!==", "!=");
 
             // The parser reads the rewritten text from tmpFileName, never from the source file.
             ParsingHelpers.WriteToFile(tmpFileName, bh, false, "JStript:PreProcessData");
