@@ -299,9 +299,9 @@ namespace GARVILIO.CSharp.Parse.ObjectiveC
                                     else
                                     {
                                         //if it is the first but there are more nodes - put the new method call as the first child
-                                        funcMethodCall.setNextSibling(blockDefFatherTok.getFirstChild());
-                                        // This branch leaves blockDefTok as the next sibling of
-                                        // the call; it is then relinked below when the block is
+                                        funcMethodCall.setNextSibling(blockDefTok.getNextSibling());
+                                        // The call takes the block's place before its later
+                                        // siblings; the block is then relinked below when it is
                                         // moved.
                                         blockDefFatherTok.setFirstChild(funcMethodCall);
                                     }
