@@ -216,7 +216,7 @@ public void query_partition_clause() //throws RecognitionException, TokenStreamE
 							inputState.guessing++;
 							try {
 								{
-									match(PAREN);
+									match(LPAREN);
 									{
 										switch ( LA(1) )
 										{
@@ -1108,9 +1108,9 @@ public void pivot_in_clause_elements() //throws RecognitionException, TokenStrea
 			
 			try {      // for error handling
 				// A plain expression is tried first, from single-token lookahead. The
-				// expression-list branch is reached only when the first token is outside
-				// tokenSet_17_.
-				if ((tokenSet_17_.member(LA(1)))) {
+				// expression-list branch is reached when the first token is outside
+				// tokenSet_17_ or a parenthesised list with a comma follows.
+				if ((tokenSet_17_.member(LA(1))) && !((LA(1)==LPAREN) && pivotTupleAhead())) {
 					expression();
 					if (0==inputState.guessing)
 					{
@@ -1163,6 +1163,24 @@ public void pivot_in_clause_elements() //throws RecognitionException, TokenStrea
 			ASTPair.PutInstance(currentAST);
 			
 		}
+		}
+		
+		private bool pivotTupleAhead()
+		{
+			bool matched = true;
+			int _m = mark();
+			inputState.guessing++;
+			try {
+				match(LPAREN);
+				expression();
+				match(COMMA);
+			}
+			catch (RecognitionException) {
+				matched = false;
+			}
+			rewind(_m);
+			inputState.guessing--;
+			return matched;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
