@@ -39,7 +39,7 @@ namespace GARVILIO.CSharp.Parse.Perl
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (name == null ? 0 : name.GetHashCode()) ^ kind;
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace GARVILIO.CSharp.Parse.Perl
         {
             int pkind = processProto(proto);
             if (pkind > 0)
-                kind = 0;
+                kind = pkind;
             return (kind > 0);
         }
 
