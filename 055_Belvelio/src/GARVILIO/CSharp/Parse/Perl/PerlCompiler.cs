@@ -86,7 +86,9 @@ namespace GARVILIO.CSharp.Parse.Perl
 
             // Runs before the try block, so a read failure here is not caught below and reaches
             // the caller.
-            StreamReader sr = processSemiInjection( file );
+            StreamReader sr;
+            using ( file )
+                sr = processSemiInjection( file );
 
             try
             {
@@ -160,6 +162,10 @@ namespace GARVILIO.CSharp.Parse.Perl
                 retval[1] = new List<string>() { ( exp.Message + "\n-----------------\n" + ( stacktrace ? exp.StackTrace : "\n" ) ) };
 
                 Console.Error.WriteLine( "Exception:" + retval[1] );
+            }
+            finally
+            {
+                sr.Dispose();
             }
 
             return retval;
