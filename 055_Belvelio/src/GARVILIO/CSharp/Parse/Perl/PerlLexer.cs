@@ -394,7 +394,7 @@ namespace GARVILIO.CSharp.Parse.Perl
                     if (LA(i) == '(')
                     {
                         i++;
-                        while (!char.IsWhiteSpace(LA(i)))
+                        while (!char.IsWhiteSpace(LA(i)) && LA(i) != antlr.CharScanner.EOF_CHAR)
                         { i++; }
                     }
                     while (char.IsWhiteSpace(LA(i)))
@@ -573,7 +573,7 @@ namespace GARVILIO.CSharp.Parse.Perl
                         if (LA(i) == '(')
                         {
                             i++;
-                            while (!char.IsWhiteSpace(LA(i)))
+                            while (!char.IsWhiteSpace(LA(i)) && LA(i) != antlr.CharScanner.EOF_CHAR)
                             { i++; }
                         }
                         while (char.IsWhiteSpace(LA(i)))
@@ -749,7 +749,7 @@ namespace GARVILIO.CSharp.Parse.Perl
                 type_ = LOCAL_SUB;
                 return type_;
             }
-            if (LA(x) == '{' && LA(x) == '$' && !is_sub_spec)
+            if ((LA(x) == '{' || LA(x) == '$') && !is_sub_spec)
             {
                 ExpectingState = PREBLOCK;
                 type_ = 133;
@@ -946,8 +946,8 @@ namespace GARVILIO.CSharp.Parse.Perl
             }
             char c;
             char c1;
-            // A numeric name such as $1 takes only digits. Otherwise letters and digits are
-            // stepped over, and only package separators are written to perlWord. An apostrophe is
+            // A numeric name such as $1 takes only digits. Otherwise letters, digits and
+            // package separators are written to perlWord. An apostrophe is
             // converted to "::", as in old-style package syntax.
             if (char.IsDigit(LA(i)))
             {
@@ -964,6 +964,7 @@ namespace GARVILIO.CSharp.Parse.Perl
                     c = LA(i);
                     if (char.IsLetterOrDigit(c))
                     {
+                        perlWord.Append(c);
                         i++;
                         continue;
                     }
@@ -1017,7 +1018,7 @@ namespace GARVILIO.CSharp.Parse.Perl
 
             c = LA(i);
             c1 = LA(i + 1);
-            if ((c == '^') && c1 != antlr.CharScanner.EOF_CHAR && char.IsUpper(c1) || "[\\]^_?".IndexOf(c1) != -1)
+            if ((c == '^') && c1 != antlr.CharScanner.EOF_CHAR && (char.IsUpper(c1) || "[\\]^_?".IndexOf(c1) != -1))
                 i++;
 
             // Inside braces, a name followed by '[' or '{' is an element access such as
