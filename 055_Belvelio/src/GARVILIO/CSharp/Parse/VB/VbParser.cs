@@ -509,7 +509,7 @@ namespace GARVILIO.CSharp.Parse.VB
 			if ( inputState.guessing == 0 )
 			{
 				len_AST = (LinePragmaCommonAST)currentAST.root;
-				len_AST = (LinePragmaCommonAST)astFactory.make((LinePragmaCommonAST)astFactory.create(EXPR,"EXPR"), (LinePragmaCommonAST)astFactory.make( assign_AST, tmp164_AST_in_AST,len_AST));
+				len_AST = (LinePragmaCommonAST)astFactory.make((LinePragmaCommonAST)astFactory.create(EXPR,"EXPR"), (LinePragmaCommonAST)astFactory.make( assign_AST, len_AST));
 				currentAST.root = len_AST;
 				if ( (null != len_AST) && (null != ((LinePragmaCommonAST)len_AST).getFirstChild()) )
 					currentAST.child = ((LinePragmaCommonAST)len_AST).getFirstChild();
