@@ -58,6 +58,28 @@ public class PreprocessorTests
         Assert.Equal("end function", lines[4]);
     }
 
+    // Events field, generic clause, 2-D array bounds and an end-region directive at the line end.
+    [Fact]
+    public void VbNetDeclarationsAndRegionsAreRewritten()
+    {
+        PreProcessor p = Create("GARVILIO.CSharp.Parse.VbNet.VbNetPreprocessor");
+        string[] lines = Preprocess(p,
+            "Class Foo\r\n#Region \"R\"\r\n  Private WithEvents btn As Button\r\n  Dim l As List( Of String) = x\r\n" +
+            "  Dim m(2, 3) As Integer\r\n#End Region\r\nEnd Class\r\n",
+            ".vb", tmp => (string)p.GetType().GetMethod("preProcessFile").Invoke(p, new object[] { tmp }));
+
+        Assert.Equal(new[] {
+            "class foo",
+            "",
+            "  private            btn as button",
+            "  dim l as list            = x",
+            "dim m(2, 3) as  integer: ",
+            "",
+            "end class",
+            "",
+            "" }, lines);
+    }
+
     [Fact]
     public void JScriptSourceIsRewritten()
     {

@@ -576,7 +576,7 @@ namespace GARVILIO.CSharp.Parse.VbNet
   [MethodImpl(MethodImplOptions.NoInlining)]
   private string RemoveWithEvents(string fileContent)
   {
-   return fileContent.Replace("WithEvents ", "".PadLeft("WithEvents ".Length));
+   return fileContent.Replace("withevents ", "".PadLeft("withevents ".Length));
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -802,6 +802,7 @@ namespace GARVILIO.CSharp.Parse.VbNet
      string padding = m.Groups[1] != null ? GeneratePaddingString(m.Groups[1].Value) : "";
      newLine.Append(modifiedLine.Substring((int)previousIndex, m.Groups[1].Index - (int)previousIndex));
      newLine.Append(padding);
+     previousIndex = m.Index + m.Length;
      m = m.NextMatch();
     }
     if (previousIndex != 0)
@@ -846,7 +847,7 @@ namespace GARVILIO.CSharp.Parse.VbNet
   {
    // The directive becomes a comment line, which the comment stripping later removes.
    modifiedLine = modifiedLine.Replace("#region ", "'#region");
-   modifiedLine = modifiedLine.Replace("#end region ", "'#end region");
+   modifiedLine = modifiedLine.Replace("#end region", "'#end region");
    return modifiedLine;
   }
 
@@ -975,6 +976,7 @@ namespace GARVILIO.CSharp.Parse.VbNet
 
      pre = pre.Replace(varType, string.Empty);
      string[] varibles = pre.Split(new char[] { ',' });
+     varibles = buildIdentifiers(varibles) ?? varibles;
      StringBuilder total = new StringBuilder();
      foreach (string variable in varibles)
      {
