@@ -80,6 +80,36 @@ public class PreprocessorTests
             "" }, lines);
     }
 
+    // An else whose next line opens a nested if, an elseif branch holding a block if, two cast kinds and
+    // a last server block without its closing marker.
+    [Fact]
+    public void VbScriptBlocksCastsAndOpenServerBlockKeepTheirShape()
+    {
+        string[] lines = Preprocess(Create("GARVILIO.CSharp.Parse.VbScript.VbScriptPreprocessor"),
+            "If a Then\r\nElse\r\n  If b Then\r\n    x = CInt(b)\r\n  End If\r\nEnd If\r\n" +
+            "If c Then\r\nElseIf d Then\r\n  If e Then\r\n    y = CStr(e)\r\n  End If\r\nEnd If\r\n<% z\r\n",
+            ".vbs");
+
+        Assert.Equal(new[] {
+            "if a then",
+            "else",
+            "  if b then",
+            "    x = _int(b)",
+            "  end if",
+            "end if",
+            "if c then else",
+            "    if d then",
+            "  if e then",
+            "    y = _str(e)",
+            "  end if",
+            "end if end if",
+            "<% z",
+            "",
+            "",
+            "",
+            "" }, lines);
+    }
+
     [Fact]
     public void JScriptSourceIsRewritten()
     {

@@ -54,7 +54,7 @@ namespace GARVILIO.CSharp.Parse.VbScript
         {
             try
             {
-                Regex r = new Regex("(\\s+)(else)(\\s+)(if)", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+                Regex r = new Regex("(\\s+)(else)([ \\t]+)(if)", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
                 Match m = r.Match(fileContent);
                 while (m.Success)
                 {
@@ -89,14 +89,14 @@ namespace GARVILIO.CSharp.Parse.VbScript
                                                                       RegexOptions.IgnorePatternWhitespace |
                                                                       RegexOptions.IgnoreCase | RegexOptions.Compiled);
             Match m = csrmatch.Match(modifiedLine);
-            // Only the first match is used, but line 88 then rewrites every call to that same
-            // cast.
-            if (m.Success)
+            // Each match rewrites every call to that same cast.
+            while (m.Success)
             {
                 string value = m.Groups[2].Value;
                 // The cast name keeps its length, so "cstr(x)" becomes "_str(x)" and offsets stay
                 // put.
                 modifiedLine = modifiedLine.Replace(value + "(", "_" + value.Substring(1) + "(");
+                m = m.NextMatch();
             }
             return modifiedLine;
         }
@@ -276,18 +276,29 @@ namespace GARVILIO.CSharp.Parse.VbScript
         }
 
         /// <summary>
-        /// Returns the index of the first line after pos that contains "end if", or -1 if there is
-        /// none.
+        /// Returns the index of the first line after pos that contains the matching "end if",
+        /// skipping nested block ifs, or -1 if there is none.
         /// </summary>
         private int FindEndIf(string[] arr, int pos)
         {
             int retVal = -1;
+            int depth = 0;
+            Regex blockIf = new Regex(@"^\s*if\b.*\bthen\s*$");
             for (int i = pos + 1; i < arr.Length; i++)
             {
+                if (blockIf.IsMatch(arr[i]))
+                {
+                    depth++;
+                    continue;
+                }
                 if (arr[i].Contains("end if"))
                 {
-                    retVal = i;
-                    break;
+                    if (depth == 0)
+                    {
+                        retVal = i;
+                        break;
+                    }
+                    depth--;
                 }
             }
             return retVal;
@@ -357,7 +368,7 @@ namespace GARVILIO.CSharp.Parse.VbScript
                 sb.Append(fileContent.Substring(lastEnd, start - lastEnd));
 
                 lastEnd = fileContent.IndexOf("%>", start) + "%>".Length;
-                if (lastEnd >= start)
+                if (lastEnd >= start + "%>".Length)
                 {
                     // The block keeps its length and line breaks. "<%" becomes "0" followed by
                     // spaces, so "<%x%>" turns into "0    ", an expression the parser accepts.
@@ -368,6 +379,7 @@ namespace GARVILIO.CSharp.Parse.VbScript
                 }
                 else
                 {
+                    lastEnd = start;
                     break;
                 }
             }
