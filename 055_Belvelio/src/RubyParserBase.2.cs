@@ -1207,6 +1207,11 @@ public partial class RubyParserBase : antlr.LLkParser
 								antlr.collections.AST blockarg_def = (antlr.collections.AST)(astFactory.make( (new antlr.collections.ASTArray(3)).add(astFactory.create(VARIABLE_DEF,"VARIABLE_DEF")).add(astFactory.make( (new antlr.collections.ASTArray(1)).add(astFactory.create(MODIFIERS,"MODIFIERS")))).add(astFactory.make( (new antlr.collections.ASTArray(1)).add(astFactory.create(TYPE,"TYPE"))))));
 								antlr.collections.AST blockarg_var_value = (antlr.collections.AST)(astFactory.make( (new antlr.collections.ASTArray(2)).add(astFactory.make( (new antlr.collections.ASTArray(1)).add(astFactory.create(REF,"REF")))).add(astFactory.dupTree(value_ast))));
 								blockarg_def.addChild(blockarg_var_value);
+								params_section.addChild(blockarg_def);
+								if (is_in_lambda)
+								{
+									currentAST.root = params_section;
+								}
 							
 			}
 			break;
@@ -1216,9 +1221,9 @@ public partial class RubyParserBase : antlr.LLkParser
 			throw new antlr.NoViableAltException(LT(1), getFilename());
 		}
 		}
-		// In the leading-splat branch the result is always the matched tokens: the REST_ARG_PREFIX
-		// node with the name as its child, whatever is_in_lambda is. The comma branch has already
-		// replaced currentAST.root above when a lambda is being read.
+		// Outside a lambda, the leading-splat branch returns the matched tokens: the REST_ARG_PREFIX
+		// node with the name as its child. Both branches have already replaced currentAST.root
+		// above when a lambda is being read.
 		block_vars_AST = (antlr.collections.AST)currentAST.root;
 		returnAST = block_vars_AST;
 		antlr.ASTPair.PutInstance(currentAST);	}
