@@ -17,12 +17,12 @@ public partial class RubyParserBase : antlr.LLkParser       {
 		ASTPair currentAST = ASTPair.GetInstance();
 		antlr.collections.AST	methodInvocationArgumentWithoutParen_AST = null;
 		bool method_invocation_argument_without_paren_80 = false;
-		// Saved here and cleared while the arguments are parsed, then restored once the tree is
-		// built. The restore sits inside the non-guessing block, so during a syntactic predicate
-		// the value stays false.
+		// Saved here and cleared while the arguments are parsed, then restored once the
+		// arguments end, also during a syntactic predicate or when parsing throws.
 		bool    tmp71_AST = isInExpr;
 		isInExpr = false;
 		
+		try {
 		switch ( LA(1) )
 		{
 		case 40: case 63: case 75: case 95: case 96: case 98: case 99:
@@ -55,7 +55,7 @@ public partial class RubyParserBase : antlr.LLkParser       {
 							break;
 						}
 						
-						if ( 0 == inputState.guessing ) {
+						{
 							// A rest or block prefix after a comma stops the normal-argument loop.
 							// The flag lets the branch below parse that prefix as the final
 							// argument.
@@ -160,6 +160,9 @@ public partial class RubyParserBase : antlr.LLkParser       {
 		default: {
 			throw new antlr.NoViableAltException(LT(1), getFilename());
 		}
+		}
+		} finally {
+			isInExpr = tmp71_AST;
 		}
 		if ( 0 == inputState.guessing ) {
 			methodInvocationArgumentWithoutParen_AST = currentAST.root;
