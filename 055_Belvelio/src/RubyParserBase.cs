@@ -590,7 +590,7 @@ public partial class RubyParserBase : antlr.LLkParser {
                             if (0==inputState.guessing)
                             {
                                 if ( c != null ) {
-                                     singleExpressionList.Add(astFactory.make( (new antlr.ASTArray(2)).add(astFactory.create(UNARY_STAR,"UNARY_STAR")).add(mlhs_item_AST)));
+                                     singleExpressionList.Add(astFactory.make( (new antlr.ASTArray(2)).add(astFactory.create(UNARY_STAR,"UNARY_STAR")).add(astFactory.dupTree(mlhs_item_AST))));
                                  } else {
                                      singleExpressionList.Add( astFactory.dupList(mlhs_item_AST));
                                  }
@@ -1024,7 +1024,7 @@ public partial class RubyParserBase : antlr.LLkParser {
 	                					antlr.collections.AST value = null;
 	                					// A value of type EXPR is unwrapped to its first child
 	                					// before it is copied into the assignment.
-	                					if ( rhs_exprs[i] != null ) {
+	                					if ( i < rhs_exprs.Count && rhs_exprs[i] != null ) {
 	                						value = rhs_exprs[i].Type == EXPR ? rhs_exprs[i].getFirstChild() : rhs_exprs[i];
 	                					} else {
 	                						value = prev;
@@ -1040,7 +1040,9 @@ public partial class RubyParserBase : antlr.LLkParser {
 	                					// targets; any other value counts as a single value.
 	                					List<antlr.collections.AST> nested_exprs = collectChildren(node);
 	                					List<antlr.collections.AST> nested_rhs_exprs =  new System.Collections.Generic.List<antlr.collections.AST>();
-	                					if ( rhs_exprs[i].Type != EXPR && rhs_exprs[i].Type != ARRAY_INIT ) {
+	                					if ( i >= rhs_exprs.Count || rhs_exprs[i] == null ) {
+	                						// No value of its own: every target in the group receives prev.
+	                					} else if ( rhs_exprs[i].Type != EXPR && rhs_exprs[i].Type != ARRAY_INIT ) {
 	                						nested_rhs_exprs.Add(rhs_exprs[i]);
 	                					} else {
 	                						nested_rhs_exprs = collectChildren(rhs_exprs[i]);
