@@ -207,7 +207,7 @@ public void assignmentExpression() //throws RecognitionException, TokenStreamExc
 						if ( inputState.guessing==0 )
 						{
 							// The retype applies to eqNoSpace_AST. The node that enters the tree
-							// below is created anew from the token eqNoSpace.
+							// below is that same node.
 							eqNoSpace_AST.setType(ASSIGN);
 						}
 						}
@@ -292,7 +292,7 @@ public void assignmentExpression() //throws RecognitionException, TokenStreamExc
 						if ( inputState.guessing==0 )
 						{
 							saveAST_0 = ternaryIfThenElseExpression_AST;
-							ternaryIfThenElseExpression_AST = astFactory.create(eqNoSpace);
+							ternaryIfThenElseExpression_AST = eqNoSpace_AST;
 							ternaryIfThenElseExpression_AST.addChild(saveAST_0);
 						}
 						break;
