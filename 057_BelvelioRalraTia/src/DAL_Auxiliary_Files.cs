@@ -96,6 +96,7 @@ namespace Belvelio.RalraTia
             catch (Exception exc)
             {
                 CxLogger.LogCriticalError(exc);
+                throw;
             }
 
             return ret;
