@@ -240,8 +240,9 @@ namespace Belvelio.RalraTia
                 CxLogger.LogCriticalError(exc);
                 throw exc;
             }
-            // The result is never set, so this always returns false, even when every change was
-            // saved.
+            // Reaching this point means every change was sent without an exception;
+            // ExecuteCommand itself logs a failed statement and does not raise it.
+            result = true;
             return result;
         }
         
