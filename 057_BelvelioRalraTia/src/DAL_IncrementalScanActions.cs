@@ -28,7 +28,9 @@ namespace Belvelio.RalraTia
             {
                 using (IDbConnection conn = database.GetDBConnection())
                 {
-                    string command = " INSERT INTO [QueryForIncrementalScan] " +
+                    string command = " DELETE FROM [QueryForIncrementalScan] " +
+                        " WHERE [ProjectId] = @ProjectId AND [SourceId] = @SourceId; " +
+                        " INSERT INTO [QueryForIncrementalScan] " +
                         " ([ProjectId], [SourceId], [QueryIds]) " +
                         " values (@ProjectId, @SourceId, @QueryIds) ";
 
@@ -52,8 +54,8 @@ namespace Belvelio.RalraTia
                     DbParameter sourceIdParam = database.GetDbParameter("@SourceId", System.Data.DbType.String, sourceId);
                     DbParameter queryIdsParam = database.GetDbParameter("@QueryIds", System.Data.DbType.String, queries);
 
-                    // Every call inserts a new row; earlier rows for the same project and source
-                    // are not removed.
+                    // Every call removes earlier rows for the same project and source, then
+                    // inserts a new row.
                     database.ExecuteCommand(conn, command, projIdParmm, sourceIdParam, queryIdsParam);
                 }
             }
@@ -87,8 +89,8 @@ namespace Belvelio.RalraTia
                     DbParameter sourceIdParam = database.GetDbParameter("@SourceId", System.Data.DbType.String, sourceId);
 
                     DbDataReader dr = database.ExecuteCommandReturnReader(conn, command, ProjectIdParam, sourceIdParam);
-                    // Only the first matching row is read, and with several rows which one comes
-                    // first is not fixed by the query.
+                    // Only the first matching row is read; SaveQueries keeps one row per project
+                    // and source.
                     if (dr.Read())
                     {
                         String temp = dr["QueryIds"].ToString();

@@ -116,6 +116,14 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void IncrementalQueriesOfTheLastScanAreRead()
+        {
+            DAL_IncrementalScanActions.SaveQueries(1, "src", new ArrayList { 3, 4 });
+            DAL_IncrementalScanActions.SaveQueries(1, "src", new ArrayList { 5 });
+            Assert.Equal(new ArrayList { 5L }, DAL_IncrementalScanActions.GetQueries(1, "src"));
+        }
+
+        [Fact]
         public void AuxiliaryFilesAreKeptPerSource()
         {
             var files = new AuxiliaryFiles();
