@@ -180,6 +180,8 @@ namespace Belvelio.RalraTia
                                             distinct [PathResults].[query_id]     
                                     FROM     [ResultCollection]
                                             INNER JOIN 
+                                            [PathResults] ON [PathResults].[Id] = [ResultCollection].[Id] 
+                                            INNER JOIN 
                                             [NodeResults] ON [NodeResults].[Id] = [ResultCollection].[Id] 
                                    WHERE   [ResultCollection].[projectId] = @ProjectId 
                                    AND     [ResultCollection].[SourceId] = @SourceId 

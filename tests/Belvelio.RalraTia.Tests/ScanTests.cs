@@ -123,6 +123,14 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void IncrementalScanFindsTheQueriesOfAPath()
+        {
+            long id = SaveResult();
+            long pathId = DAL_ResultActions.GetResultCollectionById(id).ResultsPerQuery_Array.Single().Path_Results_Array.Single().Path_Id;
+            Assert.Equal(new object[] { 100 }, new DAL_IncrementalScanProjectBuilder().getQueriesOfPaths(9, "src", new System.Collections.ArrayList { (int)pathId }).ToArray());
+        }
+
+        [Fact]
         public void AuxiliaryQueriesComeWithTheirGroup()
         {
             Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
