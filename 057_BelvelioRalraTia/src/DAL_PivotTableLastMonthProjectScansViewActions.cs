@@ -537,7 +537,7 @@ namespace Belvelio.RalraTia
                 DbParameter[] param = 
                 { 
                     database.GetDbParameter("@Owning_Team", DbType.Guid, owningTeam), 
-                    database.GetDbParameter("@Enabled", DbType.Boolean, false) 
+                    database.GetDbParameter("@Enabled", DbType.Boolean, true) 
                 };
 
                 string SQL = @"UPDATE Tasks 

@@ -131,6 +131,17 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void TasksOfATeamAreEnabled()
+        {
+            Guid team = Guid.NewGuid();
+            Sql("INSERT INTO Tasks ([ProjectId], [Enabled], [Owning_Team]) VALUES (9, 0, @p0)", team.ToString());
+            DAL_TaskActions.EnableTasks(team);
+            IDataBase db = DBFactory.GetDB();
+            using (System.Data.IDbConnection con = db.GetDBConnection())
+                Assert.True(Convert.ToBoolean(db.ExecuteScalarReturnObject(con, "SELECT [Enabled] FROM Tasks")));
+        }
+
+        [Fact]
         public void AuxiliaryQueriesComeWithTheirGroup()
         {
             Sql("INSERT INTO QueryGroup ([PackageId], [Name], [Language], [LanguageName], [PackageType], [PackageTypeName], [FileName], [Description], [Severity]) " +
