@@ -414,18 +414,19 @@ namespace Belvelio.RalraTia
         {
             var param = new List<DbParameter>(new[] { database.GetDbParameter("@PresetId", DbType.Int64, pPreset.Id) });
 
+            IDbTransaction transaction = null;
             try
             {
+                transaction = con.BeginTransaction();
                 // Every detail row of the preset is deleted and rewritten from PresetQuery_Array,
                 // so the array must hold the full set of linked queries; a null array leaves the
                 // preset with none.
-                database.ExecuteCommand(con, "DELETE FROM PRESET_DETAILS WHERE PresetId = @PresetId ",param.ToArray());
+                database.ExecuteCommand(con, "DELETE FROM PRESET_DETAILS WHERE PresetId = @PresetId ", transaction, param.ToArray());
 
                 if (pPreset.PresetQuery_Array != null)
                 {
-                    // The inserts share one transaction, so on failure none of them is committed;
-                    // the earlier DELETE runs outside it.
-                    IDbTransaction transaction = con.BeginTransaction();
+                    // The DELETE and the inserts share one transaction, so on failure none of
+                    // them is committed.
                     foreach (PresetQuery presetQuery in pPreset.PresetQuery_Array)
                     {
                         // Each link is forced back to a new row with Id 0 so UpdatePresetQuery
@@ -435,13 +436,15 @@ namespace Belvelio.RalraTia
                         presetQuery.PresetId = pPreset.Id;
                         UpdatePresetQuery(presetQuery, con, transaction);
                     }
-                    transaction.Commit();
                 }
+                transaction.Commit();
             }
             catch (Exception e)
             {
                 CxLogger.LogError(e);
+                if (transaction != null) transaction.Rollback();
                 con.Close();
+                throw;
             }
         }
 
