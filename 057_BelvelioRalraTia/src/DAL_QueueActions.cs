@@ -251,6 +251,7 @@ namespace Belvelio.RalraTia
                                             "  Query, " +
                                             "  is_deprecated, " +
                                             "  Is_Active, " +
+                                            "  ScanId, " +
                                             "  [Owner], " +
                                             "  is_Incremental) " +
                                             " VALUES " +
@@ -276,6 +277,7 @@ namespace Belvelio.RalraTia
                                             "  @Query, " +
                                             "  @is_deprecated, " +
                                             "  @Is_Active, " +
+                                            "  @ScanId, " +
                                             "  @Owner, " +
                                             "  @is_Incremental) ";
 

@@ -45,11 +45,12 @@ namespace Belvelio.RalraTia.Tests
             DateTime now = DateTime.Now;
             var queue = new CxQueue();
             queue.AddQueueEntry(0, "s1", "src", "run1", 7, CurrentStatusEnum.Queued, RequestEnum.BeginBuilding, now, now, now, now, 0, "queued",
-                                0, 1, 1, 3, "Proj", "Task", false, "", true, 0, "ann", false);
+                                0, 1, 1, 3, "Proj", "Task", false, "", true, 42, "ann", false);
             DAL_QueueActions.SaveQueue(queue);
             QueueEntry entry = DAL_QueueActions.GetQueueEntryByRunId("run1");
             Assert.Equal(CurrentStatusEnum.Queued, entry.CurrentStatus);
             Assert.Equal("Proj", entry.ProjectName);
+            Assert.Equal(42, entry.ScanId);
 
             var update = new CxQueue();
             update.AddQueueEntry(entry.Id, "s1", "src", "run1", 7, CurrentStatusEnum.Working, RequestEnum.BeginBuilding, now, now, now, now, 0, "working",
