@@ -141,7 +141,7 @@ namespace Belvelio.RalraTia
         /// <summary>
         /// SQL Server variant. One joined query returns a row per node. Consecutive rows that share
         /// pPath_Id are folded into one PathResults. This only works if rows of a path arrive next
-        /// to each other. The SQL has no ORDER BY, so the engine's row order decides.
+        /// to each other. The SQL orders rows by Path_Id and Node_Id so that they do.
         /// </summary>
         private static PathResults[] GetResultsBySeverityFromMssql(long ResultId, int Severity)
         {
@@ -173,7 +173,7 @@ namespace Belvelio.RalraTia
                                                               AND  NodeResults.Id = PathResults.Id 
                                                               INNER JOIN Query On  Query.QueryId = PathResults.Query_Id 
                                                               WHERE ResultCollection.is_deprecated = 0 AND 
-                                                              ResultCollection.Id = @ResultId and Query.Severity = @Severity ";
+                                                              ResultCollection.Id = @ResultId and Query.Severity = @Severity ORDER BY PathResults.Path_Id, NodeResults.Node_Id ";
 
                         var resultIdParam = database.GetDbParameter("@ResultId", System.Data.DbType.Int64, ResultId);
                         var severityParam = database.GetDbParameter("@Severity", System.Data.DbType.Int32, Severity);
@@ -297,8 +297,8 @@ namespace Belvelio.RalraTia
         public static ResultSummary GetResultSummaryById(long pPathResultId, long[] pathIds, bool includeFalsePositives)
         {
             ResultSummary rtn = new ResultSummary();
-            // A null or empty pathIds means no path filter. This string is appended only in the
-            // branch without false positives. The false-positive query ignores pathIds.
+            // A null or empty pathIds means no path filter. This string is appended in both
+            // branches.
             string pathCondition = (pathIds != null && pathIds.Length > 0) ? CreatePathCondition(pathIds) : string.Empty;
             try
             {
@@ -314,7 +314,7 @@ namespace Belvelio.RalraTia
                             // This branch keeps false positives and adds Similarity_Hash to the
                             // GROUP BY, so it can return more rows than the other branch. Each row
                             // is then matched against the project's disabled list.
-                            cmd = @"SELECT  COUNT(*) AS cnt,  MIN(PathResults.Date) as Date, PathResults.Run_Id, PathResults.Similarity_Hash  ,Query.Name, Query.Cwe, Query.QueryId, Query.Severity, PathResults.Id, PathResults.Compilation_Msgs, QueryGroup.Name AS QueryGroupName   FROM  PathResults  INNER JOIN  Query ON PathResults.Query_Id = Query.QueryId  INNER JOIN  QueryGroup ON Query.PackageId = QueryGroup.PackageId  WHERE (PathResults.Id = @PathResultId)  AND Result_Hash != 0  GROUP BY Query.Name, Query.Cwe, PathResults.Run_Id, Query.QueryId, Query.Severity, PathResults.Id, PathResults.Compilation_Msgs,  QueryGroup.Name ,PathResults.Similarity_Hash";
+                            cmd = @"SELECT  COUNT(*) AS cnt,  MIN(PathResults.Date) as Date, PathResults.Run_Id, PathResults.Similarity_Hash  ,Query.Name, Query.Cwe, Query.QueryId, Query.Severity, PathResults.Id, PathResults.Compilation_Msgs, QueryGroup.Name AS QueryGroupName   FROM  PathResults  INNER JOIN  Query ON PathResults.Query_Id = Query.QueryId  INNER JOIN  QueryGroup ON Query.PackageId = QueryGroup.PackageId  WHERE (PathResults.Id = @PathResultId)  AND Result_Hash != 0 " + pathCondition + "  GROUP BY Query.Name, Query.Cwe, PathResults.Run_Id, Query.QueryId, Query.Severity, PathResults.Id, PathResults.Compilation_Msgs,  QueryGroup.Name ,PathResults.Similarity_Hash";
                             // This costs two extra lookups: the project id from the result, then
                             // the disabled ids for that project.
                             falsePositivesIds = DAL_ClassificationActions.GetDisabledResults(GetProjectByResultId(pPathResultId));
@@ -1561,7 +1561,7 @@ namespace Belvelio.RalraTia
                                 }
 
                                 // skip queries with too many results
-                                if (resultPathList == null || resultPathList.Count < maxResultsPerQuery)
+                                if (resultPathList == null || resultPathList.Count < maxResultsPerQuery || (last != null && (long)reader["pPath_Id"] == last.Path_Id))
                                 {
 
                                     if (last == null || (long)reader["pPath_Id"] != last.Path_Id)
