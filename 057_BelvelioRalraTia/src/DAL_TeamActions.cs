@@ -307,12 +307,15 @@ namespace Belvelio.RalraTia
                 string sql;
                 DbParameter[] parms = GetParameters(pTeam,pParentTeam);
 
-                // Id 0 means the row was never stored, so it is inserted whatever its Status is
-                // and gets its database identity.
+                // Id 0 means the row was never stored, so it is inserted unless it is marked for
+                // delete, and gets its database identity.
                 if (pTeam.Id == 0)
                 {
-                    sql = DBHelper.GetInsert(parms, "TeamsHierarchy");
-                    pTeam.Id = database.ExecuteCommandReturnIdentity(con, sql, parms);
+                    if (pTeam.Status != DataStatus.Deleted)
+                    {
+                        sql = DBHelper.GetInsert(parms, "TeamsHierarchy");
+                        pTeam.Id = database.ExecuteCommandReturnIdentity(con, sql, parms);
+                    }
                 }
                 else if (pTeam.Status == DataStatus.Deleted)
                 {
@@ -599,11 +602,14 @@ namespace Belvelio.RalraTia
                     DbParameter p2 = database.GetDbParameter("@newTeamName", DbType.String, newTeamName);
                     DbParameter p3 = database.GetDbParameter("@parentTeamID", DbType.String, parentTeamID);
                     DbParameter p4 = database.GetDbParameter("@is_deprecated", DbType.Boolean, false);
-                    database.ExecuteCommand(con, strSQL, p1, p2, p3, p4);
+                    // ExecuteCommand logs a failed insert and gives false, so that is raised here.
+                    if (!database.ExecuteCommand(con, strSQL, p1, p2, p3, p4))
+                        throw new Exception("DAL_TeamActions.CreateNewTeam");
                 }
                 catch (Exception ex)
                 {
                     CxLogger.LogError(ex);
+                    throw;
                 }
                 finally
                 {

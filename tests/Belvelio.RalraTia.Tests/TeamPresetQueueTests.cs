@@ -27,6 +27,21 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void TeamAddedAndDeletedBeforeTheSaveIsLeftOut()
+        {
+            var hierarchy = new TeamsHierarchy();
+            var kept = new TeamEntity { Name = "Kept", TeamId = Guid.NewGuid(), Class = "Team", IsTeam = true };
+            var gone = new TeamEntity { Name = "Gone", TeamId = Guid.NewGuid(), Class = "Team", IsTeam = true };
+            hierarchy.Hierarchy.Root.InsertChild(new TeamTreeNode(kept));
+            hierarchy.Hierarchy.Root.InsertChild(new TeamTreeNode(gone));
+            gone.Status = DataStatus.Deleted;
+
+            Assert.True(DAL_TeamActions.SaveTeamsHierarchy(hierarchy));
+            Assert.Equal("Kept", DAL_TeamActions.GetTeamName(kept.TeamId));
+            Assert.Equal("", DAL_TeamActions.GetTeamName(gone.TeamId));
+        }
+
+        [Fact]
         public void PresetKeepsItsQueries()
         {
             DAL_PresetActions.ResetPresetCache();
