@@ -44,6 +44,18 @@ public class CxGeneralTests
         Assert.DoesNotContain("undef", result);
     }
 
+    [Fact]
+    public void ProcessIfDef_blanks_the_else_branch_of_a_file_ending_at_endif()
+    {
+        string source = "#ifdef X\nb\n#else\nc\n#endif";
+
+        string result = PreProcessingHelpers.ProcessIfDef(source, "t.c");
+
+        Assert.Equal(source.Length, result.Length);
+        Assert.Contains("b", result);
+        Assert.DoesNotContain("c", result);
+    }
+
     [Theory]
     [InlineData("src/main.CPP", ExtensionType.C, true, "src/main")]
     [InlineData("page.aspx", ExtensionType.C, false, "page.aspx")]

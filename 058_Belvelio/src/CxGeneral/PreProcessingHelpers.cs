@@ -85,6 +85,10 @@ namespace CxGeneral
                             '\r',
                             '\n'
                         }, num2);
+                        if (num2 < 0)
+                        {
+                            num2 = Data.Length;
+                        }
                         arrayList.Add(num2);
                         continue;
                     }
