@@ -484,11 +484,10 @@ namespace Belvelio.SolviNix
             long endTime = DateTime.Now.Ticks;
 
             // AverageTimer32 divides the counter delta by the base delta and by the system
-            // performance frequency, not by 100 ns ticks. DateTime ticks are 100 ns each, so this
-            // factor of 200 only yields seconds when that frequency is taken as 2,000,000,000 per
-            // second; elsewhere the reported average is scaled wrongly. Example: a 5 ms call is
-            // 50,000 ticks, so 10,000,000 is added here.
-            avgCounter.IncrementBy((endTime - startTime) * 200);
+            // performance frequency, not by 100 ns ticks. DateTime ticks are 100 ns each, so the
+            // elapsed ticks are converted here to units of Stopwatch.Frequency. Example: a 5 ms
+            // call is 50,000 ticks, which at a 10 MHz frequency adds 50,000 here.
+            avgCounter.IncrementBy((long)((endTime - startTime) * (double)Stopwatch.Frequency / TimeSpan.TicksPerSecond));
 
             // The base must go up exactly once for each IncrementBy on avgCounter. If a caller
             // skips this step, the averages that monitoring tools compute from the two deltas
