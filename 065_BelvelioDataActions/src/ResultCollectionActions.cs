@@ -118,6 +118,8 @@ namespace Belvelio.DataActions
 
                 // store result attemps
                 int storeAttemps = 0;
+                // set when an attempt completes the save
+                bool saved = false;
 
                 // In order to reduce colisions and file cannot be access exceptions
                 // implementing a store result try catch mechanism
@@ -170,6 +172,7 @@ namespace Belvelio.DataActions
                         File.Move(pFileName + ".tmp", pFileName);
 
                         // break from statement
+                        saved = true;
                         break;
                     }
                     catch (Exception e1)
@@ -181,9 +184,9 @@ namespace Belvelio.DataActions
                         Thread.Sleep(1000);
                     }
                 }
-                // This is reached after the loop even if all 10 attempts failed, so true does not
-                // prove the file was saved.
-                result = true;
+                // This is reached after the loop even if all 10 attempts failed, so the result
+                // reflects whether an attempt completed the save.
+                result = saved;
             }
             catch (Exception e)
             {
@@ -292,11 +295,11 @@ namespace Belvelio.DataActions
             result.RunId = newRes.RunId;
             result.TaskId = newRes.TaskId;
 
-            // set status
-            result.Status = DataStatus.STATUS_CHANGED;
-
             // set status for old results
             SetStatus(oldRes, DataStatus.STATUS_NOT_EXIST);
+
+            // set status (after the line above, which also sets result, the same object)
+            result.Status = DataStatus.STATUS_CHANGED;
 
             // set status for new results
             SetStatus(newRes, DataStatus.STATUS_NEW);

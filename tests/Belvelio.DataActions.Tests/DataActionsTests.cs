@@ -63,6 +63,13 @@ public class DataActionsTests
     }
 
     [Fact]
+    public void SaveSimpleResultCollection_reports_a_file_it_could_not_write()
+    {
+        // The target is a folder, so all ten attempts (1 s apart) fail.
+        Assert.False(ResultCollectionActions.SaveSimpleResultCollection(Results(5, 1), NewFolder()));
+    }
+
+    [Fact]
     public void AddNewResultsToOldResults_appends_renumbered_paths_and_marks_old_ones()
     {
         ResultCollection oldResults = Results(1, 1);
