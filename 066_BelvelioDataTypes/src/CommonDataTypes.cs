@@ -139,8 +139,17 @@ namespace Belvelio.DataTypes
 			try
 			{
 				// Also indexes the entry by RunId, so one run can hold several entries, e.g. one
-				// per request; the run list is appended even when the scheduler key already
-				// existed, so a replaced entry stays listed under its run.
+				// per request; a replaced entry is taken out of its run list first.
+				QueueEntry oldEntry;
+				if (QueueEntryArray.TryGetValue(pKey, out oldEntry) && _runIdToQueueEntry.ContainsKey(oldEntry.RunId))
+				{
+					List<QueueEntry> oldList = _runIdToQueueEntry[oldEntry.RunId];
+					oldList.Remove(oldEntry);
+					if (oldList.Count == 0)
+					{
+						_runIdToQueueEntry.Remove(oldEntry.RunId);
+					}
+				}
 				QueueEntryArray[pKey] = pQueueEntry;
 				List<QueueEntry> pqList = new List<QueueEntry>();
 				if (!_runIdToQueueEntry.ContainsKey(pQueueEntry.RunId))

@@ -61,14 +61,13 @@ public class DataTypesTests
         queue.AddQueueEntry(Entry("r2", RequestEnum.BeginBuilding, CurrentStatusEnum.Failed, 50));
         queue.AddQueueEntry(Entry("r2", RequestEnum.BeginQuerying, CurrentStatusEnum.Working, 60));
 
-        Status running = queue.GetStatus("r1");
-        Assert.True(running.IsRunning);
-        Assert.Equal(70, running.TotalPercent);
+        // r2's entries take r1's scheduler keys, so r1 is no longer queued.
+        Assert.Null(queue.GetStatus("r1"));
         Status failed = queue.GetStatus("r2");
         Assert.True(failed.IsErrorOccured);
         Assert.Equal(0, failed.TotalPercent);
         Assert.Null(queue.GetStatus("r3"));
-        Assert.Equal(RequestEnum.BeginQuerying, queue.GetQueueByRunIdAndRequest("r1", RequestEnum.BeginQuerying).Request);
+        Assert.Equal("N/A", queue.GetQueueByRunIdAndRequest("r1", RequestEnum.BeginQuerying).OwningUser);
         Assert.Equal("N/A", queue.GetQueueByRunIdAndRequest("r1", RequestEnum.SaveResults).OwningUser);
     }
 }
