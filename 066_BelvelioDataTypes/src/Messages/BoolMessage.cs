@@ -20,7 +20,7 @@ namespace Belvelio.DataTypes.Messages
         /// </summary>
         [DataMember]
         // Regex does not work with boolean
-        [RangeValidator(0, RangeBoundaryType.Inclusive, int.MaxValue, RangeBoundaryType.Inclusive)]
+        [RangeValidator(typeof(bool), "False", RangeBoundaryType.Inclusive, "True", RangeBoundaryType.Inclusive)]
         public bool BooleanFlag { get; set; }
 
         #endregion

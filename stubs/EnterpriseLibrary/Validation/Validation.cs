@@ -190,6 +190,12 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation.Validators
         {
         }
 
+        public RangeValidatorAttribute(Type boundsType, string lowerBound, RangeBoundaryType lowerBoundType, string upperBound, RangeBoundaryType upperBoundType)
+            : this((IComparable)Convert.ChangeType(lowerBound, boundsType, System.Globalization.CultureInfo.InvariantCulture), lowerBoundType,
+                (IComparable)Convert.ChangeType(upperBound, boundsType, System.Globalization.CultureInfo.InvariantCulture), upperBoundType)
+        {
+        }
+
         private RangeValidatorAttribute(IComparable lowerBound, RangeBoundaryType lowerBoundType, IComparable upperBound, RangeBoundaryType upperBoundType)
         {
             this.lowerBound = lowerBound;
