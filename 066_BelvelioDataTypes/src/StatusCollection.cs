@@ -3,6 +3,7 @@ using System.Linq;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 using System.Runtime.Serialization;
+using System.Xml;
 using System.Xml.Serialization;
 using System.Text;
 
@@ -261,9 +262,19 @@ namespace Belvelio.DataTypes
         [DataMember]
         public string RunId { get; set; }
 
-        [XmlElement(ElementName = "ElapsedTime", IsNullable = false)]
+        [XmlIgnore]
         [DataMember]
         public TimeSpan ElapsedTime { get; set; }
+
+        /// <summary>
+        /// XML form of ElapsedTime as a duration string, since XmlSerializer cannot write a TimeSpan.
+        /// </summary>
+        [XmlElement(ElementName = "ElapsedTime", IsNullable = false)]
+        public string ElapsedTimeXml
+        {
+            get { return XmlConvert.ToString(ElapsedTime); }
+            set { ElapsedTime = string.IsNullOrEmpty(value) ? TimeSpan.Zero : XmlConvert.ToTimeSpan(value); }
+        }
 
         [XmlElement(ElementName = "TimeBeginWorking", IsNullable = false)]       
         [DataMember]
