@@ -88,10 +88,9 @@ namespace Belvelio.DataTypes
 		}
 		
 		/// <summary>
-		/// With IsNullable false, XmlSerializer leaves the element out when the port is null
-		/// instead of writing a nil marker.
+		/// With IsNullable true, XmlSerializer writes a nil marker when the port is null.
 		/// </summary>
-		[System.Xml.Serialization.XmlElementAttribute(ElementName="SMTPPort", IsNullable=false), DataMember()]
+		[System.Xml.Serialization.XmlElementAttribute(ElementName="SMTPPort", IsNullable=true), DataMember()]
 		public Nullable<int> SMTPPort
 		{
 			get { return smtpPort; }
