@@ -19,13 +19,15 @@ namespace Belvelio.DataTypes
             }
             set
             {
-                // Id is write-once: only a positive value, and only while still unset (zero). Any
-                // other assignment throws, including setting the same id again.
+                // Id is write-once: only a positive value, and only while still unset (zero). Assigning
+                // zero while unset is ignored; any other assignment throws, including setting the same id again.
                 if (value > 0 && _id == 0)
                 {
                     _id = value;
                     Status = DataStatus.Updated;
                 }
+                else if (value == 0 && _id == 0)
+                    return;
                 else
                     throw new Exception("Cannot update Id");
             }

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using Belvelio.DataTypes;
 using Xunit;
 
@@ -38,6 +40,22 @@ public class DataTypesTests
         Assert.Same(nodes[0], nodes[1].Parent);
         Assert.Null(nodes[0].Parent.Data);
         Assert.Equal(@"Corp\ann", nodes[1].ToStringFullPath());
+    }
+
+    private static T XmlRoundTrip<T>(T value)
+    {
+        XmlSerializer serializer = new XmlSerializer(typeof(T));
+        StringWriter writer = new StringWriter();
+        serializer.Serialize(writer, value);
+        return (T)serializer.Deserialize(new StringReader(writer.ToString()));
+    }
+
+    [Fact]
+    public void Settings_status_and_unsaved_team_round_trip_through_xml()
+    {
+        Assert.Equal(25, XmlRoundTrip(new SystemSettings { SMTPPort = 25 }).SMTPPort);
+        Assert.Equal(TimeSpan.FromSeconds(90), XmlRoundTrip(new Status { ElapsedTime = TimeSpan.FromSeconds(90) }).ElapsedTime);
+        Assert.Equal("Corp", XmlRoundTrip(new Team { Name = "Corp" }).Name);
     }
 
     [Fact]
