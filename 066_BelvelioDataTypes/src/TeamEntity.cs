@@ -179,9 +179,9 @@ namespace Belvelio.DataTypes
 
             set
             {
-                // Clearing roles to null or empty never marks the entry Updated, so the
-                // constructor's initial assignment leaves a new entry New.
-                if (_serializedRoles != value && !String.IsNullOrEmpty(value))
+                // The constructor's initial assignment leaves a new entry New, because Status
+                // keeps New when marked Updated.
+                if (_serializedRoles != value)
                     Status = DataStatus.Updated;
 
                 _serializedRoles = value;
@@ -241,10 +241,10 @@ namespace Belvelio.DataTypes
             {
                 const string seperator = "@";
 
-                int i = _upn.LastIndexOf(seperator[0]);
+                int i = UPN.LastIndexOf(seperator[0]);
                 if (i > 0)
-                    return _upn.Substring(0, i);
-                return _upn.Split(seperator[0])[0];
+                    return UPN.Substring(0, i);
+                return UPN.Split(seperator[0])[0];
             }
         }
         public bool IsGroup

@@ -59,6 +59,16 @@ public class DataTypesTests
     }
 
     [Fact]
+    public void Revoking_the_last_role_of_a_loaded_user_marks_it_Updated()
+    {
+        UserEntity user = new UserEntity { Id = 4, Class = "User", SerializedRoles = "3," };
+        user.Status = DataStatus.Original;
+        user.RevokeRoleId(3);
+        Assert.False(user.HasRoles);
+        Assert.Equal(DataStatus.Updated, user.Status);
+    }
+
+    [Fact]
     public void TeamsHierarchy_gives_an_empty_tree_for_bad_xml()
     {
         ITree<TeamTreeNode> tree = TeamsHierarchy.GetHierarhyFromXML("<not a tree");
