@@ -62,13 +62,15 @@ namespace DevExpress.Xpo {
 		}
 		static QueryProviderEx.CreateQueryHandler GetCreateQueryMethod(Type type) {
 			QueryProviderEx.CreateQueryHandler handler;
-			// The static cache is read and written without a lock, so concurrent first use of one
-			// element type may create its handler more than once.
-			if(!createQueryMethods.TryGetValue(type, out handler)) {
-				MethodInfo method = typeof(QueryProviderEx).GetMethod("CreateQuery");
-				method = method.MakeGenericMethod(type);
-				handler = (QueryProviderEx.CreateQueryHandler)Delegate.CreateDelegate(typeof(QueryProviderEx.CreateQueryHandler), method);
-				createQueryMethods[type] = handler;
+			// The static cache is read and written under a lock, so each element type's handler
+			// is created once.
+			lock(createQueryMethods) {
+				if(!createQueryMethods.TryGetValue(type, out handler)) {
+					MethodInfo method = typeof(QueryProviderEx).GetMethod("CreateQuery");
+					method = method.MakeGenericMethod(type);
+					handler = (QueryProviderEx.CreateQueryHandler)Delegate.CreateDelegate(typeof(QueryProviderEx.CreateQueryHandler), method);
+					createQueryMethods[type] = handler;
+				}
 			}
 			return handler;
 		}
