@@ -1225,8 +1225,8 @@ namespace EntInstallation
                 string lightIis = useLightIIS ? "LIGHTWEB=TRUE" : "";
                 // An empty log path leaves out the verbose log switch entirely.
                 string log = logFile.Trim() != string.Empty ? " /L*v \"" + logFile + "\"" : "";
-                info.Arguments = log + " /qb TARGETDIR=\"" + installationRoot + "\" USEVISTADB=\"" + useVistaDB.ToString() + "\" SQLSERVERCONNECTIONSTRING=\"" + _sqlServerConnectionString + "\" " + lightIis;
-                string loggedConnectionString = string.IsNullOrEmpty(_sqlServerConnectionString) ? string.Empty : "******";
+                info.Arguments = log + " /qb TARGETDIR=\"" + installationRoot + "\" USEVISTADB=\"" + useVistaDB.ToString() + "\" SQLSERVERCONNECTIONSTRING=\"" + sqlServerConnectionString + "\" " + lightIis;
+                string loggedConnectionString = string.IsNullOrEmpty(sqlServerConnectionString) ? string.Empty : "******";
                 
                 // This mirrors the real command line but with the connection string masked.
                 Logger.Write(LogMessageType.INFO, "Running: " + installationFile + " " + log + " /qb TARGETDIR=\"" + installationRoot + "\" USEVISTADB=\"" + useVistaDB.ToString() + "\" SQLSERVERCONNECTIONSTRING=\"" + loggedConnectionString + "\" " + lightIis);

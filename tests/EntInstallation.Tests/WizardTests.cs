@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
@@ -86,6 +87,22 @@ namespace EntInstallation.Tests
             Click("btnNext");
             Assert.Equal(3, Wizard.SelectedPageIndex);
             Assert.False(Wizard.SelectedPage.AllowNext);
+        }
+
+        [Fact]
+        public void PackageGivenNoConnectionStringGetsAnEmptyOne()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "package-args-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string package = Path.Combine(dir, "package.sh"), args = Path.Combine(dir, "args.txt");
+            File.WriteAllText(package, "#!/bin/sh\necho \"$@\" > '" + args + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + package).WaitForExit();
+            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(InstallationForm).GetField("_sqlServerConnectionString", flags).SetValue(form, "Server=db;Password=secret");
+
+            typeof(InstallationForm).GetMethod("RunInstallation", flags).Invoke(form, new object[] { package, dir, "", false, false, "" });
+            Assert.DoesNotContain("secret", File.ReadAllText(args));
+            Directory.Delete(dir, true);
         }
     }
 }
