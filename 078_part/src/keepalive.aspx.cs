@@ -5,6 +5,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using System.Security.Cryptography;
+using System.Text;
 
 public partial class KeepAlive : System.Web.UI.Page
 {
@@ -23,7 +25,10 @@ public partial class KeepAlive : System.Web.UI.Page
         {
             // Set only on the first call, so every later call in this session returns the same
             // string.
-            Session["SaltedSessionID"] = Session.SessionID + sSalt;
+            using (SHA256 sha = SHA256.Create())
+            {
+                Session["SaltedSessionID"] = Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(Session.SessionID + sSalt)));
+            }
         }
 
         // prove that we have the session

@@ -53,7 +53,7 @@ public class PortalWebTests
         var browser = new Browser(m_Site);
         string first = browser.Get("keepalive.aspx");
         Assert.Equal(HttpStatusCode.OK, browser.Status);
-        Assert.EndsWith("SESSION_SALT_PLACEHOLDER", first);
+        Assert.DoesNotContain(browser.Cookies.GetCookies(new System.Uri(m_Site.BaseUrl))["ASP.NET_SessionId"].Value, first);
         Assert.Equal(first, browser.Get("keepalive.aspx"));
         Assert.NotEqual(first, new Browser(m_Site).Get("keepalive.aspx"));
     }
