@@ -1045,8 +1045,15 @@ namespace Nap
 					// passed in rather than the stored form.
 					this.OnPreferenceChanged(preferenceChangeEventArgs);
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					throw new
+						PreferencesStorageException(
+						"Exception raised while putting key: "
+						+ key
+						+ " into node: "
+						+ name,
+						e);
 				}
 			}
 		}

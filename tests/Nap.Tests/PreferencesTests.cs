@@ -77,6 +77,14 @@ public class PreferencesTests
     }
 
     [Fact]
+    public void AWriteTheStoreCannotTakeThrows()
+    {
+        IPreferencesNode node = Root("registry").GetNodeForPath("Unstored");
+        Assert.Throws<PreferencesStorageException>(() => node["Map"] = new Dictionary<string, int> { { "a", 1 } });
+        node.RemoveNode();
+    }
+
+    [Fact]
     public void BadPathsAndRootRemovalAreRefused()
     {
         IPreferencesNode root = Root("file");
