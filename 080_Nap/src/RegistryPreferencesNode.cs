@@ -26,7 +26,7 @@ namespace Nap
 		/// <summary>
 		/// The root node for the System registry tree.
 		/// </summary>
-		private static readonly IPreferencesNode registrySystemRootNode;
+		private static IPreferencesNode registrySystemRootNode;
 
 		/// <summary>
 		/// The root node for the Current User registry tree.
@@ -101,13 +101,12 @@ namespace Nap
 				+ Isolator.GetAssemblyIdentity(Isolator.GetNearestCallingAssembly())
 				+ RegistryPathSeparatorChar;
 
-			// The registry key for the root has to be opened/created irrespective of whether
-			// the root node is for user tree or for system tree.
+			// The registry key for the user root is opened/created here; the system root is
+			// created on first access.
 			try
 			{
-				// Both registry roots are created eagerly, so the type fails to initialize when
-				// either key, including the machine-wide one, cannot be created.
-				registrySystemRootNode = new RegistryPreferencesNode(null, string.Empty, true);
+				// Only the user root is created eagerly, so a machine-wide key that cannot be
+				// created does not keep the user tree from working.
 				registryUserRootNode = new RegistryPreferencesNode(null, string.Empty, false);
 			}
 			catch (Exception e)
@@ -126,6 +125,11 @@ namespace Nap
 		{
 			get
 			{
+				if (registrySystemRootNode == null)
+				{
+					registrySystemRootNode = new RegistryPreferencesNode(null, string.Empty, true);
+				}
+
 				return registrySystemRootNode;
 			}
 		}
@@ -282,9 +286,8 @@ namespace Nap
 			xmlSerializer.Serialize(memoryStream, val);
 			memoryStream.Close();
 		
-			// GetBuffer returns the whole internal buffer, which may be longer than the serialized
-			// data; it stays readable after Close.
-			byte[] serializedXml = memoryStream.GetBuffer();
+			// ToArray returns only the serialized data; it stays readable after Close.
+			byte[] serializedXml = memoryStream.ToArray();
 			
 			registryRepresentative.SetValue(key, serializedXml);
 		}
