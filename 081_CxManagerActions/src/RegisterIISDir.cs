@@ -162,6 +162,9 @@ namespace CxManagerActions
                 // A relative path, so the log lands in the current working directory of the
                 // installer process.
                 File.AppendAllText("CxInstaller.log", ex.Message + Environment.NewLine);
+                if (action != "DELETE") {
+                    throw new InstallException(ex.Message, ex);
+                }
             }
         }
         private void SetImpersonation(string targetDir)
