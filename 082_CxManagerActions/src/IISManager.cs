@@ -226,7 +226,7 @@ namespace CxManagerActions {
 					newVDir.Properties["AppRoot"][0] = "/LM" + metabasePath.Substring(metabasePath.IndexOf("/", "IIS://".Length));
 					newVDir.Properties["AccessRead"][0] = true; 
 					newVDir.Properties["AccessExecute"][0] = false; 
-					newVDir.Properties["AccessWrite"][0] = true; 
+					newVDir.Properties["AccessWrite"][0] = false; 
 					
 					newVDir.CommitChanges();
 					Console.WriteLine(" Done.");
