@@ -279,11 +279,11 @@ namespace Belvelio.JScriptParserToDom
                                     // output is already past the attribute line depends on
                                     // GetEmptyLines.
                                     string emptyLines = JSPreprocessor.GetEmptyLines(codeToInsertLine - lineCurrentlyHandled);
-                                    // The name is built from the event and the file's relative
-                                    // path hash, so two handlers for the same event in one file
-                                    // share a name and the driver calls it twice.
+                                    // The name is built from the event, the file's relative
+                                    // path hash and the handler's number in this file, so two
+                                    // handlers for the same event get distinct names.
                                     string relativePath = FileHelper.GetRelativeFileNameHash(SourceFolder, fn);
-                                    string driverFunctionName = att.Key + "___" + relativePath;
+                                    string driverFunctionName = att.Key + "___" + relativePath + "_" + _eventFunctions.Count;
                                     (_eventFunctions).Add(driverFunctionName);
                                     // Moves the wrapper start to the left by the length of
                                     // "function " plus "():" (13 characters) and the name, so the
