@@ -71,4 +71,13 @@ public class Parse2CSProjectTests
 
         Assert.Equal("if a then\r\n    x = y else\r\n    if b then\r\nx = 2\r\nend if end if\r\n", new Vb6().Preprocess(src));
     }
+
+    // VB6: an ElseIf branch holding a block If; the added End If goes to the End If of the ElseIf's block.
+    [Fact]
+    public void Vb6ElseIfAroundNestedIfClosesAtItsOwnEndIf()
+    {
+        string src = Source(".bas", "If a Then\r\nElseIf b Then\r\nIf c Then\r\nx = 2\r\nEnd If\r\nEnd If");
+
+        Assert.Equal("if a then else\r\n    if b then\r\nif c then\r\nx = 2\r\nend if\r\nend if end if\r\n", new Vb6().Preprocess(src));
+    }
 }

@@ -99,7 +99,7 @@ namespace Belvelio.Vb6ParserToDom
                             // line do not shift.
                             lines[i] = lines[i].TrimEnd('\r').TrimEnd(' ').Replace("elseif", "    if");
                             // Each rewritten elseif opens one more nested if, so one extra "end
-                            // if" goes before the first "end if" found after it. Two elseifs in
+                            // if" goes before the "end if" that closes its block. Two elseifs in
                             // one chain give "end if end if end if".
                             lines[endifPos] = lines[endifPos].Insert(lines[endifPos].IndexOf("end if"), "end if ");
                         }
@@ -135,14 +135,25 @@ namespace Belvelio.Vb6ParserToDom
             int result = -1;
             try
             {
-                // The search starts below the elseif line and takes the first "end if" text it
-                // finds, whether or not it closes the same block.
+                // The search starts below the elseif line and takes the first "end if" that
+                // closes the same block, skipping those of nested block ifs.
+                int depth = 0;
+                Regex blockIf = new Regex(@"^\s*if\b.*\bthen\s*$");
                 for (int i = pos+1; i < arr.Length; i++)
                 {
+                    if (blockIf.IsMatch(arr[i]))
+                    {
+                        depth++;
+                        continue;
+                    }
                     if (arr[i].Contains("end if"))
                     {
-                        result = i;
-                        break;
+                        if (depth == 0)
+                        {
+                            result = i;
+                            break;
+                        }
+                        depth--;
                     }
                 }
             }
