@@ -111,12 +111,16 @@ namespace Belvelio.DataTypes
 			get { return _id; }
 			set 
             {
-                // The Id can be set once, to a positive value; a zero, negative or second
-                // assignment throws, including when the value is unchanged.
+                // The Id can be set once, to a positive value; zero while unset is ignored, and a
+                // negative or second assignment throws, including when the value is unchanged.
                 if (value > 0 && _id == 0)
                 {
                     _id = value;
                     Status = DataStatus.Updated;
+                }
+                else if (value == 0 && _id == 0)
+                {
+                    return;
                 }
                 else
                 {
