@@ -223,7 +223,7 @@ namespace CxManagerActions {
 					newVDir.Properties["AccessScript"][0] = true;
 					newVDir.Properties["AppFriendlyName"][0] = vDirName;
 					newVDir.Properties["AppIsolated"][0] = "1";
-					newVDir.Properties["AppRoot"][0] = "/LM" + metabasePath.Substring(metabasePath.IndexOf("/", "IIS://".Length));
+					newVDir.Properties["AppRoot"][0] = "/LM" + metabasePath.Substring(metabasePath.IndexOf("/", "IIS://".Length)) + "/" + vDirName;
 					newVDir.Properties["AccessRead"][0] = true; 
 					newVDir.Properties["AccessExecute"][0] = false; 
 					newVDir.Properties["AccessWrite"][0] = false; 
