@@ -128,6 +128,8 @@ namespace CxManagerActions
        		{
 			    // The relative path puts this log in the process's current directory.
 			    File.AppendAllText("CxInstaller.log", ex.Message + Environment.NewLine);
+			    if ("DELETE" != Context.Parameters["action"])
+			        throw new InstallException(ex.Message, ex);
        		}
 		}
 		
