@@ -222,13 +222,16 @@ namespace Belvelio.RalraTia
 						string SQL = "";
 
 						// The Id check comes before the status check, so an action with Id zero is
-						// inserted even when its status is delete.
+						// inserted unless it is marked for delete.
 						if (postScanAction.Id == 0)
 						{
-							SQL = DBHelper.GetInsert(oper, "PostScanActions");
-							// The new identity is written back onto the caller's object, so a
-							// later save of the same object takes the update branch.
-							postScanAction.Id = database.ExecuteCommandReturnIdentity(conn, SQL, oper);
+							if (postScanAction.Status != DataStatus.Deleted)
+							{
+								SQL = DBHelper.GetInsert(oper, "PostScanActions");
+								// The new identity is written back onto the caller's object, so a
+								// later save of the same object takes the update branch.
+								postScanAction.Id = database.ExecuteCommandReturnIdentity(conn, SQL, oper);
+							}
 						}
 						else if (postScanAction.Status == DataStatus.Deleted)
 						{
