@@ -250,9 +250,8 @@ namespace Belvelio.RalraTia
                 SQL = DBHelper.GetUpdate(param, "Roles", "@Id");
                 database.ExecuteCommand(con, SQL, transaction, param);
             }
-            // The transaction commits here, before UpdateRolePrivileges runs on the same
-            // transaction object, so the role row is saved whether or not the privilege writes
-            // succeed.
+            // The transaction commits here, before UpdateRolePrivileges runs on a transaction of
+            // its own, so the role row is saved whether or not the privilege writes succeed.
             transaction.Commit();
             DAL_RoleActions.GetAllRoles(true);
         }
@@ -280,10 +279,12 @@ namespace Belvelio.RalraTia
                         UpdateSinglePriviledge(priviledge, con, transaction);
                     }
                 }
+                transaction.Commit();
             }
             catch (Exception ex)
             {
                CxLogger.LogError(ex);
+               transaction.Rollback();
                try
                 {
                     con.Close();
@@ -291,6 +292,7 @@ namespace Belvelio.RalraTia
                 catch
                 {
                 }
+               throw;
             }
         }
 
@@ -372,7 +374,7 @@ namespace Belvelio.RalraTia
 
                         IDbTransaction transaction = con.BeginTransaction();
                         UpdateRole(role, con, transaction);
-                        UpdateRolePrivileges(role, con, transaction);
+                        UpdateRolePrivileges(role, con, con.BeginTransaction());
                         con.Close();
 
                     }
