@@ -229,11 +229,11 @@ namespace Belvelio.DataActions
             result.RunId = newRes.RunId;
             result.TaskId = newRes.TaskId;
 
-            // set status
-            result.Status = DataStatus.STATUS_CHANGED;
-
             // set status for new results
             SetStatus(newRes, DataStatus.STATUS_NEW);
+
+            // set status (after the line above, which also sets result, the same object)
+            result.Status = DataStatus.STATUS_CHANGED;
 
             //---- Assign new path ids ----
             if (newRes.ResultsPerQuery_Array != null)
