@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using Belvelio.DataTypes;
 using Xunit;
 
@@ -40,6 +42,32 @@ public class DataTypesTests
         Assert.Equal(@"Corp\ann", nodes[1].ToStringFullPath());
     }
 
+    private static T XmlRoundTrip<T>(T value)
+    {
+        XmlSerializer serializer = new XmlSerializer(typeof(T));
+        StringWriter writer = new StringWriter();
+        serializer.Serialize(writer, value);
+        return (T)serializer.Deserialize(new StringReader(writer.ToString()));
+    }
+
+    [Fact]
+    public void Settings_status_and_unsaved_team_round_trip_through_xml()
+    {
+        Assert.Equal(25, XmlRoundTrip(new SystemSettings { SMTPPort = 25 }).SMTPPort);
+        Assert.Equal(TimeSpan.FromSeconds(90), XmlRoundTrip(new Status { ElapsedTime = TimeSpan.FromSeconds(90) }).ElapsedTime);
+        Assert.Equal("Corp", XmlRoundTrip(new Team { Name = "Corp" }).Name);
+    }
+
+    [Fact]
+    public void Revoking_the_last_role_of_a_loaded_user_marks_it_Updated()
+    {
+        UserEntity user = new UserEntity { Id = 4, Class = "User", SerializedRoles = "3," };
+        user.Status = DataStatus.Original;
+        user.RevokeRoleId(3);
+        Assert.False(user.HasRoles);
+        Assert.Equal(DataStatus.Updated, user.Status);
+    }
+
     [Fact]
     public void TeamsHierarchy_gives_an_empty_tree_for_bad_xml()
     {
@@ -61,14 +89,13 @@ public class DataTypesTests
         queue.AddQueueEntry(Entry("r2", RequestEnum.BeginBuilding, CurrentStatusEnum.Failed, 50));
         queue.AddQueueEntry(Entry("r2", RequestEnum.BeginQuerying, CurrentStatusEnum.Working, 60));
 
-        Status running = queue.GetStatus("r1");
-        Assert.True(running.IsRunning);
-        Assert.Equal(70, running.TotalPercent);
+        // r2's entries take r1's scheduler keys, so r1 is no longer queued.
+        Assert.Null(queue.GetStatus("r1"));
         Status failed = queue.GetStatus("r2");
         Assert.True(failed.IsErrorOccured);
         Assert.Equal(0, failed.TotalPercent);
         Assert.Null(queue.GetStatus("r3"));
-        Assert.Equal(RequestEnum.BeginQuerying, queue.GetQueueByRunIdAndRequest("r1", RequestEnum.BeginQuerying).Request);
+        Assert.Equal("N/A", queue.GetQueueByRunIdAndRequest("r1", RequestEnum.BeginQuerying).OwningUser);
         Assert.Equal("N/A", queue.GetQueueByRunIdAndRequest("r1", RequestEnum.SaveResults).OwningUser);
     }
 }

@@ -27,6 +27,21 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void TeamAddedAndDeletedBeforeTheSaveIsLeftOut()
+        {
+            var hierarchy = new TeamsHierarchy();
+            var kept = new TeamEntity { Name = "Kept", TeamId = Guid.NewGuid(), Class = "Team", IsTeam = true };
+            var gone = new TeamEntity { Name = "Gone", TeamId = Guid.NewGuid(), Class = "Team", IsTeam = true };
+            hierarchy.Hierarchy.Root.InsertChild(new TeamTreeNode(kept));
+            hierarchy.Hierarchy.Root.InsertChild(new TeamTreeNode(gone));
+            gone.Status = DataStatus.Deleted;
+
+            Assert.True(DAL_TeamActions.SaveTeamsHierarchy(hierarchy));
+            Assert.Equal("Kept", DAL_TeamActions.GetTeamName(kept.TeamId));
+            Assert.Equal("", DAL_TeamActions.GetTeamName(gone.TeamId));
+        }
+
+        [Fact]
         public void PresetKeepsItsQueries()
         {
             DAL_PresetActions.ResetPresetCache();
@@ -45,11 +60,12 @@ namespace Belvelio.RalraTia.Tests
             DateTime now = DateTime.Now;
             var queue = new CxQueue();
             queue.AddQueueEntry(0, "s1", "src", "run1", 7, CurrentStatusEnum.Queued, RequestEnum.BeginBuilding, now, now, now, now, 0, "queued",
-                                0, 1, 1, 3, "Proj", "Task", false, "", true, 0, "ann", false);
+                                0, 1, 1, 3, "Proj", "Task", false, "", true, 42, "ann", false);
             DAL_QueueActions.SaveQueue(queue);
             QueueEntry entry = DAL_QueueActions.GetQueueEntryByRunId("run1");
             Assert.Equal(CurrentStatusEnum.Queued, entry.CurrentStatus);
             Assert.Equal("Proj", entry.ProjectName);
+            Assert.Equal(42, entry.ScanId);
 
             var update = new CxQueue();
             update.AddQueueEntry(entry.Id, "s1", "src", "run1", 7, CurrentStatusEnum.Working, RequestEnum.BeginBuilding, now, now, now, now, 0, "working",

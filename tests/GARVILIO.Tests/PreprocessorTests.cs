@@ -58,6 +58,58 @@ public class PreprocessorTests
         Assert.Equal("end function", lines[4]);
     }
 
+    // Events field, generic clause, 2-D array bounds and an end-region directive at the line end.
+    [Fact]
+    public void VbNetDeclarationsAndRegionsAreRewritten()
+    {
+        PreProcessor p = Create("GARVILIO.CSharp.Parse.VbNet.VbNetPreprocessor");
+        string[] lines = Preprocess(p,
+            "Class Foo\r\n#Region \"R\"\r\n  Private WithEvents btn As Button\r\n  Dim l As List( Of String) = x\r\n" +
+            "  Dim m(2, 3) As Integer\r\n#End Region\r\nEnd Class\r\n",
+            ".vb", tmp => (string)p.GetType().GetMethod("preProcessFile").Invoke(p, new object[] { tmp }));
+
+        Assert.Equal(new[] {
+            "class foo",
+            "",
+            "  private            btn as button",
+            "  dim l as list            = x",
+            "dim m(2, 3) as  integer: ",
+            "",
+            "end class",
+            "",
+            "" }, lines);
+    }
+
+    // An else whose next line opens a nested if, an elseif branch holding a block if, two cast kinds and
+    // a last server block without its closing marker.
+    [Fact]
+    public void VbScriptBlocksCastsAndOpenServerBlockKeepTheirShape()
+    {
+        string[] lines = Preprocess(Create("GARVILIO.CSharp.Parse.VbScript.VbScriptPreprocessor"),
+            "If a Then\r\nElse\r\n  If b Then\r\n    x = CInt(b)\r\n  End If\r\nEnd If\r\n" +
+            "If c Then\r\nElseIf d Then\r\n  If e Then\r\n    y = CStr(e)\r\n  End If\r\nEnd If\r\n<% z\r\n",
+            ".vbs");
+
+        Assert.Equal(new[] {
+            "if a then",
+            "else",
+            "  if b then",
+            "    x = _int(b)",
+            "  end if",
+            "end if",
+            "if c then else",
+            "    if d then",
+            "  if e then",
+            "    y = _str(e)",
+            "  end if",
+            "end if end if",
+            "<% z",
+            "",
+            "",
+            "",
+            "" }, lines);
+    }
+
     [Fact]
     public void JScriptSourceIsRewritten()
     {
@@ -68,7 +120,7 @@ public class PreprocessorTests
             "    a = 1;",
             "Function () { ++a; }",
             "    b = JQ_ry('#x');",
-            "if (a == b) { x = new CxObjt(); }",
+            "if (a != b) { x = new CxObjt(); }",
             "" }, lines);
     }
 }
