@@ -33,22 +33,28 @@ public class ObjectiveCToDomTests
 		return ns;
 	}
 
+	// class <cls> { <type> <name>() { return <returned>; } } (the return on line 3)
+	static AST Method(string cls, string type, string name, AST returned)
+	{
+		return N(ObjectiveCTokenTypes.CLASS, "class", 1,
+			N(ObjectiveCTokenTypes.TK_identifier, cls, 1),
+			N(ObjectiveCTokenTypes.OBJBLOCK, "", 1,
+				N(ObjectiveCTokenTypes.METHOD, "", 2,
+					N(ObjectiveCTokenTypes.TYPE, type, 2),
+					N(ObjectiveCTokenTypes.IDENT, name, 2),
+					N(ObjectiveCTokenTypes.COMPOUND_STMT, "{", 2,
+						N(ObjectiveCTokenTypes.RETURN_STMT, "return", 3,
+							N(ObjectiveCTokenTypes.Expr, "", 3, returned))))));
+	}
+
 	// class Greeter { int twice() { return x + 2; } }
 	[Fact]
 	public void ClassWithMethodReturningABinaryExpression()
 	{
-		AST tree = N(ObjectiveCTokenTypes.CLASS, "class", 1,
-			N(ObjectiveCTokenTypes.TK_identifier, "Greeter", 1),
-			N(ObjectiveCTokenTypes.OBJBLOCK, "", 1,
-				N(ObjectiveCTokenTypes.METHOD, "", 2,
-					N(ObjectiveCTokenTypes.TYPE, "int", 2),
-					N(ObjectiveCTokenTypes.IDENT, "twice", 2),
-					N(ObjectiveCTokenTypes.COMPOUND_STMT, "{", 2,
-						N(ObjectiveCTokenTypes.RETURN_STMT, "return", 3,
-							N(ObjectiveCTokenTypes.Expr, "", 3,
-								N(ObjectiveCTokenTypes.PLUS, "+", 3,
-									N(ObjectiveCLexerTokenTypes.Ident, "x", 3),
-									N(ObjectiveCLexerTokenTypes.Integer, "2", 3))))))));
+		AST tree = Method("Greeter", "int", "twice",
+			N(ObjectiveCTokenTypes.PLUS, "+", 3,
+				N(ObjectiveCLexerTokenTypes.Ident, "x", 3),
+				N(ObjectiveCLexerTokenTypes.Integer, "2", 3)));
 
 		NamespaceDecl ns = ToDom(tree);
 
@@ -71,16 +77,7 @@ public class ObjectiveCToDomTests
 	[Fact]
 	public void UnsignedLongLiteralKeepsItsValue()
 	{
-		AST tree = N(ObjectiveCTokenTypes.CLASS, "class", 1,
-			N(ObjectiveCTokenTypes.TK_identifier, "Counter", 1),
-			N(ObjectiveCTokenTypes.OBJBLOCK, "", 1,
-				N(ObjectiveCTokenTypes.METHOD, "", 2,
-					N(ObjectiveCTokenTypes.TYPE, "long", 2),
-					N(ObjectiveCTokenTypes.IDENT, "big", 2),
-					N(ObjectiveCTokenTypes.COMPOUND_STMT, "{", 2,
-						N(ObjectiveCTokenTypes.RETURN_STMT, "return", 3,
-							N(ObjectiveCTokenTypes.Expr, "", 3,
-								N(ObjectiveCLexerTokenTypes.Integer, "10UL", 3)))))));
+		AST tree = Method("Counter", "long", "big", N(ObjectiveCLexerTokenTypes.Integer, "10UL", 3));
 
 		var method = (MethodDecl)((ClassDecl)ToDom(tree).Types[0]).Members[0];
 

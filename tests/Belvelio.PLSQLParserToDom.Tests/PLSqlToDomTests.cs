@@ -38,22 +38,27 @@ public class PLSqlToDomTests
 		return Assert.IsType<ClassDecl>(Assert.Single(ns.Types));
 	}
 
+	// package pkg: function <name> return <type> is begin return <returned>; end; (the return on line 3)
+	private static AST Function(string type, string name, AST returned)
+	{
+		return N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "pkg", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "function", 2,
+					N(T.TYPE, "", 2, N(T.IDENT, type, 2)),
+					N(T.IDENT, name, 2),
+					N(T.SLIST, "begin", 2,
+						N(T.RETURN, "return", 3, N(T.EXPR, "", 3, returned))))));
+	}
+
 	// package pkg: function twice return number is begin return x + 2.5; end;
 	[Fact]
 	public void PackageWithFunctionReturningABinaryExpression()
 	{
-		AST tree = N(T.CLASS_DEF, "package", 1,
-			N(T.IDENT, "pkg", 1),
-			N(T.OBJBLOCK, "", 1,
-				N(T.METHOD_DEF, "function", 2,
-					N(T.TYPE, "", 2, N(T.IDENT, "number", 2)),
-					N(T.IDENT, "twice", 2),
-					N(T.SLIST, "begin", 2,
-						N(T.RETURN, "return", 3,
-							N(T.EXPR, "", 3,
-								N(T.PLUS, "+", 3,
-									N(T.IDENT, "x", 3),
-									N(T.NUM_FLOAT, "2.5", 3))))))));
+		AST tree = Function("number", "twice",
+			N(T.PLUS, "+", 3,
+				N(T.IDENT, "x", 3),
+				N(T.NUM_FLOAT, "2.5", 3)));
 
 		ClassDecl pkg = ToDom(tree);
 
@@ -93,19 +98,11 @@ public class PLSqlToDomTests
 	[Fact]
 	public void ArrayInitializerHoldsEachValueOnce()
 	{
-		AST tree = N(T.CLASS_DEF, "package", 1,
-			N(T.IDENT, "pkg", 1),
-			N(T.OBJBLOCK, "", 1,
-				N(T.METHOD_DEF, "function", 2,
-					N(T.TYPE, "", 2, N(T.IDENT, "list_t", 2)),
-					N(T.IDENT, "pair", 2),
-					N(T.SLIST, "begin", 2,
-						N(T.RETURN, "return", 3,
-							N(T.EXPR, "", 3,
-								N(T.ARRAY_INIT, "(", 3,
-									N(T.LPAREN, "(", 3),
-									N(T.EXPR, "", 3, N(T.IDENT, "a", 3)),
-									N(T.EXPR, "", 3, N(T.IDENT, "b", 3)))))))));
+		AST tree = Function("list_t", "pair",
+			N(T.ARRAY_INIT, "(", 3,
+				N(T.LPAREN, "(", 3),
+				N(T.EXPR, "", 3, N(T.IDENT, "a", 3)),
+				N(T.EXPR, "", 3, N(T.IDENT, "b", 3))));
 
 		var method = (MethodDecl)Assert.Single(ToDom(tree).Members);
 

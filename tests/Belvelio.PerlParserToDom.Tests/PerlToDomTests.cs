@@ -36,30 +36,32 @@ public class PerlToDomTests
 		return Assert.IsType<ClassDecl>(Assert.Single(ns.Types));
 	}
 
+	// package Counter; with one sub on line 2, made of the given nodes.
+	static AST Package(params AST[] subNodes)
+	{
+		return N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "Counter", 1),
+			N(T.OBJBLOCK, "", 1, N(T.METHOD_DEF, "sub", 2, subNodes)));
+	}
+
 	// package Counter; sub <name> { <statements> } on line 2, turned into the DOM: the sub.
 	static MethodDecl Sub(string name, params AST[] statements)
 	{
-		return (MethodDecl)ToDom(N(T.CLASS_DEF, "package", 1,
-			N(T.IDENT, "Counter", 1),
-			N(T.OBJBLOCK, "", 1,
-				N(T.METHOD_DEF, "sub", 2, N(T.IDENT, name, 2), N(T.SLIST, "{", 2, statements))))).Members[0];
+		return (MethodDecl)ToDom(Package(N(T.IDENT, name, 2), N(T.SLIST, "{", 2, statements))).Members[0];
 	}
 
 	// package Counter; sub twice { return $x + 2; }
 	[Fact]
 	public void PackageWithSubReturningABinaryExpression()
 	{
-		AST tree = N(T.CLASS_DEF, "package", 1,
-			N(T.IDENT, "Counter", 1),
-			N(T.OBJBLOCK, "", 1,
-				N(T.METHOD_DEF, "sub", 2,
-					N(T.IDENT, "twice", 2),
-					N(T.SLIST, "{", 2,
-						N(T.RETURN, "return", 3,
-							N(T.EXPR, "", 3,
-								N(T.PLUS, "+", 3,
-									N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3)),
-									N(T.NUM_INT, "2", 3))))))));
+		AST tree = Package(
+			N(T.IDENT, "twice", 2),
+			N(T.SLIST, "{", 2,
+				N(T.RETURN, "return", 3,
+					N(T.EXPR, "", 3,
+						N(T.PLUS, "+", 3,
+							N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3)),
+							N(T.NUM_INT, "2", 3))))));
 
 		ClassDecl pkg = ToDom(tree);
 
@@ -118,14 +120,11 @@ public class PerlToDomTests
 	[Fact]
 	public void SubKeepsEveryModifier()
 	{
-		AST tree = N(T.CLASS_DEF, "package", 1,
-			N(T.IDENT, "Counter", 1),
-			N(T.OBJBLOCK, "", 1,
-				N(T.METHOD_DEF, "sub", 2,
-					N(T.PUBLIC, "public", 2),
-					N(T.MODIFIERS, "static", 2),
-					N(T.IDENT, "reset", 2),
-					N(T.SLIST, "{", 2))));
+		AST tree = Package(
+			N(T.PUBLIC, "public", 2),
+			N(T.MODIFIERS, "static", 2),
+			N(T.IDENT, "reset", 2),
+			N(T.SLIST, "{", 2));
 
 		var method = (MethodDecl)ToDom(tree).Members[0];
 
