@@ -23,14 +23,19 @@ public class PreprocessorTests
         return lines;
     }
 
+    // The VB.NET preprocessor also runs its second pass, preProcessFile, on the written file.
+    static string[] PreprocessVbNet(string source)
+    {
+        PreProcessor p = Create("GARVILIO.CSharp.Parse.VbNet.VbNetPreprocessor");
+        return Preprocess(p, source, ".vb", tmp => (string)p.GetType().GetMethod("preProcessFile").Invoke(p, new object[] { tmp }));
+    }
+
     [Fact]
     public void VbNetSourceIsRewrittenLineForLine()
     {
-        PreProcessor p = Create("GARVILIO.CSharp.Parse.VbNet.VbNetPreprocessor");
-        string[] lines = Preprocess(p,
+        string[] lines = PreprocessVbNet(
             "Partial Public Class Foo\r\n  Dim a, b As Integer\r\n  Public Overrides Function Bar() As String ' note\r\n" +
-            "    If x IsNot Nothing Then Return CType(y, String)\r\n    Dim q = From o In orders Select o\r\n  End Function\r\nEnd Class\r\n",
-            ".vb", tmp => (string)p.GetType().GetMethod("preProcessFile").Invoke(p, new object[] { tmp }));
+            "    If x IsNot Nothing Then Return CType(y, String)\r\n    Dim q = From o In orders Select o\r\n  End Function\r\nEnd Class\r\n");
 
         Assert.Equal(new[] {
             "        public class foo",
@@ -62,11 +67,9 @@ public class PreprocessorTests
     [Fact]
     public void VbNetDeclarationsAndRegionsAreRewritten()
     {
-        PreProcessor p = Create("GARVILIO.CSharp.Parse.VbNet.VbNetPreprocessor");
-        string[] lines = Preprocess(p,
+        string[] lines = PreprocessVbNet(
             "Class Foo\r\n#Region \"R\"\r\n  Private WithEvents btn As Button\r\n  Dim l As List( Of String) = x\r\n" +
-            "  Dim m(2, 3) As Integer\r\n#End Region\r\nEnd Class\r\n",
-            ".vb", tmp => (string)p.GetType().GetMethod("preProcessFile").Invoke(p, new object[] { tmp }));
+            "  Dim m(2, 3) As Integer\r\n#End Region\r\nEnd Class\r\n");
 
         Assert.Equal(new[] {
             "class foo",
