@@ -76,11 +76,11 @@ namespace PriroRia {
         private void OnGetScanCompareReportOperationCompleted(object arg) {
             // When this is null the completion is dropped, including any error or cancellation,
             // and the caller learns nothing of the outcome.
-            if ((this.fg != null)) {
+            if ((this.getScanCompareReportCompleted != null)) {
                 // The object posted by the base class is always an InvokeCompletedEventArgs. Its
                 // Results hold the response only when Error is null and Cancelled is false.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fg(this, new GetScanCompareReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getScanCompareReportCompleted(this, new GetScanCompareReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -126,9 +126,9 @@ namespace PriroRia {
         
         private void OnGetCompareScanResultsOperationCompleted(object arg) {
             // As with the other completion methods, the outcome is lost when this is null.
-            if ((this.fh != null)) {
+            if ((this.getCompareScanResultsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fh(this, new GetCompareScanResultsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getCompareScanResultsCompleted(this, new GetCompareScanResultsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -178,9 +178,9 @@ namespace PriroRia {
         }
         
         private void OnCreateScanPDFReportOperationCompleted(object arg) {
-            if ((this.fi != null)) {
+            if ((this.createScanPDFReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fi(this, new CreateScanPDFReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.createScanPDFReportCompleted(this, new CreateScanPDFReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -217,9 +217,9 @@ namespace PriroRia {
         }
         
         private void OnCreateScannedFilesReportOperationCompleted(object arg) {
-            if ((this.fj != null)) {
+            if ((this.createScannedFilesReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fj(this, new CreateScannedFilesReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.createScannedFilesReportCompleted(this, new CreateScannedFilesReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -261,9 +261,9 @@ namespace PriroRia {
         }
         
         private void OnGetScanPDFReportStatusOperationCompleted(object arg) {
-            if ((this.fk != null)) {
+            if ((this.getScanPDFReportStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fk(this, new GetScanPDFReportStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getScanPDFReportStatusCompleted(this, new GetScanPDFReportStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -300,9 +300,9 @@ namespace PriroRia {
         }
         
         private void OnGetScannedFilesReportStatusOperationCompleted(object arg) {
-            if ((this.fl != null)) {
+            if ((this.getScannedFilesReportStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fl(this, new GetScannedFilesReportStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getScannedFilesReportStatusCompleted(this, new GetScannedFilesReportStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -344,9 +344,9 @@ namespace PriroRia {
         }
         
         private void OnGetScanPDFReportOperationCompleted(object arg) {
-            if ((this.fm != null)) {
+            if ((this.getScanPDFReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fm(this, new GetScanPDFReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getScanPDFReportCompleted(this, new GetScanPDFReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -387,9 +387,9 @@ namespace PriroRia {
         }
         
         private void OnGetScannedFilesReportOperationCompleted(object arg) {
-            if ((this.fn != null)) {
+            if ((this.getScannedFilesReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fn(this, new GetScannedFilesReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getScannedFilesReportCompleted(this, new GetScannedFilesReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -430,9 +430,9 @@ namespace PriroRia {
         }
         
         private void OnCreateScanExcelReportOperationCompleted(object arg) {
-            if ((this.fo != null)) {
+            if ((this.createScanExcelReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fo(this, new CreateScanExcelReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.createScanExcelReportCompleted(this, new CreateScanExcelReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -469,9 +469,9 @@ namespace PriroRia {
         }
         
         private void OnGetScanExcelReportStatusOperationCompleted(object arg) {
-            if ((this.fp != null)) {
+            if ((this.getScanExcelReportStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fp(this, new GetScanExcelReportStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getScanExcelReportStatusCompleted(this, new GetScanExcelReportStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -508,9 +508,9 @@ namespace PriroRia {
         }
         
         private void OnGetScanExcelReportOperationCompleted(object arg) {
-            if ((this.fq != null)) {
+            if ((this.getScanExcelReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fq(this, new GetScanExcelReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getScanExcelReportCompleted(this, new GetScanExcelReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -550,9 +550,9 @@ namespace PriroRia {
         }
         
         private void OnCreateScanXMLReportOperationCompleted(object arg) {
-            if ((this.fr != null)) {
+            if ((this.createScanXMLReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fr(this, new CreateScanXMLReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.createScanXMLReportCompleted(this, new CreateScanXMLReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -18,13 +18,13 @@ namespace PriroRia {
             add {
                 // Combining with a null field is allowed; the first subscriber simply becomes the
                 // delegate.
-                this.fi += value;
+                this.createScanPDFReportCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
                 // Removing a handler that was never added leaves the delegate unchanged. Removing
                 // the last one sets the field back to null.
-                this.fi -= value;
+                this.createScanPDFReportCompleted -= value;
             }
         }
         
@@ -35,99 +35,99 @@ namespace PriroRia {
         public event CreateScannedFilesReportCompletedEventHandler CreateScannedFilesReportCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fj += value;
+                this.createScannedFilesReportCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fj -= value;
+                this.createScannedFilesReportCompleted -= value;
             }
         }
         
         public event GetScanPDFReportStatusCompletedEventHandler GetScanPDFReportStatusCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fk += value;
+                this.getScanPDFReportStatusCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fk -= value;
+                this.getScanPDFReportStatusCompleted -= value;
             }
         }
         
         public event GetScannedFilesReportStatusCompletedEventHandler GetScannedFilesReportStatusCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fl += value;
+                this.getScannedFilesReportStatusCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fl -= value;
+                this.getScannedFilesReportStatusCompleted -= value;
             }
         }
         
         public event GetScanPDFReportCompletedEventHandler GetScanPDFReportCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fm += value;
+                this.getScanPDFReportCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fm -= value;
+                this.getScanPDFReportCompleted -= value;
             }
         }
         
         public event GetScannedFilesReportCompletedEventHandler GetScannedFilesReportCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fn += value;
+                this.getScannedFilesReportCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fn -= value;
+                this.getScannedFilesReportCompleted -= value;
             }
         }
         
         public event CreateScanExcelReportCompletedEventHandler CreateScanExcelReportCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fo += value;
+                this.createScanExcelReportCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fo -= value;
+                this.createScanExcelReportCompleted -= value;
             }
         }
         
         public event GetScanExcelReportStatusCompletedEventHandler GetScanExcelReportStatusCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fp += value;
+                this.getScanExcelReportStatusCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fp -= value;
+                this.getScanExcelReportStatusCompleted -= value;
             }
         }
         
         public event GetScanExcelReportCompletedEventHandler GetScanExcelReportCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fq += value;
+                this.getScanExcelReportCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fq -= value;
+                this.getScanExcelReportCompleted -= value;
             }
         }
         
         public event CreateScanXMLReportCompletedEventHandler CreateScanXMLReportCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                this.fr += value;
+                this.createScanXMLReportCompleted += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                this.fr -= value;
+                this.createScanXMLReportCompleted -= value;
             }
         }
         
@@ -193,11 +193,11 @@ namespace PriroRia {
         private void OnGetQueryCollectionOperationCompleted(object arg) {
             // With no subscriber, the result and any Error are discarded without ever being
             // observed.
-            if ((this.a != null)) {
+            if ((this.getQueryCollectionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState pass through unchanged. When Error is
                 // set or Cancelled is true, Results carries no usable value.
-                this.a(this, new GetQueryCollectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getQueryCollectionCompleted(this, new GetQueryCollectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -240,9 +240,9 @@ namespace PriroRia {
         }
         
         private void OnGetPresetDetailsOperationCompleted(object arg) {
-            if ((this.b != null)) {
+            if ((this.getPresetDetailsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.b(this, new GetPresetDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getPresetDetailsCompleted(this, new GetPresetDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -286,9 +286,9 @@ namespace PriroRia {
         }
         
         private void OnCreateNewPresetOperationCompleted(object arg) {
-            if ((this.c != null)) {
+            if ((this.createNewPresetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.c(this, new CreateNewPresetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.createNewPresetCompleted(this, new CreateNewPresetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -330,9 +330,9 @@ namespace PriroRia {
         }
         
         private void OnUpdatePresetOperationCompleted(object arg) {
-            if ((this.d != null)) {
+            if ((this.updatePresetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.d(this, new UpdatePresetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.updatePresetCompleted(this, new UpdatePresetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -373,9 +373,9 @@ namespace PriroRia {
         }
         
         private void OnDeletePresetOperationCompleted(object arg) {
-            if ((this.f != null)) {
+            if ((this.deletePresetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.f(this, new DeletePresetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.deletePresetCompleted(this, new DeletePresetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -419,9 +419,9 @@ namespace PriroRia {
         }
         
         private void OnIsValidPresetNameOperationCompleted(object arg) {
-            if ((this.g != null)) {
+            if ((this.isValidPresetNameCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.g(this, new IsValidPresetNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.isValidPresetNameCompleted(this, new IsValidPresetNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -462,9 +462,9 @@ namespace PriroRia {
         }
         
         private void OnGetQueriesForScanOperationCompleted(object arg) {
-            if ((this.h != null)) {
+            if ((this.getQueriesForScanCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.h(this, new GetQueriesForScanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getQueriesForScanCompleted(this, new GetQueriesForScanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -503,9 +503,9 @@ namespace PriroRia {
         }
         
         private void OnGetQueriesForScanByRunIdOperationCompleted(object arg) {
-            if ((this.i != null)) {
+            if ((this.getQueriesForScanByRunIdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.i(this, new GetQueriesForScanByRunIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getQueriesForScanByRunIdCompleted(this, new GetQueriesForScanByRunIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -549,9 +549,9 @@ namespace PriroRia {
         }
         
         private void OnGetResultsForQueryOperationCompleted(object arg) {
-            if ((this.j != null)) {
+            if ((this.getResultsForQueryCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.j(this, new GetResultsForQueryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getResultsForQueryCompleted(this, new GetResultsForQueryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -597,9 +597,9 @@ namespace PriroRia {
         }
         
         private void OnGetResultsForQueryQroupOperationCompleted(object arg) {
-            if ((this.k != null)) {
+            if ((this.getResultsForQueryQroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.k(this, new GetResultsForQueryQroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getResultsForQueryQroupCompleted(this, new GetResultsForQueryQroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -643,9 +643,9 @@ namespace PriroRia {
         }
         
         private void OnGetResultsForScanOperationCompleted(object arg) {
-            if ((this.l != null)) {
+            if ((this.getResultsForScanCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.l(this, new GetResultsForScanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getResultsForScanCompleted(this, new GetResultsForScanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -38,12 +38,12 @@ namespace PriroRia {
             // after the call is started. When cs is null at completion, nothing is invoked and any
             // Error carried in the arguments is dropped, so a failed background call goes
             // unnoticed.
-            if ((this.cs != null)) {
+            if ((this.getServiceProviderTeamsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The state given to the Async method comes back unchanged as UserState. This lets
                 // the handler tell overlapping calls apart, since the operation and the handler
                 // are shared.
-                this.cs(this, new GetServiceProviderTeamsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getServiceProviderTeamsCompleted(this, new GetServiceProviderTeamsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -106,9 +106,9 @@ namespace PriroRia {
         
         private void OnGetServiceProviderCompaniesOperationCompleted(object arg) {
             // When ct is null at completion, the result and any Error are dropped.
-            if ((this.ct != null)) {
+            if ((this.getServiceProviderCompaniesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ct(this, new GetServiceProviderCompaniesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getServiceProviderCompaniesCompleted(this, new GetServiceProviderCompaniesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -148,9 +148,9 @@ namespace PriroRia {
         
         private void OnGetCompanyPropertiesOperationCompleted(object arg) {
             // When cu is null at completion, the result and any Error are dropped.
-            if ((this.cu != null)) {
+            if ((this.getCompanyPropertiesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cu(this, new GetCompanyPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getCompanyPropertiesCompleted(this, new GetCompanyPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -195,9 +195,9 @@ namespace PriroRia {
         
         private void OnSetUserAsCompanyManagerOperationCompleted(object arg) {
             // When cv is null at completion, the result and any Error are dropped.
-            if ((this.cv != null)) {
+            if ((this.setUserAsCompanyManagerCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cv(this, new SetUserAsCompanyManagerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.setUserAsCompanyManagerCompleted(this, new SetUserAsCompanyManagerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -242,9 +242,9 @@ namespace PriroRia {
         
         private void OnSetUserAsServiceProviderManagerOperationCompleted(object arg) {
             // When cw is null at completion, the result and any Error are dropped.
-            if ((this.cw != null)) {
+            if ((this.setUserAsServiceProviderManagerCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cw(this, new SetUserAsServiceProviderManagerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.setUserAsServiceProviderManagerCompleted(this, new SetUserAsServiceProviderManagerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -282,9 +282,9 @@ namespace PriroRia {
         
         private void OnIsValidServiceProviderNameOperationCompleted(object arg) {
             // When cx is null at completion, the result and any Error are dropped.
-            if ((this.cx != null)) {
+            if ((this.isValidServiceProviderNameCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cx(this, new IsValidServiceProviderNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.isValidServiceProviderNameCompleted(this, new IsValidServiceProviderNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -346,9 +346,9 @@ namespace PriroRia {
         
         private void OnUpdateCompanyPropertiesOperationCompleted(object arg) {
             // When cy is null at completion, the result and any Error are dropped.
-            if ((this.cy != null)) {
+            if ((this.updateCompanyPropertiesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cy(this, new UpdateCompanyPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.updateCompanyPropertiesCompleted(this, new UpdateCompanyPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -390,9 +390,9 @@ namespace PriroRia {
         
         private void OnSetSystemSettingsOperationCompleted(object arg) {
             // When cz is null at completion, the result and any Error are dropped.
-            if ((this.cz != null)) {
+            if ((this.setSystemSettingsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cz(this, new SetSystemSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.setSystemSettingsCompleted(this, new SetSystemSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -429,9 +429,9 @@ namespace PriroRia {
         
         private void OnGetServerLanguageListOperationCompleted(object arg) {
             // When da is null at completion, the result and any Error are dropped.
-            if ((this.da != null)) {
+            if ((this.getServerLanguageListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.da(this, new GetServerLanguageListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getServerLanguageListCompleted(this, new GetServerLanguageListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -466,9 +466,9 @@ namespace PriroRia {
         
         private void OnGetSystemSettingsOperationCompleted(object arg) {
             // When db is null at completion, the result and any Error are dropped.
-            if ((this.db != null)) {
+            if ((this.getSystemSettingsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.db(this, new GetSystemSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getSystemSettingsCompleted(this, new GetSystemSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -520,9 +520,9 @@ namespace PriroRia {
         
         private void OnVerifySupportedVersionOperationCompleted(object arg) {
             // When dc is null at completion, the result and any Error are dropped.
-            if ((this.dc != null)) {
+            if ((this.verifySupportedVersionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dc(this, new VerifySupportedVersionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.verifySupportedVersionCompleted(this, new VerifySupportedVersionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -557,9 +557,9 @@ namespace PriroRia {
         
         private void OnGetInstallationSettingsOperationCompleted(object arg) {
             // When dd is null at completion, the result and any Error are dropped.
-            if ((this.dd != null)) {
+            if ((this.getInstallationSettingsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dd(this, new GetInstallationSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getInstallationSettingsCompleted(this, new GetInstallationSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -603,9 +603,9 @@ namespace PriroRia {
         
         private void OnGetPresetListOperationCompleted(object arg) {
             // When de is null at completion, the result and any Error are dropped.
-            if ((this.de != null)) {
+            if ((this.getPresetListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.de(this, new GetPresetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getPresetListCompleted(this, new GetPresetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -1,5 +1,5 @@
 // Declarations the proxy pieces use and no piece declares: the Completed events of the
-// operations and, under the short names the completion methods raise them by, their
+// operations and, under the names the completion methods raise them by, their
 // delegate fields.
 namespace PriroRia {
     
@@ -34,27 +34,27 @@ namespace PriroRia {
         
         public event DeleteUserCompletedEventHandler DeleteUserCompleted;
         
-        private GetQueryCollectionCompletedEventHandler a;
+        private GetQueryCollectionCompletedEventHandler getQueryCollectionCompleted;
         
-        private GetPresetDetailsCompletedEventHandler b;
+        private GetPresetDetailsCompletedEventHandler getPresetDetailsCompleted;
         
-        private CreateNewPresetCompletedEventHandler c;
+        private CreateNewPresetCompletedEventHandler createNewPresetCompleted;
         
-        private UpdatePresetCompletedEventHandler d;
+        private UpdatePresetCompletedEventHandler updatePresetCompleted;
         
-        private DeletePresetCompletedEventHandler f;
+        private DeletePresetCompletedEventHandler deletePresetCompleted;
         
-        private IsValidPresetNameCompletedEventHandler g;
+        private IsValidPresetNameCompletedEventHandler isValidPresetNameCompleted;
         
-        private GetQueriesForScanCompletedEventHandler h;
+        private GetQueriesForScanCompletedEventHandler getQueriesForScanCompleted;
         
-        private GetQueriesForScanByRunIdCompletedEventHandler i;
+        private GetQueriesForScanByRunIdCompletedEventHandler getQueriesForScanByRunIdCompleted;
         
-        private GetResultsForQueryCompletedEventHandler j;
+        private GetResultsForQueryCompletedEventHandler getResultsForQueryCompleted;
         
-        private GetResultsForQueryQroupCompletedEventHandler k;
+        private GetResultsForQueryQroupCompletedEventHandler getResultsForQueryQroupCompleted;
         
-        private GetResultsForScanCompletedEventHandler l;
+        private GetResultsForScanCompletedEventHandler getResultsForScanCompleted;
         
         public event SavePredefinedCommandsCompletedEventHandler SavePredefinedCommandsCompleted;
         
@@ -184,57 +184,57 @@ namespace PriroRia {
         
         public event GetCompanyTeamsCompletedEventHandler GetCompanyTeamsCompleted;
         
-        private GetServiceProviderTeamsCompletedEventHandler cs;
+        private GetServiceProviderTeamsCompletedEventHandler getServiceProviderTeamsCompleted;
         
-        public event GetServiceProviderTeamsCompletedEventHandler GetServiceProviderTeamsCompleted { add { this.cs += value; } remove { this.cs -= value; } }
+        public event GetServiceProviderTeamsCompletedEventHandler GetServiceProviderTeamsCompleted { add { this.getServiceProviderTeamsCompleted += value; } remove { this.getServiceProviderTeamsCompleted -= value; } }
         
-        private GetServiceProviderCompaniesCompletedEventHandler ct;
+        private GetServiceProviderCompaniesCompletedEventHandler getServiceProviderCompaniesCompleted;
         
-        public event GetServiceProviderCompaniesCompletedEventHandler GetServiceProviderCompaniesCompleted { add { this.ct += value; } remove { this.ct -= value; } }
+        public event GetServiceProviderCompaniesCompletedEventHandler GetServiceProviderCompaniesCompleted { add { this.getServiceProviderCompaniesCompleted += value; } remove { this.getServiceProviderCompaniesCompleted -= value; } }
         
-        private GetCompanyPropertiesCompletedEventHandler cu;
+        private GetCompanyPropertiesCompletedEventHandler getCompanyPropertiesCompleted;
         
-        public event GetCompanyPropertiesCompletedEventHandler GetCompanyPropertiesCompleted { add { this.cu += value; } remove { this.cu -= value; } }
+        public event GetCompanyPropertiesCompletedEventHandler GetCompanyPropertiesCompleted { add { this.getCompanyPropertiesCompleted += value; } remove { this.getCompanyPropertiesCompleted -= value; } }
         
-        private SetUserAsCompanyManagerCompletedEventHandler cv;
+        private SetUserAsCompanyManagerCompletedEventHandler setUserAsCompanyManagerCompleted;
         
-        public event SetUserAsCompanyManagerCompletedEventHandler SetUserAsCompanyManagerCompleted { add { this.cv += value; } remove { this.cv -= value; } }
+        public event SetUserAsCompanyManagerCompletedEventHandler SetUserAsCompanyManagerCompleted { add { this.setUserAsCompanyManagerCompleted += value; } remove { this.setUserAsCompanyManagerCompleted -= value; } }
         
-        private SetUserAsServiceProviderManagerCompletedEventHandler cw;
+        private SetUserAsServiceProviderManagerCompletedEventHandler setUserAsServiceProviderManagerCompleted;
         
-        public event SetUserAsServiceProviderManagerCompletedEventHandler SetUserAsServiceProviderManagerCompleted { add { this.cw += value; } remove { this.cw -= value; } }
+        public event SetUserAsServiceProviderManagerCompletedEventHandler SetUserAsServiceProviderManagerCompleted { add { this.setUserAsServiceProviderManagerCompleted += value; } remove { this.setUserAsServiceProviderManagerCompleted -= value; } }
         
-        private IsValidServiceProviderNameCompletedEventHandler cx;
+        private IsValidServiceProviderNameCompletedEventHandler isValidServiceProviderNameCompleted;
         
-        public event IsValidServiceProviderNameCompletedEventHandler IsValidServiceProviderNameCompleted { add { this.cx += value; } remove { this.cx -= value; } }
+        public event IsValidServiceProviderNameCompletedEventHandler IsValidServiceProviderNameCompleted { add { this.isValidServiceProviderNameCompleted += value; } remove { this.isValidServiceProviderNameCompleted -= value; } }
         
-        private UpdateCompanyPropertiesCompletedEventHandler cy;
+        private UpdateCompanyPropertiesCompletedEventHandler updateCompanyPropertiesCompleted;
         
-        public event UpdateCompanyPropertiesCompletedEventHandler UpdateCompanyPropertiesCompleted { add { this.cy += value; } remove { this.cy -= value; } }
+        public event UpdateCompanyPropertiesCompletedEventHandler UpdateCompanyPropertiesCompleted { add { this.updateCompanyPropertiesCompleted += value; } remove { this.updateCompanyPropertiesCompleted -= value; } }
         
-        private SetSystemSettingsCompletedEventHandler cz;
+        private SetSystemSettingsCompletedEventHandler setSystemSettingsCompleted;
         
-        public event SetSystemSettingsCompletedEventHandler SetSystemSettingsCompleted { add { this.cz += value; } remove { this.cz -= value; } }
+        public event SetSystemSettingsCompletedEventHandler SetSystemSettingsCompleted { add { this.setSystemSettingsCompleted += value; } remove { this.setSystemSettingsCompleted -= value; } }
         
-        private GetServerLanguageListCompletedEventHandler da;
+        private GetServerLanguageListCompletedEventHandler getServerLanguageListCompleted;
         
-        public event GetServerLanguageListCompletedEventHandler GetServerLanguageListCompleted { add { this.da += value; } remove { this.da -= value; } }
+        public event GetServerLanguageListCompletedEventHandler GetServerLanguageListCompleted { add { this.getServerLanguageListCompleted += value; } remove { this.getServerLanguageListCompleted -= value; } }
         
-        private GetSystemSettingsCompletedEventHandler db;
+        private GetSystemSettingsCompletedEventHandler getSystemSettingsCompleted;
         
-        public event GetSystemSettingsCompletedEventHandler GetSystemSettingsCompleted { add { this.db += value; } remove { this.db -= value; } }
+        public event GetSystemSettingsCompletedEventHandler GetSystemSettingsCompleted { add { this.getSystemSettingsCompleted += value; } remove { this.getSystemSettingsCompleted -= value; } }
         
-        private VerifySupportedVersionCompletedEventHandler dc;
+        private VerifySupportedVersionCompletedEventHandler verifySupportedVersionCompleted;
         
-        public event VerifySupportedVersionCompletedEventHandler VerifySupportedVersionCompleted { add { this.dc += value; } remove { this.dc -= value; } }
+        public event VerifySupportedVersionCompletedEventHandler VerifySupportedVersionCompleted { add { this.verifySupportedVersionCompleted += value; } remove { this.verifySupportedVersionCompleted -= value; } }
         
-        private GetInstallationSettingsCompletedEventHandler dd;
+        private GetInstallationSettingsCompletedEventHandler getInstallationSettingsCompleted;
         
-        public event GetInstallationSettingsCompletedEventHandler GetInstallationSettingsCompleted { add { this.dd += value; } remove { this.dd -= value; } }
+        public event GetInstallationSettingsCompletedEventHandler GetInstallationSettingsCompleted { add { this.getInstallationSettingsCompleted += value; } remove { this.getInstallationSettingsCompleted -= value; } }
         
-        private GetPresetListCompletedEventHandler de;
+        private GetPresetListCompletedEventHandler getPresetListCompleted;
         
-        public event GetPresetListCompletedEventHandler GetPresetListCompleted { add { this.de += value; } remove { this.de -= value; } }
+        public event GetPresetListCompletedEventHandler GetPresetListCompleted { add { this.getPresetListCompleted += value; } remove { this.getPresetListCompleted -= value; } }
         
         public event GetProjectsWithScansCompletedEventHandler GetProjectsWithScansCompleted;
         
@@ -264,53 +264,53 @@ namespace PriroRia {
         
         public event GetConfigurationSetListCompletedEventHandler GetConfigurationSetListCompleted;
         
-        private IsValidProjectNameCompletedEventHandler du;
+        private IsValidProjectNameCompletedEventHandler isValidProjectNameCompleted;
         
-        public event IsValidProjectNameCompletedEventHandler IsValidProjectNameCompleted { add { this.du += value; } remove { this.du -= value; } }
+        public event IsValidProjectNameCompletedEventHandler IsValidProjectNameCompleted { add { this.isValidProjectNameCompleted += value; } remove { this.isValidProjectNameCompleted -= value; } }
         
-        private GetSharedFileSystemLayerCompletedEventHandler dv;
+        private GetSharedFileSystemLayerCompletedEventHandler getSharedFileSystemLayerCompleted;
         
-        public event GetSharedFileSystemLayerCompletedEventHandler GetSharedFileSystemLayerCompleted { add { this.dv += value; } remove { this.dv -= value; } }
+        public event GetSharedFileSystemLayerCompletedEventHandler GetSharedFileSystemLayerCompleted { add { this.getSharedFileSystemLayerCompleted += value; } remove { this.getSharedFileSystemLayerCompleted -= value; } }
         
-        private GetRepositoryFileSystemLayerCompletedEventHandler dw;
+        private GetRepositoryFileSystemLayerCompletedEventHandler getRepositoryFileSystemLayerCompleted;
         
-        public event GetRepositoryFileSystemLayerCompletedEventHandler GetRepositoryFileSystemLayerCompleted { add { this.dw += value; } remove { this.dw -= value; } }
+        public event GetRepositoryFileSystemLayerCompletedEventHandler GetRepositoryFileSystemLayerCompleted { add { this.getRepositoryFileSystemLayerCompleted += value; } remove { this.getRepositoryFileSystemLayerCompleted -= value; } }
         
-        private GetSourceControlActionListCompletedEventHandler dx;
+        private GetSourceControlActionListCompletedEventHandler getSourceControlActionListCompleted;
         
-        public event GetSourceControlActionListCompletedEventHandler GetSourceControlActionListCompleted { add { this.dx += value; } remove { this.dx -= value; } }
+        public event GetSourceControlActionListCompletedEventHandler GetSourceControlActionListCompleted { add { this.getSourceControlActionListCompleted += value; } remove { this.getSourceControlActionListCompleted -= value; } }
         
-        private GetPostScanActionListCompletedEventHandler dy;
+        private GetPostScanActionListCompletedEventHandler getPostScanActionListCompleted;
         
-        public event GetPostScanActionListCompletedEventHandler GetPostScanActionListCompleted { add { this.dy += value; } remove { this.dy -= value; } }
+        public event GetPostScanActionListCompletedEventHandler GetPostScanActionListCompleted { add { this.getPostScanActionListCompleted += value; } remove { this.getPostScanActionListCompleted -= value; } }
         
-        private CreateNewProjectCompletedEventHandler dz;
+        private CreateNewProjectCompletedEventHandler createNewProjectCompleted;
         
-        public event CreateNewProjectCompletedEventHandler CreateNewProjectCompleted { add { this.dz += value; } remove { this.dz -= value; } }
+        public event CreateNewProjectCompletedEventHandler CreateNewProjectCompleted { add { this.createNewProjectCompleted += value; } remove { this.createNewProjectCompleted -= value; } }
         
-        private CreateAndRunProjectCompletedEventHandler ea;
+        private CreateAndRunProjectCompletedEventHandler createAndRunProjectCompleted;
         
-        public event CreateAndRunProjectCompletedEventHandler CreateAndRunProjectCompleted { add { this.ea += value; } remove { this.ea -= value; } }
+        public event CreateAndRunProjectCompletedEventHandler CreateAndRunProjectCompleted { add { this.createAndRunProjectCompleted += value; } remove { this.createAndRunProjectCompleted -= value; } }
         
-        private RunScanAndAddToProjectCompletedEventHandler eb;
+        private RunScanAndAddToProjectCompletedEventHandler runScanAndAddToProjectCompleted;
         
-        public event RunScanAndAddToProjectCompletedEventHandler RunScanAndAddToProjectCompleted { add { this.eb += value; } remove { this.eb -= value; } }
+        public event RunScanAndAddToProjectCompletedEventHandler RunScanAndAddToProjectCompleted { add { this.runScanAndAddToProjectCompleted += value; } remove { this.runScanAndAddToProjectCompleted -= value; } }
         
-        private CountLinesCompletedEventHandler ec;
+        private CountLinesCompletedEventHandler countLinesCompleted;
         
-        public event CountLinesCompletedEventHandler CountLinesCompleted { add { this.ec += value; } remove { this.ec -= value; } }
+        public event CountLinesCompletedEventHandler CountLinesCompleted { add { this.countLinesCompleted += value; } remove { this.countLinesCompleted -= value; } }
         
-        private GetScansStatusesCompletedEventHandler ed;
+        private GetScansStatusesCompletedEventHandler getScansStatusesCompleted;
         
-        public event GetScansStatusesCompletedEventHandler GetScansStatusesCompleted { add { this.ed += value; } remove { this.ed -= value; } }
+        public event GetScansStatusesCompletedEventHandler GetScansStatusesCompleted { add { this.getScansStatusesCompleted += value; } remove { this.getScansStatusesCompleted -= value; } }
         
-        private GetStatusOfSingleScanCompletedEventHandler ee;
+        private GetStatusOfSingleScanCompletedEventHandler getStatusOfSingleScanCompleted;
         
-        public event GetStatusOfSingleScanCompletedEventHandler GetStatusOfSingleScanCompleted { add { this.ee += value; } remove { this.ee -= value; } }
+        public event GetStatusOfSingleScanCompletedEventHandler GetStatusOfSingleScanCompleted { add { this.getStatusOfSingleScanCompleted += value; } remove { this.getStatusOfSingleScanCompleted -= value; } }
         
-        private PostponeScanCompletedEventHandler ef;
+        private PostponeScanCompletedEventHandler postponeScanCompleted;
         
-        public event PostponeScanCompletedEventHandler PostponeScanCompleted { add { this.ef += value; } remove { this.ef -= value; } }
+        public event PostponeScanCompletedEventHandler PostponeScanCompleted { add { this.postponeScanCompleted += value; } remove { this.postponeScanCompleted -= value; } }
         
         public event CancelScanCompletedEventHandler CancelScanCompleted;
         
@@ -338,84 +338,84 @@ namespace PriroRia {
         
         public event GetProjectChartsCompletedEventHandler GetProjectChartsCompleted;
         
-        private ResetIgnorePathCompletedEventHandler et;
+        private ResetIgnorePathCompletedEventHandler resetIgnorePathCompleted;
         
-        public event ResetIgnorePathCompletedEventHandler ResetIgnorePathCompleted { add { this.et += value; } remove { this.et -= value; } }
+        public event ResetIgnorePathCompletedEventHandler ResetIgnorePathCompleted { add { this.resetIgnorePathCompleted += value; } remove { this.resetIgnorePathCompleted -= value; } }
         
-        private SetFalsePositiveFlagCompletedEventHandler eu;
+        private SetFalsePositiveFlagCompletedEventHandler setFalsePositiveFlagCompleted;
         
-        public event SetFalsePositiveFlagCompletedEventHandler SetFalsePositiveFlagCompleted { add { this.eu += value; } remove { this.eu -= value; } }
+        public event SetFalsePositiveFlagCompletedEventHandler SetFalsePositiveFlagCompleted { add { this.setFalsePositiveFlagCompleted += value; } remove { this.setFalsePositiveFlagCompleted -= value; } }
         
-        private UpdateResultCommentCompletedEventHandler ev;
+        private UpdateResultCommentCompletedEventHandler updateResultCommentCompleted;
         
-        public event UpdateResultCommentCompletedEventHandler UpdateResultCommentCompleted { add { this.ev += value; } remove { this.ev -= value; } }
+        public event UpdateResultCommentCompletedEventHandler UpdateResultCommentCompleted { add { this.updateResultCommentCompleted += value; } remove { this.updateResultCommentCompleted -= value; } }
         
-        private UpdateResultStateCompletedEventHandler ew;
+        private UpdateResultStateCompletedEventHandler updateResultStateCompleted;
         
-        public event UpdateResultStateCompletedEventHandler UpdateResultStateCompleted { add { this.ew += value; } remove { this.ew -= value; } }
+        public event UpdateResultStateCompletedEventHandler UpdateResultStateCompleted { add { this.updateResultStateCompleted += value; } remove { this.updateResultStateCompleted -= value; } }
         
-        private UpdateSetOfResultStateCompletedEventHandler ex;
+        private UpdateSetOfResultStateCompletedEventHandler updateSetOfResultStateCompleted;
         
-        public event UpdateSetOfResultStateCompletedEventHandler UpdateSetOfResultStateCompleted { add { this.ex += value; } remove { this.ex -= value; } }
+        public event UpdateSetOfResultStateCompletedEventHandler UpdateSetOfResultStateCompleted { add { this.updateSetOfResultStateCompleted += value; } remove { this.updateSetOfResultStateCompleted -= value; } }
         
-        private RunScanWithExistingProjectCompletedEventHandler ey;
+        private RunScanWithExistingProjectCompletedEventHandler runScanWithExistingProjectCompleted;
         
-        public event RunScanWithExistingProjectCompletedEventHandler RunScanWithExistingProjectCompleted { add { this.ey += value; } remove { this.ey -= value; } }
+        public event RunScanWithExistingProjectCompletedEventHandler RunScanWithExistingProjectCompleted { add { this.runScanWithExistingProjectCompleted += value; } remove { this.runScanWithExistingProjectCompleted -= value; } }
         
-        private GetScansDisplayDataCompletedEventHandler ez;
+        private GetScansDisplayDataCompletedEventHandler getScansDisplayDataCompleted;
         
-        public event GetScansDisplayDataCompletedEventHandler GetScansDisplayDataCompleted { add { this.ez += value; } remove { this.ez -= value; } }
+        public event GetScansDisplayDataCompletedEventHandler GetScansDisplayDataCompleted { add { this.getScansDisplayDataCompleted += value; } remove { this.getScansDisplayDataCompleted -= value; } }
         
-        private DeleteScanCompletedEventHandler fa;
+        private DeleteScanCompletedEventHandler deleteScanCompleted;
         
-        public event DeleteScanCompletedEventHandler DeleteScanCompleted { add { this.fa += value; } remove { this.fa -= value; } }
+        public event DeleteScanCompletedEventHandler DeleteScanCompleted { add { this.deleteScanCompleted += value; } remove { this.deleteScanCompleted -= value; } }
         
-        private GetScanPropertiesCompletedEventHandler fb;
+        private GetScanPropertiesCompletedEventHandler getScanPropertiesCompleted;
         
-        public event GetScanPropertiesCompletedEventHandler GetScanPropertiesCompleted { add { this.fb += value; } remove { this.fb -= value; } }
+        public event GetScanPropertiesCompletedEventHandler GetScanPropertiesCompleted { add { this.getScanPropertiesCompleted += value; } remove { this.getScanPropertiesCompleted -= value; } }
         
-        private UpdateScanCommentCompletedEventHandler fc;
+        private UpdateScanCommentCompletedEventHandler updateScanCommentCompleted;
         
-        public event UpdateScanCommentCompletedEventHandler UpdateScanCommentCompleted { add { this.fc += value; } remove { this.fc -= value; } }
+        public event UpdateScanCommentCompletedEventHandler UpdateScanCommentCompleted { add { this.updateScanCommentCompleted += value; } remove { this.updateScanCommentCompleted -= value; } }
         
-        private GetScansDisplayDataForAllProjectsCompletedEventHandler fd;
+        private GetScansDisplayDataForAllProjectsCompletedEventHandler getScansDisplayDataForAllProjectsCompleted;
         
-        public event GetScansDisplayDataForAllProjectsCompletedEventHandler GetScansDisplayDataForAllProjectsCompleted { add { this.fd += value; } remove { this.fd -= value; } }
+        public event GetScansDisplayDataForAllProjectsCompletedEventHandler GetScansDisplayDataForAllProjectsCompleted { add { this.getScansDisplayDataForAllProjectsCompleted += value; } remove { this.getScansDisplayDataForAllProjectsCompleted -= value; } }
         
-        private GetScanSummaryCompletedEventHandler fe;
+        private GetScanSummaryCompletedEventHandler getScanSummaryCompleted;
         
-        public event GetScanSummaryCompletedEventHandler GetScanSummaryCompleted { add { this.fe += value; } remove { this.fe -= value; } }
+        public event GetScanSummaryCompletedEventHandler GetScanSummaryCompleted { add { this.getScanSummaryCompleted += value; } remove { this.getScanSummaryCompleted -= value; } }
         
-        private GetScanCompareSummaryCompletedEventHandler ff;
+        private GetScanCompareSummaryCompletedEventHandler getScanCompareSummaryCompleted;
         
-        public event GetScanCompareSummaryCompletedEventHandler GetScanCompareSummaryCompleted { add { this.ff += value; } remove { this.ff -= value; } }
+        public event GetScanCompareSummaryCompletedEventHandler GetScanCompareSummaryCompleted { add { this.getScanCompareSummaryCompleted += value; } remove { this.getScanCompareSummaryCompleted -= value; } }
         
-        private GetScanCompareReportCompletedEventHandler fg;
+        private GetScanCompareReportCompletedEventHandler getScanCompareReportCompleted;
         
-        public event GetScanCompareReportCompletedEventHandler GetScanCompareReportCompleted { add { this.fg += value; } remove { this.fg -= value; } }
+        public event GetScanCompareReportCompletedEventHandler GetScanCompareReportCompleted { add { this.getScanCompareReportCompleted += value; } remove { this.getScanCompareReportCompleted -= value; } }
         
-        private GetCompareScanResultsCompletedEventHandler fh;
+        private GetCompareScanResultsCompletedEventHandler getCompareScanResultsCompleted;
         
-        public event GetCompareScanResultsCompletedEventHandler GetCompareScanResultsCompleted { add { this.fh += value; } remove { this.fh -= value; } }
+        public event GetCompareScanResultsCompletedEventHandler GetCompareScanResultsCompleted { add { this.getCompareScanResultsCompleted += value; } remove { this.getCompareScanResultsCompleted -= value; } }
         
-        private CreateScanPDFReportCompletedEventHandler fi;
+        private CreateScanPDFReportCompletedEventHandler createScanPDFReportCompleted;
         
-        private CreateScannedFilesReportCompletedEventHandler fj;
+        private CreateScannedFilesReportCompletedEventHandler createScannedFilesReportCompleted;
         
-        private GetScanPDFReportStatusCompletedEventHandler fk;
+        private GetScanPDFReportStatusCompletedEventHandler getScanPDFReportStatusCompleted;
         
-        private GetScannedFilesReportStatusCompletedEventHandler fl;
+        private GetScannedFilesReportStatusCompletedEventHandler getScannedFilesReportStatusCompleted;
         
-        private GetScanPDFReportCompletedEventHandler fm;
+        private GetScanPDFReportCompletedEventHandler getScanPDFReportCompleted;
         
-        private GetScannedFilesReportCompletedEventHandler fn;
+        private GetScannedFilesReportCompletedEventHandler getScannedFilesReportCompleted;
         
-        private CreateScanExcelReportCompletedEventHandler fo;
+        private CreateScanExcelReportCompletedEventHandler createScanExcelReportCompleted;
         
-        private GetScanExcelReportStatusCompletedEventHandler fp;
+        private GetScanExcelReportStatusCompletedEventHandler getScanExcelReportStatusCompleted;
         
-        private GetScanExcelReportCompletedEventHandler fq;
+        private GetScanExcelReportCompletedEventHandler getScanExcelReportCompleted;
         
-        private CreateScanXMLReportCompletedEventHandler fr;
+        private CreateScanXMLReportCompletedEventHandler createScanXMLReportCompleted;
     }
 }

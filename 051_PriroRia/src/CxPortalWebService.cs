@@ -355,37 +355,37 @@ namespace PriroRia {
         }
         
         /// <remarks/>
-        public event GetQueryCollectionCompletedEventHandler GetQueryCollectionCompleted { add { this.a += value; } remove { this.a -= value; } }
+        public event GetQueryCollectionCompletedEventHandler GetQueryCollectionCompleted { add { this.getQueryCollectionCompleted += value; } remove { this.getQueryCollectionCompleted -= value; } }
         
         /// <remarks/>
-        public event GetPresetDetailsCompletedEventHandler GetPresetDetailsCompleted { add { this.b += value; } remove { this.b -= value; } }
+        public event GetPresetDetailsCompletedEventHandler GetPresetDetailsCompleted { add { this.getPresetDetailsCompleted += value; } remove { this.getPresetDetailsCompleted -= value; } }
         
         /// <remarks/>
-        public event CreateNewPresetCompletedEventHandler CreateNewPresetCompleted { add { this.c += value; } remove { this.c -= value; } }
+        public event CreateNewPresetCompletedEventHandler CreateNewPresetCompleted { add { this.createNewPresetCompleted += value; } remove { this.createNewPresetCompleted -= value; } }
         
         /// <remarks/>
-        public event UpdatePresetCompletedEventHandler UpdatePresetCompleted { add { this.d += value; } remove { this.d -= value; } }
+        public event UpdatePresetCompletedEventHandler UpdatePresetCompleted { add { this.updatePresetCompleted += value; } remove { this.updatePresetCompleted -= value; } }
         
         /// <remarks/>
-        public event DeletePresetCompletedEventHandler DeletePresetCompleted { add { this.f += value; } remove { this.f -= value; } }
+        public event DeletePresetCompletedEventHandler DeletePresetCompleted { add { this.deletePresetCompleted += value; } remove { this.deletePresetCompleted -= value; } }
         
         /// <remarks/>
-        public event IsValidPresetNameCompletedEventHandler IsValidPresetNameCompleted { add { this.g += value; } remove { this.g -= value; } }
+        public event IsValidPresetNameCompletedEventHandler IsValidPresetNameCompleted { add { this.isValidPresetNameCompleted += value; } remove { this.isValidPresetNameCompleted -= value; } }
         
         /// <remarks/>
-        public event GetQueriesForScanCompletedEventHandler GetQueriesForScanCompleted { add { this.h += value; } remove { this.h -= value; } }
+        public event GetQueriesForScanCompletedEventHandler GetQueriesForScanCompleted { add { this.getQueriesForScanCompleted += value; } remove { this.getQueriesForScanCompleted -= value; } }
         
         /// <remarks/>
-        public event GetQueriesForScanByRunIdCompletedEventHandler GetQueriesForScanByRunIdCompleted { add { this.i += value; } remove { this.i -= value; } }
+        public event GetQueriesForScanByRunIdCompletedEventHandler GetQueriesForScanByRunIdCompleted { add { this.getQueriesForScanByRunIdCompleted += value; } remove { this.getQueriesForScanByRunIdCompleted -= value; } }
         
         /// <remarks/>
-        public event GetResultsForQueryCompletedEventHandler GetResultsForQueryCompleted { add { this.j += value; } remove { this.j -= value; } }
+        public event GetResultsForQueryCompletedEventHandler GetResultsForQueryCompleted { add { this.getResultsForQueryCompleted += value; } remove { this.getResultsForQueryCompleted -= value; } }
         
         /// <remarks/>
-        public event GetResultsForQueryQroupCompletedEventHandler GetResultsForQueryQroupCompleted { add { this.k += value; } remove { this.k -= value; } }
+        public event GetResultsForQueryQroupCompletedEventHandler GetResultsForQueryQroupCompleted { add { this.getResultsForQueryQroupCompleted += value; } remove { this.getResultsForQueryQroupCompleted -= value; } }
         
         /// <remarks/>
-        public event GetResultsForScanCompletedEventHandler GetResultsForScanCompleted { add { this.l += value; } remove { this.l -= value; } }
+        public event GetResultsForScanCompletedEventHandler GetResultsForScanCompleted { add { this.getResultsForScanCompleted += value; } remove { this.getResultsForScanCompleted -= value; } }
         
         /// <remarks/>
         public event GetResultPathCompletedEventHandler GetResultPathCompleted;
