@@ -2,8 +2,8 @@ namespace PriroRia {
     using System;
     using System.Xml.Serialization;
     
-    // The data classes of the service contract that App_WebReferences.7.cs does not hold:
-    // the response classes of its XmlInclude list and the entity and enum classes they carry.
+    // The data classes of the service contract that App_WebReferences.QueryAndScanData.cs does not
+    // hold: the response classes of its XmlInclude list and the entity and enum classes they carry.
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Belvelio.com/")]

@@ -1,6 +1,6 @@
-// The piece of the proxy between CxPortalWebService.9.cs and CxPortalWebService.10.cs:
-// the rest of GetProjectsWithScans and the operations from UploadProjectWithDefaultSettings
-// to GetConfigurationSetList.
+// The piece of the proxy between CxPortalWebService.CompanyAndSystemSettings.cs and
+// CxPortalWebService.ProjectCreationScanQueue.cs: the rest of GetProjectsWithScans and the
+// operations from UploadProjectWithDefaultSettings to GetConfigurationSetList.
 namespace PriroRia {
     
     

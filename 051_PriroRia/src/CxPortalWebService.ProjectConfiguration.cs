@@ -1,6 +1,6 @@
-// The piece of the proxy between CxPortalWebService.10.cs and CxPortalWebService.11.cs:
-// the rest of CancelScan, the operations from UpdateProjectUserCredentials to GetProjectCharts
-// and the first forms of ResetIgnorePath.
+// The piece of the proxy between CxPortalWebService.ProjectCreationScanQueue.cs and
+// CxPortalWebService.ResultStatesAndScans.cs: the rest of CancelScan, the operations from
+// UpdateProjectUserCredentials to GetProjectCharts and the first forms of ResetIgnorePath.
 namespace PriroRia {
     
     
