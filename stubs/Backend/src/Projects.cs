@@ -157,7 +157,7 @@ namespace Backend
                         runs.Add(new CxWSResponseScanStatus
                         {
                             RunId = run, ProjectId = status.ProjectId, ProjectName = status.ProjectName, ScanId = status.ScanId,
-                            CurrentStatus = (CurrentStatusEnum)(int)status.CurrentStatus, TimeScheduled = Date(status.TimeScheduled)
+                            CurrentStatus = (CurrentStatusEnum)status.CurrentStatus, TimeScheduled = Date(status.TimeScheduled)
                         });
                 }
                 return Ok(new CxWSResponseScanStatusArray { StatusArr = runs.ToArray() });

@@ -473,7 +473,7 @@ namespace Backend
             {
                 if (!Enum.IsDefined(typeof(DT.PivotViewType), (int)viewType))
                     return Fail<CxWSResponsePivotTable>("Unknown pivot view " + viewType);
-                DT.CxPivotTable table = DalPivotFactory.GetPivotActionsObject((DT.PivotViewType)(int)viewType).GetDataFromView();
+                DT.CxPivotTable table = DalPivotFactory.GetPivotActionsObject((DT.PivotViewType)viewType).GetDataFromView();
                 return Ok(new CxWSResponsePivotTable { PivotTable = new CxPivotTable
                 {
                     Columns = (table.Columns ?? new DT.CxPivotColumn[0]).Select(c => new CxPivotColumn { Name = c.Name, DisplayName = c.DisplayName, DataTypeName = c.DataTypeName }).ToArray(),
