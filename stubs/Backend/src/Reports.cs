@@ -61,7 +61,7 @@ namespace Backend
                 Func<int, string> severity = v => ((CxWSResultSeverity)v).ToString().Replace("cx", "");
                 content.Title = "Scan report: " + report.ProjectName;
                 content.Figures.Add(new[] { "Queries", report.Queries.Length.ToString() });
-                foreach (int v in new[] { 3, 2, 1, 0 })
+                foreach (int v in new[] { CxWSResultSeverity.cxHigh, CxWSResultSeverity.cxMedium, CxWSResultSeverity.cxLow, CxWSResultSeverity.cxInfo })
                     content.Figures.Add(new[] { severity(v) + " results", report.Results.Count(r => r.Severity == v).ToString() });
                 content.Table.Add(new[] { "Query", "Severity", "State", "Path", "Source", "Line", "Destination", "Line" });
                 content.Table.AddRange(report.Results.Select(r => new[]
