@@ -645,7 +645,7 @@ namespace EntInstallation
         {
             // Index 0 of the database group is the first item and index 0 of the web server group
             // is the light web server. This flag is passed to every package as USEVISTADB.
-            bool DatabaseType_MSSQL = dbRadioGroup.SelectedIndex == 0 ? true : false;
+            bool useVistaDB = dbRadioGroup.SelectedIndex == 0 ? true : false;
             bool useLightWeb = webServerRadioGroup.SelectedIndex == 0 ? true : false;
             bool isUltidevInstalled = false;
             try
@@ -702,8 +702,8 @@ namespace EntInstallation
 
                 this.UpdateProgress(increment);
                 Logger.Write(LogMessageType.INFO, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
-                    ".\\Engine\\Enterprise_Server_Setup.msi", this.installationFolder.Text + @"\Belvelio Engine Server", this.installationFolder.Text + @"\Logs\Belvelio_Engine_Setup.txt", DatabaseType_MSSQL, useLightWeb, string.Empty));
-                this.RunInstallation(".\\Engine\\Enterprise_Server_Setup.msi", this.installationFolder.Text + @"\Belvelio Engine Server",this.installationFolder.Text + @"\Logs\Belvelio_Engine_Setup.txt" , DatabaseType_MSSQL, useLightWeb,string.Empty );
+                    ".\\Engine\\Enterprise_Server_Setup.msi", this.installationFolder.Text + @"\Belvelio Engine Server", this.installationFolder.Text + @"\Logs\Belvelio_Engine_Setup.txt", useVistaDB, useLightWeb, string.Empty));
+                this.RunInstallation(".\\Engine\\Enterprise_Server_Setup.msi", this.installationFolder.Text + @"\Belvelio Engine Server",this.installationFolder.Text + @"\Logs\Belvelio_Engine_Setup.txt" , useVistaDB, useLightWeb,string.Empty );
                 // This runs only if the package registered the application, which
                 // InstallLicenseImporter checks in the registry.
                 InstallLicenseImporter(this.installationFolder.Text + @"\Belvelio Engine Server", "Belvelio Engine Server");                
@@ -718,9 +718,9 @@ namespace EntInstallation
 
                 this.UpdateProgress(increment);
                 Logger.Write(LogMessageType.INFO, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
-                        ".\\Manager\\Belvelio_Manager_Server.msi", this.installationFolder.Text + @"\Belvelio Application Server", this.installationFolder.Text + @"\Logs\Belvelio_Manager_Setup.txt", DatabaseType_MSSQL, useLightWeb, string.IsNullOrEmpty(_sqlServerConnectionString) ? string.Empty : "******"));
+                        ".\\Manager\\Belvelio_Manager_Server.msi", this.installationFolder.Text + @"\Belvelio Application Server", this.installationFolder.Text + @"\Logs\Belvelio_Manager_Setup.txt", useVistaDB, useLightWeb, string.IsNullOrEmpty(_sqlServerConnectionString) ? string.Empty : "******"));
                 
-                this.RunInstallation(".\\Manager\\Belvelio_Manager_Server.msi", this.installationFolder.Text + @"\Belvelio Application Server", this.installationFolder.Text + @"\Logs\Belvelio_Manager_Setup.txt", DatabaseType_MSSQL, useLightWeb,_sqlServerConnectionString);
+                this.RunInstallation(".\\Manager\\Belvelio_Manager_Server.msi", this.installationFolder.Text + @"\Belvelio Application Server", this.installationFolder.Text + @"\Logs\Belvelio_Manager_Setup.txt", useVistaDB, useLightWeb,_sqlServerConnectionString);
                 InstallLicenseImporter(this.installationFolder.Text + @"\Belvelio Application Server", "Belvelio Application Server");
                 StartWebService();
                 this.StartWinService("CxScanManager");
@@ -761,8 +761,8 @@ namespace EntInstallation
 
                 this.UpdateProgress(increment);
                 Logger.Write(LogMessageType.INFO, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
-                    ".\\WebClient\\CxWebPortal.msi", this.installationFolder.Text + @"\BelvelioWebPortal", this.installationFolder.Text + @"\Logs\Belvelio_WebPortal_Setup.txt", DatabaseType_MSSQL, useLightWeb,string.Empty));
-                this.RunInstallation(".\\WebClient\\CxWebPortal.msi", this.installationFolder.Text + @"\BelvelioWebPortal", this.installationFolder.Text + @"\Logs\Belvelio_WebPortal_Setup.txt", DatabaseType_MSSQL, useLightWeb, string.Empty);
+                    ".\\WebClient\\CxWebPortal.msi", this.installationFolder.Text + @"\BelvelioWebPortal", this.installationFolder.Text + @"\Logs\Belvelio_WebPortal_Setup.txt", useVistaDB, useLightWeb,string.Empty));
+                this.RunInstallation(".\\WebClient\\CxWebPortal.msi", this.installationFolder.Text + @"\BelvelioWebPortal", this.installationFolder.Text + @"\Logs\Belvelio_WebPortal_Setup.txt", useVistaDB, useLightWeb, string.Empty);
                 StartWebService();
 
                 try
@@ -785,8 +785,8 @@ namespace EntInstallation
                 
                 this.UpdateProgress(increment);
                 Logger.Write(LogMessageType.INFO, string.Format("run installation: installationFile: {0}, targetDir: {1}, Log: {2}, VistaDb: {3}, lightIIS: {4}, sqlConString: {5}",
-                    ".\\CxAudit\\CxAuditSetup.msi", this.installationFolder.Text + @"\Belvelio Audit", this.installationFolder.Text + @"\Logs\Belvelio_Audit_Setup.txt", DatabaseType_MSSQL, useLightWeb, string.Empty));
-                this.RunInstallation(".\\CxAudit\\CxAuditSetup.msi", this.installationFolder.Text + @"\Belvelio Audit", this.installationFolder.Text + @"\Logs\Belvelio_Audit_Setup.txt", DatabaseType_MSSQL, useLightWeb,string.Empty);
+                    ".\\CxAudit\\CxAuditSetup.msi", this.installationFolder.Text + @"\Belvelio Audit", this.installationFolder.Text + @"\Logs\Belvelio_Audit_Setup.txt", useVistaDB, useLightWeb, string.Empty));
+                this.RunInstallation(".\\CxAudit\\CxAuditSetup.msi", this.installationFolder.Text + @"\Belvelio Audit", this.installationFolder.Text + @"\Logs\Belvelio_Audit_Setup.txt", useVistaDB, useLightWeb,string.Empty);
                 InstallLicenseImporter(this.installationFolder.Text + @"\Belvelio Audit", "Belvelio Audit");
             }
 
@@ -835,7 +835,7 @@ namespace EntInstallation
                 if (ApplicationHelper.IsAnyServerInstalled())
                 {
 
-                    int dbValue = DatabaseType_MSSQL ? 0 : 1;
+                    int dbValue = useVistaDB ? 0 : 1;
                     RegistryHelper.Write(@"Belvelio\Installation", "DB", dbValue);
 
                     int webValue = useLightWeb ? 0 : 1;
