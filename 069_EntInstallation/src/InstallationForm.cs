@@ -136,17 +136,17 @@ namespace EntInstallation
         /// The radio buttons are hidden, so clicking the images is how the user picks a type. Each
         /// image sets its matching radio button.
         /// </summary>
-        private void pictureBox3_Click(object sender, EventArgs e)
+        private void pocCDImage_Click(object sender, EventArgs e)
         {
             pocRB.Checked = true;
         }
 
-        private void pictureBox2_Click(object sender, EventArgs e)
+        private void productionCDImage_Click(object sender, EventArgs e)
         {
             productionRB.Checked = true;
         }
         
-        private void pictureBox1_Click(object sender, EventArgs e)
+        private void upgradeCDImage_Click(object sender, EventArgs e)
         {
             upgradeRB.Checked = true;
         }
@@ -2492,7 +2492,7 @@ namespace EntInstallation
             this.pocCDImage.Size = new System.Drawing.Size(103, 98);
             this.pocCDImage.TabIndex = 13;
             this.pocCDImage.TabStop = false;
-            this.pocCDImage.Click += new System.EventHandler(this.pictureBox3_Click);
+            this.pocCDImage.Click += new System.EventHandler(this.pocCDImage_Click);
             // 
             // productionCDImage
             // 
@@ -2505,7 +2505,7 @@ namespace EntInstallation
             this.productionCDImage.Size = new System.Drawing.Size(103, 98);
             this.productionCDImage.TabIndex = 12;
             this.productionCDImage.TabStop = false;
-            this.productionCDImage.Click += new System.EventHandler(this.pictureBox2_Click);
+            this.productionCDImage.Click += new System.EventHandler(this.productionCDImage_Click);
             // 
             // upgradeCDImage
             // 
@@ -2518,7 +2518,7 @@ namespace EntInstallation
             this.upgradeCDImage.Size = new System.Drawing.Size(103, 98);
             this.upgradeCDImage.TabIndex = 11;
             this.upgradeCDImage.TabStop = false;
-            this.upgradeCDImage.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.upgradeCDImage.Click += new System.EventHandler(this.upgradeCDImage_Click);
             // 
             // labelControl12
             // 
