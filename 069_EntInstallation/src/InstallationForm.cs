@@ -1454,37 +1454,37 @@ namespace EntInstallation
             {
                 {
                     wizardControl1.NextText = "&Install >";
-                    string sowText;
-                    sowText = "You have chosen to install the following components:" + Environment.NewLine + Environment.NewLine;
+                    string summaryText;
+                    summaryText = "You have chosen to install the following components:" + Environment.NewLine + Environment.NewLine;
                     // Index 0 means the light web server package will also be installed.
                     if (webServerRadioGroup.SelectedIndex == 0)
                     {
-                        sowText += "* UltiDev Web Server";
-                        sowText += Environment.NewLine + Environment.NewLine;
+                        summaryText += "* UltiDev Web Server";
+                        summaryText += Environment.NewLine + Environment.NewLine;
 
                     }
                     if (cbEngine.Checked)
                     {
-                        sowText += "* Belvelio Engine Server";
-                        sowText += Environment.NewLine + Environment.NewLine;
+                        summaryText += "* Belvelio Engine Server";
+                        summaryText += Environment.NewLine + Environment.NewLine;
 
                     }
                     if (cbManager.Checked)
                     {
-                        sowText += "* Belvelio Application Server";
-                        sowText += Environment.NewLine + Environment.NewLine;
+                        summaryText += "* Belvelio Application Server";
+                        summaryText += Environment.NewLine + Environment.NewLine;
 
                     }
                     if (cbWebClient.Checked)
                     {
-                        sowText += "* Web Portal";
-                        sowText += Environment.NewLine + Environment.NewLine;
+                        summaryText += "* Web Portal";
+                        summaryText += Environment.NewLine + Environment.NewLine;
 
                     }
                     if (cbAudit.Checked)
                     {
-                        sowText += "* CxAudit";
-                        sowText += Environment.NewLine + Environment.NewLine;
+                        summaryText += "* CxAudit";
+                        summaryText += Environment.NewLine + Environment.NewLine;
 
                     }
                     
@@ -1492,12 +1492,12 @@ namespace EntInstallation
 
                     if (installationFolder.Text.Trim() != "")
                     {
-                        sowText += Environment.NewLine;
-                        sowText += "Installation folder: " + installationFolder.Text.Trim();
-                        sowText += Environment.NewLine;
+                        summaryText += Environment.NewLine;
+                        summaryText += "Installation folder: " + installationFolder.Text.Trim();
+                        summaryText += Environment.NewLine;
                     }
 
-                    summaryEdit.Text = sowText;
+                    summaryEdit.Text = summaryText;
                 }
             }
             if (wizardControl1.SelectedPageIndex == 6)
