@@ -52,22 +52,22 @@ namespace EntInstallation
         public static string GetInstallationFolder()
         {
             string ret = string.Empty;
-            ApplicationDetails a = null;
+            ApplicationDetails details = null;
             if (RegistryHelper.IsAppInstalled(MANAGER_NAME))
             {
-                a = RegistryHelper.GetApplicationDetails(MANAGER_NAME);
+                details = RegistryHelper.GetApplicationDetails(MANAGER_NAME);
             }
             else if (RegistryHelper.IsAppInstalled(ENGINE_NAME))
             {
-                  a = RegistryHelper.GetApplicationDetails(ENGINE_NAME);
+                  details = RegistryHelper.GetApplicationDetails(ENGINE_NAME);
             }
             else if (RegistryHelper.IsAppInstalled(PORTAL_NAME))
             {
-                a = RegistryHelper.GetApplicationDetails(PORTAL_NAME);
+                details = RegistryHelper.GetApplicationDetails(PORTAL_NAME);
             }
-            if (a != null && a.InstllationPath.Trim() != string.Empty)
+            if (details != null && details.InstllationPath.Trim() != string.Empty)
             {
-                string realPath = a.InstllationPath.Trim();
+                string realPath = details.InstllationPath.Trim();
                 if (realPath != string.Empty)
                 {
                     // A trailing separator is dropped first so the parent is taken, e.g.
