@@ -205,7 +205,7 @@ namespace EntInstallation
             
             try
             {
-                appDetails.IsInstalled = (bool)IsAppInstalled(appName);
+                appDetails.IsInstalled = IsAppInstalled(appName);
                 
                 if (appDetails.IsInstalled)
                 {
