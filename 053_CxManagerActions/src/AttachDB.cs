@@ -137,10 +137,10 @@ namespace CxManagerActions
             try
             {
                 // The marker is a text file despite its .dll name.
-                using (System.IO.StreamWriter W = new System.IO.StreamWriter(FilePath + @"\DbInfo.dll"))
+                using (System.IO.StreamWriter writer = new System.IO.StreamWriter(FilePath + @"\DbInfo.dll"))
                 {
-                    W.WriteLine("DB is created at " + DateTime.Now.ToString());
-                    W.Close();
+                    writer.WriteLine("DB is created at " + DateTime.Now.ToString());
+                    writer.Close();
                 }
             }
             catch
