@@ -76,8 +76,8 @@ namespace CxManagerActions
                 dllPath = Path.GetDirectoryName(dllPath);
                 // Errors are logged beside the target file instead of being thrown, and the method
                 // returns false.
-                string dll_Path = Path.Combine(dllPath, "CxInstall.log");
-                File.AppendAllText(dll_Path, ex.Message + Environment.NewLine);
+                string logPath = Path.Combine(dllPath, "CxInstall.log");
+                File.AppendAllText(logPath, ex.Message + Environment.NewLine);
             }
             return result;
         }
