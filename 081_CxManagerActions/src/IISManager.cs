@@ -70,18 +70,18 @@ namespace CxManagerActions
             {
                 // Walks every child of the pools node and updates only the one whose name matches;
                 // no match changes nothing.
-                DirectoryEntry w3svc = new DirectoryEntry(metabasePath);
-                foreach (DirectoryEntry pools in w3svc.Children)
+                DirectoryEntry appPools = new DirectoryEntry(metabasePath);
+                foreach (DirectoryEntry pool in appPools.Children)
                 {
-                    if (pools.Name == appPoolName)
+                    if (pool.Name == appPoolName)
                     {
                         // default ISS idle timeout 20 minutes
                         int CxIdleAppPoolTimeout = 2880;
                         // 2880 minutes is 48 hours, set both as idle timeout and as periodic
                         // restart interval.
-                        pools.InvokeSet("IdleTimeout", new object[] { CxIdleAppPoolTimeout });
-                        pools.InvokeSet("PeriodicRestartTime", new object[] { CxIdleAppPoolTimeout });
-                        pools.CommitChanges();
+                        pool.InvokeSet("IdleTimeout", new object[] { CxIdleAppPoolTimeout });
+                        pool.InvokeSet("PeriodicRestartTime", new object[] { CxIdleAppPoolTimeout });
+                        pool.CommitChanges();
                     }
                 }
             }
@@ -100,8 +100,8 @@ namespace CxManagerActions
                 if (metabasePath.EndsWith("/W3SVC/AppPools"))
                 {
                     DirectoryEntry root = new DirectoryEntry(metabasePath);
-                    DirectoryEntry vDir = root.Children.Add(appPoolName, "IIsApplicationPool");
-                    vDir.CommitChanges();
+                    DirectoryEntry newPool = root.Children.Add(appPoolName, "IIsApplicationPool");
+                    newPool.CommitChanges();
                     Console.WriteLine(" Done.");
                 }
                 else
