@@ -153,31 +153,31 @@ namespace CxManagerActions {
                  }
                  using (ServerManager sm = new ServerManager())
                  {
-                     ApplicationPool apn = sm.ApplicationPools.Add(applicationPoolName);
+                     ApplicationPool newAppPool = sm.ApplicationPools.Add(applicationPoolName);
                      if (identityType == ProcessModelIdentityType.SpecificUser)
                      {
-                         apn.ProcessModel.IdentityType = ProcessModelIdentityType.SpecificUser;
-                         apn.ProcessModel.UserName = applicationPoolIdentity;
-                         apn.ProcessModel.Password = password;
+                         newAppPool.ProcessModel.IdentityType = ProcessModelIdentityType.SpecificUser;
+                         newAppPool.ProcessModel.UserName = applicationPoolIdentity;
+                         newAppPool.ProcessModel.Password = password;
                      }else
                      {
-                         apn.ProcessModel.IdentityType = identityType;
+                         newAppPool.ProcessModel.IdentityType = identityType;
                      }
-                     apn.AutoStart = autoStart;
-                     apn.Enable32BitAppOnWin64 = enable32BitAppOnWin64;
-                     apn.ManagedPipelineMode = managedPipelineMode;
+                     newAppPool.AutoStart = autoStart;
+                     newAppPool.Enable32BitAppOnWin64 = enable32BitAppOnWin64;
+                     newAppPool.ManagedPipelineMode = managedPipelineMode;
                      // Zero or negative counts and TimeSpan.MinValue mean "keep the server
                      // default" for the settings below.
                      if (queueLength > 0)
-                        apn.QueueLength = queueLength;
+                        newAppPool.QueueLength = queueLength;
                      if (idleTimeout != TimeSpan.MinValue)
-                        apn.ProcessModel.IdleTimeout = idleTimeout;
+                        newAppPool.ProcessModel.IdleTimeout = idleTimeout;
                      if (periodicRestartPrivateMemory > 0)
-                        apn.Recycling.PeriodicRestart.PrivateMemory = periodicRestartPrivateMemory;
+                        newAppPool.Recycling.PeriodicRestart.PrivateMemory = periodicRestartPrivateMemory;
                      if (periodicRestartTime != TimeSpan.MinValue)
-                        apn.Recycling.PeriodicRestart.Time = periodicRestartTime;
+                        newAppPool.Recycling.PeriodicRestart.Time = periodicRestartTime;
 
-                     apn.ManagedRuntimeVersion = "v2.0";
+                     newAppPool.ManagedRuntimeVersion = "v2.0";
                      sm.CommitChanges();
                  }
              }
