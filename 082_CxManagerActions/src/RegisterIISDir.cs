@@ -144,16 +144,16 @@ namespace CxManagerActions
 			{
 				if (IsIIS_5())
 				{
-					string s = "<!--identity impersonate=\"true\" userName=\"NT AUTHORITY\\NETWORK SERVICE\"  /-->";
-					string s2 = "<identity impersonate=\"true\" userName=\"NT AUTHORITY\\NETWORK SERVICE\"  />";
+					string origin = "<!--identity impersonate=\"true\" userName=\"NT AUTHORITY\\NETWORK SERVICE\"  /-->";
+					string to = "<identity impersonate=\"true\" userName=\"NT AUTHORITY\\NETWORK SERVICE\"  />";
 					// Account names are localized on non-English Windows, so the English literal
 					// is replaced with the name translated from the account's SID.
-					s2 = s2.Replace("NT AUTHORITY\\NETWORK SERVICE", GetNetworkServiceLocalization());
+					to = to.Replace("NT AUTHORITY\\NETWORK SERVICE", GetNetworkServiceLocalization());
 						
-					ChangeConfig(targetDir+"\\CxSourceAnalyzerEngineWCF\\Web.config", s, s2);
-					ChangeConfig(targetDir+"\\CxSourceAnalyzerManagerWCF\\Web.config", s, s2);
-					ChangeConfig(targetDir+"\\CxWebService\\Web.config", s, s2);
-					ChangeConfig(targetDir+"\\CxWebInterface\\Web.config", s, s2);
+					ChangeConfig(targetDir+"\\CxSourceAnalyzerEngineWCF\\Web.config", origin, to);
+					ChangeConfig(targetDir+"\\CxSourceAnalyzerManagerWCF\\Web.config", origin, to);
+					ChangeConfig(targetDir+"\\CxWebService\\Web.config", origin, to);
+					ChangeConfig(targetDir+"\\CxWebInterface\\Web.config", origin, to);
 				}
 			}
 			catch (Exception ex)
