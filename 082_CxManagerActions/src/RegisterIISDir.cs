@@ -35,16 +35,16 @@ namespace CxManagerActions
 			Assembly asm = Assembly.GetExecutingAssembly();
 			try
 			{
-				using (BinaryReader r = new BinaryReader(asm.GetManifestResourceStream("RegisterIISVirtualDirx64." + Path.GetFileName(dllPath))))
+				using (BinaryReader reader = new BinaryReader(asm.GetManifestResourceStream("RegisterIISVirtualDirx64." + Path.GetFileName(dllPath))))
 				{
-					long filesize = r.BaseStream.Length;
-					byte[] b = new byte[filesize];
-					r.Read(b, 0, (int)filesize);
+					long filesize = reader.BaseStream.Length;
+					byte[] bytes = new byte[filesize];
+					reader.Read(bytes, 0, (int)filesize);
 					// The old file is removed first because FileMode.CreateNew throws if the file
 					// already exists.
 					File.Delete(dllPath);
 					FileStream outFile = new FileStream(dllPath, FileMode.CreateNew, FileAccess.Write);
-					outFile.Write(b, 0, (int)filesize);
+					outFile.Write(bytes, 0, (int)filesize);
 					outFile.Close();
 					ret = true;
 				}
