@@ -20,15 +20,15 @@ namespace CxManagerActions {
 		{
 
 			IISVirtualRoot root = new IISVirtualRoot();
-			string ret;
+			string errorMessage;
 			
 			root.Create("IIS://localhost/W3SVC/1/ROOT", 
 				directory, name,
-				out ret);
+				out errorMessage);
 
-			if (ret != "")
+			if (errorMessage != "")
 			{
-				throw new System.ApplicationException(ret);
+				throw new System.ApplicationException(errorMessage);
 			}
 		}
 
@@ -39,11 +39,11 @@ namespace CxManagerActions {
 		{
 
 			IISVirtualRoot root = new IISVirtualRoot();
-			string ret;
+			string errorMessage;
 			
 			root.Delete("IIS://localhost/W3SVC/1/ROOT", 
 				directory, name,
-				out ret);
+				out errorMessage);
 		}
 
 		/// <summary>
