@@ -737,8 +737,7 @@ namespace Nap
 				string text = GetString(key);
 				if (text != null)
 				{
-					bool val = bool.Parse(text);
-					return val;
+					return bool.Parse(text);
 				}
 
 				return def;
@@ -802,8 +801,7 @@ namespace Nap
 				{
 					// Parsing uses the current culture, so text written under one culture may fail
 					// to parse under another and fall back to the default.
-					double val = double.Parse(text);
-					return val;
+					return double.Parse(text);
 				}
 
 				return def;
@@ -829,8 +827,7 @@ namespace Nap
 				string text = GetString(key);
 				if (text != null)
 				{
-					float val = float.Parse(text);
-					return val;
+					return float.Parse(text);
 				}
 
 				return def;
@@ -856,8 +853,7 @@ namespace Nap
 				string text = GetString(key);
 				if (text != null)
 				{
-					int val = int.Parse(text);
-					return val;
+					return int.Parse(text);
 				}
 
 				return def;
@@ -883,8 +879,7 @@ namespace Nap
 				string text = GetString(key);
 				if (text != null)
 				{
-					long val = long.Parse(text);
-					return val;
+					return long.Parse(text);
 				}
 
 				return def;
@@ -910,8 +905,7 @@ namespace Nap
 				string text = GetString(key);
 				if (text != null)
 				{
-					decimal val = decimal.Parse(text);
-					return val;
+					return decimal.Parse(text);
 				}
 
 				return def;
