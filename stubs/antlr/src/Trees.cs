@@ -157,8 +157,7 @@ namespace antlr
 		/// <summary>This node and its subtree, e.g. " ( + 1 2 )".</summary>
 		public virtual string ToStringTree()
 		{
-			string ts = down != null ? " ( " + ToString() + down.ToStringList() + " )" : " " + ToString();
-			return ts;
+			return down != null ? " ( " + ToString() + down.ToStringList() + " )" : " " + ToString();
 		}
 
 		/// <summary>This node's tree followed by its siblings' trees.</summary>
