@@ -100,7 +100,7 @@ namespace EntInstallation
 
                 Process command2 = Process.Start(psi);
                 StreamReader cmdOutput2 = command2.StandardOutput;
-                result = IsCsvDefinedForV35(cmdOutput2);
+                result = IsSvcDefinedForV35(cmdOutput2);
             }
             catch (Exception ex)
             {                
@@ -232,7 +232,7 @@ namespace EntInstallation
         /// <summary>
         /// Either svc ISAPI handler, 32-bit or 64-bit, is enough to pass.
         /// </summary>
-        private static bool IsCsvDefinedForV35(StreamReader outputStream)
+        private static bool IsSvcDefinedForV35(StreamReader outputStream)
         {
             bool result = false;
 
