@@ -483,10 +483,10 @@ namespace EntInstallation
                         try
                         {
                             // temp dir under startup dir
-                            string desktoPath = Environment.GetFolderPath(Environment.SpecialFolder.Startup);
+                            string startupPath = Environment.GetFolderPath(Environment.SpecialFolder.Startup);
 
-                            IISManager.CreateVirtualDirectory(desktoPath, "TestDirectory");
-                            IISManager.DeleteVirtualDirectory(desktoPath, "TestDirectory");
+                            IISManager.CreateVirtualDirectory(startupPath, "TestDirectory");
+                            IISManager.DeleteVirtualDirectory(startupPath, "TestDirectory");
                             competabilityMode60 = true;
                             Logger.Write(LogMessageType.INFO, "Competability mode is configured");
                         }
