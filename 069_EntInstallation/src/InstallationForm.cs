@@ -40,10 +40,10 @@ namespace EntInstallation
         /// checkbox is ticked. With all four ticked the total is 3993.6 * 2 + 1766.4 + 153.6 =
         /// 9907.2 MB.
         /// </summary>
-        private const double REQUIERED_MEMORY_FOR_ENGINE_IN_MBYTES = 3993.6000000000004;
-        private const double REQUIERED_MEMORY_FOR_MANAGER_IN_MBYTES = 1766.3999999999999;
-        private const double REQUIERED_MEMORY_FOR_AUDIT_IN_MBYTES = 3993.6000000000004;
-        private const double REQUIERED_MEMORY_FOR_WEBCLIENT_IN_MBYTES = 153.60000000000002;
+        private const double REQUIERED_DISK_SPACE_FOR_ENGINE_IN_MBYTES = 3993.6000000000004;
+        private const double REQUIERED_DISK_SPACE_FOR_MANAGER_IN_MBYTES = 1766.3999999999999;
+        private const double REQUIERED_DISK_SPACE_FOR_AUDIT_IN_MBYTES = 3993.6000000000004;
+        private const double REQUIERED_DISK_SPACE_FOR_WEBCLIENT_IN_MBYTES = 153.60000000000002;
         /// <summary>
         /// Holds the license page text as loaded from resources, so page 7 can rebuild the memo
         /// from it each visit instead of appending the folder again.
@@ -60,7 +60,7 @@ namespace EntInstallation
         /// adjusted by each checkbox's CheckedChanged handler. It must stay in step with the
         /// checkbox states for the free-space check to be right.
         /// </summary>
-        private double TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES;
+        private double TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES;
 
         /// <summary>
         /// isAdministrator is passed on to the database configuration control and only logged here.
@@ -1345,11 +1345,11 @@ namespace EntInstallation
                 // The total is rebuilt from the current checkboxes here, because the upgrade
                 // branch below changes checkboxes and their handlers then adjust the total by
                 // deltas.
-                TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES = 0;
-                this.TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES += cbEngine.Checked ? REQUIERED_MEMORY_FOR_ENGINE_IN_MBYTES : 0;
-                this.TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES += cbAudit.Checked ?   REQUIERED_MEMORY_FOR_AUDIT_IN_MBYTES : 0;
-                this.TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES += cbManager.Checked ? REQUIERED_MEMORY_FOR_MANAGER_IN_MBYTES : 0;
-                this.TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES += cbWebClient.Checked ? REQUIERED_MEMORY_FOR_WEBCLIENT_IN_MBYTES : 0;
+                TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES = 0;
+                this.TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES += cbEngine.Checked ? REQUIERED_DISK_SPACE_FOR_ENGINE_IN_MBYTES : 0;
+                this.TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES += cbAudit.Checked ?   REQUIERED_DISK_SPACE_FOR_AUDIT_IN_MBYTES : 0;
+                this.TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES += cbManager.Checked ? REQUIERED_DISK_SPACE_FOR_MANAGER_IN_MBYTES : 0;
+                this.TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES += cbWebClient.Checked ? REQUIERED_DISK_SPACE_FOR_WEBCLIENT_IN_MBYTES : 0;
 
                 // Refreshes the free-space label and sets Next on the details page.
                 this.installationFolder_EditValueChanged(null, null);
@@ -1616,19 +1616,19 @@ namespace EntInstallation
 
                 if (!string.IsNullOrEmpty(folderName) && folderName.Length > 2 && Path.IsPathRooted(folderName))
                 {
-                    long totalMemory = 0;
-                    long availableMemory = 0;
+                    long totalSpace = 0;
+                    long availableSpace = 0;
 
                     labelFreeSpace.Text = string.Empty;
                     try
                     {
                         Cursor.Current = Cursors.WaitCursor;
-                        GetMemoryDetailsForDrive(folderName, out totalMemory, out  availableMemory);
+                        GetSpaceDetailsForDrive(folderName, out totalSpace, out  availableSpace);
                     }
                     catch
                     {
                         this.labelFreeSpace.ForeColor = Color.Black;
-                        labelFreeSpace.Text = CreateMemoryString("Required", TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES) + "  Available: Unable to get information from drive.";
+                        labelFreeSpace.Text = CreateSizeString("Required", TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES) + "  Available: Unable to get information from drive.";
                         wizardPage1.AllowNext = true;
                         return;
                     }
@@ -1639,11 +1639,11 @@ namespace EntInstallation
 
                     // A total size of 0 means no drive in DriveInfo matched the path's root, such
                     // as a network path.
-                    if (totalMemory != 0)
+                    if (totalSpace != 0)
                     {
                         // Free bytes are converted to whole MB before comparing. The required
                         // total must be strictly less than that, so equal values fail.
-                        if (TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES < availableMemory / 1024 / 1024)
+                        if (TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES < availableSpace / 1024 / 1024)
                         {
                             this.labelFreeSpace.ForeColor = Color.Green;
                             isPass = true;
@@ -1654,11 +1654,11 @@ namespace EntInstallation
                             isPass = false;
                         }
                        
-                        Int64 MB = (availableMemory / 1024/1024);
+                        Int64 MB = (availableSpace / 1024/1024);
                         
                         // A trailing comma is trimmed from the available part only. The required
                         // part keeps its comma as a separator.
-                        labelFreeSpace.Text = CreateMemoryString("Required", TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES) + "    " + CreateMemoryString("Available", MB).Trim(new char[]{','}) + "    ";
+                        labelFreeSpace.Text = CreateSizeString("Required", TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES) + "    " + CreateSizeString("Available", MB).Trim(new char[]{','}) + "    ";
 
                     }
                     else
@@ -1695,7 +1695,7 @@ namespace EntInstallation
         /// which rounds to 1, so it stays "1500MB,". 1536 MB gives 1.5, which rounds away from zero
         /// to 2, so the output is "2GB,".
         /// </summary>
-        private string CreateMemoryString(string header, double mbValue)
+        private string CreateSizeString(string header, double mbValue)
         {
             string byteString = header + ": " + Math.Round(mbValue,MidpointRounding.ToEven) + "MB,";
             double temp = Math.Round((mbValue / 1024), MidpointRounding.AwayFromZero);
@@ -1711,21 +1711,21 @@ namespace EntInstallation
         /// matches, both outputs stay 0, which the caller reports as an unsupported drive. Errors
         /// are logged and rethrown so the caller can show its "unable to get information" text.
         /// </summary>
-        private void GetMemoryDetailsForDrive(string path, out long totalMemory, out long availableMemory )
+        private void GetSpaceDetailsForDrive(string path, out long totalSpace, out long availableSpace )
         {
             try
             {
                 string rootPath = Path.GetPathRoot(path);
-                totalMemory = 0;
-                availableMemory = 0;
+                totalSpace = 0;
+                availableSpace = 0;
                 var drives = DriveInfo.GetDrives();
 
                 foreach (var drive in drives)
                 {
                     if (drive.RootDirectory.FullName.Equals(rootPath, StringComparison.CurrentCultureIgnoreCase))
                     {
-                        totalMemory = drive.TotalSize;
-                        availableMemory = drive.TotalFreeSpace;
+                        totalSpace = drive.TotalSize;
+                        availableSpace = drive.TotalFreeSpace;
                     }
                 }
             }
@@ -1764,13 +1764,13 @@ namespace EntInstallation
         /// </summary>
         private void cbEngine_CheckedChanged(object sender, EventArgs e)
         {
-            this.TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES += cbEngine.Checked ?  REQUIERED_MEMORY_FOR_ENGINE_IN_MBYTES : -REQUIERED_MEMORY_FOR_ENGINE_IN_MBYTES;
+            this.TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES += cbEngine.Checked ?  REQUIERED_DISK_SPACE_FOR_ENGINE_IN_MBYTES : -REQUIERED_DISK_SPACE_FOR_ENGINE_IN_MBYTES;
             this.installationFolder_EditValueChanged(null,null);
         }
 
         private void cbManager_CheckedChanged(object sender, EventArgs e)
         {
-            this.TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES += cbManager.Checked ? REQUIERED_MEMORY_FOR_MANAGER_IN_MBYTES : -REQUIERED_MEMORY_FOR_MANAGER_IN_MBYTES;
+            this.TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES += cbManager.Checked ? REQUIERED_DISK_SPACE_FOR_MANAGER_IN_MBYTES : -REQUIERED_DISK_SPACE_FOR_MANAGER_IN_MBYTES;
             // The database choice only matters to the manager, so the group is enabled only while
             // the manager is ticked.
             this.dbRadioGroup.Enabled = cbManager.Checked;
@@ -1779,13 +1779,13 @@ namespace EntInstallation
 
         private void cbWebClient_CheckedChanged(object sender, EventArgs e)
         {
-            this.TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES += cbWebClient.Checked ? REQUIERED_MEMORY_FOR_WEBCLIENT_IN_MBYTES : -REQUIERED_MEMORY_FOR_WEBCLIENT_IN_MBYTES;
+            this.TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES += cbWebClient.Checked ? REQUIERED_DISK_SPACE_FOR_WEBCLIENT_IN_MBYTES : -REQUIERED_DISK_SPACE_FOR_WEBCLIENT_IN_MBYTES;
             this.installationFolder_EditValueChanged(null, null);
         }
 
         private void cbAudit_CheckedChanged(object sender, EventArgs e)
         {
-            this.TOTAL_REQUIERED_MEMORY_FOR_INSTALLATION_IN_MBYTES += cbAudit.Checked ? REQUIERED_MEMORY_FOR_AUDIT_IN_MBYTES : -REQUIERED_MEMORY_FOR_AUDIT_IN_MBYTES;
+            this.TOTAL_REQUIERED_DISK_SPACE_FOR_INSTALLATION_IN_MBYTES += cbAudit.Checked ? REQUIERED_DISK_SPACE_FOR_AUDIT_IN_MBYTES : -REQUIERED_DISK_SPACE_FOR_AUDIT_IN_MBYTES;
             this.installationFolder_EditValueChanged(null, null);
         }
 
