@@ -99,8 +99,8 @@ namespace EntInstallation
         /// </summary>
         private void LoadConfiguration()
         {
-            ComponentsConfiguration c = ComponentsConfiguration.Instance;
-            bool b = c.PortalConfig.relevant;
+            ComponentsConfiguration configuration = ComponentsConfiguration.Instance;
+            bool portalRelevant = configuration.PortalConfig.relevant;
         }
 
         /// <summary>
