@@ -72,7 +72,7 @@ namespace Belvelio.Installer.ApplicationHelpers
             {
                 // subKey is appended directly to the base path and must not start with a
                 // backslash.
-                regKey = (CxRegistryKey)myRegistryKey.OpenSubKey(baseSoftwareKey + subKey, writable);
+                regKey = myRegistryKey.OpenSubKey(baseSoftwareKey + subKey, writable);
             }
 
             return regKey;
@@ -87,7 +87,7 @@ namespace Belvelio.Installer.ApplicationHelpers
 
             if (myRegistryKey != null)
             {
-                regKey = (CxRegistryKey)myRegistryKey.CreateSubKey(baseSoftwareKey + subKey);
+                regKey = myRegistryKey.CreateSubKey(baseSoftwareKey + subKey);
             }
             return regKey;
         }

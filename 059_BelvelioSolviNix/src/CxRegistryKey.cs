@@ -73,7 +73,7 @@ namespace Belvelio.SolviNix
                 // A missing key still passes through the implicit operator, which wraps null.
                 // Callers therefore get a non-null wrapper whose GetValue returns null and whose
                 // SetValue throws. The key is opened read-only.
-                retValue = (CxRegistryKey)myRegistryKey.OpenSubKey(baseSoftwareKey + subKey);
+                retValue = myRegistryKey.OpenSubKey(baseSoftwareKey + subKey);
             }
 
             return retValue;
@@ -94,7 +94,7 @@ namespace Belvelio.SolviNix
             {
                 // This opens the key for writing, so the call throws without write access to the
                 // parent key.
-                retValue = (CxRegistryKey)myRegistryKey.CreateSubKey(baseSoftwareKey + subKey);
+                retValue = myRegistryKey.CreateSubKey(baseSoftwareKey + subKey);
             }
 
             return retValue;
