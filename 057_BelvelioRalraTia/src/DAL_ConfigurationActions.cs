@@ -161,7 +161,7 @@ namespace Belvelio.RalraTia
 					if (pConfiguration.Id == 0)
 					{
 						 SQL = DBHelper.GetInsert(parameters, "CONFIGURATIONS");
-						 pConfiguration.Id = (long)database.ExecuteCommandReturnIdentity(con, SQL, parameters);
+						 pConfiguration.Id = database.ExecuteCommandReturnIdentity(con, SQL, parameters);
 					}
 					else if (pConfiguration.Status == DataStatus.Deleted)
 					{

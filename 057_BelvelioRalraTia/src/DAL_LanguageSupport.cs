@@ -83,7 +83,7 @@ namespace Belvelio.RalraTia
                     {
                         // The Id is parsed through Int16, so a value above 32767 throws; with no
                         // default row the method returns 0.
-                        retVal = (short)Int16.Parse(retIDstr.ToString());
+                        retVal = Int16.Parse(retIDstr.ToString());
                     }
                 }
 
@@ -116,7 +116,7 @@ namespace Belvelio.RalraTia
                         int defaultCounter = 0;
                         while (dr.Read())
                         {
-                            int retLangId = (short)Int16.Parse(dr[LANGUAGES_ID_COL_NAME].ToString());
+                            int retLangId = Int16.Parse(dr[LANGUAGES_ID_COL_NAME].ToString());
                             // Each Id is used as a culture LCID, so an Id the platform does not
                             // know throws here.
                             System.Globalization.CultureInfo langInfo = new System.Globalization.CultureInfo(retLangId, false);

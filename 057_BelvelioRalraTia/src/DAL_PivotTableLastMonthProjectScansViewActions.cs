@@ -311,7 +311,7 @@ namespace Belvelio.RalraTia
                     string SQL = GetSelectSql(param.ToArray());
                     // When no row matches, output becomes null, and that null is returned to the
                     // caller.
-                    output = ReadTasks(con, SQL, param.ToArray()).FirstOrDefault() as Task;
+                    output = ReadTasks(con, SQL, param.ToArray()).FirstOrDefault();
                     if (null != output)
                     {
                         output.PostScanAction = DAL_PostScansActions.GetPostScanActionCollection(output.Id);

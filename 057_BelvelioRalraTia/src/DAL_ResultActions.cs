@@ -238,8 +238,8 @@ namespace Belvelio.RalraTia
                                     row2.DOM_Id = (long)reader["DOM_Id"];
                                     // Method_Line is stored as int in the database and widened to
                                     // long on the model. Unboxing it straight to long would throw
-                                    // InvalidCastException, hence the double cast.
-                                    row2.Method_Line = (long)((int)reader["Method_Line"]);
+                                    // InvalidCastException, so it is unboxed as int.
+                                    row2.Method_Line = (int)reader["Method_Line"];
                                     row2.Status = DataStatus.Original;
                                     var nodeRes = row2;
                                     if (nodeResults == null)
@@ -337,7 +337,7 @@ namespace Belvelio.RalraTia
                         {
                             ResultSummaryDetails row = new ResultSummaryDetails
                                 {
-                                    Count = (long)(int)reader["cnt"],
+                                    Count = (int)reader["cnt"],
                                     QueryId = (long)reader["QueryId"],
                                     QueryName = (string)reader["Name"],
                                     Cwe = (long)reader["Cwe"],
@@ -1338,7 +1338,7 @@ namespace Belvelio.RalraTia
                                         row2.Remarks = reader["nRemarks"] as string;
                                         row2.Short_Name = reader["nShort_Name"] as string;
                                         row2.DOM_Id = (long)reader["DOM_Id"];
-                                        row2.Method_Line = (long)((int)reader["Method_Line"]);
+                                        row2.Method_Line = (int)reader["Method_Line"];
 
 
                                         if (nodeResults == null)
@@ -1608,7 +1608,7 @@ namespace Belvelio.RalraTia
                                         row2.Remarks = reader["nRemarks"] as string;
                                         row2.Short_Name = reader["nShort_Name"] as string;
                                         row2.DOM_Id = (long)reader["DOM_Id"];
-                                        row2.Method_Line = (long)((int)reader["Method_Line"]);
+                                        row2.Method_Line = (int)reader["Method_Line"];
                                         row2.Status = DataStatus.Original;
                                         var nodeRes = row2;
                                         if (nodeResults == null)
@@ -1738,7 +1738,7 @@ namespace Belvelio.RalraTia
                 row.Remarks = reader["nRemarks"] as string;
                 row.Short_Name = reader["nShort_Name"] as string;
                 row.DOM_Id = (long)reader["DOM_Id"];
-                row.Method_Line = (long)((int)reader["Method_Line"]);
+                row.Method_Line = (int)reader["Method_Line"];
                 row.Status = DataStatus.Original;
                 if (rtn.ContainsKey(row.Path_Id))
                 {
@@ -2044,7 +2044,7 @@ namespace Belvelio.RalraTia
                             Node_Id = (long)reader["nNode_Id"],
                             Short_Name = reader["nShort_Name"] as string,
                             DOM_Id = (long)reader["DOM_Id"],
-                            Method_Line = (long)((int)reader["Method_Line"])
+                            Method_Line = (int)reader["Method_Line"]
                         });
                     }
 
