@@ -18,7 +18,7 @@ namespace Belvelio.DataActions
             Preset val = new Preset();
             try
             {
-                CxLogger.LogDebugMessage("PresetEnvironmentActions.AddPreset.Entrance", (object) pPresetEnvironment, (object) pPreset);
+                CxLogger.LogDebugMessage("PresetEnvironmentActions.AddPreset.Entrance", pPresetEnvironment, pPreset);
                 // A null array gets one slot and no copy, so the first preset lands at index 0.
                 if (pPresetEnvironment.Preset_Array == null)
                     pPresetEnvironment.Preset_Array = new Preset[1];
@@ -26,7 +26,7 @@ namespace Belvelio.DataActions
                 {
                     Preset[] array = (Preset[]) pPresetEnvironment.Preset_Array.Clone();
                     pPresetEnvironment.Preset_Array = new Preset[array.Length + 1];
-                    Array.Copy((Array) array, (Array) pPresetEnvironment.Preset_Array, array.Length);
+                    Array.Copy(array, pPresetEnvironment.Preset_Array, array.Length);
                 }
                 // New presets are appended and never inserted, so earlier indexes stay stable.
                 pPresetEnvironment.Preset_Array[pPresetEnvironment.Preset_Array.Length - 1] = pPreset;
@@ -39,7 +39,7 @@ namespace Belvelio.DataActions
             }
             finally
             {
-                CxLogger.LogDebugMessage("PresetEnvironmentActions.AddPreset.Exit", (object) val);
+                CxLogger.LogDebugMessage("PresetEnvironmentActions.AddPreset.Exit", val);
             }
             return val;
         }
@@ -53,13 +53,13 @@ namespace Belvelio.DataActions
             PresetCollection presetCollection = new PresetCollection();
             try
             {
-                CxLogger.LogDebugMessage("PresetEnvironmentActions.RemoveDeletedItems.Entrance", (object) pCollection);
+                CxLogger.LogDebugMessage("PresetEnvironmentActions.RemoveDeletedItems.Entrance", pCollection);
                 // A null array is left null rather than turned into an empty one.
                 if (pCollection.Preset_Array != null)
                 {
                     // Presets marked Deleted are dropped, and each survivor then has its Deleted
                     // rules dropped too.
-                    IEnumerable<Preset> remainingPresets = Enumerable.Where<Preset>((IEnumerable<Preset>) pCollection, IsPresetNotDeleted);
+                    IEnumerable<Preset> remainingPresets = Enumerable.Where<Preset>(pCollection, IsPresetNotDeleted);
                     pCollection.Preset_Array = Enumerable.ToArray<Preset>(Enumerable.Select<Preset, Preset>(remainingPresets, p => RemoveDeletedItems(p)));
                 }
                 presetCollection = pCollection;
@@ -71,7 +71,7 @@ namespace Belvelio.DataActions
             }
             finally
             {
-                CxLogger.LogDebugMessage("PresetEnvironmentActions.RemoveDeletedItems.Exit", (object) presetCollection);
+                CxLogger.LogDebugMessage("PresetEnvironmentActions.RemoveDeletedItems.Exit", presetCollection);
             }
             return presetCollection;
         }
@@ -83,7 +83,7 @@ namespace Belvelio.DataActions
             // null.
             if (p.PresetQuery_Array != null)
             {
-                p.PresetQuery_Array = Enumerable.ToArray<PresetQuery>(Enumerable.Where<PresetQuery>((IEnumerable<PresetQuery>) p, IsQueryNotDeleted));
+                p.PresetQuery_Array = Enumerable.ToArray<PresetQuery>(Enumerable.Where<PresetQuery>(p, IsQueryNotDeleted));
             }
             return p;
         }
@@ -116,7 +116,7 @@ namespace Belvelio.DataActions
                 {
                     PresetQuery[] array = (PresetQuery[]) pPreset.PresetQuery_Array.Clone();
                     pPreset.PresetQuery_Array = new PresetQuery[array.Length + 1];
-                    Array.Copy((Array) array, (Array) pPreset.PresetQuery_Array, array.Length);
+                    Array.Copy(array, pPreset.PresetQuery_Array, array.Length);
                 }
                 pPreset.PresetQuery_Array[pPreset.PresetQuery_Array.Length - 1] = query;
                 return query;
@@ -136,7 +136,7 @@ namespace Belvelio.DataActions
         public static PresetCollection GetChanges(PresetCollection presets)
         {
             PresetCollection val = new PresetCollection();
-            IEnumerable<Preset> changedPresets = Enumerable.Where<Preset>((IEnumerable<Preset>) presets, HasChanges);
+            IEnumerable<Preset> changedPresets = Enumerable.Where<Preset>(presets, HasChanges);
             // The result array is empty, not null, when nothing changed.
             val.Preset_Array = Enumerable.ToArray<Preset>(Enumerable.Select<Preset, Preset>(changedPresets, CopyChanges));
             return val;
@@ -168,7 +168,7 @@ namespace Belvelio.DataActions
         private static bool HasChanges(Preset preset)
         {
             if (preset.Status == DataStatus.Original)
-                return Enumerable.FirstOrDefault<PresetQuery>((IEnumerable<PresetQuery>) preset, IsQueryChanged) != null;
+                return Enumerable.FirstOrDefault<PresetQuery>(preset, IsQueryChanged) != null;
             return true;
         }
 
@@ -185,7 +185,7 @@ namespace Belvelio.DataActions
             copy.OwningTeamId = preset.OwningTeamId;
             copy.OwningUser = preset.OwningUser;
             copy.Status = preset.Status;
-            IEnumerable<PresetQuery> changedQueries = Enumerable.Where<PresetQuery>((IEnumerable<PresetQuery>) preset, IsQueryChanged);
+            IEnumerable<PresetQuery> changedQueries = Enumerable.Where<PresetQuery>(preset, IsQueryChanged);
             copy.PresetQuery_Array = Enumerable.ToArray<PresetQuery>(Enumerable.Select<PresetQuery, PresetQuery>(changedQueries, CopyQuery));
             return copy;
         }

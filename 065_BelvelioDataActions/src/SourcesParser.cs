@@ -438,7 +438,7 @@ namespace Belvelio.DataActions
 
                         // Sizes are rounded up to whole KB. Example: 1500 bytes gives 2 KB, and 0
                         // bytes gives 0 KB.
-                        long length = Convert.ToInt64(Math.Ceiling((double)(info.Length) / (double)1024)); // in KB
+                        long length = Convert.ToInt64(Math.Ceiling((double)(info.Length) / 1024)); // in KB
                         string size = length.ToString("N0") + " KB";
                         var sourceFileInfo = new SourceFileInfo
                         {

@@ -16,7 +16,7 @@ namespace Belvelio.DataActions
             Status val = new Status();
             try
             {
-                CxLogger.LogDebugMessage("TaskActions.AddStatus.Entrance", (object) pStatusActions, (object) pStatus);
+                CxLogger.LogDebugMessage("TaskActions.AddStatus.Entrance", pStatusActions, pStatus);
                 if (pStatusActions.Status_Array == null)
                     pStatusActions.Status_Array = new Status[1];
                 else
@@ -25,7 +25,7 @@ namespace Belvelio.DataActions
                     // example 3 items into 4 slots with the new status in index 3.
                     Status[] array = (Status[]) pStatusActions.Status_Array.Clone();
                     pStatusActions.Status_Array = new Status[array.Length + 1];
-                    Array.Copy((Array) array, (Array) pStatusActions.Status_Array, array.Length);
+                    Array.Copy(array, pStatusActions.Status_Array, array.Length);
                 }
                 // The appended status always sits in the last slot, whether the array was just
                 // created with one slot or was grown.
@@ -41,7 +41,7 @@ namespace Belvelio.DataActions
             }
             finally
             {
-                CxLogger.LogDebugMessage("TaskActions.AddStatus.Exit", (object) val);
+                CxLogger.LogDebugMessage("TaskActions.AddStatus.Exit", val);
             }
             return val;
         }
