@@ -22,7 +22,7 @@ namespace Belvelio.DataTypes
         {
             // Passes the collection itself as the children, so each group's GetContent is
             // included.
-            return "QueryCollection" + GetChildrenContent(((IEnumerable<GeneralData>)this).Cast<GeneralData>(),"SimpleQueryGroup");
+            return "QueryCollection" + GetChildrenContent(this.Cast<GeneralData>(),"SimpleQueryGroup");
         }
 
      

@@ -150,7 +150,7 @@ namespace Belvelio.DataTypes
             return GetContent("SimpleQueryGroup", GetContent("PackageId", PackageId), 
                 GetContent ("Name",Name), GetContent ("FileName",FileName), GetContent ("isReadOnly",isReadOnly), GetContent ("Severity",Severity),
                 GetContent ("isEncrypted",isEncrypted), GetContent ("Description",Description), GetContent ("Language",Language), GetContent ("Impacts",Impacts2Str()),
-              GetChildrenContent(((IEnumerable<GeneralData>)this).Cast<GeneralData>(),"SimpleQuery")  );
+              GetChildrenContent(this.Cast<GeneralData>(),"SimpleQuery")  );
         }
 
 
