@@ -109,9 +109,7 @@ namespace Belvelio.Installer.ApplicationHelpers
                 return null;
 
             //convert xml to hash
-            Dictionary<string, string> keys = getConfigurationElementKeys(appSettingsElement);
-
-            return keys;
+            return getConfigurationElementKeys(appSettingsElement);
         }
 
         /// <summary>
