@@ -188,7 +188,6 @@ namespace Belvelio.RalraTia
         /// </summary>
         public static bool SaveCwe(CweCollection cweCol)
         {
-            bool result = false;
             try
             {
                 using (IDbConnection conn = database.GetDBConnection())
@@ -242,8 +241,7 @@ namespace Belvelio.RalraTia
             }
             // Reaching this point means every change was sent without an exception;
             // ExecuteCommand itself logs a failed statement and does not raise it.
-            result = true;
-            return result;
+            return true;
         }
         
     }

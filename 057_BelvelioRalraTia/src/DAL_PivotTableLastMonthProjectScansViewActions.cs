@@ -235,11 +235,10 @@ namespace Belvelio.RalraTia
 
         private static string GetSelectSql(IEnumerable<DbParameter> param)
         {
-            string SQL = @" SELECT Id, ProjectId, PresetId, ConfigurationId, TimeScheduled, Enabled, OpenedBy, 
+            return @" SELECT Id, ProjectId, PresetId, ConfigurationId, TimeScheduled, Enabled, OpenedBy, 
                             TaskType, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, Sunday, 
                             TaskName, SessionId, SourceId, Is_Public, Owner, Owning_Team 
                             FROM Tasks " + DBHelper.GetWhere(param) + " ";
-            return SQL;
         }
 
         /// <summary>

@@ -681,7 +681,7 @@ namespace Belvelio.RalraTia
         /// <returns></returns>
         private static Preset ReadPreset(IDataRecord reader)
         {
-            Preset preset = new Preset
+            return new Preset
             {
                 Id = (long)reader["pId"],
                 Name = (string)reader["pName"],
@@ -692,7 +692,6 @@ namespace Belvelio.RalraTia
                 Status = DataStatus.Original,
 
             };
-            return preset;
         }
 
         /// <summary>

@@ -241,13 +241,12 @@ namespace Belvelio.RalraTia
                                     // InvalidCastException, so it is unboxed as int.
                                     row2.Method_Line = (int)reader["Method_Line"];
                                     row2.Status = DataStatus.Original;
-                                    var nodeRes = row2;
                                     if (nodeResults == null)
                                     {
                                         nodeResults = new List<NodeResults>();
                                     }
 
-                                    nodeResults.Add(nodeRes);
+                                    nodeResults.Add(row2);
                                 }
                             }
                             // Flush the nodes of the last path. The loop only stores nodes when
@@ -1610,13 +1609,12 @@ namespace Belvelio.RalraTia
                                         row2.DOM_Id = (long)reader["DOM_Id"];
                                         row2.Method_Line = (int)reader["Method_Line"];
                                         row2.Status = DataStatus.Original;
-                                        var nodeRes = row2;
                                         if (nodeResults == null)
                                         {
                                             nodeResults = new List<NodeResults>();
                                         }
 
-                                        nodeResults.Add(nodeRes);
+                                        nodeResults.Add(row2);
                                     }
                                 }
                             }

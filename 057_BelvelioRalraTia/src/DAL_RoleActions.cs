@@ -62,7 +62,7 @@ namespace Belvelio.RalraTia
         /// </summary>
         private static RolePriviledge ReadPriviledge(IDataRecord reader, long roleId) 
         {
-            RolePriviledge p = 
+            return
                 new RolePriviledge
                 {
                     Id = (long)reader["Id"],
@@ -76,21 +76,18 @@ namespace Belvelio.RalraTia
                     RoleId = roleId,
                     Status = DataStatus.Original
                 };
-
-            return p;
         }
 
 
         private static Role ReadRole(IDataRecord reader) 
         {
-            Role role =
+            return
                 new Role{
                     Id = (long)reader["Id"],
                     Name = (string)reader["Name"],
                     Code = (string)reader["Code"],
                     Status = DataStatus.Original
                 };
-            return role;
         }
 
         private static IEnumerable<Role> ReadRoles(IDbConnection con, string SQL, DbParameter[] param)

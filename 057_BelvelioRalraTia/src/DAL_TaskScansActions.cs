@@ -80,28 +80,27 @@ namespace Belvelio.RalraTia
             // Any single -1 among the six counters means the stored counts are not computed yet.
             // In that case all of them are recalculated from the result, and the top five queries
             // with them. The results are then written back, so reading a scan can update its row.
-            TaskScan theScan = pTaskScan;
             //For new scans and no results copied from audit,
             //the value of these fields will be '-1' so they
             //need to be recalculated from the result's info.
-            if (theScan.Vulnerability.High == -1 ||
-                theScan.Vulnerability.Medium == -1 ||
-                theScan.Vulnerability.Low == -1 ||
-                theScan.Vulnerability.Information == -1 ||
-                theScan.Vulnerability.RiskLevel == -1 ||
-                theScan.Vulnerability.QuantityLevel == -1 )
+            if (pTaskScan.Vulnerability.High == -1 ||
+                pTaskScan.Vulnerability.Medium == -1 ||
+                pTaskScan.Vulnerability.Low == -1 ||
+                pTaskScan.Vulnerability.Information == -1 ||
+                pTaskScan.Vulnerability.RiskLevel == -1 ||
+                pTaskScan.Vulnerability.QuantityLevel == -1 )
             {
                 // This runs while the caller's reader is still open. UpdateVulnerabilities and
                 // SaveTopQueries each open their own connection, not the reader's.
-                theScan.Vulnerability = DAL_Utilities.CalculateVulnerability(theScan.ResultId);
-                List<QuerySumaryDetails> topQueries = DAL_Utilities.CalculateScanTopFiveQueries(theScan.ResultId);
+                pTaskScan.Vulnerability = DAL_Utilities.CalculateVulnerability(pTaskScan.ResultId);
+                List<QuerySumaryDetails> topQueries = DAL_Utilities.CalculateScanTopFiveQueries(pTaskScan.ResultId);
                 // Writing the real counts back replaces the -1 values, so later reads of this scan
                 // skip the recalculation.
-                UpdateVulnerabilities(theScan.Id, theScan.Vulnerability);
-                SaveTopQueries(theScan.Id, topQueries);
+                UpdateVulnerabilities(pTaskScan.Id, pTaskScan.Vulnerability);
+                SaveTopQueries(pTaskScan.Id, topQueries);
             }
 
-            return theScan;
+            return pTaskScan;
         }
 
         public static void UpdateVulnerabilities(long scanId, VulnerabilityIndicator vulnerability)
