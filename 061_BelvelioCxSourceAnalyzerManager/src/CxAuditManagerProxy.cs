@@ -25,8 +25,7 @@ namespace Belvelio.CxSourceAnalyzerManager
         public QueryCollection GetQueryEnvironment(int pProjectType, string pQueryPath)
         {
             QueryEnvironment queryEnv = new QueryEnvironment(pQueryPath, pProjectType);
-            QueryCollection sqe = Utilities.CxConverter.QueryEnvironment_to_SimpleQueryEnvironment(queryEnv);
-            return sqe;
+            return Utilities.CxConverter.QueryEnvironment_to_SimpleQueryEnvironment(queryEnv);
         }
 
         public bool SaveQueryEnvironment(QueryCollection pSQueryEnv,string pQueryPath)
@@ -81,10 +80,7 @@ namespace Belvelio.CxSourceAnalyzerManager
         /// </summary>
         public SimpleReport GetReport(string pSourceId, string pReportPath)
         {
-            SimpleReport rep = new SimpleReport();
-
-
-            return rep;
+            return new SimpleReport();
         }
     }
 }
