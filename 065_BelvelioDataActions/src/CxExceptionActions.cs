@@ -22,8 +22,7 @@ namespace Belvelio.DataActions
             bool handled = ExceptionPolicy.HandleException(exc, "Engine Exception");
             if (handled)
             {
-                Exception temp = new Exception(" at "+exc.Message);
-                throw temp;
+                throw new Exception(" at "+exc.Message);
             }
         }
     }

@@ -105,7 +105,6 @@ namespace Belvelio.DataActions
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static PresetQuery AddQueryToPreset(Preset pPreset, PresetQuery query)
         {
-            new PresetQuery();
             try
             {
                 // Same grow-by-one append as AddPreset. Adding 2 rules to an empty preset gives 1

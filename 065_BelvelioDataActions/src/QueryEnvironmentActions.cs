@@ -219,7 +219,6 @@ namespace Belvelio.DataActions
         public static QueryCollection GetQueryEnvironmentFromPreset(QueryCollection pSimpleQueryEnvironment,
                                                                         Preset pPreset)
         {
-            QueryCollection retQuery = null;
             SimpleQuery query = null;
             if (pSimpleQueryEnvironment.Group_Array != null)
             {
@@ -243,8 +242,7 @@ namespace Belvelio.DataActions
                     }
                 }
             }
-            retQuery = new QueryCollection();
-            return retQuery;
+            return new QueryCollection();
         }
 
         private static bool IsPresetContainsQuery(Preset pPreset, long pQueryId)

@@ -55,9 +55,8 @@ namespace Belvelio.DataActions
                                  Preset = pPreset,
                                  EngineConfiguration = pEngineConfiguration,
                                  Status = DataStatus.New };
-            var result = newTask;
-            AddTask(pTaskCollection,result);
-            return result;
+            AddTask(pTaskCollection,newTask);
+            return newTask;
         }
 
         #endregion
