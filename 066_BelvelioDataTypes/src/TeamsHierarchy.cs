@@ -47,8 +47,7 @@ namespace Belvelio.DataTypes
             m.Flush();
             m.Position = 0;
             StreamReader reader = new StreamReader(m);
-            string s = reader.ReadToEnd();
-            return s;
+            return reader.ReadToEnd();
         }
         #endregion
 
