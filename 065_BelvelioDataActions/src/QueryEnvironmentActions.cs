@@ -219,7 +219,6 @@ namespace Belvelio.DataActions
         public static QueryCollection GetQueryEnvironmentFromPreset(QueryCollection pSimpleQueryEnvironment,
                                                                         Preset pPreset)
         {
-            SimpleQuery query = null;
             if (pSimpleQueryEnvironment.Group_Array != null)
             {
                 foreach (var sGroup in pSimpleQueryEnvironment.Group_Array)
@@ -227,10 +226,8 @@ namespace Belvelio.DataActions
                     if (sGroup.Query_Array == null)
                         continue;
 
-                    foreach (var query1 in sGroup.Query_Array)
+                    foreach (var query in sGroup.Query_Array)
                     {
-                        query = query1;
-
                         if (IsPresetContainsQuery(pPreset, query.QueryId))
                         {
                             query.WillBeExecuted = true;

@@ -213,7 +213,7 @@ namespace Belvelio.DataActions
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Sources LoadFromDirectory(string pFolderName, string[] selectedFiles, bool internalsOnly, Encoding encoding, int destinationPathLength)
+        public static Sources LoadFromDirectory(string pFolderName, string[] selectedFiles, bool internalsOnly, Encoding encoding, int destPathLimit)
         {
             Sources res = new Sources();
             // The code page is stored as text so SaveToDirectory can rebuild the encoding through
@@ -227,7 +227,6 @@ namespace Belvelio.DataActions
 
                 res.Directory_Path = string.Empty;
 
-                int destPathLimit = destinationPathLength;
                 // pFolderName may hold several folders separated by ';'. Files from all of them go
                 // into one sorted array.
                 string[] folders = pFolderName.Split(';');
