@@ -434,13 +434,13 @@ namespace Belvelio.RalraTia
       /// This is a soft delete: the row stays and only is_deprecated is set. An unknown id updates
       /// no rows and raises no error.
       /// </summary>
-      private static void DeprecateConfiguration(long presetId)
+      private static void DeprecateConfiguration(long configurationId)
       {
           using (IDbConnection con = database.GetDBConnection())
           {
               DbParameter[] sqlParameters =
                         {
-                            database.GetDbParameter("@Id", DbType.Int64, presetId),
+                            database.GetDbParameter("@Id", DbType.Int64, configurationId),
                             database.GetDbParameter("@is_deprecated", DbType.Boolean, true)
                         };
 

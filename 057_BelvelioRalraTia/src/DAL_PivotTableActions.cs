@@ -67,11 +67,11 @@ namespace Belvelio.RalraTia
             CxPivotTable cxPivotTable = new CxPivotTable();
             try
             {
-                using (IDbConnection command = database.GetDBConnection())
+                using (IDbConnection con = database.GetDBConnection())
                 {
-                    command.Open();
+                    con.Open();
                     // execute the SQL select statement
-                    using (DbDataReader dataReader = database.ExecuteCommandReturnReader(command, GetSQLStatement()))
+                    using (DbDataReader dataReader = database.ExecuteCommandReturnReader(con, GetSQLStatement()))
                     {
                         /// check if the reader found any records
                         if (dataReader.HasRows)

@@ -35,9 +35,9 @@ namespace Belvelio.RalraTia
                                  " SET is_deprecated = 1 " +
                                  " WHERE Id = @Id ";
 
-                    DbParameter deletionDateParam = database.GetDbParameter("@Id", DbType.Int64, postScanId);
+                    DbParameter idParam = database.GetDbParameter("@Id", DbType.Int64, postScanId);
 
-                    database.ExecuteCommand(connection, SQL, deletionDateParam);
+                    database.ExecuteCommand(connection, SQL, idParam);
                 }
             }
             catch (Exception ex)
@@ -100,12 +100,12 @@ namespace Belvelio.RalraTia
                         DbParameter taskIdParam = database.GetDbParameter("@TaskId", DbType.Int64, pTaskId);
                         DbParameter isDeprecatedParam = database.GetDbParameter("@is_deprecated", DbType.Boolean, false);
 
-                        var oper = new DbParameter[2];
-                        oper[0] = taskIdParam;
-                        oper[1] = isDeprecatedParam;
+                        var parameters = new DbParameter[2];
+                        parameters[0] = taskIdParam;
+                        parameters[1] = isDeprecatedParam;
                         // Both parameters become filters, so only actions of this task that are
                         // not deprecated are returned.
-                        postScanActionCollection.PostScanAction_Array = ReadPostScanActions(connection, oper).ToArray();
+                        postScanActionCollection.PostScanAction_Array = ReadPostScanActions(connection, parameters).ToArray();
                         postScanActionCollection.Status = DataStatus.Original;
                     }
                 }
@@ -218,7 +218,7 @@ namespace Belvelio.RalraTia
 				{
 					using (HolderFactory.GetOneLevelHolder(postScanAction))
 					{
-						DbParameter[] oper = GetParameters(postScanAction);
+						DbParameter[] parameters = GetParameters(postScanAction);
 						string SQL = "";
 
 						// The Id check comes before the status check, so an action with Id zero is
@@ -227,21 +227,21 @@ namespace Belvelio.RalraTia
 						{
 							if (postScanAction.Status != DataStatus.Deleted)
 							{
-								SQL = DBHelper.GetInsert(oper, "PostScanActions");
+								SQL = DBHelper.GetInsert(parameters, "PostScanActions");
 								// The new identity is written back onto the caller's object, so a
 								// later save of the same object takes the update branch.
-								postScanAction.Id = database.ExecuteCommandReturnIdentity(conn, SQL, oper);
+								postScanAction.Id = database.ExecuteCommandReturnIdentity(conn, SQL, parameters);
 							}
 						}
 						else if (postScanAction.Status == DataStatus.Deleted)
 						{
-							SQL = DBHelper.GetDelete(oper, "PostScanActions");
-							database.ExecuteCommand(conn, SQL, oper);
+							SQL = DBHelper.GetDelete(parameters, "PostScanActions");
+							database.ExecuteCommand(conn, SQL, parameters);
 						}
 						else
 						{
-							SQL = DBHelper.GetUpdate(oper, "PostScanActions", "@Id");
-							database.ExecuteCommand(conn, SQL, oper);
+							SQL = DBHelper.GetUpdate(parameters, "PostScanActions", "@Id");
+							database.ExecuteCommand(conn, SQL, parameters);
 						}
 					}
 

@@ -214,7 +214,7 @@ namespace Belvelio.RalraTia
                 CxLogger.LogDebugMessage("DAL_PresetActions.SavePreset.Entrance", pPreset);
                 using (IDbConnection con = database.GetDBConnection())
                 {
-                    using (IDisposable dummyOnj = HolderFactory.GetHolder(pPreset))
+                    using (IDisposable holder = HolderFactory.GetHolder(pPreset))
                     {
                         // The connection is opened here because UpdatePresetDetails begins a
                         // transaction on it, which needs an open connection.
@@ -510,7 +510,7 @@ namespace Belvelio.RalraTia
         {
             try
             {
-                var idReader = new List<long>();
+                var ids = new List<long>();
 
                 using (IDbConnection con = database.GetDBConnection())
                 {
@@ -526,12 +526,12 @@ namespace Belvelio.RalraTia
                     {
                         while (reader.Read())
                         {
-                            idReader.Add((long)reader["Id"]);
+                            ids.Add((long)reader["Id"]);
                         }
                     }
                 }
 
-                return idReader;
+                return ids;
             }
             catch (Exception e)
             {
@@ -570,7 +570,7 @@ namespace Belvelio.RalraTia
 
         private static IEnumerable<Preset> ReadPresets(IDbConnection con, string SQL, IEnumerable<DbParameter> param)
         {
-            var OrActivePresets = new List<Preset>();
+            var presets = new List<Preset>();
             using (DbDataReader reader = database.ExecuteCommandReturnReader(con, SQL, param.ToArray()))
             {
                 Preset tempPreset = null;
@@ -586,11 +586,11 @@ namespace Belvelio.RalraTia
                         // the id-descending order of the query, so "Default" always comes first.
                         if (!tempPreset.Name.Equals("Default"))
                         {
-                            OrActivePresets.Add(tempPreset);
+                            presets.Add(tempPreset);
                         }
                         else
                         {
-                            OrActivePresets.Insert(0, tempPreset);
+                            presets.Insert(0, tempPreset);
                         }
                     }
 
@@ -606,7 +606,7 @@ namespace Belvelio.RalraTia
                     }
                 }
             }
-            return OrActivePresets;
+            return presets;
         }
 
 

@@ -172,9 +172,9 @@ namespace Belvelio.RalraTia
         /// <param name="containsAllResults">Whether the report contains all results</param>
         public static void UpdateReportStatus(Int64 scanID, ScanReportType scanReportType, ScanReportStatus reportStatus, string reportPath, bool containsAllResults)
         {
-            using (IDbConnection command = database.GetDBConnection())
+            using (IDbConnection dbConnection = database.GetDBConnection())
             {
-                command.Open();
+                dbConnection.Open();
                 List<DbParameter> list = new List<DbParameter>();
 
                 // Parameter order in the list need not match the query, since every value is bound
@@ -188,9 +188,9 @@ namespace Belvelio.RalraTia
                 list.Add(database.GetDbParameter("@ReportTime", DbType.DateTime, DateTime.Now));
                 list.Add(database.GetDbParameter("@ContainsAllResults", DbType.Boolean, containsAllResults));
 
-                database.ExecuteCommand(command, query, list.ToArray());
+                database.ExecuteCommand(dbConnection, query, list.ToArray());
 
-                command.Close();
+                dbConnection.Close();
             }
         }
 
@@ -204,9 +204,9 @@ namespace Belvelio.RalraTia
                                                 string reportPath,
                                                 bool containsAllResults)
         {
-            using (IDbConnection command = database.GetDBConnection())
+            using (IDbConnection dbConnection = database.GetDBConnection())
             {
-                command.Open();
+                dbConnection.Open();
                 List<DbParameter> list = new List<DbParameter>();
 
                 string query = " INSERT INTO [ScansReports] \r\n                                    ([ScanID],[ReportTime],[ReportTypeID],[ReportStatusID],[ReportPath],[ContainsAllResults]) \r\n                                    VALUES \r\n                                    (@ScanID,@ReportTime,@ReportTypeID,@ReportStatusID,@ReportPath,@ContainsAllResults)";
@@ -220,9 +220,9 @@ namespace Belvelio.RalraTia
                 list.Add(database.GetDbParameter("@ReportPath", DbType.String, reportPath));
                 list.Add(database.GetDbParameter("@ContainsAllResults", DbType.Boolean, containsAllResults));
 
-                database.ExecuteCommand(command, query, list.ToArray());
+                database.ExecuteCommand(dbConnection, query, list.ToArray());
 
-                command.Close();
+                dbConnection.Close();
             }
         }
     }

@@ -224,29 +224,29 @@ namespace Belvelio.RalraTia
                                 // path but add no node to it.
                                 if (reader["nFile_Name"] is string)
                                 {
-                                    NodeResults row2 = new NodeResults();
-                                    row2.Id = ResultId;
-                                    row2.Column = (int)reader["nColumn"];
-                                    row2.File_Name = reader["nFile_Name"] as string;
-                                    row2.Full_Name = reader["nFull_Name"] as string;
-                                    row2.Length = (int)reader["nLength"];
-                                    row2.Line = (int)reader["nLine"];
-                                    row2.Node_Id = (long)reader["nNode_Id"];
-                                    row2.Path_Id = (long)reader["nPath_Id"];
-                                    row2.Remarks = reader["nRemarks"] as string;
-                                    row2.Short_Name = reader["nShort_Name"] as string;
-                                    row2.DOM_Id = (long)reader["DOM_Id"];
+                                    NodeResults nodeRow = new NodeResults();
+                                    nodeRow.Id = ResultId;
+                                    nodeRow.Column = (int)reader["nColumn"];
+                                    nodeRow.File_Name = reader["nFile_Name"] as string;
+                                    nodeRow.Full_Name = reader["nFull_Name"] as string;
+                                    nodeRow.Length = (int)reader["nLength"];
+                                    nodeRow.Line = (int)reader["nLine"];
+                                    nodeRow.Node_Id = (long)reader["nNode_Id"];
+                                    nodeRow.Path_Id = (long)reader["nPath_Id"];
+                                    nodeRow.Remarks = reader["nRemarks"] as string;
+                                    nodeRow.Short_Name = reader["nShort_Name"] as string;
+                                    nodeRow.DOM_Id = (long)reader["DOM_Id"];
                                     // Method_Line is stored as int in the database and widened to
                                     // long on the model. Unboxing it straight to long would throw
                                     // InvalidCastException, so it is unboxed as int.
-                                    row2.Method_Line = (int)reader["Method_Line"];
-                                    row2.Status = DataStatus.Original;
+                                    nodeRow.Method_Line = (int)reader["Method_Line"];
+                                    nodeRow.Status = DataStatus.Original;
                                     if (nodeResults == null)
                                     {
                                         nodeResults = new List<NodeResults>();
                                     }
 
-                                    nodeResults.Add(row2);
+                                    nodeResults.Add(nodeRow);
                                 }
                             }
                             // Flush the nodes of the last path. The loop only stores nodes when
@@ -1321,23 +1321,23 @@ namespace Belvelio.RalraTia
                                     // Node_Array.
                                     if (string.IsNullOrEmpty(compilation))
                                     {
-                                        NodeResults row2 = new NodeResults();
-                                        row2.Status = DataStatus.Original;
-                                        row2.Id = (long)reader["rId"];
-                                        row2.Path_Id = (long)reader["pPath_Id"];
+                                        NodeResults nodeRow = new NodeResults();
+                                        nodeRow.Status = DataStatus.Original;
+                                        nodeRow.Id = (long)reader["rId"];
+                                        nodeRow.Path_Id = (long)reader["pPath_Id"];
                                         // The second assignment wins. Both columns come from the
                                         // same join condition and hold the same value.
-                                        row2.Path_Id = (long)reader["nPath_Id"];
-                                        row2.Column = (int)reader["nColumn"];
-                                        row2.File_Name = reader["nFile_Name"] as string;
-                                        row2.Full_Name = reader["nFull_Name"] as string;
-                                        row2.Length = (int)reader["nLength"];
-                                        row2.Line = (int)reader["nLine"];
-                                        row2.Node_Id = (long)reader["nNode_Id"];
-                                        row2.Remarks = reader["nRemarks"] as string;
-                                        row2.Short_Name = reader["nShort_Name"] as string;
-                                        row2.DOM_Id = (long)reader["DOM_Id"];
-                                        row2.Method_Line = (int)reader["Method_Line"];
+                                        nodeRow.Path_Id = (long)reader["nPath_Id"];
+                                        nodeRow.Column = (int)reader["nColumn"];
+                                        nodeRow.File_Name = reader["nFile_Name"] as string;
+                                        nodeRow.Full_Name = reader["nFull_Name"] as string;
+                                        nodeRow.Length = (int)reader["nLength"];
+                                        nodeRow.Line = (int)reader["nLine"];
+                                        nodeRow.Node_Id = (long)reader["nNode_Id"];
+                                        nodeRow.Remarks = reader["nRemarks"] as string;
+                                        nodeRow.Short_Name = reader["nShort_Name"] as string;
+                                        nodeRow.DOM_Id = (long)reader["DOM_Id"];
+                                        nodeRow.Method_Line = (int)reader["Method_Line"];
 
 
                                         if (nodeResults == null)
@@ -1345,7 +1345,7 @@ namespace Belvelio.RalraTia
                                             nodeResults = new List<NodeResults>();
                                         }
 
-                                        nodeResults.Add(row2);
+                                        nodeResults.Add(nodeRow);
                                    }
 
                                     
@@ -1595,26 +1595,26 @@ namespace Belvelio.RalraTia
 
                                     if (reader["nFile_Name"] is string)
                                     {
-                                        NodeResults row2 = new NodeResults();
-                                        row2.Id = rtn.Id;
-                                        row2.Column = (int)reader["nColumn"];
-                                        row2.File_Name = reader["nFile_Name"] as string;
-                                        row2.Full_Name = reader["nFull_Name"] as string;
-                                        row2.Length = (int)reader["nLength"];
-                                        row2.Line = (int)reader["nLine"];
-                                        row2.Node_Id = (long)reader["nNode_Id"];
-                                        row2.Path_Id = (long)reader["nPath_Id"];
-                                        row2.Remarks = reader["nRemarks"] as string;
-                                        row2.Short_Name = reader["nShort_Name"] as string;
-                                        row2.DOM_Id = (long)reader["DOM_Id"];
-                                        row2.Method_Line = (int)reader["Method_Line"];
-                                        row2.Status = DataStatus.Original;
+                                        NodeResults nodeRow = new NodeResults();
+                                        nodeRow.Id = rtn.Id;
+                                        nodeRow.Column = (int)reader["nColumn"];
+                                        nodeRow.File_Name = reader["nFile_Name"] as string;
+                                        nodeRow.Full_Name = reader["nFull_Name"] as string;
+                                        nodeRow.Length = (int)reader["nLength"];
+                                        nodeRow.Line = (int)reader["nLine"];
+                                        nodeRow.Node_Id = (long)reader["nNode_Id"];
+                                        nodeRow.Path_Id = (long)reader["nPath_Id"];
+                                        nodeRow.Remarks = reader["nRemarks"] as string;
+                                        nodeRow.Short_Name = reader["nShort_Name"] as string;
+                                        nodeRow.DOM_Id = (long)reader["DOM_Id"];
+                                        nodeRow.Method_Line = (int)reader["Method_Line"];
+                                        nodeRow.Status = DataStatus.Original;
                                         if (nodeResults == null)
                                         {
                                             nodeResults = new List<NodeResults>();
                                         }
 
-                                        nodeResults.Add(row2);
+                                        nodeResults.Add(nodeRow);
                                     }
                                 }
                             }

@@ -231,7 +231,7 @@ namespace Belvelio.RalraTia
                 IDbConnection con = database.GetDBConnection();
                 try
                 {
-                    using (IDisposable thisSettings = HolderFactory.GetOneLevelHolder(settings))
+                    using (IDisposable holder = HolderFactory.GetOneLevelHolder(settings))
                     {
                         // Keys are written one at a time on one connection. If a write throws, the
                         // keys written before it stay saved and the cache is not updated.
@@ -371,13 +371,13 @@ namespace Belvelio.RalraTia
         /// <summary>
         /// Compare strings without case sensitivity
         /// </summary>
-        /// <param name="p">First string</param>
-        /// <param name="p_2">Second string</param>
+        /// <param name="first">First string</param>
+        /// <param name="second">Second string</param>
         /// <returns>True if equal, false otherwise</returns>
-        private static bool CompareCaseInsensitive(string p, string p_2)
+        private static bool CompareCaseInsensitive(string first, string second)
         {
             // Both sides are lowered with the current culture. A null argument throws.
-            return p.ToLower().CompareTo(p_2.ToLower()) == 0 ? true : false;
+            return first.ToLower().CompareTo(second.ToLower()) == 0 ? true : false;
         }
         
         /// <summary>

@@ -461,7 +461,7 @@ namespace Belvelio.RalraTia
         /// <returns></returns>
         public static bool DeleteAll()
         {
-            bool lRval = false;
+            bool result = false;
             try
             {
                 CxLogger.LogDebugMessage("DAL_TaskScansActions.GetPresetEnvironment.Entrance");
@@ -471,7 +471,7 @@ namespace Belvelio.RalraTia
                     // DeleteScanResult.
                     string sql = " TRUNCATE TABLE TaskScans";
 
-                    lRval = database.ExecuteCommand(conn, sql, new DbParameter[] { });
+                    result = database.ExecuteCommand(conn, sql, new DbParameter[] { });
                 }
             }
             catch (Exception ex)
@@ -481,9 +481,9 @@ namespace Belvelio.RalraTia
             }
             finally
             {
-                CxLogger.LogDebugMessage("DAL_TaskScansActions.DeleteAll.Exit", lRval);
+                CxLogger.LogDebugMessage("DAL_TaskScansActions.DeleteAll.Exit", result);
             }
-            return lRval;
+            return result;
         }
 
         /// <summary>

@@ -209,15 +209,15 @@ namespace Belvelio.RalraTia
                 ContainingTeams.Add(Guid.Empty, th.Hierarchy.Root);
                 inTree.Add(Guid.Empty);
 
-                foreach (KeyValuePair<Guid, INode<TeamTreeNode>> a in AllTeams)
+                foreach (KeyValuePair<Guid, INode<TeamTreeNode>> teamEntry in AllTeams)
                 {
                     try
                     {
-                        if (!inTree.Contains(a.Key))
+                        if (!inTree.Contains(teamEntry.Key))
                         {
                             // The team's own id is passed, not the key, so the lookup goes through
                             // ContainingTeams, which AddTeamToTree rewrites as it places nodes.
-                            AddTeamToTree(a.Value.Data.Data.TeamId, ContainingTeams, inTree);
+                            AddTeamToTree(teamEntry.Value.Data.Data.TeamId, ContainingTeams, inTree);
                         }
                     }//single node problem do not break the loop 
                     catch (Exception e)
@@ -225,19 +225,19 @@ namespace Belvelio.RalraTia
                         CxLogger.LogError(e);
                     }
                 }
-                HashSet<string> inTree2 = new HashSet<string>();
+                HashSet<string> usersInTree = new HashSet<string>();
 
 
-                foreach (KeyValuePair<string, INode<TeamTreeNode>> a in Users)
+                foreach (KeyValuePair<string, INode<TeamTreeNode>> userEntry in Users)
                 {
                     try
                     {
-                        if (!inTree2.Contains(a.Key))
+                        if (!usersInTree.Contains(userEntry.Key))
                         {
                             // A user whose team was not loaded throws KeyNotFoundException here;
                             // it is logged and that user is skipped.
-                            INode<TeamTreeNode> pnode = ContainingTeams[a.Value.Data.Data.ParentTeamId];
-                            pnode.InsertChild(a.Value.Data);
+                            INode<TeamTreeNode> pnode = ContainingTeams[userEntry.Value.Data.Data.ParentTeamId];
+                            pnode.InsertChild(userEntry.Value.Data);
                         }
                     }//single node problem do not break the loop 
                     catch (Exception e)
@@ -725,8 +725,8 @@ namespace Belvelio.RalraTia
 
             if (DeleteAllUsersFromTeam(teamId))
             {
-                String[] CTRArr = GetAllSubTeams(teamId);
-                foreach (String sTeamId in CTRArr)
+                String[] subTeamIds = GetAllSubTeams(teamId);
+                foreach (String sTeamId in subTeamIds)
                 {
                     DeleteTeamAndSubTree(sTeamId);
                 }

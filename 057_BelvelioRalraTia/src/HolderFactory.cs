@@ -125,7 +125,7 @@ namespace Belvelio.RalraTia
         }
 
 
-        private static void SetDelete(GeneralData data)
+        private static void RestoreOriginal(GeneralData data)
         {
             if (data == null)
             {
@@ -144,7 +144,7 @@ namespace Belvelio.RalraTia
             {
                 foreach (object current in currentAsEnumerable)
                 {
-                    SetDelete(current as GeneralData);
+                    RestoreOriginal(current as GeneralData);
                 }
             }
         }
@@ -153,7 +153,7 @@ namespace Belvelio.RalraTia
 
         public void Dispose()
         {
-            SetDelete(_data);
+            RestoreOriginal(_data);
         }
 
         #endregion
