@@ -42,10 +42,10 @@ namespace Belvelio.DataActions
                 CxLogger.LogDebugMessage("EngineFacade.ValidateMessage", message);
 
                 //---- validate data before actions ----
-                Validator<T> tmp = ValidationFactory.CreateValidator<T>();
+                Validator<T> validator = ValidationFactory.CreateValidator<T>();
 
                 // Validate request message
-                ValidationResults validationResult = tmp.Validate(message);
+                ValidationResults validationResult = validator.Validate(message);
 
                 // see if the request message is valid
                 if (validationResult.IsValid)

@@ -94,12 +94,12 @@ namespace Belvelio.DataActions
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static PresetQuery AddQueryToPreset(Preset pPreset, long pQueryId)
         {
-            PresetQuery presetQuery1 = new PresetQuery()
+            PresetQuery presetQuery = new PresetQuery()
             {
                 QueryId = pQueryId,
                 PresetId = pPreset.Id
             };
-            return PresetEnvironmentActions.AddQueryToPreset(pPreset, presetQuery1);
+            return PresetEnvironmentActions.AddQueryToPreset(pPreset, presetQuery);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -233,8 +233,8 @@ namespace Belvelio.DataActions
                 IList<SourceFile> fileList = new List<SourceFile>();
                 foreach (string fold in folders)
                 {
-                    string pFolderName2 = Path.GetFullPath(fold);
-                    ArrayList files = GetFilesFromFolder(pFolderName2);
+                    string folderFullPath = Path.GetFullPath(fold);
+                    ArrayList files = GetFilesFromFolder(folderFullPath);
                     foreach (string curFileName in files)
                     {
                         try
@@ -273,13 +273,13 @@ namespace Belvelio.DataActions
                                 // The parent of the scanned folder is stripped, so the folder's
                                 // own name stays in File_Name. Example: "C:\x\proj\a.cs" becomes
                                 // "\proj\a.cs", or "\a.cs" when internalsOnly is set.
-                                var rootFolder = Path.GetDirectoryName(pFolderName2.TrimStart('\\', '/'));
+                                var rootFolder = Path.GetDirectoryName(folderFullPath.TrimStart('\\', '/'));
                                 //When zipping internal files during build - group:
                                 if (internalsOnly)
                                 {
                                     // internalsOnly strips the scanned folder itself, so names are
                                     // relative to it.
-                                    sourceFile.File_Name = curFileName.Replace(pFolderName2, "");
+                                    sourceFile.File_Name = curFileName.Replace(folderFullPath, "");
                                 }
                                 else
                                 {
@@ -369,16 +369,16 @@ namespace Belvelio.DataActions
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetHash(string data)
         {
-            int i1 = 63689;
-            int i2 = 0;
+            int multiplier = 63689;
+            int hash = 0;
             for (int i = 0; i < data.Length; i++)
             {
-                // Arithmetic is unchecked, so i2 and i1 wrap on overflow and the result can be
+                // Arithmetic is unchecked, so hash and multiplier wrap on overflow and the result can be
                 // negative. Example: "a" gives 0 * 63689 + 97 = 97. An empty string gives "0".
-                i2 = i2 * i1 + data[i];
-                i1 = i1 * 378551;
+                hash = hash * multiplier + data[i];
+                multiplier = multiplier * 378551;
             }
-            return i2.ToString();
+            return hash.ToString();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
