@@ -32,7 +32,7 @@ namespace CxSourceAnalyzerManager.CxSaleForceConnectionManager
 
         private static SaleForceIntegrationMethodInvoker _updateSFDelegate;
 
-        private static ICxSfActions _cxFsActions;
+        private static ICxSfActions _cxSfActions;
 
         #endregion
 
@@ -48,7 +48,7 @@ namespace CxSourceAnalyzerManager.CxSaleForceConnectionManager
                     // instance whose constructor gets past this check. Later instances reuse them,
                     // so the delegate stays bound to that first instance and logs that instance's
                     // Id.
-                    if (_cxFsActions == null)
+                    if (_cxSfActions == null)
                     {
                         string remoteObjectUri = CxConfiguration.GetValue("BELVELIO_SALEFORCE_REMOTE_OBJECT_URI");
 
@@ -91,9 +91,9 @@ namespace CxSourceAnalyzerManager.CxSaleForceConnectionManager
                         // The proxy is published to the static field only after its timeout is
                         // set, so other instances never see a proxy still using the channel's
                         // default timeout.
-                        _cxFsActions = remoteService as ICxSfActions;
+                        _cxSfActions = remoteService as ICxSfActions;
 
-                        if (_cxFsActions == null)
+                        if (_cxSfActions == null)
                         {
                             throw new Exception(
                                     "CxSaleForceConnectionManager.ctor", 
@@ -141,7 +141,7 @@ namespace CxSourceAnalyzerManager.CxSaleForceConnectionManager
                     // asynchronous path there is no caller waiting for the result.
                     try
                     {
-                        _cxFsActions.UpdateSalesForce(userName, activated);
+                        _cxSfActions.UpdateSalesForce(userName, activated);
 
                         CxLogger.LogInformation("Call UpdateSalesForce passed with no exception:", Id, userName);
                     }
