@@ -182,7 +182,7 @@ namespace Belvelio.Installer.ApplicationHelpers
         /// A missing target is created as a direct child of the root, named after the source node,
         /// whatever the depth of xmlPath.
         /// </summary>
-        private static void replaceXMLElementsAtPath1(string xmlFile1, string xmlFile2, string xmlPath, string dstFileName)
+        private static void replaceXMLElementsAtPathOrUnderRoot(string xmlFile1, string xmlFile2, string xmlPath, string dstFileName)
         {
             try
             {
