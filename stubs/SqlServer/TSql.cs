@@ -6,30 +6,30 @@ namespace SqlServer
 {
     internal static class TSql
     {
-        private const RegexOptions I = RegexOptions.IgnoreCase;
-        private static readonly Regex CreateTable = new Regex(@"CREATE\s+TABLE\s+\[?(\w+)\]?\s*\((?:[^()]|\((?<d>)|\)(?<-d>))*(?(d)(?!))\)", I);
-        private static readonly Regex Identity = new Regex(@"\[?(\w+)\]?(\s+\[?(?:BIGINT|INT|SMALLINT)\]?)\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)", I);
-        private static readonly Regex TextType = new Regex(@"\[?\b(?:N?VARCHAR|N?CHAR|N?TEXT)\b\]?(\s*\(\s*\d+\s*\))?", I);
-        private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+)TOP\s*\(?\s*(\d+)\s*\)?\s+(.*?)[\s;]*$", I | RegexOptions.Singleline);
+        private const RegexOptions IgnoreCase = RegexOptions.IgnoreCase;
+        private static readonly Regex CreateTable = new Regex(@"CREATE\s+TABLE\s+\[?(\w+)\]?\s*\((?:[^()]|\((?<d>)|\)(?<-d>))*(?(d)(?!))\)", IgnoreCase);
+        private static readonly Regex Identity = new Regex(@"\[?(\w+)\]?(\s+\[?(?:BIGINT|INT|SMALLINT)\]?)\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)", IgnoreCase);
+        private static readonly Regex TextType = new Regex(@"\[?\b(?:N?VARCHAR|N?CHAR|N?TEXT)\b\]?(\s*\(\s*\d+\s*\))?", IgnoreCase);
+        private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+)TOP\s*\(?\s*(\d+)\s*\)?\s+(.*?)[\s;]*$", IgnoreCase | RegexOptions.Singleline);
 
         public static string Translate(string sql)
         {
             if (string.IsNullOrEmpty(sql))
                 return sql;
-            sql = Regex.Replace(sql, @"(\[dbo\]|\bdbo)\.", "", I);
-            sql = Regex.Replace(sql, @"\(\s*max\s*\)", "", I);
-            sql = Regex.Replace(sql, @"\s+(NON)?CLUSTERED\b", "", I);
-            sql = Regex.Replace(sql, @"\bTRUNCATE\s+TABLE\b", "DELETE FROM", I);
-            sql = Regex.Replace(sql, @"\bDELETE\s+(?!FROM\b)", "DELETE FROM ", I);
-            sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)\s*-\s*(\d+)", "datetime('now','localtime','-$1 days')", I);
-            sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", I);
-            sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*CHAR\s*\(\s*8\s*\)\s*,\s*([\w.\[\]]+)\s*,\s*114\s*\)", "strftime('%H:%M:%S',$1)", I);
-            sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", I);
-            Match inserted = Regex.Match(sql, @"\bINSERT\s+INTO\s+\[?(\w+)\]?", I);
+            sql = Regex.Replace(sql, @"(\[dbo\]|\bdbo)\.", "", IgnoreCase);
+            sql = Regex.Replace(sql, @"\(\s*max\s*\)", "", IgnoreCase);
+            sql = Regex.Replace(sql, @"\s+(NON)?CLUSTERED\b", "", IgnoreCase);
+            sql = Regex.Replace(sql, @"\bTRUNCATE\s+TABLE\b", "DELETE FROM", IgnoreCase);
+            sql = Regex.Replace(sql, @"\bDELETE\s+(?!FROM\b)", "DELETE FROM ", IgnoreCase);
+            sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)\s*-\s*(\d+)", "datetime('now','localtime','-$1 days')", IgnoreCase);
+            sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", IgnoreCase);
+            sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*CHAR\s*\(\s*8\s*\)\s*,\s*([\w.\[\]]+)\s*,\s*114\s*\)", "strftime('%H:%M:%S',$1)", IgnoreCase);
+            sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", IgnoreCase);
+            Match inserted = Regex.Match(sql, @"\bINSERT\s+INTO\s+\[?(\w+)\]?", IgnoreCase);
             sql = Regex.Replace(sql, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", inserted.Success
                 ? "IFNULL((SELECT [seq] FROM [__identity] WHERE [tbl] = '" + inserted.Groups[1].Value + "'), last_insert_rowid())"
-                : "last_insert_rowid()", I);
-            sql = Regex.Replace(sql, @"(?<=[^;\s])(\s+)(?=INSERT\s+INTO\b)", ";$1", I);
+                : "last_insert_rowid()", IgnoreCase);
+            sql = Regex.Replace(sql, @"(?<=[^;\s])(\s+)(?=INSERT\s+INTO\b)", ";$1", IgnoreCase);
             sql = Top.Replace(sql, "$1$3 LIMIT $2");
             return CreateTable.Replace(sql, TranslateCreateTable);
         }
