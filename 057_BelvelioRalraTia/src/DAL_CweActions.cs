@@ -184,7 +184,7 @@ namespace Belvelio.RalraTia
         }
 
         /// <summary>
-        /// Applies each item's pending status to the table; items with status NONE are skipped.
+        /// Applies each item's pending status to the table; items with status Original are skipped.
         /// </summary>
         public static bool SaveCwe(CweCollection cweCol)
         {
@@ -227,7 +227,7 @@ namespace Belvelio.RalraTia
                             System.Data.Common.DbParameter idParam = database.GetDbParameter("@CweId", System.Data.DbType.Int64, cwe.CweId);
                             database.ExecuteCommand(conn, command, idParam);
                         }
-                        // Every item is reset to NONE, so saving the same collection again writes
+                        // Every item is reset to Original, so saving the same collection again writes
                         // nothing.
                         cwe.Status = DataStatus.Original; //After saving the cwe is no longer new or updated
                     }

@@ -181,7 +181,7 @@ namespace Belvelio.RalraTia
 			
 			var sqlParams = new List<DbParameter>();
 
-			// An action marked delete gets only @Id, so the statement built from these parameters
+			// An action marked Deleted gets only @Id, so the statement built from these parameters
 			// matches on the id alone and changes nothing else.
 			if (postScanAction.Status != DataStatus.Deleted)
 			{

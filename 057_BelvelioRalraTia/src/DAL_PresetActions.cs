@@ -391,7 +391,7 @@ namespace Belvelio.RalraTia
         {
             DbParameter[] param = GetParameters(curPreset);
 
-            // Id 0 means a new row; an existing preset is written only when its status is Update,
+            // Id 0 means a new row; an existing preset is written only when its status is Updated,
             // and any other status leaves the Presets row as is.
             if (curPreset.Id == 0)
             {

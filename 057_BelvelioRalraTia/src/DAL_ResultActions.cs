@@ -663,7 +663,7 @@ namespace Belvelio.RalraTia
                                  SourceId = @SourceId, 
                                  is_deprecated = @is_deprecated 
                                  WHERE Id = @Id ";
-                            // This branch is only reached when Status is not ToDelete, so
+                            // This branch is only reached when Status is not Deleted, so
                             // deletedFlag is always false here. The update therefore also clears
                             // is_deprecated.
                             bool deletedFlag = pResultCollection.Status == DataStatus.Deleted;
@@ -894,7 +894,7 @@ namespace Belvelio.RalraTia
                         con.Close();
                     }
                 }
-                // The whole object graph is marked Unchanged even when some queries were rolled
+                // The whole object graph is marked Original even when some queries were rolled
                 // back. Those rows are not in the database but no longer look pending.
                 ResultCollectionActions.SetStatus(pResultCollection, DataStatus.Original);
                 rtn = pResultCollection;

@@ -294,7 +294,7 @@ namespace Belvelio.RalraTia
         }
 
         /// <summary>
-        /// For a privilege marked DELETED the list is empty. Item and the action values are passed
+        /// For a privilege marked Deleted the list is empty. Item and the action values are passed
         /// as Int64.
         /// </summary>
         private static DbParameter[] GetParameters(RolePriviledge priviledge)
@@ -325,7 +325,7 @@ namespace Belvelio.RalraTia
 
                 string SQL;
                 // The Id check comes first, so a privilege with Id 0 is inserted even when its
-                // status is DELETED.
+                // status is Deleted.
                 if (priviledge.Id == 0)
                 {
                     SQL = DBHelper.GetInsert(param, "Role_Privileges");
@@ -357,7 +357,7 @@ namespace Belvelio.RalraTia
                 {
                     using (HolderFactory.GetHolder(role))
                     {
-                        // A DELETED role is removed directly and null is returned; the connection
+                        // A Deleted role is removed directly and null is returned; the connection
                         // is not opened here.
                         if (role.Status == DataStatus.Deleted)
                         {

@@ -64,7 +64,7 @@ namespace Belvelio.RalraTia
             // Boolean.Parse of the text form accepts "True" or "False" in any case. Other text
             // throws.
             pTaskScan.IsIncremental = Boolean.Parse(reader["is_Incremental"].ToString());
-            // A row with is_deprecated false reads as Clean, otherwise as Deprecated.
+            // A row with is_deprecated false reads as Original, otherwise as Deprecated.
             pTaskScan.Status = (bool)reader["is_deprecated"] == false ? DataStatus.Original : DataStatus.Deprecated;
             pTaskScan.Vulnerability = new VulnerabilityIndicator()
             {
@@ -244,7 +244,7 @@ namespace Belvelio.RalraTia
         private static DbParameter[] GetParameters(TaskScan pTaskScan)
         {
             List<DbParameter> pParameters = new List<DbParameter>();
-            // A scan marked Delete gets only the @Id parameter, so the delete statement filters on
+            // A scan marked Deleted gets only the @Id parameter, so the delete statement filters on
             // Id alone.
             if (pTaskScan.Status != DataStatus.Deleted)
             {
@@ -322,7 +322,7 @@ namespace Belvelio.RalraTia
 
                     } // using(HolderFactory.GetOneLevelHolder(pTaskScan))
                     // On delete the method returns null. Otherwise it returns the same object it
-                    // was passed, with Status reset to Clean.
+                    // was passed, with Status reset to Original.
                     if (pTaskScan.Status == DataStatus.Deleted)
                     {
                         pTaskScanUpdated = null;

@@ -62,8 +62,8 @@ namespace Belvelio.RalraTia
         public OneLevelDepricator(GeneralData data)
         {
             _data = data;
-            // Only a Saved record is flagged, so Dispose cannot turn a record that was never Saved
-            // into Saved.
+            // Only an Original record is flagged, so Dispose cannot turn a record that was never
+            // Original into Original.
             if (_data.Status == DataStatus.Original)
             {
                 _data.Status = DataStatus.Depricated;
@@ -73,8 +73,8 @@ namespace Belvelio.RalraTia
 
         public void Dispose()
         {
-            // Restores Saved only if the status is still Deprecated; a status changed meanwhile is
-            // kept.
+            // Restores Original only if the status is still Depricated; a status changed meanwhile
+            // is kept.
             if (_data.Status == DataStatus.Depricated)
             {
                 _data.Status = DataStatus.Original;
@@ -132,8 +132,8 @@ namespace Belvelio.RalraTia
                 return;
             }
 
-            // Every Deprecated item in the tree goes back to Saved, including ones that were
-            // Deprecated before the holder was made.
+            // Every Depricated item in the tree goes back to Original, including ones that were
+            // Depricated before the holder was made.
             if (data.Status == DataStatus.Depricated)
             {
                 data.Status = DataStatus.Original;

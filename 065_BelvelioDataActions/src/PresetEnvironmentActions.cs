@@ -160,8 +160,8 @@ namespace Belvelio.DataActions
         }
 
         /// <summary>
-        /// A preset counts as changed if its own status is not Unchanged, or if at least one of its
-        /// rules is not Unchanged.
+        /// A preset counts as changed if its own status is not Original, or if at least one of its
+        /// rules is not Original.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool HasChanges(Preset preset)
@@ -172,7 +172,7 @@ namespace Belvelio.DataActions
         }
 
         /// <summary>
-        /// Copies the preset's own fields but keeps only the rules that are not Unchanged. An
+        /// Copies the preset's own fields but keeps only the rules that are not Original. An
         /// unchanged preset with one edited rule out of five is copied with that single rule.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
