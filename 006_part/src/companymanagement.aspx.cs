@@ -366,7 +366,7 @@ public partial class CompanyManagement : CxPortalPage
         {
             // The UserID is parsed as int and then widened to long, so the int range limit still
             // applies.
-            CxWSBasicRepsonse response = this.m_DataGate.SetUserAsCompanyManager(this.ApplicationSessionID, this.m_SelectedCompanyID, (long)int.Parse((e.Item as GridDataItem).GetDataKeyValue("UserID").ToString()));
+            CxWSBasicRepsonse response = this.m_DataGate.SetUserAsCompanyManager(this.ApplicationSessionID, this.m_SelectedCompanyID, int.Parse((e.Item as GridDataItem).GetDataKeyValue("UserID").ToString()));
         }
 
     }

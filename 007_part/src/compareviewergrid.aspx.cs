@@ -591,9 +591,9 @@ public partial class CompareViewerGrid : CxViewerBasePage
 
             if (!selected )
             {
-                if(((GridDataItem)row).DataItem != null && ((GridDataItem)row).DataItem is CxCompareResult)
+                if(row.DataItem != null && row.DataItem is CxCompareResult)
                 {
-                    if (((CxCompareResult)(((GridDataItem)row).DataItem)).PathID == m_SelectedPathID)
+                    if (((CxCompareResult)(row.DataItem)).PathID == m_SelectedPathID)
                     {
                         selected = true;
                         row.Selected = true;

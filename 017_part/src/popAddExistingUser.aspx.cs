@@ -174,7 +174,7 @@ public partial class popAddExistingUser : CxPortalPage
             
             if (wsResponse.IsSuccesfull)
             {
-                ScriptManager.RegisterClientScriptBlock((System.Web.UI.Page)this, GetType(), Guid.NewGuid().ToString(), "try{parent.Close(false);}catch(e){}", true);
+                ScriptManager.RegisterClientScriptBlock(this, GetType(), Guid.NewGuid().ToString(), "try{parent.Close(false);}catch(e){}", true);
             }
             else
             {

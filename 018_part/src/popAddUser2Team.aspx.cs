@@ -252,7 +252,7 @@ public partial class popAddUser2Team : CxPortalPage, IRequiresSessionState
 
                 if (isUserInTeam == false)
                 {
-                    gridSource.Add(new clsUser((long)user.ID, fullName, sCompanies, user.Email, sGroups, sRole, Convert.ToBoolean(user.IsActive)));
+                    gridSource.Add(new clsUser(user.ID, fullName, sCompanies, user.Email, sGroups, sRole, Convert.ToBoolean(user.IsActive)));
                 }
             }
             

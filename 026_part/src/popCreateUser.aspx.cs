@@ -441,10 +441,10 @@ public partial class popCreateUser : CxPortalPage
                 newNode.Attributes.Add(k_TreeNodeTypeAttribute, groupNode.Type.ToString());
                 // Children are added before the node joins its parent collection, so the whole
                 // subtree is attached at once.
-                fillTreeRootLevel(newNode, groupNode.Childs, (int)i_Level - 1);
+                fillTreeRootLevel(newNode, groupNode.Childs, i_Level - 1);
                 newNode.Expanded = true;
 
-                if ((object)i_Root == null)
+                if (i_Root == null)
                 {
                     groupsTree.Nodes.Add(newNode);
                 }

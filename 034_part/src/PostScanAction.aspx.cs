@@ -126,9 +126,9 @@ public partial class PostScanAction : CxPortalPage
                 throw new Exception(GetTermFromResource("NOT_ALLOWED_TO_MANAGE_ACTIONS"));
             }
             DataTable dt = (DataTable)Session["postScan"];
-            string name = ((GridEditableItem)(e.Item as GridDataItem)).GetDataKeyValue("Name").ToString();
-            string command = ((GridEditableItem)(e.Item as GridDataItem)).GetDataKeyValue("Command").ToString();
-            int type = (int)(((GridEditableItem)(e.Item as GridDataItem)).GetDataKeyValue("Type"));
+            string name = (e.Item as GridDataItem).GetDataKeyValue("Name").ToString();
+            string command = (e.Item as GridDataItem).GetDataKeyValue("Command").ToString();
+            int type = (int)((e.Item as GridDataItem).GetDataKeyValue("Type"));
 
             DataRow drToDelete = dt.AsEnumerable().Where(row => row.Field<string>("Name") == name &&
                 row.Field<string>("Command") == command && row.Field<int>("Type") == type).FirstOrDefault();
@@ -164,7 +164,7 @@ public partial class PostScanAction : CxPortalPage
         foreach (GridDataItem item in (sender as CxGrid).Items)
         {
             if ((!itemAlreadySelected) && 
-                (((string)(((GridEditableItem)item).GetDataKeyValue("Name"))).Equals(Name, StringComparison.OrdinalIgnoreCase)))
+                (((string)(item.GetDataKeyValue("Name"))).Equals(Name, StringComparison.OrdinalIgnoreCase)))
             {
                 item.Selected = true;
                 itemAlreadySelected = true;

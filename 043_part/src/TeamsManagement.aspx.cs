@@ -268,7 +268,7 @@ public partial class TeamsManagement : CxPortalPage
 		{
             // Marks only the first matching row, and only rows on the current page can match. If
             // none matches, the details panel is hidden and the no-record panel shown.
-            if (!teamSelected && (dataItem as GridEditableItem).GetDataKeyValue( CxTeamsScreenDataHelper.TeamsTableSchema.TeamIDColumn).ToString() == m_SelectedTeamID)
+            if (!teamSelected && dataItem.GetDataKeyValue( CxTeamsScreenDataHelper.TeamsTableSchema.TeamIDColumn).ToString() == m_SelectedTeamID)
             {
                 dataItem.Selected = true;
                 teamSelected = true;
@@ -293,7 +293,7 @@ public partial class TeamsManagement : CxPortalPage
 		foreach (GridDataItem dataItem in UsersGrid.Items)
 		{
 			(dataItem.FindControl("_imgDel") as HtmlImage).Attributes["title"] = this.GetTermFromResource("REMOVE_USER_FROM_TEAM_TOOLTIP");
-			(dataItem.FindControl("_lnkUser") as global::System.Web.UI.HtmlControls.HtmlAnchor).HRef += (dataItem as GridEditableItem).GetDataKeyValue("UserID").ToString();
+			(dataItem.FindControl("_lnkUser") as global::System.Web.UI.HtmlControls.HtmlAnchor).HRef += dataItem.GetDataKeyValue("UserID").ToString();
 			(dataItem.FindControl("_imgUser") as HtmlImage).Attributes["title"] = this.GetTermFromResource("GOTO_USER_DETAILS_TOOLTIP");
 		}
     }

@@ -158,7 +158,7 @@ public partial class UserCredentialsManage : CxPortalPage
             foreach(GridDataItem item in ProjectsGrid.Items)
             {
                 // The data key must be a boxed long; any other type makes this cast throw.
-                long projectID = (long)(item as GridEditableItem).GetDataKeyValue(CxUserCredentialScreenDataHelper.UsersCredentialProjectsTableSchema.ProjectIDColumn);
+                long projectID = (long)item.GetDataKeyValue(CxUserCredentialScreenDataHelper.UsersCredentialProjectsTableSchema.ProjectIDColumn);
                 CheckBox chkSel = item.FindControl("chkSel") as CheckBox;
                 if (chkSel != null && chkSel.Checked)
                 {

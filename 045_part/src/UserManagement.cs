@@ -892,25 +892,25 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
         {
             // Only the first row whose ID matches the selected user is marked as selected; the
             // flag stops later rows with the same ID from being selected too.
-            if (!isElementFound && (long)(Datarow as Telerik.Web.UI.GridEditableItem).GetDataKeyValue("ID") == m_SelectedUserID)
+            if (!isElementFound && (long)Datarow.GetDataKeyValue("ID") == m_SelectedUserID)
             {
                 Datarow.Selected = true;
                 isElementFound = true;
             }
             // The delete icon is hidden on the administrator's own row so they cannot delete
             // themselves.
-            System.Web.UI.HtmlControls.HtmlImage img_Status = (Datarow as Telerik.Web.UI.GridDataItem).FindControl("imgDelete") as System.Web.UI.HtmlControls.HtmlImage;
+            System.Web.UI.HtmlControls.HtmlImage img_Status = Datarow.FindControl("imgDelete") as System.Web.UI.HtmlControls.HtmlImage;
             if (img_Status != null)
             {
                 // DataItem is only set while the grid is being bound, so the confirmation message
                 // is attached only in that case.
-                if ((Datarow as Telerik.Web.UI.GridDataItem).DataItem != null && (Datarow as Telerik.Web.UI.GridDataItem).DataItem is DataRowView)
+                if (Datarow.DataItem != null && Datarow.DataItem is DataRowView)
                 {
-                    if (((Datarow as Telerik.Web.UI.GridDataItem).DataItem as DataRowView).Row["UserName"].ToString().Equals(PortalUser.Username, StringComparison.OrdinalIgnoreCase))
+                    if ((Datarow.DataItem as DataRowView).Row["UserName"].ToString().Equals(PortalUser.Username, StringComparison.OrdinalIgnoreCase))
                     {
                         img_Status.Visible = false;
                     }
-                    ((Datarow as Telerik.Web.UI.GridDataItem).FindControl("lbDelete") as System.Web.UI.WebControls.LinkButton).OnClientClick = getUserDeleteMessage(((Datarow as Telerik.Web.UI.GridDataItem).DataItem as DataRowView).Row["Email"].ToString());
+                    (Datarow.FindControl("lbDelete") as System.Web.UI.WebControls.LinkButton).OnClientClick = getUserDeleteMessage((Datarow.DataItem as DataRowView).Row["Email"].ToString());
                 }
                 img_Status.Attributes["title"] = GetTermFromResource("DELETE_USER_TOOLTIP");
             }

@@ -391,11 +391,11 @@ public partial class ViewerGrid : CxViewerBasePage
         {
             if ((sender as CxGrid).IsCSVExport)
             {
-                TableCell commentCell = (e.Item as GridDataItem)[ResultsGridColumns.Comment] as TableCell;
-                TableCell linkCell = (e.Item as GridDataItem)[ResultsGridColumns.DeepLink] as TableCell;
-                if (((GridItem)(e.Item as GridDataItem)).DataItem != null && ((GridItem)(e.Item as GridDataItem)).DataItem is CxResult)
+                TableCell commentCell = (e.Item as GridDataItem)[ResultsGridColumns.Comment];
+                TableCell linkCell = (e.Item as GridDataItem)[ResultsGridColumns.DeepLink];
+                if ((e.Item as GridDataItem).DataItem != null && (e.Item as GridDataItem).DataItem is CxResult)
                 {
-                    CxResult result = ((GridItem)(e.Item as GridDataItem)).DataItem as CxResult;
+                    CxResult result = (e.Item as GridDataItem).DataItem as CxResult;
                     commentCell.Text = result.Comment.Replace(CxViewerHelper.CommentSeparator, ' ');
                     linkCell.Text = string.Format("{0}?scanid={1}&projectid={2}&pathid={3}", deepLinkUrl, this.ScanID, this.ProjectID, result.PathID);
                 }
@@ -855,8 +855,8 @@ public partial class ViewerGrid : CxViewerBasePage
             {
                 if (!isSelectedPathHightlight || m_SelectedPathID == -1)
                 {
-                    (ResultsGrid.Items[0] as GridItem).Selected = true;
-                    m_SelectedPathID = ((ResultsGrid.Items[0] as GridItem).DataItem as CxResult).PathID;
+                    ResultsGrid.Items[0].Selected = true;
+                    m_SelectedPathID = (ResultsGrid.Items[0].DataItem as CxResult).PathID;
                 }
 
                 ScriptManager.RegisterStartupScript(this, GetType(), Guid.NewGuid().ToString(), string.Format("setTimeout(function(){{selectResult({{ ScanID : {0}, PathID : {1} }})}},200);\n", ScanID, m_SelectedPathID), true);
