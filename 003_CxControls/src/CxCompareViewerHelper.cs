@@ -72,7 +72,7 @@ public class CxCompareViewerHelper: CxViewerHelper
     /// </summary>
     private CxCompareResult convertWScompareResult2CxCompareResult(PriroRia.CxWSSingleResultCompareData i_Result)
     {
-        CxCompareResult result = new CxCompareResult
+        return new CxCompareResult
         {
             ResultID = 0,
             PathID = i_Result.PathId,
@@ -96,8 +96,6 @@ public class CxCompareViewerHelper: CxViewerHelper
             ResultStatus = (int)i_Result.ResultStatus,
             ScanID = i_Result.ScanID
         };
-
-        return result;
     }
     #endregion public methods
 }

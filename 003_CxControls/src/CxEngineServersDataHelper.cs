@@ -80,8 +80,7 @@ using PriroRia;
         public CxWSBasicRepsonse DeleteEngineServer(long id)
         {
             // The full response is returned so the caller can read ErrorMessage.
-            CxWSBasicRepsonse isDeleteSucessful = m_DataGate.DeleteEngineServer(ApplicationSessionID, id);
-            return isDeleteSucessful;
+            return m_DataGate.DeleteEngineServer(ApplicationSessionID, id);
         }
 
     }

@@ -80,9 +80,7 @@ public class CxPresetsDataHelper : CxBaseDataHelper
 
     public CxWSBasicRepsonse IsValidPresetName(string presetName)
     {
-        CxWSBasicRepsonse data = m_DataGate.IsValidPresetName(ApplicationSessionID, presetName);
-
-        return data;
+        return m_DataGate.IsValidPresetName(ApplicationSessionID, presetName);
     }
 
     public bool UpdatePreset(CxPresetDetails preset)

@@ -488,8 +488,7 @@ public class TreeUtil
             string[] selectArray = HttpContext.Current.Server.UrlDecode(selection).Split(';');
             foreach (var path in selectArray.Select(p => p.TrimEnd()).Where(isValid))
             {
-                string trimmedPath = path;
-                selectedpaths.Add(trimmedPath);
+                selectedpaths.Add(path);
             }
         }
         return selectedpaths;
@@ -675,8 +674,7 @@ public class TreeUtil
         string absolutePath = (GetAbsolutePath != null)
             ? GetAbsolutePath(currentNode.Value)
             : currentNode.Value;
-        PriroRia.CxWSResponseFileSystemLayer items = GetRepositoryFileSystemLayer(absolutePath);
-        return items;
+        return GetRepositoryFileSystemLayer(absolutePath);
     }
 
 

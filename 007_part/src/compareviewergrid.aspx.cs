@@ -403,8 +403,7 @@ public partial class CompareViewerGrid : CxViewerBasePage
     private List<CxCompareResult> getResults()
     {
         CxCompareViewerHelper helper = new CxCompareViewerHelper();
-        List<CxCompareResult> results = helper.GetCompareResults(m_OldScanID, m_NewScanID);
-        return results;
+        return helper.GetCompareResults(m_OldScanID, m_NewScanID);
     }
     #endregion
 

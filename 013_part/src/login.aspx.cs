@@ -303,9 +303,7 @@ public partial class LoginNew : CxPortalPage, System.Web.SessionState.IRequiresS
                     true,
                     userData);
 
-        string encryptedTicket = FormsAuthentication.Encrypt(ticket);
-
-        return encryptedTicket;
+        return FormsAuthentication.Encrypt(ticket);
     }
     #endregion
 

@@ -83,8 +83,7 @@ public partial class popCreateNewGroup : CxPortalPage
 			{
 				try
 				{
-					Guid guidValue = new Guid(Request.QueryString[k_QueryStringParentIDParamName]);
-					return guidValue;
+					return new Guid(Request.QueryString[k_QueryStringParentIDParamName]);
 				}
 				catch (Exception ex)
 				{

@@ -55,9 +55,7 @@ public partial class ViewerCode : CxViewerBasePage
         }
 
         CxViewerHelper helper = new CxViewerHelper();
-        string source = helper.GetSource(i_ScanID, i_FileName);
-
-        return source;
+        return helper.GetSource(i_ScanID, i_FileName);
     }
 
     protected void Page_Load(object sender, EventArgs e)

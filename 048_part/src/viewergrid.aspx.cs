@@ -747,7 +747,7 @@ public partial class ViewerGrid : CxViewerBasePage
     private ResultStateData getNewItemResultSeverity(GridDataItem item, string i_Severity)
     {
         long PathID = (long)item.GetDataKeyValue(ResultsGridColumns.PathID);
-        ResultStateData newResultStateData = new ResultStateData
+        return new ResultStateData
         {
             data = i_Severity,
             PathId = PathID,
@@ -756,8 +756,6 @@ public partial class ViewerGrid : CxViewerBasePage
             ResultLabelType = 2,
             scanId = ScanID
         };
-
-        return newResultStateData;
     }
     private void setResultSeverity(string i_Severity)
     {
