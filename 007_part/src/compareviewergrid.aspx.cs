@@ -277,7 +277,7 @@ public partial class CompareViewerGrid : CxViewerBasePage
             RadComboBox pageSizeCB = (RadComboBox)(e.Item.FindControl("PageSizeComboBox"));
             pageSizeCB.PreRender += new EventHandler(pageSizeCombo_PreRender);
 
-            RadComboBoxItem thousandResultsItem = pageSizeCB.FindItemByValue(100000.ToString());
+            RadComboBoxItem thousandResultsItem = pageSizeCB.FindItemByValue(CxPortalConsts.CX_GRID_ALL_PAGES_SIZE.ToString());
             if (thousandResultsItem != null)
             {
                 pageSizeCB.Items.Remove(thousandResultsItem);

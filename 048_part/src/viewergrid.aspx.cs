@@ -405,7 +405,7 @@ public partial class ViewerGrid : CxViewerBasePage
         {
             RadComboBox pageSize = (RadComboBox)e.Item.FindControl("PageSizeComboBox");
             pageSize.PreRender += new EventHandler(pageSizeCombo_PreRender);
-            RadComboBoxItem toRemove = pageSize.FindItemByValue(100000.ToString());
+            RadComboBoxItem toRemove = pageSize.FindItemByValue(CxPortalConsts.CX_GRID_ALL_PAGES_SIZE.ToString());
             if (toRemove != null)
             { 
                 pageSize.Items.Remove(toRemove);

@@ -361,9 +361,9 @@ namespace CxControls
                         // The value 100000 is the "show all" entry; it gets a localized text
                         // instead of the number and carries the owner table view's client id as an
                         // attribute.
-                        if (100000 == val)
+                        if (CxPortalConsts.CX_GRID_ALL_PAGES_SIZE == val)
                         {
-                            var item = new RadComboBoxItem(CxPortalResourceManager.Instance.GetTermFromResource("ALL"), Convert.ToInt32(100000).ToString());
+                            var item = new RadComboBoxItem(CxPortalResourceManager.Instance.GetTermFromResource("ALL"), CxPortalConsts.CX_GRID_ALL_PAGES_SIZE.ToString());
                             item.Attributes.Add("ownerTableViewId", e.Item.OwnerTableView.ClientID);
                             pageSizeComboBox.Items.Add(item);
                         }
@@ -794,7 +794,7 @@ namespace CxControls
             try
             {
                 (sender as RadComboBox).Width = Unit.Pixel(50);
-                (sender as RadComboBox).FindItemByValue(Convert.ToInt32(100000).ToString()).Text = CxPortalResourceManager.Instance.GetTermFromResource("ALL");
+                (sender as RadComboBox).FindItemByValue(CxPortalConsts.CX_GRID_ALL_PAGES_SIZE.ToString()).Text = CxPortalResourceManager.Instance.GetTermFromResource("ALL");
             }
             catch
             {
