@@ -238,13 +238,13 @@ public partial class LoginNew : CxPortalPage, System.Web.SessionState.IRequiresS
         // The selected option is HTML-encoded before storing. Values "0" and "1" are unchanged, so
         // setupLoginOptions can still compare them directly.
         loginCookie.Value = HttpUtility.HtmlEncode(rblLoginOptions.SelectedValue);
-        loginCookie.Expires = DateTime.Today.AddDays(365);
+        loginCookie.Expires = DateTime.Today.AddDays(CxPortalConsts.COOKIES_EXPIRATION_DAYS_DEFAULT);
         loginCookie.HttpOnly = true;
 
         // Save login domain preference cookie
         HttpCookie loginDomainCookie = new HttpCookie("CxLoginDomain");
         loginDomainCookie.Value = HttpUtility.HtmlEncode(cmbDomain.SelectedValue);
-        loginDomainCookie.Expires = DateTime.Today.AddDays(365);
+        loginDomainCookie.Expires = DateTime.Today.AddDays(CxPortalConsts.COOKIES_EXPIRATION_DAYS_DEFAULT);
         loginDomainCookie.HttpOnly = true;
 
         // Save language preference cookie
@@ -252,7 +252,7 @@ public partial class LoginNew : CxPortalPage, System.Web.SessionState.IRequiresS
         // The culture LCID is stored as a decimal string; for example, English (United States) is
         // 1033.
         langCookie.Value = PortalUser.UserCulture.LCID.ToString();
-        langCookie.Expires = DateTime.Today.AddDays(365);
+        langCookie.Expires = DateTime.Today.AddDays(CxPortalConsts.COOKIES_EXPIRATION_DAYS_DEFAULT);
         langCookie.HttpOnly = true;
 
         // The ticket is written only when auto sign-in is enabled and Remember is checked. In
@@ -263,7 +263,7 @@ public partial class LoginNew : CxPortalPage, System.Web.SessionState.IRequiresS
             ticketCookie.Value = createRememberMeTicket();
             // The cookie lives 30 days, but the ticket inside expires after one day, per
             // createRememberMeTicket.
-            ticketCookie.Expires = DateTime.Today.AddDays(30);
+            ticketCookie.Expires = DateTime.Today.AddDays(CxPortalConsts.COOKIES_EXPIRATION_DAYS_REMEMBER_ME);
             ticketCookie.HttpOnly = true;
 
             Response.Cookies.Add(ticketCookie);

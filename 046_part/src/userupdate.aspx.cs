@@ -180,7 +180,7 @@ public partial class UserUpdate : CxPortalPage
                     langCookie.Value = p.UserPreferedLanguageLCID.ToString();
                     // The cookie lasts one year from midnight today, so a change made on any day
                     // expires on that calendar date next year.
-                    langCookie.Expires = DateTime.Today.AddDays(365);
+                    langCookie.Expires = DateTime.Today.AddDays(CxPortalConsts.COOKIES_EXPIRATION_DAYS_DEFAULT);
                     // HttpOnly keeps client script from reading the language cookie; only the
                     // server uses it.
                     langCookie.HttpOnly = true;
