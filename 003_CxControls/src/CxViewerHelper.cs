@@ -329,7 +329,7 @@ public class CxViewerHelper : CxBaseDataHelper
 
     public void SaveResultCmmt(long i_ScanID, long i_PathID, long i_ProjectID, string i_Comment)
     {
-        CxWSBasicRepsonse res = m_DataGate.UpdateResultState(ApplicationSessionID, i_ScanID, i_PathID, i_ProjectID, i_Comment, 1, string.Empty);
+        CxWSBasicRepsonse res = m_DataGate.UpdateResultState(ApplicationSessionID, i_ScanID, i_PathID, i_ProjectID, i_Comment, (int)CxWSResultLabelType.RemarkMask, string.Empty);
         if (!res.IsSuccesfull)
         {
             CxLogger.LogError(string.Format("UpdateResultUser for scanid {0}  pathid {1} is failed : {2}", i_ScanID, i_PathID, res.ErrorMessage));

@@ -210,7 +210,7 @@ public partial class ViewerGrid : CxViewerBasePage
                 scanId = i_ScanID,
                 projectId = i_ProjectID,
                 PathId = pathid,
-                ResultLabelType = 3,
+                ResultLabelType = (int)CxWSResultLabelType.State,
                 data = i_State.ToString(),
                 Remarks = string.Empty
             }).ToArray());
@@ -644,7 +644,7 @@ public partial class ViewerGrid : CxViewerBasePage
                         PathId = PathID,
                         projectId = ProjectID,
                         Remarks = txtCmmt.Text,
-                        ResultLabelType = 1,
+                        ResultLabelType = (int)CxWSResultLabelType.RemarkMask,
                         scanId = ScanID
                     });
                 }
@@ -665,7 +665,7 @@ public partial class ViewerGrid : CxViewerBasePage
             PathId = PathID,
             projectId = ProjectID,
             Remarks = string.Empty,
-            ResultLabelType = 3,
+            ResultLabelType = (int)CxWSResultLabelType.State,
             scanId = ScanID
         };
         int QueryID = -1;
@@ -753,7 +753,7 @@ public partial class ViewerGrid : CxViewerBasePage
             PathId = PathID,
             projectId = ProjectID,
             Remarks = string.Empty,
-            ResultLabelType = 2,
+            ResultLabelType = (int)CxWSResultLabelType.Severity,
             scanId = ScanID
         };
     }
@@ -811,7 +811,7 @@ public partial class ViewerGrid : CxViewerBasePage
                         PathId = PathID,
                         projectId = ProjectID,
                         Remarks = string.Empty,
-                        ResultLabelType = 4,
+                        ResultLabelType = (int)CxWSResultLabelType.AssignedUser,
                         scanId = ScanID
                     });
                 }
