@@ -403,13 +403,13 @@ public class CxViewerHelper : CxBaseDataHelper
 
         switch (i_Severityr)
         {
-            case 3://High
+            case (int)CxWSResultSeverity.cxHigh://High
                 des = CxPortalResourceManager.Instance.GetTermFromResource("HIGH");
                 break;
-            case 2://Medium
+            case (int)CxWSResultSeverity.cxMedium://Medium
                 des = CxPortalResourceManager.Instance.GetTermFromResource("MEDIUM");
                 break;
-            case 1://Low
+            case (int)CxWSResultSeverity.cxLow://Low
                 des = CxPortalResourceManager.Instance.GetTermFromResource("LOW");
                 break;
             default://Case 0 - Info

@@ -492,7 +492,7 @@ public partial class ViewerGrid : CxViewerBasePage
         item.Font.Size = new FontUnit(8, UnitType.Point);
         item.Style["white-space"] = "nowrap";
         ddlSeverityFIlter.Items.Add(item);
-        for (int i = 3; i >= 0; i--)
+        for (int i = (int)CxWSResultSeverity.cxHigh; i >= (int)CxWSResultSeverity.cxInfo; i--)
         {
             item = new RadComboBoxItem(string.Empty, i.ToString());
             item.Font.Bold = true;
@@ -500,19 +500,19 @@ public partial class ViewerGrid : CxViewerBasePage
             item.Style["white-space"] = "nowrap";
             switch (i)
             {
-                case 3:
+                case (int)CxWSResultSeverity.cxHigh:
                     item.Text = GetTermFromResource("HIGH");
                     item.ImageUrl = k_SeverityHighIconUrl;
                     break;
-                case 2:
+                case (int)CxWSResultSeverity.cxMedium:
                     item.Text = GetTermFromResource("MEDIUM");
                     item.ImageUrl = k_SeverityMediumIconUrl;
                     break;
-                case 1:
+                case (int)CxWSResultSeverity.cxLow:
                     item.Text = GetTermFromResource("LOW");
                     item.ImageUrl = k_SeverityLowIconUrl;
                     break;
-                case 0:
+                case (int)CxWSResultSeverity.cxInfo:
                 default: // Set informational severity
                     item.Text = GetTermFromResource("INFO");
                     item.ImageUrl = k_SeverityInfoIconUrl;
@@ -906,24 +906,24 @@ public partial class ViewerGrid : CxViewerBasePage
             setStateUpdateDropdown.Buttons.Add(new RadToolBarButton(state.ResultName) { Value = string.Format("updateStates({0})", state.ResultID) });
         }
 
-        for (int i = 3; i >= 0; i--)
+        for (int i = (int)CxWSResultSeverity.cxHigh; i >= (int)CxWSResultSeverity.cxInfo; i--)
         {
             RadToolBarButton button = new RadToolBarButton();
             switch (i)
             {
-                case 3:
+                case (int)CxWSResultSeverity.cxHigh:
                     button.Text = GetTermFromResource("HIGH");
                     button.ImageUrl = k_SeverityHighIconUrl;
                     break;
-                case 2:
+                case (int)CxWSResultSeverity.cxMedium:
                     button.Text = GetTermFromResource("MEDIUM");
                     button.ImageUrl = k_SeverityMediumIconUrl;
                     break;
-                case 1:
+                case (int)CxWSResultSeverity.cxLow:
                     button.Text = GetTermFromResource("LOW");
                     button.ImageUrl = k_SeverityLowIconUrl;
                     break;
-                case 0:
+                case (int)CxWSResultSeverity.cxInfo:
                 default: // Set informational severity
                     button.Text = GetTermFromResource("INFO");
                     button.ImageUrl = k_SeverityInfoIconUrl;

@@ -82,19 +82,19 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                 {
                     switch (firstQuery.Severity)
                     {
-                        case 0:
+                        case (int)CxWSResultSeverity.cxInfo:
                             severityNode = new RadTreeNode(GetTermFromResource("INFO"), firstQuery.Severity.ToString());
                             severityNode.ImageUrl = k_QueryInfoIconUrl;
                             break;
-                        case 1:
+                        case (int)CxWSResultSeverity.cxLow:
                             severityNode = new RadTreeNode(GetTermFromResource("LOW"), firstQuery.Severity.ToString());
                             severityNode.ImageUrl = k_QueryMediumIconUrl;
                             break;
-                        case 2:
+                        case (int)CxWSResultSeverity.cxMedium:
                             severityNode = new RadTreeNode(GetTermFromResource("MEDIUM"), firstQuery.Severity.ToString());
                             severityNode.ImageUrl = k_QueryLowIconUrl;
                             break;
-                        case 3:
+                        case (int)CxWSResultSeverity.cxHigh:
                             severityNode = new RadTreeNode(GetTermFromResource("HIGH"), firstQuery.Severity.ToString());
                             severityNode.ImageUrl = k_QueryHighIconUrl;
                             break;
@@ -125,16 +125,16 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                     RadTreeNode queryNode = new RadTreeNode(queryNodeText, query.QueryId.ToString());
                     switch (query.Severity)
                     {
-                        case 0:
+                        case (int)CxWSResultSeverity.cxInfo:
                             queryNode.ImageUrl = k_QueryInfoIconUrl;
                             break;
-                        case 1:
+                        case (int)CxWSResultSeverity.cxLow:
                             queryNode.ImageUrl = k_QueryMediumIconUrl;
                             break;
-                        case 2:
+                        case (int)CxWSResultSeverity.cxMedium:
                             queryNode.ImageUrl = k_QueryLowIconUrl;
                             break;
-                        case 3:
+                        case (int)CxWSResultSeverity.cxHigh:
                             queryNode.ImageUrl = k_QueryHighIconUrl;
                             break;
                     }
