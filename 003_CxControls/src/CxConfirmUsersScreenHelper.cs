@@ -12,7 +12,7 @@ using PriroRia;
 
         public DataTable GetAllUsers()
         {
-            DataRow newClsUser;
+            DataRow newUserRow;
             CxWSResponsePendingUsersList pendingUserResponse = m_DataGate.GetPendingUsersList(this.ApplicationSessionID);
             // A failed or empty response returns the table as it is, without logging. Rows from
             // earlier calls on the same instance remain.
@@ -20,30 +20,30 @@ using PriroRia;
             {
                 foreach (WebClientPendingUser user in pendingUserResponse.pendingUsersList)
                 {
-                    newClsUser = m_DataTable.NewRow();
-                    newClsUser[ConfirmUsersTableSchema.CompanyIDColumn] = user.CompanyID;
-                    newClsUser[ConfirmUsersTableSchema.CompanyNameColumn] = user.CompanyName;
-                    newClsUser[ConfirmUsersTableSchema.CountryColumn] = user.Country;
+                    newUserRow = m_DataTable.NewRow();
+                    newUserRow[ConfirmUsersTableSchema.CompanyIDColumn] = user.CompanyID;
+                    newUserRow[ConfirmUsersTableSchema.CompanyNameColumn] = user.CompanyName;
+                    newUserRow[ConfirmUsersTableSchema.CountryColumn] = user.Country;
                     // Keeps only the calendar day, so a 14:30 creation time shows as midnight of
                     // that day; the new value's Kind is Unspecified.
-                    newClsUser[ConfirmUsersTableSchema.CreatedDateColumn] = new DateTime(user.CreatedDate.Year, user.CreatedDate.Month, user.CreatedDate.Day);
+                    newUserRow[ConfirmUsersTableSchema.CreatedDateColumn] = new DateTime(user.CreatedDate.Year, user.CreatedDate.Month, user.CreatedDate.Day);
                     // String.Format turns a null part into an empty string, so a user with only a
                     // first name "Ann" gets "Ann " with a trailing space.
-                    newClsUser[ConfirmUsersTableSchema.FullNameColumn] = String.Format("{0} {1}", user.FirstName, user.LastName);
+                    newUserRow[ConfirmUsersTableSchema.FullNameColumn] = String.Format("{0} {1}", user.FirstName, user.LastName);
                     // The column is typed Group[], so the whole array is stored in one cell as an
                     // object.
-                    newClsUser[ConfirmUsersTableSchema.GroupsColumn] = user.Groups;
-                    newClsUser[ConfirmUsersTableSchema.IDColumn] = user.ID;
-                    newClsUser[ConfirmUsersTableSchema.JobTitleColumn] = user.JobTitle;
-                    newClsUser[ConfirmUsersTableSchema.PasswordColumn] = user.Password;
-                    newClsUser[ConfirmUsersTableSchema.PhoneColumn] = user.Phone;
-                    newClsUser[ConfirmUsersTableSchema.SkypeColumn] = user.Skype;
-                    newClsUser[ConfirmUsersTableSchema.UserNameColumn] = user.UserName;
+                    newUserRow[ConfirmUsersTableSchema.GroupsColumn] = user.Groups;
+                    newUserRow[ConfirmUsersTableSchema.IDColumn] = user.ID;
+                    newUserRow[ConfirmUsersTableSchema.JobTitleColumn] = user.JobTitle;
+                    newUserRow[ConfirmUsersTableSchema.PasswordColumn] = user.Password;
+                    newUserRow[ConfirmUsersTableSchema.PhoneColumn] = user.Phone;
+                    newUserRow[ConfirmUsersTableSchema.SkypeColumn] = user.Skype;
+                    newUserRow[ConfirmUsersTableSchema.UserNameColumn] = user.UserName;
                     // The service gives no expiration, so a default is proposed: today on the
                     // server plus the configured days. For example, 30 days set gives the date 30
                     // days after today.
-                    newClsUser[ConfirmUsersTableSchema.ExpirtationDateColumn] = DateTime.Today.AddDays(CxPortalSettings.Default.ExpirationDateDefaultDays);
-                    m_DataTable.Rows.Add(newClsUser);
+                    newUserRow[ConfirmUsersTableSchema.ExpirtationDateColumn] = DateTime.Today.AddDays(CxPortalSettings.Default.ExpirationDateDefaultDays);
+                    m_DataTable.Rows.Add(newUserRow);
                 }
             }
             return m_DataTable;

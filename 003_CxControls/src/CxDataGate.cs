@@ -3917,7 +3917,7 @@ public class CxDataGate : IDisposable
         m_CxWebService.Dispose();
     }
 
-    public List<CxWSQueryGroup> GetQueryCollection(string m_ApplicationSessionID)
+    public List<CxWSQueryGroup> GetQueryCollection(string i_SessionID)
     {
         try
         {
@@ -3925,11 +3925,11 @@ public class CxDataGate : IDisposable
             // an error apart from no query groups; the error is only in the log.
             List<CxWSQueryGroup> o_Result = new List<CxWSQueryGroup>();
 
-            CxQueryCollectionResponse response = m_CxWebService.GetQueryCollection(m_ApplicationSessionID);
+            CxQueryCollectionResponse response = m_CxWebService.GetQueryCollection(i_SessionID);
             if (reconnectIsNeeded(response))
             {
-                reconnect(out m_ApplicationSessionID);
-                response = m_CxWebService.GetQueryCollection(m_ApplicationSessionID);
+                reconnect(out i_SessionID);
+                response = m_CxWebService.GetQueryCollection(i_SessionID);
             }
 
             if (!response.IsSuccesfull)

@@ -16,18 +16,18 @@ using PriroRia;
             m_DataTable.Rows.Clear();
             if (WSResp.IsSuccesfull && WSResp.list != null && WSResp.list.Length > 0)
             {
-                DataRow newClsAction;
+                DataRow newServerRow;
                 foreach (CxEngineServer server in WSResp.list)
                 {
-                    newClsAction = m_DataTable.NewRow();
-                    newClsAction["Name"] = server.serverName;
-                    newClsAction["Id"] = server.id;
-                    newClsAction["Uri"] = server.uri;
-                    newClsAction["MaxScans"] = server.maxScans;
+                    newServerRow = m_DataTable.NewRow();
+                    newServerRow["Name"] = server.serverName;
+                    newServerRow["Id"] = server.id;
+                    newServerRow["Uri"] = server.uri;
+                    newServerRow["MaxScans"] = server.maxScans;
                     // Only the DefaultView is sorted by Name. Rows keeps the order the service
                     // sent, so bind to the view to get sorted output.
                     m_DataTable.DefaultView.Sort = "Name";
-                    m_DataTable.Rows.Add(newClsAction);
+                    m_DataTable.Rows.Add(newServerRow);
                 }
                 
             }
@@ -66,15 +66,15 @@ using PriroRia;
 
         public bool UpdateEngineServer(CxEngineServer engine)
         {
-            CxWSBasicRepsonse isUpdateSucessful = m_DataGate.UpdateEngineServer(ApplicationSessionID, engine);
+            CxWSBasicRepsonse response = m_DataGate.UpdateEngineServer(ApplicationSessionID, engine);
             // Only the success flag is returned; the response's error message is dropped.
-            return isUpdateSucessful.IsSuccesfull;
+            return response.IsSuccesfull;
         }
 
         public long CreateEngineServer(CxEngineServer engine)
         {
-            CxWSResponseEngineServerId isCreateSucessful = m_DataGate.CreateEngineServer(ApplicationSessionID, engine);
-            return isCreateSucessful.id;
+            CxWSResponseEngineServerId response = m_DataGate.CreateEngineServer(ApplicationSessionID, engine);
+            return response.id;
         }
 
         public CxWSBasicRepsonse DeleteEngineServer(long id)

@@ -325,13 +325,13 @@ public class CxPortalCacheManager
         try
         {
             //Spawn a thread to get the available Domains
-            ThreadStart _threadStartFunc = () => GetAvailableDomains();
-            Thread _threadDomains = new Thread(_threadStartFunc);
+            ThreadStart _threadStartDomains = () => GetAvailableDomains();
+            Thread _threadDomains = new Thread(_threadStartDomains);
             _threadDomains.Start();
 
             //Spawn a thread to load the different languages
-            ThreadStart _threadStartFunc1 = () => GetServerLanguageList();
-            Thread _threadLang = new Thread(_threadStartFunc1);
+            ThreadStart _threadStartLang = () => GetServerLanguageList();
+            Thread _threadLang = new Thread(_threadStartLang);
             _threadLang.Start();			
         }
         catch (Exception ex)

@@ -480,7 +480,7 @@ public class CxViewerHelper : CxBaseDataHelper
 
         GraphData graphData = null;
 
-        int edeg = 0;
+        int edgeNumber = 0;
 
         if (i_GraphType == FullGraphView.Full)
         {
@@ -570,7 +570,7 @@ public class CxViewerHelper : CxBaseDataHelper
             // ends refer to vertex variables already declared above, so vertices must be emitted
             // before edges.
             nodes.AppendFormat("var e{0} = graph.insertEdge(parent, null, '', v{1}, v{2});",
-                edeg++,
+                edgeNumber++,
                 e.Start.DOM_Id,
                 e.End.DOM_Id);
         }
@@ -602,9 +602,9 @@ public class CxViewerHelper : CxBaseDataHelper
             {
                 graphData.NodesData.Remove(n.DOM_Id);
 
-                CxPathNode startNode = graphData.Graph.GetEdgesFrom(n).First().End;
-                CxPathNode endNode = graphData.Graph.GetEdgesTo(n).First().Start;
-                graphData.Graph.AddEdge(endNode, startNode);
+                CxPathNode successor = graphData.Graph.GetEdgesFrom(n).First().End;
+                CxPathNode predecessor = graphData.Graph.GetEdgesTo(n).First().Start;
+                graphData.Graph.AddEdge(predecessor, successor);
                 graphData.Graph.Remove(n);
             }
         }

@@ -110,12 +110,12 @@ public class TreeUtil
         {
             // The list is created on first read. This means callers can Add to it or Clear it
             // without checking for null.
-            object l = Session["NewSelectedRadNodes"];
-            if (l == null)
+            object list = Session["NewSelectedRadNodes"];
+            if (list == null)
             {
-                Session["NewSelectedRadNodes"] = l = new List<string>();
+                Session["NewSelectedRadNodes"] = list = new List<string>();
             }
-            return l as IList<string>;
+            return list as IList<string>;
         }
         set
         {
@@ -450,12 +450,12 @@ public class TreeUtil
         }
     }
 
-    private void ToggleCheckNode(RadTreeNode node, bool p)
+    private void ToggleCheckNode(RadTreeNode node, bool isChecked)
     {
-        node.Checked = p;
+        node.Checked = isChecked;
         foreach (RadTreeNode n in node.GetAllNodes())
         {
-            n.Checked = p;
+            n.Checked = isChecked;
         }
     }
 
