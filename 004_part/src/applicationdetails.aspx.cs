@@ -13,12 +13,12 @@ public partial class ApplicationDetails : CxPortalPage
     protected const string k_AddSourceAction = "ADD_POST_SCAN_ACTION";
     protected const string k_RequiredFieldLabelPrefix = "*&nbsp;";
 
-    private const string k_CreateNewSourceActionImage = "Images/ico/add.png";
+    private const string k_CreateNewEngineServerImage = "Images/ico/add.png";
 
     private CxEngineServersDataHelper m_Helper = new CxEngineServersDataHelper();
     private string uri;
     private string name;
-    private RadToolBarButton m_rtbNewSourceAction;
+    private RadToolBarButton m_rtbNewEngineServer;
 
     #region Properties
     private string Id
@@ -69,8 +69,8 @@ public partial class ApplicationDetails : CxPortalPage
         this.EniginesGrid.Columns.FindByUniqueName("Action").HeaderText = GetTermFromResource("ACTIONS");
         // The toolbar button is created in customInitPage, which has to run before this method or
         // this line throws.
-        m_rtbNewSourceAction.Text = GetTermFromResource("CREATE_NEW_ENGINE_SERVER");
-        m_rtbNewSourceAction.ToolTip = GetTermFromResource("CREATE_NEW_ENGINE_SERVER");
+        m_rtbNewEngineServer.Text = GetTermFromResource("CREATE_NEW_ENGINE_SERVER");
+        m_rtbNewEngineServer.ToolTip = GetTermFromResource("CREATE_NEW_ENGINE_SERVER");
         ltGeneral.Text = GetTermFromResource("SYSTEM_COMPONENTS");
         ltEngines.Text = GetTermFromResource("ENGINES_SERVERS");
         
@@ -80,12 +80,12 @@ public partial class ApplicationDetails : CxPortalPage
     {
         this.AppGrid.NeedDataSource += new GridNeedDataSourceEventHandler(appGrid_NeedDataSource);
         EniginesGrid.Toolbar.OnClientButtonClicking = "onClientButtonClicking";
-        m_rtbNewSourceAction = new RadToolBarButton();
-        m_rtbNewSourceAction.ImageUrl = k_CreateNewSourceActionImage;
-        m_rtbNewSourceAction.Value = k_AddSourceAction;
+        m_rtbNewEngineServer = new RadToolBarButton();
+        m_rtbNewEngineServer.ImageUrl = k_CreateNewEngineServerImage;
+        m_rtbNewEngineServer.Value = k_AddSourceAction;
         // Index 0 puts the create button first on the toolbar; its value is what the client click
         // handler receives.
-        EniginesGrid.AddToobarItemAt(m_rtbNewSourceAction, 0);
+        EniginesGrid.AddToobarItemAt(m_rtbNewEngineServer, 0);
 
         EniginesGrid.NeedDataSource += new GridNeedDataSourceEventHandler(EniginesGrid_NeedDataSource);
 
@@ -192,7 +192,7 @@ public partial class ApplicationDetails : CxPortalPage
             {
                 if (item.DataItem != null && item.DataItem is System.Data.DataRowView)
                 {
-                    (item.FindControl("lbEdit") as LinkButton).OnClientClick = getDuplicateScript(
+                    (item.FindControl("lbEdit") as LinkButton).OnClientClick = getEditScript(
                         (item.DataItem as System.Data.DataRowView).Row["Id"].ToString());
                 }
 
@@ -204,20 +204,20 @@ public partial class ApplicationDetails : CxPortalPage
     #endregion
     #endregion
 
-    private string getDuplicateScript(string id)
+    private string getEditScript(string id)
     {
         // The id is written as a bare script literal, so it must be numeric, which holds for the
         // Id column.
         return string.Format("openEditWindow(event,{0});", id);
     }
 
-    private string getDeleteMessage(string commandName)
+    private string getDeleteMessage(string serverName)
     {
         // The server name is wrapped in escaped single quotes inside a single-quoted script
         // string, e.g. name A gives 'message \'A\'?'. The name is encoded as a script string
         // before insertion.
         return string.Format("return ConfirmWindow('{0} {1}{2}{1}?',event?event:null);",
             GetTermFromResource("DELETE_ENGINE_CONFIRMATION_MESSAGE"),
-            @"\'", System.Web.HttpUtility.JavaScriptStringEncode(commandName));
+            @"\'", System.Web.HttpUtility.JavaScriptStringEncode(serverName));
     }
 }

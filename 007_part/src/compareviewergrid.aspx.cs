@@ -277,10 +277,10 @@ public partial class CompareViewerGrid : CxViewerBasePage
             RadComboBox pageSizeCB = (RadComboBox)(e.Item.FindControl("PageSizeComboBox"));
             pageSizeCB.PreRender += new EventHandler(pageSizeCombo_PreRender);
 
-            RadComboBoxItem thousandResultsItem = pageSizeCB.FindItemByValue(CxPortalConsts.CX_GRID_ALL_PAGES_SIZE.ToString());
-            if (thousandResultsItem != null)
+            RadComboBoxItem allResultsItem = pageSizeCB.FindItemByValue(CxPortalConsts.CX_GRID_ALL_PAGES_SIZE.ToString());
+            if (allResultsItem != null)
             {
-                pageSizeCB.Items.Remove(thousandResultsItem);
+                pageSizeCB.Items.Remove(allResultsItem);
             }
 
             if (pageSizeCB.FindItemByValue(k_MaxGridPageSize.ToString()) == null)

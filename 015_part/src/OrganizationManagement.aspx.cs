@@ -315,9 +315,9 @@ public partial class OrganizationManagement : CxPortalPage
 
 	void sPUsers_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
 	{
-		CxUsersScreenDataHelper sPScreenDataHelper = new CxUsersScreenDataHelper();
+		CxUsersScreenDataHelper usersHelper = new CxUsersScreenDataHelper();
 
-		(sender as CxGrid).DataSource = sPScreenDataHelper.GetUsersInGroup(this.rdtrOrganization.SelectedNode == null ? String.Empty : this.rdtrOrganization.SelectedNode.Value);
+		(sender as CxGrid).DataSource = usersHelper.GetUsersInGroup(this.rdtrOrganization.SelectedNode == null ? String.Empty : this.rdtrOrganization.SelectedNode.Value);
 	}
 	#endregion
 

@@ -50,9 +50,9 @@ public partial class PivotTable : CxPortalPage, System.Web.SessionState.IRequire
 
         if (HttpContext.Current.Session["cxSessionId"] != null)
         {
-            CxPivotHelper I_oPivotHelper = new CxPivotHelper();
+            CxPivotHelper pivotHelper = new CxPivotHelper();
 
-            if(!I_oPivotHelper.DeleteLayout(i_LayoutID))
+            if(!pivotHelper.DeleteLayout(i_LayoutID))
             {
                 CxLogger.LogError(string.Format("Delete of layout {0} failed ", i_LayoutID));
             }
@@ -600,7 +600,7 @@ public partial class PivotTable : CxPortalPage, System.Web.SessionState.IRequire
     /// </summary>
     void pivotGrid_CustomSummary(object sender, PivotGridCustomSummaryEventArgs e)
     {
-        string strT = e.DataField.FieldName;
+        string fieldName = e.DataField.FieldName;
 
         if(e.DataField.SummaryType == PivotSummaryType.Custom)
         {
@@ -611,7 +611,7 @@ public partial class PivotTable : CxPortalPage, System.Web.SessionState.IRequire
             for (int i = 0; i < drillDownDataSource.Count; i++)
             {
                 PivotDrillDownDataRow dd = drillDownDataSource[i] as PivotDrillDownDataRow;
-                object val = dd[strT];
+                object val = dd[fieldName];
                 // Null and DBNull are skipped, so empty values never add to the count, and a cell
                 // whose rows are all empty shows 0.
                 if (val != null && val != DBNull.Value)

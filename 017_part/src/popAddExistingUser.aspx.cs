@@ -147,15 +147,15 @@ public partial class popAddExistingUser : CxPortalPage
 
             if (m_UserType.Equals(k_UserTypeUser))
             {
-                List<Group> inappropriategroups = new List<Group>();
+                List<Group> definedGroups = new List<Group>();
                 foreach (Group group in ((WebClientUser)userData).GroupList)
                 {
                     if (group.Type != GroupType.Undefined)
                     {
-                        inappropriategroups.Add(group);
+                        definedGroups.Add(group);
                     }
                 }
-                groups = inappropriategroups.ToArray();
+                groups = definedGroups.ToArray();
             }
             else if (m_UserType.Equals(k_UserTypeServerManager))
             {

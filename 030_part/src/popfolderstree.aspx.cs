@@ -506,10 +506,10 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
 
                         // After the walk, l_ParentNode is the direct parent of the selected
                         // folder. Only that parent's children are searched.
-                        RadTreeNode l_SubQueryNode = l_ParentNode != null ? l_ParentNode.Nodes.FindNodeByValue(selectedPath) : null;
-                        if (l_SubQueryNode != null)
+                        RadTreeNode l_SelectedNode = l_ParentNode != null ? l_ParentNode.Nodes.FindNodeByValue(selectedPath) : null;
+                        if (l_SelectedNode != null)
                         {
-                            l_SubQueryNode.Checked = true;
+                            l_SelectedNode.Checked = true;
                         }
                     }
                 }
@@ -615,10 +615,10 @@ public partial class popFoldersTree : CxPortalPage, System.Web.SessionState.IReq
                             }
                         }
 
-                        RadTreeNode l_SubQueryNode = l_ParentNode != null ? l_ParentNode.Nodes.FindNodeByValue(pathFullValue ) : null;
-                        if (l_SubQueryNode != null)
+                        RadTreeNode l_SelectedNode = l_ParentNode != null ? l_ParentNode.Nodes.FindNodeByValue(pathFullValue ) : null;
+                        if (l_SelectedNode != null)
                         {
-                            l_SubQueryNode.Checked = true;
+                            l_SelectedNode.Checked = true;
                         }
                     }
                 }

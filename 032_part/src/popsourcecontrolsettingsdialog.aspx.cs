@@ -203,22 +203,22 @@ public partial class popSourceControlSettingsDialog : CxPortalPage, System.Web.S
          sourceControlSettings.Port = string.IsNullOrEmpty(PortTextBox.Text) ? 0 : Convert.ToInt32(PortTextBox.Text);
          sourceControlSettings.UseSSL = false;
          sourceControlSettings.UserCredentials = credentials;
-        String DBPrefix = "";
+        String rootPathPrefix = "";
         switch (RepositoriesDropDownList.SelectedValue)
         {
             case "1":
                 sourceControlSettings.Repository = RepositoryType.TFS;
-                DBPrefix = "$/";
+                rootPathPrefix = "$/";
                 break;
             case "2":
                 sourceControlSettings.Repository = RepositoryType.SVN;
-                DBPrefix = "";
+                rootPathPrefix = "";
                 break;
             case "3":
                 sourceControlSettings.Repository = RepositoryType.TFS_GIT;
                 // The prefix differs by type: "$/" for TFS, "" for SVN, null for Git and "." for
                 // CVS. It is passed to GetRepositoryFileSystemLayer as given.
-                DBPrefix = null;
+                rootPathPrefix = null;
                 break;
             case "4":
                 sourceControlSettings.Repository = RepositoryType.CVS;
@@ -227,11 +227,11 @@ public partial class popSourceControlSettingsDialog : CxPortalPage, System.Web.S
                 sourceControlSettings.RepositoryName = repoNameTextBox.Text;
                 sourceControlSettings.Protocol = ExtractCVSProtocol(protocolList.SelectedItem);
                 sourceControlSettings.ProtocolParameters = protocolParamsTextBox.Text;
-                DBPrefix = ".";
+                rootPathPrefix = ".";
                 break;
             default:
                 sourceControlSettings.Repository = RepositoryType.TFS;
-                DBPrefix = "$/";
+                rootPathPrefix = "$/";
                 break;
         }
 
@@ -287,7 +287,7 @@ public partial class popSourceControlSettingsDialog : CxPortalPage, System.Web.S
 
         // The dialog returns to the caller only when the backend accepts these settings; on
         // failure the error is shown and the dialog stays open.
-        CxWSResponseFileSystemLayer repositoryFileSysPathResponse = m_DataGate.GetRepositoryFileSystemLayer(ApplicationSessionID, DBPrefix, sourceControlSettings);
+        CxWSResponseFileSystemLayer repositoryFileSysPathResponse = m_DataGate.GetRepositoryFileSystemLayer(ApplicationSessionID, rootPathPrefix, sourceControlSettings);
         if (!repositoryFileSysPathResponse.IsSuccesfull)
         {
             ShowClientError(repositoryFileSysPathResponse.ErrorMessage, repositoryFileSysPathResponse.ErrorMessage);

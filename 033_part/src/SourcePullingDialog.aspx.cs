@@ -129,7 +129,7 @@ public partial class SourcePullingDialog : CxPortalPage
     protected void OkButton_Click(object sender, EventArgs e)
     {
         PriroRia.ScanPath[] paths = new PriroRia.ScanPath[1];
-        PriroRia.ScanPath paht = new PriroRia.ScanPath();
+        PriroRia.ScanPath scanPath = new PriroRia.ScanPath();
         string path = string.Empty;
         if (this.PageTreeView.SelectedNode != null)
         {
@@ -143,8 +143,8 @@ public partial class SourcePullingDialog : CxPortalPage
                     path = path.Replace(@"/", @"\");
                 }
                 path = @"\" + path;
-                paht.Path = path;
-                paths[0] = paht;
+                scanPath.Path = path;
+                paths[0] = scanPath;
             }
             this.PathTextBox.Text = path;
         }

@@ -118,9 +118,9 @@ public partial class Presets : CxPortalPage, IRequiresSessionState
             return true;
         }
 
-        var h = new CxPresetsDataHelper();
-        CxWSBasicRepsonse i = h.IsValidPresetName(presetName);
-        if (!i.IsSuccesfull)
+        var helper = new CxPresetsDataHelper();
+        CxWSBasicRepsonse response = helper.IsValidPresetName(presetName);
+        if (!response.IsSuccesfull)
         {
             return false;
         }

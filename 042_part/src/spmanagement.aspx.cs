@@ -317,8 +317,8 @@ public class SpManagement : CxPortalPage, IRequiresSessionState
         CxWSBasicRepsonse response = null;
         // The row key SPID comes from the grid's DataKeyNames; the response from DeleteSP is not
         // inspected.
-        string i_SelectedSPID = (e.Item as GridDataItem).GetDataKeyValue("SPID").ToString();
-        response = this.m_DataGate.DeleteSP(this.ApplicationSessionID, i_SelectedSPID);
+        string selectedSPID = (e.Item as GridDataItem).GetDataKeyValue("SPID").ToString();
+        response = this.m_DataGate.DeleteSP(this.ApplicationSessionID, selectedSPID);
     }
     #endregion
 

@@ -44,18 +44,18 @@ public class ViewerPath : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
         {
             CxViewerHelper cxViewer = new CxViewerHelper();
             CxWSResultPath cxPath = cxViewer.GetResultPath(i_ScanID, i_PathID);
-            int MyPublicNode = 0;
+            int selectedNodeIndex = 0;
             if (cxPath != default(CxWSResultPath))
             {
                 if (cxPath.Nodes != null)
                 {
                     // Sizes each builder at about 200 characters per step.
                     StringBuilder sbHtmlTable = new StringBuilder(cxPath.Nodes.Length * 200);
-                    StringBuilder jvaascript = new StringBuilder(cxPath.Nodes.Length * 200);
-                    jvaascript.AppendLine("<script language=\"javascript\" type=\"text/javascript\">");
+                    StringBuilder sbScript = new StringBuilder(cxPath.Nodes.Length * 200);
+                    sbScript.AppendLine("<script language=\"javascript\" type=\"text/javascript\">");
                     // Clears the client-side step table and selection on every call so that steps
                     // from a previously shown path do not remain.
-                    jvaascript.AppendLine("delete nodes; nodes = new Object(); selectedpath = null;");
+                    sbScript.AppendLine("delete nodes; nodes = new Object(); selectedpath = null;");
                     for (int i = 0; i < cxPath.Nodes.Length; i++)
                     {
                         string pathName = System.Web.HttpUtility.HtmlEncode(cxPath.Nodes[i].Name);
@@ -70,14 +70,14 @@ public class ViewerPath : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
 
                         if (cxPath.Nodes[i].DOM_Id == i_NodeID)
                         {
-                            MyPublicNode = i;
+                            selectedNodeIndex = i;
                         }
 
                         // The element id uses the position in the path, while nodeSelected and the
                         // script table use DOM_Id. Both numbers must stay in step with line 81 and
                         // line 72.
                         sbHtmlTable.AppendFormat("<div id=\"path{3}\" title=\"{0}\" onclick=\"nodeSelected(this,{1})\" class=\"Bubble\">{2}</div>", pathName, cxPath.Nodes[i].DOM_Id, pathName, i);
-                        jvaascript.AppendFormat("nodes[{7}] = {{column: {0}, filename : '{1}', fullname: '{2}' , length : {3} , line : {4} , methodline : {5},name : '{6}',nodeid : {7} }};\n", cxPath.Nodes[i].Column, System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].FileName), System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].FullName), cxPath.Nodes[i].Length, cxPath.Nodes[i].Line, cxPath.Nodes[i].MethodLine, System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].Name), cxPath.Nodes[i].DOM_Id);
+                        sbScript.AppendFormat("nodes[{7}] = {{column: {0}, filename : '{1}', fullname: '{2}' , length : {3} , line : {4} , methodline : {5},name : '{6}',nodeid : {7} }};\n", cxPath.Nodes[i].Column, System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].FileName), System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].FullName), cxPath.Nodes[i].Length, cxPath.Nodes[i].Line, cxPath.Nodes[i].MethodLine, System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].Name), cxPath.Nodes[i].DOM_Id);
                         // Arrows go only between bubbles, so n steps get n-1 arrows.
                         if (i != cxPath.Nodes.Length - 1)
                         {
@@ -90,11 +90,11 @@ public class ViewerPath : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                         // Clicking the bubble for the requested step runs the same selection
                         // handler a user click would. If no step matches i_NodeID, the first
                         // bubble is selected.
-                        jvaascript.AppendFormat("$telerik.$('#path{0}').trigger('click');", MyPublicNode);
+                        sbScript.AppendFormat("$telerik.$('#path{0}').trigger('click');", selectedNodeIndex);
                     }
 
-                    jvaascript.AppendLine("</script>");
-                    sbHtmlTable.AppendLine(jvaascript.ToString());
+                    sbScript.AppendLine("</script>");
+                    sbHtmlTable.AppendLine(sbScript.ToString());
                     returnValue = sbHtmlTable.ToString();
                 }
             }
