@@ -19,8 +19,8 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
     private const string k_GroupIconUrl = "images/Icons/list16x16.png";
 
     private const string k_QueryHighIconUrl = "images/Icons/critical16x16.png";
-    private const string k_QueryMediumIconUrl = "images/icons/warning16x16.png";
-    private const string k_QueryLowIconUrl = "images/icons/serious16x16.png";
+    private const string k_QueryLowIconUrl = "images/icons/warning16x16.png";
+    private const string k_QueryMediumIconUrl = "images/icons/serious16x16.png";
     private const string k_QueryInfoIconUrl = "images/icons/information16x16.png";
 
     protected RadScriptManager scriptMng;
@@ -88,11 +88,11 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                             break;
                         case (int)CxWSResultSeverity.cxLow:
                             severityNode = new RadTreeNode(GetTermFromResource("LOW"), firstQuery.Severity.ToString());
-                            severityNode.ImageUrl = k_QueryMediumIconUrl;
+                            severityNode.ImageUrl = k_QueryLowIconUrl;
                             break;
                         case (int)CxWSResultSeverity.cxMedium:
                             severityNode = new RadTreeNode(GetTermFromResource("MEDIUM"), firstQuery.Severity.ToString());
-                            severityNode.ImageUrl = k_QueryLowIconUrl;
+                            severityNode.ImageUrl = k_QueryMediumIconUrl;
                             break;
                         case (int)CxWSResultSeverity.cxHigh:
                             severityNode = new RadTreeNode(GetTermFromResource("HIGH"), firstQuery.Severity.ToString());
@@ -129,10 +129,10 @@ public class ViewerTree : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                             queryNode.ImageUrl = k_QueryInfoIconUrl;
                             break;
                         case (int)CxWSResultSeverity.cxLow:
-                            queryNode.ImageUrl = k_QueryMediumIconUrl;
+                            queryNode.ImageUrl = k_QueryLowIconUrl;
                             break;
                         case (int)CxWSResultSeverity.cxMedium:
-                            queryNode.ImageUrl = k_QueryLowIconUrl;
+                            queryNode.ImageUrl = k_QueryMediumIconUrl;
                             break;
                         case (int)CxWSResultSeverity.cxHigh:
                             queryNode.ImageUrl = k_QueryHighIconUrl;
