@@ -74,8 +74,8 @@ public class ViewerPath : CxViewerBasePage, System.Web.SessionState.IReadOnlySes
                         }
 
                         // The element id uses the position in the path, while nodeSelected and the
-                        // script table use DOM_Id. Both numbers must stay in step with line 81 and
-                        // line 72.
+                        // script table use DOM_Id. Both numbers must stay in step with the nodes[] entry
+                        // below and the '#path' click trigger after the loop.
                         sbHtmlTable.AppendFormat("<div id=\"path{3}\" title=\"{0}\" onclick=\"nodeSelected(this,{1})\" class=\"Bubble\">{2}</div>", pathName, cxPath.Nodes[i].DOM_Id, pathName, i);
                         sbScript.AppendFormat("nodes[{7}] = {{column: {0}, filename : '{1}', fullname: '{2}' , length : {3} , line : {4} , methodline : {5},name : '{6}',nodeid : {7} }};\n", cxPath.Nodes[i].Column, System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].FileName), System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].FullName), cxPath.Nodes[i].Length, cxPath.Nodes[i].Line, cxPath.Nodes[i].MethodLine, System.Web.HttpUtility.JavaScriptStringEncode(cxPath.Nodes[i].Name), cxPath.Nodes[i].DOM_Id);
                         // Arrows go only between bubbles, so n steps get n-1 arrows.
