@@ -899,8 +899,8 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
             }
             // The delete icon is hidden on the administrator's own row so they cannot delete
             // themselves.
-            System.Web.UI.HtmlControls.HtmlImage img_Status = Datarow.FindControl("imgDelete") as System.Web.UI.HtmlControls.HtmlImage;
-            if (img_Status != null)
+            System.Web.UI.HtmlControls.HtmlImage img_Delete = Datarow.FindControl("imgDelete") as System.Web.UI.HtmlControls.HtmlImage;
+            if (img_Delete != null)
             {
                 // DataItem is only set while the grid is being bound, so the confirmation message
                 // is attached only in that case.
@@ -908,11 +908,11 @@ public class UserManagement : CxPortalPage, System.Web.SessionState.IRequiresSes
                 {
                     if ((Datarow.DataItem as DataRowView).Row["UserName"].ToString().Equals(PortalUser.Username, StringComparison.OrdinalIgnoreCase))
                     {
-                        img_Status.Visible = false;
+                        img_Delete.Visible = false;
                     }
                     (Datarow.FindControl("lbDelete") as System.Web.UI.WebControls.LinkButton).OnClientClick = getUserDeleteMessage((Datarow.DataItem as DataRowView).Row["Email"].ToString());
                 }
-                img_Status.Attributes["title"] = GetTermFromResource("DELETE_USER_TOOLTIP");
+                img_Delete.Attributes["title"] = GetTermFromResource("DELETE_USER_TOOLTIP");
             }
         }
         // The details form is shown only when the selected user's row is on the current grid page;
