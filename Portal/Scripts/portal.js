@@ -59,7 +59,7 @@ var popupGrid = null;
 function gridOf(el) { for (; el; el = el.parentNode) { var sel = el.id && document.getElementById(el.id + '_sel'); if (sel && sel.parentNode == el) return sel.name; } return null; }
 function RefreshGrid() { if (popupGrid) __doPostBack(popupGrid, 'RebindGrid'); else if (window.RadGrid_first) RadGrid_first.get_masterTableView().rebind(); else if (document.forms[0]) document.forms[0].submit(); }
 
-// Login page (013): option 0 = current Windows user, 1 = name and password.
+// Login page (login.aspx): option 0 = current Windows user, 1 = name and password.
 function switchLogin(withCredentials) {
     var off = withCredentials ? false : true;
     var u = document.getElementById('txtUserName'), p = document.getElementById('txtPassword');
@@ -69,7 +69,7 @@ function switchLogin(withCredentials) {
 function toggleOptions() { var r = document.getElementById('trremember'); if (r) r.style.display = r.style.display == 'none' ? '' : 'none'; }
 function requiredField(source, args) { args.IsValid = args.Value != null && args.Value.replace(/\s/g, '') != ''; }
 
-// Create user (026): 0 = application user, 1 = domain user; the hidden fields' validators are turned off.
+// Create user (popCreateUser.aspx): 0 = application user, 1 = domain user; the hidden fields' validators are turned off.
 function switchUserType(domain) {
     var show = function (id, on) { var e = document.getElementById(id); if (e) e.style.display = on ? '' : 'none'; };
     var check = function (id, on) { var v = document.getElementById(id); if (v) v._enabled = on; };
@@ -78,10 +78,10 @@ function switchUserType(domain) {
 }
 window.addEventListener('load', function () { var d = document.getElementById('rblUserType_1'); if (d) switchUserType(d.checked ? 1 : 0); });
 
-// Organisation tree (015): remembers the selected node type for the tool bar.
+// Organisation tree (OrganizationManagement.aspx): remembers the selected node type for the tool bar.
 function setToolBar(type) { selectedGuid = type; }
 
-// Results viewer (048, 007): selecting a row shows its path in the path frame.
+// Results viewer (ViewerGrid.aspx, CompareViewerGrid.aspx): selecting a row shows its path in the path frame.
 function selectResult(r) {
     try { var f = parent.frames['pathFrame']; if (f) f.location.href = 'ViewerPath.aspx?scanId=' + r.ScanID + '&pathId=' + r.PathID; } catch (e) { }
 }
@@ -93,17 +93,17 @@ function updateFalsePositives(list) {
 }
 function updateStates(id) { var h = document.getElementById('hdnQueryType'); if (h) h.value = id; }
 
-// Path pane (049): highlights the clicked node.
+// Path pane (ViewerPath.aspx): highlights the clicked node.
 function nodeSelected(el, domId) {
     var all = document.getElementsByClassName('Bubble');
     for (var i = 0; i < all.length; i++) all[i].style.fontWeight = '';
     if (el && el.style) el.style.fontWeight = 'bold';
 }
 
-// Report generation (011): polls by posting the refresh button.
+// Report generation (GenerateScanReport.aspx): polls by posting the refresh button.
 function checkScanStatus() { var b = document.getElementById('btnRefresh'); if (b) b.click(); }
 
-// Server settings (040).
+// Server settings (ServerManagement.aspx).
 function useDefaultCredentials(chk) {
     ['txtUserName', 'txtPwd'].forEach(function (id) { var e = document.getElementById(id); if (e) e.disabled = chk.checked; });
 }

@@ -25,7 +25,7 @@ public class UpdateLicenseFolderTests : IDisposable
 
     // The action splits targetDir on backslashes; these names map to folders under MONO_IOMAP=all
     // and to single names inside the temp folder without it.
-    readonly string root = Path.Combine(Path.GetTempPath(), "h6-002-" + Guid.NewGuid().ToString("N"));
+    readonly string root = Path.Combine(Path.GetTempPath(), "AfterInstall-" + Guid.NewGuid().ToString("N"));
     string Bin { get { return root + @"/Product\App\Bin\"; } }
     string Dir(string name) { return root + @"/Product\App\" + name; }
 

@@ -11,7 +11,7 @@ public class DataActionsTests
 {
     private static string NewFolder()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "h1-" + Guid.NewGuid().ToString("N"));
+        string folder = Path.Combine(Path.GetTempPath(), "DataActions-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         return folder;
     }

@@ -10,14 +10,14 @@ using Xunit;
 
 public class ApplicationHelpersTests
 {
-    static readonly string Temp = Path.Combine(Path.GetTempPath(), "h6-052-" + Guid.NewGuid().ToString("N"));
+    static readonly string Temp = Path.Combine(Path.GetTempPath(), "ApplicationHelpers-" + Guid.NewGuid().ToString("N"));
     static readonly string View;
 
     static ApplicationHelpersTests()
     {
         // Mono keeps HKLM under MONO_REGISTRY_PATH; the registry helpers need PROCESSOR_ARCHITECTURE.
         string reg = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(reg ?? Temp, "052"));
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(reg ?? Temp, "registry"));
         if (Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE") == null)
             Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "AMD64");
         View = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE").Contains("64") ? @"SOFTWARE\Wow6432Node\" : @"SOFTWARE\";

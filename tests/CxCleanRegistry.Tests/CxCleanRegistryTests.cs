@@ -10,14 +10,14 @@ using Xunit;
 public class CxCleanRegistryTests
 {
     const string Plain = @"SOFTWARE\", Wow = @"SOFTWARE\Wow6432Node\";
-    // The view the 052 helper checks for the installed component.
+    // The view the installer's application helper checks for the installed component.
     static readonly string Own;
 
     static CxCleanRegistryTests()
     {
-        string temp = Path.Combine(Path.GetTempPath(), "h6-056-" + Guid.NewGuid().ToString("N"));
+        string temp = Path.Combine(Path.GetTempPath(), "CxCleanRegistry-" + Guid.NewGuid().ToString("N"));
         string reg = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(reg ?? temp, "056"));
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(reg ?? temp, "registry"));
         Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE") ?? "AMD64");
         // The action logs to C:\…; a working folder with a C: folder plays the Windows drive under MONO_IOMAP.
         Directory.CreateDirectory(temp);

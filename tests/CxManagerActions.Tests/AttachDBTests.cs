@@ -11,7 +11,7 @@ using Xunit;
 public class AttachDBTests : IDisposable
 {
     const string DefaultData = @"C:\Program Files\Microsoft SQL Server\MSSQL.1\MSSQL\Data\";
-    readonly string temp = Path.Combine(Path.GetTempPath(), "h6-053-" + Guid.NewGuid().ToString("N"));
+    readonly string temp = Path.Combine(Path.GetTempPath(), "AttachDB-" + Guid.NewGuid().ToString("N"));
     readonly string cwd = Directory.GetCurrentDirectory();
 
     class Action : AttachDB

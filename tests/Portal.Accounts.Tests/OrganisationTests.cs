@@ -136,7 +136,7 @@ public class OrganisationTests
         return Regex.Match(html, "&#39;(click:[0-9_]+)&#39;\\)\">" + node + "</a>").Groups[1].Value;
     }
 
-    // The tree shows every group; a selected group lists its users, gets a new group below it (021) or is deleted.
+    // The tree shows every group; a selected group lists its users, gets a new group below it (popCreateNewGroup.aspx) or is deleted.
     [Fact]
     public void OrganisationTree_ListsUsersOfAGroup_AndAddsAndDeletesGroups()
     {

@@ -66,7 +66,7 @@ public class UserTests
         Assert.Contains("No license available", b.Html);
     }
 
-    // Existing users join another group: a team picked from the team's page (018) or a group's add-user pop-up (017), keeping
+    // Existing users join another group: a team picked from the team's page (popAddUser2Team.aspx) or a group's add-user pop-up (popAddExistingUser.aspx), keeping
     // their role; another role needs a seat, which the licence does not give.
     [Fact]
     public void ExistingUser_IsAddedToTeams_ButNotGivenAnotherRole()

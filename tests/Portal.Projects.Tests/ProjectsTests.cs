@@ -84,7 +84,7 @@ public class ProjectsTests
         Assert.DoesNotContain(">Old</a>", b.Get("Projects.aspx"));
     }
 
-    /// <summary>The source-control access manager (044) lists the credentials a wizard's project keeps by user, and updates them.</summary>
+    /// <summary>The source-control access manager (UserCredentialsManage.aspx) lists the credentials a wizard's project keeps by user, and updates them.</summary>
     [Fact]
     public void CredentialsManager_ListsTheWizardsProjectByItsUser_AndUpdatesWhatTheProjectKeeps()
     {

@@ -7,7 +7,7 @@ using System.Text;
 using MiniExcelLibs;
 using Xunit;
 
-/// <summary>Compare two scans (008, 007); generate a scan report (011) and show it (041): XML, PDF and Excel.</summary>
+/// <summary>Compare two scans (CompareViewerMain, CompareViewerGrid); generate a scan report (GenerateScanReport) and show it (ShowReport): XML, PDF and Excel.</summary>
 [Collection("site")]
 public class CompareReportTests
 {

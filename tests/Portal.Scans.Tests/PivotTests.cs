@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>The pivot table (016, "Data analysis" in the menu) with its layouts.</summary>
+/// <summary>The pivot table (PivotTable.aspx, "Data analysis" in the menu) with its layouts.</summary>
 [Collection("site")]
 public class PivotTests
 {

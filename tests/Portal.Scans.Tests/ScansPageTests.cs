@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>The all-scans list (Scans.aspx, 039): rows from the database, a scan's details and comment, delete.</summary>
+/// <summary>The all-scans list (Scans.aspx): rows from the database, a scan's details and comment, delete.</summary>
 [Collection("site")]
 public class ScansPageTests
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-/// <summary>The results viewer: its frame (071) with the query tree (050), results grid (048), path (049) and code (047) panes, CWE description (009).</summary>
+/// <summary>The results viewer: its frame (ViewerMain) with the query tree (ViewerTree), results grid (ViewerGrid), path (ViewerPath) and code (ViewerCode) panes, CWE description (Cwe).</summary>
 [Collection("site")]
 public class ViewerTests
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Queries explorer, query descriptions and query import (036, 009, 031).</summary>
+/// <summary>Queries explorer, query descriptions and query import (QueriesExplorer, Cwe, popImportQueries).</summary>
 [Collection("site")]
 public class QueriesTests : SetupPageTests
 {

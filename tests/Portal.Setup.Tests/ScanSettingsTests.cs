@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Presets (035, 023) and pre/post-scan actions (034, 022).</summary>
+/// <summary>Presets (Presets, popCreatePreset) and pre/post-scan actions (PostScanAction, popCreatePostScanAction).</summary>
 [Collection("site")]
 public class ScanSettingsTests : SetupPageTests
 {

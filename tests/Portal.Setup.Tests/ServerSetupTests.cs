@@ -47,7 +47,7 @@ public abstract class SetupPageTests
     }
 }
 
-/// <summary>Server settings and engine servers (040, 004, 020).</summary>
+/// <summary>Server settings and engine servers (ServerManagement, ApplicationDetails, popCreateEngineServers).</summary>
 [Collection("site")]
 public class ServerSetupTests : SetupPageTests
 {

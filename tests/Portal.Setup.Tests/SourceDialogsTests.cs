@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Source control settings, source pulling, network credentials, folder trees, e-mails (032, 033, 027, 030, 029).</summary>
+/// <summary>Source control settings, source pulling, network credentials, folder trees, e-mails (popSourceControlSettingsDialog, SourcePullingDialog, popCredentialsDialog, popFoldersTree, popEmailsDialog).</summary>
 [Collection("site")]
 public class SourceDialogsTests : SetupPageTests
 {

@@ -13,7 +13,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// 081 (x86) and 082 (x64) are two builds of one custom action; every test runs through both.
+// CxManagerActions.x86 and CxManagerActions.x64 are two builds of one custom action; every test runs through both.
 public class RegisterIISDirTests : IDisposable
 {
     class X86Action : x86::CxManagerActions.RegisterIISDir { public void Run() { OnAfterInstall(new Hashtable()); } }
@@ -50,7 +50,7 @@ public class RegisterIISDirTests : IDisposable
     };
 
     const string Pools = "IIS://Localhost/W3SVC/AppPools";
-    readonly string temp = Path.Combine(Path.GetTempPath(), "h6-081-" + Guid.NewGuid().ToString("N"));
+    readonly string temp = Path.Combine(Path.GetTempPath(), "RegisterIISDir-" + Guid.NewGuid().ToString("N"));
     readonly string cwd = Directory.GetCurrentDirectory();
     readonly StringWriter console = new StringWriter();
     readonly TextWriter stdout = Console.Out;
@@ -59,7 +59,7 @@ public class RegisterIISDirTests : IDisposable
     {
         // Mono keeps HKLM (read for the IIS version) under MONO_REGISTRY_PATH.
         string reg = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(reg ?? Path.GetTempPath(), "h6-iis-registry"));
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(reg ?? Path.GetTempPath(), "iis-registry"));
     }
 
     public RegisterIISDirTests()

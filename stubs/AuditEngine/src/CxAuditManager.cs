@@ -57,7 +57,7 @@ namespace Belvelio.Query
         }
 
         /// <summary>
-        /// Reads a results file (the ResultCollection XML of 065) and returns {name, content} of
+        /// Reads a results file (the ResultCollection XML of Belvelio.DataActions) and returns {name, content} of
         /// each file its result nodes name, read relative to the results file's folder.
         /// </summary>
         public static string[][] ExtractSourceFromResultsFile(string resultsFile)

@@ -1,7 +1,7 @@
 // Stand-in for the product's SOAP server (the CxWebService the portal calls through PriroRia.CxPortalWebService):
 // each [WebMethod] has the proxy method's name, parameters and return type, so the wire form (namespace
 // http://Belvelio.com/, document/literal, wrapped, action = namespace + name) is the proxy's own. The work is done
-// through the DAL (057) over the SQL Server stand-in; this file holds the sessions and the shared helpers.
+// through the DAL (Belvelio.RalraTia) over the SQL Server stand-in; this file holds the sessions and the shared helpers.
 using System;
 using System.Collections.Concurrent;
 using System.Configuration;

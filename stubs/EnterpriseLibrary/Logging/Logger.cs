@@ -135,6 +135,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.Formatters
     }
 }
 
-// Namespaces that 003's SObuilder.cs imports without using a type from them.
+// Namespaces that CxControls' SObuilder.cs imports without using a type from them.
 namespace Microsoft.Practices.EnterpriseLibrary.Logging.Filters { internal static class NamespaceMarker { } }
 namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners { internal static class NamespaceMarker { } }

@@ -854,6 +854,6 @@ namespace Telerik.Web.UI
         }
     }
 
-    /// <summary>Keeps page state in the ordinary hidden field (named by the browser file of 072).</summary>
+    /// <summary>Keeps page state in the ordinary hidden field (named by the portal's browser file).</summary>
     public class RadHiddenFieldPageStateCompression : System.Web.UI.Adapters.PageAdapter { }
 }
