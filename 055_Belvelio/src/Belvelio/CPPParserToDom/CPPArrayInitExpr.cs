@@ -25,7 +25,7 @@ namespace Belvelio.CPPParserToDom
 
 		/// <summary>
 		/// Fills the given initializer from this node's children and returns the same instance. A
-		/// type 35 child is unwrapped to its first child before it is tested.
+		/// ARRAY_INIT child is unwrapped to its first child before it is tested.
 		/// </summary>
 		public ArrayInitializer GetGraph(ArrayInitializer graph, CSharpGraph father)
 		{
@@ -41,14 +41,14 @@ namespace Belvelio.CPPParserToDom
 			#region Child 2
 
 			// main loop
-			bool isMultiLevel = (child1 != null && child1.Type == 34);
+			bool isMultiLevel = (child1 != null && child1.Type == CppTokenTypes.EXPR);
 			while (child1 != null)
 			{
 				#region Child 2 - Global
 				// Move to first child if there are any at all
 				CPPAST child2 = child1;
 
-				if (child1.Type == 35) 
+				if (child1.Type == CppTokenTypes.ARRAY_INIT) 
 				{
 					child2 = child1.getFirstChild();
 				}
@@ -58,7 +58,7 @@ namespace Belvelio.CPPParserToDom
 				// Walks this group and every later sibling of it. Only CPPExpression nodes become
 				// values; other tokens in the group are skipped. A group that starts the
 				// initializer is the flat list itself; a nested group gets its own initializer.
-				if (child2 != null && child2.Type == 34) 
+				if (child2 != null && child2.Type == CppTokenTypes.EXPR) 
 				{
 					ArrayInitializer ai = graph;
 					if (!isMultiLevel)

@@ -5,7 +5,7 @@ using Belvelio.ParserToDom;
 namespace Belvelio.CPPParserToDom
 {
     /// <summary>
-    /// Child order is left then right. A group (42) is searched for children of type 34, and the
+    /// Child order is left then right. A group (ELIST) is searched for EXPR children, and the
     /// last one wins.
     /// </summary>
     public class CPPAssignExpr : CPPExpression, IAssignExpr
@@ -32,11 +32,11 @@ namespace Belvelio.CPPParserToDom
             {
                 graph.Left = CPPExpression.Parse((CPPExpression) leftTok, graph);
             }
-            else if (leftTok.Type == 42)
+            else if (leftTok.Type == CppTokenTypes.ELIST)
             {
                 for (CPPAST cur = (CPPAST)leftTok.getFirstChild(); cur != null; cur = (CPPAST)cur.getNextSibling())
                 {
-                    if (cur.Type == 34)
+                    if (cur.Type == CppTokenTypes.EXPR)
                     {
                         graph.Left = CPPExpression.Parse((CPPExpression)cur, graph);
                     }
@@ -48,11 +48,11 @@ namespace Belvelio.CPPParserToDom
             {
                 graph.Right = CPPExpression.Parse((CPPExpression) leftTok, graph);
             }
-            else if (leftTok is not null && leftTok.Type == 42)
+            else if (leftTok is not null && leftTok.Type == CppTokenTypes.ELIST)
             {
                 for (CPPAST cur = (CPPAST)leftTok.getFirstChild(); cur is not null; cur = (CPPAST)cur.getNextSibling())
                 {
-                    if (cur.Type == 34)
+                    if (cur.Type == CppTokenTypes.EXPR)
                     {
                         graph.Right = CPPExpression.Parse((CPPExpression)cur, graph);
                     }

@@ -267,7 +267,7 @@ namespace Belvelio.CPPParserToDom
 		}
 
 		/// <summary>
-		/// Type 27 children become ordinary parameters and type 49 children become params
+		/// PARAMETER_DEF children become ordinary parameters and VARIABLE_PARAMETER_DEF children become params
 		/// parameters. Every other child is ignored. Each parameter is built from a new CPPDeclArg
 		/// wrapped around the child's token.
 		/// </summary>
@@ -283,13 +283,13 @@ namespace Belvelio.CPPParserToDom
 			// main loop
 			while (child != null) 
 			{
-				if (child.Type == 27) 
+				if (child.Type == CppTokenTypes.PARAMETER_DEF) 
 				{
 					CPPDeclArg p = new CPPDeclArg(child._tok);
 					ParamDecl pd = (ParamDecl) p.GetGraph(graph);
 					graph.Add(pd);
 				}
-				else if (child.Type == 49) 
+				else if (child.Type == CppTokenTypes.VARIABLE_PARAMETER_DEF) 
 				{
 					CPPDeclArg p = new CPPDeclArg(child._tok);
 					ParamDecl pd = (ParamDecl) p.GetGraph(graph);
@@ -322,7 +322,7 @@ namespace Belvelio.CPPParserToDom
 		}
 
 		/// <summary>
-		/// Arguments may be direct type 34 children or grouped under a type 42 node. Only type 34
+		/// Arguments may be direct EXPR children or grouped under an ELIST node. Only EXPR
 		/// nodes inside a group are used.
 		/// </summary>
 		public ParamCollection GetGraph(ParamCollection graph, CSharpGraph father)
@@ -340,7 +340,7 @@ namespace Belvelio.CPPParserToDom
 			// main loop
 			while (child != null) 
 			{
-				if (child.Type == 42)
+				if (child.Type == CppTokenTypes.ELIST)
 				{
 					#region Child 2
 
@@ -349,7 +349,7 @@ namespace Belvelio.CPPParserToDom
 					// main loop
 					while (arg != null) 
 					{
-						if (arg.Type == 34)
+						if (arg.Type == CppTokenTypes.EXPR)
 						{
 							graph.Add((Param) new CPPArg(arg._tok).GetGraph(graph));
 						}
@@ -359,7 +359,7 @@ namespace Belvelio.CPPParserToDom
 					
 					#endregion
 				} 
-				else if (child.Type == 34) 
+				else if (child.Type == CppTokenTypes.EXPR) 
 				{
 					graph.Add((Param) new CPPArg(child._tok).GetGraph(graph));
 				}
@@ -436,14 +436,14 @@ namespace Belvelio.CPPParserToDom
 			// main loop
 			while (ctok != null) 
 			{
-				if (ctok.Type == 65 || ctok.Type == 86) 
+				if (ctok.Type == CppTokenTypes.IDENT || ctok.Type == CppTokenTypes.DOT) 
 				{
 					#region Variable
 					// If several name tokens appear, the last one wins.
 					dl.Name = ctok.getText();
 					#endregion
 				} 
-				else if (ctok.Type == 185) 
+				else if (ctok.Type == CppTokenTypes.ASSIGN) 
 				{
 					CPPAST child1 = ctok.getFirstChild();
 					// An assignment with no child is skipped, and ctok still advances, so the loop
@@ -455,18 +455,18 @@ namespace Belvelio.CPPParserToDom
 					}
 
 					// array initializer
-					if (child1.Type == 35) 
+					if (child1.Type == CppTokenTypes.ARRAY_INIT) 
 					{
 						// The array initializer is built from the assignment node itself, not from
 						// its first child.
 						dl.InitExpression = CPPExpression.Parse(new CPPArrayInitExpr(ctok._tok), graph);
 						dl.InitExpression._father = dl;
 					}
-					else if (child1.Type == 34) 
+					else if (child1.Type == CppTokenTypes.EXPR) 
 					{
 						SetInitExpression(graph, ref dl, child1);
 					}
-					else if (child1.Type == 42) 
+					else if (child1.Type == CppTokenTypes.ELIST) 
 					{
 						// Every expression in the group is parsed in turn. Only the last one stays
 						// as InitExpression.

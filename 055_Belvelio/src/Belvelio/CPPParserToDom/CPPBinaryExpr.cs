@@ -35,12 +35,12 @@ namespace Belvelio.CPPParserToDom
                 return graph;
             }
 
-            if (leftTok.Type == 42)
+            if (leftTok.Type == CppTokenTypes.ELIST)
             {
                 // qf remembers the outer group so the right operand is taken from the group's
                 // sibling, not from inside the group.
                 qf = leftTok;
-                while (leftTok.Type == 42)
+                while (leftTok.Type == CppTokenTypes.ELIST)
                 {
                     leftTok = (CPPAST) leftTok.getFirstChild();
                 }
@@ -63,9 +63,9 @@ namespace Belvelio.CPPParserToDom
             leftTok = (CPPAST) leftTok.getNextSibling();
             if (leftTok != null)
             {
-                if (leftTok.Type == 42)
+                if (leftTok.Type == CppTokenTypes.ELIST)
                 {
-                    while (leftTok.Type == 42)
+                    while (leftTok.Type == CppTokenTypes.ELIST)
                     {
                         leftTok = (CPPAST) leftTok.getFirstChild();
                     }

@@ -5,8 +5,8 @@ using Belvelio.ParserToDom;
 namespace Belvelio.CPPParserToDom
 {
     /// <summary>
-    /// Walks the children: 18 gives the target type, and the first expression found becomes the
-    /// operand; types 6, 19, 20, 21 and 50 are descended into.
+    /// Walks the children: TYPE gives the target type, and the first expression found becomes the
+    /// operand; OBJBLOCK, CLASS_DEF, STRUCT_DEF, UNION_DEF and ENUM_DEF are descended into.
     /// </summary>
     public class CPPCastExpr : CPPExpression, ICastExpr
     {
@@ -28,7 +28,7 @@ namespace Belvelio.CPPParserToDom
             CPPAST nxtChild = null;
             while (child is not null)
             {
-                if (child.Type == 18)
+                if (child.Type == CppTokenTypes.TYPE)
                 {
                     graph.TargetType = (TypeRef)((CPPTypeRef)child).GetGraph(graph);
                 }
@@ -48,7 +48,7 @@ namespace Belvelio.CPPParserToDom
                     graph.Expression = CPPExpression.Parse((CPPExpression)child, graph);
                     break;
                 }
-                else if (child.Type == 42)
+                else if (child.Type == CppTokenTypes.ELIST)
                 {
                     // Only the last child of the group, if it is an expression, is used.
                     CPPAST forChild1 = (CPPAST)child.getFirstChild();
@@ -64,9 +64,9 @@ namespace Belvelio.CPPParserToDom
                     }
                     break;
                 }
-                else if (child.Type == 6)
+                else if (child.Type == CppTokenTypes.OBJBLOCK)
                 {
-                    // Type 6 keeps the first saved resume point, so nested descents return to the
+                    // OBJBLOCK keeps the first saved resume point, so nested descents return to the
                     // outermost sibling.
                     if (nxtChild is null)
                     {
@@ -75,10 +75,10 @@ namespace Belvelio.CPPParserToDom
                     child = (CPPAST)child.getFirstChild();
                     continue;
                 }
-                else if (child.Type == 20 || 
-                         child.Type == 19 ||
-                         child.Type == 50 ||
-                         child.Type == 21)
+                else if (child.Type == CppTokenTypes.STRUCT_DEF || 
+                         child.Type == CppTokenTypes.CLASS_DEF ||
+                         child.Type == CppTokenTypes.ENUM_DEF ||
+                         child.Type == CppTokenTypes.UNION_DEF)
                 {
                     nxtChild = (CPPAST)child.getNextSibling();
                     child = (CPPAST)child.getFirstChild();

@@ -88,21 +88,21 @@ namespace Belvelio.CPPParserToDom
             }
             else if (tok is CPPInvokeExpr)
             {
-                // jtok walks the children to the first identifier (65), qualified identifier or
-                // group (42); ptok keeps the invoke token that ParseInvoke is called on.
+                // jtok walks the children to the first identifier (IDENT), qualified identifier or
+                // group (ELIST); ptok keeps the invoke token that ParseInvoke is called on.
                 CPPAST jtok = (CPPAST)tok.getFirstChild();
                 CPPAST ptok = tok;
                 if (jtok is CPPExpression)
                 {
-                    for (; jtok != null && (jtok.Type != 65 && !(jtok is CPPQualIdent) && jtok.Type != 42); jtok = (CPPAST)jtok.getNextSibling()) { }
+                    for (; jtok != null && (jtok.Type != CppTokenTypes.IDENT && !(jtok is CPPQualIdent) && jtok.Type != CppTokenTypes.ELIST); jtok = (CPPAST)jtok.getNextSibling()) { }
                     // A type reference in callee position is turned into a plain identifier so
                     // that it is parsed as a method name.
                     if (jtok is CPPTypeRef)
                     {
                         jtok = new CPPIdent(jtok._tok);
-                        jtok.Type = 65;
+                        jtok.Type = CppTokenTypes.IDENT;
                     }
-                    if (jtok != null && jtok.Type == 65)
+                    if (jtok != null && jtok.Type == CppTokenTypes.IDENT)
                     {
                         exp = InvokeMethod(father, exp, jtok, ptok);
                     }
@@ -110,13 +110,13 @@ namespace Belvelio.CPPParserToDom
                     {
                         exp = InvokeMethod(father, exp, jtok, ptok);
                     }
-                    else if (jtok is not null && jtok.Type == 42)
+                    else if (jtok is not null && jtok.Type == CppTokenTypes.ELIST)
                     {
-                        // In a group every child of type 34 is invoked in turn, and only the last
+                        // In a group every EXPR child is invoked in turn, and only the last
                         // result is kept.
                         for (CPPAST cur = (CPPAST)jtok.getFirstChild(); cur is not null; cur = (CPPAST)cur.getNextSibling())
                         {
-                            if (cur.Type == 34)
+                            if (cur.Type == CppTokenTypes.EXPR)
                             {
                                 exp = InvokeMethod(father, exp, cur, ptok);
                             }
@@ -145,14 +145,14 @@ namespace Belvelio.CPPParserToDom
 
                 if (ptok == null)
                 {
-                    // Pointer and reference markers are skipped, and so is one token of type 195,
+                    // Pointer and reference markers are skipped, and so is one BNOT token,
                     // before the follow token is chosen.
                     ptok = (CPPAST) jtok.getNextSibling();
                     while (ptok != null &&
                            (ptok.getText().Equals("*") || ptok.getText().Equals("&")))
                         ptok = (CPPAST) ptok.getNextSibling();
 
-                    if (ptok != null && ptok.Type == 195)
+                    if (ptok != null && ptok.Type == CppTokenTypes.BNOT)
                         ptok = (CPPAST) ptok.getNextSibling();
                 }
                 else
@@ -162,9 +162,9 @@ namespace Belvelio.CPPParserToDom
 
                 // An identifier following a qualifier is read as member access on what has been
                 // parsed so far.
-                if (ptok != null && ptok.Type == 65)
+                if (ptok != null && ptok.Type == CppTokenTypes.IDENT)
                 {
-                    if (tok.Type == 65 ||
+                    if (tok.Type == CppTokenTypes.IDENT ||
                         tok is CPPQualIdent ||
                         tok is CPPThisRefExpr ||
                         tok is CPPBaseRefExpr ||
@@ -209,7 +209,7 @@ namespace Belvelio.CPPParserToDom
                     CPPAST child = (CPPAST)tok.getFirstChild();
                     if (child is not null)
                     {
-                        if (child.Type == 42)
+                        if (child.Type == CppTokenTypes.ELIST)
                         {
                             Expression fexp = null;
                             for (CPPAST cur = (CPPAST)child.getFirstChild(); cur is not null; cur = (CPPAST)cur.getNextSibling())
@@ -230,7 +230,7 @@ namespace Belvelio.CPPParserToDom
             // A trailing follow token (not an invoke or indexer), after skipping one token of type
             // 195, wraps the parsed expression.
             CPPAST nextSiblingOfTok = (CPPAST)tok.getNextSibling();
-            if (nextSiblingOfTok is not null && nextSiblingOfTok.Type == 195)
+            if (nextSiblingOfTok is not null && nextSiblingOfTok.Type == CppTokenTypes.BNOT)
             {
                 nextSiblingOfTok = (CPPAST)nextSiblingOfTok.getNextSibling();
             }
@@ -248,9 +248,9 @@ namespace Belvelio.CPPParserToDom
                     exp.LinePragma = tok.LinePragma;
                 }
                 CPPAST lastAst = (CPPAST) nextSiblingOfTok.getNextSibling();
-                // A trailing token of type 233 or 234 after a member access becomes a postfix
+                // A trailing INC or DEC token after a member access becomes a postfix
                 // expression whose father is that member access.
-                if (lastAst is not null && (lastAst.Type == 233 || lastAst.Type == 234))
+                if (lastAst is not null && (lastAst.Type == CppTokenTypes.INC || lastAst.Type == CppTokenTypes.DEC))
                 {
                     if (exp is MemberAccess)
                     {

@@ -47,7 +47,7 @@ namespace Belvelio.CPPParserToDom
                 {
                     ((CPPArgs)n).GetGraph(graph.Parameters, graph);
                 }
-                else if (n.Type == 65 || n is CPPTypeRef)
+                else if (n.Type == CppTokenTypes.IDENT || n is CPPTypeRef)
                 {
                     graph.CreateType = (Belvelio.Dom.TypeRef)new CPPTypeRef(n._tok).GetGraph(graph);
                 }
@@ -538,7 +538,7 @@ namespace Belvelio.CPPParserToDom
 
         /// <summary>
         /// Builds an indexer reference from this node's children: identifiers, member access, calls
-        /// and node types 65 and 79/86/87 set the target, a string literal adds an index. Later
+        /// and IDENT and DOUBLE_COLON/DOT/ARROW nodes set the target, a string literal adds an index. Later
         /// matching children overwrite the target, so the last one wins.
         /// </summary>
         public Belvelio.Dom.IndexerRef ParseIndexerExpr(Belvelio.Dom.Expression targ)
@@ -553,11 +553,11 @@ namespace Belvelio.CPPParserToDom
                 {
                     temp.Target = CPPExpression.Parse((CPPExpression)first, temp);
                 }
-                else if (first.Type == 65)
+                else if (first.Type == CppTokenTypes.IDENT)
                 {
                     temp.Target = CPPExpression.Parse((CPPExpression)first, temp);
                 }
-                else if (first.Type == 42)
+                else if (first.Type == CppTokenTypes.ELIST)
                 {
                     CPPAST child = first.getFirstChild();
                     CPPAST tempChild = child != null ? child.getFirstChild() : null;
@@ -584,7 +584,7 @@ namespace Belvelio.CPPParserToDom
                 {
                     temp.Indices.Add(CPPExpression.Parse(new CPPExpression(first._tok), temp));
                 }
-                else if (first.Type == 79 || first.Type == 86 || first.Type == 87)
+                else if (first.Type == CppTokenTypes.DOUBLE_COLON || first.Type == CppTokenTypes.DOT || first.Type == CppTokenTypes.ARROW)
                 {
                     temp.Target = CPPExpression.Parse((CPPExpression)first, temp);
                     temp._father = targ;

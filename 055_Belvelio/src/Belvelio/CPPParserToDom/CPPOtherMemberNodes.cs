@@ -251,11 +251,11 @@ namespace Belvelio.CPPParserToDom
             base.GetGraph(graph, father);
             for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
             {
-                // The body is read from token type 7 here, while operators and accessors read it
+                // The body is read from SLIST here, while operators and accessors read it
                 // from type 37.
-                if (stmt.Type == 7)
+                if (stmt.Type == CppTokenTypes.SLIST)
                     ((CPPStatements)stmt).GetGraph(graph.Statements,graph);
-                else if (stmt.Type == 65)
+                else if (stmt.Type == CppTokenTypes.IDENT)
                     graph.Name = stmt.getText();
             }
 
@@ -342,9 +342,9 @@ namespace Belvelio.CPPParserToDom
 			base.GetGraph(graph, father);
 			for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
 			{
-				if (stmt.Type == 65)
+				if (stmt.Type == CppTokenTypes.IDENT)
 					graph.Name = stmt.getText();
-				else if (stmt.Type == 185)
+				else if (stmt.Type == CppTokenTypes.ASSIGN)
 					graph.Value = (Belvelio.Dom.Expression)CPPExpression.Parse((CPPAssignExpr)stmt, graph);
 			}
 
@@ -377,9 +377,9 @@ namespace Belvelio.CPPParserToDom
 			base.GetGraph(graph, father);
 			for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
 			{
-				// Type 18 children are converted through their own node; every other child with
+				// TYPE children are converted through their own node; every other child with
 				// non-empty text becomes a plain type reference named by that text.
-				if (stmt.Type == 18)
+				if (stmt.Type == CppTokenTypes.TYPE)
 					graph.Add((Belvelio.Dom.TypeRef)((CPPUsingNode)stmt).GetGraph(graph));
 				else if (stmt.getText() != "")
 				{

@@ -51,34 +51,34 @@ namespace Belvelio.CPPParserToDom
 			// returns null.
 			switch (tok.Type)
 			{				
-				case 28:
+				case CppTokenTypes.LABELED_STAT:
 					res = (Belvelio.Dom.LabeledStmt)((CPPLabeledStmt)tok).GetGraph(father); break;
-				case 34:
-				case 44:
+				case CppTokenTypes.EXPR:
+				case CppTokenTypes.FOR_CONDITION:
 					res = (Belvelio.Dom.ExprStmt)(((CPPExprStmt)tok)).GetGraph(father); break;
-				case 10:
+				case CppTokenTypes.VARIABLE_DEF:
 					res = (Belvelio.Dom.VariableDeclStmt)((CPPVariableDeclStmt)tok).GetGraph(father); break;
-				case 196:
+				case CppTokenTypes.LITERAL_if:
 					res = (Belvelio.Dom.IfStmt)((CPPIfStmt)tok).GetGraph(father); break;
-				case 204:
+				case CppTokenTypes.LITERAL_for:
 					res = (Belvelio.Dom.IterationStmt)(((CPPIterationForStmt)tok)).GetGraph(father); break;
-				case 52:
+				case CppTokenTypes.FOR_EACH_CLAUSE:
 					res = (Belvelio.Dom.ForEachStmt)tok.GetGraph(father); break;
-				case 198:
+				case CppTokenTypes.LITERAL_while:
 					res = (Belvelio.Dom.IterationStmt)((CPPIterationWhileStmt)tok).GetGraph(father); break;
-				case 199:
+				case CppTokenTypes.LITERAL_do:
 					res = (Belvelio.Dom.IterationStmt)((CPPIterationDoStmt)tok).GetGraph(father); break;
-				case 203:
+				case CppTokenTypes.LITERAL_switch:
 					res = (Belvelio.Dom.SwitchStmt)((CPPSwitchStmt)tok).GetGraph(father); break;
-				case 202:
+				case CppTokenTypes.LITERAL_return:
 					res = (Belvelio.Dom.ReturnStmt)((CPPReturnStmt)tok).GetGraph(father); break;
-				case 200:
+				case CppTokenTypes.LITERAL_break:
 					res = (Belvelio.Dom.BreakStmt)((CPPBreakStmt)tok).GetGraph(father); break;
-				case 201:
+				case CppTokenTypes.LITERAL_continue:
 					res = (Belvelio.Dom.ContinueStmt)((CPPContinueStmt)tok).GetGraph(father); break; 
-				case 191:
+				case CppTokenTypes.LITERAL_throw:
 					res = (Belvelio.Dom.ThrowStmt)((CPPThrowStmt)tok).GetGraph(father); break;
-				case 207:
+				case CppTokenTypes.LITERAL_try:
 					res = (Belvelio.Dom.TryCatchFinallyStmt)((CPPTryCatchFinallyStmt)tok).GetGraph(father); break;
 			}
 			

@@ -26,7 +26,7 @@ namespace Belvelio.CPPParserToDom
             base.GetGraph(graph, father);
             CPPAST child = (CPPAST) getFirstChild();
             // A sub-expression with no children throws here.
-            if (child.Type == 42)
+            if (child.Type == CppTokenTypes.ELIST)
             {
                 CPPAST children;
                 for (CPPAST cur = (CPPAST)child.getFirstChild(); cur is not null; cur = children)

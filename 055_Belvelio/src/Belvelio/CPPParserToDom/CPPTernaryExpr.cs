@@ -29,9 +29,9 @@ namespace Belvelio.CPPParserToDom
             child2 = child;
             if (child != null)
             {
-                if (child.Type == 42)
+                if (child.Type == CppTokenTypes.ELIST)
                 {
-                    while (child.Type == 42)
+                    while (child.Type == CppTokenTypes.ELIST)
                     {
                         child = (CPPAST) child.getFirstChild();
                     }

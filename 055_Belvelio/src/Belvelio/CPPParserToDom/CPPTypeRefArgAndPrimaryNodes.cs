@@ -392,7 +392,7 @@ namespace Belvelio.CPPParserToDom {
             else if(tok.Type == CONSTANT_int || tok.Type == CONSTANT_int_hex) {
 				expr = (Belvelio.Dom.IntegerLiteral)tok.GetGraph(father);
 			}
-			else if (tok.Type == 253)
+			else if (tok.Type == CppTokenTypes.HEX_DIGIT)
 			{
 				expr = (Belvelio.Dom.IntegerLiteral)tok.GetGraph(father);
 			}

@@ -29,11 +29,11 @@ namespace Belvelio.CPPParserToDom
             latestChild = (CPPAST)getFirstChild();
             while (latestChild != null)
             {
-                if (latestChild.Type == 42)
+                if (latestChild.Type == CppTokenTypes.ELIST)
                 {
                     // Descends through nested groups to the innermost first child, then moves to
                     // the last expression sibling.
-                    while (latestChild.Type == 42)
+                    while (latestChild.Type == CppTokenTypes.ELIST)
                     {
                         latestChild = (CPPAST)latestChild.getFirstChild();
                     }

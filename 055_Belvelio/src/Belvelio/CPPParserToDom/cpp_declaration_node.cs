@@ -58,18 +58,18 @@ namespace Belvelio.CPPParserToDom
 			{
 				switch( c.Type )
 				{
-					case 65:
+					case CppTokenTypes.IDENT:
 						graph.Name = c.getText();
 						break;                                          
-					// Tokens 24 and 25 are handled the same way; both add to the same base type
+					// EXTENDS_CLAUSE and IMPLEMENTS_CLAUSE are handled the same way; both add to the same base type
 					// collection.
-					case 24:
+					case CppTokenTypes.EXTENDS_CLAUSE:
 						( ( CPPBaseTypes ) c ).GetGraph( graph.BaseTypes, graph );
 						break;
-					case 25:
+					case CppTokenTypes.IMPLEMENTS_CLAUSE:
 						( ( CPPBaseTypes ) c ).GetGraph( graph.BaseTypes, graph );
 						break;
-					case 6:
+					case CppTokenTypes.OBJBLOCK:
 						( ( CPPMembers ) c ).GetGraph( graph.Members, graph );
 						break;
 				}

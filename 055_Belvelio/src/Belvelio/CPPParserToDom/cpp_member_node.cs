@@ -61,31 +61,31 @@ namespace Belvelio.CPPParserToDom
                     Log.Trace("After parsing ConstantNode of the file: " + c.LinePragma.ToString());
 
                 }
-                else if ( c.Type == 10 )
+                else if ( c.Type == CppTokenTypes.VARIABLE_DEF )
 				{
 					Log.Trace("Before parsing VARIABLENode of the file: " + c.LinePragma.ToString());
 					mem = (FieldDecl)((CPPFieldNode)c).GetGraph(graph);
 					Log.Trace("After parsing VARIABLENode of the file: " + c.LinePragma.ToString());
 				}
-				else if( c.Type == 9 )
+				else if( c.Type == CppTokenTypes.METHOD_DEF )
 				{
 					Log.Trace("Before parsing METHODNode of the file: " + c.LinePragma.ToString());
 					mem = (MethodDecl)((CPPMethodNode)c).GetGraph(graph);
 					Log.Trace("After parsing METHODNode of the file: " + c.LinePragma.ToString());
 				}
-				else if( c.Type == 49 )
+				else if( c.Type == CppTokenTypes.VARIABLE_PARAMETER_DEF )
 				{
 					Log.Trace("Before parsing VARIABLE_PARAMETERNode of the file: " + c.LinePragma.ToString());
 					mem = (PropertyDecl)((CPPPropertyNode)c).GetGraph(graph);
 					Log.Trace("After parsing VARIABLE_PARAMETERNode of the file: " + c.LinePragma.ToString());
 				}
-				else if( c.Type == 30 )
+				else if( c.Type == CppTokenTypes.INDEX_OP )
 				{
 					Log.Trace("Before parsing NDEXNode of the file: " + c.LinePragma.ToString());
 					mem = (IndexerDecl)((CPPIndexerNode)c).GetGraph(graph);
 					Log.Trace("After parsing NDEXNode of the file: " + c.LinePragma.ToString());
 				}
-				else if( c.Type == 8 )
+				else if( c.Type == CppTokenTypes.CTOR_DEF )
 				{
 					Log.Trace("Before parsing CTORNode of the file: " + c.LinePragma.ToString());
 					ConstructorDecl ctor = (ConstructorDecl)((CPPConstructorNode)c).GetGraph(graph);
@@ -97,35 +97,35 @@ namespace Belvelio.CPPParserToDom
 
 					Log.Trace("After parsing CTORNode of the file: " + c.LinePragma.ToString());
 				}
-				else if( c.Type == 64 )
+				else if( c.Type == CppTokenTypes.DTOR_DEF )
 				{
 					mem = (DestructorDecl)((CPPDestructorNode)c).GetGraph(graph);
 				}
-				else if( c.Type == 51 )
+				else if( c.Type == CppTokenTypes.ENUM_CONSTANT_DEF )
 				{
 					Log.Trace("Before parsing ENUMNode of the file: " + c.LinePragma.ToString());
 					mem = (EnumMemberDecl)((CPPEnumMemberNode)c).GetGraph( graph );
 					Log.Trace("After parsing ENUMNode of the file: " + c.LinePragma.ToString());
 				}
-				else if  ( c.Type == 19 )
+				else if  ( c.Type == CppTokenTypes.CLASS_DEF )
 				{
 					Log.Trace("Before parsing CLASSNode of the file: " + c.LinePragma.ToString());
 					mem = (ClassDecl)((CPPClassNode)c).GetGraph(graph);
 					Log.Trace("After parsing CLASSNode of the file: " + c.LinePragma.ToString());
 
 				}	
-				else if  ( c.Type == 50 )
+				else if  ( c.Type == CppTokenTypes.ENUM_DEF )
 				{
 					Log.Trace("Before parsing ENUMNode of the file: " + c.LinePragma.ToString());
 					mem = (ClassDecl)((CPPEnumNode)c).GetGraph(graph);
 					Log.Trace("After parsing ENUMNode of the file: " + c.LinePragma.ToString());
 
 				}	
-				else if  ( c.Type == 20 || c.Type == 21)
+				else if  ( c.Type == CppTokenTypes.STRUCT_DEF || c.Type == CppTokenTypes.UNION_DEF)
 				{
 					mem = (StructDecl)((CPPStructNode)c).GetGraph(graph);
 				}
-				else if ( c.Type == 42 )
+				else if ( c.Type == CppTokenTypes.ELIST )
 				{
 					// Assumes an invocation node has a child with its own child; a missing level
 					// throws here.
@@ -137,7 +137,7 @@ namespace Belvelio.CPPParserToDom
 							{
 								CPPExpression expr= declStmt as CPPExpression;
 								Expression ex = null;
-								if (expr.Type == 65 )
+								if (expr.Type == CppTokenTypes.IDENT )
 								{		
 									// The parsed invocation is not added to the members
 									// collection, since mem stays null on this path.
@@ -245,11 +245,11 @@ namespace Belvelio.CPPParserToDom
 			
             for (CPPAST c = getFirstChild(); c != null; c = c.getNextSibling())
 			{
-				if( c.Type == 18 )
+				if( c.Type == CppTokenTypes.TYPE )
 				{
 					graph.Type = ( TypeRef ) ( ( CPPTypeRef ) c ).GetGraph( graph );
 				}
-				else if( c.Type == 65 || c is CPPQualIdent )
+				else if( c.Type == CppTokenTypes.IDENT || c is CPPQualIdent )
 				{
 					CPPDeclarator expr = new CPPDeclarator(c._tok);
 					expr.GetGraph( graph.Delcarators, graph );
@@ -313,11 +313,11 @@ namespace Belvelio.CPPParserToDom
 				// one bad child leaves a partly built field rather than aborting.
 				try
 				{
-					if( c.Type == 18 )
+					if( c.Type == CppTokenTypes.TYPE )
 					{
 						graph.Type = (TypeRef)( ( CPPTypeRef ) c ).GetGraph( graph );							
 					}
-					else if( c is CPPQualIdent || c.Type == 65 )
+					else if( c is CPPQualIdent || c.Type == CppTokenTypes.IDENT )
 					{
 						if (!cpp_array)
 						{
@@ -325,9 +325,9 @@ namespace Belvelio.CPPParserToDom
 							expr.GetGraph( graph.Delcarators, graph );
 						}
 					}
-					else if( c.Type == 23 )
+					else if( c.Type == CppTokenTypes.ARRAY_DECLARATOR )
 					{
-						// A token 23 followed by a sibling is read as a C++ array declaration with
+						// An ARRAY_DECLARATOR followed by a sibling is read as a C++ array declaration with
 						// the sibling as the name; with no sibling, it only adds one rank to the
 						// field's type.
 						CPPAST c2 = c.getNextSibling();							
@@ -442,11 +442,11 @@ namespace Belvelio.CPPParserToDom
 
 			for( CPPAST c = getFirstChild(); c != null; c = c.getNextSibling() )
 			{
-				if( c.Type == 26 )
+				if( c.Type == CppTokenTypes.PARAMETERS )
 				{
 					( ( CPPDeclArgs ) c ).GetGraph( graph.Parameters, graph );
 				}
-				else if( c.Type == 18 )
+				else if( c.Type == CppTokenTypes.TYPE )
 				{
 					graph.ReturnType = ( TypeRef ) ( ( CPPTypeRef ) c ).GetGraph( graph );
 				}
@@ -457,12 +457,12 @@ namespace Belvelio.CPPParserToDom
 					graph.Name = CPPQualIdent.GetFullName((CPPQualIdent)c);
 					graph.LinePragma = c.LinePragma;
 				}
-				else if( c.Type == 65 )
+				else if( c.Type == CppTokenTypes.IDENT )
 				{
 					graph.Name = c.getText();
 					graph.LinePragma = c.LinePragma;
 				}
-				else if( c.Type == 7 )
+				else if( c.Type == CppTokenTypes.SLIST )
 				{
 					// The body of a method named "InitializeComponent" is skipped, so it ends up
 					// with no statements; this relies on the name child coming before the body.
