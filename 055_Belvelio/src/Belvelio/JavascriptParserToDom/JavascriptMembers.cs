@@ -34,23 +34,23 @@ namespace Belvelio.JavascriptParserToDom
 					Log.Trace("After parsing ConstantNode of the file: " + node.LinePragma);
 				}
 				else 
-					if (node.Type == 22)
+					if (node.Type == JavascriptParserTokenTypes.VARIABLE_DEF)
 				{
 					Log.Trace("Before parsing VARIABLENode of the file: " + node.LinePragma);
-					// The casts assume the parser only builds a JavascriptFieldNode for type 22;
+					// The casts assume the parser only builds a JavascriptFieldNode for VARIABLE_DEF;
 					// any other class with that type throws InvalidCastException.
 					graph.Add((Belvelio.Dom.FieldDecl)((JavascriptFieldNode)node).GetGraph(graph));
 					Log.Trace("After parsing VARIABLENode of the file: " + node.LinePragma);
 				}
 				else 
-					if (node.Type == 12)
+					if (node.Type == JavascriptParserTokenTypes.METHOD_DEF)
 				{
 					Log.Trace("Before parsing METHODNode of the file: " + node.LinePragma);
 					graph.Add((Belvelio.Dom.MethodDecl)((JavascriptMethodNode)node).GetGraph(graph));
 					Log.Trace("After parsing METHODNode of the file: " + node.LinePragma);
 				}
 				else 
-					if (node.Type == 6)
+					if (node.Type == JavascriptParserTokenTypes.INDEX_OP)
 				{
 					Log.Trace("Before parsing NDEXNode of the file: " + node.LinePragma);
 					graph.Add((Belvelio.Dom.IndexerDecl)((JavascriptIndexerNode)node).GetGraph(graph));
@@ -58,7 +58,7 @@ namespace Belvelio.JavascriptParserToDom
 				}
 	
 				else 
-					if (node.Type == 17)
+					if (node.Type == JavascriptParserTokenTypes.CLASS_DEF)
 				{
 					Log.Trace("Before parsing CLASSNode of the file: " + node.LinePragma);
 					graph.Add((Belvelio.Dom.ClassDecl)((JavascriptClassNode)node).GetGraph(graph));
@@ -104,12 +104,12 @@ namespace Belvelio.JavascriptParserToDom
 			
 			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
 			{
-				if (node.Type == 38)
+				if (node.Type == JavascriptParserTokenTypes.TYPE)
 				{
 					graph.Type =(Belvelio.Dom.TypeRef)((JavascriptTypeRef)node).GetGraph(graph);
 					
 				}
-				else if (node.Type == 44 || node is JavascriptQualIdent)
+				else if (node.Type == JavascriptParserTokenTypes.IDENT || node is JavascriptQualIdent)
 				{
 					JavascriptDeclarator decl = new JavascriptDeclarator(node._tok);
 					decl.GetGraph(graph.Delcarators,graph);
@@ -144,13 +144,13 @@ namespace Belvelio.JavascriptParserToDom
 			base.GetGraph(graph, father);
 			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
 			{
-				if (node.Type == 38)
+				if (node.Type == JavascriptParserTokenTypes.TYPE)
 				{
 					graph.Type =(Belvelio.Dom.TypeRef)((JavascriptTypeRef)node).GetGraph(graph);
 					
 				}
 				else 
-					if (node.Type == 121 || node.Type == 44)
+					if (node.Type == JavascriptParserTokenTypes.QUALIFIED_IDENT || node.Type == JavascriptParserTokenTypes.IDENT)
 				{
 					JavascriptDeclarator decl = new JavascriptDeclarator(node._tok);
 					decl.GetGraph(graph.Delcarators,graph);
@@ -189,23 +189,23 @@ namespace Belvelio.JavascriptParserToDom
 			graph.Attributes |= Dom.Modifiers.Virtual | Dom.Modifiers.Override;
 			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
 			{
-				if (node.Type == 13)
+				if (node.Type == JavascriptParserTokenTypes.PARAMETERS)
 				{
 					((JavascriptDeclArgs)node).GetGraph(graph.Parameters,graph);
 				}
-				else if(node.Type == 38)
+				else if(node.Type == JavascriptParserTokenTypes.TYPE)
 				{
 					graph.ReturnType = (Belvelio.Dom.TypeRef)((JavascriptTypeRef)node).GetGraph(graph);
 				}
-				else if (node.Type == 121)
+				else if (node.Type == JavascriptParserTokenTypes.QUALIFIED_IDENT)
 				{
 					graph.Name = JavascriptQualIdent.GetFullName((JavascriptQualIdent)node);
 				}
-				else if(node.Type == 44)
+				else if(node.Type == JavascriptParserTokenTypes.IDENT)
 				{
 					graph.Name = node.getText();
 				}
-				else if(node.Type == 9)
+				else if(node.Type == JavascriptParserTokenTypes.SLIST)
 				{
 					// A method named InitializeComponent keeps no statements; this relies on the
 					// name child coming before the body child, since Name is compared as it stands
@@ -506,11 +506,11 @@ namespace Belvelio.JavascriptParserToDom
 			base.GetGraph(graph, father);
 			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
 			{
-				if(node.Type == 9)
+				if(node.Type == JavascriptParserTokenTypes.SLIST)
 				{
 					((JavascriptStatements)node).GetGraph(graph.Statements,graph);
 				}
-				else if(node.Type == 44)
+				else if(node.Type == JavascriptParserTokenTypes.IDENT)
 				{
 					graph.Name = node.getText();
 				}

@@ -26,11 +26,11 @@ namespace Belvelio.JavascriptParserToDom
 			// The order of the checks matters. Type-code checks come before the "is" checks, so
 			// for example an IDENT token is mapped as a reference even if its node class differs.
 			// A token that matches nothing gives null.
-			if (tok.Type == 106)
+			if (tok.Type == JavascriptParserTokenTypes.BOOLEAN)
 				par = (BooleanLiteral)tok.GetGraph(father);
-			else if (tok.Type == 110)
+			else if (tok.Type == JavascriptParserTokenTypes.NUM_INT)
 				par = (IntegerLiteral)tok.GetGraph(father);
-			else if (tok.Type == 134)
+			else if (tok.Type == JavascriptParserTokenTypes.HEX_DIGIT)
 				par = (IntegerLiteral)tok.GetGraph(father);
 			else if (tok.Type == JavascriptParserTokenTypes.NUM_FLOAT || tok.Type == JavascriptParserTokenTypes.NUM_DOUBLE || tok.Type == JavascriptParserTokenTypes.NUM_LONG)
 				par = (RealLiteral)tok.GetGraph(father);
