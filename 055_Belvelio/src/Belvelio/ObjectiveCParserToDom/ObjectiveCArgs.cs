@@ -17,7 +17,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 
 		/// <summary>
-		/// Each type 15 child is rewrapped as an argument and added in source order; other children
+		/// Each EXPR child is rewrapped as an argument and added in source order; other children
 		/// are skipped.
 		/// </summary>
 		public Belvelio.Dom.ParamCollection GetGraph(Belvelio.Dom.ParamCollection graph, Belvelio.Dom.CSharpGraph father)
@@ -25,7 +25,7 @@ namespace Belvelio.ObjectiveCParserToDom
 			base.GetGraph(graph, father);
 			for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
 			{
-				if (child.Type == 15)
+				if (child.Type == ObjectiveCTokenTypes.EXPR)
 				{
 					graph.Add((Belvelio.Dom.Param)new ObjectiveCArg(child._tok).GetGraph(graph));
 				}

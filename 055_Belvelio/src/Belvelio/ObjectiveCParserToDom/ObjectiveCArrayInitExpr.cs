@@ -18,25 +18,25 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 
 		/// <summary>
-		/// Type 38 children are unwrapped to their first child; from a type 15 node onward every
+		/// ARRAY_INIT children are unwrapped to their first child; from an EXPR node onward every
 		/// expression sibling becomes an initial value.
 		/// </summary>
 		public Belvelio.Dom.ArrayInitializer GetGraph(Belvelio.Dom.ArrayInitializer graph, Belvelio.Dom.CSharpGraph father)
 		{
 			ObjectiveCAST child = (ObjectiveCAST)getFirstChild();
 			base.GetGraph(graph, father);
-			// When the first child is type 15 the loop stops after the first block of values, so
+			// When the first child is an EXPR the loop stops after the first block of values, so
 			// values are not gathered twice.
-			bool isCurly = child != null && child.Type == 15;
+			bool isCurly = child != null && child.Type == ObjectiveCTokenTypes.EXPR;
 
 			while(child != null)
 			{	 
 				ObjectiveCAST trychild = child;
-				if(child.Type == 38)
+				if(child.Type == ObjectiveCTokenTypes.ARRAY_INIT)
 				{
 					trychild = (ObjectiveCAST)child.getFirstChild();
 				}
-				if (trychild!=null && trychild.Type == 15) 
+				if (trychild!=null && trychild.Type == ObjectiveCTokenTypes.EXPR) 
 				{
 					for (ObjectiveCAST sibling = trychild; sibling != null; sibling = (ObjectiveCAST)sibling.getNextSibling())
 					{

@@ -53,10 +53,10 @@ namespace Belvelio.ObjectiveCParserToDom
                 {
                     try
                     {
-                        // Children of type 47 are skipped entirely.
-                        if (child.Type != 47)
+                        // ANNOTATIONS children are skipped entirely.
+                        if (child.Type != ObjectiveCTokenTypes.ANNOTATIONS)
                         {
-                            if (child.Type == 66)
+                            if (child.Type == ObjectiveCTokenTypes.IMPORT)
                             {
                                 // Imports seen before any other declaration go on the unit; once
                                 // the default namespace exists, later imports go on that

@@ -18,7 +18,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 
 		/// <summary>
-		/// Type 28 takes the name from its first child, or an empty name when it has none; type 62
+		/// TYPE takes the name from its first child, or an empty name when it has none; IDENT
 		/// takes it from the token text.
 		/// </summary>
 		public Belvelio.Dom.CustomAttribute GetGraph(Belvelio.Dom.CustomAttribute graph, Belvelio.Dom.CSharpGraph father)
@@ -26,19 +26,19 @@ namespace Belvelio.ObjectiveCParserToDom
 			base.GetGraph(graph, father);
 			for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
 			{
-				if (child.Type == 28)
+				if (child.Type == ObjectiveCTokenTypes.TYPE)
 				{
 					ObjectiveCAST grandchild = (ObjectiveCAST)child.getFirstChild();
 					graph.Name =  (grandchild!=null? grandchild.getText(): "");
 				}
-				else if (child.Type == 62)
+				else if (child.Type == ObjectiveCTokenTypes.IDENT)
 				{
 					graph.Name = child.getText();
 				}
-				else if (child.Type == 25)
+				else if (child.Type == ObjectiveCTokenTypes.ELIST)
 				{										
-					// Type 25 holds the argument list; after each expression the scan skips ahead
-					// to the next type 85 token, so only the first expression between separators
+					// ELIST holds the argument list; after each expression the scan skips ahead
+					// to the next COMMA token, so only the first expression between separators
 					// becomes a parameter.
 					ObjectiveCAST grandchild = (ObjectiveCAST)child.getFirstChild();
 					while (grandchild != null)
@@ -46,7 +46,7 @@ namespace Belvelio.ObjectiveCParserToDom
 						if(grandchild is ObjectiveCExpression)
 						{
 							graph.Parameters.Add(ObjectiveCExpression.Parse((ObjectiveCExpression)grandchild, graph));
-							while(grandchild!=null && grandchild.Type!=85)
+							while(grandchild!=null && grandchild.Type!=ObjectiveCTokenTypes.COMMA)
 								grandchild = (ObjectiveCAST)grandchild.getNextSibling();
 						}                        
 						// No separator after the last expression leaves grandchild null, which

@@ -17,7 +17,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 
 		/// <summary>
-		/// Type 29 children become plain parameters; type 44 children are rewrapped as declaration
+		/// PARAMETER_DEF children become plain parameters; VARIABLE_PARAMETER_DEF children are rewrapped as declaration
 		/// arguments and marked as params arrays.
 		/// </summary>
 		public Belvelio.Dom.ParamDeclCollection GetGraph(Belvelio.Dom.ParamDeclCollection graph, Belvelio.Dom.CSharpGraph father)
@@ -25,11 +25,11 @@ namespace Belvelio.ObjectiveCParserToDom
 			base.GetGraph(graph, father);
 			for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
 			{
-				if (child.Type == 29)
+				if (child.Type == ObjectiveCTokenTypes.PARAMETER_DEF)
 				{
 					graph.Add((Belvelio.Dom.ParamDecl)((ObjectiveCDeclArg)child).GetGraph(graph));
 				}
-				else if (child.Type == 44)
+				else if (child.Type == ObjectiveCTokenTypes.VARIABLE_PARAMETER_DEF)
 				{
 					ObjectiveCDeclArg arg = new ObjectiveCDeclArg(child._tok);
 					Belvelio.Dom.ParamDecl paramdecl = (Belvelio.Dom.ParamDecl)arg.GetGraph(graph);

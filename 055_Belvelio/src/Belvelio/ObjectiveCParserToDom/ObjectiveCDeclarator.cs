@@ -19,7 +19,7 @@ namespace Belvelio.ObjectiveCParserToDom
 
 		/// <summary>
 		/// Reads this node and all following siblings as a single declarator, taking the name from
-		/// type 62 or 138 and the initial value from type 32.
+		/// IDENT or DOT and the initial value from ASSIGN.
 		/// </summary>
 		public Belvelio.Dom.DeclaratorCollection GetGraph(Belvelio.Dom.DeclaratorCollection graph, Belvelio.Dom.CSharpGraph father)
 		{
@@ -29,23 +29,23 @@ namespace Belvelio.ObjectiveCParserToDom
 
 			for (ObjectiveCAST child = this; child != null; child = (ObjectiveCAST)child.getNextSibling())
 			{
-				if (child.Type == 62 || child.Type == 138)
+				if (child.Type == ObjectiveCTokenTypes.IDENT || child.Type == ObjectiveCTokenTypes.DOT)
 				{
 					declare.Name = child.getText();
 				}
-				else if (child.Type == 32)
+				else if (child.Type == ObjectiveCTokenTypes.ASSIGN)
 				{
 					ObjectiveCAST initial = (ObjectiveCAST)child.getFirstChild();
 					if(initial != null)
 					{
-						if (initial.Type == 38)
+						if (initial.Type == ObjectiveCTokenTypes.ARRAY_INIT)
 						{
-							// A type 38 initial builds the initializer from the type 32 node
+							// An ARRAY_INIT initial builds the initializer from the ASSIGN node
 							// itself, so its children are scanned as array values.
 							declare.InitExpression = ObjectiveCExpression.Parse(new ObjectiveCArrayInitExpr(child._tok), graph);
 							declare.InitExpression._father = declare;
 						}
-						else if (initial.Type == 15)
+						else if (initial.Type == ObjectiveCTokenTypes.EXPR)
 						{
 							// An expression that fails to parse leaves the declarator without an
 							// initial value, which the null fallback below then fills.

@@ -11,7 +11,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 
         /// <summary>
-        /// Each matching child overwrites Target, so the last such child wins; only type 15
+        /// Each matching child overwrites Target, so the last such child wins; only EXPR
         /// children add indices, in source order.
         /// </summary>
         public Belvelio.Dom.IndexerRef ParseIndexerExpr(Belvelio.Dom.Expression targ)
@@ -21,30 +21,30 @@ namespace Belvelio.ObjectiveCParserToDom
             indexerRef = new Belvelio.Dom.IndexerRef();
             for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
             {
-                if (child.Type == 62)
+                if (child.Type == ObjectiveCTokenTypes.IDENT)
                 {
                     indexerRef.Target = ObjectiveCExpression.Parse((ObjectiveCExpression)child, indexerRef);
                 }
-                else if (child.Type == 36)
+                else if (child.Type == ObjectiveCTokenTypes.METHOD_CALL)
                 {
                     indexerRef.Target = ObjectiveCExpression.Parse((ObjectiveCExpression)child, indexerRef);
                 }
-                else if (child.Type == 54)
+                else if (child.Type == ObjectiveCTokenTypes.TYPE_CAST)
                 {
                     indexerRef.Target = ObjectiveCExpression.Parse((ObjectiveCExpression)child, indexerRef);
                 }
-                else if (child.Type == 39)
+                else if (child.Type == ObjectiveCTokenTypes.INDEX_OP)
                 {
                     indexerRef.Target = ObjectiveCExpression.Parse((ObjectiveCExpression)child, indexerRef);
                 }
-                else if (child.Type == 15)
+                else if (child.Type == ObjectiveCTokenTypes.EXPR)
                 {
                     indexerRef.Indices.Add(ObjectiveCExpression.Parse(new ObjectiveCExpression(child._tok), indexerRef));
                 }
-                else if (child.Type == 138)
+                else if (child.Type == ObjectiveCTokenTypes.DOT)
                 {
                     indexerRef.Target = ObjectiveCExpression.Parse((ObjectiveCExpression)child, indexerRef);
-                    // Only the type 138 branch ties the indexer to the incoming target.
+                    // Only the DOT branch ties the indexer to the incoming target.
                     indexerRef._father = targ;
                 }
             }

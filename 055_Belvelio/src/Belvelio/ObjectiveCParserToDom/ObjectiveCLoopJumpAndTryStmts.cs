@@ -126,8 +126,8 @@ namespace Belvelio.ObjectiveCParserToDom
 			ObjectiveCAST firstChild = getFirstChild();
 			while(firstChild != null)
 			{
-				// Token type 18 is accepted alongside Identifier as a plain label name.
-				if(firstChild.Type == ObjectiveCTokenTypes.Identifier || firstChild.Type == 18) // statement Identifier
+				// A DEFAULT token is accepted alongside Identifier as a plain label name.
+				if(firstChild.Type == ObjectiveCTokenTypes.Identifier || firstChild.Type == ObjectiveCTokenTypes.DEFAULT) // statement Identifier
 				{
 					graph.Label = firstChild.getText();
 				}

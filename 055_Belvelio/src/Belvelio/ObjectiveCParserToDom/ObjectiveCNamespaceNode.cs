@@ -20,13 +20,13 @@ namespace Belvelio.ObjectiveCParserToDom
             {
                 // If several name children appear, the last one wins; with none, the name stays
                 // unset.
-                if (node.Type == 138)
+                if (node.Type == ObjectiveCTokenTypes.DOT)
                 {
                     // A qualified identifier gives the full dotted name; a plain identifier gives
                     // its single name.
                     graph.Name = ObjectiveCQualIdent.GetFullName((ObjectiveCQualIdent)node);
                 }
-                else if (node.Type == 62)
+                else if (node.Type == ObjectiveCTokenTypes.IDENT)
                 {
                     graph.Name = ObjectiveCIdent.GetName((ObjectiveCIdent)node);
                 }

@@ -31,13 +31,13 @@ namespace Belvelio.ObjectiveCParserToDom
 				graph.Left = ObjectiveCExpression.Parse((ObjectiveCExpression)first, father);
 			}
 
-			// Type 141 maps to increment and 142 to decrement; any other type leaves the operator
+			// POST_INC maps to increment and POST_DEC to decrement; any other type leaves the operator
 			// unset.
-			if (_tok.Type == 141)
+			if (_tok.Type == ObjectiveCTokenTypes.POST_INC)
 			{
 				graph.Operator = PostfixOperator.Increment;
 			}
-			else if (_tok.Type == 142)
+			else if (_tok.Type == ObjectiveCTokenTypes.POST_DEC)
 			{
 				graph.Operator = PostfixOperator.Decrement;
 			}

@@ -20,11 +20,11 @@ namespace Belvelio.ObjectiveCParserToDom
             {
                 expr = ((ObjectiveCMemberAccessExpr)tok).ParseMemberAccess(target);
             }
-			else if (tok.Type == 141 || tok.Type == 142)
+			else if (tok.Type == ObjectiveCTokenTypes.POST_INC || tok.Type == ObjectiveCTokenTypes.POST_DEC)
 			{
 				expr = ((ObjectiveCPostfixExpr)tok).ParsePostfixExpr(target);
 			}	
-			else if (tok.Type == 36)
+			else if (tok.Type == ObjectiveCTokenTypes.METHOD_CALL)
 			{
 				expr = ((ObjectiveCInvokeExpr)tok).ParseInvoke(target);
 			}

@@ -20,7 +20,7 @@ namespace Belvelio.ObjectiveCParserToDom
             // children set it.
             if (child != null)
             {
-                if (child.Type == 138)
+                if (child.Type == ObjectiveCTokenTypes.DOT)
                 {
                     string import = ObjectiveCQualIdent.GetFullName((ObjectiveCQualIdent)child);
                     // The last dotted segment is dropped, so "a.b.C" becomes the namespace "a.b".
@@ -32,7 +32,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     }
                     graph.Namespace = import;
                 }
-                else if (child.Type == 62)
+                else if (child.Type == ObjectiveCTokenTypes.IDENT)
                     graph.Namespace = ObjectiveCIdent.GetName((ObjectiveCIdent)child);
             }
 
