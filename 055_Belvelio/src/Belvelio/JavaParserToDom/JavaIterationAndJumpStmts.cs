@@ -66,7 +66,7 @@ namespace Belvelio.JavaParserToDom
             OpenBlockScope();
             while (tok != null)
             {
-                if (tok.Type == 7)
+                if (tok.Type == JavaTokenTypes.SLIST)
                 {
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
                 }
@@ -123,15 +123,15 @@ namespace Belvelio.JavaParserToDom
             {
                 // Init and increment both feed statement lists, so a comma-separated init or
                 // update keeps every part.
-                if (tok.Type == 35)
+                if (tok.Type == JavaTokenTypes.FOR_INIT)
                     ((JavaStatements)tok).GetGraph(graph.Init, graph);
-                else if (tok.Type == 37)
+                else if (tok.Type == JavaTokenTypes.FOR_ITERATOR)
                     ((JavaStatements)tok).GetGraph(graph.Increment, graph);
-                else if (tok.Type == 7)
+                else if (tok.Type == JavaTokenTypes.SLIST)
                     ((JavaStatements)tok).GetGraph(((IterationStmt)graph).Statements, graph);
-                else if (tok.Type == 36)
+                else if (tok.Type == JavaTokenTypes.FOR_CONDITION)
                     ((IterationStmt)graph).Test = JavaExpression.Parse(new JavaExpression(tok._tok), graph);
-                else if (tok.Type == 28)//extract statements-calls only
+                else if (tok.Type == JavaTokenTypes.EXPR)//extract statements-calls only
                 {
                     ExprStmt stmt = new ExprStmt();
                     JavaExprStmt javaStmt = new JavaExprStmt(tok._tok);
@@ -174,17 +174,17 @@ namespace Belvelio.JavaParserToDom
             graph.IterationType = IterationType.While;
 
             JavaAST tok = (JavaAST)getFirstChild();
-            // The test is set only when the first child has type 28. Otherwise Test stays unset
+            // The test is set only when the first child is an EXPR. Otherwise Test stays unset
             // and a null is registered below.
-            if (tok != null && tok.Type == 28)
+            if (tok != null && tok.Type == JavaTokenTypes.EXPR)
                 graph.Test = JavaExpression.Parse(new JavaExpression(tok._tok), graph);
             tok = (JavaAST)tok.getNextSibling();
 
             if (tok != null)
             {
-                if (tok.Type == 7)
+                if (tok.Type == JavaTokenTypes.SLIST)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
-                else if (tok.Type == 28)//extract statements-calls only
+                else if (tok.Type == JavaTokenTypes.EXPR)//extract statements-calls only
                 {
                     ExprStmt stmt = new ExprStmt();
                     JavaExprStmt javaStmt = new JavaExprStmt(tok._tok);
@@ -225,9 +225,9 @@ namespace Belvelio.JavaParserToDom
             JavaAST tok = (JavaAST)getFirstChild();
             if (tok != null)
             {
-                if (tok.Type == 7)
+                if (tok.Type == JavaTokenTypes.SLIST)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
-                else if (tok.Type == 28)
+                else if (tok.Type == JavaTokenTypes.EXPR)
                 {
                     //Extract statements-calls only
                     ExprStmt stmt = new ExprStmt();
@@ -238,8 +238,8 @@ namespace Belvelio.JavaParserToDom
             }
 
             tok = (JavaAST)tok.getNextSibling();
-            // The test is taken only from the second child, and only if it has type 28.
-            if (tok != null && tok.Type == 28)
+            // The test is taken only from the second child, and only if it is an EXPR.
+            if (tok != null && tok.Type == JavaTokenTypes.EXPR)
                 graph.Test = JavaExpression.Parse(new JavaExpression(tok._tok), graph);
 
             CloseScope();
@@ -300,25 +300,25 @@ namespace Belvelio.JavaParserToDom
 
             for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
             {
-                if (tok.Type == 48)
+                if (tok.Type == JavaTokenTypes.FOR_EACH_CLAUSE)
                 {
-                    // The header holds the variable declaration (type 21) and the collection
-                    // expression (type 28).
+                    // The header holds the variable declaration (PARAMETER_DEF) and the collection
+                    // expression (EXPR).
                     for (JavaAST parm = (JavaAST)tok.getFirstChild(); parm != null; parm = (JavaAST)parm.getNextSibling())
                     {
-                        if (parm.Type == 21)
+                        if (parm.Type == JavaTokenTypes.PARAMETER_DEF)
                         {
 
                             for (JavaAST param = (JavaAST)parm.getFirstChild(); param != null; param = (JavaAST)param.getNextSibling())
                             {
-                                if (param.Type == 68)
+                                if (param.Type == JavaTokenTypes.IDENT)
                                 {
                                     // Name and type are read before the declarator is built. The
                                     // declarator copies graph.Name and graph.Type, so both must
                                     // already be set.
                                     graph.Name = param.getText();
                                 }
-                                else if (param.Type == 13)
+                                else if (param.Type == JavaTokenTypes.TYPE)
                                 {
                                     graph.Type = (TypeRef)((JavaTypeRef)param).GetGraph(graph);
                                 }
@@ -345,18 +345,18 @@ namespace Belvelio.JavaParserToDom
                             AddDefinition(dec, dec.Name, graph.Type);
                             graph.VariableDeclarator = decStmt;
                         }
-                        else if (parm.Type == 28)
+                        else if (parm.Type == JavaTokenTypes.EXPR)
                         {
                             graph.Collection = JavaExpression.Parse((JavaExpression)parm, graph);
                         }
                     }
                 }
 
-                else if (tok.Type == 7)
+                else if (tok.Type == JavaTokenTypes.SLIST)
                 {
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
                 }
-                else if (tok.Type == 28)
+                else if (tok.Type == JavaTokenTypes.EXPR)
                 {
                     //Extract statements-calls only
                     ExprStmt stmt = new ExprStmt();
@@ -439,11 +439,11 @@ namespace Belvelio.JavaParserToDom
         {
             base.GetGraph(graph, father);
 
-            // If more than one child has type 28, the last one wins. A bare return leaves
+            // If more than one child is an EXPR, the last one wins. A bare return leaves
             // Expression unset.
             for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
             {
-                if (tok.Type == 28)
+                if (tok.Type == JavaTokenTypes.EXPR)
                     graph.Expression = JavaExpression.Parse((JavaExpression)tok, graph);
             }
             AddRootExpression(graph.Expression, graph.GetType(), "Expression");
@@ -584,9 +584,9 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
             {
-                if (tok.Type == 7)
+                if (tok.Type == JavaTokenTypes.SLIST)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
-                else if (tok.Type == 28)
+                else if (tok.Type == JavaTokenTypes.EXPR)
                     graph.Target = JavaExpression.Parse((JavaExpression)tok, graph);
             }
             CloseScope();
@@ -622,7 +622,7 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
             {
-                if (tok.Type == 7)
+                if (tok.Type == JavaTokenTypes.SLIST)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
                 else if (tok.Type == 16)
                 {
@@ -672,11 +672,11 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
             {
-                if (tok.Type == 28)
+                if (tok.Type == JavaTokenTypes.EXPR)
                     graph.ToThrow = JavaExpression.Parse((JavaExpression)tok, graph);
             }
 
-            // ToThrow is the last type 28 child, or null if there is none.
+            // ToThrow is the last EXPR child, or null if there is none.
             AddRootExpression(graph.ToThrow, graph.GetType(), "ToThrow");
 
             return graph;

@@ -147,13 +147,13 @@ namespace Belvelio.JavaParserToDom
 			{
 				// A token type matching none of these branches leaves enter null, and that null is
 				// then handed on as the target of the next follow expression.
-				if (tok.Type == 0x1b)
+				if (tok.Type == JavaTokenTypes.METHOD_CALL)
 				{
 					enter = ((JavaInvokeExpr) tok).ParseInvoke(target);
 				}
 				else
 				{
-					if ((tok.Type == 0x1a) || (tok.Type == 0x19))
+					if ((tok.Type == JavaTokenTypes.POST_DEC) || (tok.Type == JavaTokenTypes.POST_INC))
 					{
 						enter = ((JavaPostfixExpr) tok).ParsePostfixExpr(target);
 					}
@@ -199,13 +199,13 @@ namespace Belvelio.JavaParserToDom
 			}
 			// Only these two token types set an operator; any other keeps the default from
 			// PostfixExpr.
-			if (this._tok.Type == 0x19)
+			if (this._tok.Type == JavaTokenTypes.POST_INC)
 			{
 				graph.Operator = Belvelio.Dom.PostfixOperator.Increment;
 			}
 			else
 			{
-				if (this._tok.Type == 0x1a)
+				if (this._tok.Type == JavaTokenTypes.POST_DEC)
 				{
 					graph.Operator = Belvelio.Dom.PostfixOperator.Decrement;
 				}
@@ -253,31 +253,31 @@ namespace Belvelio.JavaParserToDom
 				// one counts; index children are appended in source order.
 				for (JavaAST ast = this.getFirstChild(); ast != null; ast = ast.getNextSibling())
 				{
-					if (ast.Type == 0x44)
+					if (ast.Type == JavaTokenTypes.IDENT)
 					{
 						expr.Target = JavaIndexerExpr.Parse((JavaExpression) ast, expr);
 					}
-					else if (ast.Type == 0x1b)
+					else if (ast.Type == JavaTokenTypes.METHOD_CALL)
 					{
 						expr.Target = JavaIndexerExpr.Parse((JavaExpression) ast, expr);
 					}
-					else if (ast.Type == 0x17)
+					else if (ast.Type == JavaTokenTypes.TYPECAST)
 					{
 						expr.Target = JavaIndexerExpr.Parse((JavaExpression) ast, expr);
 					}
-					else if (ast.Type == 0x18)
+					else if (ast.Type == JavaTokenTypes.INDEX_OP)
 					{
 						expr.Target = JavaIndexerExpr.Parse((JavaExpression) ast, expr);
 					}
 					else
 					{
-						if (ast.Type == 0x1c)
+						if (ast.Type == JavaTokenTypes.EXPR)
 						{
 							// The index child is rewrapped as a plain JavaExpression over the same
 							// token before parsing.
 							expr.Indices.Add(JavaIndexerExpr.Parse(new JavaExpression(ast._tok), expr));
 						}
-						else if (ast.Type == 0x45)
+						else if (ast.Type == JavaTokenTypes.DOT)
 						{
 							expr.Target = JavaIndexerExpr.Parse((JavaExpression) ast, expr);
 							expr._father = targ;
@@ -403,15 +403,15 @@ namespace Belvelio.JavaParserToDom
 			// When the first child is already an element expression the initialiser is flat: one
 			// pass collects every sibling and the loop stops; otherwise each wrapped child is
 			// unwrapped and its elements are appended in order.
-			bool flag = (firstChild != null) && (firstChild.Type == 0x1c);
+			bool flag = (firstChild != null) && (firstChild.Type == JavaTokenTypes.EXPR);
 			while (firstChild != null)
 			{
 				JavaAST nextSibling = firstChild;
-				if (firstChild.Type == 0x1d)
+				if (firstChild.Type == JavaTokenTypes.ARRAY_INIT)
 				{
 					nextSibling = firstChild.getFirstChild();
 				}
-				if ((nextSibling != null) && (nextSibling.Type == 0x1c))
+				if ((nextSibling != null) && (nextSibling.Type == JavaTokenTypes.EXPR))
 				{
 					// Collects every expression sibling from this point on, not just the first, so
 					// all elements of one group are gathered in a single pass.
@@ -462,7 +462,7 @@ namespace Belvelio.JavaParserToDom
 				}
 				else
 				{
-					if (ast.Type == 0x65)
+					if (ast.Type == JavaTokenTypes.ANNOTATION)
 					{
 						// The attribute's father is the collection itself, not the caller's
 						// father.
@@ -491,19 +491,19 @@ namespace Belvelio.JavaParserToDom
 			base.GetGraph(graph, father);
 			for (JavaAST ast = this.getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
-				if (ast.Type == 13)
+				if (ast.Type == JavaTokenTypes.TYPE)
 				{
 					JavaAST ast2 = ast.getFirstChild();
 					// A qualified name with no child gives an empty name rather than null.
 					graph.Name = (ast2 != null) ? ast2.getText() : "";
 					continue;
 				}
-				if (ast.Type == 0x44)
+				if (ast.Type == JavaTokenTypes.IDENT)
 				{
 					graph.Name = ast.getText();
 					continue;
 				}
-				if (ast.Type == 0x22)
+				if (ast.Type == JavaTokenTypes.ELIST)
 				{
 					JavaAST ast3 = ast.getFirstChild();
 					while (ast3 != null)
@@ -638,11 +638,11 @@ namespace Belvelio.JavaParserToDom
 			base.GetGraph(graph, father);
 			for (JavaAST ast = this.getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
-				if (ast.Type == 0x15)
+				if (ast.Type == JavaTokenTypes.PARAMETER_DEF)
 				{
 					graph.Add((Belvelio.Dom.ParamDecl) ((JavaDeclArg) ast).GetGraph(graph));
 				}
-				else if (ast.Type == 0x2c)
+				else if (ast.Type == JavaTokenTypes.VARIABLE_PARAMETER_DEF)
 				{
 					// A variadic parameter token is rewrapped as a normal declared argument, then
 					// flagged IsParams after its graph is built.
@@ -671,7 +671,7 @@ namespace Belvelio.JavaParserToDom
 			base.GetGraph(graph, father);
 			for (JavaAST ast = this.getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
-				if (ast.Type == 0x1c)
+				if (ast.Type == JavaTokenTypes.EXPR)
 				{
 					// Each argument child is rewrapped as a JavaArg over the same token; children
 					// of other types are ignored.

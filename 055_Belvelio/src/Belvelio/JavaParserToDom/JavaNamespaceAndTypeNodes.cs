@@ -27,9 +27,9 @@ namespace Belvelio.JavaParserToDom
             // an earlier one, and if neither kind appears Name keeps whatever the base call set.
             for (JavaAST child = (JavaAST)getFirstChild(); child != null; child = (JavaAST)child.getNextSibling())
             {
-                if (child.Type == 69)
+                if (child.Type == JavaTokenTypes.DOT)
                     graph.Name = JavaQualIdent.GetFullName((JavaQualIdent)child);
-                else if (child.Type == 68)
+                else if (child.Type == JavaTokenTypes.IDENT)
                     graph.Name = JavaIdent.GetName((JavaIdent)child);
             }
             return graph;
@@ -54,7 +54,7 @@ namespace Belvelio.JavaParserToDom
             JavaAST child = (JavaAST) getFirstChild();
             if (child != null)
             {
-                if (child.Type == 69)
+                if (child.Type == JavaTokenTypes.DOT)
                 {
                     string qual = JavaQualIdent.GetFullName((JavaQualIdent)child);
                     // The final segment is dropped so the import records its package, e.g.
@@ -65,7 +65,7 @@ namespace Belvelio.JavaParserToDom
                         qual = qual.Substring(0, dotIndex);
                     graph.Namespace = qual;
                 }
-                else if (child.Type == 68)
+                else if (child.Type == JavaTokenTypes.IDENT)
                 {
                     graph.Namespace = JavaIdent.GetName((JavaIdent)child);
                 }
@@ -185,13 +185,13 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             for (JavaAST child = (JavaAST)getFirstChild(); child != null; child = (JavaAST)child.getNextSibling())
             {
-                if (child.Type == 68)
+                if (child.Type == JavaTokenTypes.IDENT)
                     graph.Name = child.getText();
-                else if (child.Type == 18)
+                else if (child.Type == JavaTokenTypes.EXTENDS_CLAUSE)
                     ((JavaBaseTypes)child).GetGraph(graph.BaseTypes, graph);
-                else if (child.Type == 19)
+                else if (child.Type == JavaTokenTypes.IMPLEMENTS_CLAUSE)
                     ((JavaBaseTypes)child).GetGraph(graph.BaseTypes, graph);
-                else if (child.Type == 6)
+                else if (child.Type == JavaTokenTypes.OBJBLOCK)
                     ((JavaMembers)child).GetGraph(graph.Members, graph);
             }
             return graph;
