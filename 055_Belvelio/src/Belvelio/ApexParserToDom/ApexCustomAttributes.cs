@@ -40,7 +40,7 @@ namespace Belvelio.ApexParserToDom
                     }
                 }
                 else
-                if(c.Type == 101)
+                if(c.Type == ApexLexer.ANNOTATION)
                 {
                     // Attributes are parsed with the collection as their parent.
                     CustomAttribute att = (CustomAttribute)((ApexCustomAttribute)c).GetGraph(graph);

@@ -29,8 +29,8 @@ namespace Belvelio.ApexParserToDom
             ApexAST child = (ApexAST)getFirstChild();
             while (child != null)
             {
-                // Child type 7 is taken as the statements block.
-                if (child.Type == 7)
+                // The SLIST child is taken as the statements block.
+                if (child.Type == ApexLexer.SLIST)
                 {
                     ((ApexStatements)child).GetGraph(graph.Statements, graph);
                 }

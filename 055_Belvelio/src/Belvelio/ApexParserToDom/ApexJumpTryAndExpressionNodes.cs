@@ -140,17 +140,17 @@ namespace Belvelio.ApexParserToDom
 			{
 				switch (ast.Type)
 				{
-				case 7:
+				case ApexLexer.SLIST:
 					((ApexStatements)ast).GetGraph(graph.Statements, graph);
 					break;
-				case 28:
+				case ApexLexer.EXPRESSION:
 					graph.Target = ApexExpression.Parse((ApexExpression)ast, graph);
 					break;
 				}
 			}
 			CloseScope();
 			// The target is registered as a root expression after the scope is closed and after
-			// the loop, so a missing type-28 child passes null.
+			// the loop, so a missing EXPRESSION child passes null.
 			AddRootExpression(graph.Target, graph.GetType(), "Target");
 	 		return graph;
 		}
@@ -226,7 +226,7 @@ namespace Belvelio.ApexParserToDom
 			{
 				switch (ast.Type)
 				{
-				case 28:
+				case ApexLexer.EXPRESSION:
 					graph.ToThrow = ApexExpression.Parse((ApexExpression)ast, graph);
 					break;
 				}
@@ -258,7 +258,7 @@ namespace Belvelio.ApexParserToDom
 				{
 				// Each catch, finally and try body is given its own block scope, so names declared
 				// in one clause are not visible to the others.
-				case 150:
+				case ApexLexer.CATCH:
 					OpenBlockScope();
 					graph.CatchClauses.Add((Catch)((ApexCatchClause)ast).GetGraph(graph));
 					CloseScope();
@@ -271,7 +271,7 @@ namespace Belvelio.ApexParserToDom
 					finallyClause.GetGraph(graph.Finally, graph);
 					CloseScope();
 					break;
-				case 7:
+				case ApexLexer.SLIST:
 					OpenBlockScope();
 					ApexStatements tryClause = (ApexStatements)ast;
 					tryClause.GetGraph(graph.Try, graph);
@@ -318,25 +318,25 @@ namespace Belvelio.ApexParserToDom
 			{
 				switch (ast.Type)
 				{
-				case 7:
+				case ApexLexer.SLIST:
 					((ApexStatements)ast).GetGraph(graph.Statements, graph);
 					break;
-				case 21:
+				case ApexLexer.PARAMETER_DEF:
 					for (ApexAST catchAst = (ApexAST)ast.getFirstChild(); catchAst != null; catchAst = (ApexAST)catchAst.getNextSibling())
 					{
 						switch (catchAst.Type)
 						{
-						case 71:
+						case ApexLexer.IDENT:
 							graph.LocalName = catchAst.getText();
 							graph.LinePragma = catchAst.LinePragma;
 							break;
-						case 13:
+						case ApexLexer.TYPE:
 							graph.CatchExceptionType = (TypeRef)((ApexTypeRef)catchAst).GetGraph(graph);
 							break;
 						}
 					}
 					// The catch variable is defined in the scope the caller opened around this
-					// clause. LocalName stays null when no type-71 child is present.
+					// clause. LocalName stays null when no IDENT child is present.
 					AddDefinition(graph, graph.LocalName, null);
 					break;
 				}
@@ -505,17 +505,17 @@ namespace Belvelio.ApexParserToDom
 			}
 			else if (tok is ApexInvokeExpr)
 			{
-				// An invoke is only built when its first child has type 71 or 72. With any other
+				// An invoke is only built when its first child is an IDENT or QUAL_IDENT. With any other
 				// first child, or no child, exp stays null.
 				ApexExpression expr = tok.getFirstChild() as ApexExpression;
 				if (expr != null)
 				{
-					if (expr.Type == 71)
+					if (expr.Type == ApexLexer.IDENT)
 					{
 						exp = Parse(expr, father);
 						exp = ((ApexInvokeExpr)tok).ParseInvoke(exp);
 					}
-					else if (expr.Type == 72)
+					else if (expr.Type == ApexTokenTypes.QUAL_IDENT)
 					{
 						exp = Parse(expr, father);
 						exp = ((ApexInvokeExpr)tok).ParseInvoke(exp);
@@ -527,14 +527,14 @@ namespace Belvelio.ApexParserToDom
 				ApexAST first = tok.getFirstChild();
 				exp = Parse((ApexExpression)first, father);
 				ApexAST second = first.getNextSibling();
-				// When the second child of a qualified identifier has type 71, it is rebuilt as a
+				// When the second child of a qualified identifier is an IDENT, it is rebuilt as a
 				// member access node over the same token so that ParseFollow treats it as a member
 				// name and not as a standalone identifier.
-				if (second != null && second.Type == 71)
+				if (second != null && second.Type == ApexLexer.IDENT)
 				{
 					// Inside this branch tok is always an ApexQualIdent, so this condition always
 					// holds.
-					if(tok.Type == 71 || tok is ApexQualIdent || tok is ApexThisRefExpr || tok is ApexBaseRefExpr || tok is ApexInvokeExpr)
+					if(tok.Type == ApexLexer.IDENT || tok is ApexQualIdent || tok is ApexThisRefExpr || tok is ApexBaseRefExpr || tok is ApexInvokeExpr)
 					{
 						second = new ApexMemberAccessExpr(second._tok);
 					}
@@ -609,7 +609,7 @@ namespace Belvelio.ApexParserToDom
 						// so "a.b++" yields a postfix expression on "a.b"; this path returns
 						// early, and the postfix node's father is the member access rather than
 						// the caller's father.
-						if(nextChild.Type == 179 || nextChild.Type == 180){
+						if(nextChild.Type == ApexLexer.INC || nextChild.Type == ApexLexer.DEC){
 							if(exp is MemberAccess){
 								MemberAccess memberExp = (MemberAccess)exp;
 								ApexPostfixExpr postFixExpr= new ApexPostfixExpr(nextChild._tok);
@@ -633,7 +633,7 @@ namespace Belvelio.ApexParserToDom
 			if (tok != null)
 			{
 				ApexAST child = tok.getFirstChild();
-				if (child != null && child.Type == 72)
+				if (child != null && child.Type == ApexTokenTypes.QUAL_IDENT)
 				{
 					child = child.getNextSibling();
 					if (child != null && child is ApexInvokeExpr)

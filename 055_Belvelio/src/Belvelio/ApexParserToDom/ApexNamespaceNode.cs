@@ -32,15 +32,15 @@ namespace Belvelio.ApexParserToDom
             // none, Name keeps whatever the base call left.
             for (ApexAST count = (ApexAST) this.getFirstChild(); count != null; count = (ApexAST) count.getNextSibling())
             {
-                // Type 72 holds a qualified identifier, 71 a simple one; other child types are
+                // QUAL_IDENT holds a qualified identifier, IDENT a simple one; other child types are
                 // ignored.
-                if (count.Type == 72)
+                if (count.Type == ApexTokenTypes.QUAL_IDENT)
                 {
                     graph.Name = ApexQualIdent.GetFullName((ApexQualIdent) count);
                 }
                 else
                 {
-                    if (count.Type == 71)
+                    if (count.Type == ApexLexer.IDENT)
                     {
                         graph.Name = ApexIdent.GetName((ApexIdent) count);
                     }

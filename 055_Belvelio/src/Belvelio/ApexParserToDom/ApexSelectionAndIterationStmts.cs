@@ -571,7 +571,7 @@ namespace Belvelio.ApexParserToDom
 					ApexAST enForTok = tok.getFirstChild();
 					while(enForTok != null)
 					{
-						if(enForTok.Type == 21)
+						if(enForTok.Type == ApexLexer.PARAMETER_DEF)
 						{
 							for (ApexAST varDecl = enForTok.getFirstChild(); varDecl != null; varDecl = varDecl.getNextSibling())
 							{

@@ -22,7 +22,7 @@ namespace Belvelio.ApexParserToDom
 
             for (ApexAST child = (ApexAST) this.getFirstChild(); child != null; child = (ApexAST) child.getNextSibling())
             {
-                // Modifier children are matched by class and attributes by token type 50; if
+                // Modifier children are matched by class and attributes by ANNOTATIONS; if
                 // several modifier children occur, the last one's flags replace the earlier ones.
                 if (child is ApexModifierAttributes)
                 {
@@ -30,7 +30,7 @@ namespace Belvelio.ApexParserToDom
                 }
                 else 
                 {
-                    if (child.Type == 50)
+                    if (child.Type == ApexLexer.ANNOTATIONS)
                     {
                         ((ApexCustomAttributes)child).GetGraph(graph.CustomAttributes, graph);
                     }

@@ -27,35 +27,35 @@ namespace Belvelio.ApexParserToDom
             
             for (ApexAST child = (ApexAST) this.getFirstChild(); child != null; child = (ApexAST) child.getNextSibling())
             {
-                // Type 5 is the sharing clause, 71 the type name, 18 and 19 both feed BaseTypes,
-                // and 6 holds the member list.
-                if (child.Type == 5)
+                // MODIFIERS is the sharing clause, IDENT the type name, both base-type clauses feed BaseTypes,
+                // and OBJBLOCK holds the member list.
+                if (child.Type == ApexLexer.MODIFIERS)
                 {
                     setWithSharngAttribute(graph, child);
                     continue;
                 }
                 
-                if (child.Type == 71)
+                if (child.Type == ApexLexer.IDENT)
                 {
                     graph.Name = child.getText();
                     continue;
                 } 
                 
-                // 18 and 19 write into the same BaseTypes collection, so their order among the
+                // Both base-type clauses write into the same BaseTypes collection, so their order among the
                 // children decides the order there.
-                if (child.Type == 18)
+                if (child.Type == ApexLexer.EXTENDS_CLAUSE)
                 {
                     ((ApexBaseTypes) child).GetGraph(graph.BaseTypes, graph);
                     continue;
                 } 
                 
-                if (child.Type == 19)
+                if (child.Type == ApexLexer.INTERFACE_EXTENDS_CLAUSE)
                 {
                     ((ApexBaseTypes) child).GetGraph(graph.BaseTypes, graph);
                 }
                 else
                 {                
-                    if (child.Type == 6)
+                    if (child.Type == ApexLexer.OBJBLOCK)
                     {
                         ((ApexMembers) child).GetGraph(graph.Members, graph);
                     }

@@ -33,7 +33,7 @@ namespace Belvelio.ApexParserToDom
             
             if (identNode != null)
             {
-                if (identNode.Type == 72)
+                if (identNode.Type == ApexTokenTypes.QUAL_IDENT)
                 {
                     string longName = ApexQualIdent.GetFullName((ApexQualIdent) identNode);
                     // Drops the final segment, so "a.b.C" gives "a.b". A name with no dot, or a
@@ -47,7 +47,7 @@ namespace Belvelio.ApexParserToDom
                 }
                 else
                 {
-                    if (identNode.Type == 71)
+                    if (identNode.Type == ApexLexer.IDENT)
                     {
                         // A simple identifier has no segment to strip and becomes the namespace as
                         // it is.

@@ -27,9 +27,9 @@ namespace Belvelio.ApexParserToDom
 
             for( ApexAST c=(ApexAST)getFirstChild(); c != null; c=(ApexAST)c.getNextSibling() )
             {
-                if ( c.Type == 28 )
+                if ( c.Type == ApexLexer.EXPRESSION )
                 {
-                    // Each type 28 child is rewrapped as ApexArg from its token; other children
+                    // Each EXPRESSION child is rewrapped as ApexArg from its token; other children
                     // are skipped.
                     graph.Add( (Param)new ApexArg(c._tok).GetGraph( graph ) );
                 }

@@ -27,19 +27,19 @@ namespace Belvelio.ApexParserToDom
 
             base.GetGraph( (IGraph) graph, father );
             
-            // When the first child is already an element of type 28, only that first group is
+            // When the first child is already an EXPRESSION element, only that first group is
             // collected.
-            bool hasMoreEntries = (c != null && c.Type == 28);
+            bool hasMoreEntries = (c != null && c.Type == ApexLexer.EXPRESSION);
             while (c != null)
             {
                 ApexAST arrayElementChild = c;
-                if (c.Type == 29)
+                if (c.Type == ApexLexer.ARRAY_INIT)
                 {
-                    // A type 29 child is a nested initializer, so its elements are read from its
+                    // An ARRAY_INIT child is a nested initializer, so its elements are read from its
                     // first child.
                     arrayElementChild = c.getFirstChild();
                 }
-                if (arrayElementChild != null && arrayElementChild.Type == 28)
+                if (arrayElementChild != null && arrayElementChild.Type == ApexLexer.EXPRESSION)
                 {
                     graph.InitialValues.Add(new ArrayInitializer());
 

@@ -25,7 +25,7 @@ namespace Belvelio.ApexParserToDom
 
             
         /// <summary>
-        /// Name comes from type 71 children, positional arguments from type 28 groups, and named
+        /// Name comes from IDENT children, positional arguments from EXPRESSION groups, and named
         /// arguments from type 52 children.
         /// </summary>
         public CustomAttribute GetGraph(CustomAttribute graph, CSharpGraph father) 
@@ -34,12 +34,12 @@ namespace Belvelio.ApexParserToDom
 
             for( ApexAST c=(ApexAST)getFirstChild(); c != null; c=(ApexAST)c.getNextSibling() )
             {
-                if ( c.Type == 71 )
+                if ( c.Type == ApexLexer.IDENT )
                 {
                     graph.Name = c.getText();
                 }
                 else
-                if ( c.Type == 28 )
+                if ( c.Type == ApexLexer.EXPRESSION )
                 {
                     // One argument is parsed per expression; after it the loop skips to the next
                     // type 77 sibling, which acts as the separator.

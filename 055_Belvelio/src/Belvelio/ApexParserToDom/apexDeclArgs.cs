@@ -19,7 +19,7 @@ namespace Belvelio.ApexParserToDom
         }
 
         /// <summary>
-        /// Type 21 children are normal parameters; type 44 children become parameters marked
+        /// PARAMETER_DEF children are normal parameters; type 44 children become parameters marked
         /// IsParams.
         /// </summary>
         public ParamDeclCollection GetGraph(ParamDeclCollection graph, CSharpGraph father) 
@@ -28,7 +28,7 @@ namespace Belvelio.ApexParserToDom
 
             for( ApexAST c=(ApexAST)getFirstChild(); c != null; c=(ApexAST)c.getNextSibling() ) 
             {
-                if ( c.Type == 21 )
+                if ( c.Type == ApexLexer.PARAMETER_DEF )
                 {
                     graph.Add( (ParamDecl)((ApexDeclArg)c).GetGraph( graph ) );
                 }

@@ -35,24 +35,24 @@ namespace Belvelio.ApexParserToDom
             // overwrite earlier ones in the single Declarator.
             for( ApexAST c=this; c != null; c=(ApexAST)c.getNextSibling() ) 
             { 
-                if ( c.Type == 71 || c.Type == 72)
+                if ( c.Type == ApexLexer.IDENT || c.Type == ApexTokenTypes.QUAL_IDENT)
                 {
                     ret.Name = c.getText();
                     ret.LinePragma = c.LinePragma;
                 }
-                else if (c.Type == 113)
+                else if (c.Type == ApexLexer.ASSIGN)
                 {
                     ApexAST firstChild = c.getFirstChild();
                     if (firstChild != null)
                     {
-                        if (firstChild.Type == 29)
+                        if (firstChild.Type == ApexLexer.ARRAY_INIT)
                         {
                             // The initializer node itself is rewrapped, not its first child.
                             ret.InitExpression = ApexExpression.Parse(new ApexArrayInitExpr(c._tok), graph);
                             ret.InitExpression._father = ret;
                         }
                         else
-                        if (firstChild.Type == 28)
+                        if (firstChild.Type == ApexLexer.EXPRESSION)
                         {
                             // A parse failure is swallowed, leaving InitExpression null so it
                             // becomes a null literal below.

@@ -29,41 +29,41 @@ namespace Belvelio.ApexParserToDom
             {
                 ret = new IndexerRef();
 
-                // Children of types 71, 27, 23, 24 and 72 each overwrite Target, so the last
-                // matching child wins; only type 28 children add indices.
+                // IDENT, INVOKE, TYPECAST, INDEX_OP and QUAL_IDENT children each overwrite Target, so the last
+                // matching child wins; only EXPRESSION children add indices.
                 for (ApexAST c=(ApexAST) getFirstChild(); c != null; c=(ApexAST)c.getNextSibling())
                 {
-                    if ( c.Type == 71 )
+                    if ( c.Type == ApexLexer.IDENT )
                     {
                         ret.Target = ApexExpression.Parse( ( ApexExpression )c, ret );
                     }
                     else
-                    if ( c.Type == 27 )
+                    if ( c.Type == ApexLexer.INVOKE )
                     {
                         ret.Target = ApexExpression.Parse( ( (ApexExpression)c ), ret );
                     }
                     else
-                    if (c.Type == 23)
+                    if (c.Type == ApexLexer.TYPECAST)
                         {
                             ret.Target = ApexExpression.Parse( ( (ApexExpression)c ), ret );
                     }
                     else
-                    if ( c.Type == 24 )
+                    if ( c.Type == ApexLexer.INDEX_OP )
                     {
                         ret.Target = ApexExpression.Parse( ( (ApexExpression)c ), ret );
                     }
                     else
-                    if (c.Type == 28)
+                    if (c.Type == ApexLexer.EXPRESSION)
                     {
                         // Each index child is rewrapped as a plain ApexExpression from its token
                         // before parsing.
                         ret.Indices.Add( ApexExpression.Parse( new ApexExpression(c._tok), ret ) );
                     }
                     else
-                    if (c.Type == 72)
+                    if (c.Type == ApexTokenTypes.QUAL_IDENT)
                     {
                         ret.Target = ApexExpression.Parse( ( ApexExpression )c, ret );
-                        // Only the type 72 target links the indexer back to the caller's
+                        // Only the QUAL_IDENT target links the indexer back to the caller's
                         // expression.
                         ret._father = targ;
                     }
