@@ -34,11 +34,11 @@ namespace Belvelio.CSParserToDom
 			child != null;
 			child = (CSAST)child.getNextSibling())
 			{
-				if (child.Type == 5)
+				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
 					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
 				}
-				else if (child.Type == 102)
+				else if (child.Type == CSharpTokenTypes.IDENT)
 				{
 					new CSDeclarator(child._tok).GetGraph(graph.Delcarators, (CSharpGraph)graph);
 				}
@@ -69,15 +69,15 @@ namespace Belvelio.CSParserToDom
 		}
 
 		/// <summary>
-		/// Type 4 and type 102 children are both read as declarators here.
+		/// QUALIFIED_IDENT and IDENT children are both read as declarators here.
 		/// </summary>
 		public FieldDecl GetGraph(FieldDecl graph, CSharpGraph father){
 			base.GetGraph(graph, father);
 			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST)child.getNextSibling()){
-				if (child.Type == 5){
+				if (child.Type == CSharpParserTokenTypes.TYPE_REF){
 					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
 				}
-				else if (child.Type == 4 || child.Type == 102){
+				else if (child.Type == CSharpTokenTypes.QUALIFIED_IDENT || child.Type == CSharpTokenTypes.IDENT){
 					new CSDeclarator(child._tok).GetGraph(graph.Delcarators, (CSharpGraph)graph);
 				}
 			}

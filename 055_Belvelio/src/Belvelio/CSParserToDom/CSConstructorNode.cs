@@ -28,9 +28,9 @@ namespace Belvelio.CSParserToDom
 			{
 				if (child.Type == 74)
 					((CSDeclArgs)child).GetGraph(graph.Parameters, graph);
-				else if (child.Type == 102)
+				else if (child.Type == CSharpTokenTypes.IDENT)
 					graph.Name = child.getText();
-				else if (child.Type == 37)
+				else if (child.Type == CSharpParserTokenTypes.STATEMENT_BLOCK)
 					((CSStatements)child).GetGraph(graph.Statements, graph);
 				else if (child.Type == 178 || child.Type == 177)
 				{

@@ -31,20 +31,20 @@ namespace Belvelio.CSParserToDom
 			CSAST astInitArray = this;
 			while (astInitArray != null)
 			{
-				// Token types 102 and 4 carry the declared name; a later match overwrites an
+				// IDENT and QUALIFIED_IDENT carry the declared name; a later match overwrites an
 				// earlier one.
-				if (astInitArray.Type == 102 || astInitArray.Type == 4)
+				if (astInitArray.Type == CSharpTokenTypes.IDENT || astInitArray.Type == CSharpTokenTypes.QUALIFIED_IDENT)
 				{
 					d.Name = astInitArray.getText();
 				}
-				else if (astInitArray.Type == 16)
+				else if (astInitArray.Type == CSharpTokenTypes.ARRAY_INIT)
 				{
 					CSAST initExpression = ((CSAST)astInitArray).getFirstChild();
 					if (initExpression != null)
 					{
-						// A nested type-16 child means an array initializer, so the whole
+						// A nested ARRAY_INIT child means an array initializer, so the whole
 						// initializer node is wrapped rather than parsed alone.
-						if (initExpression.Type == 16)
+						if (initExpression.Type == CSharpTokenTypes.ARRAY_INIT)
 						{
 							d.InitExpression = CSExpression.Parse(new CSArrayInitExpr(astInitArray._tok), graph);
 							d.InitExpression._father = d;

@@ -38,19 +38,19 @@ namespace Belvelio.CSParserToDom
 				{
 					((CSDeclArgs)child).GetGraph(graph.Parameters, (CSharpGraph)graph);
 				}
-                else if (child.Type == 5)
+                else if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
 					graph.ReturnType = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
 				}
-                else if (child.Type == 4)
+                else if (child.Type == CSharpTokenTypes.QUALIFIED_IDENT)
 				{
                     graph.Name = CSQualIdent.GetFullName((CSQualIdent)child);
 				}
-                else if (child.Type == 102)
+                else if (child.Type == CSharpTokenTypes.IDENT)
 				{
 					graph.Name = child.getText();
 				}
-				else if (child.Type == 37 && graph.Name != "InitializeComponent")
+				else if (child.Type == CSharpParserTokenTypes.STATEMENT_BLOCK && graph.Name != "InitializeComponent")
 				{
 					((CSStatements)child).GetGraph(graph.Statements, (CSharpGraph)graph);
 				}

@@ -30,11 +30,11 @@ namespace Belvelio.CSParserToDom
 			CSAST _ast = this.getFirstChild();
 			while (_ast != null)
 			{
-				if (_ast.Type == 35)
+				if (_ast.Type == CSharpTokenTypes.EXPR_LIST)
 				{
 					((CSArgs)_ast).GetGraph(graph.Parameters, graph);
 				}
-				else if (_ast.Type == 5)
+				else if (_ast.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
 					graph.CreateType = (TypeRef)((CSTypeRef)_ast).GetGraph(graph);
 				}

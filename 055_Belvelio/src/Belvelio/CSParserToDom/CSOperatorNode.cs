@@ -75,7 +75,7 @@ namespace Belvelio.CSParserToDom
 				{
 					graph.Attributes = ParseModifiers((CSModifierAttributes)child);
 				}
-				else if (child.Type == 5)
+				else if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
 					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
 				}
@@ -92,7 +92,7 @@ namespace Belvelio.CSParserToDom
 					}
 					graph.Operator = OperatorDecl.OperatorFromString(opName);
 				}
-				else if (child.Type == 37)
+				else if (child.Type == CSharpParserTokenTypes.STATEMENT_BLOCK)
 				{
 					((CSStatements)child).GetGraph(graph.Statements, (CSharpGraph)graph);
 				}

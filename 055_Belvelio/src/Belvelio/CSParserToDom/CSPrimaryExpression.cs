@@ -54,7 +54,7 @@ namespace Belvelio.CSParserToDom
 			{
                 primaryExpr = (NullLiteral)tok.GetGraph(father);
 			}
-			else if (tok.Type == 102)
+			else if (tok.Type == CSharpTokenTypes.IDENT)
 			{
 				// Identifiers resolve to UnknownReference here and are bound later through the
 				// symbol table.

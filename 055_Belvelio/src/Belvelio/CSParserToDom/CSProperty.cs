@@ -33,15 +33,15 @@ namespace Belvelio.CSParserToDom
 			child != null;
 			child = (CSAST)child.getNextSibling())
 			{
-				if (child.Type == 5)
+				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
 					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
 				}
-				else if (child.Type == 4)
+				else if (child.Type == CSharpTokenTypes.QUALIFIED_IDENT)
 				{
 					graph.Name = CSQualIdent.GetFullName((CSQualIdent)child);
 				}
-				else if (child.Type == 102)
+				else if (child.Type == CSharpTokenTypes.IDENT)
 				{
 					graph.Name = child.getText();
 				}
@@ -109,7 +109,7 @@ namespace Belvelio.CSParserToDom
 		}
 
 		/// <summary>
-		/// Type 4 children are explicit interface names and turn on UsesAccessors; type 102
+		/// QUALIFIED_IDENT children are explicit interface names and turn on UsesAccessors; IDENT
 		/// children are plain declarators.
 		/// </summary>
 		public EventDecl GetGraph(EventDecl graph, CSharpGraph father)
@@ -119,15 +119,15 @@ namespace Belvelio.CSParserToDom
 			child != null;
 			child = (CSAST)child.getNextSibling())
 			{
-				if (child.Type == 5)
+				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
 					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
 				}
-                else if (child.Type == 102)
+                else if (child.Type == CSharpTokenTypes.IDENT)
                 {
                     new CSDeclarator(child._tok).GetGraph(graph.Delcarators, (CSharpGraph)graph);
                 }
-                else if (child.Type == 4)
+                else if (child.Type == CSharpTokenTypes.QUALIFIED_IDENT)
 				{
 					graph.UsesAccessors = true;
 					// This declarator is built directly, not through CSDeclarator, so it has no
@@ -149,7 +149,7 @@ namespace Belvelio.CSParserToDom
 						graph.RemoveAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph((CSharpGraph)graph);
 					}
 				}
-				else if (child.Type == 16)
+				else if (child.Type == CSharpTokenTypes.ARRAY_INIT)
 				{
 					// An event whose children include an expression child aborts the whole
 					// conversion with this exception.
@@ -193,15 +193,15 @@ namespace Belvelio.CSParserToDom
 			child != null;
 			child = (CSAST)child.getNextSibling())
 			{
-				if (child.Type == 5)
+				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
 					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
 				}
-				// This is an independent if, not an else-if, so a type 5 child is also tested
+				// This is an independent if, not an else-if, so a TYPE_REF child is also tested
 				// against the chain that follows.
-				if (child.Type == 102)
+				if (child.Type == CSharpTokenTypes.IDENT)
 				{
-					// A type 102 child names the interface type here, not the indexer's name.
+					// An IDENT child names the interface type here, not the indexer's name.
 					graph.InterfaceType = new TypeRef();
 					graph.InterfaceType.TypeName = child.getText();
 				}

@@ -31,7 +31,7 @@ namespace Belvelio.CSParserToDom
 			CSAST _ast = this.getFirstChild();
 			while (_ast != null)
 			{
-				if (_ast.Type == 5)
+				if (_ast.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
 					// If several type children appear, the last one wins, and with none the Type
 					// stays null.
