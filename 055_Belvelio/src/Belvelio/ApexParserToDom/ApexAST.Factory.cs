@@ -262,11 +262,11 @@ namespace Belvelio.ApexParserToDom
         public ApexAST getFirstChild () {
 			// A new wrapper is built from the underlying token on every call, so two calls for the
 			// same child return different objects.
-			return Factory((antlr.BaseAST) (antlr.BaseAST) _tok.getFirstChild());
+			return Factory((antlr.BaseAST) _tok.getFirstChild());
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public ApexAST getNextSibling () {
-			return Factory((antlr.BaseAST) (antlr.BaseAST) _tok.getNextSibling());
+			return Factory((antlr.BaseAST) _tok.getNextSibling());
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public int getNumberOfChildren() {

@@ -28,7 +28,7 @@ namespace Belvelio.ApexParserToDom
 
             // The body is parsed before the kind is read, so statements land in this accessor's
             // scope.
-            for (ApexAST child = (ApexAST)getFirstChild(); child != null; child = (ApexAST)child.getNextSibling())
+            for (ApexAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 if (child.Type == ApexTreeParserTokenTypes.STATEMENTS_BLOCK)
                 {

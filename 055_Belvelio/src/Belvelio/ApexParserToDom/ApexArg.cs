@@ -19,7 +19,7 @@ namespace Belvelio.ApexParserToDom
 		{
 			base.GetGraph(graph,father);
 
-			for(ApexAST t = (ApexAST)getFirstChild();t != null;t = (ApexAST)t.getNextSibling())
+			for(ApexAST t = getFirstChild();t != null;t = t.getNextSibling())
 			{
 				if (graph.Value == null && t is ApexExpression)
 				{

@@ -24,7 +24,7 @@ namespace Belvelio.ApexParserToDom
         {
             base.GetGraph(graph, father);
 
-            ApexAST child = (ApexAST)getFirstChild();
+            ApexAST child = getFirstChild();
             while (child != null)
             {
                 // USING children build their own TypeRef; any other child with non-empty text
@@ -45,7 +45,7 @@ namespace Belvelio.ApexParserToDom
                     AddSymbol(tr, tr.TypeName);
                 }
                 
-                child = (ApexAST)child.getNextSibling();
+                child = child.getNextSibling();
             }
 
             return graph;
@@ -66,14 +66,14 @@ namespace Belvelio.ApexParserToDom
                 // Any other token is a leaf and its text is the name as it stands.
                 if (tok.getText() == "::" || tok.getText()== "." || tok.getText()=="->") //targeting C++ conventions as well
                 {
-                    ApexAST firstChild = (ApexAST)tok.getFirstChild();
+                    ApexAST firstChild = tok.getFirstChild();
                     ApexAST nextSibling;
                     if (firstChild != null)
                     {
                         // Recurses into both operands, so nested qualifiers such as "A::B::C"
                         // flatten to "A.B.C".
                         name = GetFullName(firstChild);
-                        nextSibling = (ApexAST)firstChild.getNextSibling();
+                        nextSibling = firstChild.getNextSibling();
                         if (nextSibling != null)
                         {
                             name += "." + GetFullName(nextSibling);

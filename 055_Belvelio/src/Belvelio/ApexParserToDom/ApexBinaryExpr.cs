@@ -21,13 +21,13 @@ namespace Belvelio.ApexParserToDom
 			base.GetGraph(graph,father);
 			graph.Operator = Dom.BinaryExpr.OperatorFromString(this.getText());
 			
-			ApexAST t = (ApexAST)getFirstChild();
+			ApexAST t = getFirstChild();
 			// First child is the left operand and the second the right; a missing right sibling
 			// leaves Right null.
 			if(t is ApexExpression)
 				graph.Left = ApexExpression.Parse((ApexExpression)t, graph);
 			// Assumes a first child exists; a childless node would throw here.
-			t = (ApexAST)t.getNextSibling();
+			t = t.getNextSibling();
 			if(t != null && t is ApexExpression)
 				graph.Right = ApexExpression.Parse((ApexExpression)t, graph);
 			return graph;

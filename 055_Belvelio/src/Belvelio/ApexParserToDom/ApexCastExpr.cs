@@ -24,7 +24,7 @@ namespace Belvelio.ApexParserToDom
 			//A a = (A) x;
 			//x.y()->cast expr->member access expr->.->method invoke expr->method ref->member access expr
 			base.GetGraph(graph,father);
-			for(ApexAST t = (ApexAST)getFirstChild(); t != null;t = (ApexAST)t.getNextSibling())
+			for(ApexAST t = getFirstChild(); t != null;t = t.getNextSibling())
 			{
 				if(t.Type == Belvelio.Parser.Apex.ApexParserTokenTypes.TYPE_REF)
 				{

@@ -35,9 +35,9 @@ namespace Belvelio.ApexParserToDom
                                                    Belvelio.Dom.CSharpGraph father)
     {
       base.GetGraph(graph, father);
-      for (ApexAST child = (ApexAST)this.getFirstChild(); 
+      for (ApexAST child = this.getFirstChild(); 
            child != null; 
-           child = (ApexAST)child.getNextSibling()
+           child = child.getNextSibling()
           )
       {
         if (child.Type == ApexTokenTypes.TYPE)

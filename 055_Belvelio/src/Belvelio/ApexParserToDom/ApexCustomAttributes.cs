@@ -29,11 +29,11 @@ namespace Belvelio.ApexParserToDom
             AttributeTarget attTarget = AttributeTarget.Empty;
             
             // for each attribute grab the attribute target and parse it
-            for( ApexAST c=(ApexAST)getFirstChild(); c != null; c=(ApexAST)c.getNextSibling())
+            for( ApexAST c=getFirstChild(); c != null; c=c.getNextSibling())
             {
                 if(c.Type == 66)
                 {
-                    ApexAST t = (ApexAST)c.getFirstChild();
+                    ApexAST t = c.getFirstChild();
                     if(t != null)
                     {
                         attTarget = ApexCustomAttribute.ParseTarget( t.getText() );

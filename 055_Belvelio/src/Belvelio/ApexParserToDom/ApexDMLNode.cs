@@ -36,7 +36,7 @@ namespace Belvelio.ApexParserToDom
         scope = ((Belvelio.Dom.MethodDecl)father).Scope;
       }
 
-      ApexAST child = (ApexAST)this.getFirstChild();
+      ApexAST child = this.getFirstChild();
       Belvelio.Dom.MemberAccess obj = new Belvelio.Dom.MemberAccess();
       obj.MemberName = this.getText();
       obj.Definition = new GARVILIO.CSharp.SymbolTable.Definition();
@@ -69,10 +69,10 @@ namespace Belvelio.ApexParserToDom
       while (child != null)
       {
         Belvelio.Dom.Param arg = new Belvelio.Dom.Param();
-        arg.Value = Belvelio.ApexParserToDom.ApexExpression.Parse((ApexExpression)child, (Belvelio.Dom.CSharpGraph)graph);
+        arg.Value = Belvelio.ApexParserToDom.ApexExpression.Parse((ApexExpression)child, graph);
         expr.Parameters.Add(arg);
         arg._father = expr;
-        child = (ApexAST)child.getNextSibling();
+        child = child.getNextSibling();
       }
           graph.Expression = expr;
           expr._father = graph;

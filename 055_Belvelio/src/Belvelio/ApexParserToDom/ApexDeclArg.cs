@@ -21,7 +21,7 @@ namespace Belvelio.ApexParserToDom
 		public Belvelio.Dom.ParamDecl GetGraph(Belvelio.Dom.ParamDecl graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph,father);
-			for(ApexAST t = (ApexAST)getFirstChild();t != null;t = (ApexAST)t.getNextSibling())
+			for(ApexAST t = getFirstChild();t != null;t = t.getNextSibling())
 			{
 				if(t.Type == Belvelio.Parser.Apex.ApexParserTokenTypes.TYPE_REF)
 				{
@@ -36,7 +36,7 @@ namespace Belvelio.ApexParserToDom
 				{
 					// Only the first modifier is checked, so "params" is missed if another
 					// modifier comes before it.
-					ApexAST modifier = (ApexAST)t.getFirstChild();
+					ApexAST modifier = t.getFirstChild();
 					if(modifier != null)
 					{
 						if(modifier.getText() == "params")

@@ -28,7 +28,7 @@ namespace Belvelio.ApexParserToDom
     public Belvelio.Dom.DelegateDecl GetGraph(Belvelio.Dom.DelegateDecl graph, Belvelio.Dom.CSharpGraph father)
     {
       base.GetGraph(graph, father);
-      for (ApexAST child = (ApexAST)this.getFirstChild(); child != null; child = (ApexAST)child.getNextSibling())
+      for (ApexAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
       {
         switch (child.Type)
         {

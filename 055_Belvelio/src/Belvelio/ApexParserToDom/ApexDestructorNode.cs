@@ -26,7 +26,7 @@ namespace Belvelio.ApexParserToDom
 
             base.GetGraph(graph, father);
 
-            ApexAST child = (ApexAST)getFirstChild();
+            ApexAST child = getFirstChild();
             while (child != null)
             {
                 // The SLIST child is taken as the statements block.
@@ -38,7 +38,7 @@ namespace Belvelio.ApexParserToDom
                 {
                     graph.Name = child.getText();
                 }
-                child = (ApexAST)child.getNextSibling();
+                child = child.getNextSibling();
             }
 
             // Destructors are recorded with no type.

@@ -26,7 +26,7 @@ namespace Belvelio.ApexParserToDom
         {
             base.GetGraph(graph, father);
             
-            for (ApexAST child = (ApexAST)getFirstChild(); child != null; child = (ApexAST)child.getNextSibling())
+            for (ApexAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 if (child.Type == ApexTreeParserTokenTypes.INTERFACE)
                 {

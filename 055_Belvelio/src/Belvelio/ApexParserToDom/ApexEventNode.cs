@@ -33,9 +33,9 @@ namespace Belvelio.ApexParserToDom
     public Belvelio.Dom.EventDecl GetGraph(Belvelio.Dom.EventDecl graph, Belvelio.Dom.CSharpGraph father)
     {
       base.GetGraph(graph, father);
-      for (ApexAST child = (ApexAST)this.getFirstChild(); 
+      for (ApexAST child = this.getFirstChild(); 
            child != null; 
-           child = (ApexAST)child.getNextSibling())
+           child = child.getNextSibling())
       {
         switch (child.Type)
         {

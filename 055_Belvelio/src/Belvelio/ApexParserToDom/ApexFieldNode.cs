@@ -31,7 +31,7 @@ namespace Belvelio.ApexParserToDom
     public new Belvelio.Dom.FieldDecl GetGraph(Belvelio.Dom.FieldDecl graph, Belvelio.Dom.CSharpGraph father)
     {
       base.GetGraph(graph, father);
-      for (ApexAST child = (ApexAST)this.getFirstChild(); child != null; child = (ApexAST)child.getNextSibling())
+      for (ApexAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
       {
         if (child.Type == ApexTokenTypes.TYPE)
         {

@@ -29,7 +29,7 @@ namespace Belvelio.ApexParserToDom
 
             base.GetGraph(graph, father);
 
-            ApexAST child = (ApexAST)getFirstChild();
+            ApexAST child = getFirstChild();
             while (child != null)
             {
                 if (child.Type == ApexTreeParserTokenTypes.TYPE_REF)
@@ -60,7 +60,7 @@ namespace Belvelio.ApexParserToDom
                         graph.SetAccessor = (AccessorDecl)((ApexAccessorNode)child).GetGraph(graph);
                     }
                 }
-                child = (ApexAST)child.getNextSibling();
+                child = child.getNextSibling();
             }
 
             // Registered after the loop, so the definition carries the type read from the TYPE_REF

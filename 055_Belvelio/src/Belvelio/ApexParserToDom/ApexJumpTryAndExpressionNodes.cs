@@ -24,7 +24,7 @@ namespace Belvelio.ApexParserToDom
 		{
 			base.GetGraph(graph, father);
 	
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 			}
 	 		return graph;
@@ -48,7 +48,7 @@ namespace Belvelio.ApexParserToDom
 		{
 			base.GetGraph(graph, father);
 	
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 			}
 	 		return graph;
@@ -74,7 +74,7 @@ namespace Belvelio.ApexParserToDom
 			// processed, so declarations inside the block stay local to it.
 			OpenBlockScope();
 			base.GetGraph(graph, father);
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{
@@ -105,7 +105,7 @@ namespace Belvelio.ApexParserToDom
 		{
 			OpenBlockScope();
 			base.GetGraph(graph, father);
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{
@@ -136,7 +136,7 @@ namespace Belvelio.ApexParserToDom
 		{
 			OpenBlockScope();
 			base.GetGraph(graph, father);
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{
@@ -173,7 +173,7 @@ namespace Belvelio.ApexParserToDom
 		{
 			OpenBlockScope();
 			base.GetGraph(graph, father);
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{
@@ -185,7 +185,7 @@ namespace Belvelio.ApexParserToDom
 				// before it must be an ApexVariableDeclStmt, or the cast throws. When several come
 				// first, each one overwrites Declaration.
 				case 16:
-					for (ApexAST localVare = (ApexAST)ast.getFirstChild(); localVare != null; localVare = (ApexAST)localVare.getNextSibling())
+					for (ApexAST localVare = ast.getFirstChild(); localVare != null; localVare = localVare.getNextSibling())
 					{
 						if (localVare is ApexExpression)
 						{
@@ -222,7 +222,7 @@ namespace Belvelio.ApexParserToDom
 		public ThrowStmt GetGraph(ThrowStmt graph, CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{
@@ -252,7 +252,7 @@ namespace Belvelio.ApexParserToDom
 		public TryCatchFinallyStmt GetGraph(TryCatchFinallyStmt graph, CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{
@@ -314,7 +314,7 @@ namespace Belvelio.ApexParserToDom
 		public Catch GetGraph(Catch graph, CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{
@@ -322,7 +322,7 @@ namespace Belvelio.ApexParserToDom
 					((ApexStatements)ast).GetGraph(graph.Statements, graph);
 					break;
 				case ApexLexer.PARAMETER_DEF:
-					for (ApexAST catchAst = (ApexAST)ast.getFirstChild(); catchAst != null; catchAst = (ApexAST)catchAst.getNextSibling())
+					for (ApexAST catchAst = ast.getFirstChild(); catchAst != null; catchAst = catchAst.getNextSibling())
 					{
 						switch (catchAst.Type)
 						{
@@ -375,7 +375,7 @@ namespace Belvelio.ApexParserToDom
 		{
 			// The base GetGraph is not called here, so the comment gets no position or father from
 			// this node.
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{
@@ -389,7 +389,7 @@ namespace Belvelio.ApexParserToDom
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CommentStmtCollection GetGraph(CommentStmtCollection graph, CSharpGraph father)
 		{
-			for (ApexAST ast = (ApexAST)getFirstChild(); ast != null; ast = (ApexAST)ast.getNextSibling())
+			for (ApexAST ast = getFirstChild(); ast != null; ast = ast.getNextSibling())
 			{
 				switch (ast.Type)
 				{

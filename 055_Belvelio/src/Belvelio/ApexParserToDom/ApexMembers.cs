@@ -40,9 +40,9 @@ namespace Belvelio.ApexParserToDom
     {
       base.GetGraph(graph, father);
       ApexAST child;
-      for (child = (ApexAST)this.getFirstChild();
+      for (child = this.getFirstChild();
            child != null;
-           child = (ApexAST)child.getNextSibling())
+           child = child.getNextSibling())
       {
         // Constant declarations are detected by node class rather than token type and are
         // re-wrapped as ApexConstantNode over the same antlr token.
@@ -155,7 +155,7 @@ namespace Belvelio.ApexParserToDom
             last.setNextSibling(next);
           }
         }
-        staticConst = (ApexAST)staticConst.getNextSibling();
+        staticConst = staticConst.getNextSibling();
       }
       // The constructor is built over the first block's token, so it sees the siblings linked in
       // above.

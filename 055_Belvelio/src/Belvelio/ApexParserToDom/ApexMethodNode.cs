@@ -34,7 +34,7 @@ namespace Belvelio.ApexParserToDom
         // repeated builds of the same node.
         ApexCompileUnit.num_of_methods++;
         graph.Attributes = graph.Attributes;
-        for (ApexAST child = (ApexAST)this.getFirstChild(); child != null; child = (ApexAST)child.getNextSibling())
+        for (ApexAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
         {
           if (child.Type == ApexTokenTypes.PARAM_DEFINITIONS)
           {

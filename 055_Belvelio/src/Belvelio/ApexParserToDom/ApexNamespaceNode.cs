@@ -30,7 +30,7 @@ namespace Belvelio.ApexParserToDom
     
             // Every child is visited, so when several name children exist the last one wins; with
             // none, Name keeps whatever the base call left.
-            for (ApexAST count = (ApexAST) this.getFirstChild(); count != null; count = (ApexAST) count.getNextSibling())
+            for (ApexAST count = this.getFirstChild(); count != null; count = count.getNextSibling())
             {
                 // QUAL_IDENT holds a qualified identifier, IDENT a simple one; other child types are
                 // ignored.

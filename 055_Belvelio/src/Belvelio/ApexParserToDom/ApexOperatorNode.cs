@@ -47,7 +47,7 @@ namespace Belvelio.ApexParserToDom
                     graph.ConversionName = opString;
                 }
             }
-            ApexAST child = (ApexAST)getFirstChild();
+            ApexAST child = getFirstChild();
             while (child != null)
             {
                 if (child.Type == ApexTreeParserTokenTypes.ARGS)
@@ -56,7 +56,7 @@ namespace Belvelio.ApexParserToDom
                     // Assumes ARGS has at least one argument; a second sibling, when present,
                     // becomes the second operand and any further ones are ignored.
                     ApexDeclArg arg = (ApexDeclArg)args.getFirstChild();
-                    ApexAST second_arg = (ApexAST)arg.getNextSibling();
+                    ApexAST second_arg = arg.getNextSibling();
                     ParamDecl first_param;
                     first_param = (ParamDecl)arg.GetGraph(graph);
                     graph.FirstParameter = first_param;
@@ -94,7 +94,7 @@ namespace Belvelio.ApexParserToDom
                 {
                     ((ApexStatements)child).GetGraph(graph.Statements, graph);
                 }
-                child = (ApexAST)child.getNextSibling();
+                child = child.getNextSibling();
             }
 
             AddDefinition(graph, graph.Name, graph.Type);

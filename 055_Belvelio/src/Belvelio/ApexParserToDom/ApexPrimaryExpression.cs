@@ -44,10 +44,10 @@ namespace Belvelio.ApexParserToDom
 				ret = (Belvelio.Dom.BaseRef)tok.GetGraph(father);
 			else if (tok.Type == Belvelio.Parser.Apex.ApexParserTokenTypes.LITERAL_new)
 			{
-				ApexAST t = (ApexAST) tok.getFirstChild();
+				ApexAST t = tok.getFirstChild();
 				if(t != null)
 				{
-					t = (ApexAST) t.getNextSibling();
+					t = t.getNextSibling();
 					if(t != null && t.Type == Belvelio.Parser.Apex.ApexParserTokenTypes.ARRAY_DECLARATOR)
 						ret = (Belvelio.Dom.ArrayCreateExpr)tok.GetGraph(father);
 					else

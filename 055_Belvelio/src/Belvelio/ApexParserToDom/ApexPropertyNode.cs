@@ -34,9 +34,9 @@ namespace Belvelio.ApexParserToDom
     public new Belvelio.Dom.PropertyDecl GetGraph(Belvelio.Dom.PropertyDecl graph, Belvelio.Dom.CSharpGraph father)
     {
       base.GetGraph(graph, father);
-      for (ApexAST child = (ApexAST)this.getFirstChild();
+      for (ApexAST child = this.getFirstChild();
            child != null;
-           child = (ApexAST)child.getNextSibling()
+           child = child.getNextSibling()
           )
       {
         switch (child.Type)
@@ -56,7 +56,7 @@ namespace Belvelio.ApexParserToDom
             if (child.getText() == "get")
             {
               graph.HasGet = true;
-              graph.GetAccessor = (Belvelio.Dom.AccessorDecl)((ApexAccessorNode)child).GetGraph(graph.GetAccessor, graph);
+              graph.GetAccessor = ((ApexAccessorNode)child).GetGraph(graph.GetAccessor, graph);
             }
             else if (child.getText() == "set")
             {
@@ -69,7 +69,7 @@ namespace Belvelio.ApexParserToDom
               // The position comes from the property node itself, not from the set accessor.
               val.LinePragma = LinePragma;
               base.AddSymbol(val, val.VariableName);
-              graph.SetAccessor = (Belvelio.Dom.AccessorDecl)((ApexAccessorNode)child).GetGraph(graph.SetAccessor, graph);
+              graph.SetAccessor = ((ApexAccessorNode)child).GetGraph(graph.SetAccessor, graph);
               graph.SetAccessor.ValueDefinition = (GARVILIO.CSharp.SymbolTable.Definition)val.Definition;
             }
             break;

@@ -42,8 +42,8 @@ namespace Belvelio.ApexParserToDom
 				name += token.getText();
 			}
 
-			name = ConcatName((ApexAST)token.getFirstChild(), name);
-			name = ConcatName((ApexAST)token.getNextSibling(), name);
+			name = ConcatName(token.getFirstChild(), name);
+			name = ConcatName(token.getNextSibling(), name);
 			return name;
 		}
 

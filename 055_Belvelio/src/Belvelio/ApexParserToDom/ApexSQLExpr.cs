@@ -27,7 +27,7 @@ namespace Belvelio.ApexParserToDom
 		{
 			base.GetGraph(graph, father);
 
-			ApexAST t = (ApexAST)getFirstChild();
+			ApexAST t = getFirstChild();
 
 			StringBuilder b = new StringBuilder();
 
@@ -37,7 +37,7 @@ namespace Belvelio.ApexParserToDom
 			int count = 1;
             
             //concatenate the text of all the tokens to a string builder and collect the :variables
-			for(; t != null; t = (ApexAST) t.getNextSibling())
+			for(; t != null; t = t.getNextSibling())
 			{				
 				// Every token is joined with a trailing space, so "a b" gives "a b " and the text
 				// length includes that space.
@@ -62,7 +62,7 @@ namespace Belvelio.ApexParserToDom
                                                         
 							// May be a SQLExpr or MemberAccessExpr
                             if (toParse != null && toParse.getText().Equals("."))
-								toParse = ((ApexAST)toParse).getFirstChild();
+								toParse = toParse.getFirstChild();
 						}
 					}
 

@@ -18,7 +18,7 @@ namespace Belvelio.ApexParserToDom
 		public Belvelio.Dom.SubExpr GetGraph(Belvelio.Dom.SubExpr graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph,father);
-			ApexAST t = (ApexAST)getFirstChild();
+			ApexAST t = getFirstChild();
 			if(t != null && t is ApexExpression)
 				graph.Expression = ApexExpression.Parse((ApexExpression)t, graph);
 			return graph;

@@ -19,7 +19,7 @@ namespace Belvelio.ApexParserToDom
 		public Dom.TernaryExpr GetGraph(Dom.TernaryExpr graph, Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph,father);
-			ApexAST t = (ApexAST)getFirstChild();
+			ApexAST t = getFirstChild();
 			if(t != null)
 			{
 				// Each branch is filled only if every earlier one was an expression, so a
@@ -27,18 +27,18 @@ namespace Belvelio.ApexParserToDom
 				if(t is ApexExpression)
 				{
 					graph.Test = Belvelio.ApexParserToDom.ApexExpression.Parse((ApexExpression)t,graph);
-					t = (ApexAST)t.getNextSibling();
+					t = t.getNextSibling();
 					if(t != null && t is ApexExpression)
 					{
 						graph.True = Belvelio.ApexParserToDom.ApexExpression.Parse((ApexExpression)t,graph);
-						t = (ApexAST)t.getNextSibling();
+						t = t.getNextSibling();
 						if(t != null && t is ApexExpression)
 						{
 							graph.False = Belvelio.ApexParserToDom.ApexExpression.Parse((ApexExpression)t,graph);
 						}
 					}
 				}
-				t = (ApexAST)t.getNextSibling();
+				t = t.getNextSibling();
 			}
 			return graph;
 		}

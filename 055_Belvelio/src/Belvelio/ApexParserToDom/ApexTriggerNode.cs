@@ -32,7 +32,7 @@ namespace Belvelio.ApexParserToDom
       base.GetGraph(graph, father);
       ApexCompileUnit.num_of_methods++;
       graph.Attributes = graph.Attributes;
-      for (ApexAST child = (ApexAST)this.getFirstChild(); child != null; child = (ApexAST)child.getNextSibling())
+      for (ApexAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
       {
         if (child.Type == ApexTokenTypes.PARAM_DEFINITIONS)
         {

@@ -20,7 +20,7 @@ namespace Belvelio.ApexParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (ApexAST child = (ApexAST) this.getFirstChild(); child != null; child = (ApexAST) child.getNextSibling())
+            for (ApexAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
             {
                 // Modifier children are matched by class and attributes by ANNOTATIONS; if
                 // several modifier children occur, the last one's flags replace the earlier ones.
@@ -47,7 +47,7 @@ namespace Belvelio.ApexParserToDom
                 return Modifiers.Empty;
             }
             Modifiers modifiers = Modifiers.Empty;
-            for (ApexAST modifierToken = (ApexAST) tok.getFirstChild(); modifierToken != null; modifierToken = (ApexAST) modifierToken.getNextSibling())
+            for (ApexAST modifierToken = tok.getFirstChild(); modifierToken != null; modifierToken = modifierToken.getNextSibling())
             {
                 if (modifierToken is ApexCustomAttribute)
                 {

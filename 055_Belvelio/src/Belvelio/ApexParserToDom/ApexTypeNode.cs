@@ -25,7 +25,7 @@ namespace Belvelio.ApexParserToDom
             
             base.GetGraph(graph, father);
             
-            for (ApexAST child = (ApexAST) this.getFirstChild(); child != null; child = (ApexAST) child.getNextSibling())
+            for (ApexAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
             {
                 // MODIFIERS is the sharing clause, IDENT the type name, both base-type clauses feed BaseTypes,
                 // and OBJBLOCK holds the member list.
@@ -69,7 +69,7 @@ namespace Belvelio.ApexParserToDom
         {
             if (tok.getNumberOfChildren()>0)
             {
-                ApexAST child = (ApexAST) tok.getFirstChild();
+                ApexAST child = tok.getFirstChild();
                 string withWithoutSharing = "";
                 while (child != null)
                 {
@@ -87,7 +87,7 @@ namespace Belvelio.ApexParserToDom
                             withWithoutSharing += " sharing";
                             break;
                     }
-                    child = (ApexAST) child.getNextSibling();
+                    child = child.getNextSibling();
                 }
                 // A clause without a leading "with" or "without", such as a bare "sharing", adds
                 // no attribute.

@@ -25,7 +25,7 @@ namespace Belvelio.ApexParserToDom
 
 			ApexAST t;
 			if (this.Type == Belvelio.Parser.Apex.ApexParserTokenTypes.TYPE_REF)
-				t = (ApexAST)getFirstChild();
+				t = getFirstChild();
 			else
 				t = this;
 			// Walks siblings, descending into an array declarator's child to count each rank.
@@ -126,11 +126,11 @@ namespace Belvelio.ApexParserToDom
 					rankSpec.Dimensions = 1;
 					rankSpec._father = graph;
 					graph.ArrayRanks.Add(rankSpec);
-					t = (ApexAST)t.getFirstChild();
+					t = t.getFirstChild();
 					continue;
 				}
 
-				t = (ApexAST)t.getNextSibling();
+				t = t.getNextSibling();
 			}
 			AddSymbol(graph, graph.TypeName);
 			// A one-character span is widened to the short name and moved one column right.

@@ -21,7 +21,7 @@ namespace Belvelio.ApexParserToDom
 			graph.Operator = Dom.UnaryExpr.OperatorFromString(this.getText());
 			
 			// Only the first expression child becomes the operand; any later children are ignored.
-			for (ApexAST t = (ApexAST)getFirstChild();t != null;t = (ApexAST)t.getNextSibling())
+			for (ApexAST t = getFirstChild();t != null;t = t.getNextSibling())
 			{
 				if(t is ApexExpression)
 				{

@@ -29,7 +29,7 @@ namespace Belvelio.ApexParserToDom
 
             // Only the first child is read; an import with no children yields an Import without a
             // Namespace.
-            ApexAST identNode = (ApexAST) this.getFirstChild();
+            ApexAST identNode = this.getFirstChild();
             
             if (identNode != null)
             {

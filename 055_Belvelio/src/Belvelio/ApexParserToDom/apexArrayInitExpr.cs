@@ -23,7 +23,7 @@ namespace Belvelio.ApexParserToDom
         /// </summary>
         public ArrayInitializer GetGraph(ArrayInitializer graph, CSharpGraph father) 
         {
-            ApexAST c = ( ApexAST )getFirstChild();
+            ApexAST c = getFirstChild();
 
             base.GetGraph( (IGraph) graph, father );
             
@@ -43,7 +43,7 @@ namespace Belvelio.ApexParserToDom
                 {
                     graph.InitialValues.Add(new ArrayInitializer());
 
-	                for( ; arrayElementChild != null; arrayElementChild=(ApexAST)arrayElementChild.getNextSibling() )
+	                for( ; arrayElementChild != null; arrayElementChild=arrayElementChild.getNextSibling() )
 	                {
 	                    if (arrayElementChild is ApexExpression)
 	                    {
@@ -55,7 +55,7 @@ namespace Belvelio.ApexParserToDom
 					return graph;
                 }
                 }
-                c = (ApexAST)c.getNextSibling();
+                c = c.getNextSibling();
             }
             return graph;
         }

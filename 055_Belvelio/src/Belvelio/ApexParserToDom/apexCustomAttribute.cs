@@ -32,7 +32,7 @@ namespace Belvelio.ApexParserToDom
         {
             base.GetGraph( graph, father );
 
-            for( ApexAST c=(ApexAST)getFirstChild(); c != null; c=(ApexAST)c.getNextSibling() )
+            for( ApexAST c=getFirstChild(); c != null; c=c.getNextSibling() )
             {
                 if ( c.Type == ApexLexer.IDENT )
                 {
@@ -43,15 +43,15 @@ namespace Belvelio.ApexParserToDom
                 {
                     // One argument is parsed per expression; after it the loop skips to the next
                     // type 77 sibling, which acts as the separator.
-                    for ( ApexAST d=(ApexAST)c.getFirstChild(); d != null; d=(ApexAST)d.getNextSibling() )
+                    for ( ApexAST d=c.getFirstChild(); d != null; d=d.getNextSibling() )
                     {
                         if ( d is ApexExpression )
                         {
-                            Expression e = ApexExpression.Parse(((ApexExpression)d), (CSharpGraph)graph );
+                            Expression e = ApexExpression.Parse(((ApexExpression)d), graph );
                             graph.Parameters.Add(e);
                             while (d != null && d.Type != 77)
                             {
-                                d = (ApexAST)d.getNextSibling();
+                                d = d.getNextSibling();
                             }
                         }
                         // Stops when skipping ran off the end; otherwise the for step would
@@ -70,7 +70,7 @@ namespace Belvelio.ApexParserToDom
                     // second child leaves a null passed to Parse.
                     ApexAST firstOp = c.getFirstChild();
                     Expression left = ApexExpression.Parse((ApexExpression)firstOp, assignExpr) ;
-                    firstOp = (ApexAST)firstOp.getNextSibling();
+                    firstOp = firstOp.getNextSibling();
                     Expression right = ApexExpression.Parse((ApexExpression)firstOp, assignExpr) ;
                     // Stored as an ordinary assignment, so name = value arguments sit in
                     // Parameters beside positional ones.

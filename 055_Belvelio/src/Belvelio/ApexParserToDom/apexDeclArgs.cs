@@ -26,7 +26,7 @@ namespace Belvelio.ApexParserToDom
         {
             base.GetGraph(graph, father);
 
-            for( ApexAST c=(ApexAST)getFirstChild(); c != null; c=(ApexAST)c.getNextSibling() ) 
+            for( ApexAST c=getFirstChild(); c != null; c=c.getNextSibling() ) 
             {
                 if ( c.Type == ApexLexer.PARAMETER_DEF )
                 {

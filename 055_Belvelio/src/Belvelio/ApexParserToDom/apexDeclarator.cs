@@ -33,7 +33,7 @@ namespace Belvelio.ApexParserToDom
             ret._father = graph;
             // Walks this node and its following siblings, so later name or initializer siblings
             // overwrite earlier ones in the single Declarator.
-            for( ApexAST c=this; c != null; c=(ApexAST)c.getNextSibling() ) 
+            for( ApexAST c=this; c != null; c=c.getNextSibling() ) 
             { 
                 if ( c.Type == ApexLexer.IDENT || c.Type == ApexTokenTypes.QUAL_IDENT)
                 {

@@ -31,7 +31,7 @@ namespace Belvelio.ApexParserToDom
 
                 // IDENT, INVOKE, TYPECAST, INDEX_OP and QUAL_IDENT children each overwrite Target, so the last
                 // matching child wins; only EXPRESSION children add indices.
-                for (ApexAST c=(ApexAST) getFirstChild(); c != null; c=(ApexAST)c.getNextSibling())
+                for (ApexAST c=getFirstChild(); c != null; c=c.getNextSibling())
                 {
                     if ( c.Type == ApexLexer.IDENT )
                     {
@@ -111,7 +111,7 @@ namespace Belvelio.ApexParserToDom
         /// </summary>
         public void ParseIndexerSizes(Belvelio.Dom.ExpressionCollection col) 
         {
-            ApexAST c=(ApexAST)getFirstChild();
+            ApexAST c=getFirstChild();
 
             if ( c is ApexExpression )
             {

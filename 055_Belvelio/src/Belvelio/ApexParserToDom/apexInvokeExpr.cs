@@ -35,7 +35,7 @@ namespace Belvelio.ApexParserToDom
                 methodRef.Target = targ;
                 ret.Target = methodRef;
 
-                for ( ApexAST c=(ApexAST)getFirstChild(); c != null; c=(ApexAST)c.getNextSibling() )
+                for ( ApexAST c=getFirstChild(); c != null; c=c.getNextSibling() )
                 {
                     if(c is ApexArgs)
                     {

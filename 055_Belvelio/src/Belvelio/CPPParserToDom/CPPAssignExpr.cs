@@ -26,7 +26,7 @@ namespace Belvelio.CPPParserToDom
             CPPAST leftTok = null;
             base.GetGraph(graph, father);
             graph.Operator = AssignExpr.OperatorFromString(getText());
-            leftTok = (CPPAST) getFirstChild();
+            leftTok = getFirstChild();
 
             if (leftTok is CPPExpression)
             {
@@ -34,7 +34,7 @@ namespace Belvelio.CPPParserToDom
             }
             else if (leftTok.Type == CppTokenTypes.ELIST)
             {
-                for (CPPAST cur = (CPPAST)leftTok.getFirstChild(); cur != null; cur = (CPPAST)cur.getNextSibling())
+                for (CPPAST cur = leftTok.getFirstChild(); cur != null; cur = cur.getNextSibling())
                 {
                     if (cur.Type == CppTokenTypes.EXPR)
                     {
@@ -42,7 +42,7 @@ namespace Belvelio.CPPParserToDom
                     }
                 }
             }
-            leftTok = (CPPAST) leftTok.getNextSibling();
+            leftTok = leftTok.getNextSibling();
 
             if (leftTok is not null && leftTok is CPPExpression)
             {
@@ -50,7 +50,7 @@ namespace Belvelio.CPPParserToDom
             }
             else if (leftTok is not null && leftTok.Type == CppTokenTypes.ELIST)
             {
-                for (CPPAST cur = (CPPAST)leftTok.getFirstChild(); cur is not null; cur = (CPPAST)cur.getNextSibling())
+                for (CPPAST cur = leftTok.getFirstChild(); cur is not null; cur = cur.getNextSibling())
                 {
                     if (cur.Type == CppTokenTypes.EXPR)
                     {

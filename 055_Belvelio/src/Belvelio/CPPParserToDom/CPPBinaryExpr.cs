@@ -26,7 +26,7 @@ namespace Belvelio.CPPParserToDom
             CPPAST leftTok = null, qf = null;
             base.GetGraph(graph, father);
             graph.Operator = BinaryExpr.OperatorFromString(getText());
-            leftTok = (CPPAST) getFirstChild();
+            leftTok = getFirstChild();
             qf = null;
 
             // A binary token with no children gives a graph with only the operator set.
@@ -42,11 +42,11 @@ namespace Belvelio.CPPParserToDom
                 qf = leftTok;
                 while (leftTok.Type == CppTokenTypes.ELIST)
                 {
-                    leftTok = (CPPAST) leftTok.getFirstChild();
+                    leftTok = leftTok.getFirstChild();
                 }
                 while (leftTok is CPPExpression &&  leftTok.getNextSibling() != null)
                 {
-                    leftTok = (CPPAST) leftTok.getNextSibling();
+                    leftTok = leftTok.getNextSibling();
                 }
             }
 
@@ -60,18 +60,18 @@ namespace Belvelio.CPPParserToDom
                 leftTok = qf;
             }
 
-            leftTok = (CPPAST) leftTok.getNextSibling();
+            leftTok = leftTok.getNextSibling();
             if (leftTok != null)
             {
                 if (leftTok.Type == CppTokenTypes.ELIST)
                 {
                     while (leftTok.Type == CppTokenTypes.ELIST)
                     {
-                        leftTok = (CPPAST) leftTok.getFirstChild();
+                        leftTok = leftTok.getFirstChild();
                     }
                     while (leftTok is CPPExpression && leftTok.getNextSibling() != null)
                     {
-                        leftTok = (CPPAST) leftTok.getNextSibling();
+                        leftTok = leftTok.getNextSibling();
                     }
                 }
 

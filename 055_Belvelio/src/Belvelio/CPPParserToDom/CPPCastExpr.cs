@@ -24,7 +24,7 @@ namespace Belvelio.CPPParserToDom
         public CastExpr GetGraph(CastExpr graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            CPPAST child = (CPPAST)getFirstChild();
+            CPPAST child = getFirstChild();
             CPPAST nxtChild = null;
             while (child is not null)
             {
@@ -51,10 +51,10 @@ namespace Belvelio.CPPParserToDom
                 else if (child.Type == CppTokenTypes.ELIST)
                 {
                     // Only the last child of the group, if it is an expression, is used.
-                    CPPAST forChild1 = (CPPAST)child.getFirstChild();
+                    CPPAST forChild1 = child.getFirstChild();
                     while (forChild1 is not null)
                     {
-                        CPPAST forChild2 = (CPPAST)forChild1.getNextSibling();
+                        CPPAST forChild2 = forChild1.getNextSibling();
                         if (forChild1 is CPPExpression && forChild2 == null)
                         {
                             graph.Expression =
@@ -70,9 +70,9 @@ namespace Belvelio.CPPParserToDom
                     // outermost sibling.
                     if (nxtChild is null)
                     {
-                        nxtChild = (CPPAST)child.getNextSibling();
+                        nxtChild = child.getNextSibling();
                     }
-                    child = (CPPAST)child.getFirstChild();
+                    child = child.getFirstChild();
                     continue;
                 }
                 else if (child.Type == CppTokenTypes.STRUCT_DEF || 
@@ -80,13 +80,13 @@ namespace Belvelio.CPPParserToDom
                          child.Type == CppTokenTypes.ENUM_DEF ||
                          child.Type == CppTokenTypes.UNION_DEF)
                 {
-                    nxtChild = (CPPAST)child.getNextSibling();
-                    child = (CPPAST)child.getFirstChild();
+                    nxtChild = child.getNextSibling();
+                    child = child.getFirstChild();
                     continue;
                 }
                 // When siblings run out the walk resumes once at the saved point; that point is
                 // then cleared.
-                child = (CPPAST)child.getNextSibling();
+                child = child.getNextSibling();
                 if (child is null) {
                     child = nxtChild;
                     nxtChild = null;

@@ -27,7 +27,7 @@ namespace Belvelio.CPPParserToDom
         /// </summary>
         public CommentStmt GetGraph(CommentStmt graph, CSharpGraph father)
         {
-            for (CPPAST child = (CPPAST)getFirstChild(); child != null; child = (CPPAST)child.getNextSibling())
+            for (CPPAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 switch (child.Type)
                 {
@@ -44,13 +44,13 @@ namespace Belvelio.CPPParserToDom
         /// </summary>
         public CommentStmtCollection GetGraph(CommentStmtCollection graph, CSharpGraph father)
         {
-            for (CPPAST child = (CPPAST)getFirstChild(); child != null; child = (CPPAST)child.getNextSibling())
+            for (CPPAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 switch (child.Type)
                 {
                     case 0:
                         CommentStmt cs = new CommentStmt();
-                        graph.Add(new CPPCommentNode(child._tok).GetGraph(cs, (CSharpGraph)graph));
+                        graph.Add(new CPPCommentNode(child._tok).GetGraph(cs, graph));
                         break;
                 }
             }

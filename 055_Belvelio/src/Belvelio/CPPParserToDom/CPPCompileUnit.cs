@@ -69,7 +69,7 @@ namespace Belvelio.CPPParserToDom
 
                 graph.Name.Add(FilesExtensions.removeKnownExtension(Path.GetFileName(FileName), ExtensionType.C));
 
-                CPPAST child = (CPPAST)this.getFirstChild();
+                CPPAST child = this.getFirstChild();
                 bool namespaceOpened = false;
                 while (child != null)
                 {
@@ -172,7 +172,7 @@ namespace Belvelio.CPPParserToDom
                                 break;
 
                         }
-                        child = (CPPAST)child.getNextSibling();
+                        child = child.getNextSibling();
                     }
                     catch (System.Exception excep)
                     {
@@ -181,7 +181,7 @@ namespace Belvelio.CPPParserToDom
                         // On an error the walk skips to the next sibling. If none is left, the
                         // scope is reset to global so that no half-open scope is carried into the
                         // next file.
-                        try { if (child != null) child = (CPPAST)child.getNextSibling(); }
+                        try { if (child != null) child = child.getNextSibling(); }
                         catch { child = null; }
                         if (child == null)
                         {

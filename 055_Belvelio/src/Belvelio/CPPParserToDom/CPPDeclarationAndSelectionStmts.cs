@@ -549,7 +549,7 @@ namespace Belvelio.CPPParserToDom
 			{
 				if (tok.Type == CPPParserTokenTypes.STAT_SEQ)
 				{
-					((CPPStatements)tok).GetGraph(graph.Statements, (Dom.CSharpGraph)graph);
+					((CPPStatements)tok).GetGraph(graph.Statements, graph);
 				}
 				else if (tok.Type == CPPParserTokenTypes.LITERAL_case)
 				{
@@ -680,7 +680,7 @@ namespace Belvelio.CPPParserToDom
 			{
 				if (tok.Type == CPPParserTokenTypes.STAT_SEQ)
 				{
-					((CPPStatements)tok).GetGraph(graph.Statements, (Dom.CSharpGraph)graph);
+					((CPPStatements)tok).GetGraph(graph.Statements, graph);
 				}
                 else if (tok.Type == CPPParserTokenTypes.EXPR)
                 {

@@ -90,11 +90,11 @@ namespace Belvelio.CPPParserToDom
             {
                 // jtok walks the children to the first identifier (IDENT), qualified identifier or
                 // group (ELIST); ptok keeps the invoke token that ParseInvoke is called on.
-                CPPAST jtok = (CPPAST)tok.getFirstChild();
+                CPPAST jtok = tok.getFirstChild();
                 CPPAST ptok = tok;
                 if (jtok is CPPExpression)
                 {
-                    for (; jtok != null && (jtok.Type != CppTokenTypes.IDENT && !(jtok is CPPQualIdent) && jtok.Type != CppTokenTypes.ELIST); jtok = (CPPAST)jtok.getNextSibling()) { }
+                    for (; jtok != null && (jtok.Type != CppTokenTypes.IDENT && !(jtok is CPPQualIdent) && jtok.Type != CppTokenTypes.ELIST); jtok = jtok.getNextSibling()) { }
                     // A type reference in callee position is turned into a plain identifier so
                     // that it is parsed as a method name.
                     if (jtok is CPPTypeRef)
@@ -114,7 +114,7 @@ namespace Belvelio.CPPParserToDom
                     {
                         // In a group every EXPR child is invoked in turn, and only the last
                         // result is kept.
-                        for (CPPAST cur = (CPPAST)jtok.getFirstChild(); cur is not null; cur = (CPPAST)cur.getNextSibling())
+                        for (CPPAST cur = jtok.getFirstChild(); cur is not null; cur = cur.getNextSibling())
                         {
                             if (cur.Type == CppTokenTypes.EXPR)
                             {
@@ -126,12 +126,12 @@ namespace Belvelio.CPPParserToDom
             }
             else if (tok is CPPQualIdent)
             {
-                CPPAST jtok = (CPPAST) tok.getFirstChild();
+                CPPAST jtok = tok.getFirstChild();
                 CPPAST ptok = null;
 
                 if (jtok is CPPArgs)
                 {
-                    CPPAST k = (CPPAST)jtok.getFirstChild();
+                    CPPAST k = jtok.getFirstChild();
                     exp = Parse((CPPExpression) k, father);
                 }
                 else if (jtok.getNextSibling() == null)
@@ -147,13 +147,13 @@ namespace Belvelio.CPPParserToDom
                 {
                     // Pointer and reference markers are skipped, and so is one BNOT token,
                     // before the follow token is chosen.
-                    ptok = (CPPAST) jtok.getNextSibling();
+                    ptok = jtok.getNextSibling();
                     while (ptok != null &&
                            (ptok.getText().Equals("*") || ptok.getText().Equals("&")))
-                        ptok = (CPPAST) ptok.getNextSibling();
+                        ptok = ptok.getNextSibling();
 
                     if (ptok != null && ptok.Type == CppTokenTypes.BNOT)
-                        ptok = (CPPAST) ptok.getNextSibling();
+                        ptok = ptok.getNextSibling();
                 }
                 else
                 {
@@ -206,13 +206,13 @@ namespace Belvelio.CPPParserToDom
             {
                 try
                 {
-                    CPPAST child = (CPPAST)tok.getFirstChild();
+                    CPPAST child = tok.getFirstChild();
                     if (child is not null)
                     {
                         if (child.Type == CppTokenTypes.ELIST)
                         {
                             Expression fexp = null;
-                            for (CPPAST cur = (CPPAST)child.getFirstChild(); cur is not null; cur = (CPPAST)cur.getNextSibling())
+                            for (CPPAST cur = child.getFirstChild(); cur is not null; cur = cur.getNextSibling())
                             {
                                 if (cur is CPPExpression)
                                 {
@@ -229,10 +229,10 @@ namespace Belvelio.CPPParserToDom
 
             // A trailing follow token (not an invoke or indexer), after skipping one token of type
             // 195, wraps the parsed expression.
-            CPPAST nextSiblingOfTok = (CPPAST)tok.getNextSibling();
+            CPPAST nextSiblingOfTok = tok.getNextSibling();
             if (nextSiblingOfTok is not null && nextSiblingOfTok.Type == CppTokenTypes.BNOT)
             {
-                nextSiblingOfTok = (CPPAST)nextSiblingOfTok.getNextSibling();
+                nextSiblingOfTok = nextSiblingOfTok.getNextSibling();
             }
             if (nextSiblingOfTok is not null && 
                 nextSiblingOfTok is CPPPrimaryFollowExpression && 
@@ -247,7 +247,7 @@ namespace Belvelio.CPPParserToDom
                     exp._father = father;
                     exp.LinePragma = tok.LinePragma;
                 }
-                CPPAST lastAst = (CPPAST) nextSiblingOfTok.getNextSibling();
+                CPPAST lastAst = nextSiblingOfTok.getNextSibling();
                 // A trailing INC or DEC token after a member access becomes a postfix
                 // expression whose father is that member access.
                 if (lastAst is not null && (lastAst.Type == CppTokenTypes.INC || lastAst.Type == CppTokenTypes.DEC))

@@ -455,7 +455,7 @@ namespace Belvelio.CPPParserToDom
             {
                 temp = ((CPPIndexerExpr)tok).ParseIndexerExpr(target);
             }
-            CPPAST next = (CPPAST)tok.getNextSibling();
+            CPPAST next = tok.getNextSibling();
             // An indexer sibling is built by ParseIndexerExpr and its result is passed on.
             if (next != null && next is CPPPrimaryFollowExpression)
             {

@@ -26,7 +26,7 @@ namespace Belvelio.CPPParserToDom
             base.GetGraph(graph, father);
             // Child order matters: the type node must come before the loop ends, because every
             // declarator gets graph.Type copied in after the loop.
-            for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
+            for (CPPAST stmt = this.getFirstChild(); stmt != null; stmt = stmt.getNextSibling())
             {
                 if (stmt.Type == 5)
                     graph.Type = (Belvelio.Dom.TypeRef)((CPPTypeRef)stmt).GetGraph(graph);
@@ -99,7 +99,7 @@ namespace Belvelio.CPPParserToDom
             // between leaves it open.
             OpenScope(graph);
             base.GetGraph(graph, father);
-            for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
+            for (CPPAST stmt = this.getFirstChild(); stmt != null; stmt = stmt.getNextSibling())
             {
                 if (stmt.Type == 5)
                 {
@@ -175,7 +175,7 @@ namespace Belvelio.CPPParserToDom
                 }
             }
 
-            for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
+            for (CPPAST stmt = this.getFirstChild(); stmt != null; stmt = stmt.getNextSibling())
             {
                 if (stmt.Type == 74)
                 {
@@ -183,7 +183,7 @@ namespace Belvelio.CPPParserToDom
                     CPPDeclArg arg = (CPPDeclArg)args.getFirstChild();
                     // The first parameter must exist; an empty argument list makes arg null and
                     // the next line throw. Any third argument is ignored.
-                    CPPAST secondarg = (CPPAST)arg.getNextSibling();
+                    CPPAST secondarg = arg.getNextSibling();
                     Belvelio.Dom.ParamDecl pDecl = (Belvelio.Dom.ParamDecl)arg.GetGraph(graph);
                     graph.FirstParameter = pDecl;
                     if (secondarg != null)
@@ -249,7 +249,7 @@ namespace Belvelio.CPPParserToDom
             // The destructor is defined with a null type because it has no return type.
             OpenScope(graph);
             base.GetGraph(graph, father);
-            for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
+            for (CPPAST stmt = this.getFirstChild(); stmt != null; stmt = stmt.getNextSibling())
             {
                 // The body is read from SLIST here, while operators and accessors read it
                 // from type 37.
@@ -284,7 +284,7 @@ namespace Belvelio.CPPParserToDom
 		{
             OpenScope(graph);
 			base.GetGraph(graph,father);
-			for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
+			for (CPPAST stmt = this.getFirstChild(); stmt != null; stmt = stmt.getNextSibling())
 			{
 				if (stmt.Type == 37)
 					((CPPStatements)stmt).GetGraph(graph.Statements, graph);
@@ -340,12 +340,12 @@ namespace Belvelio.CPPParserToDom
 		public Belvelio.Dom.EnumMemberDecl GetGraph(Belvelio.Dom.EnumMemberDecl graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
+			for (CPPAST stmt = this.getFirstChild(); stmt != null; stmt = stmt.getNextSibling())
 			{
 				if (stmt.Type == CppTokenTypes.IDENT)
 					graph.Name = stmt.getText();
 				else if (stmt.Type == CppTokenTypes.ASSIGN)
-					graph.Value = (Belvelio.Dom.Expression)CPPExpression.Parse((CPPAssignExpr)stmt, graph);
+					graph.Value = CPPExpression.Parse((CPPAssignExpr)stmt, graph);
 			}
 
             // Enum members take their type from curType rather than from a child node, and open no
@@ -375,7 +375,7 @@ namespace Belvelio.CPPParserToDom
 		public Belvelio.Dom.TypeRefCollection GetGraph(Belvelio.Dom.TypeRefCollection graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (CPPAST stmt = (CPPAST)this.getFirstChild(); stmt != null; stmt = (CPPAST)stmt.getNextSibling())
+			for (CPPAST stmt = this.getFirstChild(); stmt != null; stmt = stmt.getNextSibling())
 			{
 				// TYPE children are converted through their own node; every other child with
 				// non-empty text becomes a plain type reference named by that text.

@@ -24,14 +24,14 @@ namespace Belvelio.CPPParserToDom
         public SubExpr GetGraph(SubExpr graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            CPPAST child = (CPPAST) getFirstChild();
+            CPPAST child = getFirstChild();
             // A sub-expression with no children throws here.
             if (child.Type == CppTokenTypes.ELIST)
             {
                 CPPAST children;
-                for (CPPAST cur = (CPPAST)child.getFirstChild(); cur is not null; cur = children)
+                for (CPPAST cur = child.getFirstChild(); cur is not null; cur = children)
                 {
-                    children = (CPPAST)cur.getNextSibling();
+                    children = cur.getNextSibling();
                     if (cur is CPPExpression && children == null)
                     {
                         graph.Expression = CPPExpression.Parse((CPPExpression) cur, graph);

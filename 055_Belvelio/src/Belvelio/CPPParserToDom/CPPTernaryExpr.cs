@@ -25,7 +25,7 @@ namespace Belvelio.CPPParserToDom
         {
             CPPAST child = null, child2 = null;
             base.GetGraph(graph, father);
-            child = (CPPAST) (CPPAST) getFirstChild();
+            child = getFirstChild();
             child2 = child;
             if (child != null)
             {
@@ -33,11 +33,11 @@ namespace Belvelio.CPPParserToDom
                 {
                     while (child.Type == CppTokenTypes.ELIST)
                     {
-                        child = (CPPAST) child.getFirstChild();
+                        child = child.getFirstChild();
                     }
                     while (child is CPPExpression && child.getNextSibling() != null)
                     {
-                        child = (CPPAST) child.getNextSibling();
+                        child = child.getNextSibling();
                     }
                 }
             }
@@ -46,11 +46,11 @@ namespace Belvelio.CPPParserToDom
                 graph.Test = CPPExpression.Parse((CPPExpression) child, graph);
                 // Continues from the original first child, so an unwrapped group still counts as
                 // one slot.
-                child = (CPPAST) child2.getNextSibling();
+                child = child2.getNextSibling();
                 if (child != null && child is CPPExpression)
                 {
                     graph.True = CPPExpression.Parse((CPPExpression) child, graph);
-                    child = (CPPAST) child.getNextSibling();
+                    child = child.getNextSibling();
                     if (child != null && child is CPPExpression)
                     {
                         graph.False = CPPExpression.Parse((CPPExpression) child, graph);

@@ -19,7 +19,7 @@ namespace Belvelio.CPPParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (CPPAST child = (CPPAST)this.getFirstChild(); child != null; child = (CPPAST)child.getNextSibling())
+            for (CPPAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
             {
                 if (child is CPPModifierAttributes)
                 {
@@ -36,7 +36,7 @@ namespace Belvelio.CPPParserToDom
             if (tok.getNumberOfChildren() == 0)
                 return Modifiers.Empty;
 
-            CPPAST modifierToken = (CPPAST)tok.getFirstChild();
+            CPPAST modifierToken = tok.getFirstChild();
             Modifiers modifiers = Modifiers.Empty;
             while (modifierToken != null)
             {
@@ -62,7 +62,7 @@ namespace Belvelio.CPPParserToDom
                     case ("explicit"): { modifiers |= Modifiers.Explicit; break; }
                     default: break;
                 }
-                modifierToken = (CPPAST)modifierToken.getNextSibling();
+                modifierToken = modifierToken.getNextSibling();
             }
 
             return modifiers;

@@ -26,7 +26,7 @@ namespace Belvelio.CPPParserToDom
             CPPAST latestChild = null;
             base.GetGraph(graph, father);
             graph.Operator = UnaryExpr.OperatorFromString(getText());
-            latestChild = (CPPAST)getFirstChild();
+            latestChild = getFirstChild();
             while (latestChild != null)
             {
                 if (latestChild.Type == CppTokenTypes.ELIST)
@@ -35,11 +35,11 @@ namespace Belvelio.CPPParserToDom
                     // the last expression sibling.
                     while (latestChild.Type == CppTokenTypes.ELIST)
                     {
-                        latestChild = (CPPAST)latestChild.getFirstChild();
+                        latestChild = latestChild.getFirstChild();
                     }
                     while (latestChild is CPPExpression && latestChild.getNextSibling() != null)
                     {
-                        latestChild = (CPPAST)latestChild.getNextSibling();
+                        latestChild = latestChild.getNextSibling();
                     }
                 }
 
@@ -48,7 +48,7 @@ namespace Belvelio.CPPParserToDom
                     graph.Right = CPPExpression.Parse((CPPExpression)latestChild, graph);
                     break;
                 }
-                latestChild = (CPPAST)latestChild.getNextSibling();
+                latestChild = latestChild.getNextSibling();
             }
 
             return graph;

@@ -29,7 +29,7 @@ namespace Belvelio.CPPParserToDom
         {
             base.GetGraph(graph, father);
 
-            CPPAST child = (CPPAST)this.getFirstChild();
+            CPPAST child = this.getFirstChild();
             // With no child, or a child of any other kind, the Import comes back with no Namespace
             // set.
             if (child != null)

@@ -33,11 +33,11 @@ namespace Belvelio.CSParserToDom
 			{
 				if (_ast is CSBuiltInType || _ast is CSQualIdent)
 				{
-					graph.CreateType = (TypeRef)((CSTypeRef)new CSTypeRef(_ast._tok)).GetGraph(graph);
+					graph.CreateType = (TypeRef)new CSTypeRef(_ast._tok).GetGraph(graph);
 				}
 				else if (_ast.Type == 24)
 				{
-					((CSIndexerExpr)new CSIndexerExpr(_ast._tok)).ParseIndexerSizes(graph.Sizes);
+					new CSIndexerExpr(_ast._tok).ParseIndexerSizes(graph.Sizes);
 					graph.Sizes._father = graph;
 				}
 				else if (_ast is CSArrayInitExpr)

@@ -51,7 +51,7 @@ namespace Belvelio.CSParserToDom
 			base.GetGraph( graph, father );
 
 			// Get the first child (should be the derived type)
-			CSAST child = (CSAST)getFirstChild();
+			CSAST child = getFirstChild();
 
 			// Every sibling is visited; a child that is neither a type reference nor has text adds
 			// nothing.
@@ -79,7 +79,7 @@ namespace Belvelio.CSParserToDom
 					AddSymbol(variable, variable.TypeName);
 				}
 				// Go to the next child
-				child = (CSAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 
 			return graph;

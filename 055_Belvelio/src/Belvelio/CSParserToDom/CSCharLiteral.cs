@@ -28,43 +28,43 @@ namespace Belvelio.CSParserToDom
 		/// </summary>
 		private char  string2Escape(string s)
 		{
-			char ch = (char) '\0';
+			char ch = '\0';
 			if (s.Length == 2 && s.ToCharArray()[0].ToString() == @"\")
 			{
 				switch (s.ToCharArray()[1].ToString())
 				{
 					case "b":
-						ch = (char) '\b';
+						ch = '\b';
 						break;
 					case "f":
-						ch = (char) '\f';
+						ch = '\f';
 						break;
 					case "n":
-						ch = (char) '\n';
+						ch = '\n';
 						break;
 					case "r":
-						ch = (char) '\r';
+						ch = '\r';
 						break;
 					case "t":
-						ch = (char) '\t';
+						ch = '\t';
 						break;
 					case "v":
-						ch = (char) '\v';
+						ch = '\v';
 						break;
 					case "a":
-						ch = (char) '\a';
+						ch = '\a';
 						break;
 					case "0":
-						ch = (char) '\u0000';
+						ch = '\u0000';
 						break;
 					case "'":
-						ch = (char) '\'';
+						ch = '\'';
 						break;
 					case "\"":
-						ch = (char) '"';
+						ch = '"';
 						break;
 					case "\\":
-						ch = (char) '\\';
+						ch = '\\';
 						break;
 				}
 			}

@@ -30,17 +30,17 @@ namespace Belvelio.CSParserToDom
 		{
 			base.GetGraph(graph, father);
 
-			for (CSAST child = (CSAST)getFirstChild();
+			for (CSAST child = getFirstChild();
 			child != null;
-			child = (CSAST)child.getNextSibling())
+			child = child.getNextSibling())
 			{
 				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
-					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
+					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph(graph);
 				}
 				else if (child.Type == CSharpTokenTypes.IDENT)
 				{
-					new CSDeclarator(child._tok).GetGraph(graph.Delcarators, (CSharpGraph)graph);
+					new CSDeclarator(child._tok).GetGraph(graph.Delcarators, graph);
 				}
 			}
 			// Every declarator defined by this constant shares the single type reference of the
@@ -73,12 +73,12 @@ namespace Belvelio.CSParserToDom
 		/// </summary>
 		public FieldDecl GetGraph(FieldDecl graph, CSharpGraph father){
 			base.GetGraph(graph, father);
-			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST)child.getNextSibling()){
+			for (CSAST child = getFirstChild(); child != null; child = child.getNextSibling()){
 				if (child.Type == CSharpParserTokenTypes.TYPE_REF){
-					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
+					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph(graph);
 				}
 				else if (child.Type == CSharpTokenTypes.QUALIFIED_IDENT || child.Type == CSharpTokenTypes.IDENT){
-					new CSDeclarator(child._tok).GetGraph(graph.Delcarators, (CSharpGraph)graph);
+					new CSDeclarator(child._tok).GetGraph(graph.Delcarators, graph);
 				}
 			}
 			// The type is copied onto the definitions after the loop for the same reason as for

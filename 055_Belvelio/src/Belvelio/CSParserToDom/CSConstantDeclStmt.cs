@@ -50,7 +50,7 @@ namespace Belvelio.CSParserToDom
 			base.GetGraph(graph, father);
 
 			// go through all children
-			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST)child.getNextSibling())
+			for (CSAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				switch (child.Type)
 				{

@@ -39,7 +39,7 @@ namespace Belvelio.CSParserToDom
 				}
 				else if (astInitArray.Type == CSharpTokenTypes.ARRAY_INIT)
 				{
-					CSAST initExpression = ((CSAST)astInitArray).getFirstChild();
+					CSAST initExpression = astInitArray.getFirstChild();
 					if (initExpression != null)
 					{
 						// A nested ARRAY_INIT child means an array initializer, so the whole

@@ -56,7 +56,7 @@ namespace Belvelio.CSParserToDom
 			base.GetGraph(graph, father);
 
 			// parse all children
-			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST)child.getNextSibling())
+			for (CSAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				// Child kinds other than a statement block or an identifier are skipped.
 				switch (child.Type)
@@ -134,7 +134,7 @@ namespace Belvelio.CSParserToDom
 			base.GetGraph(graph, father);
 
 			// parse all children
-			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST)child.getNextSibling())
+			for (CSAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				switch (child.Type)
 				{

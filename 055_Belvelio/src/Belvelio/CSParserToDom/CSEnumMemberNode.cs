@@ -52,7 +52,7 @@ namespace Belvelio.CSParserToDom
 			base.GetGraph(graph, father);
 
 			// find the node name and value
-			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST)child.getNextSibling())
+			for (CSAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				switch (child.Type)
 				{

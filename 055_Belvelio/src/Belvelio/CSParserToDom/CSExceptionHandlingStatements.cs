@@ -25,7 +25,7 @@ namespace Belvelio.CSParserToDom
 		{
 		// A throw with no operand, such as a rethrow, leaves ToThrow null.
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -41,7 +41,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 
 		AddRootExpression (graph.ToThrow, graph.GetType (), "ToThrow") ;  
@@ -66,7 +66,7 @@ namespace Belvelio.CSParserToDom
 		public TryCatchFinallyStmt GetGraph (TryCatchFinallyStmt graph, CSharpGraph father)
 		{
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -74,7 +74,7 @@ namespace Belvelio.CSParserToDom
 				// own scope so their locals stay apart.
 				if (child.Type == MSILConstants.LITERAL_catch) 
 				{
-					CSAST catchChild = (CSAST)child.getFirstChild ();
+					CSAST catchChild = child.getFirstChild ();
 					while (catchChild != null)
 					{
 						if (catchChild.Type == MSILConstants.CATCH_CLAUSE)
@@ -95,7 +95,7 @@ namespace Belvelio.CSParserToDom
 								CloseScope() ;
 							}
 						}
-						catchChild = (CSAST)catchChild.getNextSibling ();	
+						catchChild = catchChild.getNextSibling ();	
 					}
 				}
 				else
@@ -109,7 +109,7 @@ namespace Belvelio.CSParserToDom
 						CloseScope() ;
 					}
 				}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		return graph ;
 		}

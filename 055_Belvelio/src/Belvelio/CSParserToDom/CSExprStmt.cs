@@ -50,19 +50,19 @@ namespace Belvelio.CSParserToDom
 			// The base call sets the parent before the expression is parsed.
 			base.GetGraph(graph, father);
 
-			CSAST expr = (CSAST) getFirstChild();
+			CSAST expr = getFirstChild();
 
 			// An empty expression statement is returned with no expression set.
 			if (expr == null)
 				return graph;
 
-			CSAST next = (CSAST) expr.getNextSibling();
+			CSAST next = expr.getNextSibling();
 
 			// Stays 0 when there is no second child, so neither postfix check can match.
 			int type = 0;
 
 			if (next != null)
-				type = (int)next.Type;
+				type = next.Type;
 
 			// A postfix ++ or -- shows up as the sibling after the operand, so the whole statement
 			// token is reparsed as one postfix expression.

@@ -49,7 +49,7 @@ namespace Belvelio.CSParserToDom
 			base.GetGraph(graph, father);
 
 			// go through all children
-			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST)child.getNextSibling())
+			for (CSAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				if (child.Type == CSharpParserTokenTypes.STATEMENT_BLOCK)
 				{

@@ -25,7 +25,7 @@ namespace Belvelio.CSParserToDom
 		{
 		base.GetGraph (graph, father) ;
 
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -53,7 +53,7 @@ namespace Belvelio.CSParserToDom
 					graph.Label = child.getText() ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		
 		// Only the case expression is registered; a named label holds no expression.
@@ -79,7 +79,7 @@ namespace Belvelio.CSParserToDom
 		public ReturnStmt GetGraph (ReturnStmt graph, CSharpGraph father)
 		{
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -97,7 +97,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		
 		return graph ;
@@ -121,7 +121,7 @@ namespace Belvelio.CSParserToDom
 		public BreakStmt GetGraph (BreakStmt graph, CSharpGraph father)
 		{
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		// Children are walked but ignored; break carries no operands.
 		while (child != null)
@@ -134,7 +134,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		
 		return graph ;
@@ -158,7 +158,7 @@ namespace Belvelio.CSParserToDom
 		public ContinueStmt GetGraph (ContinueStmt graph, CSharpGraph father)
 		{
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		// Children are walked but ignored; continue carries no operands.
 		while (child != null) 
@@ -171,7 +171,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		
 		return graph ;
@@ -198,7 +198,7 @@ namespace Belvelio.CSParserToDom
 			// The scope opens before the base call so the checked block's locals stay local to it.
 			OpenBlockScope () ;
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -217,7 +217,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		CloseScope () ;
 
@@ -245,7 +245,7 @@ namespace Belvelio.CSParserToDom
 			// it.
 			OpenBlockScope () ;
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -263,7 +263,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		CloseScope () ;
 		
@@ -290,7 +290,7 @@ namespace Belvelio.CSParserToDom
 			// The lock target is parsed inside the block scope along with the body.
 			OpenBlockScope () ;
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -313,7 +313,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		CloseScope () ;
 
@@ -340,7 +340,7 @@ namespace Belvelio.CSParserToDom
 		{
 			OpenBlockScope () ;
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null) 
 		{
@@ -355,7 +355,7 @@ namespace Belvelio.CSParserToDom
 				{
 					// The using header wraps either an expression or a variable declaration; the
 					// walk stops at the first expression.
-					CSAST exp_stmt = (CSAST)child.getFirstChild ();
+					CSAST exp_stmt = child.getFirstChild ();
 					while (exp_stmt != null)
 					{
 						if (exp_stmt is CSExpression)
@@ -372,7 +372,7 @@ namespace Belvelio.CSParserToDom
 								graph.Declaration = (VariableDeclStmt)(((CSVariableDeclStmt)exp_stmt).GetGraph (graph)) ;
 							}
 						}
-						exp_stmt = (CSAST) exp_stmt.getNextSibling () ;
+						exp_stmt = exp_stmt.getNextSibling () ;
 					}
 					
 					break ;
@@ -383,7 +383,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 			
 		}
 		CloseScope () ;

@@ -46,7 +46,7 @@ namespace Belvelio.CSParserToDom
 			// The base call sets the parent before any child is read.
 			base.GetGraph(graph, father);
 
-			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST) child.getNextSibling())
+			for (CSAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				switch (child.Type)
 				{

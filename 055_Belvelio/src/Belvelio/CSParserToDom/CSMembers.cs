@@ -36,42 +36,42 @@ namespace Belvelio.CSParserToDom
 			// Each child is cast to the node class its type code selects. A node whose code
 			// matches but whose runtime class differs throws InvalidCastException and stops the
 			// whole walk.
-			for (CSAST child = (CSAST)getFirstChild(); child != null; child = (CSAST)child.getNextSibling())
+			for (CSAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				if (child.Type == 85)
 				{
 					Log.Trace("Before parsing ConstructorNode of the file: " + child.LinePragma);
 					// Every member is built with the collection itself as its father, not the
 					// caller's father, so member graphs hang off this collection.
-					graph.Add((ConstructorDecl)((CSConstructorNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((ConstructorDecl)((CSConstructorNode)child).GetGraph(graph));
 					Log.Trace("After parsing ConstructorNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 87)
 				{
 					Log.Trace("Before parsing DestructorNode of the file: " + child.LinePragma);
-					graph.Add((DestructorDecl)((CSDestructorNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((DestructorDecl)((CSDestructorNode)child).GetGraph(graph));
 					Log.Trace("After parsing DestructorNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 78)
 				{
 					Log.Trace("Before parsing AccessorNode of the file: " + child.LinePragma);
-					graph.Add((AccessorDecl)((CSAccessorNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((AccessorDecl)((CSAccessorNode)child).GetGraph(graph));
 					Log.Trace("After parsing AccessorNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 72)
 				{
 					Log.Trace("Before parsing FieldNode of the file: " + child.LinePragma);
-					graph.Add((FieldDecl)((CSFieldNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((FieldDecl)((CSFieldNode)child).GetGraph(graph));
 					Log.Trace("After parsing FieldNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 77)
 				{
 					Log.Trace("Before parsing PropertyNode of the file: " + child.LinePragma);
-					graph.Add((PropertyDecl)((CSPropertyNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((PropertyDecl)((CSPropertyNode)child).GetGraph(graph));
 					Log.Trace("After parsing PropertyNode of the file: " + child.LinePragma);
 					continue;
 				}
@@ -80,21 +80,21 @@ namespace Belvelio.CSParserToDom
 				if (child.Type == 93)
 				{
 					Log.Trace("Before parsing IPropertyNode of the file: " + child.LinePragma);
-					graph.Add((PropertyDecl)((CSPropertyNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((PropertyDecl)((CSPropertyNode)child).GetGraph(graph));
 					Log.Trace("After parsing IPropertyNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 79)
 				{
 					Log.Trace("Before parsing EventNode of the file: " + child.LinePragma);
-					graph.Add((EventDecl)((CSEventNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((EventDecl)((CSEventNode)child).GetGraph(graph));
 					Log.Trace("After parsing EventNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 80)
 				{
 					Log.Trace("Before parsing IndexerNode of the file: " + child.LinePragma);
-					graph.Add((IndexerDecl)((CSIndexerNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((IndexerDecl)((CSIndexerNode)child).GetGraph(graph));
 					Log.Trace("After parsing IndexerNode of the file: " + child.LinePragma);
 					continue;
 				}
@@ -102,7 +102,7 @@ namespace Belvelio.CSParserToDom
 				if (child.Type == 91)
 				{
 					Log.Trace("Before parsing IIndexerNode of the file: " + child.LinePragma);
-					graph.Add((IndexerDecl)((CSIndexerNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((IndexerDecl)((CSIndexerNode)child).GetGraph(graph));
 					Log.Trace("After parsing IIndexerNode of the file: " + child.LinePragma);
 					continue;
 				}
@@ -111,28 +111,28 @@ namespace Belvelio.CSParserToDom
 				if (child.Type == 84)
 				{
 					Log.Trace("Before parsing ConversionOperatorNode of the file: " + child.LinePragma);
-					graph.Add((OperatorDecl)((CSOperatorNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((OperatorDecl)((CSOperatorNode)child).GetGraph(graph));
 					Log.Trace("After parsing ConversionOperatorNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 83)
 				{
 					Log.Trace("Before parsing BinaryOperatorNode of the file: " + child.LinePragma);
-					graph.Add((OperatorDecl)((CSOperatorNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((OperatorDecl)((CSOperatorNode)child).GetGraph(graph));
 					Log.Trace("After parsing BinaryOperatorNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 82)
 				{
 					Log.Trace("Before parsing UnaryOperatorNode of the file: " + child.LinePragma);
-					graph.Add((OperatorDecl)((CSOperatorNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((OperatorDecl)((CSOperatorNode)child).GetGraph(graph));
 					Log.Trace("After parsing UnaryOperatorNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 73)
 				{
 					Log.Trace("Before parsing MethodNode of the file: " + child.LinePragma);
-					graph.Add((MethodDecl)((CSMethodNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((MethodDecl)((CSMethodNode)child).GetGraph(graph));
 					Log.Trace("After parsing MethodNode of the file: " + child.LinePragma);
 					continue;
 				}
@@ -140,56 +140,56 @@ namespace Belvelio.CSParserToDom
 				if (child.Type == 92)
 				{
 					Log.Trace("Before parsing IMethodNode of the file: " + child.LinePragma);
-					graph.Add((MethodDecl)((CSMethodNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((MethodDecl)((CSMethodNode)child).GetGraph(graph));
 					Log.Trace("After parsing IMethodNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 96)
 				{
 					Log.Trace("Before parsing EnumMemberNode of the file: " + child.LinePragma);
-					graph.Add((EnumMemberDecl)((CSEnumMemberNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((EnumMemberDecl)((CSEnumMemberNode)child).GetGraph(graph));
 					Log.Trace("After parsing EnumMemberNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 67)
 				{
 					Log.Trace("Before parsing ClassNode of the file: " + child.LinePragma);
-					graph.Add((ClassDecl)((CSClassNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((ClassDecl)((CSClassNode)child).GetGraph(graph));
 					Log.Trace("After parsing ClassNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 97)
 				{
 					Log.Trace("Before parsing DelegateNode of the file: " + child.LinePragma);
-					graph.Add((DelegateDecl)((CSDelegateNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((DelegateDecl)((CSDelegateNode)child).GetGraph(graph));
 					Log.Trace("After parsing DelegateNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 95)
 				{
 					Log.Trace("Before parsing EnumNode of the file: " + child.LinePragma);
-					graph.Add((EnumDecl)((CSEnumNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((EnumDecl)((CSEnumNode)child).GetGraph(graph));
 					Log.Trace("After parsing EnumNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 71)
 				{
 					Log.Trace("Before parsing ConstantNode of the file: " + child.LinePragma);
-					graph.Add((ConstantDecl)((CSConstantNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((ConstantDecl)((CSConstantNode)child).GetGraph(graph));
 					Log.Trace("After parsing ConstantNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 89)
 				{
 					Log.Trace("Before parsing InterfaceNode of the file: " + child.LinePragma);
-					graph.Add((InterfaceDecl)((CSInterfaceNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((InterfaceDecl)((CSInterfaceNode)child).GetGraph(graph));
 					Log.Trace("After parsing InterfaceNode of the file: " + child.LinePragma);
 					continue;
 				}
 				if (child.Type == 88)
 				{
 					Log.Trace("Before parsing StructNode of the file: " + child.LinePragma);
-					graph.Add((StructDecl)((CSStructNode)child).GetGraph((CSharpGraph)graph));
+					graph.Add((StructDecl)((CSStructNode)child).GetGraph(graph));
 					Log.Trace("After parsing StructNode of the file: " + child.LinePragma);
 					continue;
 				}

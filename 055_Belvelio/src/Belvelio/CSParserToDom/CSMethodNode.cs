@@ -30,17 +30,17 @@ namespace Belvelio.CSParserToDom
 			base.GetGraph(graph, father);
             // Shared static counter, incremented once per method converted.
             CSCompileUnit.num_of_methods++;
-			for (CSAST child = (CSAST)getFirstChild();
+			for (CSAST child = getFirstChild();
 			child != null;
-			child = (CSAST)child.getNextSibling())
+			child = child.getNextSibling())
 			{
 				if (child.Type == 74)
 				{
-					((CSDeclArgs)child).GetGraph(graph.Parameters, (CSharpGraph)graph);
+					((CSDeclArgs)child).GetGraph(graph.Parameters, graph);
 				}
                 else if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
-					graph.ReturnType = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
+					graph.ReturnType = (TypeRef)((CSTypeRef)child).GetGraph(graph);
 				}
                 else if (child.Type == CSharpTokenTypes.QUALIFIED_IDENT)
 				{
@@ -52,7 +52,7 @@ namespace Belvelio.CSParserToDom
 				}
 				else if (child.Type == CSharpParserTokenTypes.STATEMENT_BLOCK && graph.Name != "InitializeComponent")
 				{
-					((CSStatements)child).GetGraph(graph.Statements, (CSharpGraph)graph);
+					((CSStatements)child).GetGraph(graph.Statements, graph);
 				}
 			}
 			// The method's own definition is added before the scope closes, using the name from

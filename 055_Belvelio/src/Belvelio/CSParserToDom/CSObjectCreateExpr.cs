@@ -40,11 +40,11 @@ namespace Belvelio.CSParserToDom
 				}
 				else if (_ast is CSQualIdent)
 				{
-					graph.CreateType = (TypeRef)((CSTypeRef)new CSTypeRef(_ast._tok)).GetGraph(graph);
+					graph.CreateType = (TypeRef)new CSTypeRef(_ast._tok).GetGraph(graph);
 				}
 				else if (_ast is CSBuiltInType)
 				{
-					graph.CreateType = (TypeRef)((CSTypeRef)new CSTypeRef(_ast._tok)).GetGraph(graph);
+					graph.CreateType = (TypeRef)new CSTypeRef(_ast._tok).GetGraph(graph);
 				}
 
 				_ast = _ast.getNextSibling();

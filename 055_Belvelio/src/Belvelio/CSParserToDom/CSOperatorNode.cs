@@ -47,9 +47,9 @@ namespace Belvelio.CSParserToDom
 					graph.ConversionName = opText;
 			}
 
-			for (CSAST child = (CSAST)getFirstChild();
+			for (CSAST child = getFirstChild();
 			child != null;
-			child = (CSAST)child.getNextSibling())
+			child = child.getNextSibling())
 			{
 				if (child.Type == 74)
 				{
@@ -58,11 +58,11 @@ namespace Belvelio.CSParserToDom
 					// at least one child; the second is optional for binary operators.
 					CSDeclArg first = (CSDeclArg)parms.getFirstChild();
 					CSAST secondChild = first.getNextSibling();
-					ParamDecl firstParmDecl = (ParamDecl)((CSDeclArg)first).GetGraph((CSharpGraph)graph);
+					ParamDecl firstParmDecl = (ParamDecl)first.GetGraph(graph);
 					graph.FirstParameter = firstParmDecl;
 					if (secondChild != null)
 					{
-						graph.SecondParameter = (ParamDecl)((CSDeclArg)secondChild).GetGraph((CSharpGraph)graph);
+						graph.SecondParameter = (ParamDecl)((CSDeclArg)secondChild).GetGraph(graph);
 					}
 				}
 				else if (child.Type == 223 || child.Type == 224)
@@ -77,7 +77,7 @@ namespace Belvelio.CSParserToDom
 				}
 				else if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
-					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
+					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph(graph);
 				}
 				else if (child.Type == 0)
 				{
@@ -94,7 +94,7 @@ namespace Belvelio.CSParserToDom
 				}
 				else if (child.Type == CSharpParserTokenTypes.STATEMENT_BLOCK)
 				{
-					((CSStatements)child).GetGraph(graph.Statements, (CSharpGraph)graph);
+					((CSStatements)child).GetGraph(graph.Statements, graph);
 				}
 			}
 			// The definition is added before CloseScope so it is recorded in the same scope the

@@ -29,13 +29,13 @@ namespace Belvelio.CSParserToDom
 		{
 			base.GetGraph(graph, father);
 
-			for (CSAST child = (CSAST)getFirstChild();
+			for (CSAST child = getFirstChild();
 			child != null;
-			child = (CSAST)child.getNextSibling())
+			child = child.getNextSibling())
 			{
 				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
-					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
+					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph(graph);
 				}
 				else if (child.Type == CSharpTokenTypes.QUALIFIED_IDENT)
 				{
@@ -50,7 +50,7 @@ namespace Belvelio.CSParserToDom
 					if (child.getText() == "get")
 					{
 						graph.HasGet = true;
-						graph.GetAccessor = ((CSAccessorNode)child).GetGraph(graph.GetAccessor, (CSharpGraph)graph); 
+						graph.GetAccessor = ((CSAccessorNode)child).GetGraph(graph.GetAccessor, graph); 
 					}
 					else if (child.getText() == "set")
 					{
@@ -66,7 +66,7 @@ namespace Belvelio.CSParserToDom
 						// has no token of its own in the source.
 						valueDecl.LinePragma = LinePragma;
 						AddDefinition(valueDecl, valueDecl.Name, null);
-						graph.SetAccessor = ((CSAccessorNode)child).GetGraph(graph.SetAccessor, (CSharpGraph)graph);
+						graph.SetAccessor = ((CSAccessorNode)child).GetGraph(graph.SetAccessor, graph);
 						// The definition is read back after AddDefinition has filled it in, which
 						// gives the accessor a handle to the implicit parameter.
 						graph.SetAccessor.ValueDefinition = valueDecl.Definition;
@@ -115,17 +115,17 @@ namespace Belvelio.CSParserToDom
 		public EventDecl GetGraph(EventDecl graph, CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (CSAST child = (CSAST)getFirstChild();
+			for (CSAST child = getFirstChild();
 			child != null;
-			child = (CSAST)child.getNextSibling())
+			child = child.getNextSibling())
 			{
 				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
-					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
+					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph(graph);
 				}
                 else if (child.Type == CSharpTokenTypes.IDENT)
                 {
-                    new CSDeclarator(child._tok).GetGraph(graph.Delcarators, (CSharpGraph)graph);
+                    new CSDeclarator(child._tok).GetGraph(graph.Delcarators, graph);
                 }
                 else if (child.Type == CSharpTokenTypes.QUALIFIED_IDENT)
 				{
@@ -141,12 +141,12 @@ namespace Belvelio.CSParserToDom
 					if (child.getText() == "add")
 					{
 						graph.UsesAccessors = true;
-						graph.AddAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph((CSharpGraph)graph);
+						graph.AddAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph(graph);
 					}
 					else if (child.getText() == "remove")
 					{
 						graph.UsesAccessors = true;
-						graph.RemoveAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph((CSharpGraph)graph);
+						graph.RemoveAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph(graph);
 					}
 				}
 				else if (child.Type == CSharpTokenTypes.ARRAY_INIT)
@@ -189,13 +189,13 @@ namespace Belvelio.CSParserToDom
 			OpenScope(graph);
 			base.GetGraph(graph, father);
 
-			for (CSAST child = (CSAST)getFirstChild();
+			for (CSAST child = getFirstChild();
 			child != null;
-			child = (CSAST)child.getNextSibling())
+			child = child.getNextSibling())
 			{
 				if (child.Type == CSharpParserTokenTypes.TYPE_REF)
 				{
-					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph((CSharpGraph)graph);
+					graph.Type = (TypeRef)((CSTypeRef)child).GetGraph(graph);
 				}
 				// This is an independent if, not an else-if, so a TYPE_REF child is also tested
 				// against the chain that follows.
@@ -207,19 +207,19 @@ namespace Belvelio.CSParserToDom
 				}
 				else if (child.Type == 74)
 				{
-					((CSDeclArgs)child).GetGraph(graph.Parameters, (CSharpGraph)graph);
+					((CSDeclArgs)child).GetGraph(graph.Parameters, graph);
 				}
                 else if (child.Type == 78)
 				{
 					if (child.getText() == "get")
 					{
 						graph.HasGet = true;
-                        graph.GetAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph((CSharpGraph)graph);
+                        graph.GetAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph(graph);
 					}
 					else if (child.getText() == "set")
 					{
 						graph.HasSet = true;
-                        graph.SetAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph((CSharpGraph)graph);
+                        graph.SetAccessor = (AccessorDecl)((CSAccessorNode)child).GetGraph(graph);
 					}
 				}
 			}

@@ -50,7 +50,7 @@ namespace Belvelio.CSParserToDom
 			base.GetGraph(graph, father);
 
 			// go through each child node
-			for (CSAST child = (CSAST)this.getFirstChild(); child != null; child = (CSAST)child.getNextSibling())
+			for (CSAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				// this is just so we don't have two copies of the same code block
 				if (child is CSStatements)

@@ -28,7 +28,7 @@ namespace Belvelio.CSParserToDom
 		public SwitchStmt GetGraph (SwitchStmt graph, CSharpGraph father)
 		{
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null) 
 		{
@@ -61,7 +61,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 
 		// Runs after the loop so the condition is registered once, whatever child order the tree
@@ -93,7 +93,7 @@ namespace Belvelio.CSParserToDom
 		// Each section gets its own scope; locals declared in one case are not visible to the
 		// next.
 		OpenBlockScope () ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -109,7 +109,7 @@ namespace Belvelio.CSParserToDom
 
 					CSAST next = child;
 					// Assumes a label is never the last child; a null sibling here would throw.
-					next = (CSAST)next.getNextSibling();
+					next = next.getNextSibling();
 
 					// Stops the walk after the first of several labels; CSSwitchSections
 					// reprocesses the section for the remaining ones.
@@ -141,7 +141,7 @@ namespace Belvelio.CSParserToDom
 				}
 			}
 			if (moreLabels) break ;
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		// Must pair with OpenBlockScope above even when the loop stops early on moreLabels.
 		CloseScope () ;
@@ -162,7 +162,7 @@ namespace Belvelio.CSParserToDom
 		/// <summary>Create a graph for a selection statement.</summary>
 		public SwitchStmt GetGraph (SwitchStmt graph, CSharpGraph father)
 		{
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null) 
 		{
@@ -183,13 +183,13 @@ namespace Belvelio.CSParserToDom
 					if(child.getFirstChild() != null && child.getFirstChild().getNextSibling() != null 
 						&& child.getFirstChild().getNextSibling().Type == MSILConstants.SWITCH_LABEL)
 					{
-						((antlr.BaseAST)child._tok).setFirstChild((AST)child.getFirstChild().getNextSibling()._tok);
+						child._tok.setFirstChild(child.getFirstChild().getNextSibling()._tok);
 					}
 					else
 					{
 						// Only advances once the section has no further label to consume;
 						// otherwise the same child is processed again.
-						child = (CSAST)child.getNextSibling() ;	
+						child = child.getNextSibling() ;	
 					}
 			
 					break;
@@ -197,7 +197,7 @@ namespace Belvelio.CSParserToDom
 				default: 
 				{
 					// No other alternatives.
-					child = (CSAST)child.getNextSibling() ;			
+					child = child.getNextSibling() ;			
 					break ;
 				}
 			}
@@ -255,7 +255,7 @@ namespace Belvelio.CSParserToDom
 				graph.IterationType = IterationType.ForEach ;
 			}
 
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 		while (child != null)
 		{
@@ -289,7 +289,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		CloseScope () ;
 
@@ -330,7 +330,7 @@ namespace Belvelio.CSParserToDom
 			// only.
 			OpenBlockScope () ;
 		base.GetGraph (graph, father) ;
-		CSAST child = (CSAST)(getFirstChild()) ;
+		CSAST child = getFirstChild() ;
 
 
 		while (child != null) 
@@ -393,7 +393,7 @@ namespace Belvelio.CSParserToDom
 					break ;
 				}
 			}
-			child = (CSAST)child.getNextSibling() ;
+			child = child.getNextSibling() ;
 		}
 		CloseScope () ;
 

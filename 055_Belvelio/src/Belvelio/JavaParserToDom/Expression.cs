@@ -85,12 +85,12 @@ namespace Belvelio.JavaParserToDom
                 {
                     if (prevJavaExpr.Type == JavaAstTypes.IDENT)
                     {
-                        g = Parse((JavaExpression)prevJavaExpr, father);
+                        g = Parse(prevJavaExpr, father);
                         g = ((JavaInvokeExpr)tok).ParseInvoke(g);
                     }
                     else if (prevJavaExpr.Type == JavaAstTypes.DOT)
                     {
-                        g = Parse((JavaExpression)prevJavaExpr, father);
+                        g = Parse(prevJavaExpr, father);
                         g = ((JavaInvokeExpr)tok).ParseInvoke(g);
                     }
                 }
@@ -173,7 +173,7 @@ namespace Belvelio.JavaParserToDom
                 }
 
                 // CHECK for POSTFIX operator?!
-                JavaAST nextNextSibling = (JavaAST)nextSibling.getNextSibling();
+                JavaAST nextNextSibling = nextSibling.getNextSibling();
                 // A ++ or -- right after a member access becomes a postfix expression wrapping it,
                 // so obj.count++ graphs as a PostfixExpr over the MemberAccess.
                 if (nextNextSibling != null
@@ -387,7 +387,7 @@ namespace Belvelio.JavaParserToDom
                 {
                     // For a parenthesised operand the parentheses are dropped and only the inner
                     // expression is graphed.
-                    graph.Expression = (Expression)JavaExpression.Parse((JavaExpression)temp.getFirstChild(), graph);
+                    graph.Expression = JavaExpression.Parse((JavaExpression)temp.getFirstChild(), graph);
                     temp = temp.getNextSibling() as JavaAST;  
                     continue;
                 }

@@ -22,7 +22,7 @@ namespace Belvelio.JavaParserToDom
         public Belvelio.Dom.TypeRefCollection GetGraph(Belvelio.Dom.TypeRefCollection graph, Belvelio.Dom.CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            JavaAST tok = (JavaAST)getFirstChild();
+            JavaAST tok = getFirstChild();
             while (tok != null)
             {
                 // TYPE children carry their own structure and are converted by the node itself;
@@ -41,7 +41,7 @@ namespace Belvelio.JavaParserToDom
                     // are left to their own GetGraph.
                     AddSymbol(type, type.TypeName);
                 }
-                tok = (JavaAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             return graph;
         }
@@ -58,11 +58,11 @@ namespace Belvelio.JavaParserToDom
                 ret = tok.getText();
                 if (tok.getText() == "::" || tok.getText() == "." || tok.getText() == "->")
                 {
-                    JavaAST child = (JavaAST)tok.getFirstChild();
+                    JavaAST child = tok.getFirstChild();
                     if (child != null)
                     {
                         ret = this.GetFullName(child);
-                        JavaAST next = (JavaAST)child.getNextSibling();
+                        JavaAST next = child.getNextSibling();
                         if (next != null)
                             ret += "." + this.GetFullName(next);
                         else

@@ -18,29 +18,29 @@ namespace Belvelio.JavaParserToDom
 		public override IGraph GetGraph( CSharpGraph father)
 		{
 			ConstantDecl tempGraph = new ConstantDecl();
-			return (ConstantDecl)this.GetGraph(tempGraph, father);
+			return this.GetGraph(tempGraph, father);
 		}
 
 		public ConstantDecl GetGraph(ConstantDecl graph, CSharpGraph father) 
 		{
 			base.GetGraph(graph,father);
 
-			JavaAST temp = (JavaAST)getFirstChild();
+			JavaAST temp = getFirstChild();
 			while (temp != null)
 			{
 				if (temp.Type ==  PARSER.TYPE)
 					graph.Type = (TypeRef)((JavaTypeRef)temp).GetGraph(graph);
 				else if (temp.Type == PARSER.VAR_DECLARATOR_ID || 
 					(temp is JavaQualIdent))
-					((JavaDeclarator)new JavaDeclarator(temp._tok)).GetGraph(graph.Delcarators,graph);
+					new JavaDeclarator(temp._tok).GetGraph(graph.Delcarators,graph);
 				
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
 			// Declarators are read before the type is known to be set, so every declarator is
 			// given the shared type only after the whole walk.
 			foreach (Declarator tempDeclarator in graph.Delcarators)
 				tempDeclarator.Definition.Type = graph.Type;
-			return (ConstantDecl)graph;
+			return graph;
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace Belvelio.JavaParserToDom
 
 			// Walks this node and every following sibling. A later identifier or assignment
 			// overwrites an earlier one.
-			for (JavaAST curr = this; curr != null; curr = (JavaAST)curr.getNextSibling())
+			for (JavaAST curr = this; curr != null; curr = curr.getNextSibling())
 			{
 				if (curr.Type == IdentType || 
 					curr.Type == ClassQualifiedIdType)
@@ -52,7 +52,7 @@ namespace Belvelio.JavaParserToDom
 				
 				else if (curr.Type == DeclaratorAssignType)
 				{
-					JavaAST child = (JavaAST)curr.getFirstChild();
+					JavaAST child = curr.getFirstChild();
 					if (child != null)
 					{
 						// An array initializer is built from the assignment node itself, not from

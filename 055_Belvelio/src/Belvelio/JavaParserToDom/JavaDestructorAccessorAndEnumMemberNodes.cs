@@ -27,7 +27,7 @@ namespace Belvelio.JavaParserToDom
             // it.
             OpenScope(graph);
             base.GetGraph(graph, father);
-            for (JavaAST t1 = (JavaAST)this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
+            for (JavaAST t1 = this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
             {
                 if (t1.Type == JavaParserTokenTypes.SLIST)
                 {
@@ -79,7 +79,7 @@ namespace Belvelio.JavaParserToDom
         {
             OpenScope(graph);
             base.GetGraph(graph, father);
-            for (JavaAST t1 = (JavaAST)this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
+            for (JavaAST t1 = this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
             {
                 // The body is matched by the raw token type 37 rather than a named constant, so
                 // this test follows the generated token numbering.
@@ -143,7 +143,7 @@ namespace Belvelio.JavaParserToDom
             // No scope is opened here, so the member name is defined in the enclosing scope,
             // qualified by curType.
             base.GetGraph(graph, father);
-            for (JavaAST t1 = (JavaAST)this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
+            for (JavaAST t1 = this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
             {
                 if (t1.Type == JavaParserTokenTypes.IDENT)
                 {

@@ -22,13 +22,13 @@ namespace Belvelio.JavaParserToDom
 		public EventDecl GetGraph(EventDecl graph, CSharpGraph father) 
 		{
 			base.GetGraph(graph, father);
-			JavaAST temp = (JavaAST)getFirstChild();
+			JavaAST temp = getFirstChild();
 			while (temp != null)
 			{
 				if (temp.Type ==  PARSER.TYPE)
 					graph.Type = (TypeRef)((JavaTypeRef)temp).GetGraph(graph);
 				else if (temp.Type == PARSER.VAR_DECLARATOR_ID)
-					((JavaDeclarator)new JavaDeclarator(temp._tok)).GetGraph(graph.Delcarators,graph);
+					new JavaDeclarator(temp._tok).GetGraph(graph.Delcarators,graph);
 				else if (temp.Type == PARSER.QUAL_IDENT)
 				{
 					graph.UsesAccessors = true;
@@ -51,7 +51,7 @@ namespace Belvelio.JavaParserToDom
 				}
 				else if (temp.Type == PARSER.ASSIGN)
 					throw new Exception("JavaAST event - cant have expr");
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
 			// Every declarator, including a qualified-name one, is given the event's type.
 			foreach (Declarator tempDeclarator in graph.Delcarators)

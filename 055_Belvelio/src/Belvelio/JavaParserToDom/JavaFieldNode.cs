@@ -23,7 +23,7 @@ namespace Belvelio.JavaParserToDom
 		public FieldDecl GetGraph(FieldDecl graph, CSharpGraph father) 
 		{
 			base.GetGraph(graph,father);
-			JavaAST temp = (JavaAST)getFirstChild();
+			JavaAST temp = getFirstChild();
 			while (temp != null)
 			{
 				if (temp.Type ==  PARSER.TYPE)
@@ -31,7 +31,7 @@ namespace Belvelio.JavaParserToDom
 				else if (temp.Type == PARSER.VAR_DECLARATOR_ID || temp.Type == PARSER.VAR_DECLARATOR)
 					new JavaDeclarator(temp._tok).GetGraph(graph.Delcarators,graph);
 				
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
 			// The type is copied to each declarator after the walk so the order of the type and
 			// declarator children does not matter.

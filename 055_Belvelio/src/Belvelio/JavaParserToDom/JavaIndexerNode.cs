@@ -20,7 +20,7 @@ namespace Belvelio.JavaParserToDom
 		{
 			OpenScope(graph);
 			base.GetGraph(graph, father);
-			JavaAST temp = (JavaAST)getFirstChild();
+			JavaAST temp = getFirstChild();
 			while (temp != null)
 			{
 				if (temp.Type ==  PARSER.TYPE)
@@ -51,7 +51,7 @@ namespace Belvelio.JavaParserToDom
 						graph.SetAccessor = (AccessorDecl)((JavaAccessorNode)temp).GetGraph(graph);
 					}
 				}
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
 			// graph.Name is never set in this method, so the definition uses whatever name the
 			// base call left.

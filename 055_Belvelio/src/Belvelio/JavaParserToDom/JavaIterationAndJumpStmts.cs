@@ -25,12 +25,12 @@ namespace Belvelio.JavaParserToDom
         /// </summary>
         public SwitchStmt GetGraph(SwitchStmt graph, CSharpGraph father)
         {
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 // Children of other types at this level are skipped, so they never produce a Case.
                 if (tok.Type == 33)
                 {
-                    for (JavaAST child = (JavaAST)tok.getFirstChild(); child != null; child = (JavaAST)child.getNextSibling())
+                    for (JavaAST child = tok.getFirstChild(); child != null; child = child.getNextSibling())
                     {
                         if (child.Type == 123)
                         {
@@ -76,11 +76,11 @@ namespace Belvelio.JavaParserToDom
                     // the same walk replaces it, so the case keeps the last label it saw.
                     graph.Condition = JavaExpression.Parse((JavaExpression)tok.getFirstChild(), graph);
                     JavaAST n = tok;
-                    n = (JavaAST)n.getNextSibling();
+                    n = n.getNextSibling();
                     if (n.Type == 123)
                         break;
                 }
-                tok = (JavaAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             // The scope is closed before the root expression is registered, so the condition is
             // recorded outside the case's block scope.
@@ -119,7 +119,7 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.For;
 
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 // Init and increment both feed statement lists, so a comma-separated init or
                 // update keeps every part.
@@ -128,9 +128,9 @@ namespace Belvelio.JavaParserToDom
                 else if (tok.Type == JavaTokenTypes.FOR_ITERATOR)
                     ((JavaStatements)tok).GetGraph(graph.Increment, graph);
                 else if (tok.Type == JavaTokenTypes.SLIST)
-                    ((JavaStatements)tok).GetGraph(((IterationStmt)graph).Statements, graph);
+                    ((JavaStatements)tok).GetGraph(graph.Statements, graph);
                 else if (tok.Type == JavaTokenTypes.FOR_CONDITION)
-                    ((IterationStmt)graph).Test = JavaExpression.Parse(new JavaExpression(tok._tok), graph);
+                    graph.Test = JavaExpression.Parse(new JavaExpression(tok._tok), graph);
                 else if (tok.Type == JavaTokenTypes.EXPR)//extract statements-calls only
                 {
                     ExprStmt stmt = new ExprStmt();
@@ -173,12 +173,12 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.While;
 
-            JavaAST tok = (JavaAST)getFirstChild();
+            JavaAST tok = getFirstChild();
             // The test is set only when the first child is an EXPR. Otherwise Test stays unset
             // and a null is registered below.
             if (tok != null && tok.Type == JavaTokenTypes.EXPR)
                 graph.Test = JavaExpression.Parse(new JavaExpression(tok._tok), graph);
-            tok = (JavaAST)tok.getNextSibling();
+            tok = tok.getNextSibling();
 
             if (tok != null)
             {
@@ -222,7 +222,7 @@ namespace Belvelio.JavaParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.Do;
-            JavaAST tok = (JavaAST)getFirstChild();
+            JavaAST tok = getFirstChild();
             if (tok != null)
             {
                 if (tok.Type == JavaTokenTypes.SLIST)
@@ -237,7 +237,7 @@ namespace Belvelio.JavaParserToDom
                 }
             }
 
-            tok = (JavaAST)tok.getNextSibling();
+            tok = tok.getNextSibling();
             // The test is taken only from the second child, and only if it is an EXPR.
             if (tok != null && tok.Type == JavaTokenTypes.EXPR)
                 graph.Test = JavaExpression.Parse(new JavaExpression(tok._tok), graph);
@@ -298,18 +298,18 @@ namespace Belvelio.JavaParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
 
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == JavaTokenTypes.FOR_EACH_CLAUSE)
                 {
                     // The header holds the variable declaration (PARAMETER_DEF) and the collection
                     // expression (EXPR).
-                    for (JavaAST parm = (JavaAST)tok.getFirstChild(); parm != null; parm = (JavaAST)parm.getNextSibling())
+                    for (JavaAST parm = tok.getFirstChild(); parm != null; parm = parm.getNextSibling())
                     {
                         if (parm.Type == JavaTokenTypes.PARAMETER_DEF)
                         {
 
-                            for (JavaAST param = (JavaAST)parm.getFirstChild(); param != null; param = (JavaAST)param.getNextSibling())
+                            for (JavaAST param = parm.getFirstChild(); param != null; param = param.getNextSibling())
                             {
                                 if (param.Type == JavaTokenTypes.IDENT)
                                 {
@@ -395,7 +395,7 @@ namespace Belvelio.JavaParserToDom
         public GotoStmt GetGraph(GotoStmt graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 // This check stands apart from the if/else chain below, so a token of type 102 or
                 // 190 can still go on to match the later branches.
@@ -441,7 +441,7 @@ namespace Belvelio.JavaParserToDom
 
             // If more than one child is an EXPR, the last one wins. A bare return leaves
             // Expression unset.
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == JavaTokenTypes.EXPR)
                     graph.Expression = JavaExpression.Parse((JavaExpression)tok, graph);
@@ -519,7 +519,7 @@ namespace Belvelio.JavaParserToDom
         {
             OpenBlockScope();
             base.GetGraph(graph, father);
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 // Only type 37 children become the body. Every other child is ignored.
                 if (tok.Type == 37)
@@ -548,7 +548,7 @@ namespace Belvelio.JavaParserToDom
         {
             OpenBlockScope();
             base.GetGraph(graph, father);
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == 37)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
@@ -582,7 +582,7 @@ namespace Belvelio.JavaParserToDom
         {
             OpenBlockScope();
             base.GetGraph(graph, father);
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == JavaTokenTypes.SLIST)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
@@ -620,13 +620,13 @@ namespace Belvelio.JavaParserToDom
         {
             OpenBlockScope();
             base.GetGraph(graph, father);
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == JavaTokenTypes.SLIST)
                     ((JavaStatements)tok).GetGraph(graph.Statements, graph);
                 else if (tok.Type == 16)
                 {
-                    for (JavaAST rTok = (JavaAST)tok.getFirstChild(); rTok != null; rTok = (JavaAST)rTok.getNextSibling())
+                    for (JavaAST rTok = tok.getFirstChild(); rTok != null; rTok = rTok.getNextSibling())
                     {
                         if (rTok is JavaExpression)
                         {
@@ -670,7 +670,7 @@ namespace Belvelio.JavaParserToDom
         public ThrowStmt GetGraph(ThrowStmt graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            for (JavaAST tok = (JavaAST)getFirstChild(); tok != null; tok = (JavaAST)tok.getNextSibling())
+            for (JavaAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == JavaTokenTypes.EXPR)
                     graph.ToThrow = JavaExpression.Parse((JavaExpression)tok, graph);

@@ -35,7 +35,7 @@ namespace Belvelio.JavaParserToDom
 			// it.
 			base.GetGraph(graph, father);
 
-			JavaAST temp = (JavaAST)getFirstChild();
+			JavaAST temp = getFirstChild();
 			while (temp != null)
 			{
 				if (temp is JavaConstantDeclStmt)
@@ -112,7 +112,7 @@ namespace Belvelio.JavaParserToDom
 				}
 				// Each child is visited once, in source order, so members are added in declaration
 				// order.
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
 			return graph;
 		}
@@ -132,7 +132,7 @@ namespace Belvelio.JavaParserToDom
 				{
 					// Takes the first child of the first child of the underlying token, which this
 					// code treats as the start of the initializer's statements.
-					newFirst = (CommonAST)(((BaseAST)temp._tok).getFirstChild().getFirstChild());
+					newFirst = (CommonAST)(temp._tok.getFirstChild().getFirstChild());
 					if (newFirstlast == null)
 						newFirstlast = newFirst;
 					else
@@ -140,9 +140,9 @@ namespace Belvelio.JavaParserToDom
 					while (newFirstlast != null && newFirstlast.getNextSibling() != null)
 						newFirstlast = (CommonAST)newFirstlast.getNextSibling();
 				}
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
-			ConstructorDecl tempCons = (ConstructorDecl)new JavaConstructorNode(tok._tok).GetGraph((CSharpGraph)graph);
+			ConstructorDecl tempCons = (ConstructorDecl)new JavaConstructorNode(tok._tok).GetGraph(graph);
 			// Replaces any parsed attributes with Static alone.
 			tempCons.Attributes = Modifiers.Static;
 			return tempCons;

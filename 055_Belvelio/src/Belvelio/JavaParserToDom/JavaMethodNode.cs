@@ -27,7 +27,7 @@ namespace Belvelio.JavaParserToDom
 			JavaCompileUnit.num_of_methods++;
 			// Every method is marked Virtual and Override whatever modifiers it was declared with.
 			graph.Attributes = graph.Attributes | Modifiers.Virtual | Modifiers.Override;
-			JavaAST temp = (JavaAST)getFirstChild();
+			JavaAST temp = getFirstChild();
 			while (temp != null)
 			{
 				if (temp.Type ==  PARSER.PARAMETERS)
@@ -42,7 +42,7 @@ namespace Belvelio.JavaParserToDom
 					graph.Name = temp.getText();
 				else if (temp.Type == PARSER.SLIST && graph.Name != "InitializeComponent")
 					((JavaStatements)temp).GetGraph(graph.Statements, graph);
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
 
 			// The method's own name is defined while its scope is still open, using the last name

@@ -25,7 +25,7 @@ namespace Belvelio.JavaParserToDom
             base.GetGraph(graph, father);
             // Only the last identifier child counts: a later qualified or simple name overwrites
             // an earlier one, and if neither kind appears Name keeps whatever the base call set.
-            for (JavaAST child = (JavaAST)getFirstChild(); child != null; child = (JavaAST)child.getNextSibling())
+            for (JavaAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 if (child.Type == JavaTokenTypes.DOT)
                     graph.Name = JavaQualIdent.GetFullName((JavaQualIdent)child);
@@ -51,7 +51,7 @@ namespace Belvelio.JavaParserToDom
         public Import GetGraph(Import graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            JavaAST child = (JavaAST) getFirstChild();
+            JavaAST child = getFirstChild();
             if (child != null)
             {
                 if (child.Type == JavaTokenTypes.DOT)
@@ -90,12 +90,12 @@ namespace Belvelio.JavaParserToDom
         public MemberDecl GetGraph(MemberDecl graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            for (JavaAST child = (JavaAST)getFirstChild(); child != null; child = (JavaAST)child.getNextSibling())
+            for (JavaAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 if (child is JavaModifierAttributes)
                 {
                     graph.Attributes = ParseModifiers((JavaModifierAttributes)child);
-                    for (JavaAST ca = (JavaAST)child.getFirstChild(); ca != null; ca = (JavaAST)ca.getNextSibling())
+                    for (JavaAST ca = child.getFirstChild(); ca != null; ca = ca.getNextSibling())
                     {
                         if (ca is JavaCustomAttribute)
                         {
@@ -122,7 +122,7 @@ namespace Belvelio.JavaParserToDom
                 return Modifiers.Empty;
 
             // The do-while needs at least one child, which the child count check above guarantees.
-            JavaAST modifier = (JavaAST)tok.getFirstChild();
+            JavaAST modifier = tok.getFirstChild();
             Modifiers res = Modifiers.Empty;
             do
             {
@@ -162,7 +162,7 @@ namespace Belvelio.JavaParserToDom
                         res |= Modifiers.Extern;
                         break;
                 }
-                modifier = (JavaAST)modifier.getNextSibling();
+                modifier = modifier.getNextSibling();
             } while (modifier != null);
 
             return res;
@@ -183,7 +183,7 @@ namespace Belvelio.JavaParserToDom
         {
             curType = graph;
             base.GetGraph(graph, father);
-            for (JavaAST child = (JavaAST)getFirstChild(); child != null; child = (JavaAST)child.getNextSibling())
+            for (JavaAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 if (child.Type == JavaTokenTypes.IDENT)
                     graph.Name = child.getText();
@@ -317,7 +317,7 @@ namespace Belvelio.JavaParserToDom
             // This path opens no scope, so its definition is added in the enclosing scope and its
             // parameters are converted without a scope of their own.
             base.GetGraph(graph, father);
-            for (JavaAST child = (JavaAST) getFirstChild(); child != null; child = (JavaAST) child.getNextSibling())
+            for (JavaAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 // Only the last return type child is kept, while every argument list child appends
                 // to the same Parameters list.

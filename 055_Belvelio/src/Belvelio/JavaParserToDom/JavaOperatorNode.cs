@@ -41,7 +41,7 @@ namespace Belvelio.JavaParserToDom
 					graph.ConversionName = name;
 			}
 
-			JavaAST temp = (JavaAST)getFirstChild();
+			JavaAST temp = getFirstChild();
 			while (temp != null)
 			{
 				if (temp.Type == PARSER.PARAMETERS)
@@ -50,7 +50,7 @@ namespace Belvelio.JavaParserToDom
 					JavaDeclArg first = (JavaDeclArg)args.getFirstChild();
 					// A unary operator has a single parameter, so SecondParameter stays unset when
 					// there is no second sibling.
-					JavaAST second = (JavaAST)first.getNextSibling();
+					JavaAST second = first.getNextSibling();
 					ParamDecl p1 = (ParamDecl)first.GetGraph(graph);
 					graph.FirstParameter = p1;
 					if (second != null)
@@ -76,7 +76,7 @@ namespace Belvelio.JavaParserToDom
 				}
 				else if (temp.Type == PARSER.SLIST)
 					((JavaStatements)temp).GetGraph(graph.Statements, graph);
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
 			AddDefinition(graph, graph.Name, graph.Type);
 			CloseScope();

@@ -102,7 +102,7 @@ namespace Belvelio.JavaParserToDom
 				// skipped.
 				if ((graph.Value == null) && (child is JavaExpression)) 
 				{
-					graph.Value = (Belvelio.Dom.Expression)JavaExpression.Parse((JavaExpression)child,graph);
+					graph.Value = JavaExpression.Parse((JavaExpression)child,graph);
 				}
 				child = child.getNextSibling();
 			}
@@ -327,7 +327,7 @@ namespace Belvelio.JavaParserToDom
 						if (t.Type == JavaTokenTypes.LBRACK) 
 						{
 							// handle the indexers in this array declaration...
-							((JavaIndexerExpr)new JavaIndexerExpr(t._tok)).ParseIndexerSizes(graph.Sizes);
+							new JavaIndexerExpr(t._tok).ParseIndexerSizes(graph.Sizes);
 						}
 						else 
 						{ 
@@ -338,13 +338,13 @@ namespace Belvelio.JavaParserToDom
 							{
 								if (t.getNextSibling() != null && t.getNextSibling().Type == JavaTokenTypes.LBRACK) 
 								{ 
-									((JavaIndexerExpr)new JavaIndexerExpr(t.getNextSibling()._tok)).ParseIndexerSizes(graph.Sizes);
+									new JavaIndexerExpr(t.getNextSibling()._tok).ParseIndexerSizes(graph.Sizes);
 								}
 								t = t.getFirstChild();
 							}
 							if (t!= null) 
 							{
-								((JavaIndexerExpr)new JavaIndexerExpr(t._tok)).ParseIndexerSizes(graph.Sizes);
+								new JavaIndexerExpr(t._tok).ParseIndexerSizes(graph.Sizes);
 							}
 						}
 						// Sizes is filled without the graph being passed in, so its parent link is

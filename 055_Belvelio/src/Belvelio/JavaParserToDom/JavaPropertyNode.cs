@@ -13,13 +13,13 @@ namespace Belvelio.JavaParserToDom
 		public override IGraph GetGraph( CSharpGraph father)
 		{
 			PropertyDecl tempGraph = new PropertyDecl();
-			return (PropertyDecl)this.GetGraph(tempGraph, father);
+			return this.GetGraph(tempGraph, father);
 		}
 
 		public PropertyDecl GetGraph(PropertyDecl graph, CSharpGraph father) 
 		{
 			base.GetGraph(graph, father);
-			JavaAST temp = (JavaAST)getFirstChild();
+			JavaAST temp = getFirstChild();
 			while (temp != null)
 			{
 				if (temp.Type == PARSER.TYPE)
@@ -49,7 +49,7 @@ namespace Belvelio.JavaParserToDom
 					graph.SetAccessor = ((JavaAccessorNode)temp).GetGraph(graph.SetAccessor, graph);
 					graph.SetAccessor.ValueDefinition = (GARVILIO.CSharp.SymbolTable.Definition)ur.Definition;
 				}
-				temp = (JavaAST)temp.getNextSibling();
+				temp = temp.getNextSibling();
 			}
 			// Accessors that were never set, or that were left without a parent, are linked to the
 			// property so that walking up from either accessor always reaches it.

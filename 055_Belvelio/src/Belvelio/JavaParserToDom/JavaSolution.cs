@@ -343,7 +343,7 @@ namespace Belvelio.JavaParserToDom
 								}
 								// Quotes and spaces are stripped again because the web branch may
 								// have changed the value.
-								arrayList.Add((object)(text2 + array[1].Replace("\"", "").Trim()));
+								arrayList.Add(text2 + array[1].Replace("\"", "").Trim());
 							}
 						}
 						catch (Exception ex)

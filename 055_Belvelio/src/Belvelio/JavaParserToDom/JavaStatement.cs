@@ -117,7 +117,7 @@ namespace Belvelio.JavaParserToDom
         public Belvelio.Dom.LabeledStmt GetGraph(Belvelio.Dom.LabeledStmt graph, Belvelio.Dom.CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            for (JavaAST t1 = (JavaAST)this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
+            for (JavaAST t1 = this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
             {
                 // A label is recognised by node class, not token type; the labeled statement is
                 // parsed with this graph as its parent.
@@ -150,7 +150,7 @@ namespace Belvelio.JavaParserToDom
         public Belvelio.Dom.ExprStmt GetGraph(Belvelio.Dom.ExprStmt graph, Belvelio.Dom.CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            JavaAST t = (JavaAST)this.getFirstChild();
+            JavaAST t = this.getFirstChild();
             // When the first child is not an expression, Expression stays as initialised and is
             // still registered as a root expression, so the node is never left unregistered.
             if (t is JavaExpression)
@@ -186,7 +186,7 @@ namespace Belvelio.JavaParserToDom
         public Belvelio.Dom.ConstantDeclStmt GetGraph(Belvelio.Dom.ConstantDeclStmt graph, Belvelio.Dom.CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            for (JavaAST t1 = (JavaAST)this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
+            for (JavaAST t1 = this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
             {
                 if (t1.Type == JavaParserTokenTypes.TYPE)
                 {
@@ -236,7 +236,7 @@ namespace Belvelio.JavaParserToDom
         public Belvelio.Dom.VariableDeclStmt GetGraph(Belvelio.Dom.VariableDeclStmt graph, Belvelio.Dom.CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            for (JavaAST t1 = (JavaAST)this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
+            for (JavaAST t1 = this.getFirstChild(); t1 != null; t1 = t1.getNextSibling())
             {
                 if (t1.Type == JavaParserTokenTypes.TYPE)
                 {
@@ -278,7 +278,7 @@ namespace Belvelio.JavaParserToDom
         public Belvelio.Dom.IfStmt GetGraph(Belvelio.Dom.IfStmt graph, Belvelio.Dom.CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            JavaAST t1 = (JavaAST)this.getFirstChild();
+            JavaAST t1 = this.getFirstChild();
             // With no children, only the root condition is registered and both branches stay
             // empty.
             if (t1 != null)
@@ -287,13 +287,13 @@ namespace Belvelio.JavaParserToDom
                 graph.Condition = JavaExpression.Parse((JavaExpression)t1, graph);
                 // Children come in order: condition, then the true branch, then an optional else
                 // branch as the next sibling.
-                t1 = (JavaAST)t1.getNextSibling();
+                t1 = t1.getNextSibling();
                 // Then, the TRUE section
                 graph = parseSection(graph, t1, true);
                 // Maybe we have a FALSE section
                 if (t1 != null)
                 {
-                    t1 = (JavaAST)t1.getNextSibling();
+                    t1 = t1.getNextSibling();
                     graph = parseSection(graph, t1, false);
                 }
             }
@@ -370,7 +370,7 @@ namespace Belvelio.JavaParserToDom
         public Belvelio.Dom.SwitchStmt GetGraph(Belvelio.Dom.SwitchStmt graph, Belvelio.Dom.CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            JavaAST t1 = (JavaAST)this.getFirstChild();
+            JavaAST t1 = this.getFirstChild();
             if (t1 != null)
             {
                 // Firstly, the condition

@@ -23,7 +23,7 @@ namespace Belvelio.JavaParserToDom
 			base.GetGraph( graph, father);
 
 
-			JavaAST firstChild = (JavaAST) getFirstChild();
+			JavaAST firstChild = getFirstChild();
 
 			// Walks every child of the try node; a child that is not a catch, finally or statement
 			// list is skipped without being graphed.
@@ -63,7 +63,7 @@ namespace Belvelio.JavaParserToDom
 				}
 
 				// go to next sibling
-				firstChild = (JavaAST) firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 
 			return graph;
@@ -118,7 +118,7 @@ namespace Belvelio.JavaParserToDom
 		{
 			base.GetGraph( (IGraph) graph, father);
 
-			JavaAST firstChild= (JavaAST) this.getFirstChild();
+			JavaAST firstChild= this.getFirstChild();
 
 			while (firstChild != null)
 			{	// 1 catch can have from 1-n CatchExceptionDeclarations, the more the better
@@ -154,7 +154,7 @@ namespace Belvelio.JavaParserToDom
 				}
 
 				// next child
-				firstChild = (JavaAST) firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 		
 			return graph;
@@ -206,7 +206,7 @@ namespace Belvelio.JavaParserToDom
 		public CommentStmt GetGraph( CommentStmt graph, CSharpGraph father)
 		{
 			// get first child - ***  text is stored on the 1st node)
-			for (JavaAST node = (JavaAST) getFirstChild();node != null ; node = (JavaAST) node.getNextSibling())
+			for (JavaAST node = getFirstChild();node != null ; node = node.getNextSibling())
 			{
 				if (node.Type == JavaAstTypes.TYPE)
 				{
@@ -223,7 +223,7 @@ namespace Belvelio.JavaParserToDom
 		/// </summary>
 		public CommentStmtCollection GetGraph( CommentStmtCollection graph, CSharpGraph father)
 		{
-			for (JavaAST node = (JavaAST) getFirstChild();node != null ; node = (JavaAST) node.getNextSibling())
+			for (JavaAST node = getFirstChild();node != null ; node = node.getNextSibling())
 			{
 				if (node.Type == JavaAstTypes.COMMENT)
 				{	// Comment - usually /* ... */ comment

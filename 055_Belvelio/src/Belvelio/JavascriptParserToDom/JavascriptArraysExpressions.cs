@@ -54,7 +54,7 @@ namespace Belvelio.JavascriptParserToDom
       base.GetGraph(graph, father);
 
       // check, if first child is an expression
-      rankFlag = child != null && child.Type == (int)TokenTypes.EXPR;
+      rankFlag = child != null && child.Type == TokenTypes.EXPR;
 
       // parse childs
       for (; (child != null); child = child.getNextSibling())
@@ -62,7 +62,7 @@ namespace Belvelio.JavascriptParserToDom
         spareChild = child;
 
         // next child
-        if ((spareChild == null) || (spareChild.Type != (int)TokenTypes.EXPR))
+        if ((spareChild == null) || (spareChild.Type != TokenTypes.EXPR))
         {
           // Leading non-expression children, such as rank tokens, are skipped until the first
           // EXPR.

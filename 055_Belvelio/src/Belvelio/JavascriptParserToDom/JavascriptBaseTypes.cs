@@ -24,7 +24,7 @@ namespace Belvelio.JavascriptParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (JavascriptAST i = (JavascriptAST)getFirstChild(); i != null; i = (JavascriptAST)i.getNextSibling())
+            for (JavascriptAST i = getFirstChild(); i != null; i = i.getNextSibling())
             {
                 if (i.Type == JavascriptTokenTypes.TypeRef)
                     graph.Add((TypeRef)((JavascriptUsingNode)i).GetGraph(graph));
@@ -53,7 +53,7 @@ namespace Belvelio.JavascriptParserToDom
                 
                 if (tok.getText() == "::" || tok.getText() == "." || tok.getText() == "->")
                 {
-                    JavascriptAST child = (JavascriptAST)tok.getFirstChild();
+                    JavascriptAST child = tok.getFirstChild();
                     if (child != null)
                     {
                         name = GetFullName(child);

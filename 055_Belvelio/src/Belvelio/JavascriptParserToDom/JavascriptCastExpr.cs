@@ -27,7 +27,7 @@ namespace Belvelio.JavascriptParserToDom
 
             while (node != null)
             {
-                if (node.Type == (int)JavascriptParserTokenTypes.TYPE)
+                if (node.Type == JavascriptParserTokenTypes.TYPE)
                     graph.TargetType = (Belvelio.Dom.TypeRef)((JavascriptTypeRef)node).GetGraph(graph);
                 else if (node is JavaSubExpr)
                 {

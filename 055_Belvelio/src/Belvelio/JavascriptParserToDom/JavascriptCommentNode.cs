@@ -25,7 +25,7 @@ namespace Belvelio.JavascriptParserToDom
             
             for (Belvelio.JavascriptParserToDom.JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
-                if (node.Type == (int)JavascriptParserTokenTypes.SINGLE_COMMENT)
+                if (node.Type == JavascriptParserTokenTypes.SINGLE_COMMENT)
                     graph.Comment.CommentText = node.getText();
             }
 
@@ -40,7 +40,7 @@ namespace Belvelio.JavascriptParserToDom
         {
             for (Belvelio.JavascriptParserToDom.JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
-                if (node.Type == (int)JavascriptParserTokenTypes.BLOCK_COMMENT)
+                if (node.Type == JavascriptParserTokenTypes.BLOCK_COMMENT)
                 {
                     Belvelio.Dom.CommentStmt stmt = new Belvelio.Dom.CommentStmt();
                     stmt.Comment.CommentText = node.getText();

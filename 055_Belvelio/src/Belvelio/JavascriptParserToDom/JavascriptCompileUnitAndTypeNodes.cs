@@ -400,7 +400,7 @@ namespace Belvelio.JavascriptParserToDom
 			if (tok.getNumberOfChildren() == 0)
 				return Modifiers.Empty;
 
-			JavascriptAST tempTok = (JavascriptAST) tok.getFirstChild();
+			JavascriptAST tempTok = tok.getFirstChild();
 			Modifiers modifier = Modifiers.Empty;
 			while(tempTok != null)
 			{
@@ -443,7 +443,7 @@ namespace Belvelio.JavascriptParserToDom
 						break;
 					default: break;
 				}
-				tempTok = (JavascriptAST) tempTok.getNextSibling();
+				tempTok = tempTok.getNextSibling();
 			}
 
 			return modifier;

@@ -46,7 +46,7 @@ namespace Belvelio.JavascriptParserToDom
       {
         // target specifier present
         //-------------------------------------
-        if (child.Type == (int)TokenTypes.CUSTOMATTRIBUTETARGET)
+        if (child.Type == TokenTypes.CUSTOMATTRIBUTETARGET)
         {
           JavascriptAST grandChild = child.getFirstChild();
           // A target child with no first child leaves the current target unchanged.
@@ -55,7 +55,7 @@ namespace Belvelio.JavascriptParserToDom
 
         // custom attributes present
         //-------------------------------------
-        else if (child.Type == (int)TokenTypes.CUSTOMATTRIBUTE)
+        else if (child.Type == TokenTypes.CUSTOMATTRIBUTE)
         {
           // The collection is passed as the attribute's parent. Its target is set before it is
           // added.
@@ -113,7 +113,7 @@ namespace Belvelio.JavascriptParserToDom
       {
 
         // first child: custom attribute name
-        if (child.Type == (int)TokenTypes.QUALIDENT)
+        if (child.Type == TokenTypes.QUALIDENT)
         {
           // For a QUALIDENT name only the first child's text is used, and a missing child gives an
           // empty name. If a QUALIDENT or IDENT child appears more than once, the last one wins.
@@ -122,13 +122,13 @@ namespace Belvelio.JavascriptParserToDom
         }
 
         // first child: single-word name
-        else if (child.Type == (int)TokenTypes.IDENT)
+        else if (child.Type == TokenTypes.IDENT)
         {
           graph.Name = child.getText();
         }
 
         // process method params
-        else if (child.Type == (int)TokenTypes.PARAMDECLR)
+        else if (child.Type == TokenTypes.PARAMDECLR)
         {
           // parse attribute params
           for (grandChild = child.getFirstChild(); (grandChild != null); )
@@ -145,7 +145,7 @@ namespace Belvelio.JavascriptParserToDom
 
               // skip until next expression
               for (; ((grandChild != null) &&
-                (grandChild.Type != (int)TokenTypes.COMA)
+                (grandChild.Type != TokenTypes.COMA)
                 ); grandChild = grandChild.getNextSibling()) { }
             }/*--- if JavascriptExpression ---------------------------------*/
 
@@ -315,7 +315,7 @@ namespace Belvelio.JavascriptParserToDom
       for (JavascriptAST child = getFirstChild(); (child != null); child = child.getNextSibling())
       {
         // declarator
-        if (child.Type == (int)TokenTypes.DECLR_ITEM)
+        if (child.Type == TokenTypes.DECLR_ITEM)
         {
           // Only DECLR_ITEM children become parameters. Other tokens, such as separators, are
           // ignored.
@@ -363,7 +363,7 @@ namespace Belvelio.JavascriptParserToDom
       for (JavascriptAST child = getFirstChild(); (child != null); child = child.getNextSibling())
       {
         // argument expression
-        if (child.Type == (int)TokenTypes.EXPR)
+        if (child.Type == TokenTypes.EXPR)
         {
           // Each EXPR child is rewrapped as a JavascriptArg built from the child's token. Non-EXPR
           // children, such as commas, are skipped.
@@ -467,7 +467,7 @@ namespace Belvelio.JavascriptParserToDom
       {
         //  identifier
         //-------------------------------------
-        if (child.Type == (int)TokenTypes.IDENT || child.Type == (int)TokenTypes.MEMBER_ACCESS)
+        if (child.Type == TokenTypes.IDENT || child.Type == TokenTypes.MEMBER_ACCESS)
         {
           // The name and its initializer follow as siblings; a later name starts the next declarator.
           if (child != this)
@@ -477,12 +477,12 @@ namespace Belvelio.JavascriptParserToDom
 
         // initialization expression
         //-------------------------------------
-        else if (child.Type == (int)TokenTypes.DECLR_INIT)
+        else if (child.Type == TokenTypes.DECLR_INIT)
         {
           JavascriptAST grandChild = child.getFirstChild();
           if (grandChild != null)
           {
-            if (grandChild.Type == (int)TokenTypes.EXPR)
+            if (grandChild.Type == TokenTypes.EXPR)
             {
               // Parse errors are swallowed, so the initializer stays unset here. It is then
               // replaced with a NullLiteral below.

@@ -27,11 +27,11 @@ namespace Belvelio.JavascriptParserToDom
 
             while (node != null)
             {
-                if (node.Type == (int)JavascriptParserTokenTypes.TYPE)
+                if (node.Type == JavascriptParserTokenTypes.TYPE)
                     graph.Type = (Belvelio.Dom.TypeRef)((JavascriptTypeRef)node).GetGraph(graph);
-                else if (node.Type == (int)JavascriptParserTokenTypes.IDENT)
+                else if (node.Type == JavascriptParserTokenTypes.IDENT)
                     graph.Name = node.getText();
-                else if (node.Type == (int)JavascriptParserTokenTypes.AT)
+                else if (node.Type == JavascriptParserTokenTypes.AT)
                 {
                     Belvelio.JavascriptParserToDom.JavascriptAST aNode = node.getFirstChild();
                     if (aNode != null)
@@ -57,9 +57,9 @@ namespace Belvelio.JavascriptParserToDom
                         }
                     }
                 }
-                else if (node.Type == (int)JavascriptParserTokenTypes.REF)
+                else if (node.Type == JavascriptParserTokenTypes.REF)
                     graph.Direction = Belvelio.Dom.ParamDirection.Ref;
-                else if (node.Type == (int)JavascriptParserTokenTypes.OUT)
+                else if (node.Type == JavascriptParserTokenTypes.OUT)
                     graph.Direction = Belvelio.Dom.ParamDirection.Out;
 
                 node = node.getNextSibling();

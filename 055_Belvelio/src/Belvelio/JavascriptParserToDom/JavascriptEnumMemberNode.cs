@@ -27,7 +27,7 @@ namespace Belvelio.JavascriptParserToDom
             
             // If several identifiers appear, the last one wins as the name; a member without an
             // expression keeps no value.
-            for (JavascriptAST i = (JavascriptAST)getFirstChild(); i != null; i = (JavascriptAST)i.getNextSibling())
+            for (JavascriptAST i = getFirstChild(); i != null; i = i.getNextSibling())
             {
                 if (i.Type == JavascriptTokenTypes.Ident)
                     graph.Name = i.getText();

@@ -81,12 +81,12 @@ namespace Belvelio.JavascriptParserToDom
                 JavascriptExpression e = tok.getFirstChild() as JavascriptExpression;
                 if (e != null)
                 {
-                    if (e.Type == (int)JavascriptParserTokenTypes.IDENT)
+                    if (e.Type == JavascriptParserTokenTypes.IDENT)
                     {
                         retVal = Parse(e, father);
                         retVal = ((JavascriptInvokeExpr)tok).ParseInvoke(retVal);
                     }
-                    else if (e.Type == (int)JavascriptParserTokenTypes.QUALIFIED_IDENT)
+                    else if (e.Type == JavascriptParserTokenTypes.QUALIFIED_IDENT)
                     {
                         retVal = Parse(e, father);
                         retVal = ((JavascriptInvokeExpr)tok).ParseInvoke(retVal);
@@ -103,8 +103,8 @@ namespace Belvelio.JavascriptParserToDom
                 JavascriptAST followChild = firstChild.getNextSibling();
 
                 //**This fixes the member accesses
-                if (followChild != null && followChild.Type == (int)JavascriptParserTokenTypes.IDENT &&
-                    (tok.Type == (int)JavascriptParserTokenTypes.IDENT ||
+                if (followChild != null && followChild.Type == JavascriptParserTokenTypes.IDENT &&
+                    (tok.Type == JavascriptParserTokenTypes.IDENT ||
                      tok is JavascriptQualIdent ||
                      tok is JavascriptThisRefExpr ||
                      tok is JavascriptBaseRefExpr ||
@@ -169,13 +169,13 @@ namespace Belvelio.JavascriptParserToDom
                 }
 
                 // Process postfix
-                JavascriptAST nextJastForPostfix = (JavascriptAST)nextJastExpr.getNextSibling();
+                JavascriptAST nextJastForPostfix = nextJastExpr.getNextSibling();
 
                 // A ++ or -- after a member access is folded in as a postfix over it. The member
                 // access's father is the postfix, the postfix's father is the caller's, and the
                 // method returns early.
                 if ((nextJastForPostfix != null) 
-                    && (nextJastForPostfix.Type == (int)JavascriptParserTokenTypes.INC || nextJastForPostfix.Type == (int)JavascriptParserTokenTypes.DEC) 
+                    && (nextJastForPostfix.Type == JavascriptParserTokenTypes.INC || nextJastForPostfix.Type == JavascriptParserTokenTypes.DEC) 
                     && (retVal is Belvelio.Dom.MemberAccess))
                 {
                     Belvelio.Dom.MemberAccess memberAccessExpr = (Belvelio.Dom.MemberAccess)retVal;

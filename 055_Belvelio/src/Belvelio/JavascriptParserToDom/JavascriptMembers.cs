@@ -20,7 +20,7 @@ namespace Belvelio.JavascriptParserToDom
 		public Belvelio.Dom.MemberDeclCollection GetGraph (Belvelio.Dom.MemberDeclCollection graph,Belvelio.Dom.CSharpGraph father)
 		{
  			base.GetGraph(graph,father);
-			JavascriptAST node = (JavascriptAST)getFirstChild();
+			JavascriptAST node = getFirstChild();
 			while (node != null)
 			{
 				if (node is JavascriptConstantDeclStmt)
@@ -65,7 +65,7 @@ namespace Belvelio.JavascriptParserToDom
 					Log.Trace("After parsing CLASSNode of the file: " + node.LinePragma);
 				}
 				// Children that match no branch are skipped without a log entry.
-				node = (JavascriptAST)node.getNextSibling();
+				node = node.getNextSibling();
 			}
 
 			return graph;
@@ -76,7 +76,7 @@ namespace Belvelio.JavascriptParserToDom
 			JavascriptAST node = tok;
 			while (node != null)
 			{
-				node = (JavascriptAST)node.getNextSibling();
+				node = node.getNextSibling();
 			}
 			
 			// The sibling walk above has no effect on the result; the constructor is built from
@@ -102,7 +102,7 @@ namespace Belvelio.JavascriptParserToDom
 		{
 			base.GetGraph(graph,father);
 			
-			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for(JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if (node.Type == JavascriptParserTokenTypes.TYPE)
 				{
@@ -142,7 +142,7 @@ namespace Belvelio.JavascriptParserToDom
  		public Belvelio.Dom.FieldDecl GetGraph (Belvelio.Dom.FieldDecl graph,Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for(JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if (node.Type == JavascriptParserTokenTypes.TYPE)
 				{
@@ -187,7 +187,7 @@ namespace Belvelio.JavascriptParserToDom
 			JavascriptCompileUnit.num_of_methods += 1;
 			// JavaScript method are virtual and overriding
 			graph.Attributes |= Dom.Modifiers.Virtual | Dom.Modifiers.Override;
-			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for(JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if (node.Type == JavascriptParserTokenTypes.PARAMETERS)
 				{
@@ -237,7 +237,7 @@ namespace Belvelio.JavascriptParserToDom
  		public Belvelio.Dom.PropertyDecl GetGraph (Belvelio.Dom.PropertyDecl graph,Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for(JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if (node.Type == 5)
 				{
@@ -305,7 +305,7 @@ namespace Belvelio.JavascriptParserToDom
 		{
 			base.GetGraph(graph, father);
 			
-			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for(JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if (node.Type == 5)
 				{
@@ -370,7 +370,7 @@ namespace Belvelio.JavascriptParserToDom
 		{
 			OpenScope(graph);
 			base.GetGraph(graph, father);
-			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for(JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if (node.Type == 5)
 				{
@@ -439,7 +439,7 @@ namespace Belvelio.JavascriptParserToDom
 				if (graph.Operator == Belvelio.Dom.Operator.Undef) graph.ConversionName = txt;
 			}
 			
-			for (JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for (JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if(node.Type == 74)
 				{
@@ -448,7 +448,7 @@ namespace Belvelio.JavascriptParserToDom
 					// Only the first two parameters are read; the first is taken without a null
 					// check, so an operator with an empty parameter list throws here.
 					JavascriptDeclArg param = (JavascriptDeclArg)decl.getFirstChild();
-					JavascriptAST second = (JavascriptAST)param.getNextSibling();
+					JavascriptAST second = param.getNextSibling();
 					Belvelio.Dom.ParamDecl pardcl = (Belvelio.Dom.ParamDecl)param.GetGraph(graph);
 					graph.FirstParameter = pardcl;
 					if (second!=null)  
@@ -504,7 +504,7 @@ namespace Belvelio.JavascriptParserToDom
 		{
 			OpenScope(graph);
 			base.GetGraph(graph, father);
-			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for(JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if(node.Type == JavascriptParserTokenTypes.SLIST)
 				{
@@ -537,7 +537,7 @@ namespace Belvelio.JavascriptParserToDom
 		{
 			OpenScope(graph);
 			base.GetGraph(graph, father);
-			for(JavascriptAST node = (JavascriptAST)getFirstChild(); node != null; node = (JavascriptAST)node.getNextSibling())
+			for(JavascriptAST node = getFirstChild(); node != null; node = node.getNextSibling())
 			{
 				if (node.Type == 37)
 				{

@@ -568,7 +568,7 @@ namespace Belvelio.JavascriptParserToDom
 			// character 0, and so does an empty string.
 			if (s.Length == 2 && (s.ToCharArray()[0].ToString()) == "\\")
 			{
-				switch ((string)(s.ToCharArray()[1]).ToString())
+				switch (s.ToCharArray()[1].ToString())
 				{
 					case "b":
 						escapeChar = '\b';

@@ -36,13 +36,13 @@ namespace Belvelio.JavascriptParserToDom
         expr1 = access.ParseMemberAccess(target);
       }/*--- if MemberAccessExpr ---------------------------------*/
 
-      else if (tok.Type == (int)TokenTypes.INVOKE)
+      else if (tok.Type == TokenTypes.INVOKE)
       {
         //-----------------------------------
         expr1 = ((JavascriptInvokeExpr)tok).ParseInvoke(target);
       }/*--- if INVOKE ---------------------------------*/
 
-      else if (tok.Type == (int)TokenTypes.POSTFIXPLUS || tok.Type == (int)TokenTypes.POSTFIXMINUS)
+      else if (tok.Type == TokenTypes.POSTFIXPLUS || tok.Type == TokenTypes.POSTFIXMINUS)
       {
         //-----------------------------------
         expr1 = ((JavascriptPostfixExpr)tok).ParsePostfixExpr(target);
@@ -98,7 +98,7 @@ namespace Belvelio.JavascriptParserToDom
 
       if (child is JavascriptQualIdent)
       {
-        graph.Left = (Expression)JavascriptExpression.Parse((JavascriptQualIdent)child, graph);
+        graph.Left = JavascriptExpression.Parse((JavascriptQualIdent)child, graph);
       }/*--- if QualIdent ---------------------------------*/
 
       else if (child is JavascriptExpression)
@@ -111,10 +111,10 @@ namespace Belvelio.JavascriptParserToDom
       // Any other token type leaves Operator at its default value.
       switch (_tok.Type)
       {
-        case (int)TokenTypes.POSTFIXPLUS:
+        case TokenTypes.POSTFIXPLUS:
           graph.Operator = PostfixOperator.Increment;
           break;
-        case (int)TokenTypes.POSTFIXMINUS:
+        case TokenTypes.POSTFIXMINUS:
           graph.Operator = PostfixOperator.Decrement;
           break;
       }/*--- switch ---------------------------------*/
@@ -182,28 +182,28 @@ namespace Belvelio.JavascriptParserToDom
       {
         // IDENT, INVOKE, ASSIGN and MEMBER_ACCESS children all set Target, so the last of them
         // wins. EXPR children are the only ones added as indices, in order.
-        if (child.Type == (int)TokenTypes.IDENT)
+        if (child.Type == TokenTypes.IDENT)
         {
           //-------------------------------------
-          graph.Target = (Expression)Parse((JavascriptExpression)child, graph);
+          graph.Target = Parse((JavascriptExpression)child, graph);
         }/*--- if IDENT ---------------------------------*/
-        else if (child.Type == (int)TokenTypes.INVOKE)
+        else if (child.Type == TokenTypes.INVOKE)
         {
-          graph.Target = (Expression)Parse((JavascriptExpression)child, graph);
+          graph.Target = Parse((JavascriptExpression)child, graph);
         }/*--- if INVOKE ---------------------------------*/
-        else if (child.Type == (int)TokenTypes.ASSIGN)
+        else if (child.Type == TokenTypes.ASSIGN)
         {
-          graph.Target = (Expression)Parse((JavascriptExpression)child, graph); // the referenced variable
+          graph.Target = Parse((JavascriptExpression)child, graph); // the referenced variable
         }/*--- if ASSIGN ---------------------------------*/
-        else if (child.Type == (int)TokenTypes.EXPR)
+        else if (child.Type == TokenTypes.EXPR)
         {
           // The child is rewrapped as a plain JavascriptExpression so that Parse handles it as a
           // generic expression and not as its concrete node type.
           graph.Indices.Add(Parse(new JavascriptExpression(child._tok), graph));
         }/*--- if EXPR ---------------------------------*/
-        else if (child.Type == (int)TokenTypes.MEMBER_ACCESS)
+        else if (child.Type == TokenTypes.MEMBER_ACCESS)
         {
-          graph.Target = (Expression)Parse((JavascriptExpression)child, graph);
+          graph.Target = Parse((JavascriptExpression)child, graph);
           // With a member access target, the indexer's parent is set to the expression passed in,
           // not to the caller's graph.
           graph._father = targ;

@@ -25,7 +25,7 @@ namespace Belvelio.JavascriptParserToDom
             if (token == null)
                 return name;
 
-            if (token.Type == (int)JavascriptParserTokenTypes.IDENT)
+            if (token.Type == JavascriptParserTokenTypes.IDENT)
             {
                 // The separator is added only between parts, so the name never starts with a dot.
                 if (name != string.Empty)

@@ -88,7 +88,7 @@ namespace Belvelio.JavascriptParserToDom
             base.GetGraph(graph, father);
 
             // Only the last label and the last statement child are kept.
-            for (JavascriptAST i = (JavascriptAST)getFirstChild(); i != null; i = (JavascriptAST)i.getNextSibling())
+            for (JavascriptAST i = getFirstChild(); i != null; i = i.getNextSibling())
             {
                 if (i is JavascriptIdent)
                     graph.Label = i.getText();
@@ -114,7 +114,7 @@ namespace Belvelio.JavascriptParserToDom
         {
             base.GetGraph(graph, father);
 
-            JavascriptAST tok = (JavascriptAST)getFirstChild();
+            JavascriptAST tok = getFirstChild();
             // When the first child is not an expression, Expression stays unset and that empty
             // root is still recorded.
             if (tok is JavascriptExpression)
@@ -139,7 +139,7 @@ namespace Belvelio.JavascriptParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (JavascriptAST i = (JavascriptAST)getFirstChild(); i != null; i = (JavascriptAST)i.getNextSibling())
+            for (JavascriptAST i = getFirstChild(); i != null; i = i.getNextSibling())
             {
                 if (i.Type == JavascriptTokenTypes.TypeRef)
                     graph.Type = (TypeRef)((JavascriptTypeRef)i).GetGraph(graph);
@@ -174,7 +174,7 @@ namespace Belvelio.JavascriptParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (JavascriptAST i = (JavascriptAST)getFirstChild(); i != null; i = (JavascriptAST)i.getNextSibling())
+            for (JavascriptAST i = getFirstChild(); i != null; i = i.getNextSibling())
             {
                 if (i.Type == JavascriptTokenTypes.TypeRef)
                     graph.Type = (TypeRef)((JavascriptTypeRef)i).GetGraph(graph);
@@ -209,18 +209,18 @@ namespace Belvelio.JavascriptParserToDom
         {
             base.GetGraph(graph, father);
 
-            JavascriptAST tok = (JavascriptAST)getFirstChild();
+            JavascriptAST tok = getFirstChild();
             if (tok != null)
             {
                 graph.Condition = JavascriptExpression.Parse((JavascriptExpression)tok, graph);
-                tok = (JavascriptAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
 
                 graph = parseSection(graph, tok, true);
                 // The else-branch is read only if a then-branch token existed; a missing
                 // then-branch leaves both lists empty.
                 if (tok != null)
                 {
-                    tok = (JavascriptAST)tok.getNextSibling();
+                    tok = tok.getNextSibling();
                     graph = parseSection(graph, tok, false);
                 }
             }
@@ -295,7 +295,7 @@ namespace Belvelio.JavascriptParserToDom
         {
             base.GetGraph(graph, father);
 
-            JavascriptAST tok = (JavascriptAST)getFirstChild();
+            JavascriptAST tok = getFirstChild();
             if (tok != null)
             {
                 if (tok.Type == JavascriptTokenTypes.Expression)
@@ -319,11 +319,11 @@ namespace Belvelio.JavascriptParserToDom
 
         public SwitchStmt GetGraph(SwitchStmt graph, CSharpGraph father)
         {
-            for (JavascriptAST tok = (JavascriptAST)getFirstChild(); tok != null; tok = (JavascriptAST)tok.getNextSibling())
+            for (JavascriptAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == JavascriptTokenTypes.CaseStmt)
                 {
-                    for (JavascriptAST caseToken = (JavascriptAST)tok.getFirstChild(); caseToken != null; caseToken = (JavascriptAST)caseToken.getNextSibling())
+                    for (JavascriptAST caseToken = tok.getFirstChild(); caseToken != null; caseToken = caseToken.getNextSibling())
                     {
 
                     }
@@ -340,7 +340,7 @@ namespace Belvelio.JavascriptParserToDom
             OpenBlockScope();
 
             // Locate the statements of this section (may not exist)
-            for (; tok != null; tok = (JavascriptAST)tok.getNextSibling())
+            for (; tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == JavascriptTokenTypes.Block)
                     ((JavascriptStatements)tok).GetGraph(graph.Statements, graph);
@@ -371,7 +371,7 @@ namespace Belvelio.JavascriptParserToDom
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.For;
 
-            for (JavascriptAST tok = (JavascriptAST)getFirstChild(); tok != null; tok = (JavascriptAST)tok.getNextSibling())
+            for (JavascriptAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == JavascriptTokenTypes.ForInit)
                     ((JavascriptStatements)tok).GetGraph(graph.Init, graph);

@@ -24,30 +24,30 @@ namespace Belvelio.JavascriptParserToDom
         {
             base.GetGraph(graph, father);
             JavascriptAST node;
-            if (Type == (int)JavascriptParserTokenTypes.TYPE)
+            if (Type == JavascriptParserTokenTypes.TYPE)
                 node = getFirstChild();
             else
                 node = this;
 
             while (node != null)
             {
-                if (node.Type == (int)JavascriptParserTokenTypes.IDENT)
+                if (node.Type == JavascriptParserTokenTypes.IDENT)
                     graph.TypeName = node.getText();
-                else if (node.Type == (int)JavascriptParserTokenTypes.QUALIFIED_IDENT)
+                else if (node.Type == JavascriptParserTokenTypes.QUALIFIED_IDENT)
                     graph.TypeName = JavascriptQualIdent.GetFullName(new JavascriptQualIdent(node._tok));
                 // "String" is re-tagged as the String literal type so the built-in check below
                 // treats it the same as "string".
                 if (node.getText() == "String")
                 {
                     node.setText("String");
-                    node.Type = (int)JavascriptParserTokenTypes.LITERAL_String;
+                    node.Type = JavascriptParserTokenTypes.LITERAL_String;
                 }
-                if(node.Type == (int)JavascriptParserTokenTypes.LITERAL_String || (node.Type == (int)JavascriptParserTokenTypes.IDENT && node.getText() == "string"))
+                if(node.Type == JavascriptParserTokenTypes.LITERAL_String || (node.Type == JavascriptParserTokenTypes.IDENT && node.getText() == "string"))
                 {
                     graph.TypeName = node.getText();
                     graph.Definition = AddBuiltInDefinition(graph.TypeName);
                 }
-                else if (node.Type == (int)JavascriptParserTokenTypes.ARRAY_DECLARATOR)
+                else if (node.Type == JavascriptParserTokenTypes.ARRAY_DECLARATOR)
                 {
                     Belvelio.Dom.RankSpecifier rank = new Belvelio.Dom.RankSpecifier();
                     rank.Dimensions = 1;

@@ -280,7 +280,7 @@ namespace Belvelio.ObjectiveCParserToDom
                                                     // own scope are not taken.
                                                     if (fName.Equals(declClass.Name) || fName.Equals(declClass.FullName))
                                                     {
-                                                        if (declClass.Scope!=((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[j]]).Scope)
+                                                        if (declClass.Scope!=((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[j]]).Scope)
                                                         {
 
                                                             // A candidate is accepted when either side has no
@@ -290,14 +290,14 @@ namespace Belvelio.ObjectiveCParserToDom
                                                             // here.
                                                             if ((declClass.SourceGraph == null) ||
                                                                (((CSharpGraph)declClass.SourceGraph).Class == null) ||
-                                                                (Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[j]] == null) ||
-                                                                (((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[j]]).SourceGraph == null) ||
-                                                               (((CSharpGraph)((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[j]]).SourceGraph).Class == null) ||
-                                                               (((CSharpGraph)declClass.SourceGraph).Class.NodeId != ((CSharpGraph)((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[j]]).SourceGraph).Class.NodeId))
+                                                                (Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[j]] == null) ||
+                                                                (((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[j]]).SourceGraph == null) ||
+                                                               (((CSharpGraph)((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[j]]).SourceGraph).Class == null) ||
+                                                               (((CSharpGraph)declClass.SourceGraph).Class.NodeId != ((CSharpGraph)((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[j]]).SourceGraph).Class.NodeId))
                                                             {
                                                                 TypeRef typeRef = (TypeRef)declClass.SourceGraph;
-                                                                ((Definition)typeRef.Definition).Definition_Id = (ArrayList)((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[j]]).Definition_Id.Clone();
-                                                                ((Definition)typeRef.Definition).Instance_Id = (ArrayList)((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[j]]).Instance_Id.Clone();
+                                                                ((Definition)typeRef.Definition).Definition_Id = (ArrayList)((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[j]]).Definition_Id.Clone();
+                                                                ((Definition)typeRef.Definition).Instance_Id = (ArrayList)((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[j]]).Instance_Id.Clone();
                                                                 ((Definition)typeRef.Definition).Id = ((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[j]]).Id;
                                                                 debug = true;
                                                                 break;
@@ -368,11 +368,11 @@ namespace Belvelio.ObjectiveCParserToDom
                                                             // A candidate matches when its full name equals
                                                             // longName or ends with "." + longName. The dot
                                                             // prevents "Foo" from matching "MyFoo".
-                                                            if (((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[i]]).FullName == longName ||
-                                                                ((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[i]]).FullName.EndsWith("." + longName))
+                                                            if (((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[i]]).FullName == longName ||
+                                                                ((Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[i]]).FullName.EndsWith("." + longName))
                                                             {
                                                                 TypeRef typeRef = (TypeRef)declClass.SourceGraph;
-                                                                typeRef.Definition = (Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[((ArrayList)allIds)[i]];
+                                                                typeRef.Definition = (Definition)Belvelio.ParserToDom.GeneralAST.AllSymbols[allIds[i]];
                                                                 debug = true;
                                                                 break;
                                                             }

@@ -23,7 +23,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		public Belvelio.Dom.ParamCollection GetGraph(Belvelio.Dom.ParamCollection graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
+			for (ObjectiveCAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				if (child.Type == ObjectiveCTokenTypes.EXPR)
 				{

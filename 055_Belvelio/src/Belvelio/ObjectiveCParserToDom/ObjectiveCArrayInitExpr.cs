@@ -23,7 +23,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		/// </summary>
 		public Belvelio.Dom.ArrayInitializer GetGraph(Belvelio.Dom.ArrayInitializer graph, Belvelio.Dom.CSharpGraph father)
 		{
-			ObjectiveCAST child = (ObjectiveCAST)getFirstChild();
+			ObjectiveCAST child = getFirstChild();
 			base.GetGraph(graph, father);
 			// When the first child is an EXPR the loop stops after the first block of values, so
 			// values are not gathered twice.
@@ -34,11 +34,11 @@ namespace Belvelio.ObjectiveCParserToDom
 				ObjectiveCAST trychild = child;
 				if(child.Type == ObjectiveCTokenTypes.ARRAY_INIT)
 				{
-					trychild = (ObjectiveCAST)child.getFirstChild();
+					trychild = child.getFirstChild();
 				}
 				if (trychild!=null && trychild.Type == ObjectiveCTokenTypes.EXPR) 
 				{
-					for (ObjectiveCAST sibling = trychild; sibling != null; sibling = (ObjectiveCAST)sibling.getNextSibling())
+					for (ObjectiveCAST sibling = trychild; sibling != null; sibling = sibling.getNextSibling())
 					{
 						if (sibling is ObjectiveCExpression)
 						{
@@ -47,7 +47,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					}
 					if (isCurly) break;
 				}
-				child = (ObjectiveCAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 
 			return graph;

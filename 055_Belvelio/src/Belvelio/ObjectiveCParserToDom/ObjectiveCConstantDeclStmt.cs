@@ -48,7 +48,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 return Belvelio.Dom.Modifiers.Empty;
             }
 
-            ObjectiveCAST t = (ObjectiveCAST)tok.getFirstChild();
+            ObjectiveCAST t = tok.getFirstChild();
             Belvelio.Dom.Modifiers result = Belvelio.Dom.Modifiers.Empty;
             while (t != null)
             {
@@ -106,7 +106,7 @@ namespace Belvelio.ObjectiveCParserToDom
                         result |= Belvelio.Dom.Modifiers.Explicit;
                         break;
                 }
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
             }
             return result;
         }
@@ -121,7 +121,7 @@ namespace Belvelio.ObjectiveCParserToDom
         public Belvelio.Dom.ConstantDeclStmt GetGraph(ConstantDeclStmt graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             while (t != null)
             {
                 if (t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__VAR_TYPE)
@@ -139,7 +139,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     // Attributes the graph already held.
                     graph.Attributes |= ParseModifiers((ObjectiveCModifierAttributes)t);
                 }
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
             }
             // Done after the walk so a type child that comes late still reaches every declarator.
             foreach (Belvelio.Dom.Declarator k in graph.Delcarators)

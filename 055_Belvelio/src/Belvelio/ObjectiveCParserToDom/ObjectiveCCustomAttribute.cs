@@ -24,11 +24,11 @@ namespace Belvelio.ObjectiveCParserToDom
 		public Belvelio.Dom.CustomAttribute GetGraph(Belvelio.Dom.CustomAttribute graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
+			for (ObjectiveCAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				if (child.Type == ObjectiveCTokenTypes.TYPE)
 				{
-					ObjectiveCAST grandchild = (ObjectiveCAST)child.getFirstChild();
+					ObjectiveCAST grandchild = child.getFirstChild();
 					graph.Name =  (grandchild!=null? grandchild.getText(): "");
 				}
 				else if (child.Type == ObjectiveCTokenTypes.IDENT)
@@ -40,14 +40,14 @@ namespace Belvelio.ObjectiveCParserToDom
 					// ELIST holds the argument list; after each expression the scan skips ahead
 					// to the next COMMA token, so only the first expression between separators
 					// becomes a parameter.
-					ObjectiveCAST grandchild = (ObjectiveCAST)child.getFirstChild();
+					ObjectiveCAST grandchild = child.getFirstChild();
 					while (grandchild != null)
 					{
 						if(grandchild is ObjectiveCExpression)
 						{
 							graph.Parameters.Add(ObjectiveCExpression.Parse((ObjectiveCExpression)grandchild, graph));
 							while(grandchild!=null && grandchild.Type!=ObjectiveCTokenTypes.COMMA)
-								grandchild = (ObjectiveCAST)grandchild.getNextSibling();
+								grandchild = grandchild.getNextSibling();
 						}                        
 						// No separator after the last expression leaves grandchild null, which
 						// ends the scan.
@@ -55,7 +55,7 @@ namespace Belvelio.ObjectiveCParserToDom
 						{
 							break;
 						}
-						grandchild = (ObjectiveCAST)grandchild.getNextSibling();						
+						grandchild = grandchild.getNextSibling();						
 					}					
 				}
 			}

@@ -25,11 +25,11 @@ namespace Belvelio.ObjectiveCParserToDom
 			AttributeTarget target = AttributeTarget.Empty;
 			// A type 66 child sets the target for every attribute that follows it until another
 			// target child appears.
-			for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
+			for (ObjectiveCAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				if (child.Type == 66)
 				{
-					ObjectiveCAST grandchild = (ObjectiveCAST)child.getFirstChild();
+					ObjectiveCAST grandchild = child.getFirstChild();
 					if(grandchild != null)
 					{
 						target = ObjectiveCCustomAttribute.ParseTarget(grandchild.getText());

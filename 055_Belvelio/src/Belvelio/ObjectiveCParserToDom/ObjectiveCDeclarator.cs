@@ -27,7 +27,7 @@ namespace Belvelio.ObjectiveCParserToDom
 			Belvelio.Dom.Declarator declare = new Belvelio.Dom.Declarator();			
 			declare._father = graph;
 
-			for (ObjectiveCAST child = this; child != null; child = (ObjectiveCAST)child.getNextSibling())
+			for (ObjectiveCAST child = this; child != null; child = child.getNextSibling())
 			{
 				if (child.Type == ObjectiveCTokenTypes.IDENT || child.Type == ObjectiveCTokenTypes.DOT)
 				{
@@ -35,7 +35,7 @@ namespace Belvelio.ObjectiveCParserToDom
 				}
 				else if (child.Type == ObjectiveCTokenTypes.ASSIGN)
 				{
-					ObjectiveCAST initial = (ObjectiveCAST)child.getFirstChild();
+					ObjectiveCAST initial = child.getFirstChild();
 					if(initial != null)
 					{
 						if (initial.Type == ObjectiveCTokenTypes.ARRAY_INIT)

@@ -32,7 +32,7 @@ namespace Belvelio.ObjectiveCParserToDom
         public Belvelio.Dom.ExprStmt GetGraph(ExprStmt graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             // Only the first child is looked at; any further siblings are ignored.
             if (t is ObjectiveCExpression)
             {

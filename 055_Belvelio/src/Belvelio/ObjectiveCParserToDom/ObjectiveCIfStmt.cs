@@ -34,19 +34,19 @@ namespace Belvelio.ObjectiveCParserToDom
         public Belvelio.Dom.IfStmt GetGraph(IfStmt graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             if (t != null)
             {
                 // The first child is assumed to be the condition expression; a child of another
                 // kind would make this cast throw.
                 graph.Condition = ObjectiveCExpression.Parse((ObjectiveCExpression)t, graph);
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
                 graph = parseSection(graph, t, true);
                 // The else branch is sought only if a then-branch child existed; parseSection
                 // itself ignores null.
                 if (t != null)
                 {
-                    t = (ObjectiveCAST)t.getNextSibling();
+                    t = t.getNextSibling();
                     graph = parseSection(graph, t, false);
                 }
             }

@@ -19,7 +19,7 @@ namespace Belvelio.ObjectiveCParserToDom
             Belvelio.Dom.IndexerRef indexerRef = null;            
             
             indexerRef = new Belvelio.Dom.IndexerRef();
-            for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
+            for (ObjectiveCAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
                 if (child.Type == ObjectiveCTokenTypes.IDENT)
                 {
@@ -89,7 +89,7 @@ namespace Belvelio.ObjectiveCParserToDom
         /// </summary>
         public void ParseIndexerSizes(Belvelio.Dom.ExpressionCollection col)
         {
-            ObjectiveCAST indices = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST indices = getFirstChild();
 			if (indices is ObjectiveCExpression)
             {
                 Belvelio.Dom.Expression index = ObjectiveCExpression.Parse((ObjectiveCExpression)indices, col);  

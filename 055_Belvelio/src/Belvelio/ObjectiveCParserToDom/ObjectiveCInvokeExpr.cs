@@ -22,7 +22,7 @@ namespace Belvelio.ObjectiveCParserToDom
             refer.Target = targ;
             
             graph.Target = refer;
-			for (ObjectiveCAST child = (ObjectiveCAST)getFirstChild(); child != null; child = (ObjectiveCAST)child.getNextSibling())
+			for (ObjectiveCAST child = getFirstChild(); child != null; child = child.getNextSibling())
 			{
 				// Only argument-list children are read; any other child is ignored.
 				if (child is ObjectiveCArgs)

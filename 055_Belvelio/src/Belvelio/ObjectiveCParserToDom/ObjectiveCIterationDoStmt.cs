@@ -37,7 +37,7 @@ namespace Belvelio.ObjectiveCParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.Do;
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             if (t != null)
             {
                 if (t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__STMT_LIST)
@@ -53,7 +53,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 }
             }
             // Outside the null check, so a do node with no children throws here.
-            t = (ObjectiveCAST)t.getNextSibling();
+            t = t.getNextSibling();
             if (t != null)
             {
                 if (t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__EXPRESSION)

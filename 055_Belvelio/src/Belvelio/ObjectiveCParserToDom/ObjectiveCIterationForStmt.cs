@@ -49,7 +49,7 @@ namespace Belvelio.ObjectiveCParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.For;
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             while (t != null)
             {
                 if (t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__FOR_INIT)
@@ -77,7 +77,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     expr.GetGraph(stmt, graph);
                     graph.Statements.Add(stmt);
                 }
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
             }
             CloseScope();
             // Called after CloseScope; with no condition child Test stays unset, as in a for loop

@@ -35,7 +35,7 @@ namespace Belvelio.ObjectiveCParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.While;
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             // A first child that is not an expression leaves Test unset, and that child is then
             // skipped over, not treated as the body.
             if (t != null && t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__EXPRESSION)
@@ -43,7 +43,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 graph.Test = ObjectiveCExpression.Parse(new ObjectiveCExpression(t._tok), graph);
             }
             // Placed outside the null check above, so a node with no children throws here.
-            t = (ObjectiveCAST)t.getNextSibling();
+            t = t.getNextSibling();
             if (t != null)
             {
                 if (t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__STMT_LIST)

@@ -47,7 +47,7 @@ namespace Belvelio.ObjectiveCParserToDom
             // The base call fills the shared node data before any child is read, so the label and
             // statement are set on an initialised graph.
             base.GetGraph(graph, father);
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             while (t != null) {
                 // If several identifier or statement children appear, each later one overwrites
                 // the earlier, so only the last of each kind is kept.
@@ -58,7 +58,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     // the labelled statement, not under the father.
                     graph.Statement = ObjectiveCStatement.ParseStatement((ObjectiveCStatement)t, graph);
                 }
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
             }
             return graph;
         }//GetGraph

@@ -93,7 +93,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					oces.GetGraph(es, graph);
 					graph.Statements.Add(es);
 				} 
-				firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 			CloseScope();
 			// The root expression is added after the scope is closed, and only the Collection is
@@ -150,7 +150,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					// A question-mark token is stored as the label text itself.
 					graph.Label = firstChild.getText();
 				}
-				firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 			
             AddRootExpression(graph.CaseLabel, graph.GetType(), "CaseLabel");
@@ -183,7 +183,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     // one is kept.
                     graph.Expression = ObjectiveCExpression.Parse((ObjectiveCExpression)firstChild, graph);
                 }
-                firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+                firstChild = firstChild.getNextSibling();
             }
             AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
@@ -210,7 +210,7 @@ namespace Belvelio.ObjectiveCParserToDom
 			{
 				// The children are walked but nothing is recorded, so a break node carries only
 				// what the base call sets.
-				firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
             return graph;
         }
@@ -235,7 +235,7 @@ namespace Belvelio.ObjectiveCParserToDom
             while(firstChild != null)
             {
 				// No graph building required for continue
-                firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+                firstChild = firstChild.getNextSibling();
             }
             return graph;
         }
@@ -267,7 +267,7 @@ namespace Belvelio.ObjectiveCParserToDom
 				{
 					((ObjectiveCStatements)firstChild).GetGraph(graph.Statements,  graph);
 				}
-				firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 			CloseScope();
 			return graph;
@@ -298,7 +298,7 @@ namespace Belvelio.ObjectiveCParserToDom
 				{
 					((ObjectiveCStatements)firstChild).GetGraph(graph.Statements,  graph);
 				}
-				firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 			CloseScope();
 			return graph;
@@ -335,7 +335,7 @@ namespace Belvelio.ObjectiveCParserToDom
 				{
 					graph.Target = ObjectiveCExpression.Parse((ObjectiveCExpression)firstChild, graph);
 				}
-				firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 			CloseScope();
 			AddRootExpression(graph.Target, graph.GetType(), "Target");
@@ -368,7 +368,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     // rethrow; it is still passed to AddRootExpression.
                     graph.ToThrow = ObjectiveCExpression.Parse((ObjectiveCExpression)firstChild, graph);
                 }
-                firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+                firstChild = firstChild.getNextSibling();
             }
             this.AddRootExpression(graph.ToThrow, graph.GetType(), "ToThrow");
             return graph;
@@ -418,7 +418,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					substmt.GetGraph(graph.Try, graph);
 					CloseScope();
 				}
-				firstChild = (ObjectiveCAST) firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 			return graph;
 		}
@@ -483,7 +483,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					AddDefinition(graph, graph.LocalName, graph.CatchExceptionType);
 
 				}
-				firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+				firstChild = firstChild.getNextSibling();
 			}
 			return graph;
 		}
@@ -529,7 +529,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     // kept.
                     graph.Comment.CommentText = firstChild.getText();
                 }
-                firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+                firstChild = firstChild.getNextSibling();
             }
             return graph;
 
@@ -546,7 +546,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     CommentStmt cs = new CommentStmt();
                     graph.Add(this.GetGraph(cs, graph));
                 }
-                firstChild = (ObjectiveCAST)firstChild.getNextSibling();
+                firstChild = firstChild.getNextSibling();
             }
             return graph;
         }

@@ -29,7 +29,7 @@ namespace Belvelio.ObjectiveCParserToDom
             // methods here are dispatched dynamically.
             graph.Attributes = graph.Attributes | Belvelio.Dom.Modifiers.Virtual | Belvelio.Dom.Modifiers.Override;
             
-            for (tok = (ObjectiveCAST)getFirstChild(); tok != null; tok = (ObjectiveCAST)tok.getNextSibling())
+            for (tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 
                 if (tok.Type == COLON) //params
@@ -85,7 +85,7 @@ namespace Belvelio.ObjectiveCParserToDom
             base.GetGraph(graph, father);
             
 
-            for (tok = (ObjectiveCAST)getFirstChild(); tok != null; tok = (ObjectiveCAST)tok.getNextSibling())
+            for (tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == PROPERTY_OBJC_ATTR_LIST)
                 {
@@ -171,7 +171,7 @@ namespace Belvelio.ObjectiveCParserToDom
 
             base.GetGraph(graph, father);
             
-            for (tok = (ObjectiveCAST)getFirstChild(); tok != null; tok = (ObjectiveCAST)tok.getNextSibling())
+            for (tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 // A raw token type number is compared here, where the other branches use named
                 // constants.
@@ -233,7 +233,7 @@ namespace Belvelio.ObjectiveCParserToDom
             ObjectiveCAST tok;
             OpenScope(graph);
             base.GetGraph(graph, father);
-            for (tok = (ObjectiveCAST)getFirstChild(); tok != null; tok = (ObjectiveCAST)tok.getNextSibling())
+            for (tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == COMPOUND_STMT)
                     ((ObjectiveCStatements)tok).GetGraph(graph.Statements, graph);
@@ -267,7 +267,7 @@ namespace Belvelio.ObjectiveCParserToDom
             ObjectiveCAST tok;
             OpenScope(graph);
             base.GetGraph(graph, father);
-            for (tok = (ObjectiveCAST)getFirstChild(); tok != null; tok = (ObjectiveCAST)tok.getNextSibling())
+            for (tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == COMPOUND_STMT)
                     ((ObjectiveCStatements)tok).GetGraph(graph.Statements, graph);
@@ -326,7 +326,7 @@ namespace Belvelio.ObjectiveCParserToDom
         {
             ObjectiveCAST tok;
             base.GetGraph(graph, father);
-            for (tok = (ObjectiveCAST)getFirstChild(); tok != null; tok = (ObjectiveCAST)tok.getNextSibling())
+            for (tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == IDENT)
                     graph.Name = tok.getText();
@@ -370,7 +370,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 AddSymbol(type, type.TypeName);
             }
 
-            for (tok = (ObjectiveCAST)getFirstChild(); tok != null; tok = (ObjectiveCAST)tok.getNextSibling())
+            for (tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == TYPE)
                 {

@@ -21,7 +21,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		/// </summary>
 		public Belvelio.Dom.PostfixExpr GetGraph(Belvelio.Dom.PostfixExpr graph, Belvelio.Dom.CSharpGraph father)
 		{
-			ObjectiveCAST first = (ObjectiveCAST)getFirstChild();
+			ObjectiveCAST first = getFirstChild();
 			if (first is ObjectiveCQualIdent)
 			{
 				graph.Left = ObjectiveCExpression.Parse((ObjectiveCExpression)first, graph);

@@ -29,7 +29,7 @@ namespace Belvelio.ObjectiveCParserToDom
 				expr = ((ObjectiveCInvokeExpr)tok).ParseInvoke(target);
 			}
 
-			ObjectiveCAST follow = (ObjectiveCAST)tok.getNextSibling();
+			ObjectiveCAST follow = tok.getNextSibling();
 			// Recursion stops at the first sibling that is not a follow expression, so the last
 			// built node is the outermost one.
 			if (follow != null && follow is ObjectiveCPrimaryFollowExpression)

@@ -34,7 +34,7 @@ namespace Belvelio.ObjectiveCParserToDom
         public Belvelio.Dom.SwitchStmt GetGraph(SwitchStmt graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             if (t != null)
             {
                 // Without an expression first child Condition stays unset, but the sections are
@@ -46,7 +46,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 // The sections reader is built on this same switch node, so it walks the switch's
                 // own children looking for section nodes.
                 ObjectiveCSwitchSections temp = new ObjectiveCSwitchSections(_tok);
-                temp.GetGraph((Belvelio.Dom.SwitchStmt)graph, (Belvelio.Dom.CSharpGraph)father);
+                temp.GetGraph(graph, father);
             }
             AddRootExpression(graph.Condition, graph.GetType(), "Condition");
 
@@ -84,7 +84,7 @@ namespace Belvelio.ObjectiveCParserToDom
         {
             base.GetGraph(graph, father);
             OpenBlockScope();
-            ObjectiveCAST t = (ObjectiveCAST)this.getFirstChild();
+            ObjectiveCAST t = this.getFirstChild();
             
             while (t != null)
             {
@@ -95,7 +95,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 else if (t.Type == ObjectiveCObjectiveCTokenTypes.CASE)
                 {
                     graph.Condition = ObjectiveCExpression.Parse((ObjectiveCExpression)t.getFirstChild(), graph);
-                    ObjectiveCAST next = (ObjectiveCAST)t.getNextSibling();
+                    ObjectiveCAST next = t.getNextSibling();
                     // This assumes a sibling always follows a case label; a case that is the last
                     // child would cause a null dereference.
                     if (next.Type == ObjectiveCObjectiveCTokenTypes.CASE)
@@ -105,7 +105,7 @@ namespace Belvelio.ObjectiveCParserToDom
                         break;
                     }
                 }
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
             }
             CloseScope();
             AddRootExpression(graph.Condition, graph.GetType(), "Condition");
@@ -136,12 +136,12 @@ namespace Belvelio.ObjectiveCParserToDom
 
         public Belvelio.Dom.SwitchStmt GetGraph(SwitchStmt graph, CSharpGraph father)
         {
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             while (t != null)
             {
                 if (t.Type == ObjectiveCObjectiveCTokenTypes.OBJC__SWITCH_SECTION)
                 {
-                    ObjectiveCAST t2 = (ObjectiveCAST)t.getFirstChild();
+                    ObjectiveCAST t2 = t.getFirstChild();
                     while (t2 != null)
                     {
                         // The walk starts at each label, so one section with two labels gives two
@@ -157,10 +157,10 @@ namespace Belvelio.ObjectiveCParserToDom
                             Case c2 = new Case { IsDefault = true };
                             graph.Cases.Add(GetCaseGraph(t2, graph, c2));
                         }
-                        t2 = (ObjectiveCAST)t2.getNextSibling();
+                        t2 = t2.getNextSibling();
                     }
                 }
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
             }
 
             return graph;
@@ -183,7 +183,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 else if (tok.Type == ObjectiveCObjectiveCTokenTypes.CASE)
                 {
                     graph.Condition = ObjectiveCExpression.Parse((ObjectiveCExpression)tok.getFirstChild(), graph);
-                    ObjectiveCAST next = (ObjectiveCAST)tok.getNextSibling();
+                    ObjectiveCAST next = tok.getNextSibling();
                     // As above, the label is expected to have a next sibling; null here would
                     // throw.
                     if (next.Type == ObjectiveCObjectiveCTokenTypes.CASE)
@@ -191,7 +191,7 @@ namespace Belvelio.ObjectiveCParserToDom
                         break;
                     }
                 }
-                tok = (ObjectiveCAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             CloseScope();
             AddRootExpression(graph.Condition, graph.GetType(), "Condition");

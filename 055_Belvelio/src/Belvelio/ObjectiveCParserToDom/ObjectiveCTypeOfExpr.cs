@@ -26,7 +26,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		{
 			base.GetGraph(graph,father);
 			
-			for (ObjectiveCAST t = (ObjectiveCAST) getFirstChild(); t != null; t = (ObjectiveCAST) t.getNextSibling())
+			for (ObjectiveCAST t = getFirstChild(); t != null; t = t.getNextSibling())
 			{
 				if (t.Type == ObjectiveCLexerTokenTypes.Type)
 				{

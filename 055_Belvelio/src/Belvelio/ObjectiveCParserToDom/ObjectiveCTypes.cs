@@ -23,7 +23,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		/// </summary>
 		public Dom.TypeDeclCollection GetGraph(Dom.TypeDeclCollection graph, Dom.CSharpGraph father) {
 			base.GetGraph(graph, father);
-			ObjectiveCAST current = (ObjectiveCAST)getFirstChild();
+			ObjectiveCAST current = getFirstChild();
 			while(current != null ) { 
 				if (current.Type == ObjectiveCTokenTypes.INTERFACE) {
 					graph.Add(((ObjectiveCInterfaceNode)current).GetGraph(graph));
@@ -37,7 +37,7 @@ namespace Belvelio.ObjectiveCParserToDom
 				if (current.Type == ObjectiveCTokenTypes.STRUCT) {
 					graph.Add(((ObjectiveCStructNode)current).GetGraph(graph));
 				}
-				current = (ObjectiveCAST)current.getNextSibling();
+				current = current.getNextSibling();
 			}
 			return graph;
 		}
@@ -87,12 +87,12 @@ namespace Belvelio.ObjectiveCParserToDom
 		/// </summary>
 		public Dom.MemberDecl GetGraph(Dom.MemberDecl graph, Dom.CSharpGraph father) {
 			base.GetGraph(graph, father);
-			ObjectiveCAST current = (ObjectiveCAST)getFirstChild(), atrs;
+			ObjectiveCAST current = getFirstChild(), atrs;
 			Dom.CustomAttribute atr;
 			while (current != null) {
 				if (current is ObjectiveCModifierAttributes) {
 					graph.Attributes = ParseModifiers((ObjectiveCModifierAttributes)current);
-					atrs = (ObjectiveCAST)current.getFirstChild();
+					atrs = current.getFirstChild();
 					while (atrs != null) {
 						if (atrs is ObjectiveCCustomAttribute) {
 							atr = (Dom.CustomAttribute)((ObjectiveCCustomAttribute)atrs).GetGraph(graph);
@@ -100,10 +100,10 @@ namespace Belvelio.ObjectiveCParserToDom
 							atr.AttributeTarget = Dom.AttributeTarget.Empty;
 							graph.CustomAttributes.Add(atr);
 						}
-						atrs = (ObjectiveCAST)atrs.getNextSibling();
+						atrs = atrs.getNextSibling();
 					}
 				}
-				current = (ObjectiveCAST)current.getNextSibling();
+				current = current.getNextSibling();
 			}
 			return graph;
 		}
@@ -116,7 +116,7 @@ namespace Belvelio.ObjectiveCParserToDom
 			if (tok.getNumberOfChildren() == 0) {
 				return Dom.Modifiers.Protected;
 			}
-			ObjectiveCAST current = (ObjectiveCAST)tok.getFirstChild();
+			ObjectiveCAST current = tok.getFirstChild();
 			Dom.Modifiers mods = Dom.Modifiers.Empty;
 			while (current != null ) { 
 				// Keywords are matched on their exact text. Any keyword not listed is ignored, and
@@ -134,7 +134,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     case "abstract" : mods |= Dom.Modifiers.Abstract; break;
 					case "native": mods |= Dom.Modifiers.Extern; break;
                 }
-				current = (ObjectiveCAST)current.getNextSibling();
+				current = current.getNextSibling();
             }
 			// Protected is added whenever neither Private nor Public was given, even if Internal
 			// or Protected is already present. For example, "static" alone yields Static |
@@ -201,7 +201,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					break;
 			}
 			ObjectiveCAST current;
-			current = (ObjectiveCAST)getFirstChild();
+			current = getFirstChild();
 			// Any identifier child overrides the default name, and when several appear the last
 			// one wins. Base types and members are attached to the same graph that was set as
 			// curType above.
@@ -219,7 +219,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					((ObjectiveCMembers)current).GetGraph(graph.Members, graph);
 				}
 
-				current = (ObjectiveCAST)current.getNextSibling();
+				current = current.getNextSibling();
 			}
 
 			return graph;
@@ -314,12 +314,12 @@ namespace Belvelio.ObjectiveCParserToDom
 		/// </summary>
 		public Dom.DelegateDecl GetGraph(Dom.DelegateDecl graph, Dom.CSharpGraph father) {
 			base.GetGraph(graph, father);
-			ObjectiveCAST current = (ObjectiveCAST)getFirstChild();
+			ObjectiveCAST current = getFirstChild();
 			while (current != null) {
 				if (current.Type == 49) {
 					graph.ReturnType = (Dom.TypeRef)((ObjectiveCTypeRef)current).GetGraph(graph);
 				}
-				current = (ObjectiveCAST)current.getNextSibling();
+				current = current.getNextSibling();
 			}
 			graph.TypeAttributes = Dom.TypeModifiers.Delegate;
 			AddDefinition(graph, graph.Name, graph);
@@ -343,7 +343,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 		public Dom.MemberDeclCollection GetGraph(Dom.MemberDeclCollection graph, Dom.CSharpGraph father) {
 			base.GetGraph(graph, father);
-			ObjectiveCAST current = (ObjectiveCAST)getFirstChild();
+			ObjectiveCAST current = getFirstChild();
 			while(current != null) { 
 				if (current is ObjectiveCConstantDeclStmt) {
 					Log.Trace("Before parsing ConstantNode of the file: " + current.LinePragma.ToString());
@@ -395,7 +395,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					graph.Add(((ObjectiveCStructNode)current).GetGraph(graph));
 					Log.Trace("After parsing STRUCTNode of the file: " + current.LinePragma.ToString());
 				}
-				current = (ObjectiveCAST)current.getNextSibling();
+				current = current.getNextSibling();
 			}
 			return graph;
 		}
@@ -410,7 +410,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 		public Dom.ConstantDecl GetGraph(Dom.ConstantDecl graph, Dom.CSharpGraph father) {
 			base.GetGraph(graph, father);
-			ObjectiveCAST current = (ObjectiveCAST)getFirstChild();
+			ObjectiveCAST current = getFirstChild();
 			while (current != null) {
 				if (current.Type == ObjectiveCTokenTypes.TYPE) {
 					graph.Type = (Dom.TypeRef)((ObjectiveCTypeRef)current).GetGraph(graph);
@@ -419,7 +419,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					decl.GetGraph(graph.Delcarators, graph);
 				}
 			
-			current = (ObjectiveCAST)current.getNextSibling();
+			current = current.getNextSibling();
 			}
 			// The type is copied onto each declarator after the loop, because the TYPE child may
 			// come after the names. If no TYPE child exists, each declarator gets the initial Type
@@ -440,7 +440,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		}
 		public Dom.FieldDecl GetGraph(Dom.FieldDecl graph, Dom.CSharpGraph father) {
 			base.GetGraph(graph, father);
-			ObjectiveCAST current = (ObjectiveCAST)getFirstChild();
+			ObjectiveCAST current = getFirstChild();
 			while (current != null) {
 				if (current.Type == ObjectiveCTokenTypes.TYPE) {
 					graph.Type = (Dom.TypeRef)((ObjectiveCTypeRef)current).GetGraph(graph);
@@ -449,7 +449,7 @@ namespace Belvelio.ObjectiveCParserToDom
 					ObjectiveCDeclarator decl = new ObjectiveCDeclarator(current._tok);
 					decl.GetGraph(graph.Delcarators, graph);
 				}
-				current = (ObjectiveCAST)current.getNextSibling();
+				current = current.getNextSibling();
 			}
 			// This runs after the loop so the declared type reaches every declarator whatever the
 			// child order. For example, "int a, b" gives two declarators that are both typed int.

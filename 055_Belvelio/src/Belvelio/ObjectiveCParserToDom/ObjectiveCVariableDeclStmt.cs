@@ -46,7 +46,7 @@ namespace Belvelio.ObjectiveCParserToDom
                 return Belvelio.Dom.Modifiers.Empty;
             }
 
-            ObjectiveCAST t = (ObjectiveCAST)tok.getFirstChild();
+            ObjectiveCAST t = tok.getFirstChild();
             Belvelio.Dom.Modifiers result = Belvelio.Dom.Modifiers.Empty;
             while (t != null)
             {
@@ -88,7 +88,7 @@ namespace Belvelio.ObjectiveCParserToDom
                         result |= Belvelio.Dom.Modifiers.Volatile;
                         break;
                 }
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
             }
             return result;
         }
@@ -104,7 +104,7 @@ namespace Belvelio.ObjectiveCParserToDom
         public Belvelio.Dom.VariableDeclStmt GetGraph(VariableDeclStmt graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            ObjectiveCAST t = (ObjectiveCAST)getFirstChild();
+            ObjectiveCAST t = getFirstChild();
             while (t != null)
             {
                 // Children are told apart by token type, so unknown kinds of child are skipped
@@ -125,7 +125,7 @@ namespace Belvelio.ObjectiveCParserToDom
                     // of adding to it.
                     graph.Attributes = ParseModifiers((ObjectiveCModifierAttributes)t);
                 }
-                t = (ObjectiveCAST)t.getNextSibling();
+                t = t.getNextSibling();
             }
             // The type is copied only after the whole walk, because the type child may come after
             // the declarators; if no type child exists each declarator gets the graph's default
