@@ -1015,8 +1015,7 @@ namespace Belvelio.ApexParserToDom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         string[] getMemberTokens(string fullMember) {
             char[] delimiters = new char[] { ' ', '\n', '\t', '\r' };
-            string[] memberTokens = fullMember.Split(delimiters);
-            return memberTokens;
+            return fullMember.Split(delimiters);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

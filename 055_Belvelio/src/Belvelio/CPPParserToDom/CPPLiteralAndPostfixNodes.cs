@@ -459,8 +459,7 @@ namespace Belvelio.CPPParserToDom
             // An indexer sibling is built by ParseIndexerExpr and its result is passed on.
             if (next != null && next is CPPPrimaryFollowExpression)
             {
-                Belvelio.Dom.Expression temp2 = CPPPrimaryFollowExpression.ParseFollow((CPPPrimaryFollowExpression)next, temp);
-                return temp2;
+                return CPPPrimaryFollowExpression.ParseFollow((CPPPrimaryFollowExpression)next, temp);
             }
             return temp;
         }

@@ -532,8 +532,7 @@ namespace Belvelio.CSParserToDom
 		public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father)
 		{
 			Belvelio.Dom.CastExpr graph = new Belvelio.Dom.CastExpr();
-			Belvelio.Dom.CastExpr z = GetGraph(graph, father);
-			return z;
+			return GetGraph(graph, father);
 		}
 		public Belvelio.Dom.CastExpr GetGraph(Belvelio.Dom.CastExpr graph, Belvelio.Dom.CSharpGraph father)
 		{

@@ -163,8 +163,7 @@ namespace Belvelio.JavaParserToDom
 			JavaAST nextSibling = tok.getNextSibling();
 			if ((nextSibling != null) && (nextSibling is JavaPrimaryFollowExpression))
 			{
-				Belvelio.Dom.Expression expression2 = JavaPrimaryFollowExpression.ParseFollow((JavaPrimaryFollowExpression) nextSibling, enter);
-				return expression2;
+				return JavaPrimaryFollowExpression.ParseFollow((JavaPrimaryFollowExpression) nextSibling, enter);
 			}
 			
 			return enter;

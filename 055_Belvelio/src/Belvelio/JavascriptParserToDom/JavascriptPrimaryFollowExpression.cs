@@ -55,8 +55,7 @@ namespace Belvelio.JavascriptParserToDom
       if ((tok.getNextSibling() != null) && (tok.getNextSibling() is JavascriptPrimaryFollowExpression expr))
       {
         //-----------------------------------
-        Expression expr2 = ParseFollow(expr, expr1);
-        return expr2;
+        return ParseFollow(expr, expr1);
       }/*--- if neighbour PrimaryFollowExpression ---------------------------------*/
 
       return expr1;

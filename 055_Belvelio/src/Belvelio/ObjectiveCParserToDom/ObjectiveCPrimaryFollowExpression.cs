@@ -34,8 +34,7 @@ namespace Belvelio.ObjectiveCParserToDom
 			// built node is the outermost one.
 			if (follow != null && follow is ObjectiveCPrimaryFollowExpression)
 			{
-				Belvelio.Dom.Expression tail = ParseFollow((ObjectiveCPrimaryFollowExpression)follow, expr);
-				return tail; //found the end of the follow expr
+				return ParseFollow((ObjectiveCPrimaryFollowExpression)follow, expr); //found the end of the follow expr
 			}
 			return expr;
 		}
