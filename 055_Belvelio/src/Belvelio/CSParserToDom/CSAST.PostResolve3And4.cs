@@ -134,25 +134,25 @@ namespace Belvelio.CSParserToDom
                         try
                         {
                             Configuration.System_Phase.NextStep();
-                            CSharpGraph a = (CSharpGraph)((Definition)GeneralAST.AllSymbols[i]).SourceGraph;
+                            CSharpGraph sourceGraph = (CSharpGraph)((Definition)GeneralAST.AllSymbols[i]).SourceGraph;
                             // Member accesses whose parent is a MethodRef are left for
                             // PostResolve4, which rewrites such calls.
-                            if (a is MemberAccess && !(a._father is MethodRef))
+                            if (sourceGraph is MemberAccess && !(sourceGraph._father is MethodRef))
                             {
-                                ResolveOneMemberInstance((MemberAccess)a);
-                                ResolveOneMemberDefinition((MemberAccess)a);
+                                ResolveOneMemberInstance((MemberAccess)sourceGraph);
+                                ResolveOneMemberDefinition((MemberAccess)sourceGraph);
                             }
-                            else if (a is ClassDecl)
+                            else if (sourceGraph is ClassDecl)
                             {
-                                if ((((ClassDecl)a).Members != null) && (((ClassDecl)a).Members.Count > 0))
+                                if ((((ClassDecl)sourceGraph).Members != null) && (((ClassDecl)sourceGraph).Members.Count > 0))
                                 {
-                                    UpdateClassMemberInsts((ClassDecl)a);
-                                    UpdateClassMemberDefs((ClassDecl)a);
+                                    UpdateClassMemberInsts((ClassDecl)sourceGraph);
+                                    UpdateClassMemberDefs((ClassDecl)sourceGraph);
                                     // Correlation runs only when both member lists exist and their
                                     // lengths differ after the two updates above.
-                                    if ((((ClassDecl)a).Definition != null) && (((Definition)((ClassDecl)a).Definition).MembersDefinition_id != null) && (((Definition)((ClassDecl)a).Definition).MembersInstance_id != null) && (((Definition)((ClassDecl)a).Definition).MembersDefinition_id.Count != ((Definition)((ClassDecl)a).Definition).MembersInstance_id.Count))
+                                    if ((((ClassDecl)sourceGraph).Definition != null) && (((Definition)((ClassDecl)sourceGraph).Definition).MembersDefinition_id != null) && (((Definition)((ClassDecl)sourceGraph).Definition).MembersInstance_id != null) && (((Definition)((ClassDecl)sourceGraph).Definition).MembersDefinition_id.Count != ((Definition)((ClassDecl)sourceGraph).Definition).MembersInstance_id.Count))
                                     {
-                                        CorrelateMemberInstancesAndDefinitions(((Definition)((ClassDecl)a).Definition).MembersDefinition_id, ((Definition)((ClassDecl)a).Definition).MembersInstance_id);
+                                        CorrelateMemberInstancesAndDefinitions(((Definition)((ClassDecl)sourceGraph).Definition).MembersDefinition_id, ((Definition)((ClassDecl)sourceGraph).Definition).MembersInstance_id);
                                     }
                                 }
                             }
@@ -191,66 +191,66 @@ namespace Belvelio.CSParserToDom
                     {
                         try
                         {
-                            CSharpGraph a = (CSharpGraph)((Definition)GeneralAST.AllSymbols[i]).SourceGraph;
-                            if (a is UnknownReference)
+                            CSharpGraph sourceGraph = (CSharpGraph)((Definition)GeneralAST.AllSymbols[i]).SourceGraph;
+                            if (sourceGraph is UnknownReference)
                             {//This should only apply to reference to unknown elements
-                                Reference x = a as UnknownReference;
-                                if (x != null)
+                                Reference reference = sourceGraph as UnknownReference;
+                                if (reference != null)
                                 {
-                                    TypeRef t = ((UnknownReference)x).DeclaratorType;
+                                    TypeRef declaratorType = ((UnknownReference)reference).DeclaratorType;
                                     // Requires equal-length lists so that index j addresses the
                                     // same member in both. Here each new member gets a fresh
                                     // instance id. The MemberAccess branch below instead reuses
                                     // the type's instance id.
-                                    if ((t != null) && (((Definition)t.Definition).MembersDefinition_id.Count == ((Definition)t.Definition).MembersInstance_id.Count))
+                                    if ((declaratorType != null) && (((Definition)declaratorType.Definition).MembersDefinition_id.Count == ((Definition)declaratorType.Definition).MembersInstance_id.Count))
                                     {
-                                        for (int j = 0; j < ((Definition)t.Definition).MembersDefinition_id.Count; j++)
+                                        for (int j = 0; j < ((Definition)declaratorType.Definition).MembersDefinition_id.Count; j++)
                                         {
-                                            int id = (int)((Definition)t.Definition).MembersDefinition_id[j];
-                                            if (!((Definition)x.Definition).MembersDefinition_id.Contains(id))
+                                            int id = (int)((Definition)declaratorType.Definition).MembersDefinition_id[j];
+                                            if (!((Definition)reference.Definition).MembersDefinition_id.Contains(id))
                                             {
-                                                ((Definition)x.Definition).MembersInstance_id.Add(GeneralAST.defCount++);
-                                                ((Definition)x.Definition).MembersDefinition_id.Add(((Definition)t.Definition).MembersDefinition_id[j]);
+                                                ((Definition)reference.Definition).MembersInstance_id.Add(GeneralAST.defCount++);
+                                                ((Definition)reference.Definition).MembersDefinition_id.Add(((Definition)declaratorType.Definition).MembersDefinition_id[j]);
                                             }
                                         }
                                     }
                                 }
                             }
-                            else if (a is MemberAccess)
+                            else if (sourceGraph is MemberAccess)
                             {//This should only apply to reference to unknown elements
-                                Reference x = a as MemberAccess;
-                                if (x != null)
+                                Reference reference = sourceGraph as MemberAccess;
+                                if (reference != null)
                                 {
-                                    TypeRef t = ((MemberAccess)x).DeclaratorType;
-                                    if ((t != null) && (((Definition)t.Definition).MembersDefinition_id.Count == ((Definition)t.Definition).MembersInstance_id.Count))
+                                    TypeRef declaratorType = ((MemberAccess)reference).DeclaratorType;
+                                    if ((declaratorType != null) && (((Definition)declaratorType.Definition).MembersDefinition_id.Count == ((Definition)declaratorType.Definition).MembersInstance_id.Count))
                                     {
-                                        for (int j = 0; j < ((Definition)t.Definition).MembersDefinition_id.Count; j++)
+                                        for (int j = 0; j < ((Definition)declaratorType.Definition).MembersDefinition_id.Count; j++)
                                         {
-                                            int id = (int)((Definition)t.Definition).MembersDefinition_id[j];
-                                            if (!((Definition)x.Definition).MembersDefinition_id.Contains(id))
+                                            int id = (int)((Definition)declaratorType.Definition).MembersDefinition_id[j];
+                                            if (!((Definition)reference.Definition).MembersDefinition_id.Contains(id))
                                             {
-                                                ((Definition)x.Definition).MembersInstance_id.Add(((Definition)t.Definition).MembersInstance_id[j]);
-                                                ((Definition)x.Definition).MembersDefinition_id.Add(((Definition)t.Definition).MembersDefinition_id[j]);
+                                                ((Definition)reference.Definition).MembersInstance_id.Add(((Definition)declaratorType.Definition).MembersInstance_id[j]);
+                                                ((Definition)reference.Definition).MembersDefinition_id.Add(((Definition)declaratorType.Definition).MembersDefinition_id[j]);
                                             }
                                         }
                                     }
                                 }
                             }
-                            else if (a is ParamDecl)
+                            else if (sourceGraph is ParamDecl)
                             {//we need to tranfer the properties from the type
-                                ParamDecl x = (ParamDecl)a;
-                                if (x.Type != null)
+                                ParamDecl param = (ParamDecl)sourceGraph;
+                                if (param.Type != null)
                                 {
-                                    Definition t = (Definition)x.Type.Definition;
+                                    Definition paramType = (Definition)param.Type.Definition;
                                     // Only the type's definition ids are read, so no length check
                                     // is needed. Each added definition is paired with a fresh
                                     // instance id, appended in the same position.
-                                    foreach (int id in t.MembersDefinition_id)
+                                    foreach (int id in paramType.MembersDefinition_id)
                                     {
-                                        if (!((Definition)x.Definition).MembersDefinition_id.Contains(id))
+                                        if (!((Definition)param.Definition).MembersDefinition_id.Contains(id))
                                         {
-                                            ((Definition)x.Definition).MembersDefinition_id.Add(id);
-                                            ((Definition)x.Definition).MembersInstance_id.Add(GeneralAST.defCount++);
+                                            ((Definition)param.Definition).MembersDefinition_id.Add(id);
+                                            ((Definition)param.Definition).MembersInstance_id.Add(GeneralAST.defCount++);
                                         }
                                     }
                                 }
@@ -277,19 +277,19 @@ namespace Belvelio.CSParserToDom
                     {
                         try
                         {
-                            CSharpGraph a = (CSharpGraph)((Definition)GeneralAST.AllSymbols[i]).SourceGraph;
+                            CSharpGraph sourceGraph = (CSharpGraph)((Definition)GeneralAST.AllSymbols[i]).SourceGraph;
                             // Members seen on a non-method declaration are copied onto its type,
                             // but only when that type's definition lives in an AssemblyScope. Each
                             // copied member gets a fresh instance id so that the two lists stay
                             // paired.
-                            if (a != null &&
-                                a is IDeclaration &&
-                                !(a is MethodInvokeExpr) &&
-                                !(a is MethodDecl))
+                            if (sourceGraph != null &&
+                                sourceGraph is IDeclaration &&
+                                !(sourceGraph is MethodInvokeExpr) &&
+                                !(sourceGraph is MethodDecl))
                             {
-                                if ((((IDeclaration)a).Definition as Definition) != null)
+                                if ((((IDeclaration)sourceGraph).Definition as Definition) != null)
                                 {
-                                    Definition currDef = (Definition)((IDeclaration)a).Definition;
+                                    Definition currDef = (Definition)((IDeclaration)sourceGraph).Definition;
                                     if ((currDef != null) && currDef.MembersDefinition_id != null && currDef.MembersDefinition_id.Count > 0)
                                     {
                                         IDeclaration decl = currDef.Type;

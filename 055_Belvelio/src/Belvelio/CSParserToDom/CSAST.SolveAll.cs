@@ -116,8 +116,8 @@ namespace Belvelio.CSParserToDom
                                 (MemberAccess) ((Definition) GeneralAST.AllSymbols[current]).SourceGraph;
                             if (theMacc.Target is UnknownReference)
                             {
-                                string a = ((UnknownReference) macc.Target).Definition.Name;
-                                string b = ((UnknownReference) theMacc.Target).Definition.Name;
+                                string targetName1 = ((UnknownReference) macc.Target).Definition.Name;
+                                string targetName2 = ((UnknownReference) theMacc.Target).Definition.Name;
                                 // These lists are compared with == further down. For ArrayList
                                 // that tests reference identity, not contents.
                                 ArrayList instanceId1 =
@@ -159,8 +159,8 @@ namespace Belvelio.CSParserToDom
                                     // if both don't have target, just see if both start the same way, and they reference the same thing. Hopefully there might be some accuracy in it.
                                 else if (instanceId1 == instanceId2 &&
                                          definitionIds1 == definitionIds2 &&
-                                         a == b &&
-                                         a.Length > 0 &&
+                                         targetName1 == targetName2 &&
+                                         targetName1.Length > 0 &&
                                          (int) ((Definition) macc.Definition).Definition_Id[0] !=
                                          (int) ((Definition) theMacc.Definition).Definition_Id[0])
                                 {

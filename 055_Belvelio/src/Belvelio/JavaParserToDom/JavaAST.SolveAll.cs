@@ -82,18 +82,18 @@ namespace Belvelio.JavaParserToDom {
 				String scope;
 				// The cast assumes symbol i is a member access. SolveAll leaves only such symbols
 				// unflagged.
-				Belvelio.Dom.MemberAccess target2 = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).SourceGraph;
-				if (target2.Target is Belvelio.Dom.UnknownReference)
+				Belvelio.Dom.MemberAccess macc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).SourceGraph;
+				if (macc.Target is Belvelio.Dom.UnknownReference)
 				{
 					// An access on an unknown reference in assembly scope is moved into the global
 					// scope.
-					if (((Belvelio.Dom.UnknownReference)target2.Target).Definition.Scope is AssemblyScope)
+					if (((Belvelio.Dom.UnknownReference)macc.Target).Definition.Scope is AssemblyScope)
 					{
-						target2.Definition.Scope = global::Belvelio.ParserToDom.GeneralAST.GlobalScope;
+						macc.Definition.Scope = global::Belvelio.ParserToDom.GeneralAST.GlobalScope;
 					}
 					// Candidates share this access's name. No index entry means there is nothing
 					// to link.
-					System.Collections.ArrayList allSymbolIDByFirstName = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[target2.Definition.Name];
+					System.Collections.ArrayList allSymbolIDByFirstName = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[macc.Definition.Name];
 					if (allSymbolIDByFirstName == null)
 					{
 						return;
@@ -104,17 +104,17 @@ namespace Belvelio.JavaParserToDom {
 						// The symbol itself is excluded.
 						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != k_1))
 						{
-							Belvelio.Dom.MemberAccess target21 = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph;
-							if (target21.Target is Belvelio.Dom.UnknownReference)
+							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph;
+							if (theMacc.Target is Belvelio.Dom.UnknownReference)
 							{
-								module = ((Belvelio.Dom.UnknownReference)target2.Target).Definition.Name;
-								scope = ((Belvelio.Dom.UnknownReference)target21.Target).Definition.Name;
-								System.Collections.ArrayList instanceID1 = ((Belvelio.Dom.UnknownReference)target2.Target).Definition.Instance_Id;
-								System.Collections.ArrayList instanceID2 = ((Belvelio.Dom.UnknownReference)target21.Target).Definition.Instance_Id;
-								System.Collections.ArrayList definitionID1 = ((Belvelio.Dom.UnknownReference)target2.Target).Definition.Definition_Id;
-								System.Collections.ArrayList definitionID2 = ((Belvelio.Dom.UnknownReference)target21.Target).Definition.Definition_Id;
-								GARVILIO.CSharp.SymbolTable.Definition targetDefinition = GetTargetDefinition(target2.Definition);
-								GARVILIO.CSharp.SymbolTable.Definition targetDefinition2 = GetTargetDefinition(target21.Definition);
+								module = ((Belvelio.Dom.UnknownReference)macc.Target).Definition.Name;
+								scope = ((Belvelio.Dom.UnknownReference)theMacc.Target).Definition.Name;
+								System.Collections.ArrayList instanceID1 = ((Belvelio.Dom.UnknownReference)macc.Target).Definition.Instance_Id;
+								System.Collections.ArrayList instanceID2 = ((Belvelio.Dom.UnknownReference)theMacc.Target).Definition.Instance_Id;
+								System.Collections.ArrayList definitionID1 = ((Belvelio.Dom.UnknownReference)macc.Target).Definition.Definition_Id;
+								System.Collections.ArrayList definitionID2 = ((Belvelio.Dom.UnknownReference)theMacc.Target).Definition.Definition_Id;
+								GARVILIO.CSharp.SymbolTable.Definition targetDefinition = GetTargetDefinition(macc.Definition);
+								GARVILIO.CSharp.SymbolTable.Definition targetDefinition2 = GetTargetDefinition(theMacc.Definition);
 
 								// When both target definitions carry a type reference, the types
 								// decide the match and the name check below is not reached.
@@ -132,11 +132,11 @@ namespace Belvelio.JavaParserToDom {
 									{
 									if ((Int32)typeRef.Definition.Definition_Id[0] == (Int32)typeRef2.Definition.Definition_Id[0])
 									{
-										if (target21.Definition.Definition_Id == null || target21.Definition.Definition_Id.Count == 0 || (Int32)target2.Definition.Definition_Id[0] != (Int32)target21.Definition.Definition_Id[0])
+										if (theMacc.Definition.Definition_Id == null || theMacc.Definition.Definition_Id.Count == 0 || (Int32)macc.Definition.Definition_Id[0] != (Int32)theMacc.Definition.Definition_Id[0])
 										{
 											// The list is cloned so the two definitions never
 											// share one list.
-											target21.Definition.Definition_Id = (System.Collections.ArrayList)target2.Definition.Definition_Id.Clone();
+											theMacc.Definition.Definition_Id = (System.Collections.ArrayList)macc.Definition.Definition_Id.Clone();
 											solved[i] = true;
 											// The loop goes on, so every candidate of the same
 											// type receives the id.
@@ -157,17 +157,17 @@ namespace Belvelio.JavaParserToDom {
 								// and excludes empty names.
 								if (instanceID1 == instanceID2 && definitionID1 == definitionID2 && module == scope && module.Length > 0)
 								{
-									if (target2.Definition.Definition_Id.Count == 0)
+									if (macc.Definition.Definition_Id.Count == 0)
 									{
-										Log.Write("Missing definition Id in: " + target2.LinePragma.ToString());
+										Log.Write("Missing definition Id in: " + macc.LinePragma.ToString());
 									}
-									else if (target21.Definition.Definition_Id.Count == 0)
+									else if (theMacc.Definition.Definition_Id.Count == 0)
 									{
-										Log.Write("Missing definition Id in: " + target21.LinePragma.ToString());
+										Log.Write("Missing definition Id in: " + theMacc.LinePragma.ToString());
 									}
-									else if ((Int32)target2.Definition.Definition_Id[0] != (Int32)target21.Definition.Definition_Id[0])
+									else if ((Int32)macc.Definition.Definition_Id[0] != (Int32)theMacc.Definition.Definition_Id[0])
 									{
-										target21.Definition.Definition_Id = (System.Collections.ArrayList)target2.Definition.Definition_Id.Clone();
+										theMacc.Definition.Definition_Id = (System.Collections.ArrayList)macc.Definition.Definition_Id.Clone();
 										solved[i] = true;
 									}
 								}
@@ -175,23 +175,23 @@ namespace Belvelio.JavaParserToDom {
 						}
 					}
 				}
-				else if (target2.Target is Belvelio.Dom.MethodInvokeExpr)
+				else if (macc.Target is Belvelio.Dom.MethodInvokeExpr)
 				{
 					// A call needs a target that has its own target before anything can be
 					// compared.
-					if (((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target == null || ((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target == null)
+					if (((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target == null || ((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target == null)
 					{
 						return;
 					}
 					System.Collections.ArrayList list = null;
 					// The lookup is keyed by the inner member name, not by this access's name.
-					if (((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr)
+					if (((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr)
 					{
-						list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target).MemberName];
+						list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target).MemberName];
 					}
-					if (((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target is Belvelio.Dom.MemberAccess)
+					if (((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target is Belvelio.Dom.MemberAccess)
 					{
-						list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)target2.Target).Target.Target).MemberName];
+						list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target).MemberName];
 					}
 					if (list == null)
 					{
@@ -202,35 +202,35 @@ namespace Belvelio.JavaParserToDom {
 						Int32 l_1 = (Int32)list[k];
 						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != l_1))
 						{
-							Belvelio.Dom.MemberAccess target211 = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).SourceGraph;
-							if (target211.Target is Belvelio.Dom.MethodInvokeExpr)
+							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).SourceGraph;
+							if (theMacc.Target is Belvelio.Dom.MethodInvokeExpr)
 							{
-								Belvelio.Dom.MethodInvokeExpr target22 = (Belvelio.Dom.MethodInvokeExpr)target2.Target;
-								Belvelio.Dom.MethodInvokeExpr methodInvokeExpr2 = (Belvelio.Dom.MethodInvokeExpr)target211.Target;
-								if (target22.Target.Target is Belvelio.Dom.MethodInvokeExpr && methodInvokeExpr2.Target.Target is Belvelio.Dom.MethodInvokeExpr)
+								Belvelio.Dom.MethodInvokeExpr methodInvokeExpr1 = (Belvelio.Dom.MethodInvokeExpr)macc.Target;
+								Belvelio.Dom.MethodInvokeExpr methodInvokeExpr2 = (Belvelio.Dom.MethodInvokeExpr)theMacc.Target;
+								if (methodInvokeExpr1.Target.Target is Belvelio.Dom.MethodInvokeExpr && methodInvokeExpr2.Target.Target is Belvelio.Dom.MethodInvokeExpr)
 								{
-									target22 = (Belvelio.Dom.MethodInvokeExpr)target2.Target;
-									methodInvokeExpr2 = (Belvelio.Dom.MethodInvokeExpr)target211.Target;
-									System.Collections.ArrayList instanceID = ((Belvelio.Dom.MemberAccess)target22.Target.Target).Definition.Instance_Id;
+									methodInvokeExpr1 = (Belvelio.Dom.MethodInvokeExpr)macc.Target;
+									methodInvokeExpr2 = (Belvelio.Dom.MethodInvokeExpr)theMacc.Target;
+									System.Collections.ArrayList instanceID = ((Belvelio.Dom.MemberAccess)methodInvokeExpr1.Target.Target).Definition.Instance_Id;
 									System.Collections.ArrayList instanceID3 = ((Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target).Definition.Instance_Id;
-									System.Collections.ArrayList definitionID = ((Belvelio.Dom.MemberAccess)target22.Target.Target).Definition.Definition_Id;
+									System.Collections.ArrayList definitionID = ((Belvelio.Dom.MemberAccess)methodInvokeExpr1.Target.Target).Definition.Definition_Id;
 									System.Collections.ArrayList definitionID3 = ((Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target).Definition.Definition_Id;
 									// The name is checked here because the candidate list was
 									// keyed by the inner name. The first id entries are read
 									// without count checks, so an empty list throws, and the outer
 									// handler logs it and ends this call.
-									if (instanceID == instanceID3 && definitionID == definitionID3 && (Int32)target2.Definition.Definition_Id[0] != (Int32)target211.Definition.Definition_Id[0] && (Int32)target2.Definition.Instance_Id[0] != (Int32)target211.Definition.Instance_Id[0] && target211.Definition.Name == target2.Definition.Name)
+									if (instanceID == instanceID3 && definitionID == definitionID3 && (Int32)macc.Definition.Definition_Id[0] != (Int32)theMacc.Definition.Definition_Id[0] && (Int32)macc.Definition.Instance_Id[0] != (Int32)theMacc.Definition.Instance_Id[0] && theMacc.Definition.Name == macc.Definition.Name)
 									{
-										target211.Definition.Definition_Id = (System.Collections.ArrayList)target2.Definition.Definition_Id.Clone();
+										theMacc.Definition.Definition_Id = (System.Collections.ArrayList)macc.Definition.Definition_Id.Clone();
 										solved[i] = true;
 										// Only the first matching candidate receives the copy.
 										break;
 									}
 								}
 
-								else if (target22.Target.Target is Belvelio.Dom.MemberAccess && methodInvokeExpr2.Target.Target is Belvelio.Dom.MemberAccess)
+								else if (methodInvokeExpr1.Target.Target is Belvelio.Dom.MemberAccess && methodInvokeExpr2.Target.Target is Belvelio.Dom.MemberAccess)
 								{
-									Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)target22.Target.Target;
+									Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)methodInvokeExpr1.Target.Target;
 									Belvelio.Dom.MemberAccess memberAccess2 = (Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target;
 									// Here the inner accesses must resolve to the same first id
 									// while the outer symbols differ and share a name.
@@ -245,14 +245,14 @@ namespace Belvelio.JavaParserToDom {
 						}
 					}
 				}
-				else if (target2.Target is Belvelio.Dom.MemberAccess)
+				else if (macc.Target is Belvelio.Dom.MemberAccess)
 				{
 					// The inner access is solved first, using its Definition.Id as a symbol index,
 					// so its ids are settled before they are compared.
-					Int32 object_Id = ((Belvelio.Dom.MemberAccess)target2.Target).Definition.Id;
+					Int32 object_Id = ((Belvelio.Dom.MemberAccess)macc.Target).Definition.Id;
 					Solve(object_Id, solved);
 					// This lookup is keyed by this access's own member name.
-					System.Collections.ArrayList list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[target2.MemberName];
+					System.Collections.ArrayList list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[macc.MemberName];
 					if (list == null)
 					{
 						return;
@@ -262,11 +262,11 @@ namespace Belvelio.JavaParserToDom {
 						Int32 k_1 = (Int32)list[k];
 						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != k_1))
 						{
-							Belvelio.Dom.MemberAccess target21 = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph;
-							if (target21.Target is Belvelio.Dom.MemberAccess)
+							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph;
+							if (theMacc.Target is Belvelio.Dom.MemberAccess)
 							{
-								Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)target2.Target;
-								Belvelio.Dom.MemberAccess memberAccess2 = (Belvelio.Dom.MemberAccess)target21.Target;
+								Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)macc.Target;
+								Belvelio.Dom.MemberAccess memberAccess2 = (Belvelio.Dom.MemberAccess)theMacc.Target;
 								if (memberAccess.Definition.Definition_Id != null && memberAccess.Definition.Definition_Id.Count > 0 && memberAccess2.Definition.Definition_Id != null && memberAccess2.Definition.Definition_Id.Count > 0 && (Int32)memberAccess.Definition.Definition_Id[0] == (Int32)memberAccess2.Definition.Definition_Id[0] && (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0] != (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).Definition_Id[0])
 								{
 									Int32 instance_id = (Int32)memberAccess.Definition.Instance_Id[0];

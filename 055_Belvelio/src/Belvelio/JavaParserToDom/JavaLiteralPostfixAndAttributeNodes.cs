@@ -10,8 +10,8 @@ namespace Belvelio.JavaParserToDom
 
 		public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father)
 		{
-			Belvelio.Dom.CharLiteral enter = new Belvelio.Dom.CharLiteral();
-			return this.GetGraph(enter, father);
+			Belvelio.Dom.CharLiteral graph = new Belvelio.Dom.CharLiteral();
+			return this.GetGraph(graph, father);
 		}
 
 		/// <summary>
@@ -91,8 +91,8 @@ namespace Belvelio.JavaParserToDom
 
 		public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father)
 		{
-			Belvelio.Dom.StringLiteral enter = new Belvelio.Dom.StringLiteral();
-			return this.GetGraph(enter, father);
+			Belvelio.Dom.StringLiteral graph = new Belvelio.Dom.StringLiteral();
+			return this.GetGraph(graph, father);
 		}
 		public Belvelio.Dom.StringLiteral GetGraph(Belvelio.Dom.StringLiteral graph, Belvelio.Dom.CSharpGraph father)
 		{
@@ -113,8 +113,8 @@ namespace Belvelio.JavaParserToDom
 
 		public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father)
 		{
-			Belvelio.Dom.NullLiteral enter = new Belvelio.Dom.NullLiteral();
-			return this.GetGraph(enter, father);
+			Belvelio.Dom.NullLiteral graph = new Belvelio.Dom.NullLiteral();
+			return this.GetGraph(graph, father);
 		}
 		public Belvelio.Dom.NullLiteral GetGraph(Belvelio.Dom.NullLiteral graph, Belvelio.Dom.CSharpGraph father)
 		{
@@ -138,24 +138,24 @@ namespace Belvelio.JavaParserToDom
 		/// </summary>
 		public static Belvelio.Dom.Expression ParseFollow(JavaExpression tok, Belvelio.Dom.Expression target)
 		{
-			Belvelio.Dom.Expression enter = null;
+			Belvelio.Dom.Expression result = null;
 			if (tok is JavaMemberAccessExpr)
 			{
-				enter = ((JavaMemberAccessExpr) tok).ParseMemberAccess(target);
+				result = ((JavaMemberAccessExpr) tok).ParseMemberAccess(target);
 			}
 			else
 			{
-				// A token type matching none of these branches leaves enter null, and that null is
+				// A token type matching none of these branches leaves result null, and that null is
 				// then handed on as the target of the next follow expression.
 				if (tok.Type == JavaTokenTypes.METHOD_CALL)
 				{
-					enter = ((JavaInvokeExpr) tok).ParseInvoke(target);
+					result = ((JavaInvokeExpr) tok).ParseInvoke(target);
 				}
 				else
 				{
 					if ((tok.Type == JavaTokenTypes.POST_DEC) || (tok.Type == JavaTokenTypes.POST_INC))
 					{
-						enter = ((JavaPostfixExpr) tok).ParsePostfixExpr(target);
+						result = ((JavaPostfixExpr) tok).ParsePostfixExpr(target);
 					}
 				}
 			}
@@ -163,10 +163,10 @@ namespace Belvelio.JavaParserToDom
 			JavaAST nextSibling = tok.getNextSibling();
 			if ((nextSibling != null) && (nextSibling is JavaPrimaryFollowExpression))
 			{
-				return JavaPrimaryFollowExpression.ParseFollow((JavaPrimaryFollowExpression) nextSibling, enter);
+				return JavaPrimaryFollowExpression.ParseFollow((JavaPrimaryFollowExpression) nextSibling, result);
 			}
 			
-			return enter;
+			return result;
 		}
 	}
 
@@ -177,8 +177,8 @@ namespace Belvelio.JavaParserToDom
 		}
 		public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father)
 		{
-			Belvelio.Dom.PostfixExpr enter = new Belvelio.Dom.PostfixExpr();
-			return this.GetGraph(enter, father);
+			Belvelio.Dom.PostfixExpr graph = new Belvelio.Dom.PostfixExpr();
+			return this.GetGraph(graph, father);
 		}
 		public Belvelio.Dom.PostfixExpr GetGraph(Belvelio.Dom.PostfixExpr graph, Belvelio.Dom.CSharpGraph father)
 		{
@@ -289,13 +289,13 @@ namespace Belvelio.JavaParserToDom
 			// mutates the shared definition, and repeated indexing appends again.
 			if ((expr.Target is Belvelio.Dom.UnknownReference) && (expr.Indices != null) && (expr.Indices.Count == 1) && (expr.Indices[0] is Belvelio.Dom.StringLiteral))
 			{
-				Belvelio.Dom.StringLiteral expression = expr.Indices[0] as Belvelio.Dom.StringLiteral;
+				Belvelio.Dom.StringLiteral indexLiteral = expr.Indices[0] as Belvelio.Dom.StringLiteral;
 				Belvelio.Dom.UnknownReference reference = expr.Target as Belvelio.Dom.UnknownReference;
 				if (reference.VariableName == "Session")
 				{
 					// Only double quotes are stripped from the literal text; other characters are
 					// kept verbatim in the name.
-					reference.Definition.Name = reference.Definition.Name + @"_" + expression.Text.Replace("\"", "");
+					reference.Definition.Name = reference.Definition.Name + @"_" + indexLiteral.Text.Replace("\"", "");
 				}
 			}
 			else if (((expr.Target != null) && (expr.Target is Belvelio.Dom.MemberAccess)) && ((expr.Indices != null) && (expr.Indices.Count == 1) && (expr.Indices[0] is Belvelio.Dom.StringLiteral)))
@@ -392,8 +392,8 @@ namespace Belvelio.JavaParserToDom
 
 		public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father)
 		{
-			Belvelio.Dom.ArrayInitializer enter = new Belvelio.Dom.ArrayInitializer();
-			return this.GetGraph(enter, father);
+			Belvelio.Dom.ArrayInitializer graph = new Belvelio.Dom.ArrayInitializer();
+			return this.GetGraph(graph, father);
 		}
 		public Belvelio.Dom.ArrayInitializer GetGraph(Belvelio.Dom.ArrayInitializer graph, Belvelio.Dom.CSharpGraph father)
 		{
@@ -402,7 +402,7 @@ namespace Belvelio.JavaParserToDom
 			// When the first child is already an element expression the initialiser is flat: one
 			// pass collects every sibling and the loop stops; otherwise each wrapped child is
 			// unwrapped and its elements are appended in order.
-			bool flag = (firstChild != null) && (firstChild.Type == JavaTokenTypes.EXPR);
+			bool isFlat = (firstChild != null) && (firstChild.Type == JavaTokenTypes.EXPR);
 			while (firstChild != null)
 			{
 				JavaAST nextSibling = firstChild;
@@ -422,7 +422,7 @@ namespace Belvelio.JavaParserToDom
 						}
 						nextSibling = nextSibling.getNextSibling();
 					}
-					if (flag)
+					if (isFlat)
 					{
 						break;
 					}
@@ -453,10 +453,10 @@ namespace Belvelio.JavaParserToDom
 			{
 				if (ast.Type == 0x42)
 				{
-					JavaAST ast2 = ast.getFirstChild();
-					if (ast2 != null)
+					JavaAST targetNode = ast.getFirstChild();
+					if (targetNode != null)
 					{
-						target = JavaCustomAttribute.ParseTarget(ast2.getText());
+						target = JavaCustomAttribute.ParseTarget(targetNode.getText());
 					}
 				}
 				else
@@ -482,8 +482,8 @@ namespace Belvelio.JavaParserToDom
 		}
 		public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father)
 		{
-			Belvelio.Dom.CustomAttribute enter = new Belvelio.Dom.CustomAttribute();
-			return this.GetGraph(enter, father);
+			Belvelio.Dom.CustomAttribute graph = new Belvelio.Dom.CustomAttribute();
+			return this.GetGraph(graph, father);
 		}
 		public Belvelio.Dom.CustomAttribute GetGraph(Belvelio.Dom.CustomAttribute graph, Belvelio.Dom.CSharpGraph father)
 		{
@@ -492,9 +492,9 @@ namespace Belvelio.JavaParserToDom
 			{
 				if (ast.Type == JavaTokenTypes.TYPE)
 				{
-					JavaAST ast2 = ast.getFirstChild();
+					JavaAST nameNode = ast.getFirstChild();
 					// A qualified name with no child gives an empty name rather than null.
-					graph.Name = (ast2 != null) ? ast2.getText() : "";
+					graph.Name = (nameNode != null) ? nameNode.getText() : "";
 					continue;
 				}
 				if (ast.Type == JavaTokenTypes.IDENT)
@@ -504,24 +504,24 @@ namespace Belvelio.JavaParserToDom
 				}
 				if (ast.Type == JavaTokenTypes.ELIST)
 				{
-					JavaAST ast3 = ast.getFirstChild();
-					while (ast3 != null)
+					JavaAST arg = ast.getFirstChild();
+					while (arg != null)
 					{
-						if (ast3 is JavaExpression)
+						if (arg is JavaExpression)
 						{
-							Belvelio.Dom.Expression expression = JavaExpression.Parse((JavaExpression) ast3, graph);
+							Belvelio.Dom.Expression expression = JavaExpression.Parse((JavaExpression) arg, graph);
 							graph.Parameters.Add(expression);
 							// After one argument expression, siblings are skipped up to the
 							// separator token so only the first expression of each argument is
 							// kept.
-							while ((ast3 != null) && (ast3.Type != 0x75))
+							while ((arg != null) && (arg.Type != 0x75))
 							{
-								ast3 = ast3.getNextSibling();
+								arg = arg.getNextSibling();
 							}
 						}
-						if (ast3 != null)
+						if (arg != null)
 						{
-							ast3 = ast3.getNextSibling();
+							arg = arg.getNextSibling();
 						}
 					}
 					continue;

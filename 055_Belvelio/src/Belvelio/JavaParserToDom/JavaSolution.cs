@@ -300,15 +300,15 @@ namespace Belvelio.JavaParserToDom
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ArrayList GetProjectsFiles(string fileName)
 		{
-			ArrayList arrayList = new ArrayList();
+			ArrayList projectFiles = new ArrayList();
 			try
 			{
-				string text = string.Empty;
-				string text2 = Path.GetDirectoryName(fileName).Trim();
-				text2 = (text2.Length > 0) ? (text2 + "\\") : string.Empty;
+				string line = string.Empty;
+				string solutionDir = Path.GetDirectoryName(fileName).Trim();
+				solutionDir = (solutionDir.Length > 0) ? (solutionDir + "\\") : string.Empty;
 				using (StreamReader streamReader = new StreamReader(fileName, Configuration.CxEncoding))
 				{
-					while ((text = streamReader.ReadLine()) != null)
+					while ((line = streamReader.ReadLine()) != null)
 					{
 						try
 						{
@@ -316,25 +316,25 @@ namespace Belvelio.JavaParserToDom
 							// comma-separated field.
 							string pattern = "^Project\\(\"\\{(([0-9A-F])|-)*\\}\"\\) = ";
 							Regex regex = new Regex(pattern);
-							Match match = regex.Match(text);
+							Match match = regex.Match(line);
 							if (match.Success)
 							{
-								string[] array = text.Split(',');
-								array[1] = array[1].Replace("\"", "").Trim();
+								string[] fields = line.Split(',');
+								fields[1] = fields[1].Replace("\"", "").Trim();
 								try
 								{
 									// Entries pointing to a local web server and ending in
 									// .project keep only the part after the last slash, making
 									// them relative to the solution directory.
-									if (array[1].Contains("http://localhost") && array[1].EndsWith(".project"))
+									if (fields[1].Contains("http://localhost") && fields[1].EndsWith(".project"))
 									{
-										int num = array[1].LastIndexOf("/");
-										array[1] = array[1].Substring(num + 1);
+										int lastSlash = fields[1].LastIndexOf("/");
+										fields[1] = fields[1].Substring(lastSlash + 1);
 									}
-									else if (array[1].Contains("http://127.0.0.") && array[1].EndsWith(".project"))
+									else if (fields[1].Contains("http://127.0.0.") && fields[1].EndsWith(".project"))
 									{
-										int num2 = array[1].LastIndexOf("/");
-										array[1] = array[1].Substring(num2 + 1);
+										int lastSlash = fields[1].LastIndexOf("/");
+										fields[1] = fields[1].Substring(lastSlash + 1);
 									}
 								}
 								catch
@@ -343,7 +343,7 @@ namespace Belvelio.JavaParserToDom
 								}
 								// Quotes and spaces are stripped again because the web branch may
 								// have changed the value.
-								arrayList.Add(text2 + array[1].Replace("\"", "").Trim());
+								projectFiles.Add(solutionDir + fields[1].Replace("\"", "").Trim());
 							}
 						}
 						catch (Exception ex)
@@ -357,7 +357,7 @@ namespace Belvelio.JavaParserToDom
 			{
 				Log.Write(MethodBase.GetCurrentMethod().Module + "->" + MethodBase.GetCurrentMethod().Name + ": " + ex2);
 			}
-			return arrayList;
+			return projectFiles;
 		}
 	}
 }

@@ -381,28 +381,28 @@ namespace Belvelio.ObjectiveCParserToDom
 													// members were already handled through md.
 													if (GetClassDefinition(definion).Id != ((TypeDecl)(list[j])).Definition.Id)
 													{
-														ClassDecl md22 = null;
+														ClassDecl childClass = null;
 														if (list[j] is InterfaceDecl)
 														{
-															md22 = new ClassDecl();
+															childClass = new ClassDecl();
 
-															md22._father = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph))._father;
-															md22.Definition.Id = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.Id;
-															md22.Definition.SourceGraph = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.SourceGraph;
-															md22.Name = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Name;
-															md22.Definition.Scope = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.Scope;
-															md22.Scope = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Scope;
+															childClass._father = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph))._father;
+															childClass.Definition.Id = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.Id;
+															childClass.Definition.SourceGraph = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.SourceGraph;
+															childClass.Name = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Name;
+															childClass.Definition.Scope = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.Scope;
+															childClass.Scope = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Scope;
 														}
 														else
-															md22 = (ClassDecl)list[j];
+															childClass = (ClassDecl)list[j];
 
 
-														Definition mdf22 = (Definition)(md22.Definition.Scope.Lookup(definion.Name));
-														if (mdf22 != null)
+														Definition childMemberDef = (Definition)(childClass.Definition.Scope.Lookup(definion.Name));
+														if (childMemberDef != null)
 														{
-															if (mdf22 is OverloadableDefinition)
+															if (childMemberDef is OverloadableDefinition)
 															{
-																for (int k = 0; k < ((OverloadableDefinition)mdf22).Definitions.Count; k++)
+																for (int k = 0; k < ((OverloadableDefinition)childMemberDef).Definitions.Count; k++)
 																{
 																	bool Isfind = false;
 																	// Overload ids are added only when not already
@@ -410,19 +410,19 @@ namespace Belvelio.ObjectiveCParserToDom
 																	// interfaces leave no duplicates.
 																	for (int l = 0; l < definion.Definition_Id.Count; l++)
 																	{
-																		if (((OverloadableDefinition)mdf22).Definitions[k].Id == (int)definion.Definition_Id[l])
+																		if (((OverloadableDefinition)childMemberDef).Definitions[k].Id == (int)definion.Definition_Id[l])
 																		{
 																			Isfind = true;
 																			break;
 																		}
 																	}
 																	if (Isfind == false)
-																		definion.AddNewDefinitionID(((OverloadableDefinition)mdf22).Definitions[k].Id);
+																		definion.AddNewDefinitionID(((OverloadableDefinition)childMemberDef).Definitions[k].Id);
 																}
 															}
 															// Go2Children runs for every implementer whose scope
 															// knows the name, including ones without overloads.
-															Go2Children(md22, definion);
+															Go2Children(childClass, definion);
 														}
 													}
 												}
@@ -502,43 +502,43 @@ namespace Belvelio.ObjectiveCParserToDom
 													if (GetClassDefinition(definion).Id != ((TypeDecl)(list[j])).Definition.Id)
 													{
 
-														ClassDecl md22 = null;
+														ClassDecl childClass = null;
 														if (list[j] is InterfaceDecl)
 														{
-															md22 = new ClassDecl();
+															childClass = new ClassDecl();
 
-															md22._father = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph))._father;
-															md22.Definition.Id = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.Id;
-															md22.Definition.SourceGraph = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.SourceGraph;
-															md22.Name = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Name;
-															md22.Definition.Scope = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.Scope;
-															md22.Scope = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Scope;
+															childClass._father = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph))._father;
+															childClass.Definition.Id = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.Id;
+															childClass.Definition.SourceGraph = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.SourceGraph;
+															childClass.Name = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Name;
+															childClass.Definition.Scope = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Definition.Scope;
+															childClass.Scope = ((InterfaceDecl)(((TypeDecl)(list[j])).Definition.SourceGraph)).Scope;
 														}
 														else
-															md22 = (ClassDecl)list[j];
+															childClass = (ClassDecl)list[j];
 
 
-														Definition mdf22 = (Definition)(md22.Definition.Scope.Lookup(definion.Name));
-														if (mdf22 != null)
+														Definition childMemberDef = (Definition)(childClass.Definition.Scope.Lookup(definion.Name));
+														if (childMemberDef != null)
 														{
-															if (mdf22 is OverloadableDefinition)
+															if (childMemberDef is OverloadableDefinition)
 															{
-																for (int k = 0; k < ((OverloadableDefinition)mdf22).Definitions.Count; k++)
+																for (int k = 0; k < ((OverloadableDefinition)childMemberDef).Definitions.Count; k++)
 																{
 																	bool Isfind = false;
 																	for (int l = 0; l < definion.Definition_Id.Count; l++)
 																	{
-																		if (((OverloadableDefinition)mdf22).Definitions[k].Id == (int)definion.Definition_Id[l])
+																		if (((OverloadableDefinition)childMemberDef).Definitions[k].Id == (int)definion.Definition_Id[l])
 																		{
 																			Isfind = true;
 																			break;
 																		}
 																	}
 																	if (Isfind == false)
-																		definion.AddNewDefinitionID(((OverloadableDefinition)mdf22).Definitions[k].Id);
+																		definion.AddNewDefinitionID(((OverloadableDefinition)childMemberDef).Definitions[k].Id);
 																}
 															}
-															Go2Children(md22, definion);
+															Go2Children(childClass, definion);
 														}
 													}
 												}
