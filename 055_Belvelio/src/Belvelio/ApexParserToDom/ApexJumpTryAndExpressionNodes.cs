@@ -185,16 +185,16 @@ namespace Belvelio.ApexParserToDom
 				// before it must be an ApexVariableDeclStmt, or the cast throws. When several come
 				// first, each one overwrites Declaration.
 				case 16:
-					for (ApexAST localVare = ast.getFirstChild(); localVare != null; localVare = localVare.getNextSibling())
+					for (ApexAST resource = ast.getFirstChild(); resource != null; resource = resource.getNextSibling())
 					{
-						if (localVare is ApexExpression)
+						if (resource is ApexExpression)
 						{
-							graph.Target = ApexExpression.Parse((ApexExpression)localVare, graph);
+							graph.Target = ApexExpression.Parse((ApexExpression)resource, graph);
 							break;
 						}
 						else
 						{
-							graph.Declaration = (VariableDeclStmt)((ApexVariableDeclStmt)localVare).GetGraph(graph);
+							graph.Declaration = (VariableDeclStmt)((ApexVariableDeclStmt)resource).GetGraph(graph);
 						}
 					}
 					break;

@@ -30,19 +30,19 @@ namespace Belvelio.ApexParserToDom
     
             // Every child is visited, so when several name children exist the last one wins; with
             // none, Name keeps whatever the base call left.
-            for (ApexAST count = this.getFirstChild(); count != null; count = count.getNextSibling())
+            for (ApexAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
             {
                 // QUAL_IDENT holds a qualified identifier, IDENT a simple one; other child types are
                 // ignored.
-                if (count.Type == ApexTokenTypes.QUAL_IDENT)
+                if (child.Type == ApexTokenTypes.QUAL_IDENT)
                 {
-                    graph.Name = ApexQualIdent.GetFullName((ApexQualIdent) count);
+                    graph.Name = ApexQualIdent.GetFullName((ApexQualIdent) child);
                 }
                 else
                 {
-                    if (count.Type == ApexLexer.IDENT)
+                    if (child.Type == ApexLexer.IDENT)
                     {
-                        graph.Name = ApexIdent.GetName((ApexIdent) count);
+                        graph.Name = ApexIdent.GetName((ApexIdent) child);
                     }
                 }
             }

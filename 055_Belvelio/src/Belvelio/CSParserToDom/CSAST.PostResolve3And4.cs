@@ -332,7 +332,7 @@ namespace Belvelio.CSParserToDom
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CopyExpressionProperties(Expression s, Expression t)
+        private void CopyExpressionProperties(Expression source, Expression target)
         {
             try
             {
@@ -341,9 +341,9 @@ namespace Belvelio.CSParserToDom
                 // MethodInvokeExpr or IndexerRef are not copied, and reference fields end up
                 // shared. A failure stops the copy silently, keeping the fields set so far.
                 FieldInfo[] fields = typeof(Expression).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                foreach (FieldInfo i in fields)
+                foreach (FieldInfo field in fields)
                 {
-                    i.SetValue(t, i.GetValue(s));
+                    field.SetValue(target, field.GetValue(source));
                 }
             }
             catch (Exception) { }

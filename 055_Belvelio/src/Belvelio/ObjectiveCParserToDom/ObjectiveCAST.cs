@@ -15,7 +15,7 @@ namespace Belvelio.ObjectiveCParserToDom
 		private SortedList VisitedClassesDefs;
 		private bool isBigProject;
 		protected bool isDirty;
-		private static string dg;
+		private static string relativeProjectPathValue;
 
 		/// <summary>
 		/// Backed by a static field, so a value set here is seen by every instance.
@@ -26,12 +26,12 @@ namespace Belvelio.ObjectiveCParserToDom
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return ObjectiveCAST.dg;
+				return ObjectiveCAST.relativeProjectPathValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				ObjectiveCAST.dg = value;
+				ObjectiveCAST.relativeProjectPathValue = value;
 			}
 		}
 	}
