@@ -353,7 +353,7 @@ namespace Belvelio.CSParserToDom
                                             // be referenced later like any other symbol.
                                             tempDef.Id = Belvelio.ParserToDom.GeneralAST.defCount++; //if we get here than temp wasn't resolved, so we define him in the symbol table 
                                             Belvelio.ParserToDom.GeneralAST.AddSymbol(tempDef.Id, tempDef);
-                                            // This is a patch of defect 3931: "System.Web.dll" This types are not found in the symbol table under class CookieProtection
+                                            // Without this entry, "System.Web.dll" types are not found in the symbol table under class CookieProtection
                                             FullNames[FullNames.Count + 1] = tempDef.FullName;
                                             if (tempDef.SourceGraph != null)
                                                 ((Belvelio.Dom.CSharpGraph)tempDef.SourceGraph).FullName = tempDef.FullName;

@@ -33,6 +33,6 @@ namespace Belvelio.CSParserToDom
 		public static int MAX_INHERITANCE_DEPTH = 10;
 		private SortedList VisitedClassesInst;
 		private SortedList VisitedClassesDefs;
-		protected bool isDirty; //added by us
+		protected bool isDirty;
 	}
 }
