@@ -63,8 +63,8 @@ namespace Belvelio.ApexParserToDom
                     {
                         if (rank.Type == GrammarTokenTypes.INDEXER)
                         {
-                            ApexIndexerExpr iex1 = new ApexIndexerExpr(rank._tok);
-                            iex1.ParseIndexerSizes(graph.Sizes);
+                            ApexIndexerExpr indexerExpr = new ApexIndexerExpr(rank._tok);
+                            indexerExpr.ParseIndexerSizes(graph.Sizes);
                         }
                         else
                         {
@@ -75,8 +75,8 @@ namespace Belvelio.ApexParserToDom
                             {
                                 if ((rank.getNextSibling() != null) && (rank.getNextSibling().Type == GrammarTokenTypes.INDEXER))
                                 {
-                                    ApexIndexerExpr iex1 = new ApexIndexerExpr(rank.getNextSibling()._tok);
-                                    iex1.ParseIndexerSizes(graph.Sizes);
+                                    ApexIndexerExpr indexerExpr = new ApexIndexerExpr(rank.getNextSibling()._tok);
+                                    indexerExpr.ParseIndexerSizes(graph.Sizes);
                                 }
                                 rank = rank.getFirstChild();
                             }
@@ -84,8 +84,8 @@ namespace Belvelio.ApexParserToDom
                             // rank's indexer.
                             if (rank != null)
                             {
-                                ApexIndexerExpr iex1 = new ApexIndexerExpr(rank._tok);
-                                iex1.ParseIndexerSizes(graph.Sizes);
+                                ApexIndexerExpr indexerExpr = new ApexIndexerExpr(rank._tok);
+                                indexerExpr.ParseIndexerSizes(graph.Sizes);
                             }
                         }
                         // Sizes gets its father only when a rank node exists; with no rank child

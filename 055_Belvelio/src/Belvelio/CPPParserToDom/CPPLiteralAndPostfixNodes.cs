@@ -199,20 +199,20 @@ namespace Belvelio.CPPParserToDom
             // leaves Value unset. The result type stays "int" for every branch.
             if (temp.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
             {
-                string temptemp = temp.Substring(2, temp.Length - 2);
+                string hexDigits = temp.Substring(2, temp.Length - 2);
                 try
                 {
-                    graph.Value = int.Parse(temptemp, NumberStyles.HexNumber);
+                    graph.Value = int.Parse(hexDigits, NumberStyles.HexNumber);
                 }
                 catch { }
             }
             else if (temp.EndsWith("L"))
             {
-                string temptemp = temp.Substring(0, temp.Length - 1);
+                string longDigits = temp.Substring(0, temp.Length - 1);
                 graph.ExtendedType = "L";
                 try
                 {
-                    graph.Value = long.Parse(temptemp, NumberStyles.Integer);
+                    graph.Value = long.Parse(longDigits, NumberStyles.Integer);
                 }
                 catch { }
             }

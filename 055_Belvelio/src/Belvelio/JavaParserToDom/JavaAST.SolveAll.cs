@@ -23,8 +23,8 @@ namespace Belvelio.JavaParserToDom {
 			{
 				// Indexed by symbol id. False means the symbol still has to be linked; true means
 				// Solve returns at once for it.
-				bool[] array = new bool[global::Belvelio.ParserToDom.GeneralAST.AllSymbols.Count + 1];
-				for (Int32 i = startDefId; i <= (array.Length - 1); i++)
+				bool[] solved = new bool[global::Belvelio.ParserToDom.GeneralAST.AllSymbols.Count + 1];
+				for (Int32 i = startDefId; i <= (solved.Length - 1); i++)
 				{
 					try
 					{
@@ -36,27 +36,27 @@ namespace Belvelio.JavaParserToDom {
 							Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).SourceGraph;
 							if (memberAccess.Definition.Definition_Id.Count > 0 && memberAccess.Definition.Id == (Int32)memberAccess.Definition.Definition_Id[0])
 							{
-								array[i] = false;
+								solved[i] = false;
 							}
 							else
 							{
-								array[i] = true;
+								solved[i] = true;
 							}
 						}
 						else
 						{
-							array[i] = true;
+							solved[i] = true;
 						}
 					}
 					catch (Exception ex) { Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Module + "->" + System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex); }
 				}
 				// This runs only after every flag is set, so copies made by Solve cannot change
 				// which symbols are classified as open.
-				for (Int32 j = startDefId; j <= (array.Length - 1); j++)
+				for (Int32 j = startDefId; j <= (solved.Length - 1); j++)
 				{
 					try
 					{
-						Solve(j, array);
+						Solve(j, solved);
 					}
 					catch (Exception ex) { Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + ex); }
 				}
@@ -100,11 +100,11 @@ namespace Belvelio.JavaParserToDom {
 					}
 					for (int j = 0; j < allSymbolIDByFirstName.Count; j++)
 					{
-						Int32 k_1 = (Int32)allSymbolIDByFirstName[j];
+						Int32 candidateId = (Int32)allSymbolIDByFirstName[j];
 						// The symbol itself is excluded.
-						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != k_1))
+						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).SourceGraph is Belvelio.Dom.MemberAccess && (i != candidateId))
 						{
-							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph;
+							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).SourceGraph;
 							if (theMacc.Target is Belvelio.Dom.UnknownReference)
 							{
 								module = ((Belvelio.Dom.UnknownReference)macc.Target).Definition.Name;
@@ -199,10 +199,10 @@ namespace Belvelio.JavaParserToDom {
 					}
 					for (int k = 0; k < list.Count; k++)
 					{
-						Int32 l_1 = (Int32)list[k];
-						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != l_1))
+						Int32 candidateId = (Int32)list[k];
+						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).SourceGraph is Belvelio.Dom.MemberAccess && (i != candidateId))
 						{
-							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).SourceGraph;
+							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).SourceGraph;
 							if (theMacc.Target is Belvelio.Dom.MethodInvokeExpr)
 							{
 								Belvelio.Dom.MethodInvokeExpr methodInvokeExpr1 = (Belvelio.Dom.MethodInvokeExpr)macc.Target;
@@ -234,9 +234,9 @@ namespace Belvelio.JavaParserToDom {
 									Belvelio.Dom.MemberAccess memberAccess2 = (Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target;
 									// Here the inner accesses must resolve to the same first id
 									// while the outer symbols differ and share a name.
-									if (memberAccess.Definition.Definition_Id.Count > 0 && memberAccess2.Definition.Definition_Id.Count > 0 && (Int32)memberAccess.Definition.Definition_Id[0] == (Int32)memberAccess2.Definition.Definition_Id[0] && (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0] != (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).Definition_Id[0] && ((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).Name == ((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Name)
+									if (memberAccess.Definition.Definition_Id.Count > 0 && memberAccess2.Definition.Definition_Id.Count > 0 && (Int32)memberAccess.Definition.Definition_Id[0] == (Int32)memberAccess2.Definition.Definition_Id[0] && (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0] != (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).Definition_Id[0] && ((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).Name == ((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Name)
 									{
-										((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[l_1]).Definition_Id = (System.Collections.ArrayList)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id.Clone();
+										((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).Definition_Id = (System.Collections.ArrayList)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id.Clone();
 										solved[i] = true;
 										break;
 									}
@@ -259,15 +259,15 @@ namespace Belvelio.JavaParserToDom {
 					}
 					for (int k = 0; k < list.Count; k++)
 					{
-						Int32 k_1 = (Int32)list[k];
-						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph is Belvelio.Dom.MemberAccess && (i != k_1))
+						Int32 candidateId = (Int32)list[k];
+						if (((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).SourceGraph is Belvelio.Dom.MemberAccess && (i != candidateId))
 						{
-							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).SourceGraph;
+							Belvelio.Dom.MemberAccess theMacc = (Belvelio.Dom.MemberAccess)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).SourceGraph;
 							if (theMacc.Target is Belvelio.Dom.MemberAccess)
 							{
 								Belvelio.Dom.MemberAccess memberAccess = (Belvelio.Dom.MemberAccess)macc.Target;
 								Belvelio.Dom.MemberAccess memberAccess2 = (Belvelio.Dom.MemberAccess)theMacc.Target;
-								if (memberAccess.Definition.Definition_Id != null && memberAccess.Definition.Definition_Id.Count > 0 && memberAccess2.Definition.Definition_Id != null && memberAccess2.Definition.Definition_Id.Count > 0 && (Int32)memberAccess.Definition.Definition_Id[0] == (Int32)memberAccess2.Definition.Definition_Id[0] && (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0] != (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[k_1]).Definition_Id[0])
+								if (memberAccess.Definition.Definition_Id != null && memberAccess.Definition.Definition_Id.Count > 0 && memberAccess2.Definition.Definition_Id != null && memberAccess2.Definition.Definition_Id.Count > 0 && (Int32)memberAccess.Definition.Definition_Id[0] == (Int32)memberAccess2.Definition.Definition_Id[0] && (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[i]).Definition_Id[0] != (Int32)((GARVILIO.CSharp.SymbolTable.Definition)global::Belvelio.ParserToDom.GeneralAST.AllSymbols[candidateId]).Definition_Id[0])
 								{
 									Int32 instance_id = (Int32)memberAccess.Definition.Instance_Id[0];
 									Int32 instance_id1 = (Int32)memberAccess2.Definition.Instance_Id[0];

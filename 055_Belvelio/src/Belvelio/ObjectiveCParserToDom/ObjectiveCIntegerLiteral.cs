@@ -37,11 +37,11 @@ namespace Belvelio.ObjectiveCParserToDom
 			
 			if (text.StartsWith("0x", System.StringComparison.OrdinalIgnoreCase))
             {
-                string text2 = text.Substring(2, (text.Length - 2));
+                string hexDigits = text.Substring(2, (text.Length - 2));
                 try{
                     // Hex values are parsed as int, so 0xFFFFFFFF becomes -1; text that fails to
                     // parse leaves Value unset.
-                    graph.Value = int.Parse(text2, System.Globalization.NumberStyles.HexNumber);
+                    graph.Value = int.Parse(hexDigits, System.Globalization.NumberStyles.HexNumber);
                 }
                 catch
                 {
@@ -49,9 +49,9 @@ namespace Belvelio.ObjectiveCParserToDom
             }
             else if (text.EndsWith("L"))
             {
-                string text2 = text.Substring(0, text.Length - 1);
+                string longDigits = text.Substring(0, text.Length - 1);
                 try{
-                    graph.Value = long.Parse(text2, System.Globalization.NumberStyles.Integer);
+                    graph.Value = long.Parse(longDigits, System.Globalization.NumberStyles.Integer);
                 }
                 catch
                 {
