@@ -14,15 +14,15 @@ namespace Belvelio.ASPParserToDom
         {
             f = new FileInfo(fileName);
 
-            bh = "";
-            // Reset bh first so that a directory path returns with it empty; in that case nothing
+            sourceText = "";
+            // Reset sourceText first so that a directory path returns with it empty; in that case nothing
             // is written to the temporary file.
             if (Directory.Exists(f.FullName))
                return;
                
-            bh = ParsingHelpers.ReadFromFile(this.fileName, "ASPPreprocessor");
+            sourceText = ParsingHelpers.ReadFromFile(this.fileName, "ASPPreprocessor");
 
-            ParsingHelpers.WriteToFile(this.tmpFileName, this.bh, false, "ASPPreprocessor");
+            ParsingHelpers.WriteToFile(this.tmpFileName, this.sourceText, false, "ASPPreprocessor");
             this.f = null;
         }
 

@@ -18,7 +18,7 @@ namespace GARVILIO.CSharp.Parse
         /// <summary>Project folder of the file, when the caller gives one.</summary>
         protected string projectPath;
         /// <summary>The text being rewritten.</summary>
-        protected string bh;
+        protected string sourceText;
         public string languageName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -29,32 +29,32 @@ namespace GARVILIO.CSharp.Parse.JScript
             if (Directory.Exists(f.FullName))
                 return;
 
-            bh = ParsingHelpers.ReadFromFile(f.FullName, "JStript:PreProcessData");
-            bh = Belvelio.FrenchLetters.Replace(bh);
+            sourceText = ParsingHelpers.ReadFromFile(f.FullName, "JStript:PreProcessData");
+            sourceText = Belvelio.FrenchLetters.Replace(sourceText);
 
             // delete all var keywords, as they are treated uniformly
-            bh = bh.Replace("var ", "    ");
+            sourceText = sourceText.Replace("var ", "    ");
 
-            bh = bh.Replace("object", "CxObjt");
-            bh = bh.Replace("Object", "CxObjt");
+            sourceText = sourceText.Replace("object", "CxObjt");
+            sourceText = sourceText.Replace("Object", "CxObjt");
 
             // Postfix forms are rewritten first, while "$" is still present, since the increment
             // patterns match "$" in names.
-            bh = ReplacePostfix(bh);
-            bh = FixAnonymousFunctions(bh);
+            sourceText = ReplacePostfix(sourceText);
+            sourceText = FixAnonymousFunctions(sourceText);
 
-            bh = FixFunctionNames(bh);
+            sourceText = FixFunctionNames(sourceText);
 
-            bh = FixAnonymousBlock(bh);
+            sourceText = FixAnonymousBlock(sourceText);
 
             // converting $ symbol
-            bh = bh.Replace("$", "JQ_ry");
+            sourceText = sourceText.Replace("$", "JQ_ry");
             // The parser handles only the loose forms, so strict inequality is written as "!="
             // before parsing.
-            bh = bh.Replace("!==", "!=");
+            sourceText = sourceText.Replace("!==", "!=");
 
             // The parser reads the rewritten text from tmpFileName, never from the source file.
-            ParsingHelpers.WriteToFile(tmpFileName, bh, false, "JStript:PreProcessData");
+            ParsingHelpers.WriteToFile(tmpFileName, sourceText, false, "JStript:PreProcessData");
             f = null;
         }
 

@@ -19,12 +19,12 @@ namespace GARVILIO.CSharp.Parse.Perl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void PreProcessData()
 		{
-			this.bh = CxGeneral.ParsingHelpers.ReadFromFile(this.fileName, "PerlPreprocessor");
+			this.sourceText = CxGeneral.ParsingHelpers.ReadFromFile(this.fileName, "PerlPreprocessor");
 			if (this.fileName.EndsWith(".cgi", StringComparison.OrdinalIgnoreCase) && !this.rightCgi(this.fileName))
 			{
 				// A CGI file whose shebang names another interpreter is reduced to one line break,
 				// so the temporary file is still written but holds no code.
-				this.bh = "\r\n";
+				this.sourceText = "\r\n";
 			}
 			else
 			{
@@ -35,7 +35,7 @@ namespace GARVILIO.CSharp.Parse.Perl
 				this.ReplaceShiftWithActualParam();
 				this.RemoveHeredoc();
 			}
-			CxGeneral.ParsingHelpers.WriteToFile(this.tmpFileName, this.bh, false, "Perl:PreprocessData");
+			CxGeneral.ParsingHelpers.WriteToFile(this.tmpFileName, this.sourceText, false, "Perl:PreprocessData");
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -43,7 +43,7 @@ namespace GARVILIO.CSharp.Parse.Perl
 		{
 			// Only the first "#!" line is checked. A file without one counts as Perl.
 			Regex regex = new Regex("#!\\s*[^\\n\\r]*");
-			Match match = regex.Match(this.bh);
+			Match match = regex.Match(this.sourceText);
 			if (match.Success)
 			{
 				if (match.Value.ToLower().Contains("perl"))
@@ -66,9 +66,9 @@ namespace GARVILIO.CSharp.Parse.Perl
 			{
 				// A bare shift followed by ';', ',' or ')' becomes @_. Other uses of shift are
 				// left as they are.
-				this.bh = Regex.Replace(this.bh, "shift[\\s]*;", " @_   ;");
-				this.bh = Regex.Replace(this.bh, "shift[\\s]*,", " @_   ,");
-				this.bh = Regex.Replace(this.bh, "shift[\\s]*\\)", " @_   )");
+				this.sourceText = Regex.Replace(this.sourceText, "shift[\\s]*;", " @_   ;");
+				this.sourceText = Regex.Replace(this.sourceText, "shift[\\s]*,", " @_   ,");
+				this.sourceText = Regex.Replace(this.sourceText, "shift[\\s]*\\)", " @_   )");
 			}
 			catch (Exception ex)
 			{
@@ -97,21 +97,21 @@ namespace GARVILIO.CSharp.Parse.Perl
 				// Every '}' first gets a ';' before it. The loop then removes that ';' when only
 				// whitespace lies between it and the last '{'. For example, "x=1}" becomes
 				// "x=1;}", while "{ }" returns to "{ }".
-				this.bh = this.bh.Replace("}", ";}");
+				this.sourceText = this.sourceText.Replace("}", ";}");
 				bool flag = false;
-				for (int i = 0; i < this.bh.Length; i++)
+				for (int i = 0; i < this.sourceText.Length; i++)
 				{
-					if (this.bh[i] == '{')
+					if (this.sourceText[i] == '{')
 					{
 						flag = true;
 					}
-					else if (this.bh[i] == ';' && i < this.bh.Length - 1 && this.bh[i + 1] == '}' && flag != false)
+					else if (this.sourceText[i] == ';' && i < this.sourceText.Length - 1 && this.sourceText[i + 1] == '}' && flag != false)
 					{
 						// After the removal, index i holds the '}', which the loop increment steps
 						// past.
-						this.bh = this.bh.Remove(i, 1);
+						this.sourceText = this.sourceText.Remove(i, 1);
 					}
-					else if (flag && this.bh[i] != ' ' && this.bh[i] != '\t' && this.bh[i] != '\r' && this.bh[i] != '\n')
+					else if (flag && this.sourceText[i] != ' ' && this.sourceText[i] != '\t' && this.sourceText[i] != '\r' && this.sourceText[i] != '\n')
 					{
 						flag = false;
 					}
@@ -141,7 +141,7 @@ namespace GARVILIO.CSharp.Parse.Perl
 			}
 			try
 			{
-				string[] array = this.bh.Split(new char[]
+				string[] array = this.sourceText.Split(new char[]
 				{
 					'\n'
 				});
@@ -157,7 +157,7 @@ namespace GARVILIO.CSharp.Parse.Perl
 						'\r'
 					}));
 				}
-				this.bh = stringBuilder.ToString();
+				this.sourceText = stringBuilder.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -186,7 +186,7 @@ namespace GARVILIO.CSharp.Parse.Perl
 				// The character before "<<" must not be '<' or '"'. Group 1 holds the terminator
 				// plus one following character, which line 180 strips.
 				Regex regex = new Regex("[^<\"]<<[\\s-]?(\\w+\\W|(\\\"[^\"]*\\\"|\\'[^']*\\'|`[^`]*`).)");
-				Match match = regex.Match(this.bh);
+				Match match = regex.Match(this.sourceText);
 				while (match.Success)
 				{
 					string text = match.Groups[1].Value;
@@ -202,12 +202,12 @@ namespace GARVILIO.CSharp.Parse.Perl
 						'"',
 						'`'
 					});
-					int num = this.bh.Substring(0, match.Index).LastIndexOf('\n');
+					int num = this.sourceText.Substring(0, match.Index).LastIndexOf('\n');
 					if (num < 0)
 					{
 						num = match.Index;
 					}
-					string text4 = this.bh.Substring(num, match.Index - num + 1);
+					string text4 = this.sourceText.Substring(num, match.Index - num + 1);
 					// The match is skipped when a '#' appears earlier on the line, unless the
 					// first '#' starts "#{".
 					if (!text4.Contains("#") || (text4.Contains("#") && text4.IndexOf("#{") == text4.IndexOf("#")))
@@ -222,11 +222,11 @@ namespace GARVILIO.CSharp.Parse.Perl
 						{
 							// The search continues until the terminator starts its own trimmed
 							// line, or until the text ends on a line break.
-							num3 = this.bh.IndexOf(text3, match.Index + match.Length + num4 - text.Length);
+							num3 = this.sourceText.IndexOf(text3, match.Index + match.Length + num4 - text.Length);
 							if (num3 >= 0)
 							{
 								num2 = match.Index + 1;
-								text6 = this.bh.Substring(num2, text3.Length + num3 - num2);
+								text6 = this.sourceText.Substring(num2, text3.Length + num3 - num2);
 								array = text6.Split(new char[]
 								{
 									'\n'
@@ -239,7 +239,7 @@ namespace GARVILIO.CSharp.Parse.Perl
 						if (num3 >= 0)
 						{
 							num2 = match.Groups[1].Index + text.Length;
-							string text7 = this.bh.Substring(num2, num3 - num2);
+							string text7 = this.sourceText.Substring(num2, num3 - num2);
 							int num5 = text7.IndexOf('\n');
 							if (num5 < 0)
 							{
@@ -254,21 +254,21 @@ namespace GARVILIO.CSharp.Parse.Perl
 							// \"\r\nhi\r\n\";". The body becomes a quoted string, and the rest of
 							// the opening line (";") moves after the closing quote.
 							text7 = '\r' + text7.Substring(num5);
-							string arg = this.bh.Substring(0, match.Index + 1) + text2;
-							string arg2 = text2 + oldValue + this.bh.Substring(num3 + text3.Length);
-							this.bh = arg + text7 + arg2;
+							string arg = this.sourceText.Substring(0, match.Index + 1) + text2;
+							string arg2 = text2 + oldValue + this.sourceText.Substring(num3 + text3.Length);
+							this.sourceText = arg + text7 + arg2;
 							// The search resumes past the inserted body, so text that was just
 							// quoted is never matched again.
-							match = regex.Match(this.bh, match.Index + text7.Length + 3);
+							match = regex.Match(this.sourceText, match.Index + text7.Length + 3);
 						}
 						else
 						{
-							match = regex.Match(this.bh, match.Index + match.Length);
+							match = regex.Match(this.sourceText, match.Index + match.Length);
 						}
 					}
 					else
 					{
-						match = regex.Match(this.bh, match.Index + match.Length);
+						match = regex.Match(this.sourceText, match.Index + match.Length);
 					}
 				}
 			}
