@@ -210,7 +210,7 @@ namespace Belvelio.JScriptParserToDom
                                 continue;
                         }
 
-                        // Errors parsing script from ASP files - Mantis #552
+                        // A script tag without content is skipped: it made parsing the script of ASP files fail
                         if (tg.FirstChild == null)
                         {
                             continue;
