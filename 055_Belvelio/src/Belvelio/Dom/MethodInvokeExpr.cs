@@ -43,14 +43,14 @@ public class MethodInvokeExpr : Expression, IDeclaration
             get
             {
                 // Any exception in the lookup is caught and logged under problemPoints2, including
-                // one from a null dh or from a missing Definition in the member-access case.
+                // one from a null cachedFullName or from a missing Definition in the member-access case.
                 // problemPoints2 is kept apart from problemPoints, so each location is logged at
                 // most once per message.
                 try{
-	            // A non-empty dh is returned before any lookup.
-	            if (!this.dh.Equals(string.Empty))
+	            // A non-empty cachedFullName is returned before any lookup.
+	            if (!this.cachedFullName.Equals(string.Empty))
 	            {
-	                return this.dh;
+	                return this.cachedFullName;
 	            }
 	            if (this != null && Target != null)
 	            {
@@ -67,7 +67,7 @@ public class MethodInvokeExpr : Expression, IDeclaration
 	                            UnknownReference target2 = (UnknownReference) target.Target;
 	                            if (CSharpGraph.FullnameResolved)
 	                            {
-	                                this.dh = target2.FullName + "." + Definition.Name;
+	                                this.cachedFullName = target2.FullName + "." + Definition.Name;
 	                            }
 	                            return target2.FullName + "." + Definition.Name;
 	                        }
@@ -83,16 +83,16 @@ public class MethodInvokeExpr : Expression, IDeclaration
 	                        {
 	                            if (CSharpGraph.FullnameResolved)
 	                            {
-	                                this.dh = symbol.FullName;
+	                                this.cachedFullName = symbol.FullName;
 	                            }
 	                            return symbol.FullName;
 	                        }
 	                    }
-	                    // Each resolved name is stored in dh only once FullnameResolved is set;
+	                    // Each resolved name is stored in cachedFullName only once FullnameResolved is set;
 	                    // before that, it is recomputed on every read.
 	                    if (CSharpGraph.FullnameResolved)
 	                    {
-	                        this.dh = ((Reference) expr).FullName;
+	                        this.cachedFullName = ((Reference) expr).FullName;
 	                    }
 	                    return ((Reference) expr).FullName;
 	                }

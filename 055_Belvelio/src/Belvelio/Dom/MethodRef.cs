@@ -18,29 +18,29 @@ public class MethodRef : Reference
         #region FullName
         public override string FullName                            
         {
-        // There are three cases on dh. Null falls back to base.FullName, empty takes the parent's
+        // There are three cases on cachedFullName. Null falls back to base.FullName, empty takes the parent's
         // full name, and anything else is returned as is. A null result is logged once per source
         // location and then becomes an empty string, so this getter never returns null.
         [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
 	            string fullName = string.Empty;
-	            if(this.dh != null){
-	                if (this.dh.Equals(string.Empty)){
+	            if(this.cachedFullName != null){
+	                if (this.cachedFullName.Equals(string.Empty)){
 	                    // Without a parent, the result stays an empty string and nothing is
 	                    // logged.
 	                    if (_father != null) {
-	                        // dh only keeps the parent's name once full names are resolved, so
+	                        // cachedFullName only keeps the parent's name once full names are resolved, so
 	                        // earlier reads recompute it each time.
 	                        if (CSharpGraph.FullnameResolved)
 	                        {
-	                            this.dh = _father.FullName;
+	                            this.cachedFullName = _father.FullName;
 	                        }
 	                        fullName = _father.FullName;
 	                    }
 	                }
 	                else{
-	                    fullName = this.dh;
+	                    fullName = this.cachedFullName;
 	                }
 	            }else{
 	                try{
@@ -60,7 +60,7 @@ public class MethodRef : Reference
 	            }
 	            return fullName;
             }
-            // The setter writes base.FullName, but a non-null dh still takes precedence in the
+            // The setter writes base.FullName, but a non-null cachedFullName still takes precedence in the
             // getter.
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.FullName = value; }

@@ -107,7 +107,7 @@ namespace Belvelio.Dom
 		private LinePragma p_linePragma;
 		protected string _fullName;
 		/// <summary>Cached full name of references and calls; empty until resolved.</summary>
-		protected string dh = string.Empty;
+		protected string cachedFullName = string.Empty;
 
 		protected CSharpGraph()
 		{
