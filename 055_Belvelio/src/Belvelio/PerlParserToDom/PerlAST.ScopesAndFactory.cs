@@ -233,128 +233,128 @@ namespace Belvelio.PerlParserToDom
 			}
 			switch (tok.Type)
 			{
-                case 160:
-                case 161:
+                case PerlTokenTypes.POST_INC:
+                case PerlTokenTypes.POST_DEC:
 					return new PerlPostfixExpr(tok);
 
-                case 86:
-                case 87:
+                case PerlTokenTypes.INDEX_OP:
+                case PerlTokenTypes.VALUE_OP:
                     return new PerlIndexerExpr(tok);
 
-                case 65:
-                case 94:
+                case PerlTokenTypes.REF_ACCESS:
+                case PerlTokenTypes.PATH_SEPARATOR:
                     return new PerlQualIdent(tok);
 
-                case 185:
-                case 186:
-                case 188:
+                case PerlTokenTypes.NUM_INT:
+                case PerlTokenTypes.NUM_OCTAL:
+                case PerlTokenTypes.NUM_HEX:
                     return new PerlIntegerLiteral(tok);
 
-                case 189:
+                case PerlTokenTypes.NUM_DOUBLE:
                     return new PerlRealLiteral(tok);
 
-                case 214:
+                case PerlTokenTypes.STRING_CHAR:
                     return new PerlCharLiteral(tok);
 
-                case 191: 
-                case 192:
-                case 193:
+                case PerlTokenTypes.REGEX: 
+                case PerlTokenTypes.STRING_LITERAL:
+                case PerlTokenTypes.DOUBLE_QUOTE_STRING:
                     return new PerlStringLiteral(tok);
 
-                case 7:
+                case PerlTokenTypes.EXPR:
                     return new PerlExpression(tok);
 
-                case 26:
-                case 27:
-                case 29:
-                case 31:
-                case 32:
-                case 33:
-                case 36:
-                case 37:
-                case 38:
-                case 40:
-                case 41:
-                case 43:
-                case 136:
-                case 137:
-                case 138:
+                case PerlTokenTypes.SR_ASSIGN:
+                case PerlTokenTypes.SL_ASSIGN:
+                case PerlTokenTypes.LOGICAL_OR_ASSIGN:
+                case PerlTokenTypes.PLUS_ASSIGN:
+                case PerlTokenTypes.MINUS_ASSIGN:
+                case PerlTokenTypes.DIV_ASSIGN:
+                case PerlTokenTypes.LOGICAL_AND_ASSIGN:
+                case PerlTokenTypes.BAND_ASSIGN:
+                case PerlTokenTypes.BOR_ASSIGN:
+                case PerlTokenTypes.STAR_ASSIGN:
+                case PerlTokenTypes.POWER_ASSIGN:
+                case PerlTokenTypes.BXOR_ASSIGN:
+                case PerlTokenTypes.ASSIGN:
+                case PerlTokenTypes.MOD_ASSIGN:
+                case PerlTokenTypes.DOT_ASSIGN:
                     return new PerlAssignExpr(tok);
 
-                case 22:
-                case 23:
-                case 24:
-                case 25:
-                case 28:
-                case 30:
-                case 39:
-                case 44:
-                case 47:
-                case 48:
-                case 49:
-                case 50:
-                case 51:
-                case 53:
-                case 54:
-                case 56:
-                case 59:
-                case 60:
-                case 92:
-                case 93:
-                case 141:
-                case 143:
-                case 144:
-                case 145:
-                case 146:
-                case 147:
-                case 148:
-                case 149:
-                case 150:
-                case 151:
-                case 152:
-                case 153:
-                case 154:
+                case PerlTokenTypes.REGEX_MATCH:
+                case PerlTokenTypes.REGEX_NOMATCH:
+                case PerlTokenTypes.EQUAL:
+                case PerlTokenTypes.NOT_EQUAL:
+                case PerlTokenTypes.SR:
+                case PerlTokenTypes.SL:
+                case PerlTokenTypes.COMPARE:
+                case PerlTokenTypes.STAR:
+                case PerlTokenTypes.DOT:
+                case PerlTokenTypes.PLUS:
+                case PerlTokenTypes.MINUS:
+                case PerlTokenTypes.LE:
+                case PerlTokenTypes.GE:
+                case PerlTokenTypes.GT:
+                case PerlTokenTypes.EQ:
+                case PerlTokenTypes.NE:
+                case PerlTokenTypes.AND:
+                case PerlTokenTypes.OR:
+                case PerlTokenTypes.REGEX_TRANS:
+                case PerlTokenTypes.REGEX_SUBST:
+                case PerlTokenTypes.LOGICAL_OR:
+                case PerlTokenTypes.LOGICAL_AND:
+                case PerlTokenTypes.BOR:
+                case PerlTokenTypes.BXOR:
+                case PerlTokenTypes.BAND:
+                case PerlTokenTypes.MOD:
+                case PerlTokenTypes.DIV:
+                case PerlTokenTypes.INCLUSIVE_RANGE:
+                case PerlTokenTypes.GTT:
+                case PerlTokenTypes.LTT:
+                case PerlTokenTypes.GEE:
+                case PerlTokenTypes.LEE:
+                case PerlTokenTypes.POWER:
                     return new PerlBinaryExpr(tok);
 
-                case 139:
+                case PerlTokenTypes.QUESTION:
                     return new PerlTernaryExpr(tok);
 
-                case 58:
-                case 155:
-                case 156:
-                case 157:
-                case 158:
-                case 159:
+                case PerlTokenTypes.LNOT:
+                case PerlTokenTypes.UNARY_MINUS:
+                case PerlTokenTypes.UNARY_PLUS:
+                case PerlTokenTypes.BNOT:
+                case PerlTokenTypes.PRE_INC:
+                case PerlTokenTypes.PRE_DEC:
                     return new PerlUnaryExpr(tok);
 
-                case 61:
+                case PerlTokenTypes.METHOD_CALL:
                     return new PerlInvokeExpr(tok);
 
-                case 9:
+                case PerlTokenTypes.ELIST:
                     return new PerlArgs(tok);
 
-                case 8:
+                case PerlTokenTypes.SLIST:
                     return new PerlStatements(tok);
 
-                case 96:
+                case PerlTokenTypes.LABEL:
                     return new PerlLabeledStmt(tok);
 
-                case 15:
+                case PerlTokenTypes.FOR_CONDITION:
                     return new PerlExprStmt(tok);
 
-                case 11:
+                case PerlTokenTypes.IF:
                     return new PerlIfStmt(tok);
 
-                case 17:
+                case PerlTokenTypes.SWITCH:
                     return new PerlSwitchStmt(tok);
 
-                case 115:
+                case PerlTokenTypes.FOR:
                     {
-                    	// This token type becomes a foreach when its first child has type 20, the
-                    	// same class used for a type 20 token on its own.
+                    	// This token type becomes a foreach when its first child is a FOREACH node, the
+                    	// same class used for a FOREACH token on its own.
                     	BaseAST firstChild = (BaseAST)tok.getFirstChild();
 
-	                    if (firstChild != null && firstChild.Type == 20)
+	                    if (firstChild != null && firstChild.Type == PerlTokenTypes.FOREACH)
 	                    {
 		                    return new PerlForEachStmt(tok);
 	                    }
@@ -364,44 +364,44 @@ namespace Belvelio.PerlParserToDom
                     	}
                     }
 
-                case 113:
+                case PerlTokenTypes.WHILE:
                     return new PerlIterationWhileStmt(tok);
 
-                case 164:
+                case PerlTokenTypes.DO:
                     return new PerlIterationDoStmt(tok);
 
-                case 88:
+                case PerlTokenTypes.ARRAY_INIT:
                     return new PerlArrayInitExpr(tok);
 
-                case 89:
+                case PerlTokenTypes.HASH_INIT:
                     return new PerlHashInitExpr(tok);
 
-                case 95:
+                case PerlTokenTypes.RETURN:
                     return new PerlReturnStmt(tok);
 
-                case 66: 
+                case PerlTokenTypes.NAMESPACE: 
                     return new PerlNamespaceNode(tok);
 
-                case 67:
-                case 171:
+                case PerlTokenTypes.IMPORT:
+                case PerlTokenTypes.REQUIRE:
                     return new PerlUsingNode(tok);
 
-                case 68:
+                case PerlTokenTypes.IMPLEMENTS_CLAUSE:
                     return new PerlBaseTypes(tok);
 
-                case 71:
+                case PerlTokenTypes.CLASS_DEF:
                     return new PerlClassNode(tok);
 
-                case 70:
+                case PerlTokenTypes.PACKAGE_DEF:
                     return new PerlNamespaceNode(tok);
 
-                case 69:
+                case PerlTokenTypes.EXTENDS_CLAUSE:
                     return new PerlBaseTypes(tok);
 
-                case 72:
+                case PerlTokenTypes.OBJBLOCK:
                     return new PerlMembers(tok);
 
-                case 76:
+                case PerlTokenTypes.VARIABLE_DEF:
 	            {
                     if (IsFinal(tok))
                     {
@@ -413,47 +413,47 @@ namespace Belvelio.PerlParserToDom
                     }
 	            }
 
-                case 77: 
+                case PerlTokenTypes.METHOD_DEF: 
                     return new PerlMethodNode(tok);
 
-                case 91:                	
+                case PerlTokenTypes.PARAMETERS:                	
                     return new PerlDeclArgs(tok);
 
-                case 75: 
+                case PerlTokenTypes.PARAMETER_DEF: 
                     return new PerlDeclArg(tok);
 
-                case 73:
+                case PerlTokenTypes.CTOR_DEF:
                     return new PerlConstructorNode(tok);
 
-                case 84:
-                case 202:
+                case PerlTokenTypes.IDENT_ACCESS:
+                case PerlTokenTypes.IDENT:
                     return new PerlIdent(tok);
 
                 // This token type adds no node of its own and yields the wrapper of its first
                 // child, or null if it has none.
-                case 19:
+                case PerlTokenTypes.REF:
                     return Factory((BaseAST)tok.getFirstChild());
 
-                case 90:
+                case PerlTokenTypes.TYPE:
                     return new PerlTypeRef(tok);
 
-                case 78: 
-                case 79: 
-                case 80:
-                case 81:
+                case PerlTokenTypes.MODIFIERS: 
+                case PerlTokenTypes.PRIVATE: 
+                case PerlTokenTypes.PROTECTED:
+                case PerlTokenTypes.PUBLIC:
                     return new PerlModifierAttributes(tok);
 
-                case 20:
+                case PerlTokenTypes.FOREACH:
                     return new PerlForEachStmt(tok);
 
-                case 13:
+                case PerlTokenTypes.FOR_INIT:
                     return new PerlInitStmt(tok);
 
-                case 14:
+                case PerlTokenTypes.FOR_ITERATOR:
                     return new PerlIncStmt(tok);
 
-                case 5:
-                case 6:
+                case PerlTokenTypes.LINE_COMMENT:
+                case PerlTokenTypes.MULTILINE_COMMENT:
                     return new PerlCommentNode(tok);
 
                 // Token types not listed above get a plain PerlAST wrapper.
@@ -482,7 +482,7 @@ namespace Belvelio.PerlParserToDom
     
         private bool IsFinal(BaseAST tok)
         {
-            if (tok != null && tok.getFirstChild() != null && tok.getFirstChild().Type == 78)
+            if (tok != null && tok.getFirstChild() != null && tok.getFirstChild().Type == PerlTokenTypes.MODIFIERS)
             {
                 for (BaseAST sibling = (BaseAST)tok.getFirstChild().getFirstChild(); sibling != null; sibling = (BaseAST)sibling.getNextSibling())
                 {

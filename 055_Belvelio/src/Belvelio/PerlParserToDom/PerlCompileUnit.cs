@@ -146,16 +146,16 @@ namespace Belvelio.PerlParserToDom
         private void GetTypesAndImports(CompileUnit graph, NamespaceDecl dns, NamespaceDecl fileNamespace, PerlAST tok)
         {
             // On an exception CatchToken chooses the next token, so a bad node does not stop the
-            // walk; only type 67 adds imports and only type 66 adds types.
+            // walk; only IMPORT adds imports and only NAMESPACE adds types.
             while (tok != null)
             {
                 try
                 {
-                    if (tok.Type == 67)
+                    if (tok.Type == PerlTokenTypes.IMPORT)
                     {
                         AddImport(fileNamespace, tok);
                     }
-                    else if (tok.Type == 66)
+                    else if (tok.Type == PerlTokenTypes.NAMESPACE)
                     {
                         AddTypesToNamespace(dns, fileNamespace, tok);
                     }

@@ -35,18 +35,18 @@ namespace Belvelio.PerlParserToDom
             PerlAST child = getFirstChild();
             while (child != null)
             {
-                // Handles one header node of type 75 or 7 at a time; the outer loop reaches each
+                // Handles one header node (PARAMETER_DEF or EXPR) at a time; the outer loop reaches each
                 // sibling once, so a declaration or collection is handled only once.
-                if (child.Type == 75 || child.Type == 7) //类似于while的条件，foreach的条件
+                if (child.Type == PerlTokenTypes.PARAMETER_DEF || child.Type == PerlTokenTypes.EXPR) //类似于while的条件，foreach的条件
                 {
                     PerlAST first = child;
                     while (first != null)
                     {
-                        if (first.Type == 75)
+                        if (first.Type == PerlTokenTypes.PARAMETER_DEF)
                         {
                             for (PerlAST inChild = first.getFirstChild(); inChild != null; inChild = inChild.getNextSibling())
                             {
-                                if (inChild.Type == 84 && inChild.getFirstChild() != null)
+                                if (inChild.Type == PerlTokenTypes.IDENT_ACCESS && inChild.getFirstChild() != null)
                                 {
                                     // The name joins the node's own text with its first child's
                                     // text into one string. The length of the joined name is added
@@ -55,7 +55,7 @@ namespace Belvelio.PerlParserToDom
                                     graph.Name = inChild.getText() + inChild.getFirstChild().getText();
                                     graph.LinePragma.Length += graph.Name.Length;
                                 }
-                                else if (inChild.Type == 90)
+                                else if (inChild.Type == PerlTokenTypes.TYPE)
                                     graph.Type = (TypeRef)((PerlTypeRef)inChild).GetGraph(graph);
                             }
                             // Builds a one-declarator declaration for the loop variable, so the
@@ -94,7 +94,7 @@ namespace Belvelio.PerlParserToDom
                             // added.
                             graph.VariableDeclarator = variableDeclStmt;
                         }
-                        else if (first.Type == 7)
+                        else if (first.Type == PerlTokenTypes.EXPR)
                         {
                             // The foreach list expression. It is kept in graph.Collection and
                             // registered as a root expression only after the scope closes.
@@ -103,7 +103,7 @@ namespace Belvelio.PerlParserToDom
                         first = null;
                     }
                 }
-                else if (child.Type == 8)
+                else if (child.Type == PerlTokenTypes.SLIST)
                 {
                     ((PerlStatements)child).GetGraph(graph.Statements, graph);
                 }
@@ -207,9 +207,9 @@ namespace Belvelio.PerlParserToDom
             PerlAST child = getFirstChild();
             while (child != null)
             {
-                // Only an expression child of type 7 is kept, and the last one wins. A bare return
+                // Only an EXPR child is kept, and the last one wins. A bare return
                 // leaves Expression null and adds no root expression.
-                if (child.Type == 7)
+                if (child.Type == PerlTokenTypes.EXPR)
                     graph.Expression = PerlExpression.Parse((PerlExpression)child, graph);
                 child = child.getNextSibling();
             }
@@ -342,9 +342,9 @@ namespace Belvelio.PerlParserToDom
             base.GetGraph(graph, father);
             for (PerlAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
-                if (child.Type == 8)
+                if (child.Type == PerlTokenTypes.SLIST)
                     ((PerlStatements)child).GetGraph(graph.Statements, graph);
-                else if (child.Type == 7)
+                else if (child.Type == PerlTokenTypes.EXPR)
                     graph.Target = PerlExpression.Parse((PerlExpression)child, graph);
             }
             CloseScope();
@@ -415,10 +415,10 @@ namespace Belvelio.PerlParserToDom
             base.GetGraph(graph, father);
             for (PerlAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
-                if (child.Type == 7)
+                if (child.Type == PerlTokenTypes.EXPR)
                     graph.ToThrow = PerlExpression.Parse((PerlExpression)child, graph);
             }
-            // The thrown expression is registered as a root. It is null when no child of type 7
+            // The thrown expression is registered as a root. It is null when no EXPR child
             // exists.
             AddRootExpression(graph.ToThrow, graph.GetType(), "ToThrow");
             return graph;
@@ -442,10 +442,10 @@ namespace Belvelio.PerlParserToDom
             base.GetGraph(graph, father);
             for (PerlAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
-                // Only child nodes of type 8 are read, each in its own scope, and each is added
+                // Only SLIST children are read, each in its own scope, and each is added
                 // into the same Try collection. Catch and finally children are not added to the
                 // graph here.
-                if (child.Type == 8)
+                if (child.Type == PerlTokenTypes.SLIST)
                 {
                     OpenBlockScope();
                     PerlStatements tryBlock = (PerlStatements)child;
@@ -488,19 +488,19 @@ namespace Belvelio.PerlParserToDom
             base.GetGraph(graph, father);
             for (PerlAST child = getFirstChild(); child != null; child = child.getNextSibling())
             {
-                if (child.Type == 8)
+                if (child.Type == PerlTokenTypes.SLIST)
                     ((PerlStatements)child).GetGraph(graph.Statements, graph);
-                else if (child.Type == 75)
+                else if (child.Type == PerlTokenTypes.PARAMETER_DEF)
                 {
                     for (PerlAST inChild = child.getFirstChild(); inChild != null; inChild = inChild.getNextSibling())
                     {
-                        if (inChild.Type == 202)
+                        if (inChild.Type == PerlTokenTypes.IDENT)
                             graph.LocalName = inChild.getText();
-                        else if (inChild.Type == 90)
+                        else if (inChild.Type == PerlTokenTypes.TYPE)
                             graph.CatchExceptionType = (TypeRef)((PerlTypeRef)inChild).GetGraph(graph);
                     }
                     // The catch variable is defined with a null type even when an exception type
-                    // was read. If no node of type 202 is present, LocalName stays at its default
+                    // was read. If no IDENT node is present, LocalName stays at its default
                     // value.
                     AddDefinition(graph, graph.LocalName, null);
                 }

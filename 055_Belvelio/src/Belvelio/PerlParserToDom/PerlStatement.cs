@@ -290,7 +290,7 @@ namespace Belvelio.PerlParserToDom {
                 }
                 base.CloseScope();
 
-            } else if (tok.Type == 7) {
+            } else if (tok.Type == PerlTokenTypes.EXPR) {
                 base.OpenBlockScope();
                 ExprStmt stmt = new ExprStmt();
                 // A new wrapper is built over the same token so the expression-statement logic can
@@ -324,9 +324,9 @@ namespace Belvelio.PerlParserToDom {
             // as children.
             PerlAST child = (PerlAST) this.getFirstChild();
             if (child != null) {
-                // The condition is set only when the first child has token type 7; otherwise
+                // The condition is set only when the first child is an EXPR node; otherwise
                 // Condition stays null.
-                if (child.Type == 7) {
+                if (child.Type == PerlTokenTypes.EXPR) {
                     graph.Condition = PerlExpression.Parse((PerlExpression)child, graph);
                 }
                 // The sections wrapper is built over this switch's own token, so it walks the
@@ -346,7 +346,7 @@ namespace Belvelio.PerlParserToDom {
         public PerlSwitchSections(antlr.BaseAST tok) : base(tok) {}
 
         /// <summary>
-        /// Cases are added in source order. A type-18 node starts a normal case, and a SWITCH-typed
+        /// Cases are added in source order. A CASE node starts a normal case, and a SWITCH-typed
         /// node starts the default case.
         /// </summary>
         public SwitchStmt GetGraph(SwitchStmt graph, CSharpGraph father) {
@@ -356,7 +356,7 @@ namespace Belvelio.PerlParserToDom {
 
                 while (grandChild != null) {                    
                     // Non-default case statement
-                    if (grandChild.Type == 18) {
+                    if (grandChild.Type == PerlTokenTypes.CASE) {
                         Case c = new Case();
                         graph.Cases.Add(this.GetCaseGraph(grandChild, graph, c));
                     } else if (grandChild.Type == PerlDefTokenTypes.SWITCH) {
@@ -383,7 +383,7 @@ namespace Belvelio.PerlParserToDom {
                 // Add the statement to our statement collection
                 if (tok.Type == PerlDefTokenTypes.STATEMENTS) {
                     ((PerlStatements)tok).GetGraph(graph.Statements, (CSharpGraph)graph);
-                } else if (tok.Type == 18) {
+                } else if (tok.Type == PerlTokenTypes.CASE) {
                     // Got the condition!
                     graph.Condition = PerlExpression.Parse((PerlExpression)tok.getFirstChild(), graph);
                     // The condition is taken from the case node's first child, not from the node
@@ -392,7 +392,7 @@ namespace Belvelio.PerlParserToDom {
 
                     // We kinda cheat by looking at the next statement - if it's another case condition, we're done
                     child = (PerlAST)child.getNextSibling();
-                    if (child.Type == 18) {
+                    if (child.Type == PerlTokenTypes.CASE) {
                         break;
                     }
                 }
@@ -432,7 +432,7 @@ namespace Belvelio.PerlParserToDom {
                     // The FOR_EXPRESSION token is rewrapped as a PerlExpression before parsing,
                     // since the node itself is not of that class.
                     graph.Test = PerlExpression.Parse(new PerlExpression(child._tok), graph);
-                } else if (child.Type == 7) {
+                } else if (child.Type == PerlTokenTypes.EXPR) {
                     // A bare expression child is wrapped in its own expression statement and
                     // appended to the body, after any STATEMENTS block read earlier.
                     ExprStmt stmt = new ExprStmt();
@@ -462,9 +462,9 @@ namespace Belvelio.PerlParserToDom {
             graph.IterationType = IterationType.While;
 
             PerlAST child = (PerlAST) this.getFirstChild();
-            // The test is the first child only when it has token type 7; otherwise Test stays
+            // The test is the first child only when it is an EXPR node; otherwise Test stays
             // null.
-            if (child != null && child.Type == 7) {
+            if (child != null && child.Type == PerlTokenTypes.EXPR) {
                 graph.Test = PerlExpression.Parse(new PerlExpression(child._tok), graph);
             }
             
@@ -475,7 +475,7 @@ namespace Belvelio.PerlParserToDom {
             if (child != null) {
                 if (child.Type == PerlDefTokenTypes.STATEMENTS) {
                     ((PerlStatements)child).GetGraph(graph.Statements, graph);
-                } else if (child.Type == 7) {
+                } else if (child.Type == PerlTokenTypes.EXPR) {
                     ExprStmt stmt = new ExprStmt();
                     PerlExprStmt p = new PerlExprStmt(child._tok);
                     p.GetGraph(stmt, graph);
@@ -507,7 +507,7 @@ namespace Belvelio.PerlParserToDom {
 
                 if (child.Type == PerlDefTokenTypes.STATEMENTS) {
                     ((PerlStatements)child).GetGraph(graph.Statements, graph);
-                } else if (child.Type == 7) {
+                } else if (child.Type == PerlTokenTypes.EXPR) {
                     ExprStmt stmt = new ExprStmt();
                     PerlExprStmt p = new PerlExprStmt(child._tok);
                     p.GetGraph(stmt, graph);
@@ -517,7 +517,7 @@ namespace Belvelio.PerlParserToDom {
 
             child = (PerlAST) child.getNextSibling();
             if (child != null) {
-                if (child.Type == 7) {
+                if (child.Type == PerlTokenTypes.EXPR) {
                     graph.Test = PerlExpression.Parse(new PerlExpression(child._tok), graph);
                 }
             }

@@ -122,7 +122,7 @@ namespace Belvelio.PerlParserToDom
 			{
 				if (i.Type == IDENT)
 					graph.Name = i.getText();
-				else if(i.Type == 69 || i.Type == 68 || i.Type == 78 || i.Type == 74)
+				else if(i.Type == PerlTokenTypes.EXTENDS_CLAUSE || i.Type == PerlTokenTypes.IMPLEMENTS_CLAUSE || i.Type == PerlTokenTypes.MODIFIERS || i.Type == PerlTokenTypes.VERSION)
 					continue;
 				else if (i.Type == BODY)
 				{
@@ -448,10 +448,10 @@ namespace Belvelio.PerlParserToDom
 				if (cur.Type == TYPE)
 					graph.Type = (TypeRef)(object) ((PerlTypeRef)cur).GetGraph(graph);
 				
-				else if (cur.Type == ASSIGN && (cur.getFirstChild().Type == 86 || cur.getFirstChild().Type == 87))
+				else if (cur.Type == ASSIGN && (cur.getFirstChild().Type == PerlTokenTypes.INDEX_OP || cur.getFirstChild().Type == PerlTokenTypes.VALUE_OP))
 					continue;
 
-				else if (cur.Type == 47 || cur.Type == IDENT || cur.Type == ASSIGN)
+				else if (cur.Type == PerlTokenTypes.DOT || cur.Type == IDENT || cur.Type == ASSIGN)
 				{
 					PerlDeclarator d = new PerlDeclarator(cur._tok);
 					
