@@ -290,68 +290,68 @@ namespace Belvelio.PLSQLParserToDom
             // return the correct C# graph type
             switch (tok.Type)
             {
-                case 36:
+                case PLSqlTokenTypes.DOT:
                     return new PLSqlQualIdent(tok);
-                case 30:
-                case 34:
-                case 136:
-                case 137:
-                case 138:
-                case 139:
-                case 140:
-                case 145:
-                case 146:
-                case 147:
-                case 396:
+                case PLSqlTokenTypes.MINUS:
+                case PLSqlTokenTypes.STAR:
+                case PLSqlTokenTypes.NOT_EQUAL:
+                case PLSqlTokenTypes.LTT:
+                case PLSqlTokenTypes.GT:
+                case PLSqlTokenTypes.GE:
+                case PLSqlTokenTypes.LE:
+                case PLSqlTokenTypes.LOR:
+                case PLSqlTokenTypes.PLUS:
+                case PLSqlTokenTypes.DIV:
+                case PLSqlTokenTypes.EQUALS_OP:
                     return new PLSqlBinaryExpr(tok);
 
-                case 331:
+                case PLSqlTokenTypes.ASSIGN_OP:
                     return new PLSqlAssignExpr(tok);
 
-                case 118:
-                case 119:
+                case PLSqlTokenTypes.INCREMENT:
+                case PLSqlTokenTypes.DECREMENT:
                     return new PLSqlUnaryExpr(tok);
 
-                case 5:
+                case PLSqlTokenTypes.METHOD_CALL:
                     return new PLSqlInvokeExpr(tok);
 
-                case 6:
+                case PLSqlTokenTypes.ELIST:
                     return new PLSqlArgs(tok);
 
-                case 170:
-                case 171:
-                case 224:
+                case PLSqlTokenTypes.TRUE:
+                case PLSqlTokenTypes.FALSE:
+                case PLSqlTokenTypes.LITERAL_boolean:
                     return new PLSqlBooleanLiteral(tok);
 
-                case 127:
+                case PLSqlTokenTypes.NULL:
                     return new PLSqlNullLiteral(tok);
 
-                case 177:
-                case 178:
-                case 262:
+                case PLSqlTokenTypes.NUM_FLOAT:
+                case PLSqlTokenTypes.NUM_DOUBLE:
+                case PLSqlTokenTypes.NUM_LONG:
                     return new PLSqlRealLiteral(tok);
 
-                case 219:
-                case 220:
+                case PLSqlTokenTypes.LITERAL_char:
+                case PLSqlTokenTypes.LITERAL_character:
                     return new PLSqlCharLiteral(tok);
 
-                case 222:
-                case 223:
+                case PLSqlTokenTypes.LITERAL_varchar:
+                case PLSqlTokenTypes.LITERAL_string:
                     return new PLSqlStringLiteral(tok);
 
-                case 4:
+                case PLSqlTokenTypes.EXPR:
                     return new PLSqlExpression(tok);
 
-                case 279:
+                case PLSqlTokenTypes.IF_:
                     return new PLSqlIfStmt(tok);
 
-                case 280:
+                case PLSqlTokenTypes.WHILE_:
                     return new PLSqlIterationWhileStmt(tok);
 
-                case 91:
+                case PLSqlTokenTypes.RETURN:
                     return new PLSqlReturnStmt(tok);
 
-                case 161:
+                case PLSqlTokenTypes.IDENT:
                     return new PLSqlIdent(tok);
 
                 case    133:
@@ -361,24 +361,24 @@ namespace Belvelio.PLSQLParserToDom
                 case    266:
                     return new PLSqlThisRefExpr(tok);
 
-                case 194:
-                case 207:
-                case 209:
-                case 212:
-                case 214:
-                case 217:
+                case PLSqlTokenTypes.BYTE:
+                case PLSqlTokenTypes.LITERAL_int:
+                case PLSqlTokenTypes.LITERAL_smallint:
+                case PLSqlTokenTypes.LITERAL_double:
+                case PLSqlTokenTypes.LITERAL_float:
+                case PLSqlTokenTypes.LITERAL_long:
                     return new PLSqlTypeRef(tok);
 
-                case 367:
+                case PLSqlTokenTypes.METHOD_DEF:
                     return new PLSqlMethodNode(tok);
 
-                // This token type covers two loop forms; a first child of type 373 marks the
+                // This token type covers two loop forms; a FOR_EACH_CLAUSE first child marks the
                 // for-each form, anything else the counted form.
-                case 372:
+                case PLSqlTokenTypes.FOR:
                     {
                         BaseAST variables = (BaseAST)tok.getFirstChild();
 
-                        if (variables != null && variables.Type == 373)
+                        if (variables != null && variables.Type == PLSqlTokenTypes.FOR_EACH_CLAUSE)
                         {
                             return new PLSqlForEachStmt(tok);
                         }
@@ -389,60 +389,60 @@ namespace Belvelio.PLSQLParserToDom
                         }
 
                     }
-                case 373:
+                case PLSqlTokenTypes.FOR_EACH_CLAUSE:
                     return new PLSqlForEachStmt(tok);
 
-                // A declaration with a modifier of type 270 becomes a constant, all others a
+                // A declaration with a FINAL modifier becomes a constant, all others a
                 // field.
-                case 354:
+                case PLSqlTokenTypes.VARIABLE_DEF:
                     if (IsFinal(tok))
                         return new PLSqlConstantDeclStmt(tok);
 
                     else
                         return new PLSqlFieldNode(tok);
 
-                case 368:
+                case PLSqlTokenTypes.PARAMETERS:
                     return new PLSqlDeclArgs(tok);
 
-                case 366:
+                case PLSqlTokenTypes.PARAMETER_DEF:
                     return new PLSqlDeclArg(tok);
 
-                case 361:
+                case PLSqlTokenTypes.CLASS_DEF:
                     return new PLSqlClassNode(tok);
 
-                case 362:
+                case PLSqlTokenTypes.IMPLEMENTS_CLAUSE:
                     return new PLSqlBaseTypes(tok);
 
-                case 363:
+                case PLSqlTokenTypes.EXTENDS_CLAUSE:
                     return new PLSqlBaseTypes(tok);
 
 
-                case 355:
+                case PLSqlTokenTypes.MODIFIERS:
                     return new PLSqlModifierAttributes(tok);
 
 
-                case 369:
+                case PLSqlTokenTypes.OBJBLOCK:
                     return new PLSqlMembers(tok);
 
 
 
                 // statements
-                case 374:
+                case PLSqlTokenTypes.LABELED_STAT:
                     return new PLSqlLabeledStmt(tok);
 
-                case 357:
+                case PLSqlTokenTypes.SLIST:
                     return new PLSqlStatements(tok);
 
-                case 364:
+                case PLSqlTokenTypes.TRY:
                     return new PLSqlTryCatchFinallyStmt(tok);
 
-                case 365:
+                case PLSqlTokenTypes.CATCH:
                     return new PLSqlCatchClause(tok);
 
-                case 360:
+                case PLSqlTokenTypes.THROW:
                     return new PLSqlThrowStmt(tok);
 
-                case 371:
+                case PLSqlTokenTypes.ARRAY_DECLARATOR:
                     return new PLSqlArrayCreateExpr(tok);
 
                 case    378:
@@ -458,18 +458,18 @@ namespace Belvelio.PLSQLParserToDom
         #region Syntactic Predicates
 
         /// <summary>
-        /// True only when the first child is a modifier list (type 355) containing a 270 token; a
+        /// True only when the first child is a modifier list (MODIFIERS) containing a FINAL token; a
         /// missing or differently typed first child gives false.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsFinal(BaseAST tok)
         {
-            if (tok != null && tok.getFirstChild() != null && tok.getFirstChild().Type == 355)
+            if (tok != null && tok.getFirstChild() != null && tok.getFirstChild().Type == PLSqlTokenTypes.MODIFIERS)
             {
                 BaseAST mod;
                 for (mod = (BaseAST)tok.getFirstChild().getFirstChild(); mod != null; mod = (BaseAST)mod.getNextSibling())
                 {
-                    if (mod.Type == 270)
+                    if (mod.Type == PLSqlTokenTypes.FINAL)
                     {
                         return true;
                     }

@@ -20,7 +20,7 @@ namespace Belvelio.PLSQLParserToDom
         }
 
         /// <summary>
-        /// Each type 4 child is wrapped in a new argument node and added in order; other child
+        /// Each EXPR child is wrapped in a new argument node and added in order; other child
         /// types are skipped.
         /// </summary>
         public ParamCollection GetGraph(ParamCollection graph, CSharpGraph father)
@@ -29,7 +29,7 @@ namespace Belvelio.PLSQLParserToDom
 
             for (PLSqlAST t = (PLSqlAST)getFirstChild(); t != null; t = (PLSqlAST)t.getNextSibling())
             {
-                if (t.Type == 4)
+                if (t.Type == PLSqlTokenTypes.EXPR)
                     graph.Add((Param)new PLSqlArg(t._tok).GetGraph(graph));
             }
             return graph;

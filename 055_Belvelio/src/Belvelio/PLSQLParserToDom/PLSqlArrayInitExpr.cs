@@ -19,25 +19,25 @@ namespace Belvelio.PLSQLParserToDom
             return GetGraph(graph, father);
         }
         /// <summary>
-        /// Base setup runs before any initial values are added. When the first child has type 4
-        /// (isMulti), only the first group is read; otherwise each type 4 child adds its own run.
+        /// Base setup runs before any initial values are added. When the first child is an EXPR
+        /// (isMulti), only the first group is read; otherwise each EXPR child adds its own run.
         /// </summary>
         public ArrayInitializer GetGraph(ArrayInitializer graph, CSharpGraph father)
         {
             PLSqlAST temp = (PLSqlAST)getFirstChild();
             base.GetGraph(graph, father);
-            bool isMulti = temp != null && temp.Type == 4;
+            bool isMulti = temp != null && temp.Type == PLSqlTokenTypes.EXPR;
 
             for (; temp != null; temp = (PLSqlAST)temp.getNextSibling())
             {
                 PLSqlAST AstNode = temp;
-                if (AstNode == null || AstNode.Type != 4)
+                if (AstNode == null || AstNode.Type != PLSqlTokenTypes.EXPR)
                     continue;
-                // Reads from the type 4 child through the later siblings, stopping at the next
-                // type 4 child unless isMulti, so values that follow it are added as well.
+                // Reads from the EXPR child through the later siblings, stopping at the next
+                // EXPR child unless isMulti, so values that follow it are added as well.
                 for (; AstNode != null; AstNode = (PLSqlAST)AstNode.getNextSibling())
                 {
-                    if (!isMulti && AstNode != temp && AstNode.Type == 4)
+                    if (!isMulti && AstNode != temp && AstNode.Type == PLSqlTokenTypes.EXPR)
                         break;
                     if (AstNode is PLSqlExpression)
                     {

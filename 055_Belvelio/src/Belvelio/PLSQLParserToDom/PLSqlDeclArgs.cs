@@ -20,7 +20,7 @@ namespace Belvelio.PLSQLParserToDom
         }
 
         /// <summary>
-        /// Only children of type 366 become parameter declarations. Other children, such as
+        /// Only PARAMETER_DEF children become parameter declarations. Other children, such as
         /// separators, are skipped, and their order is kept.
         /// </summary>
         public ParamDeclCollection GetGraph(ParamDeclCollection graph, CSharpGraph father)
@@ -29,7 +29,7 @@ namespace Belvelio.PLSQLParserToDom
 
             for (PLSqlAST t = (PLSqlAST)getFirstChild(); t != null; t = (PLSqlAST)t.getNextSibling())
             {
-                if (t.Type == 366)
+                if (t.Type == PLSqlTokenTypes.PARAMETER_DEF)
                     graph.Add((ParamDecl)((PLSqlDeclArg)t).GetGraph(graph));
             }
             return graph;

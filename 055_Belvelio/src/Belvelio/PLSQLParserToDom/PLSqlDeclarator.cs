@@ -20,8 +20,8 @@ namespace Belvelio.PLSQLParserToDom
         }
 
         /// <summary>
-        /// Scans this node and all later siblings, not its children. The last name token (type 161
-        /// or 36) and the last initializer (type 356) win.
+        /// Scans this node and all later siblings, not its children. The last name token (IDENT
+        /// or DOT) and the last initializer (ASSIGN) win.
         /// </summary>
         public DeclaratorCollection GetGraph(DeclaratorCollection graph, CSharpGraph father)
         {
@@ -30,24 +30,24 @@ namespace Belvelio.PLSQLParserToDom
             dec._father = graph;
             for (PLSqlAST t = this; t != null; t = (PLSqlAST)t.getNextSibling())
             {
-                if (t.Type == 161 || t.Type == 36)
+                if (t.Type == PLSqlTokenTypes.IDENT || t.Type == PLSqlTokenTypes.DOT)
                 {
                     dec.Name = t.getText();
                 }
-                else if (356 == t.Type)
+                else if (PLSqlTokenTypes.ASSIGN == t.Type)
                 {
 
                     PLSqlAST pre = (PLSqlAST)t.getFirstChild();
                     if (pre!=null)
                     {
-                        // A type 378 first child is parsed as an array initializer built from the
-                        // whole type 356 node.
-                        if (378 == pre.Type)
+                        // An ARRAY_INIT first child is parsed as an array initializer built from the
+                        // whole ASSIGN node.
+                        if (PLSqlTokenTypes.ARRAY_INIT == pre.Type)
                         {
                             dec.InitExpression = PLSqlExpression.Parse(new PLSqlArrayInitExpr(t._tok), graph);
                             dec.InitExpression._father = dec;
                         }
-                        else if (4 == pre.Type)
+                        else if (PLSqlTokenTypes.EXPR == pre.Type)
                         {
                             // If parsing a plain expression throws, the declarator keeps no
                             // initializer and falls back to the null literal below.

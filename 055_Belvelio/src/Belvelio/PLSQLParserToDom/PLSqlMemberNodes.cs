@@ -86,7 +86,7 @@ namespace Belvelio.PLSQLParserToDom
                 {
                     switch (tok.Type)
                     {
-                        case 36:
+                        case PLSqlTokenTypes.DOT:
                         case PLSqlTokenTypes.IDENTIFIER:
                             PLSqlDeclarator d = new PLSqlDeclarator(tok._tok);
                             d.GetGraph(graph.Delcarators, graph);
@@ -142,7 +142,7 @@ namespace Belvelio.PLSQLParserToDom
 					case PLSqlTokenTypes.TYPE:
 						graph.ReturnType = (TypeRef)((PLSqlTypeRef)tok).GetGraph(graph);
 						break;
-					case 36:
+					case PLSqlTokenTypes.DOT:
 						// A qualified name and a plain identifier both set Name; whichever comes
 						// later among the siblings wins.
 						graph.Name = PLSqlQualIdent.GetFullName((PLSqlQualIdent)tok);
@@ -195,11 +195,11 @@ namespace Belvelio.PLSQLParserToDom
             PLSqlAST tok = (PLSqlAST)this.getFirstChild();
             while (tok != null)
             {
-                if (tok.Type == 5)
+                if (tok.Type == PLSqlTokenTypes.METHOD_CALL)
                 {
                     graph.Type = (TypeRef)((PLSqlTypeRef)tok).GetGraph(graph);
                 }
-                else if (tok.Type == 36)
+                else if (tok.Type == PLSqlTokenTypes.DOT)
                 {
                     graph.Name = PLSqlQualIdent.GetFullName((PLSqlQualIdent)tok);
                 }
@@ -452,7 +452,7 @@ namespace Belvelio.PLSQLParserToDom
                 {
                     graph.Name = tok.getText();
                 }
-                else if (tok.Type == 4)
+                else if (tok.Type == PLSqlTokenTypes.EXPR)
                 {
                     graph.Value = PLSqlExpression.Parse((PLSqlExpression)tok, graph);
                 }

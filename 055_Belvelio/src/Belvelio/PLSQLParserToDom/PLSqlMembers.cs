@@ -58,7 +58,7 @@ namespace Belvelio.PLSQLParserToDom
                     graph.Add((FieldDecl)((PLSqlFieldNode)tok).GetGraph(graph));
                     Log.Trace("After parsing VARIABLENode of the file: " + tok.LinePragma);
                 }
-                else if (tok.Type == 367)
+                else if (tok.Type == PLSqlTokenTypes.METHOD_DEF)
                 {
                     Log.Trace("Before parsing METHODNode of the file: " + tok.LinePragma);
                     graph.Add((MethodDecl)((PLSqlMethodNode)tok).GetGraph(graph));

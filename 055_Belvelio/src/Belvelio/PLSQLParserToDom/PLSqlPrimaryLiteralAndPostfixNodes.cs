@@ -101,14 +101,14 @@ namespace Belvelio.PLSQLParserToDom
 				if (type is PLSqlArrayCreateExpr) {
 					PLSqlAST index = type.getFirstChild();
 					if (index != null) {
-						if (index.Type == 4) {
+						if (index.Type == PLSqlTokenTypes.EXPR) {
 							new PLSqlIndexerExpr(index._tok).ParseIndexerSizes(graph.Sizes);
 						} else {
 							// Walks down through nested creation nodes, collecting the sizes found
 							// on each level's next sibling before taking the innermost child.
 							while (index is PLSqlArrayCreateExpr) {
 								if (index.getNextSibling()!=null)
-									if (index.getNextSibling().Type == 4) {
+									if (index.getNextSibling().Type == PLSqlTokenTypes.EXPR) {
 										new PLSqlIndexerExpr(index.getNextSibling()._tok).ParseIndexerSizes(graph.Sizes);
 									}
 								index = index.getFirstChild();
@@ -139,7 +139,7 @@ namespace Belvelio.PLSQLParserToDom
 					type is PLSqlCharLiteral)
 				{
 					graph.CreateType = (TypeRef) new PLSqlTypeRef(type._tok).GetGraph(graph);
-				} else if (type.Type != 4) {
+				} else if (type.Type != PLSqlTokenTypes.EXPR) {
 				
 
 				// could be this sibling the initializer?
@@ -205,10 +205,10 @@ namespace Belvelio.PLSQLParserToDom
 			// Arguments, the created type and an anonymous body may come in any order among the
 			// children. A later type sibling overwrites an earlier one.
 			while (type!=null) {
-				if (type.Type == 6) {
+				if (type.Type == PLSqlTokenTypes.ELIST) {
 					((PLSqlArgs)type).GetGraph(graph.Parameters, graph);
 					
-				} else if (type.Type == 161) {
+				} else if (type.Type == PLSqlTokenTypes.IDENT) {
 					graph.CreateType = (TypeRef) new PLSqlTypeRef(type._tok).GetGraph(graph);
 				} else if (type is PLSqlQualIdent) {
 					graph.CreateType = (TypeRef) new PLSqlTypeRef(type._tok).GetGraph(graph);
@@ -251,7 +251,7 @@ namespace Belvelio.PLSQLParserToDom
 			// last one wins, and with none Type stays unset.
 			for (PLSqlAST child = this.getFirstChild(); child!=null; child=child.getNextSibling())
 			{
-				if (child.Type == 5)
+				if (child.Type == PLSqlTokenTypes.METHOD_CALL)
 				{
 					graph.Type = (TypeRef) ((PLSqlTypeRef)child).GetGraph(graph);
 				}
@@ -601,7 +601,7 @@ namespace Belvelio.PLSQLParserToDom
 			// target of the next link.
 			if (tok is PLSqlMemberAccessExpr)
 				expr = ((PLSqlMemberAccessExpr)tok).ParseMemberAccess(target);
-			else if (tok.Type == 5)
+			else if (tok.Type == PLSqlTokenTypes.METHOD_CALL)
 				expr = ((PLSqlInvokeExpr)tok).ParseInvoke(target);
 
 			// get next sibling

@@ -110,12 +110,12 @@ namespace Belvelio.PLSQLParserToDom
 				if(el.Type == PLSqlTokenTypes.VARCHAR2
 					|| el.Type == PLSqlTokenTypes.LITERAL_bool
 					|| el.Type == PLSqlTokenTypes.LITERAL_byte
-					|| el.Type == 209
+					|| el.Type == PLSqlTokenTypes.LITERAL_smallint
 					|| el.Type == PLSqlTokenTypes.LITERAL_int
 					|| el.Type == PLSqlTokenTypes.LITERAL_object
 					|| el.Type == PLSqlTokenTypes.LITERAL_char 
-					|| el.Type == 214
-					|| el.Type == 212
+					|| el.Type == PLSqlTokenTypes.LITERAL_float
+					|| el.Type == PLSqlTokenTypes.LITERAL_double
 					|| el.Type == PLSqlTokenTypes.IDENT && el.getText() == "string"
 					)
 				{
@@ -304,8 +304,8 @@ namespace Belvelio.PLSQLParserToDom
 			{
 				ret = (IntegerLiteral)tok.GetGraph(father);
 			}
-			else if(tok.Type == 214
-				|| tok.Type == 212
+			else if(tok.Type == PLSqlTokenTypes.LITERAL_float
+				|| tok.Type == PLSqlTokenTypes.LITERAL_double
 				|| tok.Type == PLSqlTokenTypes.NUM_FLOAT
 				|| tok.Type == PLSqlTokenTypes.FD
 				|| tok.Type == PLSqlTokenTypes.FS
@@ -321,7 +321,7 @@ namespace Belvelio.PLSQLParserToDom
 			{
 				ret = (StringLiteral)tok.GetGraph(father);
 			}
-			else if(tok.Type == 127)
+			else if(tok.Type == PLSqlTokenTypes.NULL)
 			{
 				ret = (NullLiteral)tok.GetGraph(father);
 			}

@@ -14,8 +14,8 @@ namespace Belvelio.PLSQLParserToDom
         }
 
         /// <summary>
-        /// Builds an indexer reference from this node's children; the last child of type 161, 5 or
-        /// 36 wins as the target, and every type 4 child adds one index in order.
+        /// Builds an indexer reference from this node's children; the last IDENT, METHOD_CALL or
+        /// DOT child wins as the target, and every EXPR child adds one index in order.
         /// </summary>
         public IndexerRef ParseIndexerExpr(Expression targ)
         {
@@ -25,22 +25,22 @@ namespace Belvelio.PLSQLParserToDom
 
             for (PLSqlAST t = (PLSqlAST)getFirstChild(); t != null; t = (PLSqlAST)t.getNextSibling())
             {
-                if (t.Type == 161)
+                if (t.Type == PLSqlTokenTypes.IDENT)
                 {
                     indexer.Target = PLSqlExpression.Parse((PLSqlExpression)t, indexer);
                 }
-                else if (t.Type == 5)
+                else if (t.Type == PLSqlTokenTypes.METHOD_CALL)
                 {
                     indexer.Target = PLSqlExpression.Parse((PLSqlExpression)t, indexer);
                 }
-                else if (t.Type == 4)
+                else if (t.Type == PLSqlTokenTypes.EXPR)
                 {
                     indexer.Indices.Add(PLSqlExpression.Parse(new PLSqlExpression(t._tok), indexer));
                 }
-                else if (t.Type == 36)
+                else if (t.Type == PLSqlTokenTypes.DOT)
                 {
                     indexer.Target = PLSqlExpression.Parse((PLSqlExpression)t, indexer);
-                    // Only a type 36 target gets its parent set to the caller's target expression;
+                    // Only a DOT target gets its parent set to the caller's target expression;
                     // the other target kinds keep the parent given by Parse.
                     indexer._father = targ;
                 }
