@@ -124,7 +124,7 @@ namespace Belvelio.PhpParserToDom
 
 			else if (tok is PhpInvokeExpr)
 			{
-				if (tok.getType() == 34)
+				if (tok.getType() == PhpParser.INVOKE)
 				{
 					PhpExpression p_child = tok.getFirstChild() as PhpExpression;
 					if (p_child != null)
@@ -132,7 +132,7 @@ namespace Belvelio.PhpParserToDom
 						// When the callee is already a variable node it is parsed directly;
 						// otherwise a synthetic "$_Function" variable stands in as the call
 						// target.
-						if (p_child._tok.Type == 50)
+						if (p_child._tok.Type == PhpParser.IDENTIFIER)
 						{
 							child = PhpExpression.Parse(p_child, father);
 							child = ((PhpInvokeExpr)tok).ParseInvoke(child);
@@ -141,11 +141,11 @@ namespace Belvelio.PhpParserToDom
 						{
 							ASTFactory factory = PhpAST.staticAntlrAstFactory;
 
-							// Synthetic variable nodes are built with token type 50, the same type
+							// Synthetic variable nodes are built with token type IDENTIFIER, the same type
 							// the callee check above looks for.
 							AST ast = factory.create(0, "");
 
-                            ast.setType(50);
+                            ast.setType(PhpParser.IDENTIFIER);
 							ast.setText("$_Function");
                             Expression expr = ((Expression)new PhpVariable((antlr.BaseAST)ast).GetGraph(father));
                             expr._father = father;
@@ -165,18 +165,18 @@ namespace Belvelio.PhpParserToDom
 					ASTFactory factory = PhpAST.staticAntlrAstFactory;
 
 					AST ast = factory.create(0, "");
-                    ast.setType(50);
+                    ast.setType(PhpParser.IDENTIFIER);
 					ast.setText("$_Variable");
                     Expression expr = ((Expression)new PhpVariable((antlr.BaseAST)ast).GetGraph(father));
                     expr._father = father;
 					child = ((PhpInvokeExpr)tok).ParseInvoke(expr, "$_Variable");
 				}
 
-				else if( (tok.Type == 37) || (tok.Type == 35) || (tok.Type == 36) )
+				else if( (tok.Type == PhpParser.DOUBLE_QUOTED_STRING) || (tok.Type == PhpParser.HERE_DOC) || (tok.Type == PhpParser.BACKQUOTED_EXPR) )
 				{
 					ASTFactory factory = PhpAST.staticAntlrAstFactory;
 					AST ast = factory.create(0, "");
-                    ast.setType(50);
+                    ast.setType(PhpParser.IDENTIFIER);
 					// The synthetic name is "$_" plus the token text.
 					ast.setText("$_" + tok.getText() );
                     Expression expr = ((Expression)new PhpVariable((antlr.BaseAST)ast).GetGraph(father));
@@ -184,11 +184,11 @@ namespace Belvelio.PhpParserToDom
                     child = ((PhpInvokeExpr)tok).ParseInvoke(expr, "$_" + tok.getText());
 				}
 
-				else if ((tok.Type == 136) || (tok.Type == 113))
+				else if ((tok.Type == PhpParser.ARRAY_INIT) || (tok.Type == PhpParser.LLIST))
 				{
 					ASTFactory factory = PhpAST.staticAntlrAstFactory;
 					AST ast = factory.create(0, "");
-                    ast.setType(50);
+                    ast.setType(PhpParser.IDENTIFIER);
 					ast.setText(tok.getText());
                     // The position is copied before ParseInvoke, and both the call and its target
                     // get their own copy of it afterwards.
@@ -206,7 +206,7 @@ namespace Belvelio.PhpParserToDom
                 {
 					ASTFactory factory = PhpAST.staticAntlrAstFactory;
 					AST ast = factory.create(0, "");
-                    ast.setType(50);
+                    ast.setType(PhpParser.IDENTIFIER);
 					// An "=" token is named "echo" on the synthetic target; the call itself still
 					// uses the raw text.
 					if( tok.getText() == "=" )

@@ -31,7 +31,7 @@ namespace Belvelio.PhpParserToDom
 			{
 				antlr.collections.AST vname;
 				vname=antlrAstFactory.create(0, "");
-				vname.setType(50);
+				vname.setType(PhpParser.IDENTIFIER);
 				vname.setText(FunctionName);
 				
 				PhpVariable pv = new PhpVariable((antlr.BaseAST)vname);

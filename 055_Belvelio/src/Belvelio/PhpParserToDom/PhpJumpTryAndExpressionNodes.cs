@@ -258,7 +258,7 @@ namespace Belvelio.PhpParserToDom
                 // defined in one catch are not visible in the try body or in other catches. Any
                 // statement-block child is written into Try; no separate finally block is read
                 // here.
-                if (node.Type == 44)
+                if (node.Type == PhpParser.CATCH_CLAUSE)
                 {
                     OpenBlockScope();
                     graph.CatchClauses.Add((Catch)((PhpCatchClause)node).GetGraph(graph));
@@ -316,7 +316,7 @@ namespace Belvelio.PhpParserToDom
                     // A catch clause is read as a type token, then the sibling holding the local
                     // name; the loop's own advance then moves past that name node, so a name node
                     // is never treated as another clause part.
-                    if (node != null && node.Type == 50)
+                    if (node != null && node.Type == PhpParser.IDENTIFIER)
                     {
                         // Each TypeRef takes the next number from the shared counter PhpAST.mno,
                         // so numbering depends on the order nodes are converted.

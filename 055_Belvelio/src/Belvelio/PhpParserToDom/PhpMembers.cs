@@ -38,12 +38,12 @@ namespace Belvelio.PhpParserToDom
                 node  !=  null;
                 node = (PhpAST) node.getNextSibling()) {
 
-                // Node type 21 is a method; its position is taken from its first child of type 27,
+                // A METHOD_DECL node is a method; its position is taken from its first MethodNode child,
                 // if there is one.
-                if (node.Type  ==  21) {
+                if (node.Type  ==  PhpParser.METHOD_DECL) {
                     PhpAST c=node.getFirstChild();
 
-                    while(c!=null && c.Type!=27) {
+                    while(c!=null && c.Type!=PhpLexer.MethodNode) {
                         c=c.getNextSibling();
                     }
 
@@ -82,7 +82,7 @@ namespace Belvelio.PhpParserToDom
                         graph.Add( decl );
                     }
                 }
-                else if (node.Type  ==  52) {
+                else if (node.Type  ==  PhpParser.CONSTANT_DECL) {
                     PhpAST child = node.getFirstChild();
                     if (child  !=  null) {
 

@@ -53,31 +53,31 @@ namespace Belvelio.PhpParserToDom
 				{
 					stmt = (IfStmt)((PhpIfStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 79)
+				else if (tok.Type == PhpParser.SWITCH_STATEMENT)
 				{
 					stmt = (SwitchStmt)((PhpSwitchStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 71)
+				else if (tok.Type == PhpParser.FOR_STATEMENT)
 				{
                     stmt = (IterationStmt)((PhpIterationForStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 76)
+				else if (tok.Type == PhpParser.WHILE_STATEMENT)
 				{
                     stmt = (IterationStmt)((PhpIterationWhileStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 78)
+				else if (tok.Type == PhpParser.DO_WHILE_STATEMENT)
 				{
                     stmt = (IterationStmt)((PhpIterationDoStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 85)
+				else if (tok.Type == PhpParser.STAT_RETURN)
 				{
 					stmt = (ReturnStmt)((PhpReturnStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 82)
+				else if (tok.Type == PhpParser.BREAK_STATEMENT)
 				{
                     stmt = (BreakStmt)((PhpBreakStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 84)
+				else if (tok.Type == PhpParser.CONTINUE_STATEMENT)
 				{
                     stmt = (ContinueStmt)((PhpContinueStmt)tok).GetGraph(father);
 				}
@@ -93,15 +93,15 @@ namespace Belvelio.PhpParserToDom
 				{
 					stmt = (UsingStmt)((PhpUsingStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 42)
+				else if (tok.Type == PhpParser.TRY_CATCH_FINALLY_STATEMENT)
 				{
                     stmt = (TryCatchFinallyStmt)((PhpTryCatchFinallyStmt)tok).GetGraph(father);
 				}
-				else if (tok.Type == 45)
+				else if (tok.Type == PhpParser.THROW)
 				{
 					stmt = (ThrowStmt)((PhpThrowStmt)tok).GetGraph(father);
 				}
-				else if ((tok.Type == 61) || (tok.Type == 57))
+				else if ((tok.Type == PhpParser.VAR_DECL) || (tok.Type == 57))
 				{
 					stmt = (VariableDeclStmt)((PhpVariableDeclStmt)tok).GetGraph(father);
 				}

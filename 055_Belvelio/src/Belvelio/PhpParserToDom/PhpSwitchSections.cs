@@ -22,7 +22,7 @@ namespace Belvelio.PhpParserToDom
 			PhpAST tok = this;
 			while(tok!=null)
 			{
-				if(tok.Type==94) //if the Type is CASE_LABEL
+				if(tok.Type==PhpParser.SWITCH_CASE) //if the Type is CASE_LABEL
 				{
 					Case casegraph = new Case();
 					casegraph._father = graph;
@@ -30,7 +30,7 @@ namespace Belvelio.PhpParserToDom
 					casegraph.LinePragma = tok.LinePragma;
 					graph.Cases.Add(GetCaseGraph(tok, graph, casegraph));
 				}
-				else if(tok.Type==95) //if the Type is DEFAULT_LABEL
+				else if(tok.Type==PhpParser.SWITCH_DEFAULT) //if the Type is DEFAULT_LABEL
 				{
 					Case casegraph = new Case();
 					casegraph.IsDefault = true;
@@ -53,7 +53,7 @@ namespace Belvelio.PhpParserToDom
 		{
 			base.GetGraph(graph,father);
 			OpenBlockScope();
-			if((tok!=null)&&(tok.Type!=95))   //if the member is CASE_LABEL (not default)!
+			if((tok!=null)&&(tok.Type!=PhpParser.SWITCH_DEFAULT))   //if the member is CASE_LABEL (not default)!
 			{
 				//the conditional statement
 				graph.Condition = PhpExpression.Parse((PhpExpression)tok.getFirstChild(), graph);

@@ -59,7 +59,7 @@ namespace Belvelio.PhpParserToDom
                         throw e;
                     }
                 }
-                else if ( node.getType()  ==  22 )
+                else if ( node.getType()  ==  PhpParser.SUPER_CLASS_CLAUSE )
                 {
                     try
                     {

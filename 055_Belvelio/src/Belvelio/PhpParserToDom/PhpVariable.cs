@@ -32,9 +32,9 @@ namespace Belvelio.PhpParserToDom
 			string name = "";
 			PhpAST tok = this;
 			Reference refgraph;
-			// When the node is a bare "$" whose first child has type 50, the name comes from that
+			// When the node is a bare "$" whose first child is an IDENTIFIER, the name comes from that
 			// child; otherwise the node's own text is the name.
-			if((tok._tok.getText()=="$")&&(tok._tok.getFirstChild()!=null)&&(tok._tok.getFirstChild().Type==50))
+			if((tok._tok.getText()=="$")&&(tok._tok.getFirstChild()!=null)&&(tok._tok.getFirstChild().Type==PhpParser.IDENTIFIER))
 				name = tok._tok.getFirstChild().getText();
 			else name=this._tok.getText();
 			// "this" and "parent" become this/base references and are not added as symbols; every
