@@ -73,7 +73,7 @@ namespace Belvelio.VBParserToDom
                 // example, "my-form.designer.vb" becomes "my_form_designer".
                 string cleanFileName = Path.GetFileNameWithoutExtension(base.FileName).Replace(".", "_").Replace("-", "_");
                 VBAST first = this.getFirstChild();
-                if (first.getType() == 7)
+                if (first.getType() == MEMBERS)
                 {
                     first = first.getFirstChild();
                 }
@@ -91,7 +91,7 @@ namespace Belvelio.VBParserToDom
                 first = last;
                 this.GetOutOfClassNonMethods(fileClass, first);
                 first = last;
-                if (first.getType() == 9)
+                if (first.getType() == VBTokenTypes.STATEMENTS)
                 {
                     first = first.getFirstChild();
                 }
@@ -270,11 +270,11 @@ namespace Belvelio.VBParserToDom
             // If several name children are present, the last one wins.
             for (VBAST child = this.getFirstChild(); child != null; child = child.getNextSibling())
             {
-                if (child.Type == 0x35)
+                if (child.Type == VBLexerTokenTypes.FullName)
                 {
                     graph.Name = VBQualIdent.GetFullName((VBQualIdent) child);
                 }
-                else if (child.Type == 0x36)
+                else if (child.Type == VBLexerTokenTypes.Name)
                 {
                     graph.Name = VBIdent.GetName((VBIdent) child);
                 }
@@ -300,7 +300,7 @@ namespace Belvelio.VBParserToDom
             VBAST first = base.getFirstChild();
             if (first != null)
             {
-                if (first.Type == 0x35)
+                if (first.Type == VBLexerTokenTypes.FullName)
                 {
                     string fullName = VBQualIdent.GetFullName((VBQualIdent) first);
                     // For a qualified import, the last dotted segment is dropped. For example,
@@ -313,7 +313,7 @@ namespace Belvelio.VBParserToDom
                     }
                     graph.Namespace = fullName;
                 }
-                else if (first.Type == 0x36)
+                else if (first.Type == VBLexerTokenTypes.Name)
                 {
                     graph.Namespace = VBIdent.GetName((VBIdent) first);
                 }
@@ -443,19 +443,19 @@ namespace Belvelio.VBParserToDom
             // with this type as the parent.
             for (VBAST child = base.getFirstChild(); child != null; child = child.getNextSibling())
             {
-                if (child.Type == 0x36)
+                if (child.Type == VBLexerTokenTypes.Name)
                 {
                     graph.Name = child.getText();
                 }
-                else if (child.Type == 20)
+                else if (child.Type == EXTENDS_CLAUSE)
                 {
                     ((VBBaseTypes) child).GetGraph(graph.BaseTypes, graph);
                 }
-                else if (child.Type == 0x15)
+                else if (child.Type == IMPLEMENTS_CLAUSE)
                 {
                     ((VBBaseTypes) child).GetGraph(graph.BaseTypes, graph);
                 }
-                else if (child.Type == 7)
+                else if (child.Type == MEMBERS)
                 {
                     ((VBMembers) child).GetGraph(graph.Members, graph);
                 }

@@ -113,14 +113,14 @@ namespace Belvelio.VBParserToDom
                 sub = tok.getFirstChild() as VBExpression;
                 if (sub != null)
                 {
-                    // Only a first child of Type 54 or 53 forms an invocation; any other first
+                    // Only a first child of type IDENT or FullName forms an invocation; any other first
                     // child leaves expr null.
-                    if (sub.Type == 54)
+                    if (sub.Type == VBTokenTypes.IDENT)
                     {
                         expr = Parse(sub, father);
                         expr = ((VBInvokeExpr)tok).ParseInvoke(expr);
                     }
-                    else if (sub.Type == 53)
+                    else if (sub.Type == VBLexerTokenTypes.FullName)
                     {
                         expr = Parse(sub, father);
                         expr = ((VBInvokeExpr)tok).ParseInvoke(expr);
@@ -136,12 +136,12 @@ namespace Belvelio.VBParserToDom
                 VBAST nextTok = tok.getFirstChild();
                 expr = Parse((VBExpression)nextTok, father);
                 VBAST invoke = nextTok.getNextSibling();
-                if (invoke != null && invoke.Type == 54)
+                if (invoke != null && invoke.Type == VBTokenTypes.IDENT)
                 {
                     // Inside this branch tok is always a VBQualIdent, so this test always passes
-                    // once the sibling has Type 54, and that sibling is rewrapped as a member
+                    // once the sibling is an IDENT, and that sibling is rewrapped as a member
                     // access.
-                    if (tok.Type == 54 || tok is VBQualIdent || tok is VBThisRefExpr
+                    if (tok.Type == VBTokenTypes.IDENT || tok is VBQualIdent || tok is VBThisRefExpr
                        || tok is VBBaseRefExpr || tok is VBInvokeExpr)
                     {
                          invoke = new VBMemberAccessExpr(invoke._tok);
@@ -352,7 +352,7 @@ namespace Belvelio.VBParserToDom
             // expression.
             while (node != null)
             {
-                if (node.Type == 70)
+                if (node.Type == VBLexerTokenTypes.TypeRef)
                     graph.TargetType = (TypeRef)((VBTypeRef)node).GetGraph(graph);
                 else if (node is VBSubExpr)
                     graph.Expression = Parse((VBExpression)node.getFirstChild(), graph);
@@ -409,9 +409,9 @@ namespace Belvelio.VBParserToDom
             base.GetGraph(graph, father);
             
             VBAST node;
-            // A node of Type 70 wraps the name in its children, while any other node is itself the
+            // A TypeRef node wraps the name in its children, while any other node is itself the
             // name, so both shapes can share the loop below.
-            if (Type == 70)
+            if (Type == VBLexerTokenTypes.TypeRef)
                 node = (VBAST)getFirstChild();
             else
                 node = this;
@@ -420,9 +420,9 @@ namespace Belvelio.VBParserToDom
             {
                 // TypeName is set from the raw node first, then overwritten below when the text
                 // maps to a built-in; a name that maps to nothing keeps this value.
-                if (node.Type == 54)
+                if (node.Type == VBTokenTypes.IDENT)
                     graph.TypeName = node.getText();
-                else if (node.Type == 53)
+                else if (node.Type == VBLexerTokenTypes.FullName)
                     graph.TypeName = VBQualIdent.GetFullName(new VBQualIdent(node._tok));
                 // Each test below reads the text the previous test may have rewritten, so their
                 // order decides the result; a later test can also overwrite a Type set by an
@@ -466,11 +466,11 @@ namespace Belvelio.VBParserToDom
                     node.setText("object");
                     node.Type = 61;
                 }
-                // A node of Type 54 counts as built-in only when its text is exactly the lowercase
+                // An IDENT node counts as built-in only when its text is exactly the lowercase
                 // "string" that the mapping above writes.
                 if (
                     node.Type == 87 ||
-                    node.Type == 63 ||
+                    node.Type == STRING_LITERAL ||
                     node.Type == 84 ||
                     node.Type == 89 ||
                     node.Type == 79 ||
@@ -479,13 +479,13 @@ namespace Belvelio.VBParserToDom
                     node.Type == 83 ||
                     node.Type == 82 ||
                     node.Type == 61 ||
-                    (node.Type == 54 && node.getText() == "string")
+                    (node.Type == VBTokenTypes.IDENT && node.getText() == "string")
                   )
                 {
                     graph.TypeName = node.getText();
                     graph.Definition = AddBuiltInDefinition(graph.TypeName);
                 }
-                else if (node.Type == 27)
+                else if (node.Type == ARRAY_RANK)
                 {
                     RankSpecifier rankSpecifier = new RankSpecifier();
                     rankSpecifier.Dimensions = 1;
@@ -525,7 +525,7 @@ namespace Belvelio.VBParserToDom
             string lit = ".";
             if (token == null)
                 return name;
-            if (token.Type == 54 || token.Type == 88)
+            if (token.Type == VBTokenTypes.IDENT || token.Type == 88)
             {
                 if (name != string.Empty)
                     name += lit;
@@ -554,11 +554,11 @@ namespace Belvelio.VBParserToDom
             // the later one wins.
             for (VBAST node = (VBAST)getFirstChild(); node != null; node = (VBAST)node.getNextSibling())
             {
-                if (node.Type == 70)
+                if (node.Type == VBLexerTokenTypes.TypeRef)
                     graph.Type = (TypeRef)((VBTypeRef)node).GetGraph(graph);
-                else if (node.Type == 54)
+                else if (node.Type == VBTokenTypes.IDENT)
                     graph.Name = node.getText();
-                else if (node.Type == 11)
+                else if (node.Type == MODIFIERS)
                 {
                     VBAST first = (VBAST)node.getFirstChild();
                     // A first modifier child with text "params" marks the parameter as params, and
@@ -622,24 +622,24 @@ namespace Belvelio.VBParserToDom
             // returns null.
             if (tok.Type == 79) 
                expr = (BooleanLiteral)tok.GetGraph(father);
-            else if (tok.Type == 78 || tok.Type == 48)
+            else if (tok.Type == 78 || tok.Type == NUM_INT)
                expr = (IntegerLiteral)tok.GetGraph(father);
             else if (tok.Type == 215 || tok.Type == 214)
                expr = (IntegerLiteral)tok.GetGraph(father);
             
-            else if (tok.Type == 82 || tok.Type == 49)
+            else if (tok.Type == 82 || tok.Type == NUM_REAL)
                expr = (RealLiteral)tok.GetGraph(father);
-            else if (tok.Type == 87 || tok.Type == 63)
+            else if (tok.Type == 87 || tok.Type == STRING_LITERAL)
                 expr = (StringLiteral)tok.GetGraph(father);
-            else if (tok.Type == 201)
+            else if (tok.Type == NOTHING)
                expr = (NullLiteral)tok.GetGraph(father);
-            else if (tok.Type == 54 || tok is VBQualIdent)
+            else if (tok.Type == VBTokenTypes.IDENT || tok is VBQualIdent)
                expr = (UnknownReference)tok.GetGraph(father);
             else if (tok is VBBuiltInType) 
                 expr = (BuiltInType)tok.GetGraph(father);
-            else if (tok.Type == 37)
+            else if (tok.Type == ME)
                expr = (ThisRef)tok.GetGraph(father);
-            else if (tok.Type == 76)
+            else if (tok.Type == NEW)
             {
                 // A creation token counts as an array creation only when its second child has Type
                 // 27; with fewer children it becomes an object creation.
@@ -647,7 +647,7 @@ namespace Belvelio.VBParserToDom
                 if (child != null)
                 {
                     child = child.getNextSibling();
-                    if (child != null && child.Type == 27)
+                    if (child != null && child.Type == ARRAY_RANK)
                         expr = (ArrayCreateExpr)tok.GetGraph(father);
                     else
                         expr = (ObjectCreateExpr)tok.GetGraph(father);
@@ -659,10 +659,10 @@ namespace Belvelio.VBParserToDom
             }
             else if (tok is VBArrayInitExpr)
                 expr = (ArrayInitializer)tok.GetGraph(father);
-            else if (tok.Type == 70)
+            else if (tok.Type == VBLexerTokenTypes.TypeRef)
                 
                 expr = (TypeOfExpr)tok.GetGraph(father);
-            else if (tok.Type == 199 || tok.Type == 198)
+            else if (tok.Type == FALSE || tok.Type == TRUE)
                expr = (BooleanLiteral)tok.GetGraph(father);
 
             return expr;

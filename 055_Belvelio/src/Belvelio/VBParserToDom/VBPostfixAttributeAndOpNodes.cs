@@ -10,33 +10,33 @@ namespace Belvelio.VBParserToDom
 		public Belvelio.Dom.IndexerRef ParseIndexerExpr(Belvelio.Dom.Expression targ)
 		{
 			Belvelio.Dom.IndexerRef indexerRef = new Belvelio.Dom.IndexerRef();
-			// Child token types 54, 5, 6 and 53 each become the indexed target, so if several
-			// appear, the last one parsed wins. Each type-8 child adds one index, in source order.
+			// IDENT, INVOKE, MEMBER_ACCESS and FullName children each become the indexed target, so if several
+			// appear, the last one parsed wins. Each EXPR child adds one index, in source order.
 			for (Belvelio.VBParserToDom.VBAST node = (Belvelio.VBParserToDom.VBAST)getFirstChild(); node != null; node = (Belvelio.VBParserToDom.VBAST)node.getNextSibling())
 			{
-				if (node.Type == 54)
+				if (node.Type == VBTokenTypes.IDENT)
 				{
 					indexerRef.Target = Belvelio.VBParserToDom.VBExpression.Parse((Belvelio.VBParserToDom.VBExpression)node, indexerRef);
 				}
-				else if (node.Type == 5)
+				else if (node.Type == INVOKE)
 				{
 					indexerRef.Target = Belvelio.VBParserToDom.VBExpression.Parse((Belvelio.VBParserToDom.VBExpression)node, indexerRef);
 				}
-				else if (node.Type == 6)
+				else if (node.Type == MEMBER_ACCESS)
 				{
 					indexerRef.Target = Belvelio.VBParserToDom.VBExpression.Parse((Belvelio.VBParserToDom.VBExpression)node, indexerRef);
 				}
-				else if (node.Type == 8)
+				else if (node.Type == VBTokenTypes.EXPR)
 				{
-					// The type-8 child is wrapped in a fresh VBExpression built from its token
+					// The EXPR child is wrapped in a fresh VBExpression built from its token
 					// before parsing, so it is parsed as a general expression whatever its own
 					// node class is.
 					indexerRef.Indices.Add(VBExpression.Parse(new Belvelio.VBParserToDom.VBExpression(node._tok), indexerRef));
 				}
-				else if (node.Type == 53)
+				else if (node.Type == VBLexerTokenTypes.FullName)
 				{
 					indexerRef.Target = Belvelio.VBParserToDom.VBExpression.Parse((Belvelio.VBParserToDom.VBExpression)node, indexerRef);
-					// Only the type-53 target links the indexer back to the caller's target
+					// Only the FullName target links the indexer back to the caller's target
 					// expression as its father.
 					indexerRef._father = targ;
 				}
@@ -174,18 +174,18 @@ namespace Belvelio.VBParserToDom
 		{
 			Belvelio.VBParserToDom.VBAST node = (Belvelio.VBParserToDom.VBAST)getFirstChild();
 			base.GetGraph(graph, father);
-			// When the first child is already a value (type 8), one pass over it and its following
+			// When the first child is already a value (EXPR), one pass over it and its following
 			// siblings collects every value and the outer loop stops. Without the break, each
 			// later type-8 sibling would start an inner pass again and values would be added more
 			// than once.
-			bool startsWithValue = node != null && node.Type == 8;
-			// Otherwise the leading non-value children are skipped until the first type-8 node.
+			bool startsWithValue = node != null && node.Type == VBTokenTypes.EXPR;
+			// Otherwise the leading non-value children are skipped until the first EXPR node.
 			// From there the inner loop reads to the end of the sibling list, so the outer loop
 			// has nothing left to visit after that.
 			for (; node != null; node = (Belvelio.VBParserToDom.VBAST)node.getNextSibling())
 			{
 				Belvelio.VBParserToDom.VBAST valueNode = node;
-				if (valueNode == null || valueNode.Type != 8)
+				if (valueNode == null || valueNode.Type != VBTokenTypes.EXPR)
 				{
 					continue;
 				}
@@ -240,9 +240,9 @@ namespace Belvelio.VBParserToDom
 						attributeTarget = Belvelio.VBParserToDom.VBCustomAttribute.ParseTarget(targetNode.getText());
 					}
 				}
-				else if (node.Type == 101)
+				else if (node.Type == ATTRIBUTE)
 				{
-					// Each attribute child (type 101) is expected to be a VBCustomAttribute node.
+					// Each ATTRIBUTE child is expected to be a VBCustomAttribute node.
 					// Any other node class with this type makes the cast throw.
 					Belvelio.Dom.CustomAttribute customAttribute = (Belvelio.Dom.CustomAttribute)((Belvelio.VBParserToDom.VBCustomAttribute)node).GetGraph(graph);
 					customAttribute.AttributeTarget = attributeTarget;
@@ -271,18 +271,18 @@ namespace Belvelio.VBParserToDom
 			base.GetGraph(graph, father);
 			for (Belvelio.VBParserToDom.VBAST node = (Belvelio.VBParserToDom.VBAST)getFirstChild(); node != null; node = (Belvelio.VBParserToDom.VBAST)node.getNextSibling())
 			{
-				if (node.Type == 70)
+				if (node.Type == VBLexerTokenTypes.TypeRef)
 				{
 					Belvelio.VBParserToDom.VBAST nameNode = (Belvelio.VBParserToDom.VBAST)node.getFirstChild();
 					// A type-70 name node with no child leaves the name as the empty string rather
 					// than null.
 					graph.Name = ((nameNode != null) ? nameNode.getText() : "");
 				}
-				else if (node.Type == 54)
+				else if (node.Type == VBTokenTypes.IDENT)
 				{
 					graph.Name = node.getText();
 				}
-				else if (node.Type == 25)
+				else if (node.Type == ARGS)
 				{
 					Belvelio.VBParserToDom.VBAST argNode = (Belvelio.VBParserToDom.VBAST)node.getFirstChild();
 					while (argNode != null)
@@ -426,7 +426,7 @@ namespace Belvelio.VBParserToDom
 			base.GetGraph(graph, father);
 			for (Belvelio.VBParserToDom.VBAST node = (Belvelio.VBParserToDom.VBAST)getFirstChild(); node != null; node = (Belvelio.VBParserToDom.VBAST)node.getNextSibling())
 			{
-				if (node.Type == 14)
+				if (node.Type == DECL_ARG)
 				{
 					graph.Add((Belvelio.Dom.ParamDecl)((Belvelio.VBParserToDom.VBDeclArg)node).GetGraph(graph));
 				}
@@ -454,7 +454,7 @@ namespace Belvelio.VBParserToDom
 			{
 				// Each type-8 child is wrapped in a new VBArg built from its token, whatever its
 				// own node class is, and the arguments keep their source order.
-				if (node.Type == 8)
+				if (node.Type == VBTokenTypes.EXPR)
 				{
 					graph.Add((Belvelio.Dom.Param)new Belvelio.VBParserToDom.VBArg(node._tok).GetGraph(graph));
 				}
@@ -513,7 +513,7 @@ namespace Belvelio.VBParserToDom
 			// included. If several name tokens appear, the last one wins.
 			for (Belvelio.VBParserToDom.VBAST node = this; node != null; node = (Belvelio.VBParserToDom.VBAST)node.getNextSibling())
 			{
-				if (node.Type == 54 || node.Type == 53)
+				if (node.Type == VBTokenTypes.IDENT || node.Type == VBLexerTokenTypes.FullName)
 				{
 					declarator.Name = node.getText();
 				}
@@ -522,7 +522,7 @@ namespace Belvelio.VBParserToDom
 					Belvelio.VBParserToDom.VBAST initNode = (Belvelio.VBParserToDom.VBAST)node.getFirstChild();
 					if (initNode != null)
 					{
-						if (initNode.Type == 8)
+						if (initNode.Type == VBTokenTypes.EXPR)
 						{
 							// A failed parse of the initialiser is caught, so one bad initialiser
 							// does not stop the whole declaration from being built. InitExpression
@@ -537,7 +537,7 @@ namespace Belvelio.VBParserToDom
 								ex.ToString();
 							}
 						}
-						// This test runs even when the initialiser is not type 8, so
+						// This test runs even when the initialiser is not an EXPR, so
 						// AddRootExpression can receive a null InitExpression here.
 						if (!(initNode is Belvelio.VBParserToDom.VBBuiltInType) && !(initNode is Belvelio.VBParserToDom.VBObjectCreateExpr))
 						{

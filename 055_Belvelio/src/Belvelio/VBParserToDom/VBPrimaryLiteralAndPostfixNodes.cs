@@ -118,7 +118,7 @@ public class VBArrayCreateExpr : VBPrimaryExpression , Belvelio.ParserToDom.IArr
                 VBAST inner = child.getFirstChild();
                 if (inner != null)
                 {
-                    if (inner.Type == 8)
+                    if (inner.Type == VBTokenTypes.EXPR)
                     {
                         VBIndexerExpr expr = new VBIndexerExpr(inner._tok);
                         expr.ParseIndexerSizes(graph.Sizes);
@@ -126,11 +126,11 @@ public class VBArrayCreateExpr : VBPrimaryExpression , Belvelio.ParserToDom.IArr
                     else
                     {
                         // Descends through nested array-create nodes, collecting the size list
-                        // that follows each level as a sibling of type 8, then parses the
+                        // that follows each level as an EXPR sibling, then parses the
                         // innermost remaining node as one more size list.
                         while (inner is VBArrayCreateExpr)
                         {
-                            if (inner.getNextSibling() != null && inner.getNextSibling().Type == 8)
+                            if (inner.getNextSibling() != null && inner.getNextSibling().Type == VBTokenTypes.EXPR)
                             {
                                 VBIndexerExpr indexerExpr = new VBIndexerExpr(inner.getNextSibling()._tok);
                                 indexerExpr.ParseIndexerSizes(graph.Sizes);
@@ -166,7 +166,7 @@ public class VBArrayCreateExpr : VBPrimaryExpression , Belvelio.ParserToDom.IArr
             }
             else
             {
-                if (child.Type != 8)
+                if (child.Type != VBTokenTypes.EXPR)
                 {
                     if (child is VBArrayInitExpr)
                     {
@@ -236,13 +236,13 @@ public class VBObjectCreateExpr : VBPrimaryExpression , Belvelio.ParserToDom.IOb
             // Children are dispatched on token type first (25 for arguments, 54 for a type
             // reference), then on node class; later children overwrite CreateType, so the last
             // type node wins.
-            if (child.Type == 25)
+            if (child.Type == ARGS)
             {
                 ((VBArgs) child).GetGraph(graph.Parameters, graph);
             }
             else
             {
-                if (child.Type == 54)
+                if (child.Type == VBTokenTypes.IDENT)
                 {
                     graph.CreateType = (TypeRef) new VBTypeRef(child._tok).GetGraph(graph);
                 }
@@ -300,7 +300,7 @@ public class VBTypeOfExpr : VBPrimaryExpression , Belvelio.ParserToDom.ITypeOfEx
         VBAST child = getFirstChild();
         while (child != null)
         {
-            if (child.Type == 54)
+            if (child.Type == VBTokenTypes.IDENT)
                 graph.Type = (TypeRef) new VBTypeRef(child._tok).GetGraph(graph);
 
             child = child.getNextSibling();
@@ -625,7 +625,7 @@ public class VBPrimaryFollowExpression : VBExpression , Belvelio.ParserToDom.IPr
             rep = ((VBMemberAccessExpr) tok).ParseMemberAccess(target);
         else
         {
-            if (tok.Type == 5)
+            if (tok.Type == INVOKE)
                 rep = ((VBInvokeExpr) tok).ParseInvoke(target);
         }
 
