@@ -27,7 +27,7 @@ namespace Belvelio.PLSQLParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (PLSqlAST t = (PLSqlAST)getFirstChild(); t != null; t = (PLSqlAST)t.getNextSibling())
+            for (PLSqlAST t = getFirstChild(); t != null; t = t.getNextSibling())
             {
                 if (t.Type == PLSqlTokenTypes.EXPR)
                     graph.Add((Param)new PLSqlArg(t._tok).GetGraph(graph));

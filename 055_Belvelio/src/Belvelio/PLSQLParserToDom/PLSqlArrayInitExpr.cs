@@ -24,18 +24,18 @@ namespace Belvelio.PLSQLParserToDom
         /// </summary>
         public ArrayInitializer GetGraph(ArrayInitializer graph, CSharpGraph father)
         {
-            PLSqlAST temp = (PLSqlAST)getFirstChild();
+            PLSqlAST temp = getFirstChild();
             base.GetGraph(graph, father);
             bool isMulti = temp != null && temp.Type == PLSqlTokenTypes.EXPR;
 
-            for (; temp != null; temp = (PLSqlAST)temp.getNextSibling())
+            for (; temp != null; temp = temp.getNextSibling())
             {
                 PLSqlAST AstNode = temp;
                 if (AstNode == null || AstNode.Type != PLSqlTokenTypes.EXPR)
                     continue;
                 // Reads from the EXPR child through the later siblings, stopping at the next
                 // EXPR child unless isMulti, so values that follow it are added as well.
-                for (; AstNode != null; AstNode = (PLSqlAST)AstNode.getNextSibling())
+                for (; AstNode != null; AstNode = AstNode.getNextSibling())
                 {
                     if (!isMulti && AstNode != temp && AstNode.Type == PLSqlTokenTypes.EXPR)
                         break;

@@ -20,7 +20,7 @@ namespace Belvelio.PLSQLParserToDom
         {
             base.GetGraph(graph, father);
 
-            PLSqlAST child = (PLSqlAST)getFirstChild();
+            PLSqlAST child = getFirstChild();
             while (child != null)
             {
                 if (child.Type == STATEMENTS)
@@ -29,7 +29,7 @@ namespace Belvelio.PLSQLParserToDom
                 }
                 else if(child.Type == PLSqlAST.VARIABLE_DECLARATION)
                 {
-                	PLSqlAST id = (PLSqlAST)child.getFirstChild();
+                	PLSqlAST id = child.getFirstChild();
                     while (id != null)
                     {
                         // The last ID or TYPE_REF seen wins.
@@ -38,14 +38,14 @@ namespace Belvelio.PLSQLParserToDom
                         else if(id.Type == PLSqlAST.TYPE_REF)
                             graph.CatchExceptionType  = (TypeRef)((PLSqlTypeRef)id).GetGraph(graph);
 						
-						id = (PLSqlAST)id.getNextSibling();
+						id = id.getNextSibling();
                     }
 					// The handler variable is defined with no type, even when CatchExceptionType
 					// was read; it is defined in the scope opened by the caller, so it stays local
 					// to this handler.
 					AddDefinition(graph, graph.LocalName, null);
                 }
-                child = (PLSqlAST)child.getNextSibling();
+                child = child.getNextSibling();
             }
             return graph;
         }

@@ -23,7 +23,7 @@ namespace Belvelio.PLSQLParserToDom
         /// </summary>
         public CommentStmt GetGraph(CommentStmt graph, CSharpGraph father)
 		{
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
                 // Only COMMENT children are read; with several, the last text wins.
@@ -31,13 +31,13 @@ namespace Belvelio.PLSQLParserToDom
                 {
                     graph.Comment.CommentText = child.getText(); 	
                 }
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			return graph;
 		}
 		public CommentStmtCollection GetGraph(CommentStmtCollection graph, CSharpGraph father)
 		{
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
                 // Each untyped child holds one comment, and each becomes a separate CommentStmt,
@@ -45,18 +45,18 @@ namespace Belvelio.PLSQLParserToDom
                 if (child.Type == UntypedNode)
 				{
                     CommentStmt comment = new CommentStmt();
-					PLSqlAST sub = (PLSqlAST)child.getFirstChild();
+					PLSqlAST sub = child.getFirstChild();
 					while (sub != null)
 					{
 						if (sub.Type == COMMENT)
 						{
 							comment.Comment.CommentText = sub.getText();
 						}
-						sub = (PLSqlAST)sub.getNextSibling();
+						sub = sub.getNextSibling();
 					}
 					graph.Add(comment);
 				}
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			return graph;
 		}

@@ -18,10 +18,10 @@ namespace Belvelio.PLSQLParserToDom
         {
 			base.GetGraph(graph, father);
 
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			return graph;
 		}

@@ -30,11 +30,11 @@ namespace Belvelio.PLSQLParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (PLSqlAST t = (PLSqlAST)getFirstChild(); t != null; t = (PLSqlAST)t.getNextSibling())
+            for (PLSqlAST t = getFirstChild(); t != null; t = t.getNextSibling())
             {
                 if (t.Type == 133)
                 {
-                    PLSqlAST name = (PLSqlAST)t.getFirstChild();
+                    PLSqlAST name = t.getFirstChild();
                     graph.Name = name != null ? name.getText() : "";
                 }
                 else if (t.Type == 161)
@@ -46,7 +46,7 @@ namespace Belvelio.PLSQLParserToDom
                     // Inside the argument node (type 6), each expression becomes one parameter.
                     // After a parameter the scan skips ahead to the next type 117 separator, so
                     // extra expressions before that separator are ignored.
-                    for (PLSqlAST a = (PLSqlAST)t.getFirstChild(); a != null; a = (PLSqlAST)a.getNextSibling())
+                    for (PLSqlAST a = t.getFirstChild(); a != null; a = a.getNextSibling())
                     {
                         if ((a is PLSqlExpression))
                         {
@@ -55,7 +55,7 @@ namespace Belvelio.PLSQLParserToDom
 
                             while (a != null && a.Type != 117)
                             {
-                                a = (PLSqlAST)a.getNextSibling();
+                                a = a.getNextSibling();
                             }
                             // No separator after the last parameter means the list has ended.
                             if (a == null)

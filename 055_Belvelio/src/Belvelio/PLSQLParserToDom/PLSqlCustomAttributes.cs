@@ -30,11 +30,11 @@ namespace Belvelio.PLSQLParserToDom
             base.GetGraph(graph, father);
             AttributeTarget target = AttributeTarget.Empty;
 
-            for (PLSqlAST t = (PLSqlAST)getFirstChild(); t != null; t = (PLSqlAST)t.getNextSibling())
+            for (PLSqlAST t = getFirstChild(); t != null; t = t.getNextSibling())
             {
                 if (t.Type == 66)
                 {
-                    PLSqlAST a = (PLSqlAST)t.getFirstChild();
+                    PLSqlAST a = t.getFirstChild();
                     if (a != null)
                     {
                         target = PLSqlCustomAttribute.ParseTarget(a.getText());

@@ -27,7 +27,7 @@ namespace Belvelio.PLSQLParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (PLSqlAST t = (PLSqlAST)getFirstChild(); t != null; t = (PLSqlAST)t.getNextSibling())
+            for (PLSqlAST t = getFirstChild(); t != null; t = t.getNextSibling())
             {
                 if (t.Type == PLSqlTokenTypes.PARAMETER_DEF)
                     graph.Add((ParamDecl)((PLSqlDeclArg)t).GetGraph(graph));

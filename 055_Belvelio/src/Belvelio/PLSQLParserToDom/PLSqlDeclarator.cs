@@ -28,7 +28,7 @@ namespace Belvelio.PLSQLParserToDom
             base.GetGraph(graph, father);
             Declarator dec = new Declarator();
             dec._father = graph;
-            for (PLSqlAST t = this; t != null; t = (PLSqlAST)t.getNextSibling())
+            for (PLSqlAST t = this; t != null; t = t.getNextSibling())
             {
                 if (t.Type == PLSqlTokenTypes.IDENT || t.Type == PLSqlTokenTypes.DOT)
                 {
@@ -37,7 +37,7 @@ namespace Belvelio.PLSQLParserToDom
                 else if (PLSqlTokenTypes.ASSIGN == t.Type)
                 {
 
-                    PLSqlAST pre = (PLSqlAST)t.getFirstChild();
+                    PLSqlAST pre = t.getFirstChild();
                     if (pre!=null)
                     {
                         // An ARRAY_INIT first child is parsed as an array initializer built from the

@@ -25,18 +25,18 @@ namespace Belvelio.PLSQLParserToDom
 			OpenBlockScope();
 			base.GetGraph(graph, father);
 
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
                 if (child.Type == ForEachHeaderType)
                 {
-                    PLSqlAST descendant = (PLSqlAST)child.getFirstChild();
+                    PLSqlAST descendant = child.getFirstChild();
 
                     while (descendant != null)
                     {
                         if (descendant.Type == VARIABLE_DECLARATION)
                         {
-                            PLSqlAST id = (PLSqlAST)descendant.getFirstChild();
+                            PLSqlAST id = descendant.getFirstChild();
                             while (id != null)
                             {
                                 // If the declaration has several ID or TYPE_REF children, the last
@@ -46,7 +46,7 @@ namespace Belvelio.PLSQLParserToDom
                                 else if (id.Type == TYPE_REF)
                                     graph.Type = (TypeRef)((PLSqlTypeRef)id).GetGraph(graph);
 
-                                id = (PLSqlAST)id.getNextSibling();
+                                id = id.getNextSibling();
                             }
                             // The loop variable is also modelled as a VariableDeclStmt so later
                             // analysis can treat it like any other local declaration.
@@ -74,7 +74,7 @@ namespace Belvelio.PLSQLParserToDom
                             graph.Collection = PLSqlExpression.Parse((PLSqlExpression)descendant, graph);
                         }
 
-                        descendant = (PLSqlAST)descendant.getNextSibling();
+                        descendant = descendant.getNextSibling();
                     }
                 }
 				else if (child.Type == PLSqlAST.STATEMENTS)
@@ -89,7 +89,7 @@ namespace Belvelio.PLSQLParserToDom
 					plsqlExprStmt.GetGraph(exprStmt, graph);
 					graph.Statements.Add(exprStmt);
 				}
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			CloseScope();
 

@@ -19,7 +19,7 @@ namespace Belvelio.PLSQLParserToDom
         {
 			base.GetGraph(graph, father);
 
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
                 if(child.Type == PLSqlAST.ID || child.Type == PLSqlAST.EXIT_LABEL)
@@ -30,7 +30,7 @@ namespace Belvelio.PLSQLParserToDom
 				if (child is PLSqlExpression)
 					graph.CaseLabel = PLSqlExpression.Parse((PLSqlExpression)child, graph);
 
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 
 			AddRootExpression(graph.CaseLabel, graph.GetType(), "CaseLabel");

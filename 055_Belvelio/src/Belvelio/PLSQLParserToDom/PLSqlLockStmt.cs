@@ -23,7 +23,7 @@ namespace Belvelio.PLSQLParserToDom
 			OpenBlockScope();
 			base.GetGraph(graph, father);
 
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
 				if (child.Type == PLSqlAST.STATEMENTS)
@@ -36,7 +36,7 @@ namespace Belvelio.PLSQLParserToDom
 					// With several expression children, the last one becomes the target.
 					graph.Target = PLSqlExpression.Parse((PLSqlExpression)child, graph);
 				}
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			CloseScope();
 

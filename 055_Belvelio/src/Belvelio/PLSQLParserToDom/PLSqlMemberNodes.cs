@@ -31,7 +31,7 @@ namespace Belvelio.PLSQLParserToDom
         {
 
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
                 if (tok.Type == PLSqlTokenTypes.TYPE)
@@ -43,7 +43,7 @@ namespace Belvelio.PLSQLParserToDom
                     PLSqlDeclarator d = new PLSqlDeclarator(tok._tok);
                     d.GetGraph(graph.Delcarators, graph);
                 }
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
 
             // If no TYPE child was found, each declarator's definition type is set to null.
@@ -75,7 +75,7 @@ namespace Belvelio.PLSQLParserToDom
         public FieldDecl GetGraph(FieldDecl graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
                 if (tok.Type == PLSqlTokenTypes.TYPE)
@@ -94,7 +94,7 @@ namespace Belvelio.PLSQLParserToDom
 
                     }
                 }
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
 
             foreach (Declarator d in graph.Delcarators)
@@ -131,7 +131,7 @@ namespace Belvelio.PLSQLParserToDom
 			// Keeps any modifiers set by the base call and adds Virtual and Override.
 			graph.Attributes = graph.Attributes | Belvelio.Dom.Modifiers.Virtual | Belvelio.Dom.Modifiers.Override;
 			
-			PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+			PLSqlAST tok = this.getFirstChild();
 			while (tok != null) 
 			{
 				switch (tok.Type) 
@@ -161,7 +161,7 @@ namespace Belvelio.PLSQLParserToDom
 					default:
 						break;
 				}
-				tok = (PLSqlAST)tok.getNextSibling();
+				tok = tok.getNextSibling();
 			}
 			// Registered after CloseScope would be wrong: the definition is added while the
 			// method's own scope is still open.
@@ -192,7 +192,7 @@ namespace Belvelio.PLSQLParserToDom
         {
 
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
                 if (tok.Type == PLSqlTokenTypes.METHOD_CALL)
@@ -207,7 +207,7 @@ namespace Belvelio.PLSQLParserToDom
                 {
                     graph.Name = tok.getText();
                 }
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             // Back-links each accessor to this property only when it has no parent yet, so an
             // accessor already attached elsewhere keeps its parent.
@@ -243,10 +243,10 @@ namespace Belvelio.PLSQLParserToDom
         public EventDecl GetGraph(EventDecl graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
 
             foreach (Declarator d in graph.Delcarators)
@@ -278,7 +278,7 @@ namespace Belvelio.PLSQLParserToDom
         {
             OpenScope(graph);
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
                 if (tok.Type == PLSqlTokenTypes.IDENTIFIER)
@@ -286,7 +286,7 @@ namespace Belvelio.PLSQLParserToDom
                     graph.InterfaceType = new TypeRef();
                     graph.InterfaceType.TypeName = tok.getText();
                 }
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             AddDefinition(graph, graph.Name, graph.Type);
             CloseScope();
@@ -326,10 +326,10 @@ namespace Belvelio.PLSQLParserToDom
                     graph.ConversionName = text;
                 }
             }
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             AddDefinition(graph, graph.Name, graph.Type);
             CloseScope();
@@ -354,7 +354,7 @@ namespace Belvelio.PLSQLParserToDom
         {
             OpenScope(graph);
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
                 if (tok.Type == PLSqlTokenTypes.STATEMENT_LIST)
@@ -365,7 +365,7 @@ namespace Belvelio.PLSQLParserToDom
                 {
                     graph.Name = tok.getText();
                 }
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             // Registered with a null type, as a destructor has no result type.
             AddDefinition(graph, graph.Name, null);
@@ -392,10 +392,10 @@ namespace Belvelio.PLSQLParserToDom
         {
             OpenScope(graph);
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             // The text is checked after the children are walked; "get", "set", "add" and "remove"
             // map to accessor kinds.
@@ -445,7 +445,7 @@ namespace Belvelio.PLSQLParserToDom
         public EnumMemberDecl GetGraph(EnumMemberDecl graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
                 if (tok.Type == PLSqlTokenTypes.IDENTIFIER)
@@ -457,7 +457,7 @@ namespace Belvelio.PLSQLParserToDom
                     graph.Value = PLSqlExpression.Parse((PLSqlExpression)tok, graph);
                 }
 
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             // Registered under the type tracked in curType rather than a type of its own.
             AddDefinition(graph, graph.Name, this.curType);
@@ -481,7 +481,7 @@ namespace Belvelio.PLSQLParserToDom
         public TypeRefCollection GetGraph(TypeRefCollection graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
                 // TYPE children are built as type references; any other child with non-empty text
@@ -498,7 +498,7 @@ namespace Belvelio.PLSQLParserToDom
                     graph.Add(graphT);
                     AddSymbol(graphT, graphT.TypeName);
                 }
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             return graph;
         }
@@ -516,11 +516,11 @@ namespace Belvelio.PLSQLParserToDom
                 str = tok.getText();
                 if(tok.getText() == "::" || tok.getText() == "." || tok.getText() == "->")
                 {
-                    PLSqlAST tok2 = (PLSqlAST)tok.getFirstChild();
+                    PLSqlAST tok2 = tok.getFirstChild();
                     if (tok2 != null)
                     {
                         str = GetFullName(tok2);
-                        PLSqlAST next = (PLSqlAST)tok2.getNextSibling();
+                        PLSqlAST next = tok2.getNextSibling();
                         if (next != null)
                         {
                             str = str + "." + GetFullName(next);

@@ -36,7 +36,7 @@ namespace Belvelio.PLSQLParserToDom
         public MemberDeclCollection GetGraph(MemberDeclCollection graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            PLSqlAST tok = (PLSqlAST)this.getFirstChild();
+            PLSqlAST tok = this.getFirstChild();
             while (tok != null)
             {
                 if (tok is PLSqlConstantDeclStmt)
@@ -70,7 +70,7 @@ namespace Belvelio.PLSQLParserToDom
                     graph.Add((ClassDecl)((PLSqlClassNode)tok).GetGraph(graph));
                     Log.Trace("After parsing CLASSNode of the file: " + tok.LinePragma);
                 }
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             return graph;
         }
@@ -84,7 +84,7 @@ namespace Belvelio.PLSQLParserToDom
             PLSqlAST element = tok;
             while (element != null)
             {
-                element = (PLSqlAST)element.getNextSibling();
+                element = element.getNextSibling();
             }
 
             ConstructorDecl graphField = (ConstructorDecl)new PLSqlConstructorNode(tok._tok).GetGraph(graph);

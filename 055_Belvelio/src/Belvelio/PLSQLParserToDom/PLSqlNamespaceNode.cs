@@ -21,7 +21,7 @@ namespace Belvelio.PLSQLParserToDom
         public NamespaceDecl GetGraph(NamespaceDecl graph, CSharpGraph father)
         {
             base.GetGraph(graph, father);
-            for (PLSqlAST type = (PLSqlAST)getFirstChild(); type != null; type = (PLSqlAST)type.getNextSibling())
+            for (PLSqlAST type = getFirstChild(); type != null; type = type.getNextSibling())
             {
                 if (type.Type == PLSqlTokenTypes.QUAL_IDENT)
                 {

@@ -20,14 +20,14 @@ namespace Belvelio.PLSQLParserToDom
         {
 			base.GetGraph(graph, father);
 
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
 				// Only children of the expression node type are read; any other child is skipped.
 				if (child.Type == ExpressionType)
 					graph.Expression = PLSqlExpression.Parse((PLSqlExpression)child, graph);
 
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			AddRootExpression(graph.Expression, graph.GetType(), "Expression");
 			return graph;

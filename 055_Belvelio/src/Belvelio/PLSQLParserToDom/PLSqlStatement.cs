@@ -99,7 +99,7 @@ namespace Belvelio.PLSQLParserToDom
             
             // Walks every child. If several identifiers appear, the last one sets Label. A nested
             // statement is built with this labeled statement as its father.
-            for (PLSqlAST tok = (PLSqlAST)getFirstChild(); tok != null; tok = (PLSqlAST)tok.getNextSibling()) {
+            for (PLSqlAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling()) {
                 if (tok is PLSqlIdent)
                     graph.Label = tok.getText();
                 else if (tok is PLSqlStatement)
@@ -151,7 +151,7 @@ namespace Belvelio.PLSQLParserToDom
         {
             base.GetGraph(graph, father);
 			
-            for (PLSqlAST tok = (PLSqlAST)getFirstChild(); tok !=null; tok = (PLSqlAST) tok.getNextSibling()) {
+            for (PLSqlAST tok = getFirstChild(); tok !=null; tok = tok.getNextSibling()) {
                 // A type reference and declarators may come in any order among the children. The
                 // type is copied onto every declarator after the loop.
                 if (tok.Type == PLSQLTokenTypes.ELEMENT_TYPE_REF) {
@@ -188,7 +188,7 @@ namespace Belvelio.PLSQLParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (PLSqlAST tok = (PLSqlAST)getFirstChild(); tok != null; tok = (PLSqlAST)tok.getNextSibling())
+            for (PLSqlAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling())
             {
                 if (tok.Type == PLSQLTokenTypes.ELEMENT_TYPE_REF)
                 {
@@ -229,13 +229,13 @@ namespace Belvelio.PLSQLParserToDom
             if (tok != null) {
                 // The first child is cast to an expression without a type check.
                 graph.Condition = PLSqlExpression.Parse((PLSqlExpression)tok, graph);
-                tok = (PLSqlAST) tok.getNextSibling();
+                tok = tok.getNextSibling();
                 graph = parseSection(graph, tok, true);
 
                 // The false section is read only when a true-section sibling exists. An IF with
                 // just a condition gets neither.
                 if (tok != null) {
-                    tok = (PLSqlAST) tok.getNextSibling();
+                    tok = tok.getNextSibling();
                     graph = parseSection(graph, tok, false);
                 }
             }
@@ -331,7 +331,7 @@ namespace Belvelio.PLSQLParserToDom
 
         public SwitchStmt GetGraph(SwitchStmt graph, CSharpGraph father)
         {
-            for (PLSqlAST tok = (PLSqlAST) getFirstChild(); tok != null; tok = (PLSqlAST) tok.getNextSibling()) {
+            for (PLSqlAST tok = getFirstChild(); tok != null; tok = tok.getNextSibling()) {
             }
 
             return graph;
@@ -348,7 +348,7 @@ namespace Belvelio.PLSQLParserToDom
             while(tok != null) {
                 if (tok.Type == PLSQLTokenTypes.STMT_LIST) 
                     ((PLSqlStatements) tok).GetGraph(graph.Statements, graph);
-                tok = (PLSqlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
 
             CloseScope();
@@ -393,7 +393,7 @@ namespace Belvelio.PLSQLParserToDom
                     exprStmt.GetGraph(rootStmt, graph);
                     graph.Statements.Add(rootStmt);
                 }
-                tok = (PLSqlAST) tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
 
             CloseScope();
@@ -429,7 +429,7 @@ namespace Belvelio.PLSQLParserToDom
             if (tok != null && tok.Type == PLSQLTokenTypes.NIL_EXPR)
                 graph.Test = PLSqlExpression.Parse(new PLSqlExpression(tok._tok), graph);
 
-            tok = (PLSqlAST) tok.getNextSibling();
+            tok = tok.getNextSibling();
 
             if (tok != null) {
                 if (tok.Type == PLSQLTokenTypes.STMT_LIST) {
@@ -484,7 +484,7 @@ namespace Belvelio.PLSQLParserToDom
                 }
             }
 
-            tok = (PLSqlAST) tok.getNextSibling();
+            tok = tok.getNextSibling();
 
             if (tok != null && tok.Type == PLSQLTokenTypes.NIL_EXPR)
                 graph.Test = PLSqlExpression.Parse(new PLSqlExpression(tok._tok), graph);

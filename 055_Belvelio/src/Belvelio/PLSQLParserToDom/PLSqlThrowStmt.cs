@@ -21,13 +21,13 @@ namespace Belvelio.PLSQLParserToDom
         {
 			base.GetGraph(graph, father);
 
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
 				if (child.Type == ExpressionType)
 					graph.ToThrow = PLSqlExpression.Parse((PLSqlExpression)child, graph);
 
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			
 			// ToThrow is registered as a data-flow root even when there is no expression child.

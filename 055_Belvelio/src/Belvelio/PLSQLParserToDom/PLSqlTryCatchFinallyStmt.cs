@@ -20,7 +20,7 @@ namespace Belvelio.PLSQLParserToDom
         {
             base.GetGraph(graph, father);
 
-            PLSqlAST child = (PLSqlAST)getFirstChild();
+            PLSqlAST child = getFirstChild();
             while (child != null)
             {
                 // Handlers are added to CatchClauses in source order.
@@ -39,7 +39,7 @@ namespace Belvelio.PLSQLParserToDom
                     statements.GetGraph(graph.Try, graph);
                     CloseScope();
                 }
-                child = (PLSqlAST)child.getNextSibling();
+                child = child.getNextSibling();
             }
             return graph;
         }

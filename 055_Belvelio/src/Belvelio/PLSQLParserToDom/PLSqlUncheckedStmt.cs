@@ -23,7 +23,7 @@ namespace Belvelio.PLSQLParserToDom
 			OpenBlockScope();
 			base.GetGraph(graph, father);
 
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
 				// Only STATEMENTS children, matched by this fixed type value, become the body;
@@ -33,7 +33,7 @@ namespace Belvelio.PLSQLParserToDom
 					PLSqlStatements statements = (PLSqlStatements)child;
 					statements.GetGraph(graph.Statements, graph);
 				}
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			CloseScope();
 			return graph;

@@ -20,10 +20,10 @@ namespace Belvelio.PLSQLParserToDom
 			OpenBlockScope();
 			base.GetGraph(graph, father);
 
-			PLSqlAST child = (PLSqlAST)getFirstChild();
+			PLSqlAST child = getFirstChild();
 			while (child != null)
 			{
-				child = (PLSqlAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			CloseScope();
 

@@ -23,7 +23,7 @@ namespace Belvelio.PLSQLParserToDom
 
             indexer = new IndexerRef();
 
-            for (PLSqlAST t = (PLSqlAST)getFirstChild(); t != null; t = (PLSqlAST)t.getNextSibling())
+            for (PLSqlAST t = getFirstChild(); t != null; t = t.getNextSibling())
             {
                 if (t.Type == PLSqlTokenTypes.IDENT)
                 {
@@ -92,7 +92,7 @@ namespace Belvelio.PLSQLParserToDom
         /// </summary>
         public void ParseIndexerSizes(ExpressionCollection col)
         {
-            PLSqlAST t = (PLSqlAST)getFirstChild();
+            PLSqlAST t = getFirstChild();
             if (t is PLSqlExpression)
             {
                 Expression pre = PLSqlExpression.Parse((PLSqlExpression)t, col);

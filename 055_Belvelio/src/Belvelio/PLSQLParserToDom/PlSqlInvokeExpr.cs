@@ -27,7 +27,7 @@ namespace Belvelio.PLSQLParserToDom
 
             // Only argument list children add parameters; a call with no argument node ends up
             // with an empty parameter list.
-            for (PLSqlAST c = (PLSqlAST)getFirstChild(); c != null; c = (PLSqlAST)c.getNextSibling())
+            for (PLSqlAST c = getFirstChild(); c != null; c = c.getNextSibling())
             {
                 if (c is PLSqlArgs)
                 {

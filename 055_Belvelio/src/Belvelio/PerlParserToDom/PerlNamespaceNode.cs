@@ -33,7 +33,7 @@ namespace Belvelio.PerlParserToDom
             
             // Every child is visited and each matching name overwrites the last, so the final
             // identifier child wins; with none, Name keeps whatever the base call set.
-            for(PerlAST node = (PerlAST)getFirstChild(); node != null; node = (PerlAST)node.getNextSibling())
+            for(PerlAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
                 if (node.Type == QualIdentTokenType)
                 {

@@ -79,7 +79,7 @@ namespace Belvelio.PerlParserToDom {
 
             // Walks every child in order. If several identifiers appear, the last one becomes the
             // label. The labeled statement itself is the parent of the inner statement.
-            for (PerlAST child = (PerlAST) this.getFirstChild(); child != null; child = (PerlAST) child.getNextSibling()) {
+            for (PerlAST child = this.getFirstChild(); child != null; child = child.getNextSibling()) {
 
                 if (child is PerlIdent) {
                     graph.Label = ((PerlIdent)child).getText();
@@ -103,7 +103,7 @@ namespace Belvelio.PerlParserToDom {
             base.GetGraph(graph, father);     
 
 			// Only the first child is read; any later siblings are ignored.
-			PerlAST exp = (PerlAST) this.getFirstChild();
+			PerlAST exp = this.getFirstChild();
 			if (exp is PerlExpression) {
 				graph.Expression = PerlExpression.Parse((PerlExpression)exp, graph);
 				base.AddRootExpression(graph.Expression, graph.GetType(), "Expression");
@@ -126,7 +126,7 @@ namespace Belvelio.PerlParserToDom {
         public VariableDeclStmt GetGraph(VariableDeclStmt graph, CSharpGraph father) {
             base.GetGraph(graph, father);     
 
-            for (PerlAST child = (PerlAST) this.getFirstChild(); child != null; child = (PerlAST) child.getNextSibling()) {
+            for (PerlAST child = this.getFirstChild(); child != null; child = child.getNextSibling()) {
 
                 // Branch order matters. The next branch also matches TYPE nodes, so TYPE nodes
                 // whose first child is an identifier or qualified identifier are caught first and
@@ -182,7 +182,7 @@ namespace Belvelio.PerlParserToDom {
         public ConstantDeclStmt GetGraph(ConstantDeclStmt graph, CSharpGraph father) {
             base.GetGraph(graph, father);
 
-            for (PerlAST child = (PerlAST) this.getFirstChild(); child != null; child = (PerlAST) child.getNextSibling()) {
+            for (PerlAST child = this.getFirstChild(); child != null; child = child.getNextSibling()) {
 
                 if (child.Type == PerlDefTokenTypes.TYPE_REF) {
                     graph.Type = (TypeRef) ((PerlTypeRef)child).GetGraph(graph);
@@ -233,13 +233,13 @@ namespace Belvelio.PerlParserToDom {
 
             // Expected children, in order: condition, true section, then an optional else section
             // as the next sibling.
-            PerlAST p = (PerlAST) this.getFirstChild();
+            PerlAST p = this.getFirstChild();
             if (p != null) {
 
                 // The first child must be a PerlExpression; any other node type makes this cast
                 // throw.
                 graph.Condition = PerlExpression.Parse((PerlExpression)p, graph);	
-                p = (PerlAST) p.getNextSibling();
+                p = p.getNextSibling();
                 
                 // Retrieve the true statement(s)
                 graph = this.parseSection(graph, p, true);
@@ -247,7 +247,7 @@ namespace Belvelio.PerlParserToDom {
                 // The else section is read only when a true-section node exists, because it is
                 // found as that node's next sibling.
                 if (p != null) {
-                    p = (PerlAST) p.getNextSibling();
+                    p = p.getNextSibling();
                     
                     // Retrieve the else statement(s)
                     graph = this.parseSection(graph, p, false);
@@ -322,7 +322,7 @@ namespace Belvelio.PerlParserToDom {
             // Pull the condition expression and each of the case statements and
             // parse both of them down into their graph representations and add them
             // as children.
-            PerlAST child = (PerlAST) this.getFirstChild();
+            PerlAST child = this.getFirstChild();
             if (child != null) {
                 // The condition is set only when the first child is an EXPR node; otherwise
                 // Condition stays null.
@@ -350,9 +350,9 @@ namespace Belvelio.PerlParserToDom {
         /// node starts the default case.
         /// </summary>
         public SwitchStmt GetGraph(SwitchStmt graph, CSharpGraph father) {
-            PerlAST child = (PerlAST)this.getFirstChild();
+            PerlAST child = this.getFirstChild();
             while (child != null) {
-                PerlAST grandChild = (PerlAST)child.getFirstChild();
+                PerlAST grandChild = child.getFirstChild();
 
                 while (grandChild != null) {                    
                     // Non-default case statement
@@ -364,9 +364,9 @@ namespace Belvelio.PerlParserToDom {
                         c.IsDefault = true;
                         graph.Cases.Add(this.GetCaseGraph(grandChild, graph, c));
                     }
-                    grandChild = (PerlAST)grandChild.getNextSibling();
+                    grandChild = grandChild.getNextSibling();
                 }
-                child = (PerlAST)child.getNextSibling();
+                child = child.getNextSibling();
             }
             return graph;
         }
@@ -391,12 +391,12 @@ namespace Belvelio.PerlParserToDom {
                     child = tok;
 
                     // We kinda cheat by looking at the next statement - if it's another case condition, we're done
-                    child = (PerlAST)child.getNextSibling();
+                    child = child.getNextSibling();
                     if (child.Type == PerlTokenTypes.CASE) {
                         break;
                     }
                 }
-                tok = (PerlAST)tok.getNextSibling();
+                tok = tok.getNextSibling();
             }
             base.CloseScope();
             base.AddRootExpression(graph.Condition, graph.GetType(), "Condition");
@@ -420,7 +420,7 @@ namespace Belvelio.PerlParserToDom {
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.For;
 
-            PerlAST child = (PerlAST)this.getFirstChild();
+            PerlAST child = this.getFirstChild();
             while (child != null) {
                 if (child.Type == PerlDefTokenTypes.FOR_INIT) {
                     ((PerlStatements)child).GetGraph(graph.Init, graph);
@@ -440,7 +440,7 @@ namespace Belvelio.PerlParserToDom {
                     p.GetGraph(stmt, graph);
                     graph.Statements.Add(stmt);
                 }
-                child = (PerlAST) child.getNextSibling();
+                child = child.getNextSibling();
             }
 
             base.CloseScope();
@@ -461,7 +461,7 @@ namespace Belvelio.PerlParserToDom {
             base.GetGraph(graph, father);
             graph.IterationType = IterationType.While;
 
-            PerlAST child = (PerlAST) this.getFirstChild();
+            PerlAST child = this.getFirstChild();
             // The test is the first child only when it is an EXPR node; otherwise Test stays
             // null.
             if (child != null && child.Type == PerlTokenTypes.EXPR) {
@@ -469,7 +469,7 @@ namespace Belvelio.PerlParserToDom {
             }
             
             // Can have no body on a while() loop, so check if we have one!
-            child = (PerlAST)child.getNextSibling();
+            child = child.getNextSibling();
             // The body, if present, is the second child. It may be a statement block or a single
             // bare expression.
             if (child != null) {
@@ -502,7 +502,7 @@ namespace Belvelio.PerlParserToDom {
             graph.IterationType = IterationType.Do;
 
             // In a do loop the body comes first and the test second, the reverse of while.
-            PerlAST child = (PerlAST) this.getFirstChild();
+            PerlAST child = this.getFirstChild();
             if (child != null) {
 
                 if (child.Type == PerlDefTokenTypes.STATEMENTS) {
@@ -515,7 +515,7 @@ namespace Belvelio.PerlParserToDom {
                 }
             }
 
-            child = (PerlAST) child.getNextSibling();
+            child = child.getNextSibling();
             if (child != null) {
                 if (child.Type == PerlTokenTypes.EXPR) {
                     graph.Test = PerlExpression.Parse(new PerlExpression(child._tok), graph);

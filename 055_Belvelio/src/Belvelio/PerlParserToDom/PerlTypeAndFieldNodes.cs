@@ -49,7 +49,7 @@ namespace Belvelio.PerlParserToDom
 			if (tok.getNumberOfChildren () == 0) {
 				curAst = tok;
 			} else {
-				curAst = (PerlAST)tok.getFirstChild ();
+				curAst = tok.getFirstChild ();
 			}
 			
 			Modifiers ret = Modifiers.Empty;
@@ -99,7 +99,7 @@ namespace Belvelio.PerlParserToDom
 						break;
 				}
 				
-				curAst = (PerlAST)curAst.getNextSibling();
+				curAst = curAst.getNextSibling();
 			}
 			
 			return ret;

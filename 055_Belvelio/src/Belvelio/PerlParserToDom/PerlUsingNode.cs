@@ -32,7 +32,7 @@ namespace Belvelio.PerlParserToDom
             base.GetGraph(graph, father);
             
             // Only the first child is read; later children are ignored.
-            PerlAST node = (PerlAST)getFirstChild();
+            PerlAST node = getFirstChild();
             if(node != null)
             {
                 if (node.Type == QualIdentTokenType)

@@ -55,7 +55,7 @@ namespace Belvelio.PhpParserToDom
 
                         // Descends first children to the innermost token; the result is never read
                         // afterwards.
-                        for (PhpAST tident = t.getFirstChild(); tident != null; tident = (PhpAST)tident.getFirstChild())
+                        for (PhpAST tident = t.getFirstChild(); tident != null; tident = tident.getFirstChild())
                         {
                             ident = tident._tok;
                         }
@@ -82,7 +82,7 @@ namespace Belvelio.PhpParserToDom
                         // identifier are skipped.
                         while (tident.getFirstChild() != null)
                         {
-                            tident = (PhpAST)tident.getFirstChild();
+                            tident = tident.getFirstChild();
                         }
 
                         decl.Name = tident.getText();

@@ -21,11 +21,11 @@ namespace Belvelio.PhpParserToDom
 
 		public ArrayInitializer GetGraph(ArrayInitializer graph, CSharpGraph father)
 		{
-			PhpAST vals = (PhpAST)getFirstChild();
+			PhpAST vals = getFirstChild();
 			
 			base.GetGraph(graph, father);
 			
-			for(; vals != null; vals = (PhpAST)vals.getNextSibling())
+			for(; vals != null; vals = vals.getNextSibling())
 			{}
 			return graph;
 		}

@@ -24,7 +24,7 @@ public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father) {
 public  Belvelio.Dom.TypeRefCollection GetGraph(Belvelio.Dom.TypeRefCollection graph, Belvelio.Dom.CSharpGraph father)
 		{
             base.GetGraph(graph, father);
-			for (PhpAST child = (PhpAST)getFirstChild(); child != null;child = (PhpAST)child.getNextSibling())
+			for (PhpAST child = getFirstChild(); child != null;child = child.getNextSibling())
 			{
                 // Children with null or empty text are skipped, so the collection holds only named
                 // base types.

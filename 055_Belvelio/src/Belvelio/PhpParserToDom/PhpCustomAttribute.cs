@@ -26,7 +26,7 @@ namespace Belvelio.PhpParserToDom
         {
 	        base.GetGraph(graph,father);
 
-	        PhpAST t = (PhpAST)getFirstChild();
+	        PhpAST t = getFirstChild();
 
 	        while (t != null)
 	        {
@@ -34,7 +34,7 @@ namespace Belvelio.PhpParserToDom
 		        // becomes the empty string rather than staying unset.
 		        if (t.Type == 5)
 		        {
-			        PhpAST t1 = (PhpAST)t.getFirstChild();
+			        PhpAST t1 = t.getFirstChild();
                     graph.Name = (t1 != null) ? t1.getText() : "";
 		        }
 		        else if (t.Type == 4 || t.Type == 102)
@@ -43,7 +43,7 @@ namespace Belvelio.PhpParserToDom
 		        }
 		        else if (t.Type == 35)
 		        {
-			        PhpAST t1 = (PhpAST)t.getFirstChild();
+			        PhpAST t1 = t.getFirstChild();
 			        while (t1 != null)
 			        {
 				        if (t1 is PhpExpression)
@@ -56,19 +56,19 @@ namespace Belvelio.PhpParserToDom
 					        // arguments.
 					        while (t1 != null && t1.Type != 117)
 					        {
-						        t1 = (PhpAST) t1.getNextSibling();
+						        t1 = t1.getNextSibling();
 					        }
 				        }
 				        // Steps past the separator, or past a non-expression child; t1 can already
 				        // be null when the last argument had no trailing separator.
 				        if (t1 != null)
 				        {
-					        t1 = (PhpAST) t1.getNextSibling();
+					        t1 = t1.getNextSibling();
 				        }
 			        }
 		        }
 
-		        t = (PhpAST)t.getNextSibling();
+		        t = t.getNextSibling();
 	        }
 
 	        return graph;

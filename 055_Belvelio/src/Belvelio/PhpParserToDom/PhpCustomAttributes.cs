@@ -25,13 +25,13 @@ namespace Belvelio.PhpParserToDom
 			// A target child applies to every attribute after it until the next target child.
 			// Attributes before any target get Empty.
 			AttributeTarget target = AttributeTarget.Empty;
-			for (PhpAST child  = (PhpAST)getFirstChild();
+			for (PhpAST child  = getFirstChild();
 			                          child != null;
-			                          child = (PhpAST)child.getNextSibling())
+			                          child = child.getNextSibling())
 			{
 				if (child.Type == PhpParser.USER_ATTR_TARGET)
 				{
-					PhpAST targ = (PhpAST)child.getFirstChild();
+					PhpAST targ = child.getFirstChild();
 					if (targ != null)
 						target = PhpCustomAttribute.ParseTarget(targ.getText());
 				}

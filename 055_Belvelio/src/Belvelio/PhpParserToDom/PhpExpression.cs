@@ -119,7 +119,7 @@ namespace Belvelio.PhpParserToDom
 
 			else if (tok is PhpPrimaryExpression)
 			{
-				child = PhpPrimaryExpression.ParsePrimaryExpr((PhpExpression)tok, father);
+				child = PhpPrimaryExpression.ParsePrimaryExpr(tok, father);
 			}
 
 			else if (tok is PhpInvokeExpr)

@@ -29,9 +29,9 @@ namespace Belvelio.PhpParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (PhpAST node = (PhpAST) getFirstChild();
+            for (PhpAST node = getFirstChild();
                 node  !=  null;
-                node = (PhpAST) node.getNextSibling()) {
+                node = node.getNextSibling()) {
                 // Only expression children become declarators; modifier children were handled by
                 // the base call.
                 if (node is PhpExpression) {

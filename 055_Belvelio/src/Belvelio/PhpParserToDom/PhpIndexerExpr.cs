@@ -18,9 +18,9 @@ namespace Belvelio.PhpParserToDom
 		public IndexerRef ParseIndexerExpr(Expression targ)
 		{
 			IndexerRef graph = new IndexerRef();
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			graph.Target = targ;
-			child = (PhpAST)child.getNextSibling();
+			child = child.getNextSibling();
 			Expression e = null;
 			if (child != null)
 			{
@@ -50,7 +50,7 @@ namespace Belvelio.PhpParserToDom
 		/// </summary>
 		public void ParseIndexerSizes(ExpressionCollection col)
 		{
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			if (child is PhpExpression)
 			{
 				Expression e = PhpExpression.Parse((PhpExpression)child, col);

@@ -43,7 +43,7 @@ namespace Belvelio.PhpParserToDom
 			
 			if(this != null)
 			{
-				for (PhpAST child = (PhpAST)getFirstChild(); child != null; child = (PhpAST)child.getNextSibling())
+				for (PhpAST child = getFirstChild(); child != null; child = child.getNextSibling())
 				{
 					// Argument collection stops once more than 1000 parameters are held.
 					if(graph != null && graph.Parameters != null && graph.Parameters.Count >1000)
@@ -52,11 +52,11 @@ namespace Belvelio.PhpParserToDom
 					// present, the next one each become a separate Param.
 					if (child.Type == PhpParser.ARRAY_INITIALIZER) // Named Arguments
 					{
-						PhpAST namedChild = (PhpAST)child.getFirstChild();
+						PhpAST namedChild = child.getFirstChild();
 						Param p = (Param)new PhpArg(namedChild._tok).GetGraph(graph.Parameters);
 						p.Value = (Expression)PhpExpression.Parse((PhpExpression)namedChild, (CSharpGraph)(IGraph)p);
 						graph.Parameters.Add(p);
-						namedChild = (PhpAST)namedChild.getNextSibling();
+						namedChild = namedChild.getNextSibling();
 						
 						if (namedChild != null)
 						{
@@ -152,11 +152,11 @@ namespace Belvelio.PhpParserToDom
 			mr.Target = targ;
 			graph.Target = mr;
 			
-			PhpAST child =(PhpAST)getFirstChild();
+			PhpAST child =getFirstChild();
 			// For INVOKE the first child is the callee name, so arguments start at the second
 			// child.
 			if(getType() == PhpParser.INVOKE)
-				child = (PhpAST)child.getNextSibling();
+				child = child.getNextSibling();
 			else //get from here string name
 			{
 				targ._father = graph._father;
@@ -174,7 +174,7 @@ namespace Belvelio.PhpParserToDom
 				{
 					throw ex;
 				}
-				child = (PhpAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			graph.Parameters._father = graph;
 			AddRootExpression(graph, null, "Expression");

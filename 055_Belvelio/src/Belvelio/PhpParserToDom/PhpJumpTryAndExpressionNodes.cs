@@ -21,7 +21,7 @@ namespace Belvelio.PhpParserToDom
         {
             base.GetGraph(graph, father);
 
-            PhpAST tChild = getFirstChild() as PhpAST;
+            PhpAST tChild = getFirstChild();
 
             // A bare return has no expression child, and Expression is then left unset.
             if (tChild is PhpExpression)
@@ -84,7 +84,7 @@ namespace Belvelio.PhpParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
 
-            for (PhpAST node = getFirstChild() as PhpAST; node != null; node = node.getNextSibling() as PhpAST)
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
                 if (node.Type == 37)
                 {
@@ -113,7 +113,7 @@ namespace Belvelio.PhpParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
 
-            for (PhpAST node = getFirstChild() as PhpAST; node != null; node = node.getNextSibling() as PhpAST)
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
                 if (node.Type == 37)
                 {
@@ -141,7 +141,7 @@ namespace Belvelio.PhpParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
 
-            for (PhpAST node = getFirstChild() as PhpAST; node != null; node = node.getNextSibling() as PhpAST)
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
             }
 
@@ -172,7 +172,7 @@ namespace Belvelio.PhpParserToDom
             OpenBlockScope();
             base.GetGraph(graph, father);
 
-            for (PhpAST node = getFirstChild() as PhpAST; node != null; node = node.getNextSibling() as PhpAST)
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
                 if (node.Type == 37)
                 {
@@ -184,7 +184,7 @@ namespace Belvelio.PhpParserToDom
                     // are converted until the first expression, which becomes Target and ends the
                     // scan, so later children are ignored. If several declarations come first,
                     // only the last one stays in Declaration.
-                    for (PhpAST expr = node.getFirstChild() as PhpAST; expr != null; expr = expr.getNextSibling() as PhpAST)
+                    for (PhpAST expr = node.getFirstChild(); expr != null; expr = expr.getNextSibling())
                     {
                         if (expr is PhpExpression)
                         {
@@ -223,7 +223,7 @@ namespace Belvelio.PhpParserToDom
         {
             base.GetGraph(graph, father);
 
-            PhpAST tChild = getFirstChild() as PhpAST;
+            PhpAST tChild = getFirstChild();
 
             if (tChild is PhpExpression)
             {
@@ -252,7 +252,7 @@ namespace Belvelio.PhpParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (PhpAST node = getFirstChild() as PhpAST; node != null; node = node.getNextSibling() as PhpAST)
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
                 // Every catch clause and every statement block gets its own block scope, so names
                 // defined in one catch are not visible in the try body or in other catches. Any
@@ -305,7 +305,7 @@ namespace Belvelio.PhpParserToDom
         {
             base.GetGraph(graph, father);
 
-            for (PhpAST node = getFirstChild() as PhpAST; node != null; node = node.getNextSibling() as PhpAST)
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
                 if (node is PhpStatements)
                 {
@@ -332,7 +332,7 @@ namespace Belvelio.PhpParserToDom
                     // Advancing node inside the loop means, when the name node is the last child,
                     // the loop ends after this iteration; if the type token was missing, the node
                     // read here is the one after the first non-statement node.
-                    node = node.getNextSibling() as PhpAST;
+                    node = node.getNextSibling();
                     if (node != null && node.getFirstChild() != null)
                     {
                         graph.LocalName = node.getFirstChild().getText();
@@ -372,7 +372,7 @@ namespace Belvelio.PhpParserToDom
         {
             // Only child tokens of type 13 supply text; if several are present the last one wins,
             // and if none is present CommentText is left unchanged.
-            for (PhpAST node = getFirstChild() as PhpAST; node != null; node = node.getNextSibling() as PhpAST)
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
                 if (node.Type == 13)
                 {
@@ -387,12 +387,12 @@ namespace Belvelio.PhpParserToDom
         /// </summary>
         public CommentStmtCollection GetGraph(CommentStmtCollection graph, CSharpGraph father)
         {
-            for (PhpAST node = getFirstChild() as PhpAST; node != null; node = node.getNextSibling() as PhpAST)
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
                 if (node.Type == 0)
                 {
                     CommentStmt comment = new CommentStmt();
-                    for (PhpAST text = node.getFirstChild() as PhpAST; text != null; text = text.getNextSibling() as PhpAST)
+                    for (PhpAST text = node.getFirstChild(); text != null; text = text.getNextSibling())
                     {
                         if (text.Type == 13)
                         {
@@ -435,7 +435,7 @@ namespace Belvelio.PhpParserToDom
             // operand; any later children are ignored.
             graph.Operator = UnaryExpr.OperatorFromString(getText());
 
-            for (PhpAST tChild = getFirstChild() as PhpAST; tChild != null; tChild = tChild.getNextSibling() as PhpAST)
+            for (PhpAST tChild = getFirstChild(); tChild != null; tChild = tChild.getNextSibling())
             {
                 if (tChild is PhpExpression)
                 {
@@ -491,14 +491,14 @@ namespace Belvelio.PhpParserToDom
                 // many concatenations; raising the limit risks a stack overflow.
                 if (cnt < 100)
                 {
-                    PhpAST tChild = getFirstChild() as PhpAST;
+                    PhpAST tChild = getFirstChild();
                     if (tChild is PhpExpression)
                     {
                         graph.Left = PhpExpression.Parse(tChild as PhpExpression, graph);
                     }
                     // tChild is dereferenced here without a null check, so a binary node with no
                     // children throws; the finally block still restores cnt.
-                    tChild = tChild.getNextSibling() as PhpAST;
+                    tChild = tChild.getNextSibling();
                     if (tChild != null && tChild is PhpExpression)
                     {
                         graph.Right = PhpExpression.Parse(tChild as PhpExpression, graph);
@@ -533,15 +533,15 @@ namespace Belvelio.PhpParserToDom
             // Test, True and False are filled in order from consecutive expression children; a
             // missing or non-expression child stops filling there and leaves the remaining parts
             // unset.
-            PhpAST node = getFirstChild() as PhpAST;
+            PhpAST node = getFirstChild();
             if (node != null && node is PhpExpression)
             {
                 graph.Test = PhpExpression.Parse(node as PhpExpression, graph);
-                node = node.getNextSibling() as PhpAST;
+                node = node.getNextSibling();
                 if (node != null && node is PhpExpression)
                 {
                     graph.True = PhpExpression.Parse(node as PhpExpression, graph);
-                    node = node.getNextSibling() as PhpAST;
+                    node = node.getNextSibling();
                     if (node != null && node is PhpExpression)
                     {
                         graph.False = PhpExpression.Parse(node as PhpExpression, graph);

@@ -17,13 +17,13 @@ namespace Belvelio.PhpParserToDom{
 			MemberAccess graph = new MemberAccess();
 			graph.Target = targ;
 			graph._no = ++mno;
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			if (child != null)
 				if (child.Type == PhpParser.IDENTIFIER ||
 				    child.Type == PhpParser.VAR_IDENTIFIER ||
 				    child.Type == PhpParser.INVOKE)
 				{
-					child = (PhpAST)child.getFirstChild();
+					child = child.getFirstChild();
 				}
 			// hidden memberAccess
 			if(child != null)

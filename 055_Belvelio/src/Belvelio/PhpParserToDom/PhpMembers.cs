@@ -34,9 +34,9 @@ namespace Belvelio.PhpParserToDom
 
             base.GetGraph((IGraph) graph, father);
 
-            for (node = (PhpAST) getFirstChild();
+            for (node = getFirstChild();
                 node  !=  null;
-                node = (PhpAST) node.getNextSibling()) {
+                node = node.getNextSibling()) {
 
                 // A METHOD_DECL node is a method; its position is taken from its first MethodNode child,
                 // if there is one.
@@ -101,7 +101,7 @@ namespace Belvelio.PhpParserToDom
         {
             PhpAST node;
 
-            for (node = tok; node  !=  null; node = (PhpAST) node.getNextSibling()) {
+            for (node = tok; node  !=  null; node = node.getNextSibling()) {
             }
 
             ConstructorDecl decl = 

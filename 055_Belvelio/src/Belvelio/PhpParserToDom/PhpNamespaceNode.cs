@@ -39,7 +39,7 @@ namespace Belvelio.PhpParserToDom
             // The base class fills the common fields before this node's children are visited.
             base.GetGraph(graph, father);
 
-            for (PhpAST sonIter = (PhpAST)getFirstChild(); sonIter != null; sonIter = (PhpAST)sonIter.getNextSibling())
+            for (PhpAST sonIter = getFirstChild(); sonIter != null; sonIter = sonIter.getNextSibling())
             {
             }
             return graph;

@@ -21,7 +21,7 @@ namespace Belvelio.PhpParserToDom
 
 		public PostfixExpr GetGraph(PostfixExpr graph, CSharpGraph father)
 		{
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			if (child is PhpExpression)
 				graph.Left = PhpExpression.Parse((PhpExpression)child,father);
 			if (_tok.getText() == "++")

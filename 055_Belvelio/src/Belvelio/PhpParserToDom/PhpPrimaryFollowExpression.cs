@@ -28,7 +28,7 @@ namespace Belvelio.PhpParserToDom
 				if (target != null) result._father = target._father;
 				if (tok.getFirstChild() != null)
 				{
-					PhpAST sibling = (PhpAST)tok.getFirstChild().getNextSibling();
+					PhpAST sibling = tok.getFirstChild().getNextSibling();
 					if (sibling != null)
 					{
 						if (sibling is PhpPrimaryFollowExpression)
@@ -50,7 +50,7 @@ namespace Belvelio.PhpParserToDom
 				if (target != null) result._father = target._father;
 				if (tok.getFirstChild() != null)
 				{
-					PhpAST sibling = (PhpAST)tok.getFirstChild().getNextSibling();
+					PhpAST sibling = tok.getFirstChild().getNextSibling();
 					if (sibling != null)
 					{
 						if (sibling is PhpPrimaryFollowExpression)
@@ -85,8 +85,8 @@ namespace Belvelio.PhpParserToDom
 
 			if (tok != null && tok.getFirstChild() != null)
 			{
-				PhpAST sibling = (PhpAST)tok.getFirstChild();
-				sibling = (PhpAST)sibling.getNextSibling();
+				PhpAST sibling = tok.getFirstChild();
+				sibling = sibling.getNextSibling();
 				if (sibling != null)
 				{
 					if (sibling is PhpPrimaryFollowExpression)

@@ -27,7 +27,7 @@ namespace Belvelio.PhpParserToDom
 
             // Every modifier-list child is merged, so modifiers split across several lists all
             // accumulate on the member.
-            for (PhpAST node = (PhpAST) getFirstChild(); node != null; node = (PhpAST) node.getNextSibling()) {
+            for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling()) {
                 if (node is PhpModifierAttributes) {
                     graph.Attributes |= ParseModifiers((PhpModifierAttributes) node, graph.Attributes);
                 }
@@ -53,7 +53,7 @@ namespace Belvelio.PhpParserToDom
             if (tok.getNumberOfChildren() == 0)
                 return Modifiers.Empty;
 
-            for (cur = (PhpAST) tok.getFirstChild(); cur  !=  null; cur = (PhpAST) cur.getNextSibling()) {
+            for (cur = tok.getFirstChild(); cur  !=  null; cur = cur.getNextSibling()) {
                 string str2;
 
                 if (((str2 = cur.getText()) != null) &&

@@ -38,7 +38,7 @@ public  Belvelio.Dom.MethodDecl GetGraph(Belvelio.Dom.MethodDecl graph, Belvelio
             // Every method is marked both virtual and override regardless of its source modifiers.
             graph.Attributes |= Dom.Modifiers.Virtual;
             graph.Attributes |= Dom.Modifiers.Override;
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			while(child!=null)
 			{
 				if (child.Type == MethodNode)
@@ -66,14 +66,14 @@ public  Belvelio.Dom.MethodDecl GetGraph(Belvelio.Dom.MethodDecl graph, Belvelio
                     ((PhpStatements)child).GetGraph(graph.Statements, graph);
 				}
 				
-				child = (PhpAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 
             // When no variadic argument list was seen, a by-ref params argument named
             // __CX_MethodArgv of the base object type is added, so every method ends up with
             // exactly one params parameter that can carry its implicit argument list.
             if (!arrArgFound) {
-                child = ((PhpAST)getFirstChild());
+                child = getFirstChild();
                 Dom.ParamDecl paramDecl = ((Belvelio.Dom.ParamDecl)new PhpDeclArg(child._tok).GetGraph(graph.Parameters));
                 paramDecl.Name = "__CX_MethodArgv";
                 paramDecl.Type = new Belvelio.Dom.TypeRef();
@@ -197,7 +197,7 @@ public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father) {
 public  Belvelio.Dom.PropertyDecl GetGraph(Belvelio.Dom.PropertyDecl graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			while(child != null)
 			{
 				if(child.Type == TypeNode)
@@ -228,7 +228,7 @@ public  Belvelio.Dom.PropertyDecl GetGraph(Belvelio.Dom.PropertyDecl graph, Belv
 		                graph.SetAccessor.ValueDefinition = (GARVILIO.CSharp.SymbolTable.Definition) value.Definition;
 					}
 				}
-				child = (PhpAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
             // Accessors that were never seen still get the property as parent, so both are
             // parented after the walk.
@@ -261,7 +261,7 @@ public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father) {
 public  Belvelio.Dom.EventDecl GetGraph(Belvelio.Dom.EventDecl graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			for (PhpAST child = (PhpAST)getFirstChild(); child != null;child = (PhpAST)child.getNextSibling())
+			for (PhpAST child = getFirstChild(); child != null;child = child.getNextSibling())
 			{
 				 if(child.Type == TypeNode)
                     graph.Type = (Belvelio.Dom.TypeRef)((PhpTypeRef)child).GetGraph(graph);
@@ -322,7 +322,7 @@ public  Belvelio.Dom.IndexerDecl GetGraph(Belvelio.Dom.IndexerDecl graph, Belvel
 		{
 			OpenScope(graph);
 			base.GetGraph(graph, father);
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			while(child != null)
 			{
                 if(child.Type == TypeNode)
@@ -352,7 +352,7 @@ public  Belvelio.Dom.IndexerDecl GetGraph(Belvelio.Dom.IndexerDecl graph, Belvel
 						graph.SetAccessor = (Dom.AccessorDecl)((PhpAccessorNode)child).GetGraph(graph);
 					}
 				}
-				child = (PhpAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			AddDefinition(graph, graph.Name, graph.Type);
 			CloseScope();
@@ -400,7 +400,7 @@ public  Belvelio.Dom.OperatorDecl GetGraph(Belvelio.Dom.OperatorDecl graph, Belv
 					graph.ConversionName = op;
 				}
 			}
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			while(child != null)
 			{
 				if (child.Type == ParamDeclListNode)
@@ -409,7 +409,7 @@ public  Belvelio.Dom.OperatorDecl GetGraph(Belvelio.Dom.OperatorDecl graph, Belv
 					// The first parameter is required; a second one is only set for binary
 					// operators.
 					PhpDeclArg firstParam = (PhpDeclArg) paramDecls.getFirstChild();
-					PhpAST secondParam = (PhpAST)firstParam.getNextSibling();
+					PhpAST secondParam = firstParam.getNextSibling();
 					Belvelio.Dom.ParamDecl paramDecl = ((Belvelio.Dom.ParamDecl)firstParam.GetGraph(graph));
 					graph.FirstParameter = paramDecl;
 					if (secondParam != null)
@@ -440,7 +440,7 @@ public  Belvelio.Dom.OperatorDecl GetGraph(Belvelio.Dom.OperatorDecl graph, Belv
 				}
 				else if(child.Type == PhpLexer.SLIST)
                     ((PhpStatements)child).GetGraph(graph.Statements, graph);
-				child = (PhpAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			AddDefinition(graph, graph.Name, graph.Type);
 			CloseScope();
@@ -467,14 +467,14 @@ public  Belvelio.Dom.DestructorDecl GetGraph(Belvelio.Dom.DestructorDecl graph, 
 		{
 			OpenScope(graph);
 			base.GetGraph(graph, father);
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			while(child != null)
 			{
 				if(child.Type == SLIST)
                     ((PhpStatements)child).GetGraph(graph.Statements, graph);
 				if(child.Type == IDENT)
 					graph.Name = child.getText();
-				child = (PhpAST)child.getNextSibling();
+				child = child.getNextSibling();
 			}
 			// A destructor is defined with no type.
 			AddDefinition(graph, graph.Name, null);
@@ -502,7 +502,7 @@ public  Belvelio.Dom.AccessorDecl GetGraph(Belvelio.Dom.AccessorDecl graph, Belv
 		{
 			OpenScope(graph);
 			base.GetGraph(graph, father);
-			for (PhpAST child = (PhpAST)getFirstChild(); child != null;child = (PhpAST)child.getNextSibling())
+			for (PhpAST child = getFirstChild(); child != null;child = child.getNextSibling())
 			{
 				if(child.Type == SLIST)
                     ((PhpStatements)child).GetGraph(graph.Statements, graph);
@@ -547,14 +547,14 @@ public override Belvelio.Dom.IGraph GetGraph(Belvelio.Dom.CSharpGraph father) {
 public  Belvelio.Dom.EnumMemberDecl GetGraph(Belvelio.Dom.EnumMemberDecl graph, Belvelio.Dom.CSharpGraph father)
 		{
 			base.GetGraph(graph, father);
-			PhpAST child = (PhpAST)getFirstChild();
+			PhpAST child = getFirstChild();
 			while(child != null)
 			{
 				if(child.Type == IDENT)
 					graph.Name = child.getText();
 				else if(child.Type == ASSIGN)
                     graph.Value = PhpExpression.Parse((PhpExpression)child, graph);
-				child = (PhpAST)child.getNextSibling();
+				child = child.getNextSibling();
 			} 
 			// Enum members are defined with the enclosing type, curType, as their type.
 			AddDefinition(graph, graph.Name, curType);

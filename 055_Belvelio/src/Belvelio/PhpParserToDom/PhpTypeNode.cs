@@ -26,9 +26,9 @@ namespace Belvelio.PhpParserToDom
             curType = graph;
             base.GetGraph(graph, father);
 
-            for ( PhpAST node = (PhpAST) getFirstChild();
+            for ( PhpAST node = getFirstChild();
                 node  !=  null;
-                node = (PhpAST) node.getNextSibling())
+                node = node.getNextSibling())
             {
                 if ( node.getText()  ==  "Name" )
                 {
@@ -192,9 +192,9 @@ namespace Belvelio.PhpParserToDom
             // Unlike the other type nodes, a delegate opens no scope, so its name and parameters
             // are defined in the current one.
             base.GetGraph(graph, father);
-            for (PhpAST node = (PhpAST) getFirstChild();
+            for (PhpAST node = getFirstChild();
                 node  !=  null;
-                node = (PhpAST) node.getNextSibling())
+                node = node.getNextSibling())
             {
                 // Node type 5 is the return type and 74 the parameter list.
                 if ( node.Type  ==  5 )

@@ -36,7 +36,7 @@ namespace Belvelio.PhpParserToDom
             // Common fields are set by the base class on the supplied graph.
             base.GetGraph(graph, father);
 
-            PhpAST exp = (PhpAST)this.getFirstChild();
+            PhpAST exp = this.getFirstChild();
             return graph;
         }
         #endregion
