@@ -42,14 +42,12 @@ namespace Belvelio.ASPParserToDom
 
         protected override PreProcessor getPreProcessor()
         {
-            PreProcessor res = new VbScriptPreprocessor();
-            return res;
+            return new VbScriptPreprocessor();
         }
         protected override List<string> getPlugins()
         {
             // Plugins are looked up in the application's startup folder, filtered to ASP.
-            List<string> result = PluginManager.GetPlugins(System.Windows.Forms.Application.StartupPath, SolutionType.ASP);
-            return result;
+            return PluginManager.GetPlugins(System.Windows.Forms.Application.StartupPath, SolutionType.ASP);
         }
         protected override CxGeneral.ExtensionType getValidExtensions()
         {

@@ -34,8 +34,7 @@ namespace Belvelio.ASPParserToDom
 
         protected override CSParserToDom.CSAST getProject(string[] p_filenames)
         {
-            ASPProject csProject = new ASPProject(p_filenames);
-            return csProject;
+            return new ASPProject(p_filenames);
         }
     }
 }

@@ -48,14 +48,12 @@ namespace Belvelio.JScriptParserToDom
 
         protected override PreProcessor getPreProcessor()
         {
-            PreProcessor preProcessor =  new JScriptPreprocessor();
-            return preProcessor;
+            return new JScriptPreprocessor();
         } 
 
         protected override System.Collections.Generic.List<string> getPlugins()
         {
-            List<string> Result = PluginManager.GetPlugins(Application.StartupPath, SolutionType.JScript);
-            return Result;
+            return PluginManager.GetPlugins(Application.StartupPath, SolutionType.JScript);
         }
 
 
@@ -101,8 +99,7 @@ namespace Belvelio.JScriptParserToDom
         /// <returns></returns>
         protected override string convertASP(string filename)
         {
-            string JScript = GetJScriptFromHTML(filename);
-            return JScript;
+            return GetJScriptFromHTML(filename);
         }
 
         //this function extracts the JScript code from each HTML tag 

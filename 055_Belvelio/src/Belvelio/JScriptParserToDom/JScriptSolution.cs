@@ -33,9 +33,7 @@ namespace Belvelio.JScriptParserToDom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override CSAST getProject(System.String[] p_filenames)
         {
-            JScriptProject ast = new JScriptProject(p_filenames);
-
-            return ast;
+            return new JScriptProject(p_filenames);
         }
     }
 }

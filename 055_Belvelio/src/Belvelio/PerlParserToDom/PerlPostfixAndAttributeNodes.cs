@@ -26,8 +26,7 @@ namespace Belvelio.PerlParserToDom
 			PerlAST next = tok.getNextSibling();
 			if (next != null && next is PerlPrimaryFollowExpression)
 			{                
-                Expression next_exp = ParseFollow((PerlPrimaryFollowExpression) next, exp);
-				return next_exp;
+				return ParseFollow((PerlPrimaryFollowExpression) next, exp);
 			}
 
 			return exp;

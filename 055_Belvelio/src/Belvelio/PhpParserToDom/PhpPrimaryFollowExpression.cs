@@ -34,8 +34,7 @@ namespace Belvelio.PhpParserToDom
 						if (sibling is PhpPrimaryFollowExpression)
 						{
 							result = new PhpMemberAccessExpr(sibling._tok).ParseMemberAccess(result);
-							Expression novo = ParseFollow((PhpPrimaryFollowExpression)sibling, result);
-							return novo;
+							return ParseFollow((PhpPrimaryFollowExpression)sibling, result);
 						}
 					}
 				}
@@ -91,8 +90,7 @@ namespace Belvelio.PhpParserToDom
 				{
 					if (sibling is PhpPrimaryFollowExpression)
 					{
-						Expression novo = ParseFollow((PhpPrimaryFollowExpression)sibling, result);
-						return novo;
+						return ParseFollow((PhpPrimaryFollowExpression)sibling, result);
 					}
 					else
 					{

@@ -23,8 +23,7 @@ namespace Belvelio.PhpParserToDom
 
 		public static string GetName(PhpVariable qiTok)
 		{
-			string name = qiTok.getText();
-			return name;
+			return qiTok.getText();
 		}
 
 		private IGraph GetGraph(UnknownReference graph, CSharpGraph father)

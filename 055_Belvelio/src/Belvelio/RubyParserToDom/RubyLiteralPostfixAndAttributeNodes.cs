@@ -589,8 +589,7 @@ namespace Belvelio.RubyParserToDom
             RubyAST sibling = tok.getNextSibling();
             if (sibling != null && (sibling is RubyPrimaryFollowExpression))
             {
-                Expression tmpGraph = ParseFollow((RubyPrimaryFollowExpression)sibling, graph);
-                return tmpGraph;
+                return ParseFollow((RubyPrimaryFollowExpression)sibling, graph);
             }
             else
             {

@@ -632,8 +632,7 @@ public class VBPrimaryFollowExpression : VBExpression , Belvelio.ParserToDom.IPr
         VBAST next = tok.getNextSibling();
         if (next != null && next is VBPrimaryFollowExpression)
         {
-            Expression temp = ParseFollow((VBPrimaryFollowExpression) next, rep);
-            return temp;
+            return ParseFollow((VBPrimaryFollowExpression) next, rep);
         }
 
         return rep;

@@ -56,8 +56,7 @@ namespace Belvelio.Vb6ParserToDom
         [MethodImpl( MethodImplOptions.NoInlining )]
         protected override PreProcessor getPreProcessor()
         {
-            PreProcessor prePro = new Vb6Preprocessor();
-            return prePro;
+            return new Vb6Preprocessor();
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
@@ -65,8 +64,7 @@ namespace Belvelio.Vb6ParserToDom
         {
             // Plugins are looked up under the application's startup folder and filtered to the VB6
             // solution type.
-            List<string> pluginsToUse = PluginManager.GetPlugins( Application.StartupPath, SolutionType.VB6 );
-            return pluginsToUse;
+            return PluginManager.GetPlugins( Application.StartupPath, SolutionType.VB6 );
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]

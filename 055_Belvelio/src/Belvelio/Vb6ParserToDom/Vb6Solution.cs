@@ -49,9 +49,8 @@ namespace Belvelio.Vb6ParserToDom
         {
             // Each solution builds Vb6Project instances, which is what lets getDomGraph cast back
             // safely.
-            CSAST ast = new Vb6Project( p_filenames );
 
-            return ast;
+            return new Vb6Project( p_filenames );
         }
     }
 }

@@ -35,15 +35,11 @@ namespace Belvelio.VbNetParserToDom
                                                               LLkParser parser,
                                                               string preProcessedFile)
         {
-                LLkParser newParse = new LLkParser(0);
-
-            return newParse;
+            return new LLkParser(0);
         }
         protected override  PreProcessor getPreProcessor()
 		{
-			VbNetPreprocessor preProcessor = new VbNetPreprocessor();
-
-			return (PreProcessor)preProcessor;
+			return new VbNetPreprocessor();
 		}
 
 		protected override List<string> getPlugins()
@@ -65,9 +61,7 @@ namespace Belvelio.VbNetParserToDom
             // as well.
             String aspContent = ParsingHelpers.ReadFromFile( filename, "VbNet:convertASPX");
 
-            string convertedAsp = aspxConverter.Convert(aspContent, filename);
-
-            return convertedAsp;
+            return aspxConverter.Convert(aspContent, filename);
         }
 
         protected override String convertXAML(String filename)
@@ -75,9 +69,7 @@ namespace Belvelio.VbNetParserToDom
             VbNetXAMLConverter aspxConverter = new VbNetXAMLConverter();
             String aspContent = ParsingHelpers.ReadFromFile(filename, "VbNet:convertXAML");
 
-            string convertedAsp = aspxConverter.Convert(aspContent, filename);
-
-            return convertedAsp;
+            return aspxConverter.Convert(aspContent, filename);
         }
 
         protected override String convertXML(String filename)
@@ -86,9 +78,7 @@ namespace Belvelio.VbNetParserToDom
             // itself.
             VbNetXmlConverter xmlConverter = new VbNetXmlConverter();
 
-            string convertedAsp = xmlConverter.Convert(filename);
-
-            return  convertedAsp;
+            return xmlConverter.Convert(filename);
         }        
 
         /// <summary>

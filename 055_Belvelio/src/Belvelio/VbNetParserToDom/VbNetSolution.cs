@@ -36,9 +36,7 @@ namespace   Belvelio.VbNetParserToDom
 
         protected override CSAST getProject(String[] p_filenames)
 		{
-            VbNetProject proj = new VbNetProject(p_filenames);
-
-			return proj;
+			return new VbNetProject(p_filenames);
 		}
 	}
 }

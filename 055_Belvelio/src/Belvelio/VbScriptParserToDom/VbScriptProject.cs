@@ -55,14 +55,12 @@ namespace Belvelio.VbScriptParserToDom
 
         protected override PreProcessor getPreProcessor()
         {
-            PreProcessor preProcessor = new VbScriptPreprocessor();
-            return preProcessor;
+            return new VbScriptPreprocessor();
         }
 
         protected override List<string> getPlugins()
         {
-            List<string> plugins = PluginManager.GetPlugins(Application.StartupPath, SolutionType.Script);
-            return plugins;
+            return PluginManager.GetPlugins(Application.StartupPath, SolutionType.Script);
         }
 
         protected override ExtensionType getValidExtensions()

@@ -33,8 +33,7 @@ namespace Belvelio.VbScriptParserToDom
 		protected override CSAST getProject(string[] p_filenames)
 		{ 
 			// Every file in the list goes into one project.
-			VbScriptProject proj = new VbScriptProject(p_filenames); 
-			return proj; 
+			return new VbScriptProject(p_filenames); 
 		}
 
 	}

@@ -23,8 +23,7 @@ namespace GARVILIO.CSharp.Parse
 		{
 			// Tokens always yield position-carrying nodes, so later dupTree and make calls can
 			// read Line, Column and Length.
-			CommonAST t = new LinePragmaCommonAST(Tok);
-			return t;
+			return new LinePragmaCommonAST(Tok);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		override public AST create(int type, string txt)

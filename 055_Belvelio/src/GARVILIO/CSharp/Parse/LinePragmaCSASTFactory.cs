@@ -16,8 +16,7 @@ namespace GARVILIO.CSharp.Parse
 
         public override antlr.collections.AST create(antlr.IToken Tok)
         {
-            antlr.CommonAST t = new LinePragmaCommonAST(Tok);
-            return t;
+            return new LinePragmaCommonAST(Tok);
         }
 
         public override antlr.collections.AST create(int type, string txt)

@@ -20,8 +20,7 @@ namespace GARVILIO.CSharp.Parse
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override AST create(IToken Tok)
         {
-            var t = new LinePragmaCommonAST(Tok);
-            return t;
+            return new LinePragmaCommonAST(Tok);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -27,8 +27,7 @@ namespace GARVILIO.CSharp.Parse
 			if( string.IsNullOrEmpty( Tok.getText() ) ) {
 				Tok.setText("");
 			}
-			CommonAST node = new LinePragmaCommonAST(Tok);
-			return node;
+			return new LinePragmaCommonAST(Tok);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -18,8 +18,7 @@ namespace GARVILIO.CSharp.Parse
         /// </summary>
         public override AST create(IToken Tok)
         {
-            AST ast = new LinePragmaCommonAST(Tok);
-            return ast;
+            return new LinePragmaCommonAST(Tok);
         }
 
         public override AST create(int type, string txt)

@@ -1098,8 +1098,7 @@ namespace GARVILIO.CSharp.Parse.Perl
                     break;
                 }
             }
-            bool flag = (LA(x) == '>');
-            return flag;
+            return LA(x) == '>';
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -102,9 +102,7 @@ namespace GARVILIO.CSharp.Parse.VbNet
   {
    Regex regex = new Regex(@"\s*=\s*", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.IgnorePatternWhitespace);
 
-   Match match = regex.Match(expression, 0);
-
-   return match;
+   return regex.Match(expression, 0);
   }
 
   /// <summary>
@@ -217,9 +215,7 @@ namespace GARVILIO.CSharp.Parse.VbNet
   {
    Regex regex = new Regex(@"^(\s)*Dim[\u0020\t]+([\S\u0020\t] | (?<=_(\s)*)\r\n)+", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.IgnorePatternWhitespace);
 
-   Match match = regex.Match(fileContent, startIndex);
-
-   return match;
+   return regex.Match(fileContent, startIndex);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -273,8 +269,7 @@ namespace GARVILIO.CSharp.Parse.VbNet
   {
    Regex regex = new Regex(@"[\(\s]*from  ([\u0020\S\t] | ((?<=_(\s)*)\r\n) )+", RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
 
-   Match match = regex.Match(fileContent, startIndex);
-   return match;
+   return regex.Match(fileContent, startIndex);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -282,9 +277,7 @@ namespace GARVILIO.CSharp.Parse.VbNet
   {
    Regex regex = new Regex(@"(?<=\s+in\s+)[\w\.]+", RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
 
-   Match match = regex.Match(linqStatement, startIndex);
-
-   return match;
+   return regex.Match(linqStatement, startIndex);
   }
 
   /// <summary>
