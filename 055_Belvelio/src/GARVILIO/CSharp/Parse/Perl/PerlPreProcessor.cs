@@ -98,22 +98,22 @@ namespace GARVILIO.CSharp.Parse.Perl
 				// whitespace lies between it and the last '{'. For example, "x=1}" becomes
 				// "x=1;}", while "{ }" returns to "{ }".
 				this.sourceText = this.sourceText.Replace("}", ";}");
-				bool flag = false;
+				bool afterOpeningBrace = false;
 				for (int i = 0; i < this.sourceText.Length; i++)
 				{
 					if (this.sourceText[i] == '{')
 					{
-						flag = true;
+						afterOpeningBrace = true;
 					}
-					else if (this.sourceText[i] == ';' && i < this.sourceText.Length - 1 && this.sourceText[i + 1] == '}' && flag != false)
+					else if (this.sourceText[i] == ';' && i < this.sourceText.Length - 1 && this.sourceText[i + 1] == '}' && afterOpeningBrace != false)
 					{
 						// After the removal, index i holds the '}', which the loop increment steps
 						// past.
 						this.sourceText = this.sourceText.Remove(i, 1);
 					}
-					else if (flag && this.sourceText[i] != ' ' && this.sourceText[i] != '\t' && this.sourceText[i] != '\r' && this.sourceText[i] != '\n')
+					else if (afterOpeningBrace && this.sourceText[i] != ' ' && this.sourceText[i] != '\t' && this.sourceText[i] != '\r' && this.sourceText[i] != '\n')
 					{
-						flag = false;
+						afterOpeningBrace = false;
 					}
 				}
 			}
@@ -141,18 +141,18 @@ namespace GARVILIO.CSharp.Parse.Perl
 			}
 			try
 			{
-				string[] array = this.sourceText.Split(new char[]
+				string[] lines = this.sourceText.Split(new char[]
 				{
 					'\n'
 				});
 				// The lines are stored before '\r' is trimmed, so they match the source as read.
-				Belvelio.PerlParserToDom.PerlAST.fileLines = array;
+				Belvelio.PerlParserToDom.PerlAST.fileLines = lines;
 				StringBuilder stringBuilder = new StringBuilder();
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < lines.Length; i++)
 				{
 					// AppendLine uses Environment.NewLine and also adds a trailing line break
 					// after the last line.
-					stringBuilder.AppendLine(array[i].Trim(new char[]
+					stringBuilder.AppendLine(lines[i].Trim(new char[]
 					{
 						'\r'
 					}));
@@ -184,82 +184,82 @@ namespace GARVILIO.CSharp.Parse.Perl
 			try
 			{
 				// The character before "<<" must not be '<' or '"'. Group 1 holds the terminator
-				// plus one following character, which line 180 strips.
+				// plus one following character, which is stripped below.
 				Regex regex = new Regex("[^<\"]<<[\\s-]?(\\w+\\W|(\\\"[^\"]*\\\"|\\'[^']*\\'|`[^`]*`).)");
 				Match match = regex.Match(this.sourceText);
 				while (match.Success)
 				{
-					string text = match.Groups[1].Value;
-					text = text.Substring(0, text.Length - 1);
-					string text2 = text.Substring(0, 1);
-					if (text2 != "'" && text2 != "`" && text2 != "\"")
+					string quotedTerminator = match.Groups[1].Value;
+					quotedTerminator = quotedTerminator.Substring(0, quotedTerminator.Length - 1);
+					string quote = quotedTerminator.Substring(0, 1);
+					if (quote != "'" && quote != "`" && quote != "\"")
 					{
-						text2 = "\"";
+						quote = "\"";
 					}
-					string text3 = text.Trim(new char[]
+					string terminator = quotedTerminator.Trim(new char[]
 					{
 						'\'',
 						'"',
 						'`'
 					});
-					int num = this.sourceText.Substring(0, match.Index).LastIndexOf('\n');
-					if (num < 0)
+					int lineStartIndex = this.sourceText.Substring(0, match.Index).LastIndexOf('\n');
+					if (lineStartIndex < 0)
 					{
-						num = match.Index;
+						lineStartIndex = match.Index;
 					}
-					string text4 = this.sourceText.Substring(num, match.Index - num + 1);
+					string linePrefix = this.sourceText.Substring(lineStartIndex, match.Index - lineStartIndex + 1);
 					// The match is skipped when a '#' appears earlier on the line, unless the
 					// first '#' starts "#{".
-					if (!text4.Contains("#") || (text4.Contains("#") && text4.IndexOf("#{") == text4.IndexOf("#")))
+					if (!linePrefix.Contains("#") || (linePrefix.Contains("#") && linePrefix.IndexOf("#{") == linePrefix.IndexOf("#")))
 					{
-						string text5 = "";
-						int num2 = 0;
-						int num3 = 0;
-						string text6 = "";
-						string[] array = null;
-						int num4 = 0;
+						string lastLine = "";
+						int bodyStart = 0;
+						int terminatorIndex = 0;
+						string searchedText = "";
+						string[] searchedLines = null;
+						int searchedLength = 0;
 						do
 						{
 							// The search continues until the terminator starts its own trimmed
 							// line, or until the text ends on a line break.
-							num3 = this.sourceText.IndexOf(text3, match.Index + match.Length + num4 - text.Length);
-							if (num3 >= 0)
+							terminatorIndex = this.sourceText.IndexOf(terminator, match.Index + match.Length + searchedLength - quotedTerminator.Length);
+							if (terminatorIndex >= 0)
 							{
-								num2 = match.Index + 1;
-								text6 = this.sourceText.Substring(num2, text3.Length + num3 - num2);
-								array = text6.Split(new char[]
+								bodyStart = match.Index + 1;
+								searchedText = this.sourceText.Substring(bodyStart, terminator.Length + terminatorIndex - bodyStart);
+								searchedLines = searchedText.Split(new char[]
 								{
 									'\n'
 								});
-								text5 = array[array.Length - 1].Trim();
-								num4 = text6.Length;
+								lastLine = searchedLines[searchedLines.Length - 1].Trim();
+								searchedLength = searchedText.Length;
 							}
 						}
-						while (num3 >= 0 && (text5 != "" && !text5.StartsWith(text3)));
-						if (num3 >= 0)
+						while (terminatorIndex >= 0 && (lastLine != "" && !lastLine.StartsWith(terminator)));
+						if (terminatorIndex >= 0)
 						{
-							num2 = match.Groups[1].Index + text.Length;
-							string text7 = this.sourceText.Substring(num2, num3 - num2);
-							int num5 = text7.IndexOf('\n');
-							if (num5 < 0)
+							bodyStart = match.Groups[1].Index + quotedTerminator.Length;
+							string body = this.sourceText.Substring(bodyStart, terminatorIndex - bodyStart);
+							int firstLineBreak = body.IndexOf('\n');
+							if (firstLineBreak < 0)
 							{
-								num5 = 0;
+								firstLineBreak = 0;
 							}
-							string oldValue = text7.Substring(0, num5);
-							oldValue = oldValue.TrimEnd(new char[]
+							string restOfOpeningLine = body.Substring(0, firstLineBreak);
+							restOfOpeningLine = restOfOpeningLine.TrimEnd(new char[]
 							{
 								'\r'
 							});
 							// For example, "print <<EOT;\r\nhi\r\nEOT" becomes "print
 							// \"\r\nhi\r\n\";". The body becomes a quoted string, and the rest of
 							// the opening line (";") moves after the closing quote.
-							text7 = '\r' + text7.Substring(num5);
-							string arg = this.sourceText.Substring(0, match.Index + 1) + text2;
-							string arg2 = text2 + oldValue + this.sourceText.Substring(num3 + text3.Length);
-							this.sourceText = arg + text7 + arg2;
+							body = '\r' + body.Substring(firstLineBreak);
+							string before = this.sourceText.Substring(0, match.Index + 1) + quote;
+							string after = quote + restOfOpeningLine + this.sourceText.Substring(terminatorIndex + terminator.Length);
+							this.sourceText = before + body + after;
 							// The search resumes past the inserted body, so text that was just
 							// quoted is never matched again.
-							match = regex.Match(this.sourceText, match.Index + text7.Length + 3);
+							match = regex.Match(this.sourceText, match.Index + body.Length + 3);
 						}
 						else
 						{
