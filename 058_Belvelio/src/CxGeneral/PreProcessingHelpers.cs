@@ -45,75 +45,75 @@ namespace CxGeneral
         {
             try
             {
-                Regex regex = new Regex("(^|\\n)\\s*#(\\s)*[^\\r\\n]*");
-                Regex regex2 = new Regex("(^|\\n)\\s*#(\\s)*(if|ifdef|ifndef|defined|(if(\\s)+defined))(\\s)[^\\r\\n]*");
-                Regex regex3 = new Regex("(^|\\n)\\s*(#(\\s)*(else|elif)(\\s)*)");
-                Regex regex4 = new Regex("(^|\\n)\\s*(#(\\s)*endif(\\s)*)");
-                MatchCollection matchCollection = regex.Matches(Data);
-                SortedList sortedList = new SortedList();
+                Regex directiveRegex = new Regex("(^|\\n)\\s*#(\\s)*[^\\r\\n]*");
+                Regex ifRegex = new Regex("(^|\\n)\\s*#(\\s)*(if|ifdef|ifndef|defined|(if(\\s)+defined))(\\s)[^\\r\\n]*");
+                Regex elseRegex = new Regex("(^|\\n)\\s*(#(\\s)*(else|elif)(\\s)*)");
+                Regex endifRegex = new Regex("(^|\\n)\\s*(#(\\s)*endif(\\s)*)");
+                MatchCollection matchCollection = directiveRegex.Matches(Data);
+                SortedList directives = new SortedList();
                 foreach (Match match in matchCollection)
                 {
-                    if (regex2.Match(match.Value).Success)
+                    if (ifRegex.Match(match.Value).Success)
                     {
-                        sortedList.Add(match.Index, "if");
+                        directives.Add(match.Index, "if");
                     }
-                    else if (regex4.Match(match.Value).Success)
+                    else if (endifRegex.Match(match.Value).Success)
                     {
-                        sortedList.Add(match.Index, "end");
+                        directives.Add(match.Index, "end");
                     }
-                    else if (regex3.Match(match.Value).Success)
+                    else if (elseRegex.Match(match.Value).Success)
                     {
-                        sortedList.Add(match.Index, "else");
+                        directives.Add(match.Index, "else");
                     }
                 }
-                SortedList sortedList2 = new SortedList();
-                ArrayList arrayList = new ArrayList();
+                SortedList elseSpans = new SortedList();
+                ArrayList endifLineEnds = new ArrayList();
                 // Walks directives from last to first, so each #endif end position is pushed
                 // before its matching #if is reached; an #if pops the innermost pending #endif.
-                for (int num = sortedList.Count - 1; num >= 0; num--)
+                for (int i = directives.Count - 1; i >= 0; i--)
                 {
-                    string text = (string)sortedList.GetByIndex(num);
-                    int num2 = (int)sortedList.GetKeyList()[num];
-                    if (text == "end")
+                    string kind = (string)directives.GetByIndex(i);
+                    int position = (int)directives.GetKeyList()[i];
+                    if (kind == "end")
                     {
                         // Moves from the match start, which may be a preceding newline, to the
                         // '#', then to the first line break after the directive; that break marks
                         // where blanking stops.
-                        num2 = Data.IndexOf('#', num2);
-                        num2 = Data.IndexOfAny(new char[2]
+                        position = Data.IndexOf('#', position);
+                        position = Data.IndexOfAny(new char[2]
                         {
                             '\r',
                             '\n'
-                        }, num2);
-                        if (num2 < 0)
+                        }, position);
+                        if (position < 0)
                         {
-                            num2 = Data.Length;
+                            position = Data.Length;
                         }
-                        arrayList.Add(num2);
+                        endifLineEnds.Add(position);
                         continue;
                     }
-                    if (text == "if")
+                    if (kind == "if")
                     {
-                        arrayList.RemoveAt(arrayList.Count - 1);
+                        endifLineEnds.RemoveAt(endifLineEnds.Count - 1);
                         continue;
                     }
-                    if (text == "else" && arrayList.Count > 0)
+                    if (kind == "else" && endifLineEnds.Count > 0)
                     {
                         // Maps the #else/#elif start to the end of the #endif line that closes its
                         // block, so the whole alternate branch through that #endif line is one
                         // span.
-                        sortedList2.Add(num2, arrayList[arrayList.Count - 1]);
+                        elseSpans.Add(position, endifLineEnds[endifLineEnds.Count - 1]);
                     }
                 }
-                foreach (int key in sortedList2.GetKeyList())
+                foreach (int key in elseSpans.GetKeyList())
                 {
-                    int num3 = (int)sortedList2[key];
-                    string text2 = Data.Substring(key, num3 - key);
-                    if (text2.Trim().Length > 0)
+                    int spanEnd = (int)elseSpans[key];
+                    string span = Data.Substring(key, spanEnd - key);
+                    if (span.Trim().Length > 0)
                     {
                         // Replace swaps every occurrence of this text in the file, not only the
                         // span at key, so identical text elsewhere is blanked as well.
-                        Data = Data.Replace(text2, FillNewLine(text2).PadRight(text2.Length));
+                        Data = Data.Replace(span, FillNewLine(span).PadRight(span.Length));
                     }
                 }
                 // Only spacings of zero to four between '#' and "endif" are blanked; each
@@ -140,13 +140,13 @@ namespace CxGeneral
                     // Definitions continued with a trailing backslash are skipped.
                     if (!match.Value.TrimEnd().EndsWith("\\"))
                     {
-                        int num = match.Index;
+                        int lineStart = match.Index;
                         // Steps back over spaces and tabs to check that the '#' is the first
                         // non-blank character on its line.
-                        for (num--; num > 0 && char.IsWhiteSpace(Data[num]) && Data[num] != '\n'; num--)
+                        for (lineStart--; lineStart > 0 && char.IsWhiteSpace(Data[lineStart]) && Data[lineStart] != '\n'; lineStart--)
                         {
                         }
-                        if (num <= 0 || Data[num] == '\n')
+                        if (lineStart <= 0 || Data[lineStart] == '\n')
                         {
                             macroSubstitutor.ProcessMacroLine(match.Value, match.Index);
                         }
@@ -166,9 +166,9 @@ namespace CxGeneral
         {
             // Counts '\n' characters, for example "a\nb\n" gives 2, and returns that many "\r\n"
             // pairs, dropping all other text.
-            int num = data.Split('\n').Length - 1;
+            int lineBreaks = data.Split('\n').Length - 1;
             StringBuilder stringBuilder = new StringBuilder();
-            for (; num > 0; num--)
+            for (; lineBreaks > 0; lineBreaks--)
             {
                 stringBuilder.Append("\r\n");
             }
