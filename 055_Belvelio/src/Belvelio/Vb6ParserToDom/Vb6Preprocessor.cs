@@ -14,19 +14,19 @@ namespace Belvelio.Vb6ParserToDom
 {
     internal class Vb6Preprocessor : PreProcessor
     {
-        protected FileInfo f;
+        protected FileInfo sourceFile;
 
         protected override void  PreProcessData()
         {
-            f = new FileInfo(fileName);
+            sourceFile = new FileInfo(fileName);
 
             // a directory (e.g. a project folder) is not preprocessed
-            if (Directory.Exists(f.FullName))
+            if (Directory.Exists(sourceFile.FullName))
             {
                 return;
             }
 
-            string fileContent = ParsingHelpers.ReadFromFile(f.FullName, "VB6:PreProcessData");
+            string fileContent = ParsingHelpers.ReadFromFile(sourceFile.FullName, "VB6:PreProcessData");
 
             Regex t2 = new Regex(@"^\s*Set\s", RegexOptions.Multiline);
 
@@ -55,7 +55,7 @@ namespace Belvelio.Vb6ParserToDom
             ParsingHelpers.WriteToFile(tmpFileName, fileContent, false, "PreProcessData");
             // This drops the FileInfo once the temporary file has been written. The directory
             // early return leaves it set.
-            f = null;
+            sourceFile = null;
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace GARVILIO.CSharp.Parse.JScript
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public JScriptPreprocessor() : base() { languageName = "JScript"; }
 
-        protected FileInfo f;
+        protected FileInfo sourceFile;
         private static long artificialClassNum = 0;
 
         #region PreProcessData
@@ -24,12 +24,12 @@ namespace GARVILIO.CSharp.Parse.JScript
         [MethodImplAttribute(MethodImplOptions.NoInlining)]  
         protected override void PreProcessData()
         {
-            f = new FileInfo(fileName);
+            sourceFile = new FileInfo(fileName);
             // A directory path has no script to read, so nothing is written to the temporary file.
-            if (Directory.Exists(f.FullName))
+            if (Directory.Exists(sourceFile.FullName))
                 return;
 
-            sourceText = ParsingHelpers.ReadFromFile(f.FullName, "JStript:PreProcessData");
+            sourceText = ParsingHelpers.ReadFromFile(sourceFile.FullName, "JStript:PreProcessData");
             sourceText = Belvelio.FrenchLetters.Replace(sourceText);
 
             // delete all var keywords, as they are treated uniformly
@@ -55,7 +55,7 @@ namespace GARVILIO.CSharp.Parse.JScript
 
             // The parser reads the rewritten text from tmpFileName, never from the source file.
             ParsingHelpers.WriteToFile(tmpFileName, sourceText, false, "JStript:PreProcessData");
-            f = null;
+            sourceFile = null;
         }
 
         #endregion

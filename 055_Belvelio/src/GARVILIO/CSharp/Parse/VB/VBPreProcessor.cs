@@ -22,7 +22,7 @@ namespace GARVILIO.CSharp.Parse.VB
                 data = value;
             }
         }
-        protected FileInfo f;
+        protected FileInfo sourceFile;
         private static long artificialClassNum = 0;
         private string data;
         public static long dynamicCounter;
@@ -34,12 +34,12 @@ namespace GARVILIO.CSharp.Parse.VB
         {
             // fileName is resolved as a path; a directory has no text to preprocess, so nothing is
             // written to tmpFileName for it.
-            this.f = new FileInfo(fileName);
+            this.sourceFile = new FileInfo(fileName);
 
-            if (Directory.Exists(f.FullName))
+            if (Directory.Exists(sourceFile.FullName))
                 return;
 
-            string buff = ParsingHelpers.ReadFromFile(f.FullName, "newVbStript:PreProcessData");
+            string buff = ParsingHelpers.ReadFromFile(sourceFile.FullName, "newVbStript:PreProcessData");
             // Tabs become single spaces, so each tab still counts as one character and column
             // offsets stay the same.
             buff = buff.Replace('\t', ' ');
@@ -50,7 +50,7 @@ namespace GARVILIO.CSharp.Parse.VB
             buff += '\n';
             ParsingHelpers.WriteToFile(tmpFileName, buff, false, "VbStript:PreProcessData");
 
-            this.f = null;
+            this.sourceFile = null;
         }
     }
 }

@@ -14,22 +14,22 @@ namespace GARVILIO.CSharp.Parse.VbNet
   /// <summary>
   /// Only set while PreProcessData runs; it is cleared at the end.
   /// </summary>
-  protected System.IO.FileInfo f;
+  protected System.IO.FileInfo sourceFile;
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected override void PreProcessData()
   {
-   f = new System.IO.FileInfo(fileName);
+   sourceFile = new System.IO.FileInfo(fileName);
 
    // A directory path has nothing to copy, so it is skipped.
-   if (System.IO.Directory.Exists(f.FullName))
+   if (System.IO.Directory.Exists(sourceFile.FullName))
    {
     return;
    }
 
-   string str = ParsingHelpers.ReadFromFile(f.FullName, "VbNetPreprocessor");
+   string str = ParsingHelpers.ReadFromFile(sourceFile.FullName, "VbNetPreprocessor");
 
    ParsingHelpers.WriteToFile(tmpFileName, str, false, "VbNetPreprocessor");
-   f = null;
+   sourceFile = null;
   }
 
   /// <summary>

@@ -9,19 +9,19 @@ namespace GARVILIO.CSharp.Parse.VbScript
 {
     internal class VbScriptPreprocessor : PreProcessor
     {
-        protected FileInfo f;
+        protected FileInfo sourceFile;
         private static long artificialClassNum;
 
         protected override void PreProcessData()
         {
-            f = new FileInfo(fileName);
+            sourceFile = new FileInfo(fileName);
             // A directory path gives no output, because tmpFileName is never written.
-            if (Directory.Exists(f.FullName))
+            if (Directory.Exists(sourceFile.FullName))
             {
                 return;
             }
 
-            string inStr = CxGeneral.ParsingHelpers.ReadFromFile(f.FullName, "VbStript:PreProcessData");
+            string inStr = CxGeneral.ParsingHelpers.ReadFromFile(sourceFile.FullName, "VbStript:PreProcessData");
             // Lowercasing first lets every later step match lowercase literals such as "end
             // class", "elseif", "set" and "default" without case options.
             inStr = inStr.ToLower();
@@ -47,7 +47,7 @@ namespace GARVILIO.CSharp.Parse.VbScript
 
             CxGeneral.ParsingHelpers.WriteToFile(tmpFileName, inStr, false, "VbStript:PreProcessData");
 
-            f = null;
+            sourceFile = null;
         }
         
         private string FixIfElseStatements(string fileContent)
