@@ -449,7 +449,7 @@ namespace Belvelio.PhpParserToDom
 
     public class PhpBinaryExpr : PhpExpression, IBinaryExpr
     {
-        public static int cnt = 0;
+        public static int nestingDepth = 0;
         public PhpBinaryExpr(BaseAST tok) : base(tok) { }
 
         public override IGraph GetGraph(CSharpGraph father)
@@ -459,7 +459,7 @@ namespace Belvelio.PhpParserToDom
         }
 
         /// <summary>
-        /// cnt is static and shared by every PhpBinaryExpr, so it counts how deeply binary
+        /// nestingDepth is static and shared by every PhpBinaryExpr, so it counts how deeply binary
         /// expressions are nested in the current conversion rather than how many exist; the finally
         /// block undoes each increment, so it returns to its prior value even when parsing a child
         /// throws.
@@ -482,14 +482,14 @@ namespace Belvelio.PhpParserToDom
             op = op == ".=" ? "+=" : op;
             graph.Operator = BinaryExpr.OperatorFromString(op);
 
-            cnt++;
+            nestingDepth++;
 
             try
             {
                 // Once 99 binary expressions are open on the stack, deeper ones keep their
                 // operator but get no Left or Right, which bounds recursion on long chains such as
                 // many concatenations; raising the limit risks a stack overflow.
-                if (cnt < 100)
+                if (nestingDepth < 100)
                 {
                     PhpAST tChild = getFirstChild();
                     if (tChild is PhpExpression)
@@ -497,7 +497,7 @@ namespace Belvelio.PhpParserToDom
                         graph.Left = PhpExpression.Parse(tChild as PhpExpression, graph);
                     }
                     // tChild is dereferenced here without a null check, so a binary node with no
-                    // children throws; the finally block still restores cnt.
+                    // children throws; the finally block still restores nestingDepth.
                     tChild = tChild.getNextSibling();
                     if (tChild != null && tChild is PhpExpression)
                     {
@@ -511,7 +511,7 @@ namespace Belvelio.PhpParserToDom
             }
             finally
             {
-                cnt--;
+                nestingDepth--;
             }
             return graph;
         }
