@@ -80,7 +80,7 @@ namespace Belvelio.VBParserToDom
                 {
                     return;
                 }
-                // A null or empty child list skips the recursion, but line 103 still calls Clear
+                // A null or empty child list skips the recursion, but the code below still calls Clear
                 // on ChildScopes, so a null list throws there and the catch below logs it.
                 if (s.ChildScopes != null && s.ChildScopes.Count > 0)
                 {

@@ -135,7 +135,7 @@ namespace GARVILIO.CSharp.Parse.VbScript
                 }
 
                 // For example, "\non error resume next" becomes "\non_error(\"resume next\")".
-                // Line 123 pads it with spaces to at least the matched length.
+                // The PadRight below pads it with spaces to at least the matched length.
                 string newOnErrorStatement = "".PadLeft(lineBreaks, '\n') + "on_error(\"" + m.Groups[3].Value + "\")";
                 newOnErrorStatement = newOnErrorStatement.PadRight(length);
                 fileContent = fileContent.Replace(m.Value, newOnErrorStatement);
