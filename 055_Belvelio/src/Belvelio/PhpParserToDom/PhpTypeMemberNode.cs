@@ -54,72 +54,72 @@ namespace Belvelio.PhpParserToDom
                 return Modifiers.Empty;
 
             for (cur = tok.getFirstChild(); cur  !=  null; cur = cur.getNextSibling()) {
-                string str2;
+                string keyword;
 
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "new")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "new")) {
                     mods |= Modifiers.New;
                     continue;
                 }
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "public")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "public")) {
                     mods |= Modifiers.Public;
                     continue;
                 } 
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "protected")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "protected")) {
                     mods |= Modifiers.Protected;
                     // If Public was already set, subtracting 2 clears it, so a later protected
                     // wins over an earlier public; this relies on Public being the value 2.
                     mods = (((Modifiers) mods) & Modifiers.Public) == Modifiers.Public ? ((Modifiers) (((int) mods) - 2)) : ((Modifiers) mods);
                     continue;
                 }
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "internal")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "internal")) {
                     mods |= Modifiers.Internal;
                     // Same rule as protected: internal replaces an earlier public through the same
                     // subtraction.
                     mods = (((Modifiers) mods) & Modifiers.Public) == Modifiers.Public ? ((Modifiers) (((int) mods) - 2)) : ((Modifiers) mods);
                     continue;
                 }
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "private")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "private")) {
                         mods |= Modifiers.Private;
                         // Same rule: private replaces an earlier public through the same
                         // subtraction.
                         mods = (((Modifiers) mods) & Modifiers.Public) == Modifiers.Public ? ((Modifiers) (((int) mods) - 2)) : ((Modifiers) mods);
                     continue;
                 }
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "static")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "static")) {
                     mods |= Modifiers.Static;
                     continue;
                 }
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "virtual")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "virtual")) {
                     mods |= Modifiers.Virtual;
                     continue;
                 }
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "final")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "final")) {
                     // PHP's final is recorded as Sealed in the code model.
                     mods |= Modifiers.Sealed;
                     continue;
                 }
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "override")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "override")) {
                     mods |= Modifiers.Override;
                     continue;
                 }
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "abstract")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "abstract")) {
                     mods |= Modifiers.Abstract;
                     continue;
                 }
                 // PHP's native is recorded as Extern; unknown keywords fall through and add
                 // nothing.
-                if (((str2 = cur.getText()) != null) &&
-                    (str2 == "native")) {
+                if (((keyword = cur.getText()) != null) &&
+                    (keyword == "native")) {
                     mods |= Modifiers.Extern;
                 }
             }
