@@ -30,8 +30,8 @@ namespace Belvelio.RubyParserToDom
             {
                 // false means the symbol still needs solving and true means skip it. Entries whose
                 // check throws keep the default false, so the second pass still tries them.
-                var isGondDefinition = new bool[GeneralAST.AllSymbols.Count + 1];
-                for (int i = startDefId; i <= isGondDefinition.Length - 1; i++)
+                var solved = new bool[GeneralAST.AllSymbols.Count + 1];
+                for (int i = startDefId; i <= solved.Length - 1; i++)
                 {
                     try
                     {
@@ -41,20 +41,20 @@ namespace Belvelio.RubyParserToDom
                         if (((Definition)GeneralAST.AllSymbols[i]).SourceGraph is MemberAccess)
                         {
                             var source = (MemberAccess)((Definition)GeneralAST.AllSymbols[i]).SourceGraph;
-                            // solving the problem indefinitly lloping in RubyParserTests.cs
+                            // Limiting the second pass to these keeps the solving from looping indefinitely.
                             if (source.Definition.Definition_Id.Count > 0 &&
                                 source.Definition.Id == (int)source.Definition.Definition_Id[0])
                             {
-                                isGondDefinition[i] = false;
+                                solved[i] = false;
                             }
                             else
                             {
-                                isGondDefinition[i] = true;
+                                solved[i] = true;
                             }
                         }
                         else
                         {
-                            isGondDefinition[i] = true;
+                            solved[i] = true;
                         }
                     }
                     catch (Exception ex)
@@ -66,11 +66,11 @@ namespace Belvelio.RubyParserToDom
 
                 // This pass runs only after every flag is set, because Solve recurses into other
                 // indices and reads their flags.
-                for (int i = startDefId; i <= isGondDefinition.Length - 1; i++)
+                for (int i = startDefId; i <= solved.Length - 1; i++)
                 {
                     try
                     {
-                        Solve(i, isGondDefinition);
+                        Solve(i, solved);
                     }
                     catch (Exception ex)
                     {
