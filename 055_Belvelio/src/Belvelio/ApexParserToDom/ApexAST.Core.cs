@@ -9,7 +9,7 @@ namespace Belvelio.ApexParserToDom
 {
     /// <summary>
     /// The core of the Apex tree walker: wraps one node of the parse tree and hands out its children
-    /// through Factory (ApexAST.5.cs); the scope, symbol and resolve helpers the node classes and
+    /// through Factory (ApexAST.Factory.cs); the scope, symbol and resolve helpers the node classes and
     /// resolve passes use come from ParserToDomAST (ParserToDomCore/ParserToDomAST.cs).
     /// </summary>
     public partial class ApexAST : ParserToDomAST<ApexAST>
@@ -41,7 +41,7 @@ namespace Belvelio.ApexParserToDom
         }
 
         /// <summary>
-        /// The resolve passes of this folder in order; SolveAll (ApexAST.2.cs) closes the
+        /// The resolve passes of this folder in order; SolveAll (ApexAST.SolveAll.cs) closes the
         /// member-access chains as PhpAST's PostResolve3 does.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,7 +25,7 @@ namespace Belvelio.CPPParserToDom
             isDirty = true;
         }
 
-        /// <summary>The resolve passes of this folder in order (CPPAST.3.cs, CPPAST.4.cs).</summary>
+        /// <summary>The resolve passes of this folder in order (CPPAST.PostResolve1.cs, CPPAST.PostResolve2.cs).</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void PostResolveSymbols()
         {

@@ -36,7 +36,7 @@ namespace Belvelio.CPPParserToDom
     }
 
     /// <summary>
-    /// The token names the type-reference and primary-expression walkers (CPPParserToDom.cs) use
+    /// The token names the type-reference and primary-expression walkers (CPPTypeRefArgAndPrimaryNodes.cs) use
     /// unqualified, as constants every node class inherits.
     /// </summary>
     public partial class CPPAST

@@ -1,7 +1,7 @@
 namespace Belvelio.JavaParserToDom
 {
 	/// <summary>
-	/// The guard the obfuscator put at the head of SolveAll/Solve (JavaAST.3.cs). Declared only so those lines
+	/// The guard the obfuscator put at the head of SolveAll/Solve (JavaAST.SolveAll.cs). Declared only so those lines
 	/// compile: no flag is set.
 	/// </summary>
 	internal static class RuntimeGuard

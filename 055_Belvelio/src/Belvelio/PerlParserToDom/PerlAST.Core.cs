@@ -6,7 +6,7 @@ namespace Belvelio.PerlParserToDom
 	/// <summary>
 	/// Core of PerlAST: wrapping a parse-tree node, and the scope, symbol and resolve helpers the node
 	/// classes and resolve passes use, come from ParserToDomAST (ParserToDomCore/ParserToDomAST.cs).
-	/// Navigation through Factory, and the scope helpers Perl has its own of, are in PerlAST.4.cs.
+	/// Navigation through Factory, and the scope helpers Perl has its own of, are in PerlAST.ScopesAndFactory.cs.
 	/// </summary>
 	public partial class PerlAST : ParserToDomAST<PerlAST>
 	{

@@ -1,4 +1,4 @@
-// Declared only so the obfuscator's guard calls in PhpAST.3.cs compile; it keeps no per-id logic.
+// Declared only so the obfuscator's guard calls in PhpAST.SolveAll.cs compile; it keeps no per-id logic.
 namespace eYO1TM7iGlKLL86lCw
 {
     internal static class empvh6dZSo5pSUG8BZ

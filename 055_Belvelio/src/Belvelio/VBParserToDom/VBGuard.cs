@@ -1,7 +1,7 @@
 namespace Belvelio.VBParserToDom
 {
 	/// <summary>
-	/// The guard the obfuscator put at the head of PostResolve2 (VBAST.2.cs). Declared only so that line
+	/// The guard the obfuscator put at the head of PostResolve2 (VBAST.PostResolve2.cs). Declared only so that line
 	/// compiles: no test is enabled, so the pass runs.
 	/// </summary>
 	internal static class UnitTestMode

@@ -1,8 +1,8 @@
 namespace Belvelio.VBParserToDom
 {
 	// The token types of the VB parse tree. The grammar that numbered them is not in the repository: the numbers the
-	// walkers compare with literally (VBToDom, VBParserAST, VBPrimaryExpression, GenVBPopulator, VBStmtTokenTypes in
-	// IterationStmt.cs) are kept, every name that stands for one of those nodes takes that number, and the other
+	// walkers compare with literally (VBExpressionAndTypeRefNodes, VBPostfixAttributeAndOpNodes, VBPrimaryLiteralAndPostfixNodes,
+	// VBCompileUnitAndTypeNodes, VBStmtTokenTypes in VBLoopJumpAndTryStmts.cs) are kept, every name that stands for one of those nodes takes that number, and the other
 	// names get numbers of their own from 300 up. VBAST.Factory picks the node class by these numbers.
 
 	/// <summary>Token types named by the statement walkers.</summary>
