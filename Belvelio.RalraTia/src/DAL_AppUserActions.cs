@@ -336,11 +336,11 @@ namespace Belvelio.RalraTia
                                 }
                                 else if (user.Status == DataStatus.New)
                                 {
-                                    RemoveUserFromTeam(user, user.ParentTeamId, Con);
-                                    if (GetUserTeamsNumber(user.Id, Con) == 0)
+                                    SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
+                                    database.ExecuteCommand(Con, SQL, Parameters);
+                                    if (!IsUserBelongsToTeam(user.Id, user.ParentTeamId, Con))
                                     {
-                                        SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                        database.ExecuteCommand(Con, SQL, Parameters);
+                                        AddUserToTeam(user, user.ParentTeamId, Con);
                                     }
                                 }
                             }

@@ -27,6 +27,20 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void UserSavedAsNewInASecondTeamJoinsIt()
+        {
+            Guid dev = Guid.NewGuid(), web = Guid.NewGuid();
+            var user = new UserEntity { Name = "bob", FirstName = "Bob", IsActive = true };
+            DAL_AppUserActions.SaveNewUser(user);
+            DAL_AppUserActions.AddUserToTeam(user, dev);
+
+            var placed = new UserEntity { Id = user.Id, Name = "bob", FirstName = "Bob", IsActive = true, ParentTeamId = web, TeamId = web };
+            placed.Status = DataStatus.New;
+            Assert.True(DAL_AppUserActions.SaveAllUsers(new System.Collections.Generic.List<UserEntity> { placed }));
+            Assert.Equal(new[] { dev, web }.OrderBy(t => t), DAL_AppUserActions.GetDirectUserTeams((int)user.Id).OrderBy(t => t));
+        }
+
+        [Fact]
         public void TeamAddedAndDeletedBeforeTheSaveIsLeftOut()
         {
             var hierarchy = new TeamsHierarchy();
