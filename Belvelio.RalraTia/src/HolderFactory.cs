@@ -83,7 +83,7 @@ namespace Belvelio.RalraTia
     }
 
     /// <summary>
-    /// Flags the object and, if it is a collection, everything inside it.
+    /// Flags the object and, if it is a collection, everything inside it that is Original.
     /// </summary>
     internal class Depricator : IDisposable
     {
@@ -103,9 +103,9 @@ namespace Belvelio.RalraTia
                 return;
             }
 
-            // Once a parent is flagged, force makes every descendant flagged too, whatever its
-            // status.
-            if (data.Status == DataStatus.Original || force)
+            // Only an Original item is flagged, as in OneLevelDepricator, so Dispose gives Original
+            // back only to items that were Original; new and changed children keep their status.
+            if (data.Status == DataStatus.Original)
             {
                 data.Status = DataStatus.Depricated;
                 force = true;

@@ -69,6 +69,22 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void HolderGivesBackTheStatusOfUnsavedPresetQueries()
+        {
+            var added = new PresetQuery { QueryId = 11 };
+            var changed = new PresetQuery { QueryId = 12 };
+            changed.Status = DataStatus.Original;
+            changed.Status = DataStatus.Updated;
+            var preset = new Preset { Name = "Top", PresetQuery_Array = new[] { added, changed } };
+            preset.Status = DataStatus.Original;
+
+            var getHolder = typeof(DAL_PresetActions).Assembly.GetType("Belvelio.RalraTia.HolderFactory").GetMethod("GetHolder");
+            ((IDisposable)getHolder.Invoke(null, new object[] { preset })).Dispose();
+            Assert.Equal(DataStatus.Original, preset.Status);
+            Assert.Equal(new[] { DataStatus.New, DataStatus.Updated }, preset.Select(q => q.Status).ToArray());
+        }
+
+        [Fact]
         public void QueuedScanMovesOn()
         {
             DateTime now = DateTime.Now;
