@@ -59,6 +59,16 @@ public class DataTypesTests
     }
 
     [Fact]
+    public void CompilationResultMessage_is_built_filled_and_round_trips_through_xml()
+    {
+        var message = new Belvelio.DataTypes.Messages.CompilationResultMessage { Flag = true };
+        message.CompilationMessages.Add("line 3: ; expected");
+        var read = XmlRoundTrip(message);
+        Assert.True(read.Flag);
+        Assert.Equal(new object[] { "line 3: ; expected" }, read.CompilationMessages.ToArray());
+    }
+
+    [Fact]
     public void Revoking_the_last_role_of_a_loaded_user_marks_it_Updated()
     {
         UserEntity user = new UserEntity { Id = 4, Class = "User", SerializedRoles = "3," };

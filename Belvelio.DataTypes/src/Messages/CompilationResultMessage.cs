@@ -12,10 +12,9 @@ namespace Belvelio.DataTypes.Messages
 	public class CompilationResultMessage : GeneralMessage
 	{		
 		/// <summary>
-		/// The parameterless constructor is private, so callers outside the class cannot new up an
-		/// empty message; it starts the list empty so it is never null before data is assigned.
+		/// Starts the list empty so it is never null before data is assigned.
 		/// </summary>
-		private CompilationResultMessage()
+		public CompilationResultMessage()
 		{
 			CompilationMessages = new ArrayList();
 		}
