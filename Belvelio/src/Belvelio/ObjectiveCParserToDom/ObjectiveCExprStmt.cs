@@ -39,7 +39,8 @@ namespace Belvelio.ObjectiveCParserToDom
                 graph.Expression = ObjectiveCExpression.Parse((ObjectiveCExpression)t, graph);
                 AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             }
-            AddRootExpression(graph.Expression, graph.GetType(), "Expression");
+            else
+                AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             return graph;
         }
 
