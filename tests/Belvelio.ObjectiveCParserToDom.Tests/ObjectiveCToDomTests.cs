@@ -136,4 +136,25 @@ public class ObjectiveCToDomTests
 		Assert.Equal(1, roots);
 	}
 
+	// for (int item in items) ... at column 1: the loop variable's declaration gets its own column
+	// (one past the type), and the loop keeps column 1.
+	[Fact]
+	public void ForEachDeclarationColumnLeavesTheLoopColumn()
+	{
+		AST header = N(ObjectiveCTokenTypes.LoopStatement, "", 2,
+			N(ObjectiveCTokenTypes.typeName, "", 2,
+				N(ObjectiveCTokenTypes.Specifier, "int", 2),
+				N(ObjectiveCTokenTypes.Identifier, "item", 2)),
+			N(ObjectiveCTokenTypes.Expr, "", 2, N(ObjectiveCLexerTokenTypes.Ident, "items", 2)));
+		AST loop = N(ObjectiveCTokenTypes.ITERATION_FOR_STMT, "for", 2, header);
+		var walker = new ObjectiveCAST();
+		walker.OpenScope(new CompileUnit());
+
+		var graph = (ForEachStmt)new ObjectiveCForEachStmt((BaseAST)loop).GetGraph(new MethodDecl());
+		walker.CloseScope();
+
+		Assert.Equal("item", graph.Name);
+		Assert.Equal(1, graph.LinePragma.Column);
+		Assert.Equal(graph.Type.LinePragma.Column + graph.Type.LinePragma.Length + 1, graph.VariableDeclarator.LinePragma.Column);
+	}
 }

@@ -55,9 +55,9 @@ namespace Belvelio.ObjectiveCParserToDom
 							vds.Delcarators.Add(decl);
 							vds.Type = graph.Type;
 							vds._father = graph;
-							// vds shares the LinePragma object of the loop node, so changing its
-							// Column below also changes the column recorded on graph itself.
-							vds.LinePragma = graph.LinePragma;
+							// vds takes a copy of the loop node's LinePragma, so changing its
+							// Column below leaves the column recorded on graph itself.
+							vds.LinePragma = new LinePragma(graph.LinePragma);
 							// The variable's column is placed one past the end of the type text,
 							// so a type at column 5 of length 8 puts the name at column 14; this
 							// needs graph.Type set, so a typeName without a Specifier child leaves
