@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using Belvelio.Dom;
 using Belvelio.ParserToDom;
 using GARVILIO.CSharp.SymbolTable;
@@ -131,6 +132,28 @@ namespace Belvelio.Tests
 			var self = new ThisRef { _father = stmt };
 
 			Assert.Same(c.Definition, self.Definition);
+		}
+
+		private class Resolver : ParserToDomAST<Resolver>
+		{
+			public ArrayList Imports(Definition d) { return GetNamespaceList(d); }
+		}
+
+		// using U; at file level reaches a class in a namespace and one outside any namespace.
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void NamespaceList_HoldsTheFileLevelImports(bool inNamespace)
+		{
+			var cu = new CompileUnit();
+			cu.Imports.Add(new Import { Namespace = "U" });
+			var c = new ClassDecl { Name = "C", NodeId = 7, _father = cu };
+			if (inNamespace)
+				c._father = new NamespaceDecl { Name = "N", _father = cu };
+
+			ArrayList list = new Resolver().Imports(new Definition { Name = "C", SourceGraph = c });
+
+			Assert.Contains("U", list.Cast<Import>().Select(i => i.Namespace));
 		}
 
 		// A list copied from a synchronized one holds its items.

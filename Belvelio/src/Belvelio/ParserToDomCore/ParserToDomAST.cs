@@ -877,9 +877,11 @@ namespace Belvelio.ParserToDom
 			ArrayList nsList = new ArrayList();
 			CSharpGraph sg = (CSharpGraph)d.SourceGraph;
 			CSharpGraph sg2 = sg.GetAncOfType(typeof(NamespaceDecl));
+			if (sg2 == null)
+				sg2 = sg.GetAncOfType(typeof(CompileUnit));
 			// Imports of each enclosing namespace are collected from the innermost outwards, so
 			// inner imports come first and win the de-duplication below.
-			while (sg2 != null)
+			while (sg2 is NamespaceDecl)
 			{
 				for (int ii = 0; ii < ((NamespaceDecl)sg2).Imports.Count; ii++)
 				{
@@ -893,10 +895,10 @@ namespace Belvelio.ParserToDom
 				// The next namespace is searched from the father, so the walk moves outward rather
 				// than finding sg2 again. With no outer namespace, sg2 becomes the compile unit or
 				// null, and the loop ends.
-				if (((CSharpGraph)sg2._father).GetAncOfType(typeof(NamespaceDecl)) != null) { sg2 = ((CSharpGraph)sg2._father).GetAncOfType(typeof(NamespaceDecl)); }
+				if (sg2.GetAncOfType(typeof(NamespaceDecl)) != null) { sg2 = sg2.GetAncOfType(typeof(NamespaceDecl)); }
 				else
 				{
-					sg2 = ((CSharpGraph)sg2._father).GetAncOfType(typeof(CompileUnit));
+					sg2 = sg2.GetAncOfType(typeof(CompileUnit));
 					break;
 				}
 			}
