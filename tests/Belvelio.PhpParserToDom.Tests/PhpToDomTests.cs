@@ -78,6 +78,19 @@ public class PhpToDomTests
         Assert.True(cls.Constructors.Definitions.Contains(ctor.Definition));
     }
 
+    // function f() { try { return 1; } finally { return 2; } }: the finally body lands in Finally.
+    [Fact]
+    public void TryFinallyKeepsTheFinallyBody()
+    {
+        ClassDecl cls = ToDom(Method("f", N(T.TRY_CATCH_FINALLY_STATEMENT, "try",
+            N(T.SLIST, "{", N(T.STAT_RETURN, "return", N(T.LITERAL_INT, "1"))),
+            N(T.FINALLY, "finally", N(T.SLIST, "{", N(T.STAT_RETURN, "return", N(T.LITERAL_INT, "2")))))));
+
+        TryCatchFinallyStmt stmt = Assert.IsType<TryCatchFinallyStmt>(((MethodDecl)cls.Members[0]).Statements[0]);
+        Assert.Equal(1L, ((IntegerLiteral)((ReturnStmt)Assert.Single(stmt.Try)).Expression).Value);
+        Assert.Equal(2L, ((IntegerLiteral)((ReturnStmt)Assert.Single(stmt.Finally)).Expression).Value);
+    }
+
     // $mask = 0x1F; the trailing F is a hex digit, not a float suffix.
     [Fact]
     public void HexLiteralEndingInFKeepsItsLastDigit()

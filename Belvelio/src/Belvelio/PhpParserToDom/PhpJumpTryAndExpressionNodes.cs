@@ -254,14 +254,20 @@ namespace Belvelio.PhpParserToDom
 
             for (PhpAST node = getFirstChild(); node != null; node = node.getNextSibling())
             {
-                // Every catch clause and every statement block gets its own block scope, so names
-                // defined in one catch are not visible in the try body or in other catches. Any
-                // statement-block child is written into Try; no separate finally block is read
-                // here.
+                // Every catch clause, the finally block and every statement block gets its own block
+                // scope, so names defined in one catch are not visible in the try body or in other
+                // catches. Any statement-block child is written into Try; the finally node wraps its
+                // statements, which are written into Finally.
                 if (node.Type == PhpParser.CATCH_CLAUSE)
                 {
                     OpenBlockScope();
                     graph.CatchClauses.Add((Catch)((PhpCatchClause)node).GetGraph(graph));
+                    CloseScope();
+                }
+                else if (node.Type == PhpParser.FINALLY)
+                {
+                    OpenBlockScope();
+                    ((PhpStatements)node.getFirstChild()).GetGraph(graph.Finally, graph);
                     CloseScope();
                 }
                 else if (node is PhpStatements)

@@ -4,8 +4,8 @@ namespace Belvelio.PhpParserToDom
     /// Node types of the PHP parse tree, under the names the PHP walkers compare against (the generated
     /// parser and its grammar are not in the tree). Where a walker also tests a raw number for the same
     /// node (PhpStatement, PhpMembers, PhpSwitchSections, PhpTypeNode, PhpExpression, PhpTryCatchFinallyStmt,
-    /// PhpVariable), the constant takes that number, which is the PHPTokenTypes code of the same keyword;
-    /// the rest count from 200, clear of those codes.
+    /// PhpVariable), the constant takes that number, which is the PHPTokenTypes code of the same keyword, as
+    /// FINALLY does; the rest count from 200, clear of those codes.
     /// </summary>
     public class PhpParser
     {
@@ -49,6 +49,7 @@ namespace Belvelio.PhpParserToDom
         public const int EXPR_LIST = 229;
         public const int EXPR_STATIC_ARRAY_REF = 230;
         public const int EXPR_STATIC_FIELD_REF = 231;
+        public const int FINALLY = 43;
         public const int FOREACH_STATEMENT = 232;
         public const int FORMAL_PARAMETERS = 233;
         public const int FOR_STATEMENT = 71;
