@@ -88,4 +88,16 @@ public class RubyToDomTests
         Assert.Equal("smoke", Assert.Single(f.VariableDeclarator.Delcarators).Name);
         Assert.Equal("smokes", Assert.IsType<UnknownReference>(f.Collection).VariableName);
     }
+
+    // A field written without a type: its declarator takes the field's default type.
+    [Fact]
+    public void UntypedFieldDeclaratorTakesTheDefaultType()
+    {
+        RubyAST.CurrentScope = null;
+        new RubyAST().OpenScope(new CompileUnit());
+        FieldDecl field = (FieldDecl)new RubyFieldNode((antlr.BaseAST)N(T.VARIABLE, "VARIABLE", Id("@count"))).GetGraph((CSharpGraph)null);
+
+        Assert.NotNull(field.Type);
+        Assert.Same(field.Type, Assert.Single(field.Delcarators).Definition.Type);
+    }
 }

@@ -38,17 +38,17 @@ namespace Belvelio.RubyParserToDom
                 iterator = iterator.getNextSibling();
             }
 
-            // set the type of the declarators
-            foreach (Declarator decl in graph.Delcarators)
-            {
-                decl.Definition.Type = graph.Type;
-            }
-
             if (graph.Type == null)
             {
                 // When no type was found, a TypeRef is built from this field's own token.
                 RubyTypeRef nullType = new RubyTypeRef(_tok);
                 graph.Type = (TypeRef)nullType.GetGraph(graph);
+            }
+
+            // set the type of the declarators
+            foreach (Declarator decl in graph.Delcarators)
+            {
+                decl.Definition.Type = graph.Type;
             }
 
             return graph;
