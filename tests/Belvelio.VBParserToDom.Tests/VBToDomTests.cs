@@ -96,6 +96,18 @@ public class VBToDomTests
         return Assert.IsType<AssignExpr>(Assert.IsType<ExprStmt>(Assert.Single(m.Statements)).Expression).Right;
     }
 
+    static AST At(AST node, int column) { ((LinePragmaCommonAST)node).Line = 3; ((LinePragmaCommonAST)node).Column = column; return node; }
+
+    // total = x.Name: the member access starts where x does.
+    [Fact]
+    public void MemberAccessTakesThePositionOfItsTarget()
+    {
+        MemberAccess ma = Assert.IsType<MemberAccess>(AssignedValue(
+            N(T.EXPR, "EXPR", At(Id("x"), 9), At(N(VBAST.MEMBER_ACCESS, "Name"), 11))));
+        Assert.Equal("Name", ma.MemberName);
+        Assert.Equal(9, ma.LinePragma.Column);
+    }
+
     // total = 10UL: the unsigned marker before the final L is dropped, so the value is read and typed long.
     [Fact]
     public void UnsignedLongLiteralKeepsItsValueAndIsLong()

@@ -187,9 +187,6 @@ namespace Belvelio.VBParserToDom
             {
 
                 expr = VBPrimaryFollowExpression.ParseFollow((VBPrimaryFollowExpression)nextToken, expr);
-                // expr is read before the null check just below, so a null result from ParseFollow
-                // throws at this point.
-                tok.LinePragma = expr.LinePragma;
                 if (expr != null)
                 {
                     expr._father = father;
