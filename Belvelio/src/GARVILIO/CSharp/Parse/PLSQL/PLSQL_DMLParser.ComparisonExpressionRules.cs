@@ -1058,7 +1058,7 @@ public partial class PLSQL_DMLParser : antlr.LLkParser
 	}
 	
 	/// <summary>
-	/// Parses an IN list or an empty "()". The predicate below looks for one or more "(" and then
+	/// Parses an IN subquery or an IN list. The predicate below looks for one or more "(" and then
 	/// WITH or SELECT, with nodes disabled by guessing.
 	/// </summary>
 	public void in_elements() {
@@ -1120,12 +1120,16 @@ public partial class PLSQL_DMLParser : antlr.LLkParser
 				inputState.guessing--;
 			}
 			if ( synPredMatched908 ) {
-				// When a subquery start is seen, this branch matches only "(" then ")". Input such
-				// as "(SELECT ..." therefore fails at RPAREN and goes to the error handler.
+				// When a subquery start is seen, this branch matches "(", the subquery and ")".
 				LinePragmaCommonAST tmp209_AST = null;
 				tmp209_AST = (LinePragmaCommonAST)astFactory.create(LT(1));
 				astFactory.addASTChild(currentAST, tmp209_AST);
 				match(LPAREN);
+				subquery();
+				if (0 == inputState.guessing)
+				{
+					astFactory.addASTChild(currentAST, returnAST);
+				}
 				LinePragmaCommonAST tmp210_AST = null;
 				tmp210_AST = (LinePragmaCommonAST)astFactory.create(LT(1));
 				astFactory.addASTChild(currentAST, tmp210_AST);
