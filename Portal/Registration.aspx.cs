@@ -106,7 +106,7 @@ public partial class Registration : CxPortalPage
                 pendingUser.CompanyName = CompanyComboBox.SelectedItem.Text;
 
                 // link to the confirmation page is needed for the confirmation email.
-                string confirmationPageURL = Request.Url.GetLeftPart(UriPartial.Authority) + "/CxWebClient/ConfirmUsers.aspx";
+                string confirmationPageURL = CxPortalSettings.Default.PortalUrl + "/CxWebClient/ConfirmUsers.aspx";
 
                 CxWSBasicRepsonse response = m_DataGate.RegisterPendingUser(
                                                 pendingUser,

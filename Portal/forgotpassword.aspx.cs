@@ -59,7 +59,7 @@ public class ForgotPassword : CxPortalPage, System.Web.SessionState.IRequiresSes
                 PriroRia.Credentials logOnCredentails = new PriroRia.Credentials();
                 PriroRia.CxWSBasicRepsonse response = null;
                 if (EmailTextBox.Text.Trim() != string.Empty) {
-                    String Host = Request.Url.GetLeftPart(UriPartial.Authority);
+                    String Host = CxPortalSettings.Default.PortalUrl;
                     Host += "/CxWebClient/Login.aspx";
                     CxLogger.LogInformation(string.Format("Forgot password requested for user {0}", EmailTextBox.Text));
                     response = m_DataGate.ForgotPassword(Host, EmailTextBox.Text);

@@ -64,6 +64,11 @@ public sealed class CxPortalSettings
     private const string k_CxUnicodeFont = "Arial Unicode MS";
 
     /// <summary>
+    /// The address the portal is served at (README's start), which the mailed links name.
+    /// </summary>
+    private const string k_CxPortalUrl_Default = "http://127.0.0.1:8080";
+
+    /// <summary>
     /// The single instance reads all settings the first time the class is touched. Changes to the
     /// configuration are picked up only when the application restarts.
     /// </summary>
@@ -112,6 +117,8 @@ public sealed class CxPortalSettings
     private int m_CacheTimeoutMins;
 
     private string m_CxUnicodeFont;
+
+    private string m_PortalUrl;
 
     #endregion Fields
 
@@ -327,6 +334,17 @@ public sealed class CxPortalSettings
         }
     }
 
+    /// <summary>
+    /// Scheme, host and port of the portal, which links mailed to users start with.
+    /// </summary>
+    public string PortalUrl
+    {
+        get
+        {
+            return m_PortalUrl;
+        }
+    }
+
 
     #endregion  Properties
 
@@ -362,6 +380,7 @@ public sealed class CxPortalSettings
         m_EnableIncrementalScan = loadBoolValue("CxEnableIncrementalScan", k_CxEnableIncrementalScan_Default);
         m_CacheTimeoutMins = loadIntValue("CacheTimeoutMins", k_CacheTimeoutMins_Default);
         m_CxUnicodeFont = loadStringValue("CxUnicodeFont", k_CxUnicodeFont);
+        m_PortalUrl = loadStringValue("CxPortalUrl", k_CxPortalUrl_Default);
     }
 
     /// <summary>

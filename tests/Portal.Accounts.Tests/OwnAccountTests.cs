@@ -71,7 +71,8 @@ public class OwnAccountTests
         Assert.Contains("User \\'gil@example.com\\' already exists", b.Html);
     }
 
-    // The reset request mails the user a link to the login page with a token; an unknown address is refused.
+    // The reset request mails the user a link to the login page with a token; an unknown address is refused. The link
+    // starts with the portal's configured address (web.config's CxPortalUrl), not the one the request came in on.
     [Fact]
     public void ForgotPassword_MailsALinkWithAToken_ForAKnownAddressOnly()
     {
@@ -84,6 +85,6 @@ public class OwnAccountTests
         Assert.Contains("openInfo('User does not exist'", b.Html);
         b.Post("ForgotPassword.aspx", Fields("", "EmailTextBox", "hal@example.com", "FormCaptcha", Captcha(b.Html), "SendButton", "Submit"));
         Assert.True(mail.Wait(30000));
-        Assert.Matches("/CxWebClient/Login.aspx\\?token=[0-9a-f]{32}", mail.Result);
+        Assert.Matches("http://127\\.0\\.0\\.1:8080/CxWebClient/Login.aspx\\?token=[0-9a-f]{32}", mail.Result);
     }
 }
