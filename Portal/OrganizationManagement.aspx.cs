@@ -202,6 +202,12 @@ public partial class OrganizationManagement : CxPortalPage
 				result = this.m_DataGate.DeleteSP(base.ApplicationSessionID, selectedGroupGuid);
 			}
 
+			// The server has no delete call: nothing is deleted and the tree stays.
+			if (result == null)
+			{
+				return;
+			}
+
 			// fill tree again after delete TEAM
 			if (result.IsSuccesfull)
 			{

@@ -163,4 +163,16 @@ public class OrganisationTests
         Assert.Contains(">Co6</a>", b.Html);
         Assert.DoesNotContain(">Ops</a>", b.Html);
     }
+
+    // The server at the tree's root has no delete: deleting it leaves the page and the tree as they are.
+    [Fact]
+    public void OrganisationTree_DeleteOnTheServer_KeepsThePage()
+    {
+        var b = Browser.SignedIn(m_Site);
+        b.Get("OrganizationManagement.aspx");
+        b.Post("OrganizationManagement.aspx", Main("__EVENTTARGET", "ctl00$cpmain$rdtrOrganization", "__EVENTARGUMENT", Click(b.Html, "Server")));
+        b.Post("OrganizationManagement.aspx", Main("__EVENTTARGET", "ctl00$cpmain$toolBar", "__EVENTARGUMENT", "1"));
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+        Assert.Contains(">Server</a>", b.Html);
+    }
 }
