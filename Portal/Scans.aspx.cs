@@ -423,8 +423,8 @@ public partial class Scans : CxPortalPage
             // bars.
             ScanVulnerabilitiesChart.PlotArea.XAxis[vulerabilities.Length - 1 - i].TextBlock.Appearance.MaxLength = 8;
             ScanVulnerabilitiesChart.PlotArea.XAxis[vulerabilities.Length - 1 - i].TextBlock.Appearance.TextProperties.Font = new Font(FontFamily.GenericSansSerif ,8);
-            ScanVulnerabilitiesChart.AddChartSeries(series);
         }
+        ScanVulnerabilitiesChart.AddChartSeries(series);
 
     }
 
