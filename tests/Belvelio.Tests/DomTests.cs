@@ -95,6 +95,13 @@ namespace Belvelio.Tests
 			Assert.Equal("N.Customer", typeRef.Text);
 		}
 
+		// A type ref whose definition is still unnamed (as the constructor makes it) reads as the TypeName set.
+		[Fact]
+		public void TypeRef_WithUnnamedDefinition_TextIsTheTypeNameSet()
+		{
+			Assert.Equal("int", new TypeRef { TypeName = "int" }.Text);
+		}
+
 		[Theory]
 		[InlineData(true, "inner")]
 		[InlineData(false, "outer")]

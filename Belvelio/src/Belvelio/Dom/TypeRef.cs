@@ -104,10 +104,10 @@ public class TypeRef : CSharpGraph, ISymbolRef, IDeclaration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-	            // Starts from TypeName but switches to the definition text whenever a definition
-	            // is set.
+	            // Starts from TypeName but switches to the definition text whenever the definition
+	            // has a name, as TypeName does.
 	            StringBuilder builder = new StringBuilder(TypeName);
-	            if (Definition != null)
+	            if (Definition != null && Definition.Name != "")
 	            {
 	                builder = new StringBuilder(Definition.ToString());
 	            }
