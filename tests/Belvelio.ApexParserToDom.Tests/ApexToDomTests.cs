@@ -24,6 +24,7 @@ namespace Belvelio.ApexParserToDom.Tests
 
         static NamespaceDecl OpenNamespace()
         {
+            ApexAST.CurrentScope = null;
             ApexAST walker = new ApexAST();
             walker.OpenScope(new CompileUnit());
             NamespaceDecl ns = new NamespaceDecl();
@@ -91,6 +92,26 @@ namespace Belvelio.ApexParserToDom.Tests
 
             Assert.Equal("Date", date.TypeName);
             Assert.IsType<GARVILIO.CSharp.SymbolTable.BuiltInDefinition>(date.Definition);
+        }
+
+        // a.b takes the position of its head a, and a keeps it; a.b[0], whose chain gives no expression, does not throw.
+        [Fact]
+        public void FollowChainTakesTheHeadsPositionAndAnEmptyChainDoesNotThrow()
+        {
+            OpenNamespace();
+            LinePragmaCommonAST a = N(T.IDENT, "a"), b = N(T.UNARY_QUAL, "b");
+            a.Column = 5;
+            b.Column = 7;
+            ApexExpression head = (ApexExpression)new ApexAST().Factory((antlr.BaseAST)N(T.EXPR, "EXPR", a, b).getFirstChild());
+
+            Expression ab = ApexExpression.Parse(head, null);
+
+            Assert.Equal("b", Assert.IsType<MemberAccess>(ab).MemberName);
+            Assert.Equal(5, ab.LinePragma.Column);
+            Assert.Equal(5, head.LinePragma.Column);
+
+            AST withIndex = N(T.EXPR, "EXPR", N(T.IDENT, "a"), N(T.UNARY_QUAL, "b"), N(T.INDEX_OP, "[", N(T.EXPR, "EXPR", N(T.INT, "0"))));
+            Assert.Null(Record.Exception(() => ApexExpression.Parse((ApexExpression)new ApexAST().Factory((antlr.BaseAST)withIndex.getFirstChild()), null)));
         }
 
         // The factory tells node kinds apart by the shape under the token, not by the token alone.

@@ -594,9 +594,6 @@ namespace Belvelio.ApexParserToDom
 				!(next is ApexInvokeExpr) && !(next is ApexIndexerExpr))
 			{
 				exp = ApexPrimaryFollowExpression.ParseFollow((ApexPrimaryFollowExpression)next, exp);
-				// The token takes the chained expression's line information before the null check,
-				// so ParseFollow must not return null here.
-				tok.LinePragma = exp.LinePragma;
 				if (exp != null)
 				{
 					exp._father = father;
