@@ -25,6 +25,7 @@ namespace Belvelio.ApexParserToDom.Tests
         static NamespaceDecl OpenNamespace()
         {
             ApexAST.CurrentScope = null;
+            ApexAST.SymbolTable.Clear();
             ApexAST walker = new ApexAST();
             walker.OpenScope(new CompileUnit());
             NamespaceDecl ns = new NamespaceDecl();
@@ -73,6 +74,9 @@ namespace Belvelio.ApexParserToDom.Tests
 
             ReturnStmt ret = Assert.IsType<ReturnStmt>(m.Statements[1]);
             Assert.IsType<UnknownReference>(ret.Expression);
+
+            // Both Integer types and x resolve, so resolving reports success.
+            Assert.True(new ApexAST().ResolveSymbols());
         }
 
         // A two-part name is joined from its identifiers alone.

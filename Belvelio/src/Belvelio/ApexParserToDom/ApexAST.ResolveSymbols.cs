@@ -16,8 +16,8 @@ namespace Belvelio.ApexParserToDom
 		{
             Log.Trace("enter ResolveSymbols");
             // Starts true and is only ever cleared. It is cleared by each symbol a pass cannot
-            // bind directly and by each symbol that is not the kind the pass handles. Exceptions
-            // are only logged and never clear it.
+            // bind directly and by each symbol that is neither a TypeRef nor an UnknownReference.
+            // Exceptions are only logged and never clear it.
             Boolean Succeed = true;
             try
             {
@@ -431,9 +431,10 @@ namespace Belvelio.ApexParserToDom
                                 }
                             }
                         }
-                        else
+                        else if (!(symbol.SourceGraph is UnknownReference))
                         {
-                            // Any symbol that is not a TypeRef clears Succeed in this pass.
+                            // A symbol of neither kind clears Succeed; UnknownReference nodes are
+                            // the second pass's.
                             Succeed = false;
                         }
                     }
@@ -644,10 +645,10 @@ namespace Belvelio.ApexParserToDom
                                 }
                             }
                         }
-                        else
+                        else if (!(symbol.SourceGraph is TypeRef))
                         {
-                            // Any symbol that is not an UnknownReference clears Succeed in this
-                            // pass.
+                            // A symbol of neither kind clears Succeed; TypeRef nodes were the
+                            // first pass's.
                             Succeed = false;
                         }
                     }
