@@ -45,14 +45,14 @@ namespace Belvelio.CSParserToDom.Tests
 			Assert.Same(c.Definition, m.Scope.Lookup("C"));
 		}
 
-		// class C { void M() { C x; } }: ResolveSymbols points the local's type reference at the class it names,
-		// found from the method's scope through the enclosing scopes.
+		// class C { C M() { C x; } }: ResolveSymbols points the local's type reference at the class it names,
+		// found from the method's scope through the enclosing scopes, and reports success.
 		[Fact]
 		public void ResolveSymbols_BindsATypeReferenceToTheClassItNames()
 		{
 			AST tree = N(63, "namespace", N(4, "", N(102, "R")), N(65, "",
 				N(67, "class", N(102, "C"), N(69, "",
-					N(73, "method", N(5, "", N(102, "void")), N(102, "M"), N(74, ""),
+					N(73, "method", N(5, "", N(102, "C")), N(102, "M"), N(74, ""),
 						N(37, "", N(CSharpParserTokenTypes.VARIABLE_DECL_STMT, "",
 							N(5, "", N(102, "C")), N(102, "x"))))))));
 			CSSolution.ClearTables();
@@ -63,8 +63,7 @@ namespace Belvelio.CSParserToDom.Tests
 			var c = (ClassDecl)ns.Types[0];
 			var local = (VariableDeclStmt)((MethodDecl)c.Members[0]).Statements[0];
 
-			root.ResolveSymbols();
-
+			Assert.True(root.ResolveSymbols());
 			Assert.Same(c.Definition, local.Type.Definition);
 			Assert.Equal("R.C", local.Type.FullName);
 		}

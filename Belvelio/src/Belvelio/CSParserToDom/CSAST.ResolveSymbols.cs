@@ -538,11 +538,11 @@ namespace Belvelio.CSParserToDom
                                 }
                             }
 
-                            else
+                            else if (!(tempDef.SourceGraph is Belvelio.Dom.UnknownReference))
                             {
-                                // Any definition in this pass that is not a type reference sets
-                                // res to false, so the return value also reflects those
-                                // definitions.
+                                // Any definition in this pass that is neither a type reference
+                                // nor an unknown reference (the second pass's) sets res to
+                                // false, so the return value also reflects those definitions.
                                 res = false;
                             }
                         }
@@ -579,7 +579,7 @@ namespace Belvelio.CSParserToDom
                             }
 
                             // child can be null here when the definition has no scope; such
-                            // entries fall to the else branch and clear res.
+                            // unknown references fall to the else branch and clear res.
                             if (child != null && helpDefinition.SourceGraph != null && helpDefinition.SourceGraph is Belvelio.Dom.UnknownReference)
                             {
                                 GARVILIO.CSharp.SymbolTable.Definition lookupDef = child.Lookup(helpDefinition.Name);
@@ -871,7 +871,7 @@ namespace Belvelio.CSParserToDom
                                 }
                             }
 
-                            else
+                            else if (!(helpDefinition.SourceGraph is Belvelio.Dom.TypeRef))
                             {
                                 res = false;
                             }
