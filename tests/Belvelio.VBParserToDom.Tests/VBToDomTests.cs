@@ -126,6 +126,17 @@ public class VBToDomTests
         Assert.Equal("double", lit.ResultType.Name);
     }
 
+    // Dim total As Integer: total = 1: the type and the variable both resolve, so resolving reports success.
+    [Fact]
+    public void TypeAndVariableThatResolveReportSuccess()
+    {
+        VBAST.SymbolTable.Clear();
+        ToDom(N(L.METHOD, "Sub", Id("Main"), N(L.Statements, "STATEMENTS",
+            N(T.VAR_DECL, "Dim", N(T.USING_DECL, "TYPE", Id("Integer")), Id("total")),
+            Expr(N(VBAST.ASSIGN_EXPR, "=", Id("total"), N(VBAST.NUM_INT, "1"))))));
+        Assert.True(new VBAST().ResolveSymbols());
+    }
+
     // Two files resolved one after the other, as in a solution: the second file's ids start above its symbol count.
     // Its unresolved type Ledger goes to the global scope, and its cached full name is looked up under its own id;
     // read at the entry count, the key was missing and the resolver threw (caught and logged).

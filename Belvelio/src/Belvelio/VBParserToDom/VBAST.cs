@@ -174,9 +174,8 @@ namespace Belvelio.VBParserToDom
                         {
                             scope = definition.Scope.EnclosingScope;
                         }
-                        // Only type references are handled in this stage. Every other symbol
-                        // clears isFilesResolved at the else branch, including unknown references
-                        // that stage 0 resolves.
+                        // Only type references are handled in this stage. A symbol of neither kind
+                        // clears isFilesResolved at the else branch; unknown references are stage 0's.
                         if (definition.SourceGraph is Belvelio.Dom.TypeRef)
                         {
                             #region based on the algorithm in GARVILIO.CSharp.Parse.Resolve.ResolveFiles.Resolve
@@ -568,10 +567,10 @@ namespace Belvelio.VBParserToDom
                                 }
                             }
                         }
-                        else
+                        else if (!(definition.SourceGraph is Belvelio.Dom.UnknownReference))
                         {
-                            // Symbols that are not type references are still counted as unresolved
-                            // for this stage's result.
+                            // Symbols of neither kind are still counted as unresolved for this
+                            // stage's result.
                             isFilesResolved = false;
                         }
                     }
@@ -853,7 +852,7 @@ namespace Belvelio.VBParserToDom
                                 }
                             }
                         }
-                        else
+                        else if (!(definition.SourceGraph is Belvelio.Dom.TypeRef))
                         {
                             isFilesResolved = false;
                         }
