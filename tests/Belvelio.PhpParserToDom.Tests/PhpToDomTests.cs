@@ -66,6 +66,17 @@ public class PhpToDomTests
         Assert.Equal("object", Assert.IsType<VariableDeclStmt>(m.Statements[3]).Type.TypeName);
     }
 
+    // class Account { function deposit() { $a = new Account(); } }, with the base type object known: every type and
+    // variable resolves, so resolving reports success.
+    [Fact]
+    public void TypesAndVariableThatResolveReportSuccess()
+    {
+        PhpAST.SymbolTable.Clear();
+        ToDom(Method("deposit", N(T.ASSIGN, "=", Var("a"), N(T.OBJ_CREATE, "new", N(T.IDENTIFIER, "Account")))));
+        new PhpAST().AddBuiltInDefinition(PhpAST._BaseObjectType);
+        Assert.True(new PhpAST().ResolveSymbols());
+    }
+
     // function __construct() {} and function Account() {} are the class's constructor, entered under its name.
     [Theory]
     [InlineData("__construct")]

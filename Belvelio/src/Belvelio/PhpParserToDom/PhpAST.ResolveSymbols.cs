@@ -500,10 +500,10 @@ namespace Belvelio.PhpParserToDom
                                 }
 
                             }
-                            else
+                            else if (!(def.SourceGraph is Belvelio.Dom.UnknownReference))
                             {
-                                // Symbols that are not type references are counted as unresolved
-                                // in this pass. The second pass handles UnknownReference symbols.
+                                // Symbols of neither kind are counted as unresolved in this pass.
+                                // The second pass handles UnknownReference symbols.
                                 res = false;
                             }
                         
@@ -815,7 +815,7 @@ namespace Belvelio.PhpParserToDom
                                 }
 
                             }
-                            else
+                            else if (!(def.SourceGraph is TypeRef))
                             {
                                 res = false;
                             }
@@ -902,9 +902,9 @@ namespace Belvelio.PhpParserToDom
             GC.Collect();
             GC.Collect();
             Log.Write("Exit ResolveSymbols");
-            // The result is false if any symbol in either pass was not a reference of the expected
-            // kind or had no direct scope match, even when an import search or a fallback later
-            // gave it an id.
+            // The result is false if any symbol was neither a type reference nor an unknown
+            // reference or had no direct scope match, even when an import search or a fallback
+            // later gave it an id.
             return res;
         }
 
