@@ -25,6 +25,7 @@ namespace Belvelio.CPPParserToDom.Tests
         static NamespaceDecl OpenNamespace()
         {
             CPPAST.filename = "account.cpp"; // as CPPProject sets it for the file being converted
+            CPPAST.SymbolTable.Clear();
             CPPAST walker = new CPPAST(null);
             walker.OpenScope(new CompileUnit());
             NamespaceDecl ns = new NamespaceDecl();
@@ -75,6 +76,9 @@ namespace Belvelio.CPPParserToDom.Tests
 
             ReturnStmt ret = Assert.IsType<ReturnStmt>(m.Statements[1]);
             Assert.IsType<UnknownReference>(ret.Expression);
+
+            // Both int types and x resolve, so resolving reports success.
+            Assert.True(new CPPAST(null).ResolveSymbols());
         }
 
         [Fact]

@@ -394,10 +394,10 @@ namespace Belvelio.CPPParserToDom {
 								}
 							}
 						}
-						else
+						else if (!(definition.SourceGraph is Belvelio.Dom.UnknownReference))
 						{
-							// Definitions that are not type references also make the first pass
-							// report false.
+							// Definitions of neither kind also make the first pass report false;
+							// unknown references are the second pass's.
 							result = false;
 						}
 					}catch(Exception e) {
@@ -627,7 +627,7 @@ namespace Belvelio.CPPParserToDom {
 								}
 							}
 						}
-						else
+						else if (!(definition.SourceGraph is Belvelio.Dom.TypeRef))
 						{
 							result = false;
 						}
