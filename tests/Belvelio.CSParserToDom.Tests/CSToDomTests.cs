@@ -68,6 +68,30 @@ namespace Belvelio.CSParserToDom.Tests
 			Assert.Equal("R.C", local.Type.FullName);
 		}
 
+		// class C { void M() { a.b; } }: the member access starts where its target a does.
+		[Fact]
+		public void MemberAccessTakesThePositionOfItsTarget()
+		{
+			var a = (LinePragmaCommonAST)N(102, "a");
+			var b = (LinePragmaCommonAST)N(CSharpTokenTypes.CSharpLexer_DOT, "b");
+			a.Column = 5;
+			b.Column = 6;
+			AST tree = N(63, "namespace", N(4, "", N(102, "P")), N(65, "",
+				N(67, "class", N(102, "C"), N(69, "",
+					N(73, "method", N(5, "", N(102, "void")), N(102, "M"), N(74, ""),
+						N(37, "", N(48, "", a, b)))))));
+			CSSolution.ClearTables();
+			var unit = new CompileUnit();
+			new CSAST().OpenScope(unit);
+
+			var ns = (NamespaceDecl)new CSNamespaceNode((BaseAST)tree).GetGraph(unit);
+
+			var stmt = (ExprStmt)((MethodDecl)((ClassDecl)ns.Types[0]).Members[0]).Statements[0];
+			var ma = Assert.IsType<MemberAccess>(stmt.Expression);
+			Assert.Equal("b", ma.MemberName);
+			Assert.Equal(5, ma.LinePragma.Column);
+		}
+
 		// class C { void M() { int x; x; } }: an expression that stands directly in the block, after another
 		// statement, becomes an expression statement of that expression.
 		[Fact]

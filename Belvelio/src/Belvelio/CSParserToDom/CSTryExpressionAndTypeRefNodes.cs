@@ -250,7 +250,6 @@ namespace Belvelio.CSParserToDom
 			if (t != null && t is CSPrimaryFollowExpression)
 			{
 				graph = CSPrimaryFollowExpression.ParseFollow((CSPrimaryFollowExpression)t, graph);
-				tok.LinePragma = graph.LinePragma;
 					
 				if (graph != null)
 				{
