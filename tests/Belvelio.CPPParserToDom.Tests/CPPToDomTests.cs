@@ -81,6 +81,23 @@ namespace Belvelio.CPPParserToDom.Tests
             Assert.True(new CPPAST(null).ResolveSymbols());
         }
 
+        // x++, the operator following x: the postfix expression starts where x does, and x keeps its position.
+        [Fact]
+        public void FollowingPostfixTakesThePositionOfItsTarget()
+        {
+            OpenNamespace();
+            LinePragmaCommonAST x = N(T.IDENT, "x"), inc = N(T.INC, "++");
+            x.Column = 5;
+            inc.Column = 6;
+            CPPExpression head = (CPPExpression)new CPPAST(null).Factory((antlr.BaseAST)N(T.EXPR, "EXPR", x, inc).getFirstChild());
+
+            PostfixExpr e = Assert.IsType<PostfixExpr>(CPPExpression.Parse(head, null));
+
+            Assert.Equal(PostfixOperator.Increment, e.Operator);
+            Assert.Equal(5, e.LinePragma.Column);
+            Assert.Equal(5, head.LinePragma.Column);
+        }
+
         [Fact]
         public void QuotedLetterAndUnsuffixedRealKeepTheirValueAndType()
         {

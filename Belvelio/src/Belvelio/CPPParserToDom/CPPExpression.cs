@@ -240,8 +240,6 @@ namespace Belvelio.CPPParserToDom
                 nextSiblingOfTok is not CPPIndexerExpr)
             {
                 exp = CPPPrimaryFollowExpression.ParseFollow((CPPPrimaryFollowExpression)nextSiblingOfTok, exp);
-                // This reads exp before the null check, so ParseFollow must return non-null here.
-                tok.LinePragma = exp.LinePragma;
                 if (exp is not null)
                 {
                     exp._father = father;
