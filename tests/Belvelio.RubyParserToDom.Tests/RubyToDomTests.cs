@@ -34,6 +34,7 @@ public class RubyToDomTests
     {
         // Behind the licence-gated RubyCompileUnit: open the unit's scope as it does, then walk the class node.
         RubyAST.CurrentScope = null;
+        RubyAST.SymbolTable.Clear();
         new RubyAST().OpenScope(new CompileUnit());
         AST method = N(T.METHOD, "def", Id("deposit"), N(L.STATEMENTS, "STATEMENTS",
             N(L.ASSIGN, "=", Id("@balance"), Id("amount")),
@@ -58,6 +59,9 @@ public class RubyToDomTests
             m.Statements.Cast<Statement>().OfType<VariableDeclStmt>().Select(s => s.Delcarators[0].Name).ToArray());
         FieldDecl field = Assert.IsType<FieldDecl>(c.Members[1]);
         Assert.Equal("@balance", field.Delcarators[0].Name);
+
+        // Every name resolves, so resolving reports success.
+        Assert.True(new RubyAST().ResolveSymbols());
     }
 
     // def sum; amount; end returns amount: a body ending in an expression ends in a return of it.

@@ -544,10 +544,11 @@ namespace Belvelio.RubyParserToDom
                                 Log.Write(System.Reflection.MethodBase.GetCurrentMethod().Module + "->" + System.Reflection.MethodBase.GetCurrentMethod().Name + ": " + e);
                             }
                         }
-                        else
+                        else if (!(t.SourceGraph is Belvelio.Dom.UnknownReference))
                         {
-                            // Every symbol that is not a TypeRef clears the result flag in this
-                            // pass, so the method returns true only if neither pass clears it.
+                            // A symbol of neither kind clears the result flag in this pass;
+                            // unknown references are the second pass's. The method returns true
+                            // only if neither pass clears it.
                             ResolveSymbols = false;
                         }
                     }
@@ -838,7 +839,7 @@ namespace Belvelio.RubyParserToDom
                                     }
                                 }
                             }
-                            else
+                            else if (!(t.SourceGraph is Belvelio.Dom.TypeRef))
                             {
                                 ResolveSymbols = false;
                             }
@@ -911,7 +912,7 @@ namespace Belvelio.RubyParserToDom
             System.GC.Collect();
             Log.Write("Exit ResolveSymbols");
             // The result is false if any symbol fell back to a fallback or registration path, or
-            // was not of the kind handled by a pass.
+            // was neither a type reference nor an unknown reference.
             return ResolveSymbols;
         }
 	}
