@@ -64,6 +64,25 @@ public class RubyToDomTests
         Assert.True(new RubyAST().ResolveSymbols());
     }
 
+    // a.b, the member b following a: the member access starts where a does, and a keeps its position.
+    [Fact]
+    public void FollowingMemberAccessTakesThePositionOfItsTarget()
+    {
+        RubyAST.CurrentScope = null;
+        new RubyAST().OpenScope(new CompileUnit());
+        LinePragmaCommonAST a = (LinePragmaCommonAST)Id("a"), b = (LinePragmaCommonAST)N(P.MemberAccess, "b");
+        a.Line = b.Line = 1;
+        a.Column = 5;
+        b.Column = 7;
+        RubyExpression head = (RubyExpression)new RubyAST().Factory((antlr.BaseAST)N(T.EXPR, "EXPR", a, b).getFirstChild());
+
+        MemberAccess e = Assert.IsType<MemberAccess>(RubyExpression.Parse(head, null));
+
+        Assert.Equal("b", e.MemberName);
+        Assert.Equal(5, e.LinePragma.Column);
+        Assert.Equal(5, head.LinePragma.Column);
+    }
+
     // def sum; amount; end returns amount: a body ending in an expression ends in a return of it.
     [Fact]
     public void MethodReturnsItsLastExpression()

@@ -228,7 +228,6 @@ namespace Belvelio.RubyParserToDom
                 if (next != null && next is RubyPrimaryFollowExpression && !(next is RubyInvokeExpr) && !(next is RubyIndexerExpr))
                 {
                     returnExpr = RubyPrimaryFollowExpression.ParseFollow((RubyPrimaryFollowExpression)next, returnExpr);
-                    tok.LinePragma = new LinePragma(returnExpr.LinePragma);
                     if (returnExpr != null)
                     {
                         returnExpr._father = father;
