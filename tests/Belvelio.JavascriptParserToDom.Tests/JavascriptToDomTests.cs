@@ -44,6 +44,7 @@ public class JavascriptToDomTests
 
         // Behind the licence-gated JavascriptCompileUnit: open the unit's scope as it does, then walk the class node.
         JavascriptAST.CurrentScope = null;
+        JavascriptAST.SymbolTable.Clear();
         new JavascriptAST().OpenScope(new CompileUnit());
         ClassDecl cls = (ClassDecl)new JavascriptClassNode((antlr.BaseAST)classDef).GetGraph((CSharpGraph)null);
 
@@ -64,6 +65,9 @@ public class JavascriptToDomTests
         Assert.Equal(BinaryOperator.Add, Assert.IsType<BinaryExpr>(assign.Right).Operator);
 
         Assert.Equal("x", Assert.IsType<UnknownReference>(Assert.IsType<ReturnStmt>(m.Statements[2]).Expression).VariableName);
+
+        // Every name resolves (x to the variable, a to the parameter), so resolving reports success.
+        Assert.True(new JavascriptAST().ResolveSymbols());
     }
 
     // var x = 1, y = 2; : each declarator keeps its own name and initial value.

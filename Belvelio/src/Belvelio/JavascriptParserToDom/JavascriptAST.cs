@@ -432,7 +432,7 @@ namespace Belvelio.JavascriptParserToDom
 
 
                             }
-                            else
+                            else if (!(tempDef.SourceGraph is D.UnknownReference))
                             { isComplete = false; }
                         }
                         catch (Exception exception)
@@ -651,7 +651,7 @@ namespace Belvelio.JavascriptParserToDom
                                     }
                                 }
                             }
-                            else
+                            else if (!(tempDef.SourceGraph is D.TypeRef))
                             {
                                 isComplete = false; }
                         }
