@@ -106,6 +106,21 @@ public class PerlToDomTests
 		Assert.Single(PerlAST.SymbolTable.Cast<GARVILIO.CSharp.SymbolTable.Definition>(), d => d.Name == "@items");
 	}
 
+	// sub sum { foreach $x (@_) { return $x; } }, with the type CxObject known: the types, @_ and $x resolve, so
+	// resolving reports success.
+	[Fact]
+	public void TypesAndVariablesThatResolveReportSuccess()
+	{
+		PerlAST.SymbolTable.Clear();
+		Sub("sum",
+			N(T.FOREACH, "foreach", 3,
+				N(T.PARAMETER_DEF, "", 3, N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3))),
+				N(T.EXPR, "", 3, N(T.ContainerExpr, "@", 3, N(T.IDENT, "_", 3))),
+				N(T.SLIST, "{", 3, N(T.RETURN, "return", 4, N(T.EXPR, "", 4, N(T.ContainerExpr, "$", 4, N(T.IDENT, "x", 4)))))));
+		new PerlAST().AddBuiltInDefinition("CxObject");
+		Assert.True(new PerlAST().ResolveSymbols());
+	}
+
 	// sub half { return 0.5; }: a literal without an f suffix is a double.
 	[Fact]
 	public void RealLiteralWithoutSuffixIsDouble()

@@ -19,9 +19,9 @@ namespace Belvelio.PerlParserToDom
         public bool ResolveSymbols()
         {
             // Returns true only when every entry in SymbolTable was found by scope lookup in both
-            // passes. Any definition that is not a TypeRef in the first pass, or not an
-            // UnknownReference in the second, also sets the result to false. Errors are logged and
-            // never thrown, so callers see only this flag.
+            // passes. Any definition that is neither a TypeRef nor an UnknownReference also sets
+            // the result to false. Errors are logged and never thrown, so callers see only this
+            // flag.
             Log.Trace("enter ResolveSymbols");
             bool resolved = true;
 
@@ -504,7 +504,7 @@ namespace Belvelio.PerlParserToDom
                                     Log.Write(MethodBase.GetCurrentMethod().Module + "->" + MethodBase.GetCurrentMethod().Name + ": " + x);
                                 }
                             }
-                            else
+                            else if (!(t.SourceGraph is Belvelio.Dom.UnknownReference))
                                 resolved = false;
                         }
                         catch (Exception x)
@@ -537,8 +537,8 @@ namespace Belvelio.PerlParserToDom
                             if (t.SourceGraph is Belvelio.Dom.IScope)
                                 tScope = t.Scope.EnclosingScope;
 
-                            // Only UnknownReference nodes are handled here. Any other kind of
-                            // entry sets the result to false.
+                            // Only UnknownReference nodes are handled here. An entry of neither
+                            // kind sets the result to false; TypeRef nodes were the first pass's.
                             if (t.SourceGraph is Belvelio.Dom.UnknownReference)
                             {
                                 Definition tDef = tScope.Lookup(t.Name);
@@ -763,7 +763,7 @@ namespace Belvelio.PerlParserToDom
                                     }
                                 }
                             }
-                            else
+                            else if (!(t.SourceGraph is Belvelio.Dom.TypeRef))
                                 resolved = false;
                         }
                         catch (Exception x)
