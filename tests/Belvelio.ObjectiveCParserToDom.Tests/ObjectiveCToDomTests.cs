@@ -73,6 +73,16 @@ public class ObjectiveCToDomTests
 		Assert.Same(method, cls.Scope.Lookup("twice").SourceGraph);
 	}
 
+	// class Counter { int twice() { return twice; } }: the type int and the name twice resolve, so
+	// resolving reports success.
+	[Fact]
+	public void TypeAndReferenceThatResolveReportSuccess()
+	{
+		ObjectiveCAST.SymbolTable.Clear();
+		ToDom(Method("Counter", "int", "twice", N(ObjectiveCLexerTokenTypes.Ident, "twice", 3)));
+		Assert.True(new ObjectiveCAST().ResolveSymbols());
+	}
+
 	// class Counter { long big() { return 10UL; } }
 	[Fact]
 	public void UnsignedLongLiteralKeepsItsValue()

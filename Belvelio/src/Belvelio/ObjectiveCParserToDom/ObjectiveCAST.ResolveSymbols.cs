@@ -571,10 +571,11 @@ namespace Belvelio.ObjectiveCParserToDom
                                 }
 
                             }
-                            else
+                            else if (!(declClass.SourceGraph is Belvelio.Dom.UnknownReference))
                             {
-                                // A symbol whose graph is not a TypeRef is left for the next pass,
-                                // but it still marks the result as unfinished.
+                                // A symbol whose graph is neither a TypeRef nor an UnknownReference
+                                // marks the result as unfinished; UnknownReference graphs are left
+                                // for the next pass.
                                 finished = false;
                             }
                         }
@@ -885,10 +886,10 @@ namespace Belvelio.ObjectiveCParserToDom
                                 }
 
                             }
-                            else
+                            else if (!(declClass.SourceGraph is Belvelio.Dom.TypeRef))
                             {
-                                // Any symbol that is not an UnknownReference marks this pass as
-                                // unfinished.
+                                // A symbol of neither kind marks this pass as unfinished; TypeRef
+                                // graphs were the type pass's.
                                 finished = false;
                             }
                         }
