@@ -75,6 +75,17 @@ public class PLSqlToDomTests
 		Assert.Same(method, pkg.Scope.Lookup("twice").SourceGraph);
 	}
 
+	// package pkg: function twice return number is begin return twice; end;, with the type number known: the type
+	// and the name twice resolve, so resolving reports success.
+	[Fact]
+	public void TypeAndReferenceThatResolveReportSuccess()
+	{
+		PLSqlAST.SymbolTable.Clear();
+		ToDom(Function("number", "twice", N(T.IDENT, "twice", 3)));
+		new PLSqlAST().AddBuiltInDefinition("number");
+		Assert.True(new PLSqlAST().ResolveSymbols());
+	}
+
 	// A package variable is a field; with the FINAL modifier (constant) it is a constant.
 	[Theory]
 	[InlineData(false, typeof(FieldDecl))]

@@ -492,7 +492,7 @@ namespace Belvelio.PLSQLParserToDom
 									}
 								}
 							}
-							else
+							else if (!(myDef.SourceGraph is UnknownReference))
 								bTotalSuccess=false;
 						} 
 						catch (Exception exce)
@@ -752,7 +752,7 @@ namespace Belvelio.PLSQLParserToDom
 								}
 
 							}
-							else
+							else if (!(myDef.SourceGraph is TypeRef))
 								bTotalSuccess=false;
 						} 
 						catch (Exception exce)
@@ -830,7 +830,7 @@ namespace Belvelio.PLSQLParserToDom
 			GC.Collect();
 			Log.Write("Exit ResolveSymbols");
 
-			// False if any pass met a definition of the other kind or a direct lookup failed.
+			// False if any definition was of neither kind or a direct lookup failed.
 			// Exceptions are only logged and do not change the result.
 			return bTotalSuccess;
 		}
