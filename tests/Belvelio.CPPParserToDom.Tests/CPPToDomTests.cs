@@ -25,6 +25,7 @@ namespace Belvelio.CPPParserToDom.Tests
         static NamespaceDecl OpenNamespace()
         {
             CPPAST.filename = "account.cpp"; // as CPPProject sets it for the file being converted
+            CPPAST.SymbolTable.Clear();
             CPPAST walker = new CPPAST(null);
             walker.OpenScope(new CompileUnit());
             NamespaceDecl ns = new NamespaceDecl();
@@ -75,6 +76,26 @@ namespace Belvelio.CPPParserToDom.Tests
 
             ReturnStmt ret = Assert.IsType<ReturnStmt>(m.Statements[1]);
             Assert.IsType<UnknownReference>(ret.Expression);
+
+            // Both int types and x resolve, so resolving reports success.
+            Assert.True(new CPPAST(null).ResolveSymbols());
+        }
+
+        // x++, the operator following x: the postfix expression starts where x does, and x keeps its position.
+        [Fact]
+        public void FollowingPostfixTakesThePositionOfItsTarget()
+        {
+            OpenNamespace();
+            LinePragmaCommonAST x = N(T.IDENT, "x"), inc = N(T.INC, "++");
+            x.Column = 5;
+            inc.Column = 6;
+            CPPExpression head = (CPPExpression)new CPPAST(null).Factory((antlr.BaseAST)N(T.EXPR, "EXPR", x, inc).getFirstChild());
+
+            PostfixExpr e = Assert.IsType<PostfixExpr>(CPPExpression.Parse(head, null));
+
+            Assert.Equal(PostfixOperator.Increment, e.Operator);
+            Assert.Equal(5, e.LinePragma.Column);
+            Assert.Equal(5, head.LinePragma.Column);
         }
 
         [Fact]

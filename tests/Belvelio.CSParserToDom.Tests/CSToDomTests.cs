@@ -45,14 +45,14 @@ namespace Belvelio.CSParserToDom.Tests
 			Assert.Same(c.Definition, m.Scope.Lookup("C"));
 		}
 
-		// class C { void M() { C x; } }: ResolveSymbols points the local's type reference at the class it names,
-		// found from the method's scope through the enclosing scopes.
+		// class C { C M() { C x; } }: ResolveSymbols points the local's type reference at the class it names,
+		// found from the method's scope through the enclosing scopes, and reports success.
 		[Fact]
 		public void ResolveSymbols_BindsATypeReferenceToTheClassItNames()
 		{
 			AST tree = N(63, "namespace", N(4, "", N(102, "R")), N(65, "",
 				N(67, "class", N(102, "C"), N(69, "",
-					N(73, "method", N(5, "", N(102, "void")), N(102, "M"), N(74, ""),
+					N(73, "method", N(5, "", N(102, "C")), N(102, "M"), N(74, ""),
 						N(37, "", N(CSharpParserTokenTypes.VARIABLE_DECL_STMT, "",
 							N(5, "", N(102, "C")), N(102, "x"))))))));
 			CSSolution.ClearTables();
@@ -63,10 +63,33 @@ namespace Belvelio.CSParserToDom.Tests
 			var c = (ClassDecl)ns.Types[0];
 			var local = (VariableDeclStmt)((MethodDecl)c.Members[0]).Statements[0];
 
-			root.ResolveSymbols();
-
+			Assert.True(root.ResolveSymbols());
 			Assert.Same(c.Definition, local.Type.Definition);
 			Assert.Equal("R.C", local.Type.FullName);
+		}
+
+		// class C { void M() { a.b; } }: the member access starts where its target a does.
+		[Fact]
+		public void MemberAccessTakesThePositionOfItsTarget()
+		{
+			var a = (LinePragmaCommonAST)N(102, "a");
+			var b = (LinePragmaCommonAST)N(CSharpTokenTypes.CSharpLexer_DOT, "b");
+			a.Column = 5;
+			b.Column = 6;
+			AST tree = N(63, "namespace", N(4, "", N(102, "P")), N(65, "",
+				N(67, "class", N(102, "C"), N(69, "",
+					N(73, "method", N(5, "", N(102, "void")), N(102, "M"), N(74, ""),
+						N(37, "", N(48, "", a, b)))))));
+			CSSolution.ClearTables();
+			var unit = new CompileUnit();
+			new CSAST().OpenScope(unit);
+
+			var ns = (NamespaceDecl)new CSNamespaceNode((BaseAST)tree).GetGraph(unit);
+
+			var stmt = (ExprStmt)((MethodDecl)((ClassDecl)ns.Types[0]).Members[0]).Statements[0];
+			var ma = Assert.IsType<MemberAccess>(stmt.Expression);
+			Assert.Equal("b", ma.MemberName);
+			Assert.Equal(5, ma.LinePragma.Column);
 		}
 
 		// class C { void M() { int x; x; } }: an expression that stands directly in the block, after another

@@ -73,6 +73,16 @@ public class ObjectiveCToDomTests
 		Assert.Same(method, cls.Scope.Lookup("twice").SourceGraph);
 	}
 
+	// class Counter { int twice() { return twice; } }: the type int and the name twice resolve, so
+	// resolving reports success.
+	[Fact]
+	public void TypeAndReferenceThatResolveReportSuccess()
+	{
+		ObjectiveCAST.SymbolTable.Clear();
+		ToDom(Method("Counter", "int", "twice", N(ObjectiveCLexerTokenTypes.Ident, "twice", 3)));
+		Assert.True(new ObjectiveCAST().ResolveSymbols());
+	}
+
 	// class Counter { long big() { return 10UL; } }
 	[Fact]
 	public void UnsignedLongLiteralKeepsItsValue()
@@ -105,5 +115,56 @@ public class ObjectiveCToDomTests
 		var method = (MethodDecl)((ClassDecl)ToDom(tree).Types[0]).Members[0];
 
 		Assert.Equal(expected | Modifiers.Virtual | Modifiers.Override, method.Attributes);
+	}
+
+	// class C { void run() { <statements> } }
+	static MethodDecl Body(params AST[] statements)
+	{
+		AST tree = N(ObjectiveCTokenTypes.CLASS, "class", 1,
+			N(ObjectiveCTokenTypes.OBJBLOCK, "", 1,
+				N(ObjectiveCTokenTypes.METHOD, "", 1,
+					N(ObjectiveCTokenTypes.IDENT, "run", 1),
+					N(ObjectiveCTokenTypes.COMPOUND_STMT, "{", 1, statements))));
+		return (MethodDecl)((ClassDecl)ToDom(tree).Types[0]).Members[0];
+	}
+
+	// x = 1; registers its expression once as a root expression.
+	[Fact]
+	public void ExpressionStatementRegistersItsExpressionOnce()
+	{
+		MethodDecl method = Body(N(ObjectiveCTokenTypes.EXPR, "", 2,
+			N(ObjectiveCTokenTypes.ASSIGN, "=", 2,
+				N(ObjectiveCLexerTokenTypes.Ident, "x", 2),
+				N(ObjectiveCLexerTokenTypes.Integer, "1", 2))));
+
+		var stmt = Assert.IsType<ExprStmt>(Assert.Single(method.Statements));
+		Assert.IsType<AssignExpr>(stmt.Expression);
+		int roots = 0;
+		foreach (GARVILIO.CSharp.SymbolTable.ExpressionRoot root in ObjectiveCAST.rootExprs)
+			if (root.Expression == stmt.Expression)
+				roots++;
+		Assert.Equal(1, roots);
+	}
+
+	// for (int item in items) ... at column 1: the loop variable's declaration gets its own column
+	// (one past the type), and the loop keeps column 1.
+	[Fact]
+	public void ForEachDeclarationColumnLeavesTheLoopColumn()
+	{
+		AST header = N(ObjectiveCTokenTypes.LoopStatement, "", 2,
+			N(ObjectiveCTokenTypes.typeName, "", 2,
+				N(ObjectiveCTokenTypes.Specifier, "int", 2),
+				N(ObjectiveCTokenTypes.Identifier, "item", 2)),
+			N(ObjectiveCTokenTypes.Expr, "", 2, N(ObjectiveCLexerTokenTypes.Ident, "items", 2)));
+		AST loop = N(ObjectiveCTokenTypes.ITERATION_FOR_STMT, "for", 2, header);
+		var walker = new ObjectiveCAST();
+		walker.OpenScope(new CompileUnit());
+
+		var graph = (ForEachStmt)new ObjectiveCForEachStmt((BaseAST)loop).GetGraph(new MethodDecl());
+		walker.CloseScope();
+
+		Assert.Equal("item", graph.Name);
+		Assert.Equal(1, graph.LinePragma.Column);
+		Assert.Equal(graph.Type.LinePragma.Column + graph.Type.LinePragma.Length + 1, graph.VariableDeclarator.LinePragma.Column);
 	}
 }

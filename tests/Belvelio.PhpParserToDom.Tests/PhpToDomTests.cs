@@ -66,6 +66,17 @@ public class PhpToDomTests
         Assert.Equal("object", Assert.IsType<VariableDeclStmt>(m.Statements[3]).Type.TypeName);
     }
 
+    // class Account { function deposit() { $a = new Account(); } }, with the base type object known: every type and
+    // variable resolves, so resolving reports success.
+    [Fact]
+    public void TypesAndVariableThatResolveReportSuccess()
+    {
+        PhpAST.SymbolTable.Clear();
+        ToDom(Method("deposit", N(T.ASSIGN, "=", Var("a"), N(T.OBJ_CREATE, "new", N(T.IDENTIFIER, "Account")))));
+        new PhpAST().AddBuiltInDefinition(PhpAST._BaseObjectType);
+        Assert.True(new PhpAST().ResolveSymbols());
+    }
+
     // function __construct() {} and function Account() {} are the class's constructor, entered under its name.
     [Theory]
     [InlineData("__construct")]
@@ -76,6 +87,19 @@ public class PhpToDomTests
         ConstructorDecl ctor = Assert.IsType<ConstructorDecl>(Assert.Single(cls.Members));
         Assert.Equal("Account", ctor.Name);
         Assert.True(cls.Constructors.Definitions.Contains(ctor.Definition));
+    }
+
+    // function f() { try { return 1; } finally { return 2; } }: the finally body lands in Finally.
+    [Fact]
+    public void TryFinallyKeepsTheFinallyBody()
+    {
+        ClassDecl cls = ToDom(Method("f", N(T.TRY_CATCH_FINALLY_STATEMENT, "try",
+            N(T.SLIST, "{", N(T.STAT_RETURN, "return", N(T.LITERAL_INT, "1"))),
+            N(T.FINALLY, "finally", N(T.SLIST, "{", N(T.STAT_RETURN, "return", N(T.LITERAL_INT, "2")))))));
+
+        TryCatchFinallyStmt stmt = Assert.IsType<TryCatchFinallyStmt>(((MethodDecl)cls.Members[0]).Statements[0]);
+        Assert.Equal(1L, ((IntegerLiteral)((ReturnStmt)Assert.Single(stmt.Try)).Expression).Value);
+        Assert.Equal(2L, ((IntegerLiteral)((ReturnStmt)Assert.Single(stmt.Finally)).Expression).Value);
     }
 
     // $mask = 0x1F; the trailing F is a hex digit, not a float suffix.

@@ -27,6 +27,20 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void UserSavedAsNewInASecondTeamJoinsIt()
+        {
+            Guid dev = Guid.NewGuid(), web = Guid.NewGuid();
+            var user = new UserEntity { Name = "bob", FirstName = "Bob", IsActive = true };
+            DAL_AppUserActions.SaveNewUser(user);
+            DAL_AppUserActions.AddUserToTeam(user, dev);
+
+            var placed = new UserEntity { Id = user.Id, Name = "bob", FirstName = "Bob", IsActive = true, ParentTeamId = web, TeamId = web };
+            placed.Status = DataStatus.New;
+            Assert.True(DAL_AppUserActions.SaveAllUsers(new System.Collections.Generic.List<UserEntity> { placed }));
+            Assert.Equal(new[] { dev, web }.OrderBy(t => t), DAL_AppUserActions.GetDirectUserTeams((int)user.Id).OrderBy(t => t));
+        }
+
+        [Fact]
         public void TeamAddedAndDeletedBeforeTheSaveIsLeftOut()
         {
             var hierarchy = new TeamsHierarchy();
@@ -52,6 +66,22 @@ namespace Belvelio.RalraTia.Tests
             Assert.Equal("Top", read.Name);
             Assert.Equal(new long[] { 11, 12 }, read.PresetQuery_Array.Select(q => q.QueryId).OrderBy(q => q));
             Assert.Equal(id, DAL_PresetActions.GetPresetByName("Top", true).Id);
+        }
+
+        [Fact]
+        public void HolderGivesBackTheStatusOfUnsavedPresetQueries()
+        {
+            var added = new PresetQuery { QueryId = 11 };
+            var changed = new PresetQuery { QueryId = 12 };
+            changed.Status = DataStatus.Original;
+            changed.Status = DataStatus.Updated;
+            var preset = new Preset { Name = "Top", PresetQuery_Array = new[] { added, changed } };
+            preset.Status = DataStatus.Original;
+
+            var getHolder = typeof(DAL_PresetActions).Assembly.GetType("Belvelio.RalraTia.HolderFactory").GetMethod("GetHolder");
+            ((IDisposable)getHolder.Invoke(null, new object[] { preset })).Dispose();
+            Assert.Equal(DataStatus.Original, preset.Status);
+            Assert.Equal(new[] { DataStatus.New, DataStatus.Updated }, preset.Select(q => q.Status).ToArray());
         }
 
         [Fact]

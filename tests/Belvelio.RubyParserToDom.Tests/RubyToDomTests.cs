@@ -34,6 +34,7 @@ public class RubyToDomTests
     {
         // Behind the licence-gated RubyCompileUnit: open the unit's scope as it does, then walk the class node.
         RubyAST.CurrentScope = null;
+        RubyAST.SymbolTable.Clear();
         new RubyAST().OpenScope(new CompileUnit());
         AST method = N(T.METHOD, "def", Id("deposit"), N(L.STATEMENTS, "STATEMENTS",
             N(L.ASSIGN, "=", Id("@balance"), Id("amount")),
@@ -58,6 +59,28 @@ public class RubyToDomTests
             m.Statements.Cast<Statement>().OfType<VariableDeclStmt>().Select(s => s.Delcarators[0].Name).ToArray());
         FieldDecl field = Assert.IsType<FieldDecl>(c.Members[1]);
         Assert.Equal("@balance", field.Delcarators[0].Name);
+
+        // Every name resolves, so resolving reports success.
+        Assert.True(new RubyAST().ResolveSymbols());
+    }
+
+    // a.b, the member b following a: the member access starts where a does, and a keeps its position.
+    [Fact]
+    public void FollowingMemberAccessTakesThePositionOfItsTarget()
+    {
+        RubyAST.CurrentScope = null;
+        new RubyAST().OpenScope(new CompileUnit());
+        LinePragmaCommonAST a = (LinePragmaCommonAST)Id("a"), b = (LinePragmaCommonAST)N(P.MemberAccess, "b");
+        a.Line = b.Line = 1;
+        a.Column = 5;
+        b.Column = 7;
+        RubyExpression head = (RubyExpression)new RubyAST().Factory((antlr.BaseAST)N(T.EXPR, "EXPR", a, b).getFirstChild());
+
+        MemberAccess e = Assert.IsType<MemberAccess>(RubyExpression.Parse(head, null));
+
+        Assert.Equal("b", e.MemberName);
+        Assert.Equal(5, e.LinePragma.Column);
+        Assert.Equal(5, head.LinePragma.Column);
     }
 
     // def sum; amount; end returns amount: a body ending in an expression ends in a return of it.
@@ -87,5 +110,17 @@ public class RubyToDomTests
         Assert.Equal("smoke", f.Name);
         Assert.Equal("smoke", Assert.Single(f.VariableDeclarator.Delcarators).Name);
         Assert.Equal("smokes", Assert.IsType<UnknownReference>(f.Collection).VariableName);
+    }
+
+    // A field written without a type: its declarator takes the field's default type.
+    [Fact]
+    public void UntypedFieldDeclaratorTakesTheDefaultType()
+    {
+        RubyAST.CurrentScope = null;
+        new RubyAST().OpenScope(new CompileUnit());
+        FieldDecl field = (FieldDecl)new RubyFieldNode((antlr.BaseAST)N(T.VARIABLE, "VARIABLE", Id("@count"))).GetGraph((CSharpGraph)null);
+
+        Assert.NotNull(field.Type);
+        Assert.Same(field.Type, Assert.Single(field.Delcarators).Definition.Type);
     }
 }

@@ -96,6 +96,18 @@ public class VBToDomTests
         return Assert.IsType<AssignExpr>(Assert.IsType<ExprStmt>(Assert.Single(m.Statements)).Expression).Right;
     }
 
+    static AST At(AST node, int column) { ((LinePragmaCommonAST)node).Line = 3; ((LinePragmaCommonAST)node).Column = column; return node; }
+
+    // total = x.Name: the member access starts where x does.
+    [Fact]
+    public void MemberAccessTakesThePositionOfItsTarget()
+    {
+        MemberAccess ma = Assert.IsType<MemberAccess>(AssignedValue(
+            N(T.EXPR, "EXPR", At(Id("x"), 9), At(N(VBAST.MEMBER_ACCESS, "Name"), 11))));
+        Assert.Equal("Name", ma.MemberName);
+        Assert.Equal(9, ma.LinePragma.Column);
+    }
+
     // total = 10UL: the unsigned marker before the final L is dropped, so the value is read and typed long.
     [Fact]
     public void UnsignedLongLiteralKeepsItsValueAndIsLong()
@@ -112,6 +124,17 @@ public class VBToDomTests
         RealLiteral lit = Assert.IsType<RealLiteral>(AssignedValue(N(VBAST.NUM_REAL, "1.5")));
         Assert.Equal(1.5, lit.Value);
         Assert.Equal("double", lit.ResultType.Name);
+    }
+
+    // Dim total As Integer: total = 1: the type and the variable both resolve, so resolving reports success.
+    [Fact]
+    public void TypeAndVariableThatResolveReportSuccess()
+    {
+        VBAST.SymbolTable.Clear();
+        ToDom(N(L.METHOD, "Sub", Id("Main"), N(L.Statements, "STATEMENTS",
+            N(T.VAR_DECL, "Dim", N(T.USING_DECL, "TYPE", Id("Integer")), Id("total")),
+            Expr(N(VBAST.ASSIGN_EXPR, "=", Id("total"), N(VBAST.NUM_INT, "1"))))));
+        Assert.True(new VBAST().ResolveSymbols());
     }
 
     // Two files resolved one after the other, as in a solution: the second file's ids start above its symbol count.
