@@ -117,25 +117,20 @@ public class ObjectiveCToDomTests
 		Assert.Equal(expected | Modifiers.Virtual | Modifiers.Override, method.Attributes);
 	}
 
-	// class C { void run() { <statements> } }
-	static MethodDecl Body(params AST[] statements)
+	// x = 1; registers its expression once as a root expression.
+	[Fact]
+	public void ExpressionStatementRegistersItsExpressionOnce()
 	{
 		AST tree = N(ObjectiveCTokenTypes.CLASS, "class", 1,
 			N(ObjectiveCTokenTypes.OBJBLOCK, "", 1,
 				N(ObjectiveCTokenTypes.METHOD, "", 1,
 					N(ObjectiveCTokenTypes.IDENT, "run", 1),
-					N(ObjectiveCTokenTypes.COMPOUND_STMT, "{", 1, statements))));
-		return (MethodDecl)((ClassDecl)ToDom(tree).Types[0]).Members[0];
-	}
-
-	// x = 1; registers its expression once as a root expression.
-	[Fact]
-	public void ExpressionStatementRegistersItsExpressionOnce()
-	{
-		MethodDecl method = Body(N(ObjectiveCTokenTypes.EXPR, "", 2,
-			N(ObjectiveCTokenTypes.ASSIGN, "=", 2,
-				N(ObjectiveCLexerTokenTypes.Ident, "x", 2),
-				N(ObjectiveCLexerTokenTypes.Integer, "1", 2))));
+					N(ObjectiveCTokenTypes.COMPOUND_STMT, "{", 1,
+						N(ObjectiveCTokenTypes.EXPR, "", 2,
+							N(ObjectiveCTokenTypes.ASSIGN, "=", 2,
+								N(ObjectiveCLexerTokenTypes.Ident, "x", 2),
+								N(ObjectiveCLexerTokenTypes.Integer, "1", 2)))))));
+		var method = (MethodDecl)((ClassDecl)ToDom(tree).Types[0]).Members[0];
 
 		var stmt = Assert.IsType<ExprStmt>(Assert.Single(method.Statements));
 		Assert.IsType<AssignExpr>(stmt.Expression);

@@ -40,7 +40,9 @@ namespace Belvelio.ObjectiveCParserToDom
                 AddRootExpression(graph.Expression, graph.GetType(), "Expression");
             }
             else
+            {
                 AddRootExpression(graph.Expression, graph.GetType(), "Expression");
+            }
             return graph;
         }
 
