@@ -139,7 +139,11 @@ public partial class OrganizationManagement : CxPortalPage
 
 	protected void btnTreeRefresh_Click(object sender, EventArgs e)
 	{
-		// Requires a selected node; with none, SelectedNode is null here.
+		// With no node selected there is nothing to expand.
+		if (this.rdtrOrganization.SelectedNode == null)
+		{
+			return;
+		}
 		this.rdtrOrganization.SelectedNode.Expanded = true;
 		this.expandTree(this.rdtrOrganization.SelectedNode, this.m_GroupNodes);
 	}

@@ -175,4 +175,14 @@ public class OrganisationTests
         Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
         Assert.Contains(">Server</a>", b.Html);
     }
+
+    // Refreshing the tree with no group selected has nothing to expand: the page and the tree stay.
+    [Fact]
+    public void OrganisationTree_RefreshWithNothingSelected_KeepsThePage()
+    {
+        var b = Browser.SignedIn(m_Site);
+        b.Get("OrganizationManagement.aspx");
+        b.Post("OrganizationManagement.aspx", Main("btnTreeRefresh", ""));
+        Assert.Contains(">Server</a>", b.Html);
+    }
 }
