@@ -49,8 +49,8 @@ public partial class OrganizationManagement : CxPortalPage
 	/// </summary>
 	HierarchyGroupNode[] m_GroupNodes
 	{
-		// Calls the web service on every read and returns null on failure. Callers that loop over
-		// the result need it not to be null.
+		// Calls the web service on every read and returns no nodes on failure, so callers that loop
+		// over the result add nothing.
 		get
 		{
 			CxWSResponseHierarchyGroupNodes result =
@@ -61,7 +61,7 @@ public partial class OrganizationManagement : CxPortalPage
 				return result.HierarchyGroupNodes;
 			}
 
-			return null;
+			return new HierarchyGroupNode[0];
 		}
 	}
 

@@ -185,4 +185,20 @@ public class OrganisationTests
         b.Post("OrganizationManagement.aspx", Main("btnTreeRefresh", ""));
         Assert.Contains(">Server</a>", b.Html);
     }
+
+    // When the server cannot give the tree (the manager's own service provider was deleted meanwhile), expanding a group adds nothing and the page stays.
+    [Fact]
+    public void OrganisationTree_ExpandWhenTheServerCannotGiveTheTree_KeepsThePage()
+    {
+        string sp = AddGroup(m_Site, null, "SP12");
+        AddGroup(m_Site, sp, "Co12");
+        AddUser(m_Site, "zed@example.com", "Secret1!", "4", new Guid(sp));
+        var b = Browser.SignedIn(m_Site, "zed@example.com", "Secret1!");
+        b.Get("OrganizationManagement.aspx");
+        Belvelio.RalraTia.DAL_TeamActions.DeleteTeamAndSubTree(sp);
+        string expand = Click(b.Html, "Co12").Replace("click:", "expand:");
+        b.Post("OrganizationManagement.aspx", Main("__EVENTTARGET", "ctl00$cpmain$rdtrOrganization", "__EVENTARGUMENT", expand)); // built expanded: this collapses it
+        b.Post("OrganizationManagement.aspx", Main("__EVENTTARGET", "ctl00$cpmain$rdtrOrganization", "__EVENTARGUMENT", expand));
+        Assert.Contains(">Co12</a>", b.Html);
+    }
 }
