@@ -193,6 +193,7 @@ public partial class popCreateCompany : CxPortalPage
                 for (int i = 0; i < groups.Length; i++)
                 {
                     RadTreeNode groupNode = new RadTreeNode(groups[i].GroupName, groups[i].ID);
+                    groupNode.Attributes.Add(k_CompanyNodeGuidAttribute, groups[i].Guid);
                     groupNode.ImageUrl = k_NodeImageUrl;
                     // Grandchildren are loaded on demand through groupsTree_NodeExpand rather than
                     // up front.

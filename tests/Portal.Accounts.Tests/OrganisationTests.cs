@@ -131,6 +131,19 @@ public class OrganisationTests
         Assert.DoesNotContain("Globex2", b.Get("SPManagement.aspx"));
     }
 
+    // A service provider's manager sees the own service provider at the tree's top and creates a company below it.
+    [Fact]
+    public void CreateCompany_BelowTheTopOfTheTree_UsesThatGroup()
+    {
+        string sp = AddGroup(m_Site, null, "SP11");
+        AddUser(m_Site, "spm@example.com", "Secret1!", "4", new Guid(sp));
+        var b = Browser.SignedIn(m_Site, "spm@example.com", "Secret1!");
+        b.Get("popCreateCompany.aspx");
+        b.Post("popCreateCompany.aspx", Fields("", "__EVENTTARGET", "groupsTree", "__EVENTARGUMENT", "click:0"));
+        b.Post("popCreateCompany.aspx", Fields("", "txtCompanyName", "Initech", "btnCreateCompany", "Create"));
+        Assert.Contains("CloseWin(false);", b.Html);
+    }
+
     static string Click(string html, string node)
     {
         return Regex.Match(html, "&#39;(click:[0-9_]+)&#39;\\)\">" + node + "</a>").Groups[1].Value;
