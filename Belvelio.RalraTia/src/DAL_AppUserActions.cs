@@ -1883,6 +1883,7 @@ namespace Belvelio.RalraTia
                     catch (Exception exception)
                     {
                         CxLogger.LogError(exception);
+                        throw;
                     }
                     finally
                     {

@@ -48,7 +48,7 @@ namespace Belvelio.RalraTia.Tests
             var first = new UserEntity { Name = "bob", IsActive = true };
             DAL_AppUserActions.SaveNewUser(first);
             var again = new UserEntity { Name = "bob", IsActive = true };
-            DAL_AppUserActions.SaveNewUser(again);
+            Assert.Throws<Exception>(() => DAL_AppUserActions.SaveNewUser(again));
             Assert.Equal(first.Id, DAL_AppUserActions.GetUserId("bob"));
             Assert.Equal(0, again.Id);
         }
