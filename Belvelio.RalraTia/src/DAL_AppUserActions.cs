@@ -33,6 +33,7 @@ namespace Belvelio.RalraTia
 
         public static bool SaveNewUser(AppUser user)
         {
+            bool result = false;
             try
             {
                 CxLogger.LogDebugMessage("DAL_AppUserActions.SaveUser.Entrance", user);
@@ -115,7 +116,7 @@ namespace Belvelio.RalraTia
                             database.GetDbParameter("@Language", DbType.Int16, user.Language == 0 ? 1033 : user.Language)
                         };
 
-                        database.ExecuteCommand(con, query, parameters);
+                        result = database.ExecuteCommand(con, query, parameters);
                     }
                     catch (Exception exception)
                     {
@@ -136,7 +137,7 @@ namespace Belvelio.RalraTia
             {
                 CxLogger.LogDebugMessage("DAL_AppUserActions.SaveUser.Exit");
             }
-            return true;
+            return result;
         }
 
         public static List<UserEntity> GetAllUsers(bool getActiveOnly)

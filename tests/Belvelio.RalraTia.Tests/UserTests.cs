@@ -54,6 +54,12 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void UserWithoutANameIsNotSaved()
+        {
+            Assert.False(DAL_AppUserActions.SaveNewUser(User(null, DateTime.Now.AddYears(1))));
+        }
+
+        [Fact]
         public void PasswordChangeTakesEffect()
         {
             DAL_AppUserActions.SaveNewUser(User("ann", DateTime.Now.AddYears(1)));
