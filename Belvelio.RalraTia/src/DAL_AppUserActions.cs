@@ -269,6 +269,7 @@ namespace Belvelio.RalraTia
 
         public static bool SaveAllUsers(List<UserEntity> usersCollection)
         {
+            bool result = true;
             if (usersCollection != null)
             {
                 using (IDbConnection Con = database.GetDBConnection())
@@ -295,7 +296,7 @@ namespace Belvelio.RalraTia
                                         user.Id = id;
                                         Parameters = GetParameters(user, false);
                                         SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                        database.ExecuteCommand(Con, SQL, Parameters);
+                                        result &= database.ExecuteCommand(Con, SQL, Parameters);
                                     }
                                     if (!IsUserBelongsToTeam(user.Id, user.ParentTeamId, Con))
                                     {
@@ -310,7 +311,7 @@ namespace Belvelio.RalraTia
                                     if (GetUserTeamsNumber(user.Id, Con) == 0)
                                     {
                                         SQL = DBHelper.GetDelete(Parameters, "Users");
-                                        database.ExecuteCommand(Con, SQL, Parameters);
+                                        result &= database.ExecuteCommand(Con, SQL, Parameters);
                                     }
                                 }
                                 else if (user.Status == DataStatus.Updated)
@@ -321,14 +322,14 @@ namespace Belvelio.RalraTia
                                         if (GetUserTeamsNumber(user.Id, Con) == 0)
                                         {
                                             SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                            database.ExecuteCommand(Con, SQL, Parameters);
+                                            result &= database.ExecuteCommand(Con, SQL, Parameters);
                                         }
                                     }
                                     else
                                     {
 
                                         SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                        database.ExecuteCommand(Con, SQL, Parameters);
+                                        result &= database.ExecuteCommand(Con, SQL, Parameters);
                                         if (!IsUserBelongsToTeam(user.Id, user.ParentTeamId, Con))
                                         {
                                             AddUserToTeam(user, user.ParentTeamId, Con);
@@ -338,7 +339,7 @@ namespace Belvelio.RalraTia
                                 else if (user.Status == DataStatus.New)
                                 {
                                     SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                    database.ExecuteCommand(Con, SQL, Parameters);
+                                    result &= database.ExecuteCommand(Con, SQL, Parameters);
                                     if (!IsUserBelongsToTeam(user.Id, user.ParentTeamId, Con))
                                     {
                                         AddUserToTeam(user, user.ParentTeamId, Con);
@@ -348,12 +349,14 @@ namespace Belvelio.RalraTia
                             catch (Exception ex)
                             {
                                 CxLogger.LogError(ex);
+                                result = false;
                             }
                         }
                     }
                     catch (Exception ex)
                     {
                         CxLogger.LogError(ex);
+                        result = false;
                     }
                     finally
                     {
@@ -363,7 +366,7 @@ namespace Belvelio.RalraTia
             }
 
 
-            return true;
+            return result;
         }
 
         private static bool IsUserBelongsToTeam(long Id, Guid teamId, IDbConnection con)

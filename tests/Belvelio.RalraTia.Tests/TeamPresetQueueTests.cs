@@ -41,6 +41,15 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void UserWithoutANameFailsTheBatch()
+        {
+            var user = new UserEntity { Name = "bob", FirstName = "Bob", IsActive = true };
+            DAL_AppUserActions.SaveNewUser(user);
+            Assert.False(DAL_AppUserActions.SaveAllUsers(new System.Collections.Generic.List<UserEntity> { new UserEntity { IsActive = true } }));
+            Assert.False(DAL_AppUserActions.SaveAllUsers(new System.Collections.Generic.List<UserEntity> { new UserEntity { Id = user.Id, IsActive = true } }));
+        }
+
+        [Fact]
         public void TeamAddedAndDeletedBeforeTheSaveIsLeftOut()
         {
             var hierarchy = new TeamsHierarchy();
