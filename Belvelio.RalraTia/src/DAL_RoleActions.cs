@@ -255,8 +255,8 @@ namespace Belvelio.RalraTia
 
         /// <summary>
         /// Privileges are replaced as a whole: all rows for the role are deleted, then each item in
-        /// the array is inserted as new. Resetting Id to 0 makes UpdateSinglePriviledge take the
-        /// insert path.
+        /// the array not marked Deleted is inserted as new. Resetting Id to 0 makes
+        /// UpdateSinglePriviledge take the insert path.
         /// </summary>
         private static void UpdateRolePrivileges(Role role, IDbConnection con, IDbTransaction transaction)
         {
@@ -270,6 +270,10 @@ namespace Belvelio.RalraTia
                 {
                     foreach (RolePriviledge priviledge in role.RolePriviledge_Array)
                     {
+                        if (priviledge.Status == DataStatus.Deleted)
+                        {
+                            continue;
+                        }
                         priviledge.Status = DataStatus.New;
                         priviledge.Id = 0;
                         priviledge.RoleId = role.Id;

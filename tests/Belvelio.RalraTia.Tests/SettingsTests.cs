@@ -55,6 +55,18 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void PrivilegeMarkedDeletedLeavesTheRole()
+        {
+            var gone = new RolePriviledge { Item = ItemTypeEnum.Preset, View = PrivilegesEnum.Personal };
+            gone.Status = DataStatus.Deleted;
+            var role = new Role("Reviewer") { Code = "REV", RolePriviledge_Array = new[] { new RolePriviledge { Item = ItemTypeEnum.Project, View = PrivilegesEnum.Personal }, gone } };
+            long id = DAL_RoleActions.SaveRole(role).Id;
+
+            Assert.Equal(ItemTypeEnum.Project, role.RolePriviledge_Array.Single().Item);
+            Assert.Equal(ItemTypeEnum.Project, DAL_RoleActions.GetAllRoles(true).Role_Array.Single(r => r.Id == id).RolePriviledge_Array.Single().Item);
+        }
+
+        [Fact]
         public void ConfigurationIsFoundByName()
         {
             DAL_ConfigurationActions.ResetConfigurationCache();
