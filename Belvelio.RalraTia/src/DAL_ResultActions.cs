@@ -602,8 +602,8 @@ namespace Belvelio.RalraTia
         /// <summary>
         /// Saves a result collection and its children. The header row is inserted, marked
         /// deprecated or updated depending on Id and Status. Each query's paths and nodes are then
-        /// saved in their own transaction. A failing query is rolled back and logged, and the
-        /// remaining queries are still saved.
+        /// saved in their own transaction. A failing query is rolled back and logged, and its error
+        /// is rethrown: the queries after it are not saved and the graph keeps its status.
         /// </summary>
         public static ResultCollection SaveResultCollection(ResultCollection pResultCollection)
         {
@@ -694,11 +694,12 @@ namespace Belvelio.RalraTia
                                 // query's writes. The header change above is not part of it and
                                 // stays committed.
                                 var tran = con.BeginTransaction();
+                                bool saved = true;
                                 try
                                 {
                                         // This throws if Query, Query.Source or Compilation_Msgs
-                                        // is null. The error is caught, rolled back and logged per
-                                        // query, and the loop moves on.
+                                        // is null. The error is caught, rolled back, logged and
+                                        // rethrown.
                                         if (rpq.Query.Source.Trim().StartsWith("///CompileMe\r\n") && rpq.Compilation_Msgs.Length == 0)
                                         {
                                             rpq.Compilation_Msgs = new string[]{"Complied Successfully"};
@@ -723,7 +724,7 @@ namespace Belvelio.RalraTia
                                                     param1 = database.GetDbParameter("@Id", System.Data.DbType.Int64, pResultCollection.Id);
                                                     param2 = database.GetDbParameter("@Path_Id", System.Data.DbType.Int64, pr.Path_Id);
                                                     param3 = database.GetDbParameter("@Query_Id", System.Data.DbType.Int64, rpq.Query.QueryId);
-                                                    database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3 });
+                                                    saved &= database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3 });
                                                 }
                                                 else if (pr.Status == DataStatus.New)
                                                 {
@@ -749,7 +750,7 @@ namespace Belvelio.RalraTia
                                                     // with the current time. The row date and the
                                                     // in-memory header date both change per path.
                                                     var param9 = database.GetDbParameter("@Date", System.Data.DbType.DateTime,pResultCollection.Date=DateTime.Now);
-                                                    database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, param5, param6, param7 ,param8,param9});
+                                                    saved &= database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, param5, param6, param7 ,param8,param9});
                                                     pr.Id = pResultCollection.Id;
                                                     pr.Path_Id = pathId;
                                                     pr.Query_Id = rpq.Query.QueryId;
@@ -761,7 +762,7 @@ namespace Belvelio.RalraTia
 
                                                      param1 = database.GetDbParameter("@Id", System.Data.DbType.Int64, pResultCollection.Id);
                                                      param2 = database.GetDbParameter("@Path_Id", System.Data.DbType.Int64, pr.Path_Id);
-                                                    database.ExecuteCommand(con, cmd, tran, new[] { param1, param2 });
+                                                    saved &= database.ExecuteCommand(con, cmd, tran, new[] { param1, param2 });
                                                 }
                                                 //Treatment of the Nodes.
                                                 if (pr.Node_Array != null)
@@ -802,7 +803,7 @@ namespace Belvelio.RalraTia
                                                             // Int32, so values outside the int range cannot be
                                                             // stored.
                                                             DbParameter param12 = database.GetDbParameter("@Method_Line", System.Data.DbType.Int32, nr.Method_Line);
-                                                            database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, 
+                                                            saved &= database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, 
                                             param5, param6, param7, param8, param9, param10, param11,param12 });
                                                         }
                                                         else if (nr.Status == DataStatus.New)
@@ -830,7 +831,7 @@ namespace Belvelio.RalraTia
                                                             var param10 = database.GetDbParameter("@Short_Name", System.Data.DbType.String, CxUtil.sanitizeXmlSpecialCharsString(nr.Short_Name));
                                                             var param11 = database.GetDbParameter("@DOM_Id", System.Data.DbType.Int64, nr.DOM_Id);
                                                             var param12 = database.GetDbParameter("@Method_Line", System.Data.DbType.Int32, nr.Method_Line);
-                                                            database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, 
+                                                            saved &= database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, 
                                             param5, param6, param7,param8, param9, param10, param11, param12 });
                                                             nr.Id = pResultCollection.Id;
                                                             nr.Path_Id = pr.Path_Id;
@@ -842,7 +843,7 @@ namespace Belvelio.RalraTia
                                                             param1 = database.GetDbParameter("@Id", System.Data.DbType.Int64, pResultCollection.Id);
                                                             param2 = database.GetDbParameter("@Path_Id", System.Data.DbType.Int64, nr.Path_Id);
                                                             param3 = database.GetDbParameter("@Node_Id", System.Data.DbType.Int64, nr.Node_Id);
-                                                            database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3 });
+                                                            saved &= database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3 });
                                                         }
                                                     }
                                                 }
@@ -865,10 +866,15 @@ namespace Belvelio.RalraTia
                                          param7 = database.GetDbParameter("@Debug_Msgs", System.Data.DbType.String, rpq.GetDebugMessages());
                                          var param8 = database.GetDbParameter("@Run_Id", System.Data.DbType.String, pResultCollection.RunId);
                                          var param9 = database.GetDbParameter("@Date", System.Data.DbType.DateTime, pResultCollection.Date = DateTime.Now);
-                                         database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, param5, param6, param7, param8, param9 });
+                                         saved &= database.ExecuteCommand(con, cmd, tran, new[] { param1, param2, param3, param4, param5, param6, param7, param8, param9 });
                                     }
                                     // Commit happens only after every path and node of this query
-                                    // has been written.
+                                    // has been written; a write that failed (ExecuteCommand logs
+                                    // it and gives false) throws here, so the query is rolled back.
+                                    if (!saved)
+                                    {
+                                        throw new Exception("DAL_ResultActions.SaveResultCollection");
+                                    }
                                     tran.Commit();
                                     CxLogger.LogInformation(string.Format("End save query {0} at {1}", rpq.Query.Name, DateTime.Now), new object[0]);
                                 }
@@ -879,7 +885,7 @@ namespace Belvelio.RalraTia
                                     // That exception would escape the loop and reach the outer
                                     // handler.
                                     tran.Rollback();
-                                    
+                                    throw;
                                 }
                             }
                         }
@@ -894,8 +900,7 @@ namespace Belvelio.RalraTia
                         con.Close();
                     }
                 }
-                // The whole object graph is marked Original even when some queries were rolled
-                // back. Those rows are not in the database but no longer look pending.
+                // The whole object graph is marked Original once every query has been saved.
                 ResultCollectionActions.SetStatus(pResultCollection, DataStatus.Original);
                 rtn = pResultCollection;
             }

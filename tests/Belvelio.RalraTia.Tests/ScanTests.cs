@@ -79,6 +79,17 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void QueryThatCannotBeSavedFailsTheSave()
+        {
+            var nodes = new[] { new NodeResults { Node_Id = 1, File_Name = "a.cs", Line = 3 }, new NodeResults { Node_Id = 1, File_Name = "a.cs", Line = 5 } };
+            var perQuery = new ResultsPerQuery { Query = new SimpleQuery { QueryId = 100, Name = "SQL_Injection", Source = "result = All;" }, Path_Results_Array = new[] { new PathResults { Result_Hash = 7, Node_Array = nodes } } };
+            var results = new ResultCollection { ProjectId = 9, RunId = "run1", SourceId = "src", Date = DateTime.Now, ResultsPerQuery_Array = new[] { perQuery } };
+
+            Assert.ThrowsAny<Exception>(() => DAL_ResultActions.SaveResultCollection(results));
+            Assert.Equal(DataStatus.New, perQuery.Path_Results_Array.Single().Status);
+        }
+
+        [Fact]
         public void FalsePositiveIsLeftOutUntilUnmarked()
         {
             long id = SaveResult();
