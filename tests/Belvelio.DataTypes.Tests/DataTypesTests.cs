@@ -59,6 +59,12 @@ public class DataTypesTests
     }
 
     [Fact]
+    public void Unsaved_post_scan_action_round_trips_through_xml()
+    {
+        Assert.Equal("a@example.com", XmlRoundTrip(new PostScanAction { Data = "a@example.com" }).Data);
+    }
+
+    [Fact]
     public void CompilationResultMessage_is_built_filled_and_round_trips_through_xml()
     {
         var message = new Belvelio.DataTypes.Messages.CompilationResultMessage { Flag = true };
