@@ -114,5 +114,21 @@ namespace Belvelio.CSParserToDom.Tests
 			var stmt = Assert.IsType<ExprStmt>(m.Statements[1]);
 			Assert.Equal("x", Assert.IsType<UnknownReference>(stmt.Expression).VariableName);
 		}
+
+		// namespace K { /* note */ class C { } }: the class's comment is added to it once.
+		[Fact]
+		public void TypeComment_IsAddedOnce()
+		{
+			AST tree = N(63, "namespace", N(4, "", N(102, "K")), N(65, "",
+				N(67, "class", N(0, "", N(0, "", N(0, "/* note */"))), N(102, "C"), N(69, ""))));
+			CSSolution.ClearTables();
+			var unit = new CompileUnit();
+			new CSAST().OpenScope(unit);
+
+			var ns = (NamespaceDecl)new CSNamespaceNode((BaseAST)tree).GetGraph(unit);
+
+			var c = (ClassDecl)ns.Types[0];
+			Assert.Equal("/* note */", Assert.Single(c.Comments).Comment.CommentText);
+		}
 	}
 }

@@ -44,10 +44,6 @@ namespace Belvelio.CSParserToDom
 				{
 					((CSBaseTypes)t).GetGraph(graph.BaseTypes, graph);
 				}
-                else if (t.Type == CommentTokenType)
-                {
-                    ((CSCommentNode)t).GetGraph(graph.Comments, graph);
-                }
 
 				t = t.getNextSibling();
 			}
