@@ -185,9 +185,10 @@ namespace Belvelio.JavaParserToDom {
 					}
 					System.Collections.ArrayList list = null;
 					// The lookup is keyed by the inner member name, not by this access's name.
-					if (((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr)
+					if (((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target is Belvelio.Dom.MethodInvokeExpr
+						&& ((Belvelio.Dom.MethodInvokeExpr)((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target).Target.Target is Belvelio.Dom.MemberAccess)
 					{
-						list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target).MemberName];
+						list = (System.Collections.ArrayList)global::Belvelio.ParserToDom.GeneralAST.AllSymbolsIDByFirstName[((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target).Target.Target).MemberName];
 					}
 					if (((Belvelio.Dom.MethodInvokeExpr)macc.Target).Target.Target is Belvelio.Dom.MemberAccess)
 					{
