@@ -208,14 +208,16 @@ namespace Belvelio.JavaParserToDom {
 							{
 								Belvelio.Dom.MethodInvokeExpr methodInvokeExpr1 = (Belvelio.Dom.MethodInvokeExpr)macc.Target;
 								Belvelio.Dom.MethodInvokeExpr methodInvokeExpr2 = (Belvelio.Dom.MethodInvokeExpr)theMacc.Target;
-								if (methodInvokeExpr1.Target.Target is Belvelio.Dom.MethodInvokeExpr && methodInvokeExpr2.Target.Target is Belvelio.Dom.MethodInvokeExpr)
+								if (methodInvokeExpr1.Target.Target is Belvelio.Dom.MethodInvokeExpr && methodInvokeExpr2.Target.Target is Belvelio.Dom.MethodInvokeExpr
+									&& ((Belvelio.Dom.MethodInvokeExpr)methodInvokeExpr1.Target.Target).Target.Target is Belvelio.Dom.MemberAccess
+									&& ((Belvelio.Dom.MethodInvokeExpr)methodInvokeExpr2.Target.Target).Target.Target is Belvelio.Dom.MemberAccess)
 								{
 									methodInvokeExpr1 = (Belvelio.Dom.MethodInvokeExpr)macc.Target;
 									methodInvokeExpr2 = (Belvelio.Dom.MethodInvokeExpr)theMacc.Target;
-									System.Collections.ArrayList instanceID = ((Belvelio.Dom.MemberAccess)methodInvokeExpr1.Target.Target).Definition.Instance_Id;
-									System.Collections.ArrayList instanceID3 = ((Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target).Definition.Instance_Id;
-									System.Collections.ArrayList definitionID = ((Belvelio.Dom.MemberAccess)methodInvokeExpr1.Target.Target).Definition.Definition_Id;
-									System.Collections.ArrayList definitionID3 = ((Belvelio.Dom.MemberAccess)methodInvokeExpr2.Target.Target).Definition.Definition_Id;
+									System.Collections.ArrayList instanceID = ((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)methodInvokeExpr1.Target.Target).Target.Target).Definition.Instance_Id;
+									System.Collections.ArrayList instanceID3 = ((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)methodInvokeExpr2.Target.Target).Target.Target).Definition.Instance_Id;
+									System.Collections.ArrayList definitionID = ((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)methodInvokeExpr1.Target.Target).Target.Target).Definition.Definition_Id;
+									System.Collections.ArrayList definitionID3 = ((Belvelio.Dom.MemberAccess)((Belvelio.Dom.MethodInvokeExpr)methodInvokeExpr2.Target.Target).Target.Target).Definition.Definition_Id;
 									// The name is checked here because the candidate list was
 									// keyed by the inner name. The first id entries are read
 									// without count checks, so an empty list throws, and the outer
