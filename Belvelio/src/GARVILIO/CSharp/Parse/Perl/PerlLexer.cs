@@ -1126,8 +1126,10 @@ namespace GARVILIO.CSharp.Parse.Perl
                 if (text[i] != '\\' && (text[i] == '$' || text[i] == '@' || text[i] == '%'))
                 {
                     buf = new StringBuilder();
+                    int variableStartPos = i;
                     // A variable reference covers its sigil and any name characters, plus a single
-                    // following '{' or '['. It adds no child node.
+                    // following '{' or '['. Its sigil and name become a child token, as a literal
+                    // run does below.
                     buf.Append(text[i++]);
                     while (i < text.Length && char.IsLetterOrDigit(text[i]))
                     {
@@ -1137,6 +1139,10 @@ namespace GARVILIO.CSharp.Parse.Perl
                     {
                         i++;
                     }
+                    tok = new antlr.CommonToken(type, buf.ToString());
+                    tok.setColumn(column + variableStartPos);
+                    tok.setLine(line);
+                    root.addChild(factory.create(tok));
                     continue;
                 }
                 buf = new StringBuilder();
