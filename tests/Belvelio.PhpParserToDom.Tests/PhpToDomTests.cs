@@ -102,6 +102,21 @@ public class PhpToDomTests
         Assert.Equal(2L, ((IntegerLiteral)((ReturnStmt)Assert.Single(stmt.Finally)).Expression).Value);
     }
 
+    // foreach ($items as $v) {} at column 5: the loop variable's declaration gets its own column, and the loop keeps
+    // column 5.
+    [Fact]
+    public void ForEachDeclarationColumnLeavesTheLoopColumn()
+    {
+        AST loop = N(T.FOREACH_STATEMENT, "foreach", Var("items"), N(30, "as", Var("v")), N(T.SLIST, "{"));
+        ((LinePragmaCommonAST)loop).Line = 3;
+        ((LinePragmaCommonAST)loop).Column = 5;
+
+        ForEachStmt stmt = Assert.IsType<ForEachStmt>(((MethodDecl)ToDom(Method("f", loop)).Members[0]).Statements[0]);
+        Assert.Equal("v", stmt.Name);
+        Assert.Equal(5, stmt.LinePragma.Column);
+        Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
+    }
+
     // $mask = 0x1F; the trailing F is a hex digit, not a float suffix.
     [Fact]
     public void HexLiteralEndingInFKeepsItsLastDigit()

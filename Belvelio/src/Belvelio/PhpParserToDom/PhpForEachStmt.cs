@@ -57,7 +57,7 @@ namespace Belvelio.PhpParserToDom
 				varDecStmt.Delcarators.Add(dec);
 				varDecStmt.Type = graph.Type;
 				varDecStmt._father = graph;
-                varDecStmt.LinePragma = graph.LinePragma;
+                varDecStmt.LinePragma = new LinePragma(graph.LinePragma);
                 varDecStmt.LinePragma.Column = graph.Type.LinePragma.Column + graph.Type.LinePragma.Length + 1;
 				AddSymbol(graph.Type, graph.Type.TypeName);
 				AddDefinition(dec, dec.Name, graph.Type);
