@@ -108,6 +108,21 @@ public class VBToDomTests
         Assert.Equal(9, ma.LinePragma.Column);
     }
 
+    // For Each v As Integer In items: Next, at column 5: the loop variable's declaration gets its own column, and the
+    // loop keeps column 5.
+    [Fact]
+    public void ForEachDeclarationColumnLeavesTheLoopColumn()
+    {
+        ClassDecl cls = ToDom(N(L.METHOD, "Sub", Id("Main"), N(L.Statements, "STATEMENTS",
+            At(N(T.FOREACH_STMT, "For", N(36, "VARIABLE_DEF",
+                N(14, "DECLARATOR", Id("v"), N(T.USING_DECL, "TYPE", Id("Integer"))), Expr(Id("items")))), 5))));
+
+        ForEachStmt loop = Assert.IsType<ForEachStmt>(((MethodDecl)Assert.Single(cls.Members)).Statements[0]);
+        Assert.Equal("v", loop.Name);
+        Assert.Equal(5, loop.LinePragma.Column);
+        Assert.Equal(loop.Type.LinePragma.Column + loop.Type.LinePragma.Length + 1, loop.VariableDeclarator.LinePragma.Column);
+    }
+
     // total = 10UL: the unsigned marker before the final L is dropped, so the value is read and typed long.
     [Fact]
     public void UnsignedLongLiteralKeepsItsValueAndIsLong()

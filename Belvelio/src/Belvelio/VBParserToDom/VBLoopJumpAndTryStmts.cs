@@ -297,7 +297,7 @@ namespace Belvelio.VBParserToDom
 								variableDecl.Delcarators.Add(declarator);
 								variableDecl.Type = graph.Type;
 								variableDecl._father = graph;
-								variableDecl.LinePragma = graph.LinePragma;
+								variableDecl.LinePragma = new LinePragma(graph.LinePragma);
 								// The loop variable's column is placed one past the end of the
 								// type reference; with a type at column 10 and length 7 the
 								// declaration gets column 18. This needs graph.Type set, so a
