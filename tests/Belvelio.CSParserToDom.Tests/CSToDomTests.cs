@@ -92,6 +92,29 @@ namespace Belvelio.CSParserToDom.Tests
 			Assert.Equal(5, ma.LinePragma.Column);
 		}
 
+		// class C { void M() { foreach (int v in items) {} } }, the foreach at column 5: the loop variable's declaration
+		// gets its own column, and the loop keeps column 5.
+		[Fact]
+		public void ForEachDeclarationColumnLeavesTheLoopColumn()
+		{
+			var loop = (LinePragmaCommonAST)N(CSharpParserTokenTypes.ITERATION_FOREACH, "foreach",
+				N(MSILConstants.VariableDeclarator, "v", N(5, "", N(102, "int"))), N(48, "", N(102, "items")), N(37, ""));
+			loop.Column = 5;
+			AST tree = N(63, "namespace", N(4, "", N(102, "F")), N(65, "",
+				N(67, "class", N(102, "C"), N(69, "",
+					N(73, "method", N(5, "", N(102, "void")), N(102, "M"), N(74, ""), N(37, "", loop))))));
+			CSSolution.ClearTables();
+			var unit = new CompileUnit();
+			new CSAST().OpenScope(unit);
+
+			var ns = (NamespaceDecl)new CSNamespaceNode((BaseAST)tree).GetGraph(unit);
+
+			var stmt = Assert.IsType<ForEachStmt>(((MethodDecl)((ClassDecl)ns.Types[0]).Members[0]).Statements[0]);
+			Assert.Equal("v", stmt.Name);
+			Assert.Equal(5, stmt.LinePragma.Column);
+			Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
+		}
+
 		// class C { void M() { int x; x; } }: an expression that stands directly in the block, after another
 		// statement, becomes an expression statement of that expression.
 		[Fact]

@@ -372,10 +372,10 @@ namespace Belvelio.CSParserToDom
 					decl.Type = graph.Type ;
 					decl._father = graph ;
 
-					decl.LinePragma = graph.LinePragma ;
+					decl.LinePragma = new LinePragma (graph.LinePragma) ;
 					// Places the variable just after the type text; with the type at column 9 and
-					// length 3 the name sits at column 13. This writes to the LinePragma shared
-					// with graph, so the foreach node's column changes too.
+					// length 3 the name sits at column 13. This writes to a copy of graph's
+					// LinePragma, so the foreach node keeps its own column.
 					decl.LinePragma.Column = graph.Type.LinePragma.Column + graph.Type.LinePragma.Length + 1 ;
 
 					// The type is registered as a symbol before the variable definition that
