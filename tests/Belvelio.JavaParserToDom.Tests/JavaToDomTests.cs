@@ -92,6 +92,28 @@ public class JavaToDomTests
         Assert.Equal(expected, imp.Namespace);
     }
 
+    // class Foo { void run() { for (int v : items) {} } }, the for at column 5: the loop variable's declaration gets its
+    // own column, and the loop keeps column 5.
+    [Fact]
+    public void ForEachDeclarationColumnLeavesTheLoopColumn()
+    {
+        AST loop = N(T.LITERAL_for, "for",
+            N(T.FOR_EACH_CLAUSE, "FOR_EACH_CLAUSE",
+                N(T.PARAMETER_DEF, "PARAMETER_DEF", N(T.TYPE, "TYPE", N(T.IDENT, "int")), N(T.IDENT, "v")),
+                N(T.EXPR, "EXPR", N(T.IDENT, "items"))),
+            N(T.SLIST, "{"));
+        ((LinePragmaCommonAST)loop).Line = 3;
+        ((LinePragmaCommonAST)loop).Column = 5;
+        AST method = N(T.METHOD, "METHOD", N(T.MODIFIERS, "MODIFIERS"), N(T.TYPELESS_TYPE, "TYPE", N(T.IDENT, "void")),
+            N(T.IDENT, "run"), N(T.PARAMETERS, "PARAMETERS"), N(T.SLIST, "{", loop));
+        ClassDecl cls = ToDom(N(T.CLASS_DEF, "class", N(T.MODIFIERS, "MODIFIERS"), N(T.IDENT, "Foo"), N(T.OBJBLOCK, "OBJBLOCK", method)));
+
+        ForEachStmt stmt = Assert.IsType<ForEachStmt>(((MethodDecl)Assert.Single(cls.Members)).Statements[0]);
+        Assert.Equal("v", stmt.Name);
+        Assert.Equal(5, stmt.LinePragma.Column);
+        Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
+    }
+
     // A new run starts from empty tables: ClearTables drops what the last conversion registered.
     [Fact]
     public void ClearTablesForgetsThePreviousRun()

@@ -333,7 +333,7 @@ namespace Belvelio.JavaParserToDom
                             decStmt.Delcarators.Add(dec);
                             decStmt.Type = graph.Type;
                             decStmt._father = graph;
-                            decStmt.LinePragma = graph.LinePragma;
+                            decStmt.LinePragma = new LinePragma(graph.LinePragma);
                             // The declaration's column is placed just past the type text. For
                             // example, a type at column 10 that is 6 characters long gives column
                             // 17.
