@@ -79,6 +79,29 @@ namespace Belvelio.ApexParserToDom.Tests
             Assert.True(new ApexAST().ResolveSymbols());
         }
 
+        // for (Integer v : items) {} at column 5, in a method: the loop variable's declaration gets its own column, and
+        // the loop keeps column 5.
+        [Fact]
+        public void ForEachDeclarationColumnLeavesTheLoopColumn()
+        {
+            LinePragmaCommonAST loop = N(T.FOR, "for",
+                N(T.FOR_EACH, "FOR_EACH",
+                    N(T.PARAMETER_DEF, "PARAMETER_DEF", IntType(), N(T.IDENT, "v")),
+                    N(T.EXPRESSION, "EXPR", N(T.IDENT, "items"))),
+                N(T.SLIST, "{"));
+            loop.Column = 5;
+            AST tree = N(T.CLASS_DEF, "class", N(T.MODIFIERS, "MODIFIERS"), N(T.IDENT, "Account"),
+                N(T.OBJBLOCK, "OBJBLOCK", N(T.METHOD_DEF, "METHOD_DEF", N(T.MODIFIERS, "MODIFIERS"),
+                    N(T.TYPE, "TYPE", N(T.IDENT, "void")), N(T.IDENT, "run"), N(T.PARAMETERS, "PARAMETERS"), N(T.SLIST, "{", loop))));
+
+            ClassDecl cls = (ClassDecl)new ApexClassNode((antlr.BaseAST)tree).GetGraph(OpenNamespace());
+
+            ForEachStmt stmt = Assert.IsType<ForEachStmt>(((MethodDecl)Assert.Single(cls.Members)).Statements[0]);
+            Assert.Equal("v", stmt.Name);
+            Assert.Equal(5, stmt.LinePragma.Column);
+            Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
+        }
+
         // A two-part name is joined from its identifiers alone.
         [Fact]
         public void QualifiedNameJoinsIdentifiersWithOneDot()

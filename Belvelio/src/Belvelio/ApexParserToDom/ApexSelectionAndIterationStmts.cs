@@ -593,7 +593,7 @@ namespace Belvelio.ApexParserToDom
 							statement.Delcarators.Add(decl);
 							statement.Type = graph.Type;
 							statement._father = graph;	
-							statement.LinePragma = graph.LinePragma;
+							statement.LinePragma = new LinePragma(graph.LinePragma);
 							// The declaration is placed one column after the end of the type name.
 							// For example, a type at column 5 with length 7 gives column 13. It
 							// needs graph.Type set, so the type child must be present.
