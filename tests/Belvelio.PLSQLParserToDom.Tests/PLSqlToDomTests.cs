@@ -86,6 +86,33 @@ public class PLSqlToDomTests
 		Assert.True(new PLSqlAST().ResolveSymbols());
 	}
 
+	// function run return number is begin for v in items loop ... end loop; end;, the for at column 5: the loop
+	// variable's declaration gets its own column, and the loop keeps column 5.
+	[Fact]
+	public void ForEachDeclarationColumnLeavesTheLoopColumn()
+	{
+		AST loop = N(T.FOR, "for", 3,
+			N(T.FOR_EACH_CLAUSE, "", 3,
+				N(T.VARIABLE_DEF, "", 3, N(T.TYPE, "", 3, N(T.IDENT, "number", 3)), N(T.IDENT, "v", 3)),
+				N(T.EXPR, "", 3, N(T.IDENT, "items", 3))),
+			N(T.SLIST, "loop", 3));
+		((LinePragmaCommonAST)loop).Column = 5;
+		AST tree = N(T.CLASS_DEF, "package", 1,
+			N(T.IDENT, "pkg", 1),
+			N(T.OBJBLOCK, "", 1,
+				N(T.METHOD_DEF, "function", 2,
+					N(T.TYPE, "", 2, N(T.IDENT, "number", 2)),
+					N(T.IDENT, "run", 2),
+					N(T.SLIST, "begin", 2, loop))));
+
+		var method = (MethodDecl)Assert.Single(ToDom(tree).Members);
+
+		var stmt = Assert.IsType<ForEachStmt>(method.Statements[0]);
+		Assert.Equal("v", stmt.Name);
+		Assert.Equal(5, stmt.LinePragma.Column);
+		Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
+	}
+
 	// A package variable is a field; with the FINAL modifier (constant) it is a constant.
 	[Theory]
 	[InlineData(false, typeof(FieldDecl))]

@@ -57,7 +57,7 @@ namespace Belvelio.PLSQLParserToDom
                             stmt.Delcarators.Add(dec);
                             stmt.Type = graph.Type;
                             stmt._father = graph;
-                            stmt.LinePragma = graph.LinePragma;
+                            stmt.LinePragma = new LinePragma(graph.LinePragma);
                             // Places the variable just after its type, one column past the type's
                             // end; a type at column 5 with length 6 gives column 12. This needs a
                             // TYPE_REF child, or graph.Type is null here.
