@@ -86,6 +86,25 @@ public class JavascriptToDomTests
         Assert.Equal(2L, Assert.IsType<IntegerLiteral>(ds[1].InitExpression).Value);
     }
 
+    // for (var k in o) {} at column 5: the loop variable's declaration gets its own column, and the loop keeps
+    // column 5.
+    [Fact]
+    public void ForInDeclarationColumnLeavesTheLoopColumn()
+    {
+        AST loop = N(T.FOR, "for",
+            N(T.VARIABLE_DECL, "var", N(T.TYPE_REF, "TYPE", N(T.IDENT, "object")), N(T.IDENT, "k")),
+            N(T.IN, "in"),
+            N(T.EXPR, "EXPR", N(T.IDENT, "o")),
+            N(T.SLIST, "{"));
+        ((LinePragmaCommonAST)loop).Line = 3;
+        ((LinePragmaCommonAST)loop).Column = 5;
+
+        ForEachStmt stmt = Assert.IsType<ForEachStmt>(Method(loop).Statements[0]);
+        Assert.Equal("k", stmt.Name);
+        Assert.Equal(5, stmt.LinePragma.Column);
+        Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
+    }
+
     // for (k in o) { k = 1; } : the loop body holds only its own statement, not the collection again.
     [Fact]
     public void ForInBodyDoesNotRepeatTheCollection()

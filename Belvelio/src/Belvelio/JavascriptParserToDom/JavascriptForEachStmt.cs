@@ -63,7 +63,7 @@ namespace Belvelio.JavascriptParserToDom
                     shadowVariableDecl.Delcarators.Add(variableDeclarator);
                     shadowVariableDecl.Type = graph.Type;
                     shadowVariableDecl._father = graph;
-                    shadowVariableDecl.LinePragma = graph.LinePragma;
+                    shadowVariableDecl.LinePragma = new LinePragma(graph.LinePragma);
                     // The column is placed just past the type. For example, a type at column 5
                     // with length 3 gives column 9.
                     shadowVariableDecl.LinePragma.Column = graph.Type.LinePragma.Column + graph.Type.LinePragma.Length + 1;
