@@ -106,6 +106,24 @@ public class PerlToDomTests
 		Assert.Single(PerlAST.SymbolTable.Cast<GARVILIO.CSharp.SymbolTable.Definition>(), d => d.Name == "@items");
 	}
 
+	// sub sum { foreach $x (@items) {} } and sub sum { foreach (@items) {} }, the foreach at column 5: the loop
+	// variable's declaration ($x, or the implicit $_) gets its own column, and the loop keeps column 5.
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ForeachDeclarationColumnLeavesTheLoopColumn(bool named)
+	{
+		AST list = N(T.EXPR, "", 3, N(T.ContainerExpr, "@", 3, N(T.IDENT, "items", 3)));
+		AST loop = named
+			? N(T.FOREACH, "foreach", 3, N(T.PARAMETER_DEF, "", 3, N(T.ContainerExpr, "$", 3, N(T.IDENT, "x", 3))), list, N(T.SLIST, "{", 3))
+			: N(T.FOREACH, "foreach", 3, list, N(T.SLIST, "{", 3));
+		((LinePragmaCommonAST)loop).Column = 5;
+
+		var stmt = Assert.IsType<ForEachStmt>(Assert.Single(Sub("sum", loop).Statements));
+		Assert.Equal(5, stmt.LinePragma.Column);
+		Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
+	}
+
 	// sub sum { foreach $x (@_) { return $x; } }, with the type CxObject known: the types, @_ and $x resolve, so
 	// resolving reports success.
 	[Fact]

@@ -80,10 +80,10 @@ namespace Belvelio.PerlParserToDom
                             }
                             variableDeclStmt.Type = graph.Type;
                             variableDeclStmt._father = graph;
-                            // The declaration shares the loop's LinePragma object rather than a
-                            // copy, so the column set on the next line also moves the column seen
-                            // through graph.LinePragma.
-                            variableDeclStmt.LinePragma = graph.LinePragma;
+                            // The declaration takes a copy of the loop's LinePragma, so the column
+                            // set on the next line leaves the column seen through
+                            // graph.LinePragma.
+                            variableDeclStmt.LinePragma = new LinePragma(graph.LinePragma);
                             // Places the variable one column after the end of its type. For
                             // example, a type at column 10 with length 3 puts the variable at
                             // column 14.
@@ -129,7 +129,7 @@ namespace Belvelio.PerlParserToDom
                 }
                 variableDeclStmt.Type = graph.Type;
                 variableDeclStmt._father = graph;
-                variableDeclStmt.LinePragma = graph.LinePragma;
+                variableDeclStmt.LinePragma = new LinePragma(graph.LinePragma);
                 variableDeclStmt.LinePragma.Column = graph.Type.LinePragma.Column + graph.Type.LinePragma.Length + 1;
                 AddSymbol(graph.Type, graph.Type.TypeName);
                 AddDefinition(declarator, declarator.Name, graph.Type);
