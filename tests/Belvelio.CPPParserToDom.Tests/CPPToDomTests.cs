@@ -26,6 +26,8 @@ namespace Belvelio.CPPParserToDom.Tests
         {
             CPPAST.filename = "account.cpp"; // as CPPProject sets it for the file being converted
             CPPAST.SymbolTable.Clear();
+            // Starting from no scope keeps the shared global scope from being linked under the last case's scopes.
+            CPPAST.CurrentScope = null;
             CPPAST walker = new CPPAST(null);
             walker.OpenScope(new CompileUnit());
             NamespaceDecl ns = new NamespaceDecl();
@@ -79,6 +81,28 @@ namespace Belvelio.CPPParserToDom.Tests
 
             // Both int types and x resolve, so resolving reports success.
             Assert.True(new CPPAST(null).ResolveSymbols());
+        }
+
+        // for (int v : items) {} at column 5, in a method: the loop variable's declaration gets its own column, and the
+        // loop keeps column 5.
+        [Fact]
+        public void ForEachDeclarationColumnLeavesTheLoopColumn()
+        {
+            LinePragmaCommonAST loop = N(T.FOR_EACH_CLAUSE, "for",
+                N(T.PARAMETER_DEF, "PARAMETER_DEF", IntType(), N(T.IDENT, "v")),
+                N(T.EXPR, "EXPR", N(T.IDENT, "items")),
+                N(T.SLIST, "{"));
+            loop.Column = 5;
+            AST tree = N(T.CLASS_DEF, "class", N(T.IDENT, "Account"), N(T.OBJBLOCK, "OBJBLOCK",
+                N(T.METHOD_DEF, "METHOD_DEF", IntType(), N(T.IDENT, "run"), N(T.PARAMETERS, "PARAMETERS"), N(T.SLIST, "{", loop))));
+
+            NamespaceDecl ns = OpenNamespace();
+            ClassDecl cls = (ClassDecl)new CPPClassNode((antlr.BaseAST)tree).GetGraph(ns);
+
+            ForEachStmt stmt = Assert.IsType<ForEachStmt>(((MethodDecl)Assert.Single(cls.Members)).Statements[0]);
+            Assert.Equal("v", stmt.Name);
+            Assert.Equal(5, stmt.LinePragma.Column);
+            Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
         }
 
         // x++, the operator following x: the postfix expression starts where x does, and x keeps its position.

@@ -185,7 +185,7 @@ namespace Belvelio.CPPParserToDom
 					variableDeclStmt.Delcarators.Add(declarator);
 					variableDeclStmt.Type = graph.Type;
 					variableDeclStmt._father = graph;
-					variableDeclStmt.LinePragma = graph.LinePragma;
+					variableDeclStmt.LinePragma = new LinePragma(graph.LinePragma);
 
 					// set the column to the column of the type + the length of the type
 					variableDeclStmt.LinePragma.Column = graph.Type.LinePragma.Column + graph.Type.LinePragma.Length+1;
