@@ -117,6 +117,26 @@ public class PhpToDomTests
         Assert.Equal(stmt.Type.LinePragma.Column + stmt.Type.LinePragma.Length + 1, stmt.VariableDeclarator.LinePragma.Column);
     }
 
+    // x::a::b, the chain following x: each name is accessed once, b on the access of a on x.
+    [Fact]
+    public void MemberAccessFollowedByAnotherIsAppliedOnce()
+    {
+        PhpAST.CurrentScope = null;
+        new PhpAST().OpenScope(new CompileUnit());
+        AST chain = N(T.EXPR_STATIC_FIELD_REF, "::", N(T.VAR_IDENTIFIER, "$", N(T.IDENTIFIER, "a")),
+            N(T.EXPR_STATIC_FIELD_REF, "::", N(T.VAR_IDENTIFIER, "$", N(T.IDENTIFIER, "b"))));
+        UnknownReference x = new UnknownReference();
+        x.VariableName = "x";
+
+        Expression result = PhpPrimaryFollowExpression.ParseFollow((PhpExpression)new PhpAST().Factory((antlr.BaseAST)chain), x);
+
+        MemberAccess b = Assert.IsType<MemberAccess>(result);
+        Assert.Equal("b", b.MemberName);
+        MemberAccess a = Assert.IsType<MemberAccess>(b.Target);
+        Assert.Equal("a", a.MemberName);
+        Assert.Same(x, a.Target);
+    }
+
     // $mask = 0x1F; the trailing F is a hex digit, not a float suffix.
     [Fact]
     public void HexLiteralEndingInFKeepsItsLastDigit()

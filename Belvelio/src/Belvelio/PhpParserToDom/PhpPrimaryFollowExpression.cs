@@ -33,7 +33,6 @@ namespace Belvelio.PhpParserToDom
 					{
 						if (sibling is PhpPrimaryFollowExpression)
 						{
-							result = new PhpMemberAccessExpr(sibling._tok).ParseMemberAccess(result);
 							return ParseFollow((PhpPrimaryFollowExpression)sibling, result);
 						}
 					}
