@@ -123,6 +123,22 @@ public class VBToDomTests
         Assert.Equal(loop.Type.LinePragma.Column + loop.Type.LinePragma.Length + 1, loop.VariableDeclarator.LinePragma.Column);
     }
 
+    // Select Case total: Case 1: Case Else: End Select: the case keeps its value as its condition; Case Else has none.
+    [Fact]
+    public void SelectCaseKeepsEachCaseValue()
+    {
+        ClassDecl cls = ToDom(N(L.METHOD, "Sub", Id("Main"), N(L.Statements, "STATEMENTS",
+            N(T.SWITCH_STMT, "Select", Expr(Id("total")),
+                N(T.SWITCH_SECTION, "SECTION", N(T.SWITCH_SECTION_CASE, "Case", Expr(N(VBAST.NUM_INT, "1")))),
+                N(T.SWITCH_SECTION, "SECTION", N(T.SWITCH_SECTION_DEFAULT, "Else"))))));
+
+        SwitchStmt select = Assert.IsType<SwitchStmt>(((MethodDecl)Assert.Single(cls.Members)).Statements[0]);
+        Assert.Equal(2, select.Cases.Count);
+        Assert.Equal(1L, Assert.IsType<IntegerLiteral>(select.Cases[0].Condition).Value);
+        Assert.True(select.Cases[1].IsDefault);
+        Assert.Null(select.Cases[1].Condition);
+    }
+
     // total = 10UL: the unsigned marker before the final L is dropped, so the value is read and typed long.
     [Fact]
     public void UnsignedLongLiteralKeepsItsValueAndIsLong()

@@ -53,6 +53,9 @@ namespace Belvelio.VBParserToDom
             base.GetGraph(graph, father);
 
             OpenBlockScope();
+            // A case label's first child is its value; a default label has none.
+            if (tok.Type == VBTokenTypes.SWITCH_SECTION_CASE)
+                graph.Condition = VBExpression.Parse((VBExpression)tok.getFirstChild(), graph);
             tok = (VBAST)tok.getNextSibling();
             while (tok != null && tok.Type != VBTokenTypes.SWITCH_SECTION_CASE && tok.Type != VBTokenTypes.SWITCH_SECTION_DEFAULT)
             {
@@ -64,8 +67,6 @@ namespace Belvelio.VBParserToDom
             }
             CloseScope();
 
-            // Condition is never set here, so the Case's root expression is registered with
-            // whatever Condition it already had.
             AddRootExpression(graph.Condition, graph.GetType(), "Condition");
 
             return graph;
