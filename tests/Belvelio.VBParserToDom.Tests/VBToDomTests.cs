@@ -139,6 +139,15 @@ public class VBToDomTests
         Assert.Null(select.Cases[1].Condition);
     }
 
+    // Imports System.IO names the namespace System.IO whole.
+    [Fact]
+    public void ImportOfADottedNamespaceKeepsEveryPart()
+    {
+        Import imp = (Import)new VBUsingNode((antlr.BaseAST)N(VBAST.IMPORTS, "Imports",
+            N(L.FullName, "FullName", Id("System"), Id("IO")))).GetGraph((CSharpGraph)null);
+        Assert.Equal("System.IO", imp.Namespace);
+    }
+
     // total = 10UL: the unsigned marker before the final L is dropped, so the value is read and typed long.
     [Fact]
     public void UnsignedLongLiteralKeepsItsValueAndIsLong()

@@ -303,14 +303,8 @@ namespace Belvelio.VBParserToDom
                 if (first.Type == VBLexerTokenTypes.FullName)
                 {
                     string fullName = VBQualIdent.GetFullName((VBQualIdent) first);
-                    // For a qualified import, the last dotted segment is dropped. For example,
-                    // "System.IO.File" gives "System.IO". A name with no dot, or with its only dot
-                    // at index 0, is kept whole.
-                    int length = fullName.LastIndexOf('.');
-                    if (length > 0)
-                    {
-                        fullName = fullName.Substring(0, length);
-                    }
+                    // A qualified import names its namespace whole, as in C#: "System.IO" gives
+                    // "System.IO".
                     graph.Namespace = fullName;
                 }
                 else if (first.Type == VBLexerTokenTypes.Name)
