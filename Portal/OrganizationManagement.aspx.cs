@@ -49,8 +49,8 @@ public partial class OrganizationManagement : CxPortalPage
 	/// </summary>
 	HierarchyGroupNode[] m_GroupNodes
 	{
-		// Calls the web service on every read and returns null on failure. Callers that loop over
-		// the result need it not to be null.
+		// Calls the web service on every read and returns no nodes on failure, so callers that loop
+		// over the result add nothing.
 		get
 		{
 			CxWSResponseHierarchyGroupNodes result =
@@ -61,7 +61,7 @@ public partial class OrganizationManagement : CxPortalPage
 				return result.HierarchyGroupNodes;
 			}
 
-			return null;
+			return new HierarchyGroupNode[0];
 		}
 	}
 
@@ -139,7 +139,11 @@ public partial class OrganizationManagement : CxPortalPage
 
 	protected void btnTreeRefresh_Click(object sender, EventArgs e)
 	{
-		// Requires a selected node; with none, SelectedNode is null here.
+		// With no node selected there is nothing to expand.
+		if (this.rdtrOrganization.SelectedNode == null)
+		{
+			return;
+		}
 		this.rdtrOrganization.SelectedNode.Expanded = true;
 		this.expandTree(this.rdtrOrganization.SelectedNode, this.m_GroupNodes);
 	}

@@ -33,6 +33,7 @@ namespace Belvelio.RalraTia
 
         public static bool SaveNewUser(AppUser user)
         {
+            bool result = false;
             try
             {
                 CxLogger.LogDebugMessage("DAL_AppUserActions.SaveUser.Entrance", user);
@@ -115,7 +116,7 @@ namespace Belvelio.RalraTia
                             database.GetDbParameter("@Language", DbType.Int16, user.Language == 0 ? 1033 : user.Language)
                         };
 
-                        database.ExecuteCommand(con, query, parameters);
+                        result = database.ExecuteCommand(con, query, parameters);
                     }
                     catch (Exception exception)
                     {
@@ -136,7 +137,7 @@ namespace Belvelio.RalraTia
             {
                 CxLogger.LogDebugMessage("DAL_AppUserActions.SaveUser.Exit");
             }
-            return true;
+            return result;
         }
 
         public static List<UserEntity> GetAllUsers(bool getActiveOnly)
@@ -268,6 +269,7 @@ namespace Belvelio.RalraTia
 
         public static bool SaveAllUsers(List<UserEntity> usersCollection)
         {
+            bool result = true;
             if (usersCollection != null)
             {
                 using (IDbConnection Con = database.GetDBConnection())
@@ -294,7 +296,7 @@ namespace Belvelio.RalraTia
                                         user.Id = id;
                                         Parameters = GetParameters(user, false);
                                         SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                        database.ExecuteCommand(Con, SQL, Parameters);
+                                        result &= database.ExecuteCommand(Con, SQL, Parameters);
                                     }
                                     if (!IsUserBelongsToTeam(user.Id, user.ParentTeamId, Con))
                                     {
@@ -309,7 +311,7 @@ namespace Belvelio.RalraTia
                                     if (GetUserTeamsNumber(user.Id, Con) == 0)
                                     {
                                         SQL = DBHelper.GetDelete(Parameters, "Users");
-                                        database.ExecuteCommand(Con, SQL, Parameters);
+                                        result &= database.ExecuteCommand(Con, SQL, Parameters);
                                     }
                                 }
                                 else if (user.Status == DataStatus.Updated)
@@ -320,14 +322,14 @@ namespace Belvelio.RalraTia
                                         if (GetUserTeamsNumber(user.Id, Con) == 0)
                                         {
                                             SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                            database.ExecuteCommand(Con, SQL, Parameters);
+                                            result &= database.ExecuteCommand(Con, SQL, Parameters);
                                         }
                                     }
                                     else
                                     {
 
                                         SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                        database.ExecuteCommand(Con, SQL, Parameters);
+                                        result &= database.ExecuteCommand(Con, SQL, Parameters);
                                         if (!IsUserBelongsToTeam(user.Id, user.ParentTeamId, Con))
                                         {
                                             AddUserToTeam(user, user.ParentTeamId, Con);
@@ -337,7 +339,7 @@ namespace Belvelio.RalraTia
                                 else if (user.Status == DataStatus.New)
                                 {
                                     SQL = DBHelper.GetUpdate(Parameters, "Users", "@Id");
-                                    database.ExecuteCommand(Con, SQL, Parameters);
+                                    result &= database.ExecuteCommand(Con, SQL, Parameters);
                                     if (!IsUserBelongsToTeam(user.Id, user.ParentTeamId, Con))
                                     {
                                         AddUserToTeam(user, user.ParentTeamId, Con);
@@ -347,12 +349,14 @@ namespace Belvelio.RalraTia
                             catch (Exception ex)
                             {
                                 CxLogger.LogError(ex);
+                                result = false;
                             }
                         }
                     }
                     catch (Exception ex)
                     {
                         CxLogger.LogError(ex);
+                        result = false;
                     }
                     finally
                     {
@@ -362,7 +366,7 @@ namespace Belvelio.RalraTia
             }
 
 
-            return true;
+            return result;
         }
 
         private static bool IsUserBelongsToTeam(long Id, Guid teamId, IDbConnection con)
@@ -1883,6 +1887,7 @@ namespace Belvelio.RalraTia
                     catch (Exception exception)
                     {
                         CxLogger.LogError(exception);
+                        throw;
                     }
                     finally
                     {

@@ -48,9 +48,15 @@ namespace Belvelio.RalraTia.Tests
             var first = new UserEntity { Name = "bob", IsActive = true };
             DAL_AppUserActions.SaveNewUser(first);
             var again = new UserEntity { Name = "bob", IsActive = true };
-            DAL_AppUserActions.SaveNewUser(again);
+            Assert.Throws<Exception>(() => DAL_AppUserActions.SaveNewUser(again));
             Assert.Equal(first.Id, DAL_AppUserActions.GetUserId("bob"));
             Assert.Equal(0, again.Id);
+        }
+
+        [Fact]
+        public void UserWithoutANameIsNotSaved()
+        {
+            Assert.False(DAL_AppUserActions.SaveNewUser(User(null, DateTime.Now.AddYears(1))));
         }
 
         [Fact]

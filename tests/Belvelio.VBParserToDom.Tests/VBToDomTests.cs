@@ -108,6 +108,46 @@ public class VBToDomTests
         Assert.Equal(9, ma.LinePragma.Column);
     }
 
+    // For Each v As Integer In items: Next, at column 5: the loop variable's declaration gets its own column, and the
+    // loop keeps column 5.
+    [Fact]
+    public void ForEachDeclarationColumnLeavesTheLoopColumn()
+    {
+        ClassDecl cls = ToDom(N(L.METHOD, "Sub", Id("Main"), N(L.Statements, "STATEMENTS",
+            At(N(T.FOREACH_STMT, "For", N(36, "VARIABLE_DEF",
+                N(14, "DECLARATOR", Id("v"), N(T.USING_DECL, "TYPE", Id("Integer"))), Expr(Id("items")))), 5))));
+
+        ForEachStmt loop = Assert.IsType<ForEachStmt>(((MethodDecl)Assert.Single(cls.Members)).Statements[0]);
+        Assert.Equal("v", loop.Name);
+        Assert.Equal(5, loop.LinePragma.Column);
+        Assert.Equal(loop.Type.LinePragma.Column + loop.Type.LinePragma.Length + 1, loop.VariableDeclarator.LinePragma.Column);
+    }
+
+    // Select Case total: Case 1: Case Else: End Select: the case keeps its value as its condition; Case Else has none.
+    [Fact]
+    public void SelectCaseKeepsEachCaseValue()
+    {
+        ClassDecl cls = ToDom(N(L.METHOD, "Sub", Id("Main"), N(L.Statements, "STATEMENTS",
+            N(T.SWITCH_STMT, "Select", Expr(Id("total")),
+                N(T.SWITCH_SECTION, "SECTION", N(T.SWITCH_SECTION_CASE, "Case", Expr(N(VBAST.NUM_INT, "1")))),
+                N(T.SWITCH_SECTION, "SECTION", N(T.SWITCH_SECTION_DEFAULT, "Else"))))));
+
+        SwitchStmt select = Assert.IsType<SwitchStmt>(((MethodDecl)Assert.Single(cls.Members)).Statements[0]);
+        Assert.Equal(2, select.Cases.Count);
+        Assert.Equal(1L, Assert.IsType<IntegerLiteral>(select.Cases[0].Condition).Value);
+        Assert.True(select.Cases[1].IsDefault);
+        Assert.Null(select.Cases[1].Condition);
+    }
+
+    // Imports System.IO names the namespace System.IO whole.
+    [Fact]
+    public void ImportOfADottedNamespaceKeepsEveryPart()
+    {
+        Import imp = (Import)new VBUsingNode((antlr.BaseAST)N(VBAST.IMPORTS, "Imports",
+            N(L.FullName, "FullName", Id("System"), Id("IO")))).GetGraph((CSharpGraph)null);
+        Assert.Equal("System.IO", imp.Namespace);
+    }
+
     // total = 10UL: the unsigned marker before the final L is dropped, so the value is read and typed long.
     [Fact]
     public void UnsignedLongLiteralKeepsItsValueAndIsLong()

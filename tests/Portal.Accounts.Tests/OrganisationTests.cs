@@ -131,6 +131,19 @@ public class OrganisationTests
         Assert.DoesNotContain("Globex2", b.Get("SPManagement.aspx"));
     }
 
+    // A service provider's manager sees the own service provider at the tree's top and creates a company below it.
+    [Fact]
+    public void CreateCompany_BelowTheTopOfTheTree_UsesThatGroup()
+    {
+        string sp = AddGroup(m_Site, null, "SP11");
+        AddUser(m_Site, "spm@example.com", "Secret1!", "4", new Guid(sp));
+        var b = Browser.SignedIn(m_Site, "spm@example.com", "Secret1!");
+        b.Get("popCreateCompany.aspx");
+        b.Post("popCreateCompany.aspx", Fields("", "__EVENTTARGET", "groupsTree", "__EVENTARGUMENT", "click:0"));
+        b.Post("popCreateCompany.aspx", Fields("", "txtCompanyName", "Initech", "btnCreateCompany", "Create"));
+        Assert.Contains("CloseWin(false);", b.Html);
+    }
+
     static string Click(string html, string node)
     {
         return Regex.Match(html, "&#39;(click:[0-9_]+)&#39;\\)\">" + node + "</a>").Groups[1].Value;
@@ -174,5 +187,31 @@ public class OrganisationTests
         b.Post("OrganizationManagement.aspx", Main("__EVENTTARGET", "ctl00$cpmain$toolBar", "__EVENTARGUMENT", "1"));
         Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
         Assert.Contains(">Server</a>", b.Html);
+    }
+
+    // Refreshing the tree with no group selected has nothing to expand: the page and the tree stay.
+    [Fact]
+    public void OrganisationTree_RefreshWithNothingSelected_KeepsThePage()
+    {
+        var b = Browser.SignedIn(m_Site);
+        b.Get("OrganizationManagement.aspx");
+        b.Post("OrganizationManagement.aspx", Main("btnTreeRefresh", ""));
+        Assert.Contains(">Server</a>", b.Html);
+    }
+
+    // When the server cannot give the tree (the manager's own service provider was deleted meanwhile), expanding a group adds nothing and the page stays.
+    [Fact]
+    public void OrganisationTree_ExpandWhenTheServerCannotGiveTheTree_KeepsThePage()
+    {
+        string sp = AddGroup(m_Site, null, "SP12");
+        AddGroup(m_Site, sp, "Co12");
+        AddUser(m_Site, "zed@example.com", "Secret1!", "4", new Guid(sp));
+        var b = Browser.SignedIn(m_Site, "zed@example.com", "Secret1!");
+        b.Get("OrganizationManagement.aspx");
+        Belvelio.RalraTia.DAL_TeamActions.DeleteTeamAndSubTree(sp);
+        string expand = Click(b.Html, "Co12").Replace("click:", "expand:");
+        b.Post("OrganizationManagement.aspx", Main("__EVENTTARGET", "ctl00$cpmain$rdtrOrganization", "__EVENTARGUMENT", expand)); // built expanded: this collapses it
+        b.Post("OrganizationManagement.aspx", Main("__EVENTTARGET", "ctl00$cpmain$rdtrOrganization", "__EVENTARGUMENT", expand));
+        Assert.Contains(">Co12</a>", b.Html);
     }
 }
