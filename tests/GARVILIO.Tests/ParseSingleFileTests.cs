@@ -5,6 +5,9 @@ using antlr.collections;
 using GARVILIO.CSharp.Parse;
 using Xunit;
 
+// Source sets TEMP, and changing the environment while another test reads it crashed Mono's test host now and then.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // A tiny language over the runtime, "name = number ;" per statement, to drive ParseSingleFile.
 class StmtLexer : CharScanner
 {
