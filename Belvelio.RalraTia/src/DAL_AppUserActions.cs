@@ -1140,11 +1140,11 @@ namespace Belvelio.RalraTia
                                                FirstName = (string)data["FirstName"],
                                                LastName = (string)data["LastName"],
                                                JobTitle = (string)data["JobTitle"],
-                                               Phone = (string)data["Phone"],
+                                               Phone = data["Phone"] as string,
                                                CompanyID = companyId.ToString(),
                                                Country = (string)data["Country"],
-                                               Cellphone = (string)data["Cellphone"],
-                                               Skype = (string)data["Skype"],
+                                               Cellphone = data["Cellphone"] as string,
+                                               Skype = data["Skype"] as string,
                                                CompanyName = data["CompanyName"] as string ?? string.Empty
                                            };
                                 pendingUsers.Add(user);
@@ -1342,11 +1342,11 @@ namespace Belvelio.RalraTia
                                 FirstName = (string)data["FirstName"],
                                 LastName = (string)data["LastName"],
                                 JobTitle = (string)data["JobTitle"],
-                                Phone = (string)data["Phone"],
+                                Phone = data["Phone"] as string,
                                 CompanyID = (string)data["Company"],
                                 Country = (string)data["Country"],
-                                Cellphone = (string)data["Cellphone"],
-                                Skype = (string)data["Skype"],
+                                Cellphone = data["Cellphone"] as string,
+                                Skype = data["Skype"] as string,
                                 Password = (string)data["Password"]
                             };
 

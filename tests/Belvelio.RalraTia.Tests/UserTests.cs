@@ -98,6 +98,20 @@ namespace Belvelio.RalraTia.Tests
         }
 
         [Fact]
+        public void PendingUserWithoutPhoneCellphoneOrSkypeIsListed()
+        {
+            string company = DAL_TeamActions.CreateNewTeam(Guid.NewGuid().ToString(), "Acme");
+            AppUser pending = User("dana", DateTime.Now.AddYears(1));
+            pending.Company = company;
+            pending.JobTitle = pending.Country = "";
+            Assert.True(DAL_AppUserActions.SavePendingUser(pending));
+
+            PendingUserData read = Assert.Single(DAL_AppUserActions.GetPendingUsers(new Guid(company)));
+            Assert.Null(read.Skype);
+            Assert.Equal("dana", DAL_AppUserActions.GetPendingUser((int)read.ID).UserName);
+        }
+
+        [Fact]
         public void LegacyTeamTreeIsBackedUpAndCleared()
         {
             Sql("INSERT INTO Teams ([TeamsTree]) VALUES ('<Teams/>')");
