@@ -145,4 +145,27 @@ public class JavaToDomTests
         RealLiteral half = Assert.IsType<RealLiteral>(Assert.IsType<ReturnStmt>(Assert.Single(m.Statements)).Expression);
         Assert.Equal("double", half.ResultType.Name);
     }
+
+    // class Foo { int[][] rows() { return new int[][] { new int[] { 1, 2 }, new int[] { 3, 4 }, new int[] { 5, 6 } }; } }
+    // : three rows of one level each make an array of rank 2, not 3.
+    [Fact]
+    public void NestedArrayCreationTakesTheNestingDepthAsItsRank()
+    {
+        System.Func<int, int, AST> row = (a, b) => N(T.EXPR, "EXPR", N(T.LITERAL_new, "new", N(T.LITERAL_int, "int"), N(T.ARRAY_DECLARATOR, "["),
+            N(T.ARRAY_INIT, "{", N(T.EXPR, "EXPR", N(T.NUM_INT, a.ToString())), N(T.EXPR, "EXPR", N(T.NUM_INT, b.ToString())))));
+        AST create = N(T.LITERAL_new, "new", N(T.LITERAL_int, "int"), N(T.ARRAY_DECLARATOR, "[", N(T.ARRAY_DECLARATOR, "[")),
+            N(T.ARRAY_INIT, "{", row(1, 2), row(3, 4), row(5, 6)));
+        AST method = N(T.METHOD, "METHOD",
+            N(T.MODIFIERS, "MODIFIERS"),
+            N(T.TYPELESS_TYPE, "TYPE", N(T.IDENT, "int")),
+            N(T.IDENT, "rows"),
+            N(T.PARAMETERS, "PARAMETERS"),
+            N(T.SLIST, "{", N(T.LITERAL_return, "return", N(T.EXPR, "EXPR", create))));
+        ClassDecl cls = ToDom(N(T.CLASS_DEF, "class", N(T.MODIFIERS, "MODIFIERS"), N(T.IDENT, "Foo"), N(T.OBJBLOCK, "OBJBLOCK", method)));
+
+        MethodDecl m = Assert.IsType<MethodDecl>(Assert.Single(cls.Members));
+        ArrayCreateExpr rows = Assert.IsType<ArrayCreateExpr>(Assert.IsType<ReturnStmt>(Assert.Single(m.Statements)).Expression);
+        Assert.Equal(3, rows.Initializer.InitialValues.Count);
+        Assert.Equal(2, rows.DimensionCount);
+    }
 }
